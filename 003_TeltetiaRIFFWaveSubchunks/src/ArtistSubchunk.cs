@@ -1,0 +1,12 @@
+namespace Teltetia.RIFF.Wave.Subchunks
+{
+    /// <summary>
+    /// Empty placeholder with no data and no base type, so it cannot be stored as a Subchunk.
+    /// </summary>
+    class ArtistSubchunk
+    {
+        public ArtistSubchunk()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Teltetia.Framework.Logging
+{
+    public interface ILogger
+    {
+        void LogEntry(LogEntry entry);
+    }
+}

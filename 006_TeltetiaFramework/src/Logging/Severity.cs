@@ -1,0 +1,10 @@
+namespace Teltetia.Framework.Logging
+{
+    public enum Severity
+    {
+        Unspecified,
+        Information,
+        Warning,
+        Error
+    };
+}

@@ -1,0 +1,40 @@
+using Teltetia.Resource;
+namespace Teltetia.Gui.Controls.DevicePanels {
+    partial class DeviceCategoryEmergencyPageCodes {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose( bool disposing ) {
+            if ( disposing && ( components != null ) ) {
+                components.Dispose();
+            }
+            base.Dispose( disposing );
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent() {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( DeviceCategoryPageCodes ) );
+            this.SuspendLayout();
+            // 
+            // DeviceAllowedPageCodes
+            // 
+            this.Name = "DeviceAllowedPageCodes";
+            this.Size = new System.Drawing.Size( 379, 307 );
+            this.ResumeLayout( false );
+
+        }
+
+        #endregion
+    }
+}

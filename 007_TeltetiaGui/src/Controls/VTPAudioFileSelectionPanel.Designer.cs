@@ -1,0 +1,27 @@
+namespace Teltetia.Gui.Controls
+{
+    partial class VTPAudioFileSelectionPanel
+    {
+        private System.ComponentModel.IContainer components;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "VTPAudioFileSelectionPanel";
+            this.SplitterDistance = 259;
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,70 @@
+namespace Teltetia.Network.Metering
+{
+    /// <summary>
+    /// Values are implicit from zero and sent as a byte, so new types must be appended at the end;
+    /// inserting one renumbers every later type. The blank line before POTSLineFault does not break
+    /// the numbering, which runs on.
+    /// </summary>
+    public enum MeteringDataTypes : byte
+    {
+        AudioInput,
+        AudioOutput,
+        AnalogInput,
+        AnalogOutput,
+        DigitalInput,
+        DigitalOutput,
+        IM16DigitalInput,
+        VirtualDigitalInput,
+        ChannelActive,
+        IM16DigitalOutput,
+        ELDLowRangeFFTMagnitude,
+        ELDHighRangeFFTMagnitude,
+        ELDFFTSummaryData,
+        ELDSymbolDecodeData,
+        ELDSymbolFilterData,
+        GroundFault,
+        AGCActive,
+        AGCLimiterActive,
+        AGCMicMuted,
+        AGCSmoothedLinearGain,
+        AGCNoiseFloorIdle,
+        AGCInputMeteringOut,
+        AGCSideChainMeterOut,
+        VoxActive,
+        VoIP1Codec,
+        VoIP1PacketSize,
+        VoIP1RtpPacketsReceived,
+        VoIP1RtpPacketsSent,
+        TelcoLineReady,
+        TelcoLineRinging,
+        TelcoLineInUse,
+        SipRegistrationStatus,
+        MacAddressUpper,
+        MacAddressLower,
+        DhcpServerAddress,
+        IPAddress,
+        Subnetmask,
+        Gateway,
+        PrimaryDns,
+        SecondaryDns,
+        EthernetSpeed,
+        EthernetDuplex,
+        EthernetFramesReceived,
+        EthernetFramesSent,
+        ElapsedTime,
+        CurrentTime,
+        VoicePromptOutput,
+
+        POTSLineFault,
+        POTSLineFaultMessage,
+        POTSLineVoltage,
+        POTSLineCurrent,
+        ImpedanceMonitoringData,
+        PLDData,
+        Temperature,
+        ImpedanceMonitoringDataV2,
+        DiagnosticData,
+        ImpedanceMonitoringPartialDataV2,
+        QuantumPLDData
+    }
+}

@@ -1,0 +1,10 @@
+namespace Teltetia.Network.NetworkActions
+{
+    /// <summary>
+    /// Implemented by configuration actions that can be stopped while running.
+    /// </summary>
+    public interface IConfigAction
+    {
+        void AbortAction();
+    }
+}

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using Teltetia.Network.FTP;
+using Teltetia.Network.Logging;
+
+namespace Teltetia.Network.NetworkActions
+{
+    /// <summary>
+    /// Retrieves logs from the listed FTP connections in a world. The state machine has no
+    /// transitions yet.
+    /// </summary>
+    public class LogServerRetrieveWorldLog : NetworkAction
+    {
+        enum LogServerRetrieveWorldLogState
+        {
+            WaitingToExecute,
+            RetrievingLogs,
+            Done
+        }
+
+        private List<FTPConnection> _mb1sInWorld;
+        private List<LogFileEntry> _retrievedLogFileEntries;
+        private LogServerRetrieveWorldLogState _state;
+
+        public LogServerRetrieveWorldLog(byte world, List<FTPConnection> mb1sInWorld)
+        {
+            World = world;
+            MB1sInWorld = mb1sInWorld;
+   
+        }
+
+        #region Public Properties
+        /// <summary>
+        /// Each read replaces the stored list with a new empty one, so anything set earlier is not
+        /// returned.
+        /// </summary>
+        public List<LogFileEntry> RetrievedLogFileEntries
+        {
+            get
+            {
+                // Create a new list to force garbage collection of this structure every time.
+                _retrievedLogFileEntries = new List<LogFileEntry>();
+                return _retrievedLogFileEntries;
+            }
+            set { _retrievedLogFileEntries = value; }
+        }
+        public List<FTPConnection> MB1sInWorld
+        {
+            get { return _mb1sInWorld; }
+            set { _mb1sInWorld = value; }
+        }
+        #endregion
+
+        protected override void RunNetworkActionStateMachine()
+        {
+            // Nothing here changes _state, so starting in WaitingToExecute never reaches Done.
+            while (_state != LogServerRetrieveWorldLogState.Done)
+            {
+                switch (_state)
+                {
+                    case LogServerRetrieveWorldLogState.WaitingToExecute:
+                        break;
+
+                    case LogServerRetrieveWorldLogState.RetrievingLogs:
+                        break;
+
+                    case LogServerRetrieveWorldLogState.Done:
+                        break;
+                }
+            }
+        }
+
+        private void ChangeLogServerRetrieveWorldLogState(LogServerRetrieveWorldLogState newState)
+        {
+            _state = newState;
+        }
+    }
+}

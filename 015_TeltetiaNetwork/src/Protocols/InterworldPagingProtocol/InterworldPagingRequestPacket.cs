@@ -1,0 +1,15 @@
+using Teltetia.Network.Config;
+using Teltetia.Network.Protocols.Sections;
+
+namespace Teltetia.Network.Protocols.InterworldPagingProtocol
+{
+    /// <summary>
+    /// An empty class that has no members and no base packet type.
+    /// </summary>
+    public class InterworldPagingRequestPacket
+    {
+        public InterworldPagingRequestPacket()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Teltetia.Network.Services
+{
+    /// <summary>
+    /// Raised when an alarm acknowledgement arrives.
+    /// </summary>
+    public delegate void AlarmAcknowledgedHandler(AlarmAcknowledgeEventArgs a);
+}
