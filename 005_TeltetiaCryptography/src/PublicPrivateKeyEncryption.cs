@@ -31,7 +31,8 @@ namespace Teltetia.Cryptography
                 SHA1 sha = SHA1.Create();
                 var signedBytes = Convert.FromBase64String(signature);
                 var hashBytes = sha.ComputeHash(stream);
-                return rsaProvider.VerifyHash(hashBytes, "SHA1", signedBytes);
+                // Passed as its OID: Mono takes only the OID here, .NET both.
+                return rsaProvider.VerifyHash(hashBytes, CryptoConfig.MapNameToOID("SHA1"), signedBytes);
             }
         }
         //Reference: https://social.msdn.microsoft.com/Forums/vstudio/en-US/b976d469-979d-4953-8ecc-fd211510ebe3/in-net-framework-45-how-to-generate-public-private-key-pair-andor-convert-between-xml-key-open?forum=csharpgeneral

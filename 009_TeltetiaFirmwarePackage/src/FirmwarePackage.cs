@@ -93,7 +93,7 @@ namespace Teltetia.Firmware.Package
         {
             StringBuilder sb = new StringBuilder(MajorVersion.ToString());
             sb.Append(".");
-            sb.Append(MajorVersion.ToString());
+            sb.Append(MinorVersion.ToString());
             sb.Append(DeviceType);
 
             if (!String.IsNullOrEmpty(Description))

@@ -76,7 +76,7 @@ namespace Teltetia.Compression
         public static bool AddFileToZip(ZipOutputStream zipStream,
                                         string      filenameAndFullPathOnDisk,
                                         string      filenameAndRelativePathInZip,
-                                        ZipProgressChangedHandler progressCallback)
+                                        ZipProgressChangedHandler progressCallback = null)
         {
             // The file is disposed after copying, but the zip stream stays open for further
             // entries.
@@ -96,7 +96,7 @@ namespace Teltetia.Compression
         public static bool ExtractFileFromZipToDisk(ZipFile     zipFile,
                                                     ZipEntry    fileToSave,
                                                     string      filenameAndAbsolutePath,
-                                                    ZipProgressChangedHandler progressCallback)
+                                                    ZipProgressChangedHandler progressCallback = null)
         {
             bool bRet = false;
 

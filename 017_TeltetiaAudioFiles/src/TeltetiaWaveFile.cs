@@ -352,9 +352,8 @@ namespace Teltetia.AudioFiles
 
                 while(reader.BaseStream.Position < dataEnd)
                 {
-                    // A full buffer is read even if it runs past dataEnd, so bytes after the data
-                    // can be counted as samples on the last pass.
-                    int bytesRead = reader.Read(buffer, 0, bufferSize);
+                    // The last read stops at dataEnd, so bytes after the data are not counted.
+                    int bytesRead = reader.Read(buffer, 0, (int)Math.Min(bufferSize, dataEnd - reader.BaseStream.Position));
 
                     if (bytesRead <= 0)
                     {

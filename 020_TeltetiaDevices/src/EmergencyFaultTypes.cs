@@ -8,6 +8,10 @@ namespace Teltetia.Devices
 		PSUFault,
 		Ethernet,
 		Protection,
-		TransmissionPath
+		TransmissionPath,
+		/// <summary>
+		/// No fault type chosen yet: the value a fault event starts with and returns to.
+		/// </summary>
+		None = 0xFF
 	}
 }

@@ -275,7 +275,7 @@ namespace Teltetia.Devices
         /// <param name="allowedDevs">The reference to the string that will be populated with the allowed devices string.</param>
         /// <param name="version">The reference to the string that will be populated with the version.</param>
         /// <returns><c>true</c> if the information was successfully retrieved; otherwise, <c>false</c>.</returns>
-        public static bool ReadXPCBinHeader(string xbinFileName, ref string description, ref string allowedDevs, ref string version)
+        public static bool ReadXPCBinHeader(string xbinFileName, out string description, out string allowedDevs, out string version)
         {
             bool bSucceeded = false;
             description = string.Empty;

@@ -1,9 +1,5 @@
 using System;
-using Teltetia.IP;
 using System.ComponentModel;
-using Teltetia.Device.Interface;
-using Teltetia.Device;
-using Teltetia.Utility;
 using System.IO.Ports;
 
 namespace Teltetia.Devices
@@ -896,6 +892,15 @@ namespace Teltetia.Devices
         SF_FORMAT_SUBMASK = 0x0000FFFF,
         SF_FORMAT_TYPEMASK = 0x0FFF0000,
         SF_FORMAT_ENDMASK = 0x30000000,
+        /// <summary>
+        /// The names the interworld compression settings use: FLAC carries 16-bit PCM, which FLAC
+        /// always keeps lossless, so Codec_Lossless adds no bits; Ogg carries Vorbis.
+        /// </summary>
+        FLAC = SF_FORMAT_FLAC,
+        Codec_PCM = SF_FORMAT_PCM_16,
+        Codec_Lossless = 0x00000000,
+        OggContainer = SF_FORMAT_OGG,
+        Codec_Vorbis = SF_FORMAT_VORBIS,
     }
 
     /// <summary>

@@ -11,11 +11,11 @@ namespace Teltetia.Framework.Logging
 		{ get { return String.Format( "[{0} - {1}]", StartDate.ToShortDateString(), EndDate.ToShortDateString() ); } }
 
 		/// <summary>
-		/// Calculated as start minus end, so a normal range where start is before end gives a
-		/// negative or zero TimeSpan.
+		/// Calculated as end minus start, so a normal range where start is before end gives a
+		/// positive or zero TimeSpan.
 		/// </summary>
 		public TimeSpan Interval
-		{ get { return StartDate.Date - EndDate.Date; } }
+		{ get { return EndDate.Date - StartDate.Date; } }
 
 		public DateRange()
 		{

@@ -1,5 +1,4 @@
 using System;
-using Teltetia.Utility;
 
 namespace Teltetia.Devices.DspStructures
 {
