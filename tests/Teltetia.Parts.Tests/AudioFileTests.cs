@@ -35,6 +35,14 @@ namespace Teltetia.Parts.Tests
         }
 
         [Fact]
+        public void WaveImagesHoldTheFileAndFolderIcons()
+        {
+            var images = new WaveImages().Images;
+            Assert.Equal(WaveImages.FolderImage, images.Images.IndexOfKey(WaveImages.FolderKey));
+            Assert.Equal(WaveImages.FileImage, images.Images.IndexOfKey(WaveImages.FileKey));
+        }
+
+        [Fact]
         public void RmsAndNormalisationOnlyCoverTheSamples()
         {
             // Every sample is 3277 (about -20 dBFS); the tags after the data must not count.
