@@ -1020,13 +1020,12 @@ namespace Teltetia.Gui.Controls.DspControls
                 case BiquadEqTypes.AllPass:
                 case BiquadEqTypes.BandPass:
                 case BiquadEqTypes.Notch:
-                case BiquadEqTypes.Off:
                     eq.Gain = 0.0;
                     eq.Order = BiquadEqOrders.Second;
                     eq.Q = 1.414;
                     break;
-                case BiquadEqTypes.Highpass:
-                case BiquadEqTypes.Lowpass:
+                case BiquadEqTypes.HighPass:
+                case BiquadEqTypes.LowPass:
                     eq.Order = BiquadEqOrders.First;
                     break;
             }

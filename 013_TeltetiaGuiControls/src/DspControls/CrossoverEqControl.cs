@@ -138,9 +138,9 @@ namespace Teltetia.Gui.Controls.DspControls
                         {
                             switch (eq.Type)
                             {
-                                case CrossoverEqTypes.EqBessel12dB:
-                                case CrossoverEqTypes.EqBessel18dB:
-                                case CrossoverEqTypes.EqBessel24dB:
+                                case CrossoverEqTypes.Bessel2:
+                                case CrossoverEqTypes.Bessel3:
+                                case CrossoverEqTypes.Bessel4:
                                     // This preset contains Bessel filters - flag it as a no-add.
                                     add = true;
                                     break;

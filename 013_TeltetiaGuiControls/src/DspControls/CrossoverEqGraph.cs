@@ -752,24 +752,9 @@ namespace Teltetia.Gui.Controls.DspControls
             int bottom = this.ClientRectangle.Bottom - BorderBottom;
 
             int xPos = ConvertXDataToXAxisPos(data.Frequency, x, widthGraph);
-            double value;
-            switch (data.Type)
-            {
-                case CrossoverEqTypes.ButterworthHighPassEq:
-                    // Butterworth high-pass handles sit at -6 dB and all other types at -3 dB.
-                    // This only sets the handle height. The frequency is always read from the X
-                    // axis.
-                    value = -6.0;
-                    break;
-
-                case CrossoverEqTypes.BesselHighPassEq:
-                case CrossoverEqTypes.BesselLowPassEq:
-                    value = -3.0;
-                    break;
-                default:
-                    value = -3.0;
-                    break;
-            }
+            // Every type's handle sits at -3 dB. This only sets the handle height. The frequency is
+            // always read from the X axis.
+            double value = -3.0;
 
             int yPos = ConvertYDataToYAxisPos(value, bottom, heightGraph);
 

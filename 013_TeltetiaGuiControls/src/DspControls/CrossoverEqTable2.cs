@@ -299,7 +299,7 @@ namespace Teltetia.Gui.Controls.DspControls
                 // When Bessel types are hidden, the list holds fewer items than the enum. Combo
                 // positions then no longer match enum values; GetSelectedIndexForEqTypeCombo
                 // compensates for this.
-                if (!_showBesselFilterTypes && (x == CrossoverEqTypes.Bessel12dB || x == CrossoverEqTypes.Bessel18dB || x == CrossoverEqTypes.Bessel24dB))
+                if (!_showBesselFilterTypes && (x == CrossoverEqTypes.Bessel2 || x == CrossoverEqTypes.Bessel3 || x == CrossoverEqTypes.Bessel4))
                 {
                     continue;
                 }
@@ -417,11 +417,11 @@ namespace Teltetia.Gui.Controls.DspControls
             {
                 switch (eqType)
                 {
-                    case CrossoverEqTypes.Bessel12dB:
-                    case CrossoverEqTypes.Bessel18dB:
-                    case CrossoverEqTypes.Bessel24dB:
+                    case CrossoverEqTypes.Bessel2:
+                    case CrossoverEqTypes.Bessel3:
+                    case CrossoverEqTypes.Bessel4:
                         throw new NotSupportedException(@"Bessel Filters aren't supported by this device!");
-                    case CrossoverEqTypes.LinkwitzRiley24dB:
+                    case CrossoverEqTypes.LinkwitzRiley4:
                         idx = 4;
                         break;
                     default:

@@ -21,7 +21,7 @@ namespace Teltetia.Gui.Controls.DspControls
       private double _metresValue;
       private double _feetValue;
       /// <summary>
-      /// This starts as Metres so that the constructor's switch to Msec gets past the equality
+      /// This starts as Metres so that the constructor's switch to Time gets past the equality
       /// check in DelayUnit and sets the radio and spinner limits.
       /// </summary>
       private DelayTableUnit _unit = DelayTableUnit.Metres;
@@ -46,7 +46,7 @@ namespace Teltetia.Gui.Controls.DspControls
 
          // The unit must be set before DelayTime so the spinner limits match the unit when its
          // value is written.
-         this.DelayUnit = DelayTableUnit.Msec;
+         this.DelayUnit = DelayTableUnit.Time;
          this.DelayTime = this.MinDelayTime;
 
          _msecRadio.CheckedChanged += OnRadioCheckedChanged;
@@ -134,7 +134,7 @@ namespace Teltetia.Gui.Controls.DspControls
             // recomputes the values from the spinner and raises DelayChanged.
             switch ( _unit )
             {
-               case DelayTableUnit.Msec:
+               case DelayTableUnit.Time:
                   _delaySpinner.Value = (decimal) _timeValue;
                   break;
 
@@ -173,7 +173,7 @@ namespace Teltetia.Gui.Controls.DspControls
             {
                default:
                   break;
-               case DelayTableUnit.Msec:
+               case DelayTableUnit.Time:
                   _msecRadio.Checked = true;
                   _delaySpinner.Value = (decimal) _timeValue;
                   break;
@@ -195,7 +195,7 @@ namespace Teltetia.Gui.Controls.DspControls
             default:
                break;
 
-            case DelayTableUnit.Msec:
+            case DelayTableUnit.Time:
                _delaySpinner.Maximum = (decimal) this.MaxDelayTime;
                _delaySpinner.Minimum = (decimal) this.MinDelayTime;
                break;
@@ -255,7 +255,7 @@ namespace Teltetia.Gui.Controls.DspControls
          // Any state where neither the msec nor the metres radio is checked is treated as feet.
          if ( _msecRadio.Checked )
          {
-            unit = DelayTableUnit.Msec;
+            unit = DelayTableUnit.Time;
          }
          else if ( _metresRadio.Checked )
          {
@@ -279,7 +279,7 @@ namespace Teltetia.Gui.Controls.DspControls
 
          switch ( unit )
          {
-            case DelayTableUnit.Msec:
+            case DelayTableUnit.Time:
                _delaySpinner.Maximum = (decimal) this.MaxDelayTime;
                _delaySpinner.Minimum = (decimal) this.MinDelayTime;
                _delaySpinner.Value = (decimal) _timeValue;
@@ -311,7 +311,7 @@ namespace Teltetia.Gui.Controls.DspControls
          // milliseconds.
          switch ( _unit )
          {
-            case DelayTableUnit.Msec:
+            case DelayTableUnit.Time:
                _timeValue = (double) _delaySpinner.Value;
                _metresValue = this.ConvertDelayTimeToMetres((double) _delaySpinner.Value);
                _feetValue = this.ConvertDelayTimeToFeet((double) _delaySpinner.Value);
@@ -333,7 +333,7 @@ namespace Teltetia.Gui.Controls.DspControls
 
             // An unrecognised unit resets the control to milliseconds.
             default:
-               this.DelayUnit = DelayTableUnit.Msec;
+               this.DelayUnit = DelayTableUnit.Time;
                break;
          }
 

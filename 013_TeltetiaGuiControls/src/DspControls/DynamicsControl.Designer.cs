@@ -485,7 +485,7 @@ namespace Teltetia.Gui.Controls.DspControls
             this._dynGraph.ColorHighlight = System.Drawing.Color.IndianRed;
             this._dynGraph.ColorTitle = System.Drawing.Color.LimeGreen;
             this._dynGraph.DisplayUnit = true;
-            this._dynGraph.DragHandleSize = ((uint)(8u));
+            this._dynGraph.DragHandleSize = 8;
             this._dynGraph.DynamicsEnabled = false;
             this._dynGraph.FontAxis = new System.Drawing.Font("Arial", 7F);
             this._dynGraph.FontTitle = new System.Drawing.Font("Arial", 8F);
@@ -500,7 +500,7 @@ namespace Teltetia.Gui.Controls.DspControls
             this._dynGraph.Ratio = 1D;
             this._dynGraph.Size = new System.Drawing.Size(500, 333);
             this._dynGraph.SoftKnee = false;
-            this._dynGraph.SoftKneeRadius = ((uint)(10u));
+            this._dynGraph.SoftKneeRadius = 10;
             this._dynGraph.TabIndex = 1;
             this._dynGraph.Text = "_dynGraph";
             this._dynGraph.Threshold = 0D;
