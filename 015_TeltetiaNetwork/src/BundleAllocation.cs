@@ -339,7 +339,7 @@ namespace Teltetia.Network
             return new Dictionary<DeviceType, MulticastBundlePoolRequirementsForForDevice>()
                 {
                     {DeviceType.VI8, new MulticastBundlePoolRequirementsForForDevice(devicesRequiringBundles[DeviceType.VI8],BundlesReservedForInstantOnPaging)},
-                    {DeviceType.Other_CobraNetWithTeltetia, new MulticastBundlePoolRequirementsForForDevice(new BundleRequirements(MulticastBundlesReservedForNonTeltetiaDevices,0,0,0,0,1,false),MulticastBundlesReservedForNonTeltetiaDevices)}
+                    {DeviceType.NONE, new MulticastBundlePoolRequirementsForForDevice(new BundleRequirements(MulticastBundlesReservedForNonTeltetiaDevices,0,0,0,0,1,false),MulticastBundlesReservedForNonTeltetiaDevices)}
                 };
         }
 
@@ -361,8 +361,8 @@ namespace Teltetia.Network
                     {DeviceType.VO4, new BundleRequirements(0,0,0,BundlesRequiredByAVO4ForExternalMultiUnicastTx,BundlesRequiredByAVO4ForExternalMultiUnicastRx,255,false)},
                     {DeviceType.VO4e, new BundleRequirements(0,0,BundlesRequiredByAVO4eForInternalMultiUnicast,BundlesRequiredByAVO4eForExternalMultiUnicastTx,BundlesRequiredByAVO4eForExternalMultiUnicastRx,255,false)},
                     {DeviceType.VI8, new BundleRequirements(BundlesRequiredByAVI8ForInstantOnPaging,0,0,0,BundlesRequiredByAVI8ForIncomingAudio,255,false)},
-                    {DeviceType.TI1, new BundleRequirements(0,BundlesRequiredByTelcoDeviceForMulticast,0,0,0,255,false)},
-                    {DeviceType.VoIP, new BundleRequirements(0,BundlesRequiredByTelcoDeviceForMulticast,0,0,0,255,false)}
+                    {DeviceType.POTS1, new BundleRequirements(0,BundlesRequiredByTelcoDeviceForMulticast,0,0,0,255,false)},
+                    {DeviceType.VoIP1, new BundleRequirements(0,BundlesRequiredByTelcoDeviceForMulticast,0,0,0,255,false)}
                 };
         }
 
@@ -418,7 +418,7 @@ namespace Teltetia.Network
             multiUnicastBundles.Add(GenerateListOfUnicastAndMultiUnicastBundlesForUseByNonTeltetiaDevices(teltetiaBucketsToPassInAndUpdateOthersBundlesAssignedByDeviceType));
             // Always overwrites any entry for this type with a single array that holds the whole
             // non-Teltetia pool.
-            allocatedBundleNumbers.MultiUnicastBundleNumbersAssignments[DeviceType.Other_CobraNetWithTeltetia] = multiUnicastBundles;
+            allocatedBundleNumbers.MultiUnicastBundleNumbersAssignments[DeviceType.NONE] = multiUnicastBundles;
             return allocatedBundleNumbers;
         }
 
@@ -604,12 +604,12 @@ namespace Teltetia.Network
             Dictionary<DeviceType, List<ushort[]>> autodetectedMulticastBundles = new Dictionary<DeviceType, List<ushort[]>>();
 
             List<DeviceType> devicesRequiringInternalMulticastBundleAllocations = new List<DeviceType>();
-            foreach (DeviceType deviceType in devicesRequiringABundleNumber.Keys)
+            foreach (DeviceType requiringDeviceType in devicesRequiringABundleNumber.Keys)
             {
-                if ((devicesRequiringABundleNumber[deviceType].NumberOfMultiUnicastBundlesForInternalMultiCastUse +
-                    devicesRequiringABundleNumber[deviceType].NumberOfMultiUnicastBundlesForInternalMultiUnicastUse) > 0)
+                if ((devicesRequiringABundleNumber[requiringDeviceType].NumberOfMultiUnicastBundlesForInternalMultiCastUse +
+                    devicesRequiringABundleNumber[requiringDeviceType].NumberOfMultiUnicastBundlesForInternalMultiUnicastUse) > 0)
                 {
-                    devicesRequiringInternalMulticastBundleAllocations.Add(deviceType);
+                    devicesRequiringInternalMulticastBundleAllocations.Add(requiringDeviceType);
                 }
             }
 
@@ -717,42 +717,42 @@ namespace Teltetia.Network
             Dictionary<DeviceType, ushort[]> backwardsCompatibleBundleAssignments)
         {
             List<DeviceType> devicesRequiringExternalMulticastBundleAllocations = new List<DeviceType>();
-            foreach (DeviceType deviceType in devicesRequiringABundleNumber.Keys)
+            foreach (DeviceType requiringDeviceType in devicesRequiringABundleNumber.Keys)
             {
-                if (devicesRequiringABundleNumber[deviceType].NumberOfMultiUnicastBundlesForExternalMultiUnicastUse > 0)
+                if (devicesRequiringABundleNumber[requiringDeviceType].NumberOfMultiUnicastBundlesForExternalMultiUnicastUse > 0)
                 {
                     // A type with exactly one external bundle and a fixed backwards-compatible
                     // list takes its per-instance number directly from that list, with no search.
                     // The list must hold at least NumberOfDevicesRequiringABundle entries.
-                    if (backwardsCompatibleBundleAssignments.ContainsKey(deviceType) && devicesRequiringABundleNumber[deviceType].NumberOfMultiUnicastBundlesForExternalMultiUnicastUse == 1)
+                    if (backwardsCompatibleBundleAssignments.ContainsKey(requiringDeviceType) && devicesRequiringABundleNumber[requiringDeviceType].NumberOfMultiUnicastBundlesForExternalMultiUnicastUse == 1)
                     {
-                        if (multiUnicastBundleNumbersAssignments.ContainsKey(deviceType))
+                        if (multiUnicastBundleNumbersAssignments.ContainsKey(requiringDeviceType))
                         {
-                            for (int i = 0; i < devicesRequiringABundleNumber[deviceType].NumberOfDevicesRequiringABundle; i++)
+                            for (int i = 0; i < devicesRequiringABundleNumber[requiringDeviceType].NumberOfDevicesRequiringABundle; i++)
                             {
                                 // Appends the fixed number after the instance's internal bundles,
                                 // so index positions in the array follow the order internal, then
                                 // external.
-                                List<ushort> useableBundlesForDeviceTypeInstance = new List<ushort>(multiUnicastBundleNumbersAssignments[deviceType][i]);
-                                useableBundlesForDeviceTypeInstance.Add(backwardsCompatibleBundleAssignments[deviceType][i]);
-                                multiUnicastBundleNumbersAssignments[deviceType][i] = useableBundlesForDeviceTypeInstance.ToArray();
+                                List<ushort> useableBundlesForDeviceTypeInstance = new List<ushort>(multiUnicastBundleNumbersAssignments[requiringDeviceType][i]);
+                                useableBundlesForDeviceTypeInstance.Add(backwardsCompatibleBundleAssignments[requiringDeviceType][i]);
+                                multiUnicastBundleNumbersAssignments[requiringDeviceType][i] = useableBundlesForDeviceTypeInstance.ToArray();
                             }
                         }
                         else
                         {
-                            multiUnicastBundleNumbersAssignments[deviceType] = new List<ushort[]>();
+                            multiUnicastBundleNumbersAssignments[requiringDeviceType] = new List<ushort[]>();
 
-                            for (int i = 0; i < devicesRequiringABundleNumber[deviceType].NumberOfDevicesRequiringABundle; i++)
+                            for (int i = 0; i < devicesRequiringABundleNumber[requiringDeviceType].NumberOfDevicesRequiringABundle; i++)
                             {
-                                multiUnicastBundleNumbersAssignments[deviceType].Add(new ushort[] { backwardsCompatibleBundleAssignments[deviceType][i] });
+                                multiUnicastBundleNumbersAssignments[requiringDeviceType].Add(new ushort[] { backwardsCompatibleBundleAssignments[requiringDeviceType][i] });
                             }
                         }
                     }
                     else
                     {
-                        devicesRequiringExternalMulticastBundleAllocations.Add(deviceType);
-                        if (!multiUnicastBundleNumbersAssignments.ContainsKey(deviceType))
-                            multiUnicastBundleNumbersAssignments[deviceType] = new List<ushort[]>();
+                        devicesRequiringExternalMulticastBundleAllocations.Add(requiringDeviceType);
+                        if (!multiUnicastBundleNumbersAssignments.ContainsKey(requiringDeviceType))
+                            multiUnicastBundleNumbersAssignments[requiringDeviceType] = new List<ushort[]>();
                     }
                 }
             }

@@ -18,6 +18,7 @@ using Teltetia.Network.Protocols.PagingProtocol;
 using Teltetia.Network.Protocols.RemoteProtocol;
 using Teltetia.Network.Protocols.TimesyncProtocol;
 using Teltetia.Network.Protocols.LiveInterworldPaging;
+using Teltetia.Network.Protocols.SystemMuteProtocol;
 using Teltetia.Network.Services;
 
 namespace Teltetia.Network
@@ -363,10 +364,9 @@ namespace Teltetia.Network
                         break;
                     case KermitProtocolSubtypeNumbers.SystemMuteCommand:
                         kermitPacket = new SystemMuteCommandPacket(packet.Bytes);
-                        // System mute and interworld paging are dispatched to SystemMuteProtocol
-                        // and LiveInterworldPagingProtocol, which do not follow the
-                        // ...ProtocolHandler naming used elsewhere.
-                        SystemMuteProtocol.OnSystemMuteCommandPacketArrived(world, device,
+                        // Interworld paging is dispatched to LiveInterworldPagingProtocol, which does
+                        // not follow the ...ProtocolHandler naming used elsewhere.
+                        SystemMuteProtocolHandler.OnSystemMuteCommandPacketArrived(world, device,
                                                                      kermitPacket);
                         break;
                     case KermitProtocolSubtypeNumbers.LiveInterworldPageRequest:

@@ -45,9 +45,9 @@ namespace Teltetia.Network
         /// <exception cref="ArgumentOutOfRangeException">Thrown if the device is not VI-8</exception>
         public ushort GetAllocatedInstantOnPagingBundleNumberFromPool(DeviceType deviceType, int indexInPool)
         {
-            // Only TelteTia8 reads from the per-type multicast pool; indexInPool must be within that
+            // Only VI8 reads from the per-type multicast pool; indexInPool must be within that
             // pool's length or the array access throws.
-            if (deviceType == DeviceType.TelteTia8)
+            if (deviceType == DeviceType.VI8)
             {
                 return MulticastBundleNumberPools[deviceType][indexInPool];
             }
@@ -125,7 +125,7 @@ namespace Teltetia.Network
         /// <returns>Returns the multicast bundle number for the first available multicast bundle</returns>
         public ushort GetFirstMulticastBundleAvailableForNonTeltetiaDevices()
         {
-            return this.MulticastBundleNumberPools[DeviceType.NonConformingDevice][0];
+            return this.MulticastBundleNumberPools[DeviceType.NONE][0];
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace Teltetia.Network
         /// <returns>Returns the new multicast bundle number for the subnet resources</returns>
         public ushort GetNextMulticastBundleAvailableForNonTeltetiaDevices(ushort bundleNumberToSearchFrom)
         {
-            return FindNextAvailableBundleNumber(this.MulticastBundleNumberPools[DeviceType.NonConformingDevice], bundleNumberToSearchFrom);
+            return FindNextAvailableBundleNumber(this.MulticastBundleNumberPools[DeviceType.NONE], bundleNumberToSearchFrom);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace Teltetia.Network
         public List<ushort> GetUnicastAndMultiUnicastBundlesAvailableForNonTeltetiaDevices()
         {
             // Every non-conforming device shares row 0 of its assignment table.
-            ushort[] deviceIndex0BundleNumberList = this.MultiUnicastBundleNumbersAssignments[DeviceType.NonConformingDevice][0];
+            ushort[] deviceIndex0BundleNumberList = this.MultiUnicastBundleNumbersAssignments[DeviceType.NONE][0];
             ushort[] clonedBundleNumberList = new ushort[deviceIndex0BundleNumberList.Length];
 
             // A copy is returned so callers can remove entries without altering the stored
@@ -197,7 +197,7 @@ namespace Teltetia.Network
             {
                 foreach (DeviceType deviceType in MulticastBundleNumberPools.Keys)
                 {
-                    if (deviceType == DeviceType.NonConformingDevice)
+                    if (deviceType == DeviceType.NONE)
                     {
                         strBuilder.Append("Non-Teltetia MC: ");
                     }

@@ -42,8 +42,8 @@ namespace Teltetia.Network
 
             // The full lists are also kept per device type so the allocator can give those device
             // types their compatible numbers.
-            bundleNumbersByDeviceType.Add(DeviceType.KermitNetworkStationVO4, vo4BundleNumbers);
-            bundleNumbersByDeviceType.Add(DeviceType.KermitNetworkStationVO4e, vo4eBundleNumbers);
+            bundleNumbersByDeviceType.Add(DeviceType.VO4, vo4BundleNumbers);
+            bundleNumbersByDeviceType.Add(DeviceType.VO4e, vo4eBundleNumbers);
             
             HashSet<int> macAddressBuckets = new HashSet<int>();
             // Only the control multicast address goes in, so the count check below can only fail

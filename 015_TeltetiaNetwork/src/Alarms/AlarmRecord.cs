@@ -69,13 +69,13 @@ namespace Teltetia.Network.Alarms
         {
             switch (State)
             {
-                case AlarmStates.eBad:
+                case AlarmStates.ALARM_BAD:
                     AlarmInventory.IncrementBadTransitionCount();
                     break;
-                case AlarmStates.eGood:
+                case AlarmStates.ALARM_GOOD:
                     AlarmInventory.IncrementGoodTransitionCount();
                     break;
-                case AlarmStates.eUnknown:
+                case AlarmStates.ALARM_UNKNOWN:
                     AlarmInventory.IncrementUnknownTransitionCount();
                     break;
                 default:

@@ -12,7 +12,7 @@ namespace Teltetia.Network.Alarms
     public class DeviceAlarmListing : SimpleDeviceAlarmListing
         {      
         #region Private variables
-        private AlarmStates _alarmSummaryState = AlarmStates.NoAlarmSummary;
+        private AlarmStates _alarmSummaryState = AlarmStates.ALARM_DEVICE_INITIALISED;
         /// <summary>
         /// The epoch stands for "never updated"; MarkDeviceAsOffline puts it back.
         /// </summary>
@@ -86,7 +86,7 @@ namespace Teltetia.Network.Alarms
                 {
                 // A cleared record is never stored. It only removes a matching stored alarm, and
                 // removal runs after all additions and updates in the batch.
-                if (alarmRecord.State == AlarmStates.ClearInactive)
+                if (alarmRecord.State == AlarmStates.ALARM_GOOD)
                     {
                     cancelledAlarms.Add(alarmRecord);
                     continue;
@@ -133,19 +133,19 @@ namespace Teltetia.Network.Alarms
                 {
                 switch (alarm.State)
                     {
-                    case AlarmStates.ActiveUntilDeviceEnteredStandbyMode:
+                    case AlarmStates.ALARM_UNKNOWN:
                         contains_FaultSourceA = true;
                         break;
-                    case AlarmStates.ActiveUntilDeviceRestarted:
+                    case AlarmStates.ALARM_BAD:
                         contains_FaultSourceB_Or_DCSFail_Or_SystemError = true;
                         break;
-                    case AlarmStates.ClearInactive:
+                    case AlarmStates.ALARM_GOOD:
                         contains_FaultSourceA_Or_ACSFail_Or_ConnectionFailed = true;
                         break;
-                    case AlarmStates.ActiveUntilClosed:
+                    case AlarmStates.ALARM_DEVICE_DISABLED:
                         contains_None = true;
                         break;
-                    case AlarmStates.NotSupported:                        
+                    case AlarmStates.ALARM_DEVICE_OFFLINE:                        
                         containsCommunicationsFaultTotalLossInDevice = true;
                         break;
                     default:
@@ -156,31 +156,31 @@ namespace Teltetia.Network.Alarms
             // Deal with all the comm loss alarms
             if (containsCommunicationsFaultTotalLossInDevice)
                 {
-                // Priority runs NotSupported, then ActiveUntilClosed, ActiveUntilDeviceRestarted,
-                // ClearInactive, then standby, and the first flag set wins. For example, one
-                // NotSupported alarm plus one ActiveUntilClosed alarm gives NotSupported.
-                AlarmSummaryState = AlarmStates.NotSupported;
+                // Priority runs ALARM_DEVICE_OFFLINE, then ALARM_DEVICE_DISABLED, ALARM_BAD,
+                // ALARM_GOOD, then ALARM_UNKNOWN, and the first flag set wins. For example, one
+                // offline alarm plus one disabled alarm gives ALARM_DEVICE_OFFLINE.
+                AlarmSummaryState = AlarmStates.ALARM_DEVICE_OFFLINE;
                 }
             else if (contains_None)
                 {
-                AlarmSummaryState = AlarmStates.ActiveUntilClosed;
+                AlarmSummaryState = AlarmStates.ALARM_DEVICE_DISABLED;
                 }
             else if (contains_FaultSourceB_Or_DCSFail_Or_SystemError)
                 {
-                AlarmSummaryState = AlarmStates.ActiveUntilDeviceRestarted;
+                AlarmSummaryState = AlarmStates.ALARM_BAD;
                 }
             else if (contains_FaultSourceA_Or_ACSFail_Or_ConnectionFailed)
                 {
-                AlarmSummaryState = AlarmStates.ClearInactive;
+                AlarmSummaryState = AlarmStates.ALARM_GOOD;
                 }
             else if (contains_FaultSourceA)
                 {
-                AlarmSummaryState = AlarmStates.ActiveUntilDeviceEnteredStandbyMode;
+                AlarmSummaryState = AlarmStates.ALARM_UNKNOWN;
                 }            
             else
                 {
                 // Reached when the list is empty or holds only states the switch ignores.
-                AlarmSummaryState = AlarmStates.NoAlarmSummary;
+                AlarmSummaryState = AlarmStates.ALARM_DEVICE_INITIALISED;
                 }
 
             if (tempSummaryState != AlarmSummaryState)
@@ -206,7 +206,7 @@ namespace Teltetia.Network.Alarms
                 }
 
             Alarms.Clear();
-            AlarmSummaryState = AlarmStates.ActiveUntilDeviceRestarted;
+            AlarmSummaryState = AlarmStates.ALARM_BAD;
             }
 
        
@@ -225,7 +225,7 @@ namespace Teltetia.Network.Alarms
                 }
 
             Alarms.Clear();
-            AlarmSummaryState = AlarmStates.NoAlarmSummary;
+            AlarmSummaryState = AlarmStates.ALARM_DEVICE_INITIALISED;
             TimeOfLastUpdate = KermitTime.TheEpoch;
             TimeOfLastRequest = KermitTime.TheEpoch;
             }

@@ -16,12 +16,12 @@ namespace Teltetia.Network.Alarms
         /// The setter only fills the strings when the value changes. An alarm built with
         /// AlarmUnknown therefore keeps an empty CodeAsString.
         /// </summary>
-        private AlarmCodes _code = AlarmCodes.AlarmUnknown;
+        private AlarmCodes _code = default(AlarmCodes);
         private AlarmSeverities _severity;
         /// <summary>
         /// Same rule: an alarm built in the ClearInactive state keeps an empty StateAsString.
         /// </summary>
-        private AlarmStates _state = AlarmStates.ClearInactive;
+        private AlarmStates _state = AlarmStates.ALARM_GOOD;
         /// <summary>
         /// Same rule: a SubID of 255 at construction leaves SubIDAsString empty.
         /// </summary>

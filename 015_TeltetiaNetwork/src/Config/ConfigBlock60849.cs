@@ -15,7 +15,7 @@ namespace Teltetia.Network.Config
         
         //Create new
         public ConfigBlock60849(bool emergencyDevice, DeviceType deviceType, byte id, byte lsiId, byte maxZoneId, bool generatedByReleaseBuild) :
-            base(emergencyDevice, deviceType, id, generatedByReleaseBuild, ConfigBlockTypes.SPECIAL_CELABRAE_60849_BLOCK_EXT)
+            base(emergencyDevice, deviceType, id, generatedByReleaseBuild, ConfigBlockTypes.BLOCK_60849)
         {
             _lsiId = lsiId;
             // The emergency range starts just past maxZoneId, e.g. 40 gives 41; 255 wraps round to
@@ -24,7 +24,7 @@ namespace Teltetia.Network.Config
             ComputeCRC();
         }
         //Load from in-memory byte array
-        public ConfigBlock60849(byte[] bytes, int offsetToBlock) : base(bytes, offsetToBlock, ConfigBlockTypes.SPECIAL_CELABRAE_60849_BLOCK_EXT) { }
+        public ConfigBlock60849(byte[] bytes, int offsetToBlock) : base(bytes, offsetToBlock, ConfigBlockTypes.BLOCK_60849) { }
         public byte LSIId
         {
             get { return _lsiId; }

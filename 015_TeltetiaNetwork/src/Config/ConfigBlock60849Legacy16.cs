@@ -1,5 +1,6 @@
 using System;
 using Teltetia.BinaryUtils;
+using Teltetia.Devices;
 using Teltetia.Network.Utilities;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using GUID;
 using Teltetia.Devices;
 using BigEndian = Teltetia.BinaryUtils.BigEndian;
 
@@ -47,7 +46,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockAGCDynamics(bool enabled, float thresholddBFullScale, float noiseFloorSensitivitydB, float targetLeveldBFullScale, int holdTimeSamples, float maximumRateSamples,
             float maximumGainChangedB, float maximumGainChangedBNegative, float limiterThresholdLinear, bool limiterEnable, bool voicingSwitch, float noiseFloorMinimumdBFullScale,
             DeviceType deviceType, byte id, byte channel, bool generatedByReleaseBuild)
-            : base((byte)ConfigBlockTypes.GUI_LIVE_CONTROL_AGC_DYNAMICS, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DSP_AGC, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             Enabled = enabled;
             ThresholddBFullScale = thresholddBFullScale;
@@ -98,7 +97,7 @@ namespace Teltetia.Network.Config
 
         public float NoiseFloorMinimumdBFullScale { get { return _noiseFloorMinimumdBFullScale; } set { _noiseFloorMinimumdBFullScale = value; } }
 
-        public byte Channel { get { return GetDeviceChannelFromSpecificId(BlockId.SpecificBlockId); } }
+        public byte Channel { get { return GetDeviceChannelFromSpecificId(GUID.BlockId.SpecificBlockId); } }
 
         public override int ConvertBlockToBytes(byte[] bytes, int offsetToBlock)
         {

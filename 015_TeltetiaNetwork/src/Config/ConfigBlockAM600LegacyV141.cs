@@ -29,7 +29,7 @@ namespace Teltetia.Network.Config
         #region Constructors
 
         public ConfigBlockAM600LegacyV141( DeviceType deviceType, byte deviceId, byte channel, AmplifierImpedances impendance, AmplifierPowerLevels powerLevel, Boolean performANC, Boolean generatedByReleaseBuild )
-            : base( ConfigBlockTypes.AM600V141, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel ), generatedByReleaseBuild )
+            : base( ConfigBlockTypes.BLOCK_AM600_DEPRECATED141, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel ), generatedByReleaseBuild )
             {
             this.Impendance = impendance;
             this.PowerLevel = powerLevel;

@@ -133,7 +133,7 @@ namespace Teltetia.Network.Config
                               float clipAttenuationTauDownInMilliseconds,
                               float[] userNoiseWeighting,
                               bool generatedByReleaseBuild)
-            : base(Config.ConfigBlockTypes.Anc,
+            : base(Config.ConfigBlockTypes.BLOCK_ANC,
                    CreateSpecificIdForDevice(anc),
                    generatedByReleaseBuild)
         {
@@ -202,7 +202,7 @@ namespace Teltetia.Network.Config
         /// Everything is off or zero, with Z weighting.
         /// </summary>
         public ConfigBlockANC(Teltetia.Devices.DeviceTypeId anc, Boolean generatedByReleaseBuild) :
-            this(anc, false, 0f, 0f , false, false, false, false, Teltetia.Devices.NoiseWeightings.Z, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, generatedByReleaseBuild)
+            this(anc, false, 0f, 0f , false, false, false, false, Teltetia.Devices.NoiseWeightings.None, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, 0f, generatedByReleaseBuild)
         {
         }
 
@@ -551,11 +551,11 @@ namespace Teltetia.Network.Config
 
             if (PhantomPower1Enabled)
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.EnablePhantomPowerMic1;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel1PhantomPower;
             }
             if (PhantomPower2Enabled)
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.EnablePhantomPowerMic2;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel2PhantomPower;
             }
 
             float gain = Microphone1Gain;
@@ -563,26 +563,26 @@ namespace Teltetia.Network.Config
             // more. Negative gains pass through unchanged as the remainder.
             if (gain >= 48f)
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit0;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain6dB;
                 gain -= 48f;
             }
             if (gain >= 24f)
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit1;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain12dB;
                 gain -= 24;
             }
             if (gain >= 12)
             {
-                _hwControlFlags &= ~Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit2;
+                _hwControlFlags &= ~Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain24dB;
                 gain -= 12;
             }
             else
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit2;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain24dB;
             }
             if (gain >= 6f)
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit3;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain48dB;
                 gain -= 6;
             }
             _noiseSenseLevel1InDB = gain;
@@ -590,26 +590,26 @@ namespace Teltetia.Network.Config
             gain = Microphone2Gain;
             if (gain >= 48f)
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit0;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain6dB;
                 gain -= 48;
             }
             if (gain >= 24f)
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit1;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain12dB;
                 gain -= 24;
             }
             if (gain >= 12)
             {
-                _hwControlFlags &= ~Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit2;
+                _hwControlFlags &= ~Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain24dB;
                 gain -= 12;
             }
             else
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit2;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain24dB;
             }
             if (gain >= 6f)
             {
-                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit3;
+                _hwControlFlags |= Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain48dB;
                 gain -= 6;
             }
             _noiseSenseLevel2InDB = gain;
@@ -625,43 +625,43 @@ namespace Teltetia.Network.Config
             Microphone1Gain = 0f;
             Microphone2Gain = 0f;
 
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit0) == Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit0)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain6dB) == Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain6dB)
             {
                 Microphone1Gain += 48f;
             }
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit1) == Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit1)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain12dB) == Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain12dB)
             {
                 Microphone1Gain += 24f;
             }
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit2) == 0)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain24dB) == 0)
             {
                 Microphone1Gain += 12f;
             }
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit3) == Teltetia.Devices.ANCHardwareControlFlags.Mic1GainBit3)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain48dB) == Teltetia.Devices.ANCHardwareControlFlags.Channel1Gain48dB)
             {
                 Microphone1Gain += 6f;
             }
             Microphone1Gain += _noiseSenseLevel1InDB;
 
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit0) == Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit0)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain6dB) == Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain6dB)
             {
                 Microphone2Gain += 48f;
             }
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit1) == Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit1)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain12dB) == Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain12dB)
             {
                 Microphone2Gain += 24f;
             }
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit2) == 0)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain24dB) == 0)
             {
                 Microphone2Gain += 12f;
             }
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit3) == Teltetia.Devices.ANCHardwareControlFlags.Mic2GainBit3)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain48dB) == Teltetia.Devices.ANCHardwareControlFlags.Channel2Gain48dB)
             {
                 Microphone2Gain += 6f;
             }
             Microphone2Gain += _noiseSenseLevel2InDB;
 
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.EnablePhantomPowerMic1) == Teltetia.Devices.ANCHardwareControlFlags.EnablePhantomPowerMic1)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel1PhantomPower) == Teltetia.Devices.ANCHardwareControlFlags.Channel1PhantomPower)
             {
                 PhantomPower1Enabled = true;
             }
@@ -670,7 +670,7 @@ namespace Teltetia.Network.Config
                 PhantomPower1Enabled = false;
             }
 
-            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.EnablePhantomPowerMic2) == Teltetia.Devices.ANCHardwareControlFlags.EnablePhantomPowerMic2)
+            if ((_hwControlFlags & Teltetia.Devices.ANCHardwareControlFlags.Channel2PhantomPower) == Teltetia.Devices.ANCHardwareControlFlags.Channel2PhantomPower)
             {
                 PhantomPower2Enabled = true;
             }

@@ -20,7 +20,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockANCMonitoringDefinition(DeviceTypeId monitoredDevice, byte deviceChannel, UInt16 bundle,
                                                   byte channel, float minANCGainAdjustment, float maxANCGainAdjustment,
                                                   bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.ANCMonitoringDefinition,
+            : base(ConfigBlockTypes.BLOCK_ANC_MONITORING_DEFN,
                    CreateSpecificIdForDeviceChannel(monitoredDevice.DeviceType, monitoredDevice.DeviceId, deviceChannel),
                    generatedByReleaseBuild)
         {

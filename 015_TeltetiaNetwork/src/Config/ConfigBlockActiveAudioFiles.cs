@@ -40,7 +40,7 @@ namespace Teltetia.Network.Config
         /// <param name="audioFileIds"></param>
         /// <param name="generatedByReleaseBuild"></param>
         public ConfigBlockActiveAudioFiles(DeviceType deviceType, byte deviceId, UInt32[] audioFileIds, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.ActiveAudioFiles, CreateSpecificIdForDevice(deviceType, deviceId), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_ACTIVE_AUDIOFILES, CreateSpecificIdForDevice(deviceType, deviceId), generatedByReleaseBuild)
         {
             // The caller's array is stored by reference, so later writes into it change what is
             // serialised, but the CRC is not recomputed. This block has no line number, because

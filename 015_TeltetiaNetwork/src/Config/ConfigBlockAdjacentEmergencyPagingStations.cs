@@ -15,7 +15,7 @@ namespace Teltetia.Network.Config
         private List<DeviceTypeId> _devices;
 
         public ConfigBlockAdjacentEmergencyPagingStations(List<DeviceTypeId> devices, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.AdjacentEmergencyPagingStations, 0, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_ADJACENT_EPS, 0, generatedByReleaseBuild)
         {
             Devices = devices;
             ComputeCRC();

@@ -20,7 +20,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockAudiaBackgroundInput(string name, string description, UInt16 bundle, List<string> bundleChannelNames,
                                                List<bool> bundleChannelActive, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.AudiaBackgroundMusicInput, bundle, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_AUDIA_BACKGROUND_INPUT, bundle, generatedByReleaseBuild)
         {
             Name = name;
             Description = description;

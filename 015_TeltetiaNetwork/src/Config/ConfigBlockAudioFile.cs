@@ -31,7 +31,7 @@ namespace Teltetia.Network.Config
         /// ConfigBlockRawAudio.
         /// </summary>
         public ConfigBlockAudioFile(AudioFileTypes audioFileType, UInt16 audioFileId, String relativePath, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.AUDIO_FILE_EXTERNAL, CreateSpecificIdForAudioFile(audioFileType, audioFileId), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_AUDIOFILE, CreateSpecificIdForAudioFile(audioFileType, audioFileId), generatedByReleaseBuild)
         {
             FilenameAndRelativePath = relativePath;
             ComputeCRC();

@@ -11,6 +11,11 @@ namespace Teltetia.Network.Config
     /// </summary>
     public abstract class ConfigBlockBase : ConfigStructure
     {
+        /// <summary>
+        /// Block lengths are padded to a whole number of 16-bit words.
+        /// </summary>
+        protected const int TWO_BYTE_COUNT = 2;
+
         #region Protected Instance Fields
 
         /// <summary>

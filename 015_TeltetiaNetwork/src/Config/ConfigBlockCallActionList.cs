@@ -40,7 +40,7 @@ namespace Teltetia.Network.Config
         /// <param name="generatedByReleaseBuild">True if the block is being created by a release build, else false</param>
         public ConfigBlockCallActionList(DeviceType deviceType, byte deviceId, byte lineNumber, bool welcomePromptEnable, bool continuousActionsEnable,
             List<ConfigStructureCallAction> callActions, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.CallActionList, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_CALL_ACTION_LIST, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
         {
             this.welcomePromptEnable = welcomePromptEnable;
             this.continuousActionsEnable = continuousActionsEnable;

@@ -39,7 +39,7 @@ namespace Teltetia.Network.Config
                                            byte[] zones, DeviceTypeId inputSourceDeviceId, int duration,
                                            BackGroundMode backgroundMode, int signageCode, bool signageEnabled,
                                            bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.ChannelUserInput,
+            : base(ConfigBlockTypes.BLOCK_INCHAN_USER,
                    CreateSpecificIdForDeviceItem(deviceType, deviceId,
                                                  channelNumber), generatedByReleaseBuild)
         {

@@ -24,7 +24,7 @@ namespace Teltetia.Network.Config
 
 
         public ConfigBlockContactClosure(DeviceType deviceType, byte id, ushort contactClosure, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.ContactClosure, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_CONTACTCLOSURE, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             this.contactClosure = contactClosure;
 

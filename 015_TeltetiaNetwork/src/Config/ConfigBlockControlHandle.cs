@@ -43,7 +43,7 @@ namespace Teltetia.Network.Config
         /// <param name="inputSource">The selected input source</param>
         /// <param name="generatedByReleaseBuild">Just to make sure the server-side CRC calculation matches the client-side</param>
         public ConfigBlockControlHandle(UInt32 controlHandleId, String name, List<ConfigStructureDevice> devices, uint initialValue, byte inputSource, bool generatedByReleaseBuild, String description)
-            : base(ConfigBlockTypes.CONTROL_HANDLE, controlHandleId, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_CONTROL_HANDLE, controlHandleId, generatedByReleaseBuild)
         {
             _name = name;
             _devices = devices;

@@ -29,7 +29,7 @@ namespace Teltetia.Network.Config
 
         #region Public Constructors
             public ConfigBlockControlHandleLegacyV12(UInt32 controlHandleId, String name, List<ConfigStructureDevice> devices, UInt32 initialValue, Byte inputSource, bool generatedByReleaseBuild)
-             : base(ConfigBlockTypes.ControlHandleLegacyV12, controlHandleId, generatedByReleaseBuild)
+             : base(ConfigBlockTypes.BLOCK_CONTROL_HANDLE_DEPRECATEDV12, controlHandleId, generatedByReleaseBuild)
             {
                 _name = name;
                 _devices = devices;

@@ -26,7 +26,7 @@ namespace Teltetia.Network.Config
 
         #region Public Constructors
             public ConfigBlockControlIOSpecificsLegacyV13(DeviceType deviceType, Byte id, Byte channel, Boolean isAnInput, LogicInputEventType logicEventType, bool generatedByReleaseBuild)
-             : base(ConfigBlockTypes.ControlIOSpecificsLegacyV13,
+             : base(ConfigBlockTypes.BLOCK_CONTROL_IO_SPECIFICS_DEPRECATED13,
                     ConfigBlockBase.CreateSpecificIdForDeviceChannelAndItem(deviceType, id, channel, (byte)(isAnInput ? 0x00 : OutputChannelItem)),
                     generatedByReleaseBuild)
              {

@@ -39,7 +39,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockControlInput(DeviceType deviceType, byte deviceId, UInt16 channel, byte physicalChannel, uint eventId, LogicInputEventType inputEventType, ControlInputModes controlMode, 
             uint min, uint max, uint low, uint high, uint stepSize, string name, String description, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.CONTROL_LOGIC_INPUT, CreateSpecificIdForDeviceItem(deviceType, deviceId, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_CONTROL_INPUT, CreateSpecificIdForDeviceItem(deviceType, deviceId, channel), generatedByReleaseBuild)
         {
             _eventId = eventId;
             _index = physicalChannel;

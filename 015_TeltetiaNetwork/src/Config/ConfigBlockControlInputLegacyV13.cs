@@ -38,7 +38,7 @@ namespace Teltetia.Network.Config
         /// CreateSpecificIdForDeviceChannel and is also stored as Index.
         /// </summary>
         public ConfigBlockControlInputLegacyV13( DeviceType deviceType, byte deviceId, byte channel, uint handleId, ControlInputModes controlMode, uint min, uint max, uint low, uint high, uint stepSize, bool generatedByReleaseBuild )
-            : base( ConfigBlockTypes.ControlInputV13, CreateSpecificIdForDeviceChannel( deviceType, deviceId, channel), generatedByReleaseBuild )
+            : base( ConfigBlockTypes.BLOCK_CONTROL_INPUT_DEPRECATED13, CreateSpecificIdForDeviceChannel( deviceType, deviceId, channel), generatedByReleaseBuild )
             {
             HandleId = handleId;
             Index = channel;
@@ -191,7 +191,7 @@ namespace Teltetia.Network.Config
         #region Constructors
 
         public ConfigBlockControlOutputLegacyV13( DeviceType type, Byte id, Byte channel, UInt32 handleId, ControlOutputType outputputType, ControlOutputActionType controlMode, Int16 duration, Boolean generatedByReleaseBuild )
-            : base( ConfigBlockTypes.ControlOutputV13, CreateSpecificId(outputputType, channel,  type, id), generatedByReleaseBuild )
+            : base( ConfigBlockTypes.BLOCK_CONTROL_OUTPUT_DEPRECATED13, CreateSpecificId(outputputType, channel,  type, id), generatedByReleaseBuild )
             {
             this.HandleId = handleId;
             this.OutputId = new ConfigStructureControlOutputId( outputputType, channel );

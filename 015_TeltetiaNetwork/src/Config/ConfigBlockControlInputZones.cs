@@ -22,7 +22,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockControlInputZones(DeviceType deviceType, byte deviceId,
                                             byte channelNumber, byte[] zones, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.ControlInputOutputs, CreateSpecificIdForDeviceChannel(deviceType, deviceId,
+            : base(ConfigBlockTypes.BLOCK_CONTROL_INPUT_ZONES, CreateSpecificIdForDeviceChannel(deviceType, deviceId,
                                                                                           channelNumber),
                    generatedByReleaseBuild)
         {

@@ -40,7 +40,7 @@ namespace Teltetia.Network.Config
         /// The channel is used both for the id and as Index.
         /// </summary>
         public ConfigBlockControlOutput(DeviceType deviceType, byte deviceId, byte channel, uint eventId, LogicOutputEventType outputEventType, ControlOutputActionType controlMode, Int16 duration, String name, String description, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.CONTROL_LOGIC_OUTPUT, CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_CONTROL_OUTPUT, CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
         {
             _eventId = eventId;
             _index = channel;

@@ -2,8 +2,6 @@ using System;
 using System.Text;
 using Teltetia.Devices;
 using Teltetia.Devices.DspStructures;
-using Teltetia.Devices.InputChannel;
-using Teltetia.Devices.OutputChannels;
 using Teltetia.Network.NetworkInterface;
 
 namespace Teltetia.Network.Config

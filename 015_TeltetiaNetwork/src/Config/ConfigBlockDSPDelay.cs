@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using GUID;
 using Teltetia.Devices;
 using BigEndian = Teltetia.BinaryUtils.BigEndian;
 
@@ -34,7 +33,7 @@ namespace Teltetia.Network.Config
         /// known.
         /// </summary>
         public ConfigBlockDSPDelay(double delay, bool enabled, DeviceType deviceType, byte id, byte channel, DelayTableUnit delayUnit, bool generatedByReleaseBuild)
-            : base((byte)ConfigBlockTypes.GUI_LIVE_CONTROL_DSP_DELAY, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DSP_DELAY, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             Delay = delay;
             Enabled = enabled;
@@ -43,7 +42,7 @@ namespace Teltetia.Network.Config
             ComputeCRC();
         }
 
-        public ConfigBlockDSPDelay(DeviceTypeId device, int channel,bool generatedByReleaseBuild) : this(0.0, false, device.DeviceType, device.DeviceId, Convert.ToByte(channel),DelayTableUnit.Samples,generatedByReleaseBuild)
+        public ConfigBlockDSPDelay(DeviceTypeId device, int channel,bool generatedByReleaseBuild) : this(0.0, false, device.DeviceType, device.DeviceId, Convert.ToByte(channel),DelayTableUnit.Time,generatedByReleaseBuild)
         { 
         }
 
@@ -60,7 +59,7 @@ namespace Teltetia.Network.Config
             {
                 // These two device types take any value. All others are clamped to 0..2700 ms, at
                 // most 129600 samples.
-                if ((GetDeviceTypeId().DeviceType == DeviceType.TesiraServerDyn8Out) || (GetDeviceTypeId().DeviceType == DeviceType.TesiraServerDyn10Out))
+                if ((GetDeviceTypeId().DeviceType == DeviceType.MS1) || (GetDeviceTypeId().DeviceType == DeviceType.MS1))
                 {
                     _delay = value;
                 }
@@ -79,7 +78,7 @@ namespace Teltetia.Network.Config
 
         public bool Enabled { get { return _enabled; } protected set { _enabled = value; } }
 
-        public byte Channel { get { return GetDeviceChannelFromSpecificId(BlockId.SpecificBlockId); } }
+        public byte Channel { get { return GetDeviceChannelFromSpecificId(GUID.BlockId.SpecificBlockId); } }
 
         public override int ConvertBlockToBytes(byte[] bytes, int offsetToBlock)
         {

@@ -31,7 +31,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockDSPFeatureEnable(bool enabled, dsp_feature_t feature, DeviceType deviceType, byte id, byte channel,
                                           bool generatedByReleaseBuild)
-            : base((ConfigBlockTypes)GroupBlockType.ConfigBlockDSPFeatureEnable,
+            : base(ConfigBlockTypes.BLOCK_DSP_FEATUREENABLE,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType,
                 id, channel), generatedByReleaseBuild)
         {

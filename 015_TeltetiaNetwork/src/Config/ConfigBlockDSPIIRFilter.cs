@@ -27,7 +27,7 @@ namespace Teltetia.Network.Config
        public ConfigBlockDSPIIRFilter(byte[] bytes, int offsetToBlock) : base(bytes, offsetToBlock) { }
 
        public ConfigBlockDSPIIRFilter(List<BiquadEq> eqList, DeviceType deviceType, byte id, byte channel, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DSPIIRFilter, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DSP_FILTER_IIR_SS, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             EqList = CreateCopyOfEqList(eqList);
             ComputeCRC();

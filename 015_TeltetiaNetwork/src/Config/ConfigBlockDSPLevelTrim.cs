@@ -35,7 +35,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockDSPLevelTrim(double trim, DeviceType deviceType, byte id, byte channel,
                                           bool generatedByReleaseBuild)
-            : base((ConfigBlockTypes)GroupBlockType.ConfigBlockDSPLevelTrim,
+            : base(ConfigBlockTypes.BLOCK_DSP_LEVELTRIM,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType,
                 id, channel), generatedByReleaseBuild)
         {

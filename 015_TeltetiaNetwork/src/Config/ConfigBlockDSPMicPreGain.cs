@@ -30,7 +30,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockDSPMicPreGain(double gain, DeviceType deviceType, byte id, byte channel,
                                           bool generatedByReleaseBuild)
-            : base((ConfigBlockTypes)GroupBlockType.ConfigBlockDSPMicPreGain,
+            : base(ConfigBlockTypes.BLOCK_MICPRE_GAIN,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType,
                 id, channel), generatedByReleaseBuild)
         {

@@ -13,7 +13,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockDSPMixer(DeviceTypeId deviceTypeId, byte outputForChannel1, byte outputForChannel2, byte outputForChannel3,
                                    byte outputForChannel4, byte outputForChannel5, byte outputForChannel6, byte outputForChannel7,
                                    byte outputForChannel8, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DSPMixer, CreateSpecificIdForDeviceItem(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0),
+            : base(ConfigBlockTypes.BLOCK_DSP_MIXER, CreateSpecificIdForDeviceItem(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0),
                    generatedByReleaseBuild)
         {
             OutputForChannel1 = outputForChannel1;

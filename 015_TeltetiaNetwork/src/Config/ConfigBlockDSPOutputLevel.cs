@@ -32,7 +32,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockDSPOutputLevel(double level,
                                       DeviceType deviceType, byte id, byte channel,
                                       bool generatedByReleaseBuild)
-            : base((ConfigBlockTypes)GroupBlockType.ConfigBlockDSPOutputLevel,
+            : base(ConfigBlockTypes.BLOCK_DSP_OUTPUTLEVEL,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType,
                 id, channel), generatedByReleaseBuild)
         {

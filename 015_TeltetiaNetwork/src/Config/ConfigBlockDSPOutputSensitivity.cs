@@ -31,7 +31,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockDSPOutputSensitivity(OutputSensitivityType sens, DeviceType deviceType, byte id, byte channel,
                                       bool generatedByReleaseBuild)
-            : base((ConfigBlockTypes)GroupBlockType.ConfigBlockDSPOutputSensitivity,
+            : base(ConfigBlockTypes.BLOCK_OUTPUT_SENSITIVITY,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType,
                 id, channel), generatedByReleaseBuild)
         {
@@ -44,7 +44,7 @@ namespace Teltetia.Network.Config
         /// Construtor that substitutes the DeviceType and ID with a DeviceTypeId reference
         /// </summary>
         public ConfigBlockDSPOutputSensitivity(DeviceTypeId device, int channel, bool generatedByReleaseBuild)
-            : this(OutputSensitivityType.poweramp_70V, device.DeviceType, device.DeviceId, Convert.ToByte(channel), generatedByReleaseBuild)
+            : this(OutputSensitivityType.Plus4, device.DeviceType, device.DeviceId, Convert.ToByte(channel), generatedByReleaseBuild)
         { }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockDSPPromptTrim(double trim, DeviceType deviceType, byte id, byte channel,
                                           bool generatedByReleaseBuild)
-            : base((ConfigBlockTypes)GroupBlockType.ConfigBlockDSPPromptTrim,
+            : base(ConfigBlockTypes.BLOCK_DSP_PROMPTTRIM,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType,
                 id, channel), generatedByReleaseBuild)
         {

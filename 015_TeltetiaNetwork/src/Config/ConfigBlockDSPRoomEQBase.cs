@@ -4,7 +4,6 @@ using System.Text;
 using Teltetia.BinaryUtils;
 using Teltetia.Devices;
 using Teltetia.Devices.DspStructures;
-using Teltetia.Devices.InputChannel;
 using Teltetia.Network.NetworkInterface;
 
 namespace Teltetia.Network.Config

@@ -14,7 +14,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockDSPRouter(DeviceTypeId deviceTypeId, AmplifierDSPRouters routerType, byte inputForChannel1, byte inputForChannel2, byte inputForChannel3,
                                    byte inputForChannel4, byte inputForChannel5, byte inputForChannel6, byte inputForChannel7,
                                    byte inputForChannel8, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DSPRouter, CreateSpecificIdForDeviceItem(deviceTypeId.DeviceType, deviceTypeId.DeviceId, (UInt16)routerType),
+            : base(ConfigBlockTypes.BLOCK_DSP_ROUTER, CreateSpecificIdForDeviceItem(deviceTypeId.DeviceType, deviceTypeId.DeviceId, (UInt16)routerType),
                    generatedByReleaseBuild)
         {
             InputForChannel1 = inputForChannel1;
@@ -97,7 +97,7 @@ namespace Teltetia.Network.Config
         /// Derived from the block id, so it stays correct after loading from bytes, even though no
         /// body field carries it. Only the low byte of the device item is kept.
         /// </summary>
-        public AmplifierDSPRouters RouterType { get { return (AmplifierDSPRouters)(byte)GetDeviceItemFromSpecificId(BlockId.SpecificBlockId); } }
+        public AmplifierDSPRouters RouterType { get { return (AmplifierDSPRouters)(byte)GetDeviceItemFromSpecificId(GUID.BlockId.SpecificBlockId); } }
 
         private byte _inputForChannel1;
         private byte _inputForChannel2;

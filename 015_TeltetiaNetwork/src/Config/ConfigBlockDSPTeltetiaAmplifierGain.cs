@@ -38,7 +38,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockDSPTeltetiaAmplifierGain(double gain, DeviceType deviceType, byte id, byte channel,
                                                 bool generatedByReleaseBuild)
-            : base((ConfigBlockTypes)GroupBlockType.ConfigBlockDSPTeltetiaAmplifierGain,
+            : base(ConfigBlockTypes.BLOCK_DSP_VA_GAIN,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType,
                 id, channel), generatedByReleaseBuild)
         {

@@ -43,7 +43,7 @@ namespace Teltetia.Network.Config
         /// <param name="bytes"></param>
         /// <param name="offsetToBlock"></param>
         public ConfigBlockDescription(String description, DeviceType deviceType, byte id, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DeviceDescription, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DESCRIPTION, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             // The description must be set before ComputeCRC runs.
             _description = description;

@@ -13,7 +13,7 @@ namespace Teltetia.Network.Config
         private int _deviceTableSize;
 
         public ConfigBlockDeviceTableSize(DeviceType deviceType, byte id, int deviceTableSize, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DeviceTableSize, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DEVTABLESIZE, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             DeviceTableSize = deviceTableSize;
             // The CRC is computed once the payload field is set, so the checksum covers the final

@@ -13,7 +13,7 @@ namespace Teltetia.Network.Config
     {
         #region Constructors
         public ConfigBlockELDLocationsLegacyV16(DeviceType deviceType, byte id, byte channel, List<ConfigStructureELDLocation> eldsAssignedToChannel, bool generatedByReleaseBuild) :
-            base(ConfigBlockTypes.eBlock_ELDLocationsLegacy, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_ELD_LOCATIONS_DEPRECATED16, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             // NB Need to use the channel in the Parameters table as it matches the identity of channel within the device.
             this.eldsAssignedToChannel = eldsAssignedToChannel;

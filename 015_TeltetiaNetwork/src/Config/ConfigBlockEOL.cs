@@ -21,7 +21,7 @@ namespace Teltetia.Network.Config
         /// contents.
         /// </summary>
         public ConfigBlockEOL(DeviceType deviceType, byte deviceId, byte channel, float centreFrequency, float nominalImpedance, float tolerance, ELDType eldType, string location, bool configured, float level, byte numberOfEndOfLineDevices, List<ConfigStructureELDLocation> eldsAssignedToChannel, bool generatedByReleaseBuild) :
-            base(ConfigBlockTypes.eBlock_EOL, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_EOL, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
         {
             this.centreFrequency = centreFrequency;
             this.nominalImpedance = nominalImpedance;

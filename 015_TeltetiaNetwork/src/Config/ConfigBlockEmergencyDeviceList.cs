@@ -26,7 +26,7 @@ namespace Teltetia.Network.Config
         /// The block ID uses channel 0 for the given device.
         /// </summary>
         public ConfigBlockEmergencyDeviceList(DeviceType deviceType, byte deviceId, List<ConfigStructureDevice> devices, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.EmergencyDeviceList, CreateSpecificIdForDeviceChannel(deviceType, deviceId, 0), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_EMERG_DEVICE_LIST, CreateSpecificIdForDeviceChannel(deviceType, deviceId, 0), generatedByReleaseBuild)
         {
             // The list is stored by reference. Later changes to it alter the output without
             // updating the CRC.

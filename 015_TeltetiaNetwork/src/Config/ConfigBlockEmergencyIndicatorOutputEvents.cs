@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using Teltetia.BinaryUtils;
+using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Network.Utilities;
 

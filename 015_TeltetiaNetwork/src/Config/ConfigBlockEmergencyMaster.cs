@@ -18,7 +18,7 @@ namespace Teltetia.Network.Config
         string _password;
 
         public ConfigBlockEmergencyMaster(DeviceTypeId masterDevice, string username, string password, bool generatedByReleaseBuild)
-            :base (ConfigBlockTypes.EMERGENCY_MASTER, (UInt32)0, generatedByReleaseBuild)
+            :base (ConfigBlockTypes.BLOCK_EMERG_MASTER, (UInt32)0, generatedByReleaseBuild)
         {
             MasterDevice = masterDevice;
             Username = username;

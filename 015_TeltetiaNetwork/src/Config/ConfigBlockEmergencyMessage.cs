@@ -90,7 +90,7 @@ namespace Teltetia.Network.Config
                                            string label, 
                                            List<UInt32> audioFiles,
                                            bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.MessageIdentifier, messageId, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_EMERG_MESSAGE, messageId, generatedByReleaseBuild)
         {
             // Label and audio files must be set before ComputeCRC runs, or the CRC covers empty
             // fields.

@@ -25,7 +25,7 @@ namespace Teltetia.Network.Config
                                                       byte channelNumber,
                                                       byte emergencyZoneId,
                                                       ushort[] emergencyMessageStates, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.EmergencyMessageEvents,
+            : base(ConfigBlockTypes.BLOCK_EMERGENCY_MESSAGES_OUTPUT_EVENT,
                    CreateSpecificIdForDeviceChannel(deviceType, deviceId,
                                                     channelNumber), generatedByReleaseBuild)
         {

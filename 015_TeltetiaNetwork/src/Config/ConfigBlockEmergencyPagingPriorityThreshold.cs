@@ -31,7 +31,7 @@ namespace Teltetia.Network.Config
             Byte threshold,
             Boolean generatedByReleaseBuild)
             :
-            base(ConfigBlockTypes.BLOCK_EMERGENCY_PAGING_PRIORITY_THRESH, 0, generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_EMERGENCY_PRIORITY_THRESHOLD, 0, generatedByReleaseBuild)
         {
             this.threshold = threshold;
             ComputeCRC();

@@ -24,7 +24,7 @@ namespace Teltetia.Network.Config
         }
 
         public ConfigBlockEmergencySubsystemMACAddress(DeviceType deviceType, byte id, byte[] macAddress, Boolean generatedByReleaseBuild)
-            : base(ConfigBlockTypes.EMERGENCY_SUBSYSTEM_MAC_ADDRESS, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_EMERG_SUBSYSTEM_MAC, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             // The array is stored by reference, so later changes by the caller also reach this
             // block.

@@ -30,7 +30,7 @@ namespace Teltetia.Network.Config
             List<ConfigStructureEmergencyZoneDefinition> emergencyZones,
             Boolean generatedByReleaseBuild)
             :
-            base(ConfigBlockTypes.BLOCK_EMERGENCY_ZONE_DEF_LIST, ConfigBlockBase.CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_EMERG_ZONEDEF_LIST, ConfigBlockBase.CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild)
         {
             EmergencyZones = emergencyZones;
             ComputeCRC();

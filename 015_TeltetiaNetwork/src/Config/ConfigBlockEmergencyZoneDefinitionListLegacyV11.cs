@@ -24,7 +24,7 @@ namespace Teltetia.Network.Config
             {
             }
             public ConfigBlockEmergencyZoneDefinitionListLegacyV11(DeviceTypeId deviceTypeId, List<ConfigStructureEmergencyZoneDefinitionLegacyV11> emergencyZones, bool generatedByReleaseBuild)
-                : base(ConfigBlockTypes.EmergencyZoneDefinitionListLegacyV11, ConfigBlockBase.CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild)
+                : base(ConfigBlockTypes.BLOCK_DEPRECATED_EMERG_ZONEDEF_LIST, ConfigBlockBase.CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild)
             {
                 this.EmergencyZones = emergencyZones;
                 // The CRC is computed after the zone list is assigned. Changing EmergencyZones

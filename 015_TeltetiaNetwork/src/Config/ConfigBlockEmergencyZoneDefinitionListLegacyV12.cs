@@ -25,7 +25,7 @@ namespace Teltetia.Network.Config
             {
             }
             public ConfigBlockEmergencyZoneDefinitionListLegacyV12(DeviceTypeId deviceTypeId, List<ConfigStructureEmergencyZoneDefinitionLegacyV12> emergencyZones, bool generatedByReleaseBuild)
-                : base(ConfigBlockTypes.EmergencyZoneDefinitionListLegacyV12, ConfigBlockBase.CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild)
+                : base(ConfigBlockTypes.BLOCK_DEPRECATED_V12_EMERG_ZONEDEF_LIST, ConfigBlockBase.CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild)
             {
                 this.EmergencyZones = emergencyZones;
                 // The CRC covers the list as it is at construction. Changes made through the

@@ -46,7 +46,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockEmergencyZoneDeviceList(byte zone,
                                                   List<ConfigStructureEmergencyDevice> devices,
                                                   bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.EmergencyZoneDeviceListIdentifier, 
+            : base(ConfigBlockTypes.BLOCK_EMERG_ZONE_DEVICE_LIST, 
                    CreateSpecificIdForSingleByte(zone), 
                    generatedByReleaseBuild)
         {

@@ -14,7 +14,7 @@ namespace Teltetia.Network.Config
         /// The CRC is computed after the count is set, so that it covers the count.
         /// </summary>
         public ConfigBlockEndOfLineDeviceCountLegacyV16(DeviceType deviceType, byte deviceId, byte channelNumber, byte numberOfEndOfLineDevices, bool generatedByReleaseBuild) :
-            base(ConfigBlockTypes.eBlock_EndOfLineDeviceCountLegacy, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channelNumber), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_ELD_COUNT_DEPRECATED16, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channelNumber), generatedByReleaseBuild)
         {
             // byte channelNumber needs to be as the identity of the channel within the PW2XX or if ver16 the Parameters 
             NumberOfEndOfLineDevices = numberOfEndOfLineDevices;

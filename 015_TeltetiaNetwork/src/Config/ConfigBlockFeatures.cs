@@ -130,7 +130,7 @@ namespace Teltetia.Network.Config
 
 
         public ConfigBlockDeviceFeatures(byte id, DeviceType deviceType, Dictionary<byte, uint> features, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DeviceFeatures, id, deviceType, features, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DEVICE_FEATURES, id, deviceType, features, generatedByReleaseBuild)
         {
             ComputeCRC();
         }
@@ -149,7 +149,7 @@ namespace Teltetia.Network.Config
 
 
         public ConfigBlockWorldFeatures(byte world, Dictionary<byte, uint> features, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.WorldFeatures, System.Convert.ToUInt32(world), features, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_WORLD_FEATURES, System.Convert.ToUInt32(world), features, generatedByReleaseBuild)
         {
             ComputeCRC();
         }

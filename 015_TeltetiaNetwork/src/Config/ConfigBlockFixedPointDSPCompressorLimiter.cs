@@ -80,7 +80,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockFixedPointDSPCompressorLimiter(bool softKnee, bool enabled,
             float ratio, float threshold, float attack, float release,
             DeviceType deviceType, byte id, byte channel, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DeviceFixedPointDSPCompressorLimiter,
+            : base(ConfigBlockTypes.BLOCK_DSP_COMPLIM,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, id, channel),
             generatedByReleaseBuild)
         {
@@ -128,7 +128,7 @@ namespace Teltetia.Network.Config
             // Ratio must be non-zero or 1/Ratio is infinite and Convert.ToInt32 throws
             // OverflowException.
             this._dspRatio = Convert.ToInt32((1f / this.Ratio - 1f) * Dsp.Frac1_31Factor);
-            // Offset is applied in dB before scaling, e.g. threshold 0 on an AmX device encodes as
+            // Offset is applied in dB before scaling, e.g. threshold 0 on such an amplifier encodes as
             // -12 * Frac9_23Factor.
             this._dspThreshold = Convert.ToInt32((this.Threshold + this._dspThresholdOffset) * Dsp.Frac9_23Factor);
             // Attack is in ms; dividing by 1000 and multiplying by 3000 gives samples, so 10 ms
@@ -237,16 +237,16 @@ namespace Teltetia.Network.Config
         #endregion
 
         /// <summary>
-        /// AmX amplifiers use a -12 dB threshold offset; every other device type uses 0.
+        /// VA4030, VA2060, VA8150CV and VA4300CV amplifiers use a -12 dB threshold offset; every other device type uses 0.
         /// </summary>
         private void CalculateDspThresholdOffset(DeviceType deviceType)
         {
             switch (deviceType)
             {
-                case DeviceType.AmX060:
-                case DeviceType.AmX120:
-                case DeviceType.AmX240:
-                case DeviceType.AmX440:
+                case DeviceType.VA4030:
+                case DeviceType.VA2060:
+                case DeviceType.VA8150CV:
+                case DeviceType.VA4300CV:
                     this._dspThresholdOffset = -12;
                     break;
 

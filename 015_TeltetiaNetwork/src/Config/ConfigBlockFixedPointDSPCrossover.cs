@@ -54,7 +54,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockFixedPointDSPCrossover(byte[] bytes, int offsetToBlock) : base(bytes, offsetToBlock) { }
 
        public ConfigBlockFixedPointDSPCrossover(CrossoverEq lpf, CrossoverEq hpf, DeviceType deviceType, byte id, byte channel, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DSPCrossOver, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DSP_CROSSOVER, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             if (lpf != null)
             {
@@ -163,7 +163,7 @@ namespace Teltetia.Network.Config
             LPF = new CrossoverEq();
             // The subtype is not on the wire, so each filter's slot fixes it: the first filter is
             // the low-cut one and the second the high-cut one.
-            LPF.SubType = CrossoverEqSubTypes.LowCutFilter;
+            LPF.SubType = CrossoverEqSubTypes.LowPass;
             LPF.Type = (CrossoverEqTypes)BigEndian.ExtractByte(bytes, offsetToBlock + i);			//1
             i += 1;
             LPF.Frequency = BigEndian.ExtractDouble(bytes, offsetToBlock + i);					//8
@@ -195,7 +195,7 @@ namespace Teltetia.Network.Config
 
             //hpc
             HPF = new CrossoverEq();
-            HPF.SubType = CrossoverEqSubTypes.HighCutFilter;
+            HPF.SubType = CrossoverEqSubTypes.HighPass;
             HPF.Type = (CrossoverEqTypes)BigEndian.ExtractByte(bytes, offsetToBlock + i);			//1
             i += 1;
             HPF.Frequency = BigEndian.ExtractDouble(bytes, offsetToBlock + i);					//8

@@ -39,7 +39,7 @@ namespace Teltetia.Network.Config
         /// Create a config block from the floating point depth, attack and release settings.
         /// </summary>
         public ConfigBlockFixedPointDSPDucker(float depth, float attack, float release, bool enabled, DeviceType deviceType, byte id, byte channel, Boolean generatedByReleaseBuild) :
-            base(ConfigBlockTypes.DSPDucker, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_DSP_DUCKER, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             Attack = attack;
             Release = release;

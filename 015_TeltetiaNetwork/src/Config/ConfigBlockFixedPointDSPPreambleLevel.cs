@@ -27,7 +27,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockFixedPointDSPPreambleLevel(byte[] bytes, int offsetToBlock) : base(bytes, offsetToBlock) { }
 
         public ConfigBlockFixedPointDSPPreambleLevel(double level, DeviceType deviceType, byte id, byte channel, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DSPPreambleLevel, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PREAMBLE_LEVEL, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             Level = level;
             ComputeCRC();

@@ -48,7 +48,7 @@ namespace Teltetia.Network.Config
         /// five inactive default bands when written.
         /// </summary>
         public ConfigBlockFixedPointDSPRoomEQ(List<BiquadEq> eqList, DeviceType deviceType, byte id, byte channel, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DeviceFixedPointDSPRoomEQ,
+            : base(ConfigBlockTypes.BLOCK_DSP_ROOMEQ,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, id, channel),
             generatedByReleaseBuild)
         {

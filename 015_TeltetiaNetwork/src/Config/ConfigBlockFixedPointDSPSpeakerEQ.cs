@@ -48,7 +48,7 @@ namespace Teltetia.Network.Config
         /// eight inactive default bands when written.
         /// </summary>
         public ConfigBlockFixedPointDSPSpeakerEQ(List<BiquadEq> eqList, DeviceType deviceType, byte id, byte channel, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.DeviceFixedPointDSPSpeakerEQ,
+            : base(ConfigBlockTypes.BLOCK_DSP_SPEAKEREQ,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, id, channel),
             generatedByReleaseBuild)
         {

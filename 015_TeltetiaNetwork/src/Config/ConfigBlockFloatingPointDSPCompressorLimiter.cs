@@ -41,7 +41,7 @@ namespace Teltetia.Network.Config
             Teltetia.Devices.DeviceType deviceType, byte id, byte channel,
             bool generatedByReleaseBuild)
             : base(
-                ConfigBlockTypes.FloatingPointDSPCompressorLimiter, CreateSpecificIdForDeviceChannel(deviceType, id, channel),
+                ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM, CreateSpecificIdForDeviceChannel(deviceType, id, channel),
                 generatedByReleaseBuild)
         {
             SoftKnee = softKnee;

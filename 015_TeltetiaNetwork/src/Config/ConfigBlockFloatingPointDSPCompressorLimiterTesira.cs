@@ -55,7 +55,7 @@ namespace Teltetia.Network.Config
             Teltetia.Devices.DeviceType deviceType, byte id, byte channel,
             bool generatedByReleaseBuild)
             : base(
-                ConfigBlockTypes.FloatingPointDSPCompressorLimiterTesira, CreateSpecificIdForDeviceChannel(deviceType, id, channel),
+                ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM_TESIRA, CreateSpecificIdForDeviceChannel(deviceType, id, channel),
                 generatedByReleaseBuild)
         {
             SoftKnee = softKnee;

@@ -35,7 +35,7 @@ namespace Teltetia.Network.Config
         }
 
         public ConfigBlockFloatingPointDSPCrossover(CrossoverEq lpf, CrossoverEq hpf, DeviceType deviceType, Byte id, Byte channel, bool generatedByReleaseBuild)
-           : base(ConfigBlockTypes.InternalOnly_DSPCrossover, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+           : base(ConfigBlockTypes.BLOCK_DSP_FLOAT_CROSSOVER, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             if (lpf != null)
             {

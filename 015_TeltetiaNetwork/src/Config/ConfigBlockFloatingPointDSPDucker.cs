@@ -25,7 +25,7 @@ namespace Teltetia.Network.Config
         }
 
         public ConfigBlockFloatingPointDSPDucker(float depth, float attack, float release, Boolean enabled, DeviceType deviceType, byte id, byte channel, Boolean generatedByReleaseBuild)
-            : base(ConfigBlockTypes.FLOAT_DSP_DUCKER, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DSP_FLOAT_DUCKER, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             this.Attack = attack;
             this.Release = release;

@@ -50,11 +50,11 @@ namespace Teltetia.Network.Config
             DeviceType deviceType, byte id, byte channel,
             bool generatedByReleaseBuild)
             : base(
-                ConfigBlockTypes.FloatingPointDSPRoomEQ, CreateSpecificIdForDeviceChannel(deviceType, id, channel),
+                ConfigBlockTypes.BLOCK_DSP_FLOAT_ROOMEQ, CreateSpecificIdForDeviceChannel(deviceType, id, channel),
                 generatedByReleaseBuild)
         {
             // Stores a copy so that later edits to the caller's list do not change this block.
-            EqList = ConfigBlockDSPRoomEQBase.CreateCopyOfEqList(eqList);
+            EqList = CreateCopyOfEqList(eqList);
             ComputeCRC();
         }
 
@@ -99,7 +99,7 @@ namespace Teltetia.Network.Config
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(eq.Frequency, bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(eq.Gain, bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(eq.Q, bytes, offsetToBlock + sizeOfData);
-                float[] coefficientArray = eq.GetFloatingPointDSPCoeffs();
+                float[] coefficientArray = eq.GetFloatingPointDSPCoeffs(true);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[0], bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[1], bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[2], bytes, offsetToBlock + sizeOfData);

@@ -49,7 +49,7 @@ namespace Teltetia.Network.Config
             DeviceType deviceType, byte id, byte channel,
             bool generatedByReleaseBuild)
             : base(
-                ConfigBlockTypes.FloatingPointDSPSpeakerEQ, CreateSpecificIdForDeviceChannel(deviceType, id, channel),
+                ConfigBlockTypes.BLOCK_DSP_FLOAT_SPEAKEREQ, CreateSpecificIdForDeviceChannel(deviceType, id, channel),
                 generatedByReleaseBuild)
         {
             // Stores a copy so that later edits to the caller's list do not change this block.
@@ -97,7 +97,7 @@ namespace Teltetia.Network.Config
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(Convert.ToDouble(eq.Frequency), bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(Convert.ToDouble(eq.Gain), bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(Convert.ToDouble(eq.Q), bytes, offsetToBlock + sizeOfData);
-                float[] coefficientArray = eq.GetFloatingPointDSPCoeffs();
+                float[] coefficientArray = eq.GetFloatingPointDSPCoeffs(true);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[0], bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[1], bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[2], bytes, offsetToBlock + sizeOfData);

@@ -28,7 +28,7 @@ namespace Teltetia.Network.Config
         }
 
         public ConfigBlockGPIO1(byte id, bool secondaryNetworkGeneratesAlarm, bool primaryPoEGeneratesAlarm, bool secondaryPoEGeneratesAlarm, bool primaryAuxPowerGeneratesAlarm, bool secondaryAuxPowerGeneratesAlarm, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.GPIOConfigBlock, ConfigBlockBase.CreateSpecificIdForDevice(DeviceType.GPIO1, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_GPIO1, ConfigBlockBase.CreateSpecificIdForDevice(DeviceType.GPIO1, id), generatedByReleaseBuild)
         {
             this.secondaryNetworkGeneratesAlarm = secondaryNetworkGeneratesAlarm;
             this.primaryPoEGeneratesAlarm = primaryPoEGeneratesAlarm;

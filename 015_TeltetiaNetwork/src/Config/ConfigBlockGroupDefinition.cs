@@ -14,7 +14,7 @@ namespace Teltetia.Network.Config
 
         public ConfigBlockGroupDefinition(UInt16 groupId, string name, string description, UInt16 pinCode,
                                           bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.GroupDefinition, groupId, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_GROUP_DEFN, groupId, generatedByReleaseBuild)
         {
             Name = name;
             Description = description;

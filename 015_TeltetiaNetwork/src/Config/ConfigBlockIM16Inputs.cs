@@ -39,7 +39,7 @@ namespace Teltetia.Network.Config
                                      UInt16 activeState,
                                      ConfigStructureLSIInputConfig[] inputs,
                                      bool generatedByReleaseBuild)
-            : base(deviceType, id, threshold, monitor, activeState, inputs, generatedByReleaseBuild, ConfigBlockTypes.im16Inputs)
+            : base(deviceType, id, threshold, monitor, activeState, inputs, generatedByReleaseBuild, ConfigBlockTypes.BLOCK_IM16_INPUTS)
         {
         }
 

@@ -19,7 +19,7 @@ namespace Teltetia.Network.Config
         private IPAddress _gateway;
 
         public ConfigBlockIPAddress(DeviceType deviceType, byte id, IPAddress ipAddr, IPAddress netMask, IPAddress gateway, bool generatedByReleaseBuild) 
-          : base(ConfigBlockTypes.IP_PROPERTIES, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+          : base(ConfigBlockTypes.BLOCK_IPADDRESS, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             _ipAddr = ipAddr;
             _netMask = netMask;

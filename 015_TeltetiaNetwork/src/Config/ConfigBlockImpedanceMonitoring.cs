@@ -25,7 +25,7 @@ namespace Teltetia.Network.Config
         private bool commissioningEnabled;
      
         public ConfigBlockImpedanceMonitoring(DeviceType deviceType, byte deviceId, byte channel, bool enableMonitoring, bool enableAlarms, ImpedanceMonitoringAveragingLength averagingLengthInSamples, ImpedanceMonitoringSpeakerTypes speakerType, bool advancedSettings, bool assistedCommissioning, bool commissioningEnabled, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.AM600ImpedanceMonitoring, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
         {
             this.enableMonitoring = enableMonitoring;
             this.enableAlarms = enableAlarms;
@@ -146,11 +146,11 @@ namespace Teltetia.Network.Config
         {
             switch (byteLength)
             {
-                case ImpedanceMonitoringAveragingLength.Ninety2SamplesPerFrequency:
+                case ImpedanceMonitoringAveragingLength.Byte2:
                     return 2;
-                case ImpedanceMonitoringAveragingLength.OneHundredNinety2SamplesPerFrequency:
+                case ImpedanceMonitoringAveragingLength.Byte4:
                     return 4;
-                case ImpedanceMonitoringAveragingLength.ThreeHundredEighty4SamplesPerFrequency:
+                case ImpedanceMonitoringAveragingLength.Byte8:
                     return 8;
                 default:
                     return 2;
@@ -166,13 +166,13 @@ namespace Teltetia.Network.Config
             switch (byteLength)
             {
                 case 2:
-                    return ImpedanceMonitoringAveragingLength.Ninety2SamplesPerFrequency;
+                    return ImpedanceMonitoringAveragingLength.Byte2;
                 case 4:
-                    return ImpedanceMonitoringAveragingLength.OneHundredNinety2SamplesPerFrequency;
+                    return ImpedanceMonitoringAveragingLength.Byte4;
                 case 8:
-                    return ImpedanceMonitoringAveragingLength.ThreeHundredEighty4SamplesPerFrequency;
+                    return ImpedanceMonitoringAveragingLength.Byte8;
                 default:
-                    return ImpedanceMonitoringAveragingLength.Ninety2SamplesPerFrequency;
+                    return ImpedanceMonitoringAveragingLength.Byte2;
             }
         }
 

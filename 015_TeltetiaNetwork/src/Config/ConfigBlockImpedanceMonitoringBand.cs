@@ -13,7 +13,7 @@ namespace Teltetia.Network.Config
         #region Constructor
         public ConfigBlockImpedanceMonitoringBand(DeviceType deviceType, byte deviceId, byte channel, byte bandIndex,
             bool enabledBand, uint centerFrequency, uint bandWidth, Single nominalImpedance, byte tolerance, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_AM600_BAND,
+            : base(ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_BAND,
             ConfigBlockBase.CreateSpecificIdForDeviceChannelAndItem(deviceType, deviceId, channel, bandIndex),
             generatedByReleaseBuild)
         {

@@ -1,7 +1,6 @@
 using System.Text;
 using Teltetia.BinaryUtils;
 using Teltetia.Devices;
-using Teltetia.Encryption;
 
 namespace Teltetia.Network.Config
 {

@@ -95,13 +95,13 @@ namespace Teltetia.Network.Config
             // same result as PA_Mute.
             switch (background)
             {
-                case ImpedanceMonitoringBackgroundEffect.PA_Ducking:
+                case ImpedanceMonitoringBackgroundEffect.Duck:
                     scheduleProgrammAudioLevel = -30f;
                     break;
-                case ImpedanceMonitoringBackgroundEffect.PA_Mute:
+                case ImpedanceMonitoringBackgroundEffect.Mute:
                     scheduleProgrammAudioLevel = -100f;
                     break;
-                case ImpedanceMonitoringBackgroundEffect.Break:
+                case ImpedanceMonitoringBackgroundEffect.Mix:
                     scheduleProgrammAudioLevel = 0f;
                     break;
             }
@@ -111,12 +111,12 @@ namespace Teltetia.Network.Config
                 scheduleProgrammAudioLevel = 0f;
             }
             //if Stimulus equals Pink Noise setup UI Related Pink noise to schedulePinkNoice
-            if (stimulus == ImpedanceMonitoringStimulusSource.PinkNoise)
+            if (stimulus == ImpedanceMonitoringStimulusSource.PinkNoiseGenerator)
             {
                 schedulePinkNoiseLevel = uiSchedulePinkNoiseLevel;
             }
             //if Stimulus equals Tones (means Sine) setup UI Related Sine Tones to ScheduleTones
-            if (stimulus == ImpedanceMonitoringStimulusSource.Tones)
+            if (stimulus == ImpedanceMonitoringStimulusSource.ToneGenerator)
             {
                 scheduleTone1Level = uiScheduleTone1Level;
                 scheduleTone2Level = uiScheduleTone2Level;

@@ -12,7 +12,7 @@ namespace Teltetia.Network.Config
         private float tone4Level;
 
         public ConfigBlockImpedanceMonitoringV2ManualTest(DeviceType deviceType, byte deviceId, byte channel, byte channelIndex, OperationMode operation, float programAudioLevel, float pinkNoiseLevel, float tone1Level, float tone2Level, float tone3Level, float tone4Level, uint sequenceMeteringNumber, ushort minTestPeriod, ushort maxTestPeriod, bool suspendForHighPriorityAudio, bool programAudioFirst, ushort programAudioPeriod, ImpedanceMonitoringStimulusSource stimulus, bool generatedByReleaseBuild)
-            : base(deviceType, deviceId, channel, channelIndex, operation, programAudioLevel, pinkNoiseLevel, tone1Level, tone2Level, tone3Level, sequenceMeteringNumber, minTestPeriod, maxTestPeriod, suspendForHighPriorityAudio, programAudioFirst, programAudioPeriod, stimulus, generatedByReleaseBuild, ConfigBlockTypes.ImpedanceMonitoringManualTestV2)
+            : base(deviceType, deviceId, channel, channelIndex, operation, programAudioLevel, pinkNoiseLevel, tone1Level, tone2Level, tone3Level, sequenceMeteringNumber, minTestPeriod, maxTestPeriod, suspendForHighPriorityAudio, programAudioFirst, programAudioPeriod, stimulus, generatedByReleaseBuild, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_MANUALTEST)
         {
             this.tone4Level = tone4Level;
             // Computed after tone4Level is set, so the CRC includes the fourth tone.

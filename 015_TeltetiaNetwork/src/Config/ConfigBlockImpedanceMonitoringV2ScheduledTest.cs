@@ -18,7 +18,7 @@ namespace Teltetia.Network.Config
 
         public ConfigBlockImpedanceMonitoringV2ScheduledTest(DeviceType deviceType, byte deviceId, byte channel,
             bool scheduleEnable, ImpedanceMonitoringOccurence scheduleOccurrence, bool[] scheduleDays, uint scheduleStartTime, uint scheduleFinishTime, byte scheduleRepeatHours, byte scheduleRepeatMinutes, float uiSchedulePinkNoiseLevel, float uiScheduleTone1Level, float uiScheduleTone2Level, float uiScheduleTone3Level, float uiScheduleTone4Level, ushort scheduleMinTestPeriod, ushort scheduleMaxTestPeriod, ImpedanceMonitoringStimulusSource stimulusSource, ImpedanceMonitoringBackgroundEffect backgroundEffect, bool suspendForHighPriorityAudio, bool programAudioFirst, ushort programAudioPeriod, bool generatedByReleaseBuild)
-            : base(deviceType, deviceId, channel, scheduleEnable, scheduleOccurrence, scheduleDays, scheduleStartTime, scheduleFinishTime, scheduleRepeatHours, scheduleRepeatMinutes, uiSchedulePinkNoiseLevel, uiScheduleTone1Level, uiScheduleTone2Level, uiScheduleTone3Level, scheduleMinTestPeriod, scheduleMaxTestPeriod, stimulusSource, backgroundEffect, suspendForHighPriorityAudio, programAudioFirst, programAudioPeriod, generatedByReleaseBuild, ConfigBlockTypes.ImpedanceMonitoringScheduledTestV2)
+            : base(deviceType, deviceId, channel, scheduleEnable, scheduleOccurrence, scheduleDays, scheduleStartTime, scheduleFinishTime, scheduleRepeatHours, scheduleRepeatMinutes, uiSchedulePinkNoiseLevel, uiScheduleTone1Level, uiScheduleTone2Level, uiScheduleTone3Level, scheduleMinTestPeriod, scheduleMaxTestPeriod, stimulusSource, backgroundEffect, suspendForHighPriorityAudio, programAudioFirst, programAudioPeriod, generatedByReleaseBuild, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST)
         {
             // Set before SetLevels, which reads it for the FourTone stimulus.
             this.uiScheduleTone4Level = uiScheduleTone4Level;
@@ -42,14 +42,14 @@ namespace Teltetia.Network.Config
             this.scheduleProgrammAudioLevel = -100.0f;
             switch (background)
             {
-                case ImpedanceMonitoringBackgroundEffect.ProgramAudioMinus30dB:
+                case ImpedanceMonitoringBackgroundEffect.Duck:
                 this.scheduleProgrammAudioLevel = -30.0f;
                     break;
-                case ImpedanceMonitoringBackgroundEffect.TestToneInactive:
+                case ImpedanceMonitoringBackgroundEffect.Mute:
                 this.scheduleProgrammAudioLevel = -100.0f;
                     break;
 
-                case ImpedanceMonitoringBackgroundEffect.ProgramAudioMinus0dB:
+                case ImpedanceMonitoringBackgroundEffect.Mix:
                     this.scheduleProgrammAudioLevel = 0.0f;
                     break;
             }
@@ -59,14 +59,14 @@ namespace Teltetia.Network.Config
                 this.scheduleProgrammAudioLevel = 0;
             }
 
-            if (stimulus == ImpedanceMonitoringStimulusSource.PinkNoise)
+            if (stimulus == ImpedanceMonitoringStimulusSource.PinkNoiseGenerator)
             {
                 this.schedulePinkNoiseLevel = this.uiSchedulePinkNoiseLevel;
             }
 
             // Example: FourTone with UI tones -20, -20, -20, -18 sends those four values, while
             // pink noise stays at -100.
-            if (stimulus == ImpedanceMonitoringStimulusSource.FourTone)
+            if (stimulus == ImpedanceMonitoringStimulusSource.ToneGenerator)
             {
                 this.scheduleTone1Level = this.uiScheduleTone1Level;
                 this.scheduleTone2Level = this.uiScheduleTone2Level;

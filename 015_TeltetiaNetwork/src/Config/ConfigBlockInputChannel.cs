@@ -36,7 +36,7 @@ namespace Teltetia.Network.Config
             Byte channel,
             Boolean generatedByReleaseBuild)
             :
-            base(ConfigBlockTypes.BLOCK_IN_CHANNEL, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_INCHAN_BASIC, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
         {
             Name = name;
             Description = description;

@@ -34,7 +34,7 @@ namespace Teltetia.Network.Config
 
         #region Public Constructors
             public ConfigBlockInputChannelUserLegacyV13(DeviceType type, Byte id, Byte channel, Byte channelId, UInt32 duration, Byte priority, Byte bgmmode, List<byte> zones, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.InputChannelUserLegacyV13, ConfigBlockBase.CreateSpecificIdForDeviceChannel(type, id, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_INCHAN_USER_DEPRECATED13, ConfigBlockBase.CreateSpecificIdForDeviceChannel(type, id, channel), generatedByReleaseBuild)
             {
                 _channelId = channelId;
                 _duration = duration;

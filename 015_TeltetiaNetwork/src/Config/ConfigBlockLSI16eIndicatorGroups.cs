@@ -30,7 +30,7 @@ namespace Teltetia.Network.Config
         /// <param name="indicatorMappings"></param>
         /// <param name="generatedByReleaseBuild">true : built for release, false : built for debug</param>
         public ConfigBlockLSI16eIndicatorGroups(DeviceTypeId lsi16, List<List<DeviceTypeId>> indicatorMappings, bool generatedByReleaseBuild) 
-            : base(ConfigBlockTypes.LSI16IndicatorGroupsConfigBlock, ConfigBlockBase.CreateSpecificIdForDevice(lsi16.DeviceType, lsi16.DeviceId), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_LSI16e_INDICATOR_GROUPS, ConfigBlockBase.CreateSpecificIdForDevice(lsi16.DeviceType, lsi16.DeviceId), generatedByReleaseBuild)
         {
             IndicatorMappings = indicatorMappings;
             indicatorGroupMappings = new List<ConfigStructureGroupMap>();

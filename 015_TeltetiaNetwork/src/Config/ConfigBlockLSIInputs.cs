@@ -26,7 +26,7 @@ namespace Teltetia.Network.Config
 
         public ConfigBlockLSIInputs(byte id, ConfigStructureLSIInputConfig[] inputs,
                                     bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.LSIInputs, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_LSI_INPUTS, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
         {
             // Every record passed in is written, but reading always reconstructs exactly
             // StaticSize records.

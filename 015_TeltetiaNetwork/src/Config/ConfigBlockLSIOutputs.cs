@@ -28,7 +28,7 @@ namespace Teltetia.Network.Config
         }
 
         public ConfigBlockLSIOutputs(byte id, byte output1, byte output2, byte output3, byte output4, byte output5, byte output6, byte output7, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.LSIOutputs, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_LSI_OUTPUTS, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
         {
             {
                 Output1 = output1;

@@ -35,7 +35,7 @@ namespace Teltetia.Network.Config
 
 
         public ConfigBlockLSIRemoteInterface(byte id, bool rs232, bool rs232IsLocal, bool tcp, string[] names, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.LSIRemoteInterface, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_LSI16_REMOTE_INTERFACE, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
         {
             this.rs232Enabled = rs232;
             this.rs232IsLocal = rs232IsLocal;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Teltetia.BinaryUtils;
+using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Network.Utilities;
 
@@ -91,7 +92,7 @@ namespace Teltetia.Network.Config
             bool tcp, 
             string[] names,
             bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.BLOCK_REMOTE_INTERFACE, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DEPRECATED_V16_LSI16_REMOTE_INTERFACE, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
         {
             this.rs232Enabled = rs232;
             this.tcpEnabled = tcp;

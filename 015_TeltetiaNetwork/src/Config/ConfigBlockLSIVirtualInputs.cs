@@ -26,7 +26,7 @@ namespace Teltetia.Network.Config
 
 
         public ConfigBlockLSIVirtualInputs(byte id, ushort[] inputChannelNumbers, ConfigStructureLSIInputConfig[] inputs, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.LSIVirtualInputs, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_VIRTUAL_INPUTS, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
         {
             {
                 this.inputs.AddRange(inputs);

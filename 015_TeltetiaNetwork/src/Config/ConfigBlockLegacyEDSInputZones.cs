@@ -28,7 +28,7 @@ namespace Teltetia.Network.Config
             {
             }
             public ConfigBlockLegacyEDSInputZones(Byte wd16Id, Byte[] zones, bool generatedByReleaseBuild)
-                : base(ConfigBlockTypes.LegacyEDSInputZones, ConfigBlockBase.CreateSpecificIdForDevice(DeviceType.LSI, wd16Id), generatedByReleaseBuild)
+                : base(ConfigBlockTypes.BLOCK_DEPRECATED_EDS_INPUT_ZONES, ConfigBlockBase.CreateSpecificIdForDevice(DeviceType.LSI, wd16Id), generatedByReleaseBuild)
             {
                 // The caller's array is stored, not copied, and the CRC is computed over it right
                 // away.

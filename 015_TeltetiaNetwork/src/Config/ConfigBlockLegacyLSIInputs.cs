@@ -47,7 +47,7 @@ namespace Teltetia.Network.Config
         /// after all eight inputs are set.
         /// </summary>
         public ConfigBlockLegacyLSIInputs(byte id, byte input1, byte input2, byte input3, byte input4, byte input5, byte input6, byte input7, byte input8, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.LSILegacyInputChannel, ConfigBlockBase.CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DEPRECATED_LSI_INPUTS, ConfigBlockBase.CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
         {
             this.Input1 = input1;
             this.Input2 = input2;

@@ -30,7 +30,7 @@ namespace Teltetia.Network.Config
             List<ConfigStructureLegacyZoneInfo> zones,
             Boolean generatedByReleaseBuild)
             :
-            base(ConfigBlockTypes.BLOCK_LEGACY_ZONE_DEF_LIST, ConfigBlockBase.CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_ZONEDEF_LIST_DEPRECATED, ConfigBlockBase.CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild)
         {
             Zones = zones;
             ComputeCRC();

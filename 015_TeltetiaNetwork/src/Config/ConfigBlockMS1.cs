@@ -26,7 +26,7 @@ namespace Teltetia.Network.Config
 
 
         public ConfigBlockMS1(DeviceType deviceType, byte id, byte numPlayers, string timeZone, string ntpServer, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.MS1, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_MS1, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             // These are set before ComputeCRC so the checksum covers them.
             TimeZone = timeZone;

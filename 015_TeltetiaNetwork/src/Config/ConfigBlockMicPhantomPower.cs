@@ -29,7 +29,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockMicPhantomPower(bool phantom, DeviceType deviceType, byte id, byte channel,
                                       bool generatedByReleaseBuild)
-            : base((ConfigBlockTypes)GroupBlockType.ConfigBlockMicPhantomPower,
+            : base(ConfigBlockTypes.BLOCK_MIC_PHANTOM,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType,
                 id, channel), generatedByReleaseBuild)
         {

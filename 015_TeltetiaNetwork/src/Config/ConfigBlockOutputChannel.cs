@@ -272,7 +272,7 @@ namespace Teltetia.Network.Config
                                         ClusterElements clusterElement,
                                         bool cobranetInputEnabled,
                                         bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.OutputPanningAssignment,
+            : base(ConfigBlockTypes.BLOCK_OUTCHAN_BASIC,
                    CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel),
                    generatedByReleaseBuild)
         {

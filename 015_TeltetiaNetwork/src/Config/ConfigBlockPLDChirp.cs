@@ -22,7 +22,7 @@ namespace Teltetia.Network.Config
         #region Construct
 
         public ConfigBlockPLDChirp(DeviceType deviceType, byte deviceId, byte channel, float centreFrequency, uint sequenceNumber, Boolean generatedByReleaseBuild)
-            : base(ConfigBlockTypes.PLDChirp, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PLD_CHIRP, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
         {
             // The requested frequency is replaced by the value ELDDefaultAndLimits.GetBinFrequency
             // returns for the device type, so CentreFrequency may differ from the argument.

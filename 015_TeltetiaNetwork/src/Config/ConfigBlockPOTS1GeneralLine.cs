@@ -19,7 +19,7 @@ namespace Teltetia.Network.Config
         /// is computed after all fields are assigned.
         /// </summary>
         public ConfigBlockPOTS1GeneralLine(DeviceType deviceType, Byte deviceId, Byte lineNumber, float ringToneLevel, float localDTMFToneLevel, POTS1RingCount autoAnswerRingCounts, POTS1AutoDisconnection autoDisconnect, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.Pots1LineGeneral, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_POTS1_GENERAL_LINE, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
         {
             this.ringToneLevel                      = ringToneLevel;
             this.localDTMFToneLevel                 = localDTMFToneLevel;
@@ -34,7 +34,7 @@ namespace Teltetia.Network.Config
         /// OFF.
         /// </summary>
         public ConfigBlockPOTS1GeneralLine(DeviceTypeId deviceTypeId, Byte lineNumber, bool generatedByReleaseBuild)
-            : this(deviceTypeId.DeviceType, deviceTypeId.DeviceId, lineNumber, 0, 0, POTS1RingCount.x3, POTS1AutoDisconnection.OFF, generatedByReleaseBuild)
+            : this(deviceTypeId.DeviceType, deviceTypeId.DeviceId, lineNumber, 0, 0, POTS1RingCount.Ring3, POTS1AutoDisconnection.None, generatedByReleaseBuild)
         {
 
         }

@@ -38,7 +38,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockPOTS1Line(DeviceType deviceType, byte deviceId, byte lineNumber, bool enable, string name, string description,
             bool lineEchoCancellation, bool callerIdEnable, bool agcEnable, bool autoAnswer,
             UInt32 dtmfToneOffDuration, UInt32 dtmfToneOnDuration, UInt32 country, byte[] hybridBalances, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.POTS1Line, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_POTS1_LINE, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
         {
             this.enable = enable;
             this.name = name;

@@ -14,7 +14,7 @@ namespace Teltetia.Network.Config
         #region Constructors
 
         public ConfigBlockPageActiveRelays(DeviceType deviceType, byte id, List<byte> priorities, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.PageActiveRelay, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PAGE_ACTIVE_RELAYS, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             PagingPriorities = priorities;
             ComputeCRC();

@@ -58,7 +58,7 @@ namespace Teltetia.Network.Config
             UInt16 defaultRepetitionInterval, UInt16 minimumRepetitionInterval, UInt16 maximumRepetitionInterval, 
             UInt16 num_groups, UInt16 remoteWorldsCount, List<byte> remoteWorlds, 
             bool enabledStreamLiveToRemoteWorlds, bool generatedByReleaseBuild) 
-            : base(ConfigBlockTypes.PAGECODE_BASIC, (UInt32)pageCodeId, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PAGECODE_BASIC, (UInt32)pageCodeId, generatedByReleaseBuild)
         {
             // All fields are set before ComputeCRC so the CRC covers the final values.
             this.Label = label;
@@ -88,7 +88,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockPageCode(UInt16 pageCodeId, string label, byte priority, bool preamble, bool storeAndForward, 
             UInt16 customPageLength, PageTypes type, 
             UInt16 num_groups, UInt16 remoteWorldsCount, List<byte> remoteWorlds,  bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.PAGECODE_BASIC, (UInt32)pageCodeId, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PAGECODE_BASIC, (UInt32)pageCodeId, generatedByReleaseBuild)
         {
             this.Label = label;
             this.Priority = priority;

@@ -13,7 +13,7 @@ namespace Teltetia.Network.Config
     {
         private const int StaticSize = 2; // ushort audiofilecount
         private List<UInt32> _audioFiles;
-        public ConfigBlockPageCodeAudioFileList(UInt16 pageCodeId, List<UInt32> audioFiles, bool generatedByReleaseBuild) : base(ConfigBlockTypes.PAGECODE_AUDIO_FILE_LIST, (UInt32)pageCodeId, generatedByReleaseBuild)
+        public ConfigBlockPageCodeAudioFileList(UInt16 pageCodeId, List<UInt32> audioFiles, bool generatedByReleaseBuild) : base(ConfigBlockTypes.BLOCK_PAGECODE_AUDIOFILE_LIST, (UInt32)pageCodeId, generatedByReleaseBuild)
         {
             // Keeps the caller's list instance rather than a copy.
             this.AudioFiles = audioFiles;

@@ -37,7 +37,7 @@ namespace Teltetia.Network.Config
         #region Constructors
 
         public ConfigBlockPageCodeLegacyV14( UInt16 pageCodeId, String label, Byte priority, Boolean preamble, PageTypes type, Byte textAttr, UInt16 num_groups, UInt16 remoteWorldsCount, List<Byte> remoteWorlds, Boolean generatedByReleaseBuild )
-            : base( ConfigBlockTypes.PageCodeV14, pageCodeId, generatedByReleaseBuild )
+            : base( ConfigBlockTypes.BLOCK_PAGECODE_BASIC_DEPRECATED14, pageCodeId, generatedByReleaseBuild )
             {
             this.Label = label;
             this.Priority = priority;

@@ -14,7 +14,7 @@ namespace Teltetia.Network.Config
             private const int StaticSize = 1; // byte num
             private List<byte> _zonelist;
             public ConfigBlockPageCodeWorldZoneList(UInt16 pageNo, byte worldId, List<byte> zones, bool generatedByReleaseBuild) 
-                    : base(ConfigBlockTypes.PAGECODE_WORLD_ZONE_LIST, ConfigBlockPageCodeWorldZoneList.CreateSpecificId(pageNo, worldId), generatedByReleaseBuild)
+                    : base(ConfigBlockTypes.BLOCK_PAGECODE_WORLDZONE_LIST, ConfigBlockPageCodeWorldZoneList.CreateSpecificId(pageNo, worldId), generatedByReleaseBuild)
             {
                 // Keeps the caller's list instance, so later changes to it alter the block and
                 // leave the CRC stale.

@@ -19,7 +19,7 @@ namespace Teltetia.Network.Config
         /// <summary>
         /// Specific id is always 0, so there is only one page limit block per configuration.
         /// </summary>
-        public ConfigBlockPageLimit(byte normalMode, byte emergencyMode, bool generatedByReleaseBuild) : base(ConfigBlockTypes.PageLimit, 0, generatedByReleaseBuild)
+        public ConfigBlockPageLimit(byte normalMode, byte emergencyMode, bool generatedByReleaseBuild) : base(ConfigBlockTypes.BLOCK_PAGE_LIMIT, 0, generatedByReleaseBuild)
         {
             mNormalMode = normalMode;
             mEmergencyMode = emergencyMode;

@@ -34,7 +34,7 @@ namespace Teltetia.Network.Config
                                                     byte zoneId, byte priority, byte emergencyZoneId,
                                                     DeviceTypeId sourceDeviceTypeId, byte sourceChannelNumber,
                                                     bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.PagingActivityEvents,
+            : base(ConfigBlockTypes.BLOCK_PAGING_ACTIVITY_OUTPUT_EVENT,
                    CreateSpecificIdForDeviceChannel(deviceType, deviceId,
                                                     channelNumber), generatedByReleaseBuild)
         {

@@ -36,7 +36,7 @@ namespace Teltetia.Network.Config
         /// <param name="pageCodeNo">The page code number of the input</param>
         /// <param name="generatedByReleaseBuild">True if the block is being created by a release build, else false</param>
         public ConfigBlockPagingInput(DeviceType deviceType, byte deviceId, byte lineNumber, InputChannelSourceTypes sourceType, SignalPresentMode signalPresentMode, UInt16 pageCodeNo, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.PagingInput, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PAGING_INPUT, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
         {
             this.sourceType = sourceType;
             this.signalPresentMode = signalPresentMode;

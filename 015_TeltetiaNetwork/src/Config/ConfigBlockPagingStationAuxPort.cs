@@ -27,7 +27,7 @@ namespace Teltetia.Network.Config
         /// <param name="id"></param>
         /// <param name="generatedByReleaseBuild">true : built for release, false : built for debug</param>
         public ConfigBlockPagingStationAuxPort(PagingStationAuxPortModes auxPortMode,PagingStationPTTSources pttSource,PagingStationAudioSources audioSource,PagingStationVAM1PageCodeOptions vm1PageCodeOption,UInt16 vm1PageCodeId,PagingStationSecurityLockingMethods securityMethod, DeviceType deviceType, byte id, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.PTTRTSDelayConfigBlock,ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id),generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PAGING_STATION_AUX_PORT,ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id),generatedByReleaseBuild)
         {
             // The fields must be set before ComputeCRC runs below, because the CRC is taken over
             // the packed field values.

@@ -16,7 +16,7 @@ namespace Teltetia.Network.Config
 
         public ConfigBlockPins(DeviceTypeId device, bool pinEnable, List<ConfigStructurePinGroup> pinGroups,
                                UInt16 lockOutTimerDurationInSeconds, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.Pins, CreateSpecificIdForDevice(device), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PINS, CreateSpecificIdForDevice(device), generatedByReleaseBuild)
         {
             PinEnabled = pinEnable;
             PinGroups = pinGroups;
@@ -29,7 +29,7 @@ namespace Teltetia.Network.Config
 
         public ConfigBlockPins(DeviceType deviceType, byte deviceId, byte deviceItem, bool pinEnable, List<ConfigStructurePinGroup> pinGroups,
                                UInt16 lockOutTimerDurationInSeconds, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.Pins, CreateSpecificIdForDeviceItem(deviceType, deviceId, deviceItem), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PINS, CreateSpecificIdForDeviceItem(deviceType, deviceId, deviceItem), generatedByReleaseBuild)
         {
             PinEnabled = pinEnable;
             PinGroups = pinGroups;

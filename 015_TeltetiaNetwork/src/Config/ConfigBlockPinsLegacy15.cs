@@ -26,7 +26,7 @@ namespace Teltetia.Network.Config
         #region Constructors
 
         public ConfigBlockPinsLegacy15( DeviceTypeId device, List<ConfigStructurePinGroup> pinGroups, UInt16 lockOutTimerDurationInSeconds, Boolean generatedByReleaseBuild )
-            : base( ConfigBlockTypes.Pins, ConfigBlockBase.CreateSpecificIdForDevice( device ), generatedByReleaseBuild )
+            : base( ConfigBlockTypes.BLOCK_PINS_DEPRECATEDV15, ConfigBlockBase.CreateSpecificIdForDevice( device ), generatedByReleaseBuild )
             {
             // The caller's list is stored by reference and is included in the CRC computed below.
             this.PinGroups = pinGroups;

@@ -21,7 +21,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockPowerAmplifier(DeviceType deviceType, byte deviceId, byte channel,
                                          AmplifierImpedances impendance, AmplifierPowerLevels powerLevel,
                                          byte powerAmpFlags, float eldToneLevel, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.PowerAmplifier, CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_POWERAMP, CreateSpecificIdForDeviceChannel(deviceType, deviceId, channel), generatedByReleaseBuild)
         {
             _impendance = impendance;
             _powerLevel = powerLevel;

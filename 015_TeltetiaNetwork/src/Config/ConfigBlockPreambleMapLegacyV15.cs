@@ -22,7 +22,7 @@ namespace Teltetia.Network.Config
             }
 
         public ConfigBlockPreambleMapLegacyV15(DeviceTypeId deviceTypeId, List<ConfigStructurePreambleLegacyV15> preambles, Boolean generatedByReleaseBuild )
-            : base( ConfigBlockTypes.PreambleMap, CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild )
+            : base( ConfigBlockTypes.BLOCK_PREAMBLE_MAP_DEPRECATED15, CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild )
             {
             // The caller's list is kept by reference, so later changes to it alter the serialized
             // output and the size, but not the CRC already computed.

@@ -33,7 +33,7 @@ namespace Teltetia.Network.Config
         /// are read back from the id, not stored separately.
         /// </summary>
         public ConfigBlockRawAudio(AudioFileTypes audioFileType, UInt16 audioFileNo, byte[] audioData, uint sampleRate, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.RAW_AUDIO_FILE, ConfigBlockAudioFile.CreateSpecificIdForAudioFile(audioFileType, audioFileNo), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_RAWAUDIO, ConfigBlockAudioFile.CreateSpecificIdForAudioFile(audioFileType, audioFileNo), generatedByReleaseBuild)
         {
             _sampleRate = sampleRate;
             _audioData = audioData;

@@ -31,7 +31,7 @@ namespace Teltetia.Network.Config
         /// The audio CRC must be computed before the block CRC, because the block CRC covers it.
         /// </summary>
         public ConfigBlockRawAudioLegacy15( AudioFileTypes audioFileType, UInt16 audioFileNo, Byte[] audioData, Boolean generatedByReleaseBuild )
-            : base( ConfigBlockTypes.RawAudio, ConfigBlockAudioFile.CreateSpecificIdForAudioFile(audioFileType, audioFileNo ), generatedByReleaseBuild )
+            : base( ConfigBlockTypes.BLOCK_RAWAUDIO_DEPRECATED15, ConfigBlockAudioFile.CreateSpecificIdForAudioFile(audioFileType, audioFileNo ), generatedByReleaseBuild )
             {
             this._audioData = audioData;
             this._audioDataCRC = this.ComputeAudioDataCRC();

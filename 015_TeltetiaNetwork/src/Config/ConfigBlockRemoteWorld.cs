@@ -42,7 +42,7 @@ namespace Teltetia.Network.Config
             List<ConfigStructureMS1IPAddress> ms1s,
             Boolean generatedByReleaseBuild)
             :
-            base(ConfigBlockTypes.BLOCK_REMOTE_WORLD, ConfigBlockBase.CreateSpecificIdForSingleByte(world), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_REMOTEWORLD, ConfigBlockBase.CreateSpecificIdForSingleByte(world), generatedByReleaseBuild)
         {
             _world = world;
             // Trailing whitespace is trimmed so the stored text matches what a padded fixed field
@@ -65,7 +65,7 @@ namespace Teltetia.Network.Config
             List<ConfigStructureMS1IPAddress> ms1s,
             Boolean generatedByReleaseBuild)
             :
-            base(ConfigBlockTypes.BLOCK_REMOTE_WORLD, ConfigBlockBase.CreateSpecificIdForDevice(device), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_REMOTEWORLD, ConfigBlockBase.CreateSpecificIdForDevice(device), generatedByReleaseBuild)
         {
             _world = world;
             _name = name.TrimEnd(Endian.WhiteSpaceCharacters);

@@ -23,7 +23,7 @@ namespace Teltetia.Network.Config
 
         //Create new
         public ConfigBlockRoot(ConfigStructureConfigID configId, string name, DeviceType deviceType, byte id, List<ConfigBlockBase> blocks, bool generatedByReleaseBuild) :
-            base(ConfigBlockTypes.ROOTBLOCK, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_ROOTCONFIG, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             _name = name;
             _device = new ConfigStructureDevice(deviceType, id);

@@ -19,7 +19,7 @@ namespace Teltetia.Network.Config
         /// <param name="sytemMuteText"></param>
         /// <param name="generatedByReleaseBuild">true : built for release, false : built for debug</param>
         public ConfigBlockSystemMuteText(string sytemMuteText, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.SystemMuteTextConfigBlock, 0, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_SYSTEM_MUTE_TEXT, 0, generatedByReleaseBuild)
         {
             // The text is kept as given. It is fixed to StaticSize bytes only when packed.
             SystemMuteText = sytemMuteText;

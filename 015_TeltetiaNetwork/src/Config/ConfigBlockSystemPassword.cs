@@ -12,7 +12,7 @@ namespace Teltetia.Network.Config
         #region Constructors
 
         public ConfigBlockSystemPassword(byte[] systemPasswordHash, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.SystemPassword, 0, generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_SYSTEM_PASSWORD, 0, generatedByReleaseBuild)
         {
             SystemPasswordHash = systemPasswordHash;
 

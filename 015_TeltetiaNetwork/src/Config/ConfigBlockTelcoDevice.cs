@@ -21,7 +21,7 @@ namespace Teltetia.Network.Config
 
         public ConfigBlockTelcoDevice(DeviceType deviceType, byte deviceId, byte cardQty, bool powerSupply1FaultTriggersAlarm,
                                       bool powerSupply2FaultTriggersAlarm, bool secondaryNetworkPortEnable, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.TelcoDeviceConfigBlock, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, deviceId), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_TELCO_DEVICE, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, deviceId), generatedByReleaseBuild)
         {
             // All fields are set before the CRC so that it covers them.
             this.cardQty = cardQty;

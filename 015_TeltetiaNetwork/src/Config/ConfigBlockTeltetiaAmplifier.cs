@@ -36,7 +36,7 @@ namespace Teltetia.Network.Config
                                   bool secondaryNetworkFaultTriggersAlarm, bool aux1FaultTriggersAlarm,
                                   bool aux2FaultTriggersAlarm, bool poe1FaultTriggersAlarm, bool poe2FaultTriggersAlarm,
                                   bool psuFaultTriggersAlarm, bool stopEmergencyMessageNoNetwork, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.TeltetiaAmplifierSettings, CreateSpecificIdForDevice(deviceType, deviceId), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_TELTETIA_AMP, CreateSpecificIdForDevice(deviceType, deviceId), generatedByReleaseBuild)
         {
             _failoverMode = failoverMode;
             _backupDeviceId = backupDeviceId;

@@ -17,7 +17,7 @@ namespace Teltetia.Network.Config
 
         //Create new block
         public ConfigBlockTimeOut(TimeoutTypes timeoutId, int timeout, bool generatedByReleaseBuild) :
-            base(ConfigBlockTypes.TIMEOUT_IN_MILLISECONDS, (UInt32)timeoutId, generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_TIMEOUT, (UInt32)timeoutId, generatedByReleaseBuild)
         {
             _timeoutId = timeoutId;
             // Throws OverflowException for negative values or values above 65535 ms.
@@ -26,7 +26,7 @@ namespace Teltetia.Network.Config
         }
         //Create new block, for specific device items
         public ConfigBlockTimeOut(DeviceTypeId deviceTypeId, TimeoutTypes timeoutId, int timeout, bool generatedByReleaseBuild) :
-            base(ConfigBlockTypes.TIMEOUT_IN_MILLISECONDS, CreateSpecificIdForDeviceItem(deviceTypeId.DeviceType, deviceTypeId.DeviceId, (byte)timeoutId), generatedByReleaseBuild)
+            base(ConfigBlockTypes.BLOCK_TIMEOUT, CreateSpecificIdForDeviceItem(deviceTypeId.DeviceType, deviceTypeId.DeviceId, (byte)timeoutId), generatedByReleaseBuild)
         {
             _timeoutId = timeoutId;
             _timeout = Convert.ToUInt16(timeout);

@@ -37,7 +37,7 @@ namespace Teltetia.Network.Config
         }
 
         public ConfigBlockVI6(DeviceType deviceType, byte id, InputChannelType ch1Type, InputChannelType ch2Type, InputChannelType ch3Type, InputChannelType ch4Type, InputChannelType ch5Type, InputChannelType ch6Type, ConfigStructureCobraNetTransmitter transmitter1, ConfigStructureCobraNetTransmitter transmitter2, ConfigStructureCobraNetTransmitter transmitter3, ConfigStructureCobraNetTransmitter transmitter4, Boolean generatedByReleaseBuild)
-            : base(ConfigBlockTypes.VI6, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_VI6, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             this.CH1Type = ch1Type;
             this.CH2Type = ch2Type;

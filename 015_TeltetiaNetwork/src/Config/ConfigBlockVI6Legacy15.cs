@@ -3,7 +3,6 @@ using System.Text;
 using System.Linq;
 using Teltetia.BinaryUtils;
 using Teltetia.Network.Utilities;
-using Teltetia.Network.Packet;
 using Teltetia.Devices;
 
 
@@ -69,7 +68,7 @@ namespace Teltetia.Network.Config
 			InputChannelType ch5Type,
 			InputChannelType ch6Type,
             bool generatedByReleaseBuild)
-			: base(ConfigBlockTypes.BLOCK_60847_VI6, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+			: base(ConfigBlockTypes.BLOCK_VI6_DEPRECATED, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
 		{
 			// All six channel types must be set before ComputeCRC below, or the checksum would
 			// cover stale values.

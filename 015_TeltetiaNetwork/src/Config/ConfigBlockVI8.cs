@@ -74,7 +74,7 @@ namespace Teltetia.Network.Config
                                          bool secondaryPSUFaultTriggersAlarm,
                                          bool secondaryNetworkFaultTriggersAlarm,
                                          bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.VI8,
+            : base(ConfigBlockTypes.BLOCK_VI8,
                    CreateSpecificIdForDevice(deviceType, id),
                    generatedByReleaseBuild)
         {

@@ -29,7 +29,7 @@ namespace Teltetia.Network.Config
                                     ConfigStructureVoIP1CardNetworkGeneral networkGeneral, ConfigStructureVoIP1CardNetworkTime networkTime,
                                     ConfigStructureVoIP1CardNetworkTftp networkTftp, ConfigStructureVoIP1CardNetworkEthernet networkEthernet,
                                      ConfigStructureVoIP1CardQoS qos, ConfigStructureVoIP1CardSips sips, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.VoIP1CardConfigBlock, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, cardNumber), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_VOIP1_CARD, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, cardNumber), generatedByReleaseBuild)
         {
             this.country = country;
             this.sipTransport = sipTransport;

@@ -56,7 +56,7 @@ namespace Teltetia.Network.Config
             ConfigStructureVoIP1LineSipInfo sip, ConfigStructureVoIP1LineTcpInfo tcp, ConfigStructureVoIP1LineRtpInfo rtp,
             ConfigStructureVoIP1LineCallFeatures callFeatures, ConfigStructureVoIP1LineQoS qos, ConfigStructureVoIP1LineNat nat,
             bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.VoIp1Line, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_VOIP1_LINE, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
         {
             this.enable = enable;
             this.name = name;

@@ -18,7 +18,7 @@ namespace Teltetia.Network.Config
         /// type, device ID and line number; the CRC is set last so it covers every field.
         /// </summary>
         public ConfigBlockVoIP1LineCallFeatures(DeviceType deviceType, Byte deviceId, Byte lineNumber, VoIP1RingCount autoAnswerRingCount, bool directUrlDialing, bool rfc2543StyleHold, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.VoIP1LineCallFeatures, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_VOIP1_LINE_CALL, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
         {
             this.autoAnswerRingCount                = autoAnswerRingCount;
             this.directUrlDialing                         = directUrlDialing;
@@ -32,7 +32,7 @@ namespace Teltetia.Network.Config
         /// hold off.
         /// </summary>
         public ConfigBlockVoIP1LineCallFeatures(DeviceTypeId deviceTypeId, Byte lineNumber, bool generatedByReleaseBuild)
-            : this(deviceTypeId.DeviceType, deviceTypeId.DeviceId, lineNumber, VoIP1RingCount.x5, true, false, generatedByReleaseBuild)
+            : this(deviceTypeId.DeviceType, deviceTypeId.DeviceId, lineNumber, VoIP1RingCount.Ring3, true, false, generatedByReleaseBuild)
         {
         }
 

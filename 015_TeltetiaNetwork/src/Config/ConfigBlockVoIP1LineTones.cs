@@ -20,7 +20,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockVoIP1LineTones(DeviceType deviceType, Byte deviceId, Byte lineNumber, float callProgressToneLevel, uint dtmfOffTime, uint dtmfOnTime,
             VoIP1DTMFSIPInfo dtmfViaSIPInfo, float localDtmfLevel, bool localDtmfMute, bool outOfBandDtmfEnable, uint outOfBandDtmfPayloadType, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.VoIP1LineTones, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_VOIP1_LINE_TONES, ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
         {
             this.callProgressToneLevel              = callProgressToneLevel;
             this.dtmfOffTime                        = dtmfOffTime;
@@ -39,7 +39,7 @@ namespace Teltetia.Network.Config
         /// and out-of-band DTMF off.
         /// </summary>
         public ConfigBlockVoIP1LineTones(DeviceTypeId deviceTypeId, Byte lineNumber, bool generatedByReleaseBuild)
-            : this(deviceTypeId.DeviceType, deviceTypeId.DeviceId, lineNumber, 0, 0, 0, VoIP1DTMFSIPInfo.INFO, 0, false, false, 0, generatedByReleaseBuild)
+            : this(deviceTypeId.DeviceType, deviceTypeId.DeviceId, lineNumber, 0, 0, 0, VoIP1DTMFSIPInfo.Normal, 0, false, false, 0, generatedByReleaseBuild)
         {
         }
 

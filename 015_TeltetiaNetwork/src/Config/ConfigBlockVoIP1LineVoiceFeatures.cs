@@ -27,7 +27,7 @@ namespace Teltetia.Network.Config
                                                  bool vadEnable, float vadThreshold,
                                                  List<ConfigStructureVoIP1LineCodec> codecs,
                                                  bool generatedByReleaseBuild)
-            : base((ConfigBlockTypes)GroupBlockType.ConfigBlockVoIP1LineVoiceFeatures,
+            : base(ConfigBlockTypes.BLOCK_VOIP1_LINE_VOICE,
             ConfigBlockBase.CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
         {
             this.vadEnable = vadEnable;

@@ -41,7 +41,7 @@ namespace Teltetia.Network.Config
         /// <param name="generatedByReleaseBuild">True if the block is being created by a release build, else false</param>
         public ConfigBlockVoicePromptList(DeviceType deviceType, byte deviceId, byte lineNumber, bool voicePromptReplayEnable, UInt16 voicePromptResponseTimeout,
             List<ConfigStructureVoicePrompt> voicePrompts, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.VoicePromptList, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_VOICE_PROMPT_LIST, CreateSpecificIdForDeviceChannel(deviceType, deviceId, lineNumber), generatedByReleaseBuild)
         {
             this.voicePromptReplayEnable = voicePromptReplayEnable;
             this.voicePromptResponseTimeout = voicePromptResponseTimeout;

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using GUID;
 using Teltetia.Devices;
 using BigEndian = Teltetia.BinaryUtils.BigEndian;
 
@@ -45,7 +44,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigBlockVox(bool peakEnabled, float detectorAttack, float detectorRelease, float holdAttack, float holdRelease, float guiThreshold, uint guiDebouncerDelayOn,
             uint guiDebouncerDelayOff, DeviceType deviceType, byte id, byte channel, bool generatedByReleaseBuild)
-            : base((byte)ConfigBlockTypes.GUI_LIVE_CONTROL_VOX_LIMITS, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_DSP_VOX, CreateSpecificIdForDeviceChannel(deviceType, id, channel), generatedByReleaseBuild)
         {
             PeakEnabled = peakEnabled;
             DetectorAttack = detectorAttack;
@@ -111,7 +110,7 @@ namespace Teltetia.Network.Config
 
         public uint GUIDebouncerDelayOff { get { return _guiDebouncerDelayOff; } protected set { _guiDebouncerDelayOff = value; } }
 
-        public byte Channel {get { return GetDeviceChannelFromSpecificId(BlockId.SpecificBlockId); }}
+        public byte Channel {get { return GetDeviceChannelFromSpecificId(GUID.BlockId.SpecificBlockId); }}
 
         /// <summary>
         /// Order and width must match LoadBytesToBlock byte for byte. Derived values are recomputed

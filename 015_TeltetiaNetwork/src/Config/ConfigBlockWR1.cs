@@ -93,7 +93,7 @@ namespace Teltetia.Network.Config
             bool allowPageInhibit,
             bool allowSourceMute,
             bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.wr1, CreateSpecificIdForDevice(DeviceType.WR1,id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_WR1, CreateSpecificIdForDevice(DeviceType.WR1,id), generatedByReleaseBuild)
         {
             // All values must be set before ComputeCRC runs.
             this.Zone = zone;

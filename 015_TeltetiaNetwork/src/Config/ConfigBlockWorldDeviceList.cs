@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Teltetia.Network.Protocols;
-using Teltetia.Network.Consumers;
 using Teltetia.BinaryUtils;
 
 namespace Teltetia.Network.Config
@@ -33,7 +32,7 @@ namespace Teltetia.Network.Config
         /// The world number doubles as the block id.
         /// </summary>
         public ConfigBlockWorldDeviceList(byte world, List<ConfigStructureDevice> devices, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.WORLD_DEVICE_LIST, Convert.ToUInt32(world), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_WORLD_DEVICE_LIST, Convert.ToUInt32(world), generatedByReleaseBuild)
         {
             IdWorld = world;
             Devices = devices;

@@ -29,7 +29,7 @@ namespace Teltetia.Network.Config
             }
 
         public ConfigBlockZoneDefinitionListLegacy15( DeviceTypeId deviceTypeId, List<ConfigStructureZoneInfoLegacyV15> zones, Boolean generatedByReleaseBuild )
-            : base( ConfigBlockTypes.ZoneDefinitionList, CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild )
+            : base( ConfigBlockTypes.BLOCK_ZONEDEF_LIST_DEPRECATED15, CreateSpecificIdForDevice(deviceTypeId), generatedByReleaseBuild )
             {
             // The caller's list is kept by reference. Because the setter is public, the list can
             // be replaced after the CRC is computed, and the CRC is then stale.

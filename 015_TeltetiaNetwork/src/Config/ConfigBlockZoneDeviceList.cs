@@ -58,7 +58,7 @@ namespace Teltetia.Network.Config
         public ConfigBlockZoneDeviceList(byte zone,
                                          List<ConfigStructureDevice> devices,
                                          bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.ZoneDeviceListIdentifier, CreateSpecificIdForSingleByte(zone), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_ZONE_DEVICE_LIST, CreateSpecificIdForSingleByte(zone), generatedByReleaseBuild)
         {
             // Devices are copied into a new list so later changes to the caller's list do not
             // alter this block or invalidate its CRC.

@@ -86,7 +86,7 @@ namespace Teltetia.Network.Config
         /// <param name="newState"></param>
         /// <param name="changeMask"></param>
         public ConfigBlockZoneStateInputEvent(DeviceType deviceType, byte deviceId, UInt16 channel, UInt32 changeMask, UInt32 newState, Byte[] zones, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.ZONE_STATE_CHANGED, ConfigBlockBase.CreateSpecificIdForDeviceItem(deviceType, deviceId, channel), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_ZONE_STATE_INPUT_EVENT, ConfigBlockBase.CreateSpecificIdForDeviceItem(deviceType, deviceId, channel), generatedByReleaseBuild)
         {
             this.changeMask = changeMask;
             this.newState = newState;

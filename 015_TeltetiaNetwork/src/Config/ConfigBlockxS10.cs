@@ -28,7 +28,7 @@ namespace Teltetia.Network.Config
         }
 
         public ConfigBlockxS10(ushort[] pageCodes, Teltetia.Devices.DeviceType deviceType, byte id, bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.PX10, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PX12, ConfigBlockBase.CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
          {
             PageCodes = pageCodes;
             ComputeCRC();

@@ -48,7 +48,7 @@ namespace Teltetia.Network.Config
                               DeviceType deviceType,
                               byte id,
                               bool generatedByReleaseBuild)
-            : base(ConfigBlockTypes.xS4, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
+            : base(ConfigBlockTypes.BLOCK_PX6, CreateSpecificIdForDevice(deviceType, id), generatedByReleaseBuild)
         {
             // The caller's array is stored by reference, so later changes to it are not covered by
             // the CRC.

@@ -47,7 +47,7 @@ namespace Teltetia.Network.Config
         }
 
         //------- Creation of IDs ---------------
-        public ConfigId(uint sourceMachineId, DateTime projectCreationTime, DateTime projectCompilationTime, bool wasCreatedWithAReleaseVersion, uint guiBuildNumber)
+        public ConfigId(uint sourceMachineId, DateTime projectCreationTime, DateTime projectCompilationTime, bool wasCreatedWithAReleaseVersion, uint guiBuildNumber = 0)
         {
             this.sourceMachineId = sourceMachineId;
             this.projectCreationTime = projectCreationTime;

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using Teltetia.BinaryUtils;
 using Teltetia.Compression;
-using Teltetia.Encryption;
 
 namespace Teltetia.Network.Config
 {

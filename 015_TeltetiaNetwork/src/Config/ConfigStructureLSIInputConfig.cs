@@ -83,7 +83,7 @@ namespace Teltetia.Network.Config
             // The 3 bytes after the type are shared. E500IN inputs store the fault type and two
             // zero bytes. Other inputs store the zone and a 2-byte state, so both layouts keep the
             // name at the same offset.
-            if(type == LSIInputs.E500IN)
+            if(type == LSIInputs.Fault)
             {
                 offset += Teltetia.BinaryUtils.BigEndian.InsertBytes(new byte[] {(byte) faultType, (byte) 0, (byte) 0}, bytes, offsetToBlock + offset);
             }
@@ -105,7 +105,7 @@ namespace Teltetia.Network.Config
                 offset = 0;
             type = (LSIInputs)Teltetia.BinaryUtils.BigEndian.ExtractByte(bytes, offsetToBlock + offset);
             offset++;
-            if(type == LSIInputs.E500IN)
+            if(type == LSIInputs.Fault)
             {
                 faultType = (EmergencyFaultTypes) Teltetia.BinaryUtils.BigEndian.ExtractByte(bytes, offsetToBlock + offset);
                 // Skips the fault type and both padding bytes.

@@ -141,7 +141,7 @@ namespace Teltetia.Network.Emergency
                 EmergencyZoneStates state = currentEmergencyZoneInformation.EmergencyZoneState;
 
                 // Stops at the first zone not in NoEmergency; one such zone is enough.
-                if (state != EmergencyZoneStates.NoEmergency)
+                if (state != EmergencyZoneStates.Off)
                 {
                     this.IsInEmergency = true;
                     return;

@@ -41,7 +41,7 @@ namespace Teltetia.Network.Firmware
             CobraNetBootloader = cobraNetBootloader;
             CobraNetDSPA = cobraNetDSPA;
             CobraNetDSPB = cobraNetDSPB;
-            FlashBank = FlashBank.Bank0;
+            FlashBank = FlashBank.Unknown;
         }
 
         /// <summary>
@@ -144,14 +144,14 @@ namespace Teltetia.Network.Firmware
         }
 
         /// <summary>
-        /// VOIP and IPBF devices run on a PC; every other device type is treated as embedded.
+        /// MS1 and TTS1 devices run on a PC; every other device type is treated as embedded.
         /// </summary>
         public FirmwareFileTypes GetFirmwareFileTypeForDevice(DeviceTypeId device)
         {
             switch (device.DeviceType)
             {
-                case DeviceType.VOIP:
-                case DeviceType.IPBF:
+                case DeviceType.MS1:
+                case DeviceType.TTS1:
                     return FirmwareFileTypes.PCBasedDevice;
                 default:
                     return FirmwareFileTypes.EmbeddedDevice;

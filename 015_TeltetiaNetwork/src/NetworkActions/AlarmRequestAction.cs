@@ -1,8 +1,6 @@
 using System;
 using Teltetia.Devices;
-using Teltetia.Devices.Devices;
 using Teltetia.Network.Protocols.AlarmProtocol;
-using Teltetia.Network.Protocols.DHCPProtocol;
 using Teltetia.Network.Services;
 namespace Teltetia.Network.NetworkActions
 {

@@ -37,7 +37,7 @@ namespace Teltetia.Network.NetworkActions
         /// <summary>
         /// Held for the MB1 property. Nothing in this class reads it.
         /// </summary>
-        DeviceTypeId _mb1 = null; //in
+        DeviceTypeId _mb1 = DeviceTypeId.Empty; //in
 
         System.Net.IPAddress _ipaddress; //in
         string _username; //in
@@ -171,10 +171,10 @@ namespace Teltetia.Network.NetworkActions
             byte[] remoteAudioFileListData = ftpConnection.RetreiveFileFromServer(MS1ConfigurationSettings.CurrentSettings.RemoteAudioFileList);
             if (remoteAudioFileListData == null)
             {
-                // A null result that is not a DownloadFailed is treated as "no remote list" and
+                // A null result with an answer from the server (no file) is treated as "no remote list" and
                 // continues with an empty list. In that case nothing is fetched, and the action
                 // succeeds at 100 percent.
-                if (ftpConnection.ResultOfLastOperation == FTPConnection.DownloadResult.DownloadFailed)
+                if (ftpConnection.ResultOfLastOperation == System.Net.FtpStatusCode.Undefined)
                     return false;
             }
             MS1AudioFileList remoteAudioFileList;

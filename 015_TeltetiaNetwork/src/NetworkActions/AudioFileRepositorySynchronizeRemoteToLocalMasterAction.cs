@@ -145,7 +145,7 @@ namespace Teltetia.Network.NetworkActions
             byte[] retrievedXmlData = ftpConnection.RetreiveFileFromServer(MS1ConfigurationSettings.CurrentSettings.RemoteAudioFileList);
             // A null result with no failure flag means the remote list does not exist yet, so sync
             // starts from an empty list; a null result with a failure flag aborts the sync.
-            if ((retrievedXmlData == null) && (ftpConnection.ResultOfLastOperation == FTPRequestResult.Failed))
+            if ((retrievedXmlData == null) && (ftpConnection.ResultOfLastOperation == System.Net.FtpStatusCode.Undefined))
             {
                 //Fatal error, return
                 return false;

@@ -231,7 +231,7 @@ namespace Teltetia.Network.NetworkActions
                     return;
                 }
                 totalBytesOfCobraNetBinaryToBeSent += cobraNetDSPA.Length;
-                firmwareImageType = FirmwareImageType.CobraNetDSPAPrimary;
+                firmwareImageType = FirmwareImageType.CobraNetDSPA;
             }
 
             if (ForceCobraNetUpdate ||
@@ -253,7 +253,7 @@ namespace Teltetia.Network.NetworkActions
                     return;
                 }
                 totalBytesOfCobraNetBinaryToBeSent += cobraNetDSPB.Length;
-                firmwareImageType = FirmwareImageType.CobraNetDSPBPrimary;
+                firmwareImageType = FirmwareImageType.CobraNetDSPB;
             }
 
             // Images are programmed in the order boot, DSP A, DSP B, each with up to the retry
@@ -299,7 +299,7 @@ namespace Teltetia.Network.NetworkActions
 
             if (this.cobraNetDSPA != null)
             {
-                if (firmwareImageType == FirmwareImageType.CobraNetDSPAPrimary)
+                if (firmwareImageType == FirmwareImageType.CobraNetDSPA)
                 {
                     firstCobraNetFirmwareImageToBeProgrammedIsBootloader = true;
                 }
@@ -310,7 +310,7 @@ namespace Teltetia.Network.NetworkActions
                         new EmbeddedFirmwareImageDownloader(
                             World,
                             device,
-                            FirmwareImageType.CobraNetDSPAPrimary,
+                            FirmwareImageType.CobraNetDSPA,
                             this.cobraNetDSPA,
                             this.cobraNetDSPACRC32,
                             firstCobraNetFirmwareImageToBeProgrammedIsBootloader,
@@ -335,7 +335,7 @@ namespace Teltetia.Network.NetworkActions
 
             if (this.cobraNetDSPB != null)
             {
-                if (firmwareImageType == FirmwareImageType.CobraNetDSPBPrimary)
+                if (firmwareImageType == FirmwareImageType.CobraNetDSPB)
                 {
                     firstCobraNetFirmwareImageToBeProgrammedIsBootloader = true;
                 }
@@ -346,7 +346,7 @@ namespace Teltetia.Network.NetworkActions
                         new EmbeddedFirmwareImageDownloader(
                             World,
                             device,
-                            FirmwareImageType.CobraNetDSPBPrimary,
+                            FirmwareImageType.CobraNetDSPB,
                             this.cobraNetDSPB,
                             this.cobraNetDSPBCRC32,
                             firstCobraNetFirmwareImageToBeProgrammedIsBootloader,
@@ -394,14 +394,14 @@ namespace Teltetia.Network.NetworkActions
                     // small images is not lost to integer rounding.
                     amountOfBinarySent = (percentComplete * cobraNetBootloader.Length) / 100;
                     break;
-                case FirmwareImageType.CobraNetDSPAPrimary:
+                case FirmwareImageType.CobraNetDSPA:
                     amountOfBinarySent = (percentComplete * cobraNetDSPA.Length) / 100;
                     if (cobraNetBootloader != null)
                     {
                         amountOfBinarySent += cobraNetBootloader.Length;
                     }
                     break;
-                case FirmwareImageType.CobraNetDSPBPrimary:
+                case FirmwareImageType.CobraNetDSPB:
                     amountOfBinarySent = (percentComplete * cobraNetDSPB.Length) / 100;
                     if (cobraNetBootloader != null)
                     {

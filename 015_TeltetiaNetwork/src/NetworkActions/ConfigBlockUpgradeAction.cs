@@ -1,10 +1,7 @@
 using Teltetia.Devices;
-using Teltetia.Devices.Devices;
 using Teltetia.Network.Config;
 using Teltetia.Network.Protocols.ConfigProtocol;
 using Teltetia.Network.Services;
-using Teltetia.Network.Protocols.DHCPProtocol;
-using Teltetia.Network.Protocols.FileTransferProtocol;
 using Teltetia.Network.Settings;
 using System;
 using System.Threading;

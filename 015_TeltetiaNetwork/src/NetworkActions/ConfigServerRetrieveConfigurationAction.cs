@@ -6,10 +6,6 @@ using Teltetia.Network.FTP;
 using System.Net;
 using Teltetia.Network.Services;
 using Teltetia.Network.Settings;
-using Teltetia.Network.Protocols.ConfigurationProtocol;
-using Teltetia.Framework.Events;
-using Teltetia.Network.Protocols.FirmwareUpdateProtocol;
-using Teltetia.Network.Clients;
 
 namespace Teltetia.Network.NetworkActions
 {

@@ -112,7 +112,7 @@ namespace Teltetia.Network.NetworkActions
         private void AcquireSemaphore()
         {
             // The numbers passed here (0 and 3000) are given to the semaphore as they stand.
-            NetworkSemaphore semaphore = new NetworkSemaphore(World, NetworkSemaphoreTypes.ControlHandle, this.ControlHandle.ControlHandleId, 0, 3000, NetworkService.GUIDeviceTypeId);
+            NetworkSemaphore semaphore = new NetworkSemaphore(World, NetworkSemaphoreTypes.ControlHandleProtocol, this.ControlHandle.ControlHandleId, 0, 3000, NetworkService.GUIDeviceTypeId);
             NetworkSemaphoreRequestAction networkSemaphoreAction = new NetworkSemaphoreRequestAction(World, NetworkService.GUIDeviceTypeId, semaphore);
 
             // Register for notification of updated semaphore

@@ -5,7 +5,6 @@ using Teltetia.Network.Protocols.DiscoveryProtocol;
 using Teltetia.Network.NetworkInterface;
 using Teltetia.Network.Services;
 using Teltetia.Network.Settings;
-using Teltetia.Network.Clients;
 using Teltetia.Network.Config;
 using Teltetia.Network.Firmware;
 using Teltetia.Devices;

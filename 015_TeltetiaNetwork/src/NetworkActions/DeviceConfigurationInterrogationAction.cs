@@ -1,11 +1,8 @@
-using Teltetia.Network.Protocols.ConfigurationProtocol;
 using Teltetia.Network.Services;
 using Teltetia.Network.Protocols;
 using Teltetia.Devices;
 using Teltetia.Network.Protocols.DeviceInterrogationProtocol;
 using Teltetia.Network.Settings;
-using Teltetia.Network.Clients;
-using Teltetia.Network.ConfigWatching;
 using System.Threading;
 
 namespace Teltetia.Network.NetworkActions

@@ -2,11 +2,9 @@ using System;
 using Teltetia.Devices;
 using System.Net;
 using Teltetia.Network.Settings;
-using Teltetia.Network.Clients;
 using Teltetia.Network.Services;
 using Teltetia.Network.Config;
 using Teltetia.Network.NetworkInterface;
-using Teltetia.Network.Protocols.ConfigurationProtocol;
 using System.Globalization;
 
 namespace Teltetia.Network.NetworkActions

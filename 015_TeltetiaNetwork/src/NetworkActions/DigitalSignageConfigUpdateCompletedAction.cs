@@ -2,8 +2,6 @@ using Teltetia.Devices;
 using System.Net;
 using Teltetia.Network.Services;
 using Teltetia.Network.Settings;
-using Teltetia.Network.Clients;
-using Teltetia.Network.Protocols.MS1NotifyConfigServerOfUpdateProtocol;
 
 namespace Teltetia.Network.NetworkActions
 {

@@ -37,7 +37,7 @@ namespace Teltetia.Network.NetworkActions
         private bool fault = false;
 
         private DateTime timeOfRequest;
-        private DeviceTypeId device = null;
+        private DeviceTypeId device = DeviceTypeId.Empty;
         #endregion
 
         #region Constructors

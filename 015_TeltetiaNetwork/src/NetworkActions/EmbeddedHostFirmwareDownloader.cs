@@ -6,12 +6,8 @@ using Teltetia.Devices;
 using Teltetia.Network.Firmware;
 using Teltetia.Network.Services;
 using Teltetia.Network.Protocols;
-using Teltetia.Network.Protocols.BulkDataProtocol;
-using Teltetia.Network.Protocols.EmbeddedHostFirmwareProtocol;
-using Teltetia.Network.Protocols.FirmwareProtocol;
 using Teltetia.Network.Settings;
 using Teltetia.Network.Threading;
-using Teltetia.Network.NetworkActions.Firmware;
 using Teltetia.BinaryUtils;
 
 namespace Teltetia.Network.NetworkActions
@@ -64,8 +60,8 @@ namespace Teltetia.Network.NetworkActions
 
         EmbeddedHostFirmwareUpdateTypes firmwareUpdateToPerform;
 
-        FirmwareImageType firmwareImageUpdateType = FirmwareImageType.Undefined;
-        FirmwareImageType currentImageTypeBeingDownloaded = FirmwareImageType.Undefined;
+        FirmwareImageType firmwareImageUpdateType = FirmwareImageType.None;
+        FirmwareImageType currentImageTypeBeingDownloaded = FirmwareImageType.None;
 
         byte[] firmwareImage;
         long firmwareImageLength;
@@ -249,7 +245,7 @@ namespace Teltetia.Network.NetworkActions
             {
                 runningFirmwareVersion = versionAction.FirmwareVersion;
 
-                if (versionAction.FirmwareVersion.FlashBank == FlashBank.MainCode)
+                if (versionAction.FirmwareVersion.FlashBank == FlashBank.CodeBank1)
                 {
                     runningImage2Version = versionAction.FirmwareVersion.Firmware;
                 }
@@ -272,7 +268,7 @@ namespace Teltetia.Network.NetworkActions
         private void UpdateDeviceFirmware()
         {            
             // If the device doesn't have a valid device type, then we can't send the firmware to it.
-            if (Device.DeviceType == DeviceType.NoDevice || (Device.DeviceId == 0 && supportProgrammingToIdZero == false))
+            if (Device.DeviceType == DeviceType.NONE || (Device.DeviceId == 0 && supportProgrammingToIdZero == false))
             {
                 NetworkServiceConsole.LogToConsole(this, "@ " + DateTime.Now.Ticks + " FD to " + Device.ToString() + " -> DDDDDDDDDDDD No device to tx to???? " + Device.ToString());
                 SetStatusBit(NetworkActionStatus.Finished | NetworkActionStatus.Failed);
@@ -281,7 +277,7 @@ namespace Teltetia.Network.NetworkActions
             
             // If we didn't have to force a firmware update cycle then the the firmware download file needs to be
             // opened and checked, respectively.
-            if (FirmwareImageUpdateType == FirmwareImageType.Undefined)
+            if (FirmwareImageUpdateType == FirmwareImageType.None)
             {
                 // Read the XBIN header from the file.
                 if (XBinFile.ReadXBinHeader(FirmwareFileName,
@@ -297,18 +293,18 @@ namespace Teltetia.Network.NetworkActions
                 // into the BootOnly path. Main-code versions are then not compared at all.
                 if (FirmwareUpdateToPerform == EmbeddedHostFirmwareUpdateTypes.ForceBootloaderAndMain || IsFirmwareVersionNewer(XBinBootLoaderVersion, runningFirmwareVersion.Bootloader) == true)
                 {
-                    FirmwareImageUpdateType = FirmwareImageType.BootOnly;
+                    FirmwareImageUpdateType = FirmwareImageType.Boot;
 
                     // Some embedded devices have the ability to program their boot loader, and some don't.
                     // Read the images accordingly
                     if (deviceCanAlwaysProgramBootLoader == true)
                     {
-                        CurrentImageBeingDownloaded = FirmwareImageType.BootOnly;
+                        CurrentImageBeingDownloaded = FirmwareImageType.Boot;
 
                         bootImage = XBinFile.ReadXBinBinary(FirmwareFileName, "Binary_BootLoader", ref bootImageLength);  
 
                         // We are currently running in either image 1 or image 2, so we need to send the image that we aren't running in first
-                        if (runningFirmwareVersion.FlashBank == FlashBank.CurrentlyLoadedCode)
+                        if (runningFirmwareVersion.FlashBank == FlashBank.CodeBank2)
                         {
                             firmwareImage = XBinFile.ReadXBinBinary(FirmwareFileName, "Binary_Image1", ref firmwareImageLength);
                         }
@@ -328,9 +324,9 @@ namespace Teltetia.Network.NetworkActions
                     {
                         // Running from MainCode, only image 2 is sent in this cycle. The
                         // bootloader and image 1 follow in the second cycle, after the reboot.
-                        if (runningFirmwareVersion.FlashBank == FlashBank.MainCode)
+                        if (runningFirmwareVersion.FlashBank == FlashBank.CodeBank1)
                         {
-                            CurrentImageBeingDownloaded = FirmwareImageType.ImageForFlashBank_GF;
+                            CurrentImageBeingDownloaded = FirmwareImageType.Image2;
 
                             firmwareImage = XBinFile.ReadXBinBinary(FirmwareFileName, "Binary_Image2", ref firmwareImageLength);
 
@@ -343,7 +339,7 @@ namespace Teltetia.Network.NetworkActions
                         }
                         else
                         {
-                            CurrentImageBeingDownloaded = FirmwareImageType.BootOnly;
+                            CurrentImageBeingDownloaded = FirmwareImageType.Boot;
 
                             bootImage = XBinFile.ReadXBinBinary(FirmwareFileName, "Binary_BootLoader", ref bootImageLength);
                             firmwareImage = XBinFile.ReadXBinBinary(FirmwareFileName, "Binary_Image1", ref firmwareImageLength);
@@ -372,16 +368,16 @@ namespace Teltetia.Network.NetworkActions
                     PercentageComplete = PercentageComplete;
 
                     // We are currently running in either image 1 or image 2, so we need to send the image that we aren't running in first
-                    if (runningFirmwareVersion.FlashBank == FlashBank.MainCode)
+                    if (runningFirmwareVersion.FlashBank == FlashBank.CodeBank1)
                     {
                         // With Update, image 2 is flashed only when the package version is
                         // strictly newer. Equal versions count as not newer and end the action.
                         if ((FirmwareUpdateToPerform == EmbeddedHostFirmwareUpdateTypes.ForceMainOnly) ||
                             (FirmwareUpdateToPerform == EmbeddedHostFirmwareUpdateTypes.ForceBootloaderAndMain) ||
-                            ((FirmwareUpdateToPerform == EmbeddedHostFirmwareUpdateTypes.Update) && (IsFirmwareVersionNewer(XBinImage2Version, runningImage2Version) == true)))
+                            ((FirmwareUpdateToPerform == EmbeddedHostFirmwareUpdateTypes.BasedOnVersionNumbers) && (IsFirmwareVersionNewer(XBinImage2Version, runningImage2Version) == true)))
                         {
-                            FirmwareImageUpdateType = FirmwareImageType.ImageForFlashBank_GF;
-                            CurrentImageBeingDownloaded = FirmwareImageType.ImageForFlashBank_GF;
+                            FirmwareImageUpdateType = FirmwareImageType.Image2;
+                            CurrentImageBeingDownloaded = FirmwareImageType.Image2;
 
                             firmwareImage = XBinFile.ReadXBinBinary(FirmwareFileName, "Binary_Image2", ref firmwareImageLength);
 
@@ -404,10 +400,10 @@ namespace Teltetia.Network.NetworkActions
                         // We are currently running in either image 1 or image 2, so we need to send the image that we aren't running in first
                         if ((FirmwareUpdateToPerform == EmbeddedHostFirmwareUpdateTypes.ForceMainOnly) ||
                             (FirmwareUpdateToPerform == EmbeddedHostFirmwareUpdateTypes.ForceBootloaderAndMain) ||
-                            ((FirmwareUpdateToPerform == EmbeddedHostFirmwareUpdateTypes.Update) && (IsFirmwareVersionNewer(XBinImage1Version, runningFirmwareVersion.Firmware) == true)))
+                            ((FirmwareUpdateToPerform == EmbeddedHostFirmwareUpdateTypes.BasedOnVersionNumbers) && (IsFirmwareVersionNewer(XBinImage1Version, runningFirmwareVersion.Firmware) == true)))
                         {
-                            FirmwareImageUpdateType = FirmwareImageType.ImageForFlashBank_JK;
-                            CurrentImageBeingDownloaded = FirmwareImageType.ImageForFlashBank_JK;
+                            FirmwareImageUpdateType = FirmwareImageType.Image1;
+                            CurrentImageBeingDownloaded = FirmwareImageType.Image1;
 
                             firmwareImage = XBinFile.ReadXBinBinary(FirmwareFileName, "Binary_Image1", ref firmwareImageLength);
 
@@ -434,8 +430,8 @@ namespace Teltetia.Network.NetworkActions
             PerformFirmwareUpdateCycle();
 
             // Have we just loaded code into image 2?  if so, then we need to reboot and perform the update again and update corresponding flags
-            if ((FirmwareImageUpdateType == FirmwareImageType.BootOnly) &&
-                (CurrentImageBeingDownloaded == FirmwareImageType.ImageForFlashBank_GF))
+            if ((FirmwareImageUpdateType == FirmwareImageType.Boot) &&
+                (CurrentImageBeingDownloaded == FirmwareImageType.Image2))
             {
                 // Reaching this point again after a reboot means the device did not come back in
                 // the expected bank. Stopping here prevents an endless reboot loop.
@@ -448,7 +444,7 @@ namespace Teltetia.Network.NetworkActions
 
                 haveRebootedDuringTwoPartCycle = true;
 
-                FirmwareImageUpdateType = FirmwareImageType.Undefined;
+                FirmwareImageUpdateType = FirmwareImageType.None;
 
                 ResetRetryCounter();
 
@@ -482,8 +478,8 @@ namespace Teltetia.Network.NetworkActions
             // If we're downloading image1, that may overwrite the image2 code that allows us to reboot into an app
             // to continue the rest of the firmware update. This is reported by the device on a bootloader QuerySW reply
             // so make sure to always zero out imageJumpLocation unless we are rebooting back into an app afterwards
-            if ((FirmwareImageUpdateType == FirmwareImageType.BootOnly) &&
-                (CurrentImageBeingDownloaded == FirmwareImageType.ImageForFlashBank_GF))
+            if ((FirmwareImageUpdateType == FirmwareImageType.Boot) &&
+                (CurrentImageBeingDownloaded == FirmwareImageType.Image2))
             {
                 // Extract the resuming point from the xbin header
                 imageJumpLocation = XBinSoftRebootJumpLocation;
@@ -491,7 +487,7 @@ namespace Teltetia.Network.NetworkActions
 
             // Do the boot loader first if necessary - if we are going to be programming more than just the boot loader, the percentages
             // that we will set will have to be different
-            if (CurrentImageBeingDownloaded == FirmwareImageType.BootOnly)
+            if (CurrentImageBeingDownloaded == FirmwareImageType.Boot)
             {
                 // The bootloader is sent with jump location 0 and all flags false. The flags are
                 // true only for the code image that follows.
@@ -511,23 +507,23 @@ namespace Teltetia.Network.NetworkActions
                 // If the device can always program it's boot loader, then we need to download the main code afterwards, before rebooting
                 if (deviceCanAlwaysProgramBootLoader == true)
                 {
-                    if (runningFirmwareVersion.FlashBank == FlashBank.MainCode)
+                    if (runningFirmwareVersion.FlashBank == FlashBank.CodeBank1)
                     {
-                        FirmwareImageUpdateType = FirmwareImageType.ImageForFlashBank_GF;
-                        CurrentImageBeingDownloaded = FirmwareImageType.ImageForFlashBank_GF;
+                        FirmwareImageUpdateType = FirmwareImageType.Image2;
+                        CurrentImageBeingDownloaded = FirmwareImageType.Image2;
                     }
                     else
                     {
-                        FirmwareImageUpdateType = FirmwareImageType.ImageForFlashBank_JK;
-                        CurrentImageBeingDownloaded = FirmwareImageType.ImageForFlashBank_JK;
+                        FirmwareImageUpdateType = FirmwareImageType.Image1;
+                        CurrentImageBeingDownloaded = FirmwareImageType.Image1;
                     }
                 }
                 else
                 {
                     // A device that cannot always program its bootloader sends image 1 right after
                     // the bootloader, whichever bank it was running from.
-                    FirmwareImageUpdateType = FirmwareImageType.ImageForFlashBank_JK;
-                    CurrentImageBeingDownloaded = FirmwareImageType.ImageForFlashBank_JK;
+                    FirmwareImageUpdateType = FirmwareImageType.Image1;
+                    CurrentImageBeingDownloaded = FirmwareImageType.Image1;
                 }
             }
 
@@ -565,7 +561,7 @@ namespace Teltetia.Network.NetworkActions
         {
             if (deviceCanAlwaysProgramBootLoader == true)
             {
-                if (FirmwareImageUpdateType == FirmwareImageType.BootOnly)
+                if (FirmwareImageUpdateType == FirmwareImageType.Boot)
                 {
                     PercentageComplete = (int)((PROGRESS_UP_TO_CODE_UPDATE_COMPLETED * ((percentComplete * bootImageLength) / 100.0f)) / (bootImageLength + firmwareImageLength));
                 }
@@ -576,13 +572,13 @@ namespace Teltetia.Network.NetworkActions
             }
             else
             {
-                if (FirmwareImageUpdateType == FirmwareImageType.BootOnly && CurrentImageBeingDownloaded == FirmwareImageType.ImageForFlashBank_GF)
+                if (FirmwareImageUpdateType == FirmwareImageType.Boot && CurrentImageBeingDownloaded == FirmwareImageType.Image2)
                 {
                     // The first stage of a two-part update fills 0 to 40%, since the bootloader
                     // and image 1 still follow.
                     PercentageComplete = (int)(PROGRESS_FOR_FIRST_STAGE_OF_THREE_STAGE_FIRMWARE_UPDATE * percentComplete / 100.0f);
                 }
-                else if (FirmwareImageUpdateType == FirmwareImageType.BootOnly && CurrentImageBeingDownloaded == FirmwareImageType.BootOnly && haveRebootedDuringTwoPartCycle == false)
+                else if (FirmwareImageUpdateType == FirmwareImageType.Boot && CurrentImageBeingDownloaded == FirmwareImageType.Boot && haveRebootedDuringTwoPartCycle == false)
                 {
                     PercentageComplete = (int)((PROGRESS_UP_TO_CODE_UPDATE_COMPLETED * (percentComplete / 100.0f)) / (bootImageLength + firmwareImageLength));
                 }
@@ -592,7 +588,7 @@ namespace Teltetia.Network.NetworkActions
                     {
                         int result = 0;
 
-                        if (FirmwareImageUpdateType == FirmwareImageType.BootOnly)
+                        if (FirmwareImageUpdateType == FirmwareImageType.Boot)
                         {
                             // After a reboot, bytes from the earlier cycle count as already done.
                             // Only an increase is published, so the bar never moves backwards when

@@ -160,24 +160,24 @@ namespace Teltetia.Network.NetworkActions
                             // but the file inside that directory did not...
                             if (ftpConnection.GetDirectoryListing() == null)
                             {
-                                SetStatusBit(Teltetia.Network.NetworkActionStatus.Finished);
+                                SetStatusBit(NetworkActionStatus.Finished);
                             }   
                             else
                             {
-                                SetStatusBit(Teltetia.Network.NetworkActionStatus.Finished | Teltetia.Network.NetworkActionStatus.Failed);
+                                SetStatusBit(NetworkActionStatus.Finished | NetworkActionStatus.Failed);
                             }
                         }
                         else if (_retrievedFile == null && ftpConnection.ResultOfLastOperation == 0)
                         {
-                            SetStatusBit(Teltetia.Network.NetworkActionStatus.Finished | Teltetia.Network.NetworkActionStatus.FailedDestinationOffline);
+                            SetStatusBit(NetworkActionStatus.Finished | NetworkActionStatus.FailedDestinationOffline);
                         }
                         else if (_retrievedFile != null)
                         {
-                            SetStatusBit(Teltetia.Network.NetworkActionStatus.Finished);
+                            SetStatusBit(NetworkActionStatus.Finished);
                         }
                         else
                         {
-                            SetStatusBit(Teltetia.Network.NetworkActionStatus.Finished | Teltetia.Network.NetworkActionStatus.Failed);
+                            SetStatusBit(NetworkActionStatus.Finished | NetworkActionStatus.Failed);
                         }
 
                         // Moving to Done ends the while loop, so the Done case is not reached

@@ -29,9 +29,9 @@ namespace Teltetia.Network.NetworkActions
 
         private void SendTimesyncTimestampPacket()
         {
-            // DeviceType.All addresses every device. The epoch time marks the packet as a request
+            // DeviceType.NONE addresses every device. The epoch time marks the packet as a request
             // rather than a time to set.
-            PacketToSend = new TimesyncTimestampPacket(new DeviceTypeId(DeviceType.All, 0), KermitTime.TheEpoch);
+            PacketToSend = new TimesyncTimestampPacket(new DeviceTypeId(DeviceType.NONE, 0), KermitTime.TheEpoch);
             ResponseRequired = false;
         }
 

@@ -3,8 +3,6 @@ using System.Globalization;
 using System.Net;
 using Teltetia.Devices;
 using Teltetia.Network.Config;
-using Teltetia.Network.Protocols.MS1Protocol;
-using Teltetia.Network.Protocols.MS1Protocol.AckPackets;
 using Teltetia.Network.Services;
 using Teltetia.Network.Settings;
 using Teltetia.Network.Threading;

@@ -2,8 +2,6 @@ using System;
 using System.Globalization;
 using System.Net;
 using Teltetia.Devices;
-using Teltetia.Network.Protocols.MS1Protocol;
-using Teltetia.Network.Protocols.MS1Protocol.AckPackets;
 using Teltetia.Network.Services;
 using Teltetia.Network.Settings;
 using Teltetia.Network.Threading;

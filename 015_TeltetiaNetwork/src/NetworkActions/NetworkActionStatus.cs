@@ -17,5 +17,9 @@ namespace Teltetia.Network.NetworkActions
         Failed      = 0x00000020,
         FailedTooManyRetries = 0x00000040,
         FailedDestinationOffline = 0x00000080,
+        /// <summary>
+        /// Bits kept for a percentage; HasProgressRelatedStatusFieldChanged masks them off.
+        /// </summary>
+        Percentages = 0x7F000000,
     }
 }

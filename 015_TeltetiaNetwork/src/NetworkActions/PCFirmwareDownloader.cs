@@ -5,7 +5,6 @@ using Teltetia.Devices;
 using Teltetia.Network.Config;
 using Teltetia.Network.FTP;
 using Teltetia.Network.Logging;
-using Teltetia.Network.Protocols.MS1Protocol.AckPackets;
 using Teltetia.Network.Services;
 using Teltetia.Network.Settings;
 
@@ -312,9 +311,9 @@ namespace Teltetia.Network.NetworkActions
         {
             switch (Device.DeviceType)
             {
-                case DeviceType.MasterStation:
+                case DeviceType.MS1:
                     return _useOldPaths ? MS1ConfigurationSettings.CurrentSettings.RemoteOldProcessList : MS1ConfigurationSettings.CurrentSettings.RemoteProcessList;
-                case DeviceType.Tts1:
+                case DeviceType.TTS1:
                     return TTS1Config.RemotePackageList;
                 default:
                     // Only master station and TTS1 devices have upload paths; any other type
@@ -328,9 +327,9 @@ namespace Teltetia.Network.NetworkActions
         {
             switch (Device.DeviceType)
             {
-                case DeviceType.MasterStation:
+                case DeviceType.MS1:
                     return _useOldPaths ? MS1ConfigurationSettings.CurrentSettings.RemoteOldBinFolder : MS1ConfigurationSettings.CurrentSettings.RemoteBinFolder;
-                case DeviceType.Tts1:
+                case DeviceType.TTS1:
                     return TTS1Config.RemoteBinFolder;
                 default:
                     throw new NotImplementedException("Only TTS1 and MS1 PC XBin targets are supported!");

@@ -4,7 +4,6 @@ using Teltetia.Devices;
 using Teltetia.Network.FTP;
 using Teltetia.Network.Settings;
 using Teltetia.Network.Config;
-using Teltetia.Network.Protocols.MB1FTPProtocol;
 using Teltetia.Network.Services;
 
 namespace Teltetia.Network.NetworkActions

@@ -20,6 +20,14 @@ namespace Teltetia.Network.NetworkActions
     {
         protected delegate Boolean ParseResponseDelegate(String response);
 
+        /// <summary>
+        /// The one-word replies of the device servers, and the line end every command carries.
+        /// </summary>
+        protected const String OK = "OK";
+        protected const String FAILED = "FAILED";
+        protected const String BAD = "BAD";
+        protected const String RETURN_NEWLINE = "\r\n";
+
         private DeviceTypeId _device;
         private IPAddress _ip;
         private Int32 _port;

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using Teltetia.Devices;
 using Teltetia.Network.Protocols;
-using Teltetia.Network.Protocols.MS1Protocol;
 using Teltetia.Network.Protocols.TimesyncProtocol;
 using Teltetia.Network.Services;
 using Teltetia.Network.Settings;
@@ -86,7 +85,7 @@ namespace Teltetia.Network.NetworkActions
 				if (replyPacket.DeviceSection != null)
                 {
                     //Check not needed at the moment: the sender doesn't know the ID of the timesync master.
-                    if (TimeSyncMaster.DeviceType == DeviceType.All || 
+                    if (TimeSyncMaster.DeviceType == DeviceType.NONE || 
                         replyPacket.DeviceSection.DeviceTypeId == TimeSyncMaster)
                     {
                         if (replyPacket.DeviceCanBeTrusted)
@@ -195,7 +194,7 @@ namespace Teltetia.Network.NetworkActions
 			if (packet is SystemPasswordReplyPacket)
 			{
 				//Check not needed at the moment: the sender doesn't know the ID of the timesync master.
-				if (TimeSyncMaster.DeviceType == DeviceType.All ||
+				if (TimeSyncMaster.DeviceType == DeviceType.NONE ||
 				    sourceDevice == TimeSyncMaster)
 				{
 					// TryEnter does not block. If the loop holds the lock, the packet is refused

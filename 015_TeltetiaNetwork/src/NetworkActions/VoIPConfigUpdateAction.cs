@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Net;
 using Teltetia.Devices;
 using Teltetia.Network.Config;
-using Teltetia.Network.Protocols.DHCPProtocol;
 
 namespace Teltetia.Network.NetworkActions
 {

@@ -12,6 +12,16 @@ namespace Teltetia.Network.Protocols
     public abstract class BaseKermitPacket : RawNetworkPacket
     {
         /// <summary>
+        /// Ethernet header plus the four Kermit header bytes; sections start here.
+        /// </summary>
+        protected const int HEADER_LENGTH = 18;
+
+        /// <summary>
+        /// Shortest Ethernet frame (without its CRC); shorter packets are padded to it.
+        /// </summary>
+        protected const int MinimumPacketLength = 60;
+
+        /// <summary>
         /// Protocol number field of the kermit packet.
         /// </summary>
         private byte _kermitProtocolNumber;

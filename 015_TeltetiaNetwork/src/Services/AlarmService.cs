@@ -186,7 +186,7 @@ namespace Teltetia.Network.Services
                 // Alarms for this type are queried through its IP address; if no address is known,
                 // nothing is sent, but the request time is still recorded and the manager will
                 // retry.
-                if( device.DeviceType==DeviceType.KermitMS1 )
+                if( device.DeviceType==DeviceType.MS1 )
                 {
                     IPAddress deviceIpAddress=MessageServerService.GetIPAddressForMS1(world, device);
 
@@ -205,7 +205,7 @@ namespace Teltetia.Network.Services
 			{
 				// Types without alarm support are reported as normal at once, without any network
 				// request.
-				OnDeviceAlarmSummaryStateChanged(world, device, AlarmStates.AlarmStateNormal);
+				OnDeviceAlarmSummaryStateChanged(world, device, AlarmStates.ALARM_GOOD);
 			}
 		}
 
@@ -230,7 +230,7 @@ namespace Teltetia.Network.Services
                 currentStateOfDevice = GetDeviceAlarmListingForDevice(world, device);
 
                 // If we haven't found this device's alarm status before and we're online, request the alarm state of this device...
-                if (currentStateOfDevice.AlarmSummaryState == AlarmStates.AlarmStateUnknown && 
+                if (currentStateOfDevice.AlarmSummaryState == AlarmStates.ALARM_UNKNOWN && 
                     NetworkService.Online && NetworkService.IsSecurityVerified)
                 {
                     // Runs with the service lock held; the Monitor lock is re-entrant, so the
@@ -246,7 +246,7 @@ namespace Teltetia.Network.Services
 		{
 			if (!DoesDeviceTypeSupportAlarms(device))
 			{
-				return AlarmStates.AlarmStateNormal;
+				return AlarmStates.ALARM_GOOD;
 			}
 			else
 			{
@@ -257,7 +257,7 @@ namespace Teltetia.Network.Services
 				}
 				else
 				{
-					return AlarmStates.AlarmStateUnavailable;
+					return AlarmStates.ALARM_DEVICE_DISABLED;
 				}
 			}
 		}
@@ -320,9 +320,9 @@ namespace Teltetia.Network.Services
 		{
 			switch (device.DeviceType)
 			{
-				case DeviceType.KermitBroadcastingConsole:
-				case DeviceType.KermitAudioSwitch:
-				case DeviceType.KermitSpeakerSwitcher:
+				case DeviceType.GUI:
+				case DeviceType.WR1:
+				case DeviceType.NONE:
 					return false;
 			}
 			//otherwise, they do support alarms
@@ -349,7 +349,7 @@ namespace Teltetia.Network.Services
 						// were "active" and for which we have not been acknowledged...
 						foreach (AlarmRecord alarm in alarms)
 						{
-							if (alarm.State == AlarmStates.AlarmStateActive)
+							if (alarm.State == AlarmStates.ALARM_BAD)
 							{
 								// we need to notify the operator about this issue; so we set the variable
 								// which will indicate this...
@@ -459,7 +459,7 @@ namespace Teltetia.Network.Services
 					GetDeviceAlarmListingForDevice(world, device).MarkDeviceAsOffline();
 				}
                 
-				OnDeviceAlarmSummaryStateChanged(world, device, AlarmStates.AlarmStateOffline);
+				OnDeviceAlarmSummaryStateChanged(world, device, AlarmStates.ALARM_DEVICE_OFFLINE);
 			}
 		}
 

@@ -300,10 +300,10 @@ namespace Teltetia.Network.Services
                         DateTime dc = DateTime.Now;
                         ConfigId ci = new ConfigId();
 
-                        if (TimesyncService.GetTimeSyncMasterInformationForWorld(e.World, out timesyncMasterDevice, out dc, out ci))
+                        if (TimesyncService.GetTimeSyncMasterInformationForWorld(e.World, ref timesyncMasterDevice, ref dc, ref ci))
                         {
                             //Ignore active BMs, they're plugged in devices which never want a DMS (NetTest 314)                        
-                            if (timesyncMasterDevice.DeviceType != DeviceType.DEVICE_BM)
+                            if (timesyncMasterDevice.DeviceType != DeviceType.GUI)
                             {
                                 NetworkServiceConsole.LogToConsole(typeof(ConfigServerService), "CSS: Shooting W:" + e.World.ToString() + " " + e.Device.ToString());
                                 // The device is answered with an inactive root block rather than
@@ -1027,7 +1027,7 @@ namespace Teltetia.Network.Services
         {
             bool result = false;
 
-            if (device.DeviceType == DeviceType.DEVICE_ETAP)
+            if (device.DeviceType == DeviceType.MS1)
             {                
                 // see if we have the same linktable version...
                 if (CurrentConfigVersion.IsEqualTo(_etapUserListVersion) && _worldTTSSequenceListVersionsCache.ContainsKey(world) && CurrentConfigVersion.IsEqualTo(_worldTTSSequenceListVersionsCache[world]))

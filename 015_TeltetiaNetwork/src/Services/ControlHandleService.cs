@@ -328,7 +328,7 @@ namespace Teltetia.Network.Services
                     {
                         // Devices of unknown type are left out, so the set action is never
                         // addressed to them.
-                        if(conDev.DeviceType != Teltetia.Devices.DeviceType.Unknown)
+                        if(conDev.DeviceType != Teltetia.Devices.DeviceType.NONE)
                         {
                             deviceList.Add(conDev.DeviceTypeId);
                         }
@@ -343,7 +343,7 @@ namespace Teltetia.Network.Services
                 {
                     foreach (ConfigStructureDevice conDev in chb.Devices)
                     {
-                        if (conDev.DeviceType != Teltetia.Devices.DeviceType.Unknown)
+                        if (conDev.DeviceType != Teltetia.Devices.DeviceType.NONE)
                         {
                             deviceList.Add(conDev.DeviceTypeId);
                         }
@@ -676,12 +676,12 @@ namespace Teltetia.Network.Services
         /// </summary>
         public static bool IsNetworkSemaphoreForControlHandleIdAcquiredBySomeoneElse(byte world, uint controlHandleId)
         {
-            return NetworkSemaphoreService.IsNetworkSemaphoreAcquiredBySomeoneElse(new NetworkSemaphores.NetworkSemaphore(world, NetworkSemaphores.NetworkSemaphoreTypes.ControlHandle, controlHandleId, 0, 0));
+            return NetworkSemaphoreService.IsNetworkSemaphoreAcquiredBySomeoneElse(new NetworkSemaphores.NetworkSemaphore(world, NetworkSemaphores.NetworkSemaphoreTypes.ControlHandleProtocol, controlHandleId, 0, 0));
         }
 
         public static bool IsNetworkSemaphoreForControlHandleIdAcquiredByUs(byte world, uint controlHandleId)
         {
-            return NetworkSemaphoreService.IsNetworkSemaphoreAcquiredByUs(new NetworkSemaphores.NetworkSemaphore(world, NetworkSemaphores.NetworkSemaphoreTypes.ControlHandle, controlHandleId, 0, 0));
+            return NetworkSemaphoreService.IsNetworkSemaphoreAcquiredByUs(new NetworkSemaphores.NetworkSemaphore(world, NetworkSemaphores.NetworkSemaphoreTypes.ControlHandleProtocol, controlHandleId, 0, 0));
         }
 
         public static bool AcquireNetworkSemaphoreForControlHandleId(byte world, uint controlHandleId, uint leaseTime)

@@ -189,7 +189,7 @@ namespace Teltetia.Network.Services
 
             public bool DeviceThinksConfigIsValid
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.Config_Valid); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.Configured); }
             }
 
             public bool IsOnline
@@ -239,7 +239,7 @@ namespace Teltetia.Network.Services
 
             public bool LiveControlDiffersFromConfig
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.LiveControlDiffersFromConfig); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.LiveControlDirty); }
             }
 
             public bool IsEmergencyDevice
@@ -249,17 +249,17 @@ namespace Teltetia.Network.Services
 
             public bool IsAnEVariant
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.EVariant); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.IsAnEVariant); }
             }
 
             public bool IsNewHardware
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.NewHardware); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.IsNewHardware); }
             }
 
             public bool IsTTS2
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.TTS2Device); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.IsTTS2Device); }
             }
 
             public bool DeviceIsDisabled
@@ -269,22 +269,22 @@ namespace Teltetia.Network.Services
 
             public bool DeviceIsUpdatingFirmware
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.UpdatingFirmware); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.CodeUpdating); }
             }
 
             public bool DeviceIsWaitingForFirmwareToBeUpdated
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.PerformFWUpdateOnNextReset); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.MCF5213HasNewFlash); }
             }
 
             public bool DeviceIsConfiguring
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.Config_Mode); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.Configuring); }
             }
 
             public bool ChassisIsActive
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.AmplifierChassisIsOn); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.ChassisIsActive); }
             }
 
             public DeviceNetworkStates NetworkState
@@ -309,7 +309,7 @@ namespace Teltetia.Network.Services
                 _firmwareVersion = null;
                 _configId = null;
                 _configMatchesLocallyCompiled = false;
-                _opMode = OperatingModes.None;
+                _opMode = (OperatingModes)0;
                 
 
                 if(resetLastTimeOnlineAndLastUpdateTime)
@@ -429,7 +429,7 @@ namespace Teltetia.Network.Services
 
             public bool DeviceIsUpdatingFirmware
             {
-                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.UpdatingFirmware); }
+                get { return OperatingMode.IsOperatingModeBitSet(this.OpMode, OperatingModes.CodeUpdating); }
             }
 
             public DeviceNetworkStates NetworkState
@@ -458,7 +458,7 @@ namespace Teltetia.Network.Services
             {
                 _beingQueried = false;
                 _firmwareVersion = null;
-                _opMode = OperatingModes.None;
+                _opMode = (OperatingModes)0;
 
                 if (resetLastTimeOnlineAndLastUpdateTime)
                 {
@@ -808,15 +808,15 @@ namespace Teltetia.Network.Services
         /// </summary>
         private static void OnMessageServerDiscovered(byte world, DeviceTypeId device, ConfigId configId, bool configIsValid, FirmwareVersion firmwareVersion, bool ftpsSupported)
         {
-            OperatingModes opMode = OperatingModes.None;
+            OperatingModes opMode = (OperatingModes)0;
             if (configIsValid)
             {
-                opMode = OperatingModes.Config_Valid;
+                opMode = OperatingModes.Configured;
             }
 
             if (ftpsSupported)
             {
-                opMode |= OperatingModes.SslSupported;
+                opMode |= OperatingModes.SupportsFtps;
             }
 
             UpdateDeviceStatus(new DeviceDiscoveredEventArgs(world, device, null /*ipAddress*/, configId, firmwareVersion, opMode));
@@ -1956,13 +1956,13 @@ namespace Teltetia.Network.Services
 
         public static bool SupportsSsl(byte world, DeviceTypeId device)
         {
-            return OperatingMode.IsOperatingModeBitSet(GetDevicesLastKnownOpMode(world, device), OperatingModes.SslSupported);
+            return OperatingMode.IsOperatingModeBitSet(GetDevicesLastKnownOpMode(world, device), OperatingModes.SupportsFtps);
         }
 
 
         public static OperatingModes GetDevicesLastKnownOpMode(byte world, DeviceTypeId device)
         {
-            OperatingModes opMode = OperatingModes.None;
+            OperatingModes opMode = (OperatingModes)0;
 
             lock (_deviceServiceLock)
             {
@@ -1989,7 +1989,7 @@ namespace Teltetia.Network.Services
 
         public static OperatingModes GetDevicesLastKnownOpMode(byte world, byte[] macAddress)
         {
-            OperatingModes opMode = OperatingModes.None;
+            OperatingModes opMode = (OperatingModes)0;
 
             lock (_deviceServiceLock)
             {
@@ -2625,7 +2625,7 @@ namespace Teltetia.Network.Services
         {
             bool controlIsEnabled = false;
 
-            if ((ConfigServerService.State != ConfigState.NeedsCompileForConfigChange) && (ConfigServerService.State != ConfigState.NeedsFirstCompile))   // Match System tree result
+            if ((ConfigServerService.State != ConfigState.NeedsCompileForConfigChange) && (ConfigServerService.State != ConfigState.NoConfigPresent))   // Match System tree result
             {
                 lock (_deviceServiceLock)
                 {
@@ -2682,28 +2682,28 @@ namespace Teltetia.Network.Services
             // one unit.
             return new List<DeviceTypeId>()
                 {
-                new DeviceTypeId(DeviceType.WIM,        (byte)0),
-                new DeviceTypeId(DeviceType.WPM,        (byte)0),
-                new DeviceTypeId(DeviceType.Vamp600I,   (byte)0),
-                new DeviceTypeId(DeviceType.Vamp300I,   (byte)0),
-                new DeviceTypeId(DeviceType.Vamp100I,   (byte)0),
-                new DeviceTypeId(DeviceType.Vamp29AV,   (byte)0),
-                new DeviceTypeId(DeviceType.ST48I_8,    (byte)0),
-                new DeviceTypeId(DeviceType.ST48I_16,   (byte)0),
-                new DeviceTypeId(DeviceType.BC1,        (byte)0),
-                new DeviceTypeId(DeviceType.LA1,        (byte)0),
-                new DeviceTypeId(DeviceType.WA1,        (byte)0),
-                new DeviceTypeId(DeviceType.Vamp400I,   (byte)0),
-                new DeviceTypeId(DeviceType.RP72,       (byte)0),
-                new DeviceTypeId(DeviceType.RP76,       (byte)0),
-                new DeviceTypeId(DeviceType.Vamp150I,   (byte)0),
-                new DeviceTypeId(DeviceType.Vamp24,     (byte)0),
-                new DeviceTypeId(DeviceType.TMIC1,      (byte)0),
+                new DeviceTypeId(DeviceType.DS4,        (byte)0),
+                new DeviceTypeId(DeviceType.WS4,        (byte)0),
+                new DeviceTypeId(DeviceType.DS10,       (byte)0),
+                new DeviceTypeId(DeviceType.WS10,       (byte)0),
+                new DeviceTypeId(DeviceType.ANC,        (byte)0),
+                new DeviceTypeId(DeviceType.VI6,        (byte)0),
+                new DeviceTypeId(DeviceType.VO4,        (byte)0),
+                new DeviceTypeId(DeviceType.LSI,        (byte)0),
+                new DeviceTypeId(DeviceType.VO4e,       (byte)0),
+                new DeviceTypeId(DeviceType.WR1,        (byte)0),
+                new DeviceTypeId(DeviceType.VA8600,     (byte)0),
+                new DeviceTypeId(DeviceType.GPIO1,      (byte)0),
+                new DeviceTypeId(DeviceType.TTS1,       (byte)0),
+                new DeviceTypeId(DeviceType.VA4030,     (byte)0),
+                new DeviceTypeId(DeviceType.VA2060,     (byte)0),
+                new DeviceTypeId(DeviceType.VI8,        (byte)0),
+                new DeviceTypeId(DeviceType.VoIP1,      (byte)0),
                 new DeviceTypeId(DeviceType.MS1,        (byte)0),
-                new DeviceTypeId(DeviceType.Vamp75I,    (byte)0),
+                new DeviceTypeId(DeviceType.POTS1,      (byte)0),
                 new DeviceTypeId(DeviceType.ELD,        (byte)0),
-                new DeviceTypeId(DeviceType.AV1AECU,   (byte)0),
-                new DeviceTypeId(DeviceType.VAV1AECU,   (byte)0)
+                new DeviceTypeId(DeviceType.VA8150CV,   (byte)0),
+                new DeviceTypeId(DeviceType.VA4300CV,   (byte)0)
                 };
         }
         #endregion

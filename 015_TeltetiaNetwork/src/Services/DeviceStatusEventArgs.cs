@@ -79,33 +79,33 @@ namespace Teltetia.Network.Services {
 		}
 
 		// Does device think config is ok or not
-		public bool ConfigIsValid { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.DeviceConfigurationValid ); } }
+		public bool ConfigIsValid { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.Configured ); } }
 
 		// Whether the device live config differs from the saved config.
-		public bool DeviceLiveControlDiffersFromConfig { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.DeviceLiveControlDiffersFromDeviceConfigFile ); } }
+		public bool DeviceLiveControlDiffersFromConfig { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.LiveControlDirty ); } }
 
 		// Whether the device is disabled.
-		public bool DeviceIsDisabled { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.DeviceIsDisabled ); } }
+		public bool DeviceIsDisabled { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.Disabled ); } }
 
 		// Whether the device is an emergency troublePoint
-		public bool IsEmergencyDevice { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.EmergencyTroublePoint ); } }
+		public bool IsEmergencyDevice { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.EmergencyDevice ); } }
 
 		// Whether the device is an "e" variant
-		public bool IsAnEVariant { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.Variant ); } }
+		public bool IsAnEVariant { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.IsAnEVariant ); } }
 
 		// Whether the device is a new variant
-		public bool IsNewHardware { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.NewHardware ); } }
+		public bool IsNewHardware { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.IsNewHardware ); } }
 
 		// Whether the device is a TTS 2
-		public bool IsTTS2Device { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.DeviceIsTTS2 ); } }
+		public bool IsTTS2Device { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.IsTTS2Device ); } }
 
 		// Whether the device is configuring
-		public bool DeviceIsConfiguring { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.DeviceIsConfiguring ); } }
+		public bool DeviceIsConfiguring { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.Configuring ); } }
 
 		// Whether the device is updating its firmware
-		public bool DeviceIsUpdatingFirmware { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.DeviceIsUpdatingFirmware ); } }
+		public bool DeviceIsUpdatingFirmware { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.CodeUpdating ); } }
 
 		// Whether the device is waiting for firmware update
-		public bool DeviceIsWaitingForFirmwareUpdate { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.DeviceIsInBootMode ); } }
+		public bool DeviceIsWaitingForFirmwareUpdate { get { return OperatingMode.IsOperatingModeBitSet( OpMode, OperatingModes.WaitingForFirmwareUpdate ); } }
 	}
 }

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Net;
 using System.Threading;
 using Teltetia.Network.IP;
-using Teltetia.Network.Services.Framework;
 using Teltetia.Network.Services.Interworld;
 using Teltetia.Network.Protocols;
-using Teltetia.Network.PortServices;
 using Teltetia.BinaryUtils;
 using Teltetia.Network.Settings;
-using Teltetia.Network.Troubleshooting;
 using System.Net.Sockets;
 using Teltetia.Devices;
 
@@ -513,7 +510,7 @@ namespace Teltetia.Network.Services
 
             // The manager is only woken early when the remote device type is known. Otherwise the
             // retry waits for the manager's next timed sweep.
-            if (iwSocketManager.RemoteGatewayDevice.DeviceType != DeviceType.Unknown)
+            if (iwSocketManager.RemoteGatewayDevice.DeviceType != DeviceType.NONE)
             {
                 InterworldConnectionManagerWaitHandle.Set();
             }
@@ -682,7 +679,7 @@ namespace Teltetia.Network.Services
                         {
                             // A tunnel is counted as connected unless its remote device type is
                             // Invalid.
-                            if ((iwc.SocketManager != null) && (iwc.SocketManager.RemoteGatewayDevice.DeviceType != DeviceType.Invalid))
+                            if ((iwc.SocketManager != null) && (iwc.SocketManager.RemoteGatewayDevice.DeviceType != DeviceType.NONE))
                             {
                                 currentlyConnectedWorlds.Add(world);
                                 // The age is measured from the connection attempt, not from the

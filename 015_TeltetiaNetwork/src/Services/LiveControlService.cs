@@ -6,7 +6,6 @@ using Teltetia.Network.LiveControl;
 using Teltetia.Network.NetworkActions;
 using Teltetia.Network.Services.LiveControl;
 using Teltetia.Network.Settings;
-using Teltetia.Network.Util;
 
 namespace Teltetia.Network.Services
 {
@@ -409,22 +408,22 @@ namespace Teltetia.Network.Services
             // Device types not listed below fall to default and may never send live controls.
             switch (control.GetLiveControlDevice().DeviceType)
             {
-                case DeviceType.AirV6Type:
-                case DeviceType.MCPType:
-                case DeviceType.VClassType:
-                case DeviceType.VOLType:
-                case DeviceType.VStationType:
-                case DeviceType.VOLv3Type:
-                case DeviceType.VPowerType:
-                case DeviceType.ACPType:
-                case DeviceType.VMixDSPType:
-                case DeviceType.CLASSv3Type:
-                case DeviceType.VWANType:
-                case DeviceType.GenVIDController:
-                case DeviceType.LiveControlType:
-                case DeviceType.VRouteType:
-                case DeviceType.VAirType:
-                case DeviceType.VOctoType:
+                case DeviceType.DS4:
+                case DeviceType.WS4:
+                case DeviceType.DS10:
+                case DeviceType.WS10:
+                case DeviceType.ANC:
+                case DeviceType.VI6:
+                case DeviceType.VO4:
+                case DeviceType.VO4e:
+                case DeviceType.VA8600:
+                case DeviceType.VA4030:
+                case DeviceType.VA2060:
+                case DeviceType.VI8:
+                case DeviceType.VoIP1:
+                case DeviceType.POTS1:
+                case DeviceType.VA8150CV:
+                case DeviceType.VA4300CV:
                     deviceAllowed = true;
                     break;
 

@@ -268,7 +268,7 @@ namespace Teltetia.Network.Services
 		public static void MessageServerIdChanged(byte world, DeviceTypeId newMS1, byte oldId)
 		{
 			// Work out the old name
-			DeviceTypeId oldMS1 = new DeviceTypeId(DeviceType.MessageServer, oldId);
+			DeviceTypeId oldMS1 = new DeviceTypeId(DeviceType.MS1, oldId);
 
 			MessageServer.MessageServerTableEntry tableEntry = null;
 

@@ -7,7 +7,6 @@ using Teltetia.Network.Protocols;
 using Teltetia.Network.Protocols.NetworkSemaphoreProtocol;
 using Teltetia.Network.NetworkSemaphores;
 using Teltetia.Network.NetworkActions;
-using Teltetia.Network.Protocols.SapProtocol;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Services

@@ -32,7 +32,7 @@ namespace Teltetia.Network.Services
 		private static object							_pendingReceiveQueueLock	= new object();
 		private static List<Teltetia.Network.NetworkActions.NetworkAction> _pendingNetworkActionReceiveQueue = new List<Teltetia.Network.NetworkActions.NetworkAction>();
 
-		private static BinaryUtils.RawNetworkDevice			_networkInterface			= null;
+		private static RawNetworkDevice			_networkInterface			= null;
 
 		private static object							_receivedPacketsQueueLock	= new object();
 		private static Queue<ReceivedPacket>			_receivedPacketsQueue		= new Queue<ReceivedPacket>();
@@ -72,7 +72,7 @@ namespace Teltetia.Network.Services
 			}
 		}
 
-        public static BinaryUtils.RawNetworkDevice NetworkInterface
+        public static RawNetworkDevice NetworkInterface
 		{
 			get
 			{

@@ -258,11 +258,9 @@ namespace Teltetia.Network.Services
         {
             switch (type)
             {
-                case DeviceType.Invalid:
-                case DeviceType.MPU:
-                case DeviceType.USBAudioInterface:
-                case DeviceType.TwoWayRadioAudioInterface:
-                case DeviceType.POTS_VoIPGateway:
+                case DeviceType.NONE:
+                case DeviceType.GUI:
+                case DeviceType.WR1:
                     return false;
 
                 default:

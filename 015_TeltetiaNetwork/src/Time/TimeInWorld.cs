@@ -12,7 +12,7 @@ internal class TimeInWorld
 {
     private byte _world;
     private ConfigId _configId;
-    private DeviceTypeId _sourceOfTime = new DeviceTypeId(DeviceType.Unknown, 0);
+    private DeviceTypeId _sourceOfTime = new DeviceTypeId(DeviceType.NONE, 0);
     /// <summary>
     /// Both times start at the epoch, which GetCurrentTimeInWorld reads as "no report yet".
     /// </summary>

@@ -2,7 +2,6 @@ using Teltetia.Devices;
 using Teltetia.Network.Protocols;
 using Teltetia.Network.Services;
 using Teltetia.Network.Protocols.ControlHandleProtocol;
-using Teltetia.Network.Protocols.DebugTextProtocol;
 using Teltetia.Network.Settings;
 using System.Threading;
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.AmpNodalProtocol;
-using Teltetia.Network.Protocols.DceFnPsmProtocol.DceProtocol.Sections;
-using Teltetia.Network.Protocols.ThunderProtocol.Enums;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.ANCProtocol
@@ -151,7 +148,7 @@ namespace Teltetia.Network.Protocols.ANCProtocol
         public static ANCLevelSetPacket GenerateTestPacket()
         {
             // Builds a test packet for zone 1 at level 20.
-            ANCLevelSetPacket p = new ANCLevelSetPacket(new DeviceTypeId(DeviceType.CommWampP2Pa, 18), 1, (ushort)20);
+            ANCLevelSetPacket p = new ANCLevelSetPacket(new DeviceTypeId(DeviceType.MS1, 18), 1, (ushort)20);
             p.GenerateTestMACHeader();
             return p;
         }

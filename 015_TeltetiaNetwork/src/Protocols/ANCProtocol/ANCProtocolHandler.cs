@@ -1,11 +1,5 @@
-using Teltetia.Network.Devices;
-using Teltetia.Network.Protocols.ThunderProtocol.Sections;
-using Teltetia.Network.Protocols.AmpNodalProtocol;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.DceFnPsmProtocol.DceProtocol;
-using Teltetia.Network.Protocols.DceFnPsmProtocol.FnProtocol;
 using Teltetia.Network.Alarms;
-using Teltetia.Network.Protocols.ThunderProtocol.Enums;
 
 namespace Teltetia.Network.Protocols.ANCProtocol
 {

@@ -1,7 +1,4 @@
-using Teltetia.Network.Devices;
-using Teltetia.Network.Protocols.ThunderProtocol.Sections;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.ThunderProtocol.Enums;
 
 namespace Teltetia.Network.Protocols.AlarmProtocol
 {

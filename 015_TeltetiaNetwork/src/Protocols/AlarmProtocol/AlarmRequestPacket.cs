@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.ThunderProtocol.Enums;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.AlarmProtocol
@@ -54,8 +53,8 @@ namespace Teltetia.Network.Protocols.AlarmProtocol
 
             // The request is sent from device 21 to device 18. DateTime.Today gives a midnight
             // time stamp, so the value is stable within a day.
-            AlarmRequestPacket p = new AlarmRequestPacket(new DeviceTypeId(DeviceType.CommWampP2Pa, 21),
-                                                          new DeviceTypeId(DeviceType.CommWampP2Pa, 18),
+            AlarmRequestPacket p = new AlarmRequestPacket(new DeviceTypeId(DeviceType.MS1, 21),
+                                                          new DeviceTypeId(DeviceType.MS1, 18),
                                                           DateTime.Today);
             p.GenerateTestMACHeader();
             return p;

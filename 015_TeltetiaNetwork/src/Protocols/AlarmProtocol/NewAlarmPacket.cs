@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using Teltetia.Network.Protocols.Sections;
 using Teltetia.Network.Alarms;
-using Teltetia.Network.Protocols.ThunderProtocol.Enums;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.AlarmProtocol
@@ -113,8 +112,8 @@ namespace Teltetia.Network.Protocols.AlarmProtocol
         public static NewAlarmPacket GenerateTestPacket()
         {
             List<AlarmRecord> records = new List<AlarmRecord>();
-            records.Add(new AlarmRecord(0xABCD, 0xEF, AlarmStates.Normal, DateTime.Now, new AlarmInventory(1, 2, 3)));
-            NewAlarmPacket p = new NewAlarmPacket(new DeviceTypeId(DeviceType.CommWampP2Pa, 18), records);
+            records.Add(new AlarmRecord(0xABCD, 0xEF, AlarmStates.ALARM_GOOD, DateTime.Now, new AlarmInventory(1, 2, 3)));
+            NewAlarmPacket p = new NewAlarmPacket(new DeviceTypeId(DeviceType.MS1, 18), records);
             p.GenerateTestMACHeader();
             return p;
         }

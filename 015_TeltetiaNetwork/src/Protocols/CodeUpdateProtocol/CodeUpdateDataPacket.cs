@@ -75,7 +75,7 @@ namespace Teltetia.Network.Protocols.CodeUpdateProtocol
 
         public static CodeUpdateDataPacket GenerateTestPacket()
         {
-            var codeUpdateDone = new CodeUpdateDataPacket(new DeviceTypeId(DeviceType.Wallstation, 2), 1, 2, 4, new byte[] { 0x01, 0x02, 0x03, 0x04 }, 0);        
+            var codeUpdateDone = new CodeUpdateDataPacket(new DeviceTypeId(DeviceType.WS4, 2), 1, 2, 4, new byte[] { 0x01, 0x02, 0x03, 0x04 }, 0);        
 
             codeUpdateDone.GenerateTestMACHeader();
 

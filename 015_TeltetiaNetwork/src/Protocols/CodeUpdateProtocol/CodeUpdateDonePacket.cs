@@ -98,7 +98,7 @@ namespace Teltetia.Network.Protocols.CodeUpdateProtocol
 
         public static CodeUpdateDonePacket GenerateTestPacket()
         {
-            var codeUpdateDone = new CodeUpdateDonePacket(new DeviceTypeId { DeviceId = 5, DeviceType = DeviceType.ChimeBox }, 22);      
+            var codeUpdateDone = new CodeUpdateDonePacket(new DeviceTypeId { DeviceId = 5, DeviceType = DeviceType.VO4 }, 22);      
 
             codeUpdateDone.GenerateTestMACHeader();
 

@@ -137,7 +137,7 @@ namespace Teltetia.Network.Protocols.CodeUpdateProtocol
 
         public static CodeUpdateReplyPacket GenerateTestPacket()
         {
-            var cmdUpdateReply = new CodeUpdateReplyPacket(new DeviceTypeId(DeviceType.NetworkAmplifier, 2), KermitProtocolSubtypeNumbers.CodeUpdateReply,
+            var cmdUpdateReply = new CodeUpdateReplyPacket(new DeviceTypeId(DeviceType.VA8600, 2), KermitProtocolSubtypeNumbers.CodeUpdateReply,
                                  true, DateTime.Now, 12, "test packet", true, 0x12, 0x34, 0x56);
             
 

@@ -82,7 +82,7 @@ namespace Teltetia.Network.Protocols.CodeUpdateProtocol
 
         public static CodeUpdateRequestPacket GenerateTestPacket()
         {
-            var codeUpdateRequest = new CodeUpdateRequestPacket(new DeviceTypeId { DeviceId = 5, DeviceType = DeviceType.ModuleBox }, FirmwareImageType.DSPAImage, 50, 12);      
+            var codeUpdateRequest = new CodeUpdateRequestPacket(new DeviceTypeId { DeviceId = 5, DeviceType = DeviceType.MS1 }, FirmwareImageType.CobraNetDSPA, 50, 12);      
 
             codeUpdateRequest.GenerateTestMACHeader();
 

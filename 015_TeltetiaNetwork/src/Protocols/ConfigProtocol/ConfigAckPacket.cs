@@ -64,7 +64,7 @@ namespace Teltetia.Network.Protocols.ConfigProtocol
 
         public static ConfigAckPacket GenerateTestPacket()
         {
-            ConfigAckPacket testPacket = new ConfigAckPacket(1, new DeviceTypeId(DeviceType.Iris, 12), 
+            ConfigAckPacket testPacket = new ConfigAckPacket(1, new DeviceTypeId(DeviceType.VI6, 12), 
                             new ConfigId(0x12345678, DateTime.Now, DateTime.Now, false, 0));                       
             testPacket.GenerateTestMACHeader();
             return testPacket;

@@ -120,7 +120,7 @@ namespace Teltetia.Network.Protocols.ConfigProtocol
             device.DeviceType = (DeviceType)0x01;
             device.DeviceId = 12;
 
-            ConfigBlockGUIDStructure guidStruct = new ConfigBlockGUIDStructure(ConfigBlockTypes.RCB, 0, false);
+            ConfigBlockGUIDStructure guidStruct = new ConfigBlockGUIDStructure(ConfigBlockTypes.BLOCK_ROOTCONFIG, 0, false);
 
             ConfigRequestPacket packet = new ConfigRequestPacket(device, guidStruct, true);
             packet.GenerateTestMACHeader();

@@ -1,6 +1,5 @@
 using System;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Utilities;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.ControlHandleProtocol
@@ -112,7 +111,7 @@ namespace Teltetia.Network.Protocols.ControlHandleProtocol
         public static ControlHandleAckPacket GenerateTestPacket()
         {
             ControlHandleAckPacket packet;
-            packet = new ControlHandleAckPacket(new DeviceTypeId(DeviceType.EthernetControlP1, 5), DateTime.Now, 23, 25, 27, 29);
+            packet = new ControlHandleAckPacket(new DeviceTypeId(DeviceType.GPIO1, 5), DateTime.Now, 23, 25, 27, 29);
             packet.GenerateTestMACHeader();
             return packet;
         }

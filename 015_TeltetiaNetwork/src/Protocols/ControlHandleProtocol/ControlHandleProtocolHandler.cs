@@ -1,6 +1,4 @@
 using Teltetia.Network.Protocols;
-using Teltetia.Network.Sections;
-using Teltetia.Network.LCRProtocol;
 using Teltetia.Network.Utilities;
 using Teltetia.Network.Settings;
 using Teltetia.Network.ControlHandles;

@@ -1,6 +1,5 @@
 using System;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Utilities;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.ControlHandleProtocol

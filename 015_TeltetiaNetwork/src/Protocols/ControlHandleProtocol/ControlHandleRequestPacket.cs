@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Teltetia.Network.Devices;
 using Teltetia.Network.Protocols.Sections;
 using Teltetia.Devices;
 
@@ -76,7 +75,7 @@ namespace Teltetia.Network.Protocols.ControlHandleProtocol
         public static ControlHandleRequestPacket GenerateTestPacket()
         {
             ControlHandleRequestPacket testPacket = new ControlHandleRequestPacket(                       
-                                                new DeviceTypeId(DeviceType.Iris, 1), 25, 27, 29);
+                                                new DeviceTypeId(DeviceType.VI6, 1), 25, 27, 29);
             testPacket.GenerateTestMACHeader();
             return testPacket;
         }

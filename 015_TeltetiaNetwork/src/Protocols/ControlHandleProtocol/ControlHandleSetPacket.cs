@@ -108,7 +108,7 @@ namespace Teltetia.Network.Protocols.ControlHandleProtocol
         public static ControlHandleSetPacket GenerateTestPacket()
         {
             ControlHandleSetPacket testPacket = new ControlHandleSetPacket(                       
-                                                new DeviceTypeId(DeviceType.Canary, 5), DateTime.Now, 23, 25, 27, 29, true);
+                                                new DeviceTypeId(DeviceType.DS4, 5), DateTime.Now, 23, 25, 27, 29, true);
             testPacket.GenerateTestMACHeader();
             return testPacket;
         }

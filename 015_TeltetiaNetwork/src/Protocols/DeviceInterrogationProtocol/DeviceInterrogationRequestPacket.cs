@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.ThunderProtocol.Sections;
 using Teltetia.Devices;
-using Teltetia.Network.Protocols.ThunderProtocol.Enums;
 
 namespace Teltetia.Network.Protocols.DeviceInterrogationProtocol
 {
@@ -84,7 +82,7 @@ namespace Teltetia.Network.Protocols.DeviceInterrogationProtocol
         public static DeviceInterrogationRequestPacket GenerateTestPacket()
         {
             // An RCB length and CRC of 1 are placeholder test values.
-            DeviceInterrogationRequestPacket p = new DeviceInterrogationRequestPacket(new DeviceTypeId(DeviceType.CommWampP2Pa, 209), 1, 1);
+            DeviceInterrogationRequestPacket p = new DeviceInterrogationRequestPacket(new DeviceTypeId(DeviceType.MS1, 209), 1, 1);
             p.GenerateTestMACHeader();
             return p;
         }

@@ -1,10 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using Teltetia.Network.Protocols.PagingProtocol.Enums;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.ThunderProtocol.Sections;
-using Teltetia.Network.Enums;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.DeviceInterrogationProtocol
@@ -86,7 +83,7 @@ namespace Teltetia.Network.Protocols.DeviceInterrogationProtocol
         {
             // Fixed values give a repeatable packet for tests. The MAC header is filled in after
             // construction.
-            DeviceInterrogationResponsePacket p = new DeviceInterrogationResponsePacket(new DeviceTypeId(DeviceType.CommWampP2Pa, 209), true);
+            DeviceInterrogationResponsePacket p = new DeviceInterrogationResponsePacket(new DeviceTypeId(DeviceType.MS1, 209), true);
             p.GenerateTestMACHeader();
             return p;
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Utilities;
 using Teltetia.Devices;
 using Teltetia.Network.Config;
 using Teltetia.Network.Firmware;
@@ -225,7 +224,7 @@ namespace Teltetia.Network.Protocols.DiscoveryProtocol
         {
             // The all-zero destination array is used as given, since it is not null and so is not
             // replaced by multicast.
-            DiscoveryReplyPacket packet = new DiscoveryReplyPacket(new byte[6], (byte)1, new DeviceTypeId(DeviceType.BCC18, 1), new ConfigId(0x12345678, DateTime.Now, DateTime.Now, true, 0), "Firmware Version", FlashBank.A, OperatingModes.Operational);
+            DiscoveryReplyPacket packet = new DiscoveryReplyPacket(new byte[6], (byte)1, new DeviceTypeId(DeviceType.DS10, 1), new ConfigId(0x12345678, DateTime.Now, DateTime.Now, true, 0), "Firmware Version", FlashBank.CodeBank1, OperatingModes.Operational);
             packet.GenerateTestMACHeader();
             return packet;
         }

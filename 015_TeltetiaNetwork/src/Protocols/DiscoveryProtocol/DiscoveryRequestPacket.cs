@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Utilities;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.DiscoveryProtocol
@@ -89,10 +88,10 @@ namespace Teltetia.Network.Protocols.DiscoveryProtocol
             DeviceTypeId d1;
             List <DeviceTypeId> deviceList = new List<DeviceTypeId> ();
 
-            d1.DeviceType = DeviceType.EtherSpeakerAmpSpeakers;
+            d1.DeviceType = DeviceType.VO4;
             d1.DeviceId = 1;
             deviceList.Add (d1);
-            DiscoveryRequestPacket packet = new DiscoveryRequestPacket(new DeviceTypeId(DeviceType.BCC18, 1), deviceList);
+            DiscoveryRequestPacket packet = new DiscoveryRequestPacket(new DeviceTypeId(DeviceType.DS10, 1), deviceList);
             packet.GenerateTestMACHeader();
             return packet;
         }

@@ -89,9 +89,9 @@ namespace Teltetia.Network.Protocols.EmergencyProtocol
             EndMarkSection emsection = new EndMarkSection();
 
             // Numbers of fields * SizeOfEachField (Length + Data) + SizeOfStaticSize
-            int frameLength = commonHeaderLength + 2 * (_emergencyCommandSection.SectionLength + _sourceDeviceSection.SectionLength +
+            int frameLength = HEADER_LENGTH + 2 * (_emergencyCommandSection.SectionLength + _sourceDeviceSection.SectionLength +
                 emsection.SectionLength);
-            // For example, source 3 words, command 12 and end mark 1 give commonHeaderLength + 32
+            // For example, source 3 words, command 12 and end mark 1 give HEADER_LENGTH + 32
             // bytes.
             byte[] txbuffer = AllocateByteArrayForPacket(frameLength);
 
@@ -100,7 +100,7 @@ namespace Teltetia.Network.Protocols.EmergencyProtocol
 
             // The source device section must come first, because the command section's offset is
             // derived from its length.
-            int currentArrayIndex = commonHeaderLength;
+            int currentArrayIndex = HEADER_LENGTH;
 
             // Copy Source Device Section
             _sourceDeviceSection.ConvertSectionToBytes(txbuffer, currentArrayIndex);

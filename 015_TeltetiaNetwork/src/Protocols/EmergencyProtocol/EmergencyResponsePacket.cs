@@ -1,6 +1,5 @@
 using System;
 using Teltetia.Devices;
-using Teltetia.Utilities;
 using Teltetia.Network.Protocols.Sections;
 using Teltetia.Network.Alarms;
 using System.Collections.Generic;
@@ -38,9 +37,9 @@ namespace Teltetia.Network.Protocols.EmergencyProtocol
             // Every alarm list is wrapped in its own section tagged with an alarm code, so parsing
             // can tell the three alarm sections apart by code alone, since they share one type.
             _emergencyResponseSection = new EmergencyResponseSection(restartSerial, restartAcknowledged);
-            _emergencyAlarmsSection = new EmergencyAlarmsSection(AlarmCodes.EmergencyAlarm, emergencySubAlarmList);
-            _audioOutputAlarmsSection = new EmergencyAlarmsSection(AlarmCodes.AudioOutputAlarm, audioOutputSubAlarmList);
-            _audioInputAlarmsSection = new EmergencyAlarmsSection(AlarmCodes.AudioInputAlarm, audioInputSubAlarmList);
+            _emergencyAlarmsSection = new EmergencyAlarmsSection(AlarmCodes.TELTETIA_ALARM_EMERGENCY, emergencySubAlarmList);
+            _audioOutputAlarmsSection = new EmergencyAlarmsSection(AlarmCodes.TELTETIA_ALARM_AUDIO_OUTPUT_PATH, audioOutputSubAlarmList);
+            _audioInputAlarmsSection = new EmergencyAlarmsSection(AlarmCodes.TELTETIA_ALARM_AUDIO_INPUT_PATH, audioInputSubAlarmList);
             
             _sourceDeviceSection = new SourceDeviceSection(sourceDevice);
 
@@ -80,13 +79,13 @@ namespace Teltetia.Network.Protocols.EmergencyProtocol
                     // field receives each one.
                     switch ((section as EmergencyAlarmsSection).AlarmCode)
                     {
-                        case AlarmCodes.EmergencyAlarm:
+                        case AlarmCodes.TELTETIA_ALARM_EMERGENCY:
                             _emergencyAlarmsSection = section as EmergencyAlarmsSection;
                             break;
-                        case AlarmCodes.AudioInputAlarm:
+                        case AlarmCodes.TELTETIA_ALARM_AUDIO_INPUT_PATH:
                             _audioInputAlarmsSection = section as EmergencyAlarmsSection;
                             break;
-                        case AlarmCodes.AudioOutputAlarm:
+                        case AlarmCodes.TELTETIA_ALARM_AUDIO_OUTPUT_PATH:
                             _audioOutputAlarmsSection = section as EmergencyAlarmsSection;
                             break;
                         default:

@@ -117,7 +117,7 @@ namespace Teltetia.Network.Protocols.IPConfigProtocol
         public static ConfigIPAddressPacket GenerateTestPacket()
         {
             ConfigIPAddressPacket testPacket = new ConfigIPAddressPacket(                       
-                                                new DeviceTypeId(DeviceType.Network, 1), new DeviceTypeId(DeviceType.NetworkSwitch, 1), new byte[4], new byte[4], new byte[4], new byte[4], new byte[4], false);
+                                                new DeviceTypeId(DeviceType.MS1, 1), new DeviceTypeId(DeviceType.VI6, 1), new byte[4], new byte[4], new byte[4], new byte[4], new byte[4], false);
             testPacket.GenerateTestMACHeader();
             return testPacket;
         }

@@ -75,7 +75,7 @@ namespace Teltetia.Network.Protocols.IPConfigProtocol
         public static ConfigIPResponsePacket GenerateTestPacket()
         {
             ConfigIPResponsePacket testPacket = new ConfigIPResponsePacket(                       
-                                                DateTime.Now, new DeviceTypeId(DeviceType.Network, 1), new DeviceTypeId(DeviceType.NetworkSwitch, 1), new byte[4],new byte[4],new byte[4], new byte[4], new byte[4], new byte[4], new byte[4], true);
+                                                DateTime.Now, new DeviceTypeId(DeviceType.MS1, 1), new DeviceTypeId(DeviceType.VI6, 1), new byte[4],new byte[4],new byte[4], new byte[4], new byte[4], new byte[4], new byte[4], true);
             testPacket.GenerateTestMACHeader();
             return testPacket;
         }

@@ -107,9 +107,9 @@ namespace Teltetia.Network.Protocols.LiveControlProtocol
         /// </summary>
         public static LiveControlAckPacket GenerateTestPacket()
         {
-            DeviceTypeId destinationDevice = new DeviceTypeId(DeviceType.OutsideSpeakerAmplifier, 1);
+            DeviceTypeId destinationDevice = new DeviceTypeId(DeviceType.VA4030, 1);
             LiveControlAckPacket packet = new LiveControlAckPacket(destinationDevice, 
-                new Network.Config.ConfigBlockDSPOutputSensitivity(OutputSensitivityType.Line, DeviceType.DSPCommunications, 18, 1, false));
+                new Network.Config.ConfigBlockDSPOutputSensitivity(OutputSensitivityType.Unity, DeviceType.VI6, 18, 1, false));
 
             packet.GenerateTestMACHeader();
             return packet;
@@ -141,7 +141,7 @@ namespace Teltetia.Network.Protocols.LiveControlProtocol
             EndMarkSection emsection = new EndMarkSection();
 
             // Numbers of fields * SizeOfEachField (Length + Data) + SizeOfStaticSize
-            int frameLength = commonHeaderLength + 2 * (sectionsLength + _sourceDeviceSection.SectionLength + emsection.SectionLength);
+            int frameLength = HEADER_LENGTH + 2 * (sectionsLength + _sourceDeviceSection.SectionLength + emsection.SectionLength);
 
             // The end mark's bytes are counted but never written.
             byte[] txbuffer = AllocateByteArrayForPacket(frameLength);
@@ -149,7 +149,7 @@ namespace Teltetia.Network.Protocols.LiveControlProtocol
             // Convert and copy header to the beginning of the TX packet/buffer.
             ConvertHeaderToBytes(txbuffer);
 
-            int currentArrayIndex = commonHeaderLength;
+            int currentArrayIndex = HEADER_LENGTH;
 
             // Copy Source Device Section
             _sourceDeviceSection.ConvertSectionToBytes(txbuffer, currentArrayIndex);

@@ -81,16 +81,16 @@ namespace Teltetia.Network.Protocols.LiveControlProtocol
         /// </summary>
         public static LiveControlRequestPacket GenerateTestPacket()
         {
-            DeviceTypeId destinationDevice = new DeviceTypeId(DeviceType.DSPCommunications, 18);
+            DeviceTypeId destinationDevice = new DeviceTypeId(DeviceType.VI6, 18);
             LiveControlRequestPacket packet = new LiveControlRequestPacket(destinationDevice, 
-                new Network.Config.ConfigBlockDSPLevelTrim(0, DeviceType.DSPCommunications, 18, 1, false));
+                new Network.Config.ConfigBlockDSPLevelTrim(0, DeviceType.VI6, 18, 1, false));
             packet.GenerateTestMACHeader();
             return packet;
         }
 
         /// <summary>
         /// Layout: header, live control sections, end mark. For example, two 5-word sections give
-        /// commonHeaderLength + 2 * (10 + end mark words) bytes.
+        /// HEADER_LENGTH + 2 * (10 + end mark words) bytes.
         /// </summary>
         protected override byte[] GetBytes()
         {
@@ -108,14 +108,14 @@ namespace Teltetia.Network.Protocols.LiveControlProtocol
             }
 
             // This size must match the offsets used below, or writes overrun or leave gaps.
-            int frameLength = commonHeaderLength + 2 * (sectionsLength + emsection.SectionLength);
+            int frameLength = HEADER_LENGTH + 2 * (sectionsLength + emsection.SectionLength);
 
             byte[] txbuffer = AllocateByteArrayForPacket(frameLength);
 
             // Convert and copy header to the beginning of the TX packet/buffer.
             ConvertHeaderToBytes(txbuffer);
 
-            int currentArrayIndex = commonHeaderLength;
+            int currentArrayIndex = HEADER_LENGTH;
 
             // Copy Live Control Sections
             foreach (LiveControlSection section in _liveControlSections)

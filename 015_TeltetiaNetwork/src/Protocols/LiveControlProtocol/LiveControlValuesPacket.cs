@@ -93,9 +93,9 @@ namespace Teltetia.Network.Protocols.LiveControlProtocol
 
         public static LiveControlValuesPacket GenerateTestPacket()
         {
-            DeviceTypeId destinationDevice = new DeviceTypeId(DeviceType.DSPCommunications, 18);
+            DeviceTypeId destinationDevice = new DeviceTypeId(DeviceType.VI6, 18);
             LiveControlValuesPacket packet = new LiveControlValuesPacket(destinationDevice, 
-                new Network.Config.ConfigBlockDSPLevelTrim(0, DeviceType.DSPCommunications, 18, 1, false));
+                new Network.Config.ConfigBlockDSPLevelTrim(0, DeviceType.VI6, 18, 1, false));
             packet.GenerateTestMACHeader();
             return packet;
         }
@@ -120,14 +120,14 @@ namespace Teltetia.Network.Protocols.LiveControlProtocol
             }
 
             // Section lengths are in words, so the total is doubled to get bytes.
-            int frameLength = commonHeaderLength + 2 * (sectionsLength + _sourceDeviceSection.SectionLength + emsection.SectionLength);
+            int frameLength = HEADER_LENGTH + 2 * (sectionsLength + _sourceDeviceSection.SectionLength + emsection.SectionLength);
 
             byte[] txbuffer = AllocateByteArrayForPacket(frameLength);
 
             // Convert and copy header to the beginning of the TX packet/buffer.
             ConvertHeaderToBytes(txbuffer);
 
-            int currentArrayIndex = commonHeaderLength;
+            int currentArrayIndex = HEADER_LENGTH;
 
             // Copy Live Control Sections
             foreach (LiveControlSection section in LiveControlSections)

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.Kermit;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.LiveInterworldPaging
@@ -122,8 +121,8 @@ namespace Teltetia.Network.Protocols.LiveInterworldPaging
         {
             // Fixed arbitrary values; the same device stands as both sender and page owner.
             LiveInterworldPagingRequestPacket p = new LiveInterworldPagingRequestPacket(
-            new DeviceTypeId(DeviceType.Controller,18), 10, 1, 1, 1,
-            new DeviceTypeId(DeviceType.Controller, 18), 1, 1);
+            new DeviceTypeId(DeviceType.MS1,18), 10, 1, 1, 1,
+            new DeviceTypeId(DeviceType.MS1, 18), 1, 1);
 
             p.GenerateTestMACHeader();
 

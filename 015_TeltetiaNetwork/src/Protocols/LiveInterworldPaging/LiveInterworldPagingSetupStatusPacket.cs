@@ -134,7 +134,7 @@ namespace Teltetia.Network.Protocols.LiveInterworldPaging
         public new static LiveInterworldPagingSetupStatusPacket GenerateTestPacket()
         {
             // Fixed arguments give a known packet for checking that encoding and decoding agree.
-            var testPacket = new LiveInterworldPagingSetupStatusPacket(new DeviceTypeId(DeviceType.UltrAce, 18), 1, 2, new DeviceTypeId(DeviceType.UltrAce, 18), 3, 4, 5);
+            var testPacket = new LiveInterworldPagingSetupStatusPacket(new DeviceTypeId(DeviceType.MS1, 18), 1, 2, new DeviceTypeId(DeviceType.MS1, 18), 3, 4, 5);
             testPacket.GenerateTestMACHeader();
             return testPacket;
         }

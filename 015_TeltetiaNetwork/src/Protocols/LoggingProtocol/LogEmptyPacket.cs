@@ -60,7 +60,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
 
         public static LogEmptyPacket GenerateTestPacket()
         {
-            LogEmptyPacket logPckt = new LogEmptyPacket(new DeviceTypeId(DeviceType.A1U, 18), 10);
+            LogEmptyPacket logPckt = new LogEmptyPacket(new DeviceTypeId(DeviceType.VI6, 18), 10);
             logPckt.GenerateTestMACHeader();
             return logPckt;
         }

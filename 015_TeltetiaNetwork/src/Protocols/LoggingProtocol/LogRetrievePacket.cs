@@ -23,7 +23,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
             _deviceSection = new SourceDeviceSection(device);
             // Only the time and sequence number matter in a retrieve. Offset and category are 0,
             // severity is Info and the message is empty.
-            _logEntrySection = new LogEntrySection(time, 0, sequenceNo, Network.Logging.LogEventSeverity.Info, 0, "");
+            _logEntrySection = new LogEntrySection(time, 0, sequenceNo, Network.Logging.LogEventSeverity.Normal, 0, "");
 
             DestinationDevice = device;
             KermitProtocolSubType = Convert.ToByte(KermitProtocolSubtypeNumbers.LogRetrieve);
@@ -74,7 +74,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
         /// </summary>
         public static LogRetrievePacket GenerateTestPacket()
         {
-            DeviceTypeId destinationDevice = new DeviceTypeId(DeviceType.DSPCommunications, 18);
+            DeviceTypeId destinationDevice = new DeviceTypeId(DeviceType.VI6, 18);
             LogRetrievePacket packet = new LogRetrievePacket(destinationDevice, DateTime.Today, 0);
             packet.GenerateTestMACHeader();
             return packet;
@@ -97,7 +97,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
             EndMarkSection emsection = new EndMarkSection();
 
             // Numbers of fields * SizeOfEachField (Length + Data) + SizeOfStaticSize
-            int frameLength = commonHeaderLength + 2 * (_deviceSection.SectionLength + _logEntrySection.SectionLength + 
+            int frameLength = HEADER_LENGTH + 2 * (_deviceSection.SectionLength + _logEntrySection.SectionLength + 
                 emsection.SectionLength);
 
             // The end mark's bytes are counted in frameLength but never written. They keep
@@ -107,7 +107,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
             // Convert and copy header to the beginning of the TX packet/buffer.
             ConvertHeaderToBytes(txbuffer);
 
-            int currentArrayIndex = commonHeaderLength;
+            int currentArrayIndex = HEADER_LENGTH;
 
             // Copy device section to byte array
             _deviceSection.ConvertSectionToBytes(txbuffer, currentArrayIndex);

@@ -84,7 +84,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
         /// <returns></returns>
         public static LoggedEventPacket GenerateTestPacket()
         {
-            LoggedEventPacket evPckt = new LoggedEventPacket(new DeviceTypeId(DeviceType.A1U, 18), DateTime.Now, 0, 0, LogEventSeverity.Information, (byte)LogEventCategory.KeyHeld, "Test log message..");
+            LoggedEventPacket evPckt = new LoggedEventPacket(new DeviceTypeId(DeviceType.VI6, 18), DateTime.Now, 0, 0, LogEventSeverity.Normal, (byte)LogEventCategory.Control, "Test log message..");
             evPckt.GenerateTestMACHeader();
             return evPckt;
         }
@@ -168,7 +168,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
             {
                 // Null entry or missing device gives a placeholder record at the epoch with an
                 // error message rather than an exception.
-                return new LogFileEntry(Time.KermitTime.TheEpoch, DateTime.Now, default(DeviceTypeId), LogEventSeverity.Information, 0, 0, "Error decoding log protocol packet");
+                return new LogFileEntry(Time.KermitTime.TheEpoch, DateTime.Now, default(DeviceTypeId), LogEventSeverity.Normal, 0, 0, "Error decoding log protocol packet");
             }
             return new LogFileEntry(logEntrySection.TimeOfEntryAsDateTime, DateTime.Now, DeviceSection.DeviceTypeId, logEntrySection.Severity, logEntrySection.SequenceNumber, logEntrySection.Category, logEntrySection.Message);
         

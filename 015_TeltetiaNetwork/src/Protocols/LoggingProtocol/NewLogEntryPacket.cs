@@ -77,8 +77,8 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
         /// </summary>
         public static NewLogEntryPacket GenerateTestPacket()
         {
-            DeviceTypeId deviceTypeId = new DeviceTypeId(DeviceType.BGMSlave, 18);
-            NewLogEntryPacket packet = new NewLogEntryPacket(deviceTypeId, DateTime.Now, 0, 0, LogEventSeverity.Info, 59, 
+            DeviceTypeId deviceTypeId = new DeviceTypeId(DeviceType.VI8, 18);
+            NewLogEntryPacket packet = new NewLogEntryPacket(deviceTypeId, DateTime.Now, 0, 0, LogEventSeverity.Normal, 59, 
                 "Test log message..");
             packet.GenerateTestMACHeader();
             return packet;
@@ -86,7 +86,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
 
         /// <summary>
         /// Order on the wire: header, device section, log entry section, end mark. For example,
-        /// sections of 3, 10 and 1 words give commonHeaderLength + 28 bytes.
+        /// sections of 3, 10 and 1 words give HEADER_LENGTH + 28 bytes.
         /// </summary>
         protected override byte[] GetBytes()
         {
@@ -101,7 +101,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
             EndMarkSection emsection = new EndMarkSection();
 
             // Numbers of fields * SizeOfEachField (Length + Data) + SizeOfStaticSize
-            int frameLength = commonHeaderLength + 2 * (_deviceSection.SectionLength + _logEventSection.SectionLength +
+            int frameLength = HEADER_LENGTH + 2 * (_deviceSection.SectionLength + _logEventSection.SectionLength +
                 emsection.SectionLength);
 
             byte[] txbuffer = AllocateByteArrayForPacket(frameLength);
@@ -109,7 +109,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
             // Convert and copy header to the beginning of the TX packet/buffer.
             ConvertHeaderToBytes(txbuffer);
 
-            int currentArrayIndex = commonHeaderLength;
+            int currentArrayIndex = HEADER_LENGTH;
 
             // Copy device section to byte array
             _deviceSection.ConvertSectionToBytes(txbuffer, currentArrayIndex);
@@ -147,7 +147,7 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
             // An incomplete packet still yields an entry. It is an Error placeholder at the
             // KermitTime epoch with an empty device id, so callers never receive null.
             if (LogEventSection == null || DeviceSection == null)
-                return new LogFileEntry(Network.Time.KermitTime.TheEpoch, DateTime.Now, new DeviceTypeId(), LogEventSeverity.Error, 0, 0,
+                return new LogFileEntry(Network.Time.KermitTime.TheEpoch, DateTime.Now, new DeviceTypeId(), LogEventSeverity.Fault, 0, 0,
                     "Error decoding log protocol packet");
 
             return new LogFileEntry(LogEventSection.TimeOfEntryAsDateTime, DateTime.Now, DeviceSection.DeviceTypeId,

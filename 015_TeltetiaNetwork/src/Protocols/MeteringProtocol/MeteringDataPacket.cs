@@ -53,9 +53,9 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
             }
 
             // Create the device section based on what called this constructor (THIS device).
-            devSection = new SourceDeviceSection(new DeviceTypeId(DeviceType.Product2TxVUSB, 1));
+            devSection = new SourceDeviceSection(new DeviceTypeId(DeviceType.GUI, 1));
 
-            // The source device is fixed to Product2TxVUSB unit 1 whatever the caller is, so every
+            // The source device is fixed to GUI unit 1 whatever the caller is, so every
             // packet built here claims that origin.
             DestinationDevice = destinationDevice;
 
@@ -203,7 +203,7 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
             Metering.SimpleMeteringData aData = new Metering.SimpleMeteringData(Metering.MeteringDataTypes.DigitalInput, a1Data);
             testList.Add((Metering.BaseMeteringData)aData);
 
-            MeteringDataPacket mdPckt = new MeteringDataPacket(new DeviceTypeId(DeviceType.A2U, 18), testList);
+            MeteringDataPacket mdPckt = new MeteringDataPacket(new DeviceTypeId(DeviceType.VO4, 18), testList);
             mdPckt.GenerateTestMACHeader();
 	
             return mdPckt;

@@ -44,7 +44,7 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
         /// <returns></returns>
         public static MeteringEndPacket GenerateTestPacket()
         {
-            MeteringEndPacket mePckt = new MeteringEndPacket(new DeviceTypeId(DeviceType.A2U, 18));
+            MeteringEndPacket mePckt = new MeteringEndPacket(new DeviceTypeId(DeviceType.VO4, 18));
             mePckt.GenerateTestMACHeader();
             return mePckt;
         }

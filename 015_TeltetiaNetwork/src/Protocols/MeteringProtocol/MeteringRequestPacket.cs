@@ -22,7 +22,7 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
         public MeteringRequestPacket(DeviceTypeId destinationDevice)
         {
             // Create the device section based on what called this constructor.
-            sourceDeviceSection = new SourceDeviceSection(new DeviceTypeId(DeviceType.Product2TxVUSB, 1));
+            sourceDeviceSection = new SourceDeviceSection(new DeviceTypeId(DeviceType.GUI, 1));
 
             DestinationDevice = destinationDevice;
 
@@ -40,7 +40,7 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
         public MeteringRequestPacket(DeviceTypeId destinationDevice, uint meteringMask)
         {
             // Create the device section based on what called this constructor.
-            sourceDeviceSection = new SourceDeviceSection(new DeviceTypeId(DeviceType.Product2TxVUSB, 1));
+            sourceDeviceSection = new SourceDeviceSection(new DeviceTypeId(DeviceType.GUI, 1));
 
             // Create the metering mask in the flag section.
             flagSection = new FlagSection(meteringMask);
@@ -103,7 +103,7 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
         /// <returns></returns>
         public static MeteringRequestPacket GenerateTestPacket()
         {
-            MeteringRequestPacket mrPckt = new MeteringRequestPacket(new DeviceTypeId(DeviceType.A2U, 18), 0x12345678);
+            MeteringRequestPacket mrPckt = new MeteringRequestPacket(new DeviceTypeId(DeviceType.VO4, 18), 0x12345678);
             mrPckt.GenerateTestMACHeader();
             return mrPckt;
         }

@@ -87,12 +87,12 @@ namespace Teltetia.Network.Protocols.NetworkSemaphoreProtocol
         public static NetworkSemaphorePacket GenerateTestPacket()
         {
             NetworkSemaphorePacket packet = new NetworkSemaphorePacket(
-                new DeviceTypeId(DeviceType.Bp3, 12),       // Semaphore source device, slot 12
-                NetworkSemaphoreTypes.DIGITALLY_LOCKED,     // Semaphore type
+                new DeviceTypeId(DeviceType.DS4, 12),       // Semaphore source device, slot 12
+                NetworkSemaphoreTypes.ZoneProtocol,     // Semaphore type
                 1,                                          // Zone number?
                 1,                                          // Sub index or some such thing
-                new DeviceTypeId(DeviceType.Bp3, 25),       // Reporting device, slot 25
-                NetworkSemaphoreStates.FREE,                // This is a free semaphore.
+                new DeviceTypeId(DeviceType.DS4, 25),       // Reporting device, slot 25
+                NetworkSemaphoreStates.Idle,                // This is a free semaphore.
                 10,                                         // Lease time remaining 10 seconds
                 10);                                        // Lease time 10 seconds
             packet.GenerateTestMACHeader();

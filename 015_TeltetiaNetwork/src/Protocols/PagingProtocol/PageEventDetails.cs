@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Text;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.PagingProtocol.Enums;
 
 namespace Teltetia.Network.Protocols.PagingProtocol
 {

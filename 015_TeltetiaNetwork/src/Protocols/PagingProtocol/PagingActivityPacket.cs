@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.Kermit;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.PagingProtocol
@@ -180,10 +179,10 @@ namespace Teltetia.Network.Protocols.PagingProtocol
             // Fixed arbitrary values; the timestamp comes from DateTime.Now, so output differs
             // between calls.
             PagingActivityPacket p = new PagingActivityPacket(
-                new DeviceTypeId(DeviceType.SoftwareDevice,1), 1, 2, 2, 1, 2, 
-                BackgroundMuteModeDuringPaging.MuteSourcesOfHigherPriorityThanNow, 
+                new DeviceTypeId(DeviceType.GUI,1), 1, 2, 2, 1, 2, 
+                BackgroundMuteModeDuringPaging.Mute, 
                 DateTime.Now, 50, new List<byte>(new byte[] { 1, 2 }), 1, 
-                new DeviceTypeId(DeviceType.Amplifier, 2), 3, 88);
+                new DeviceTypeId(DeviceType.VA8600, 2), 3, 88);
 
             // A test packet needs a MAC header, since it is not built from received bytes.
             p.GenerateTestMACHeader();

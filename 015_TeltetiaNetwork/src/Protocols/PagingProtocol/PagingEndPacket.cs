@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Teltetia.Network.Protocols.Gigabit;
 using Teltetia.Network.Protocols.Sections;
-using Teltetia.Network.Protocols.Kermit;
-using Teltetia.DataClasses;
 using Teltetia.Devices;
 
 namespace Teltetia.Network.Protocols.PagingProtocol
@@ -146,8 +143,8 @@ namespace Teltetia.Network.Protocols.PagingProtocol
         {
             // Fixed arbitrary values that mirror the activity test packet's event fields.
             PagingEndPacket p = new PagingEndPacket(
-            new DeviceTypeId(DeviceType.SoftwareDevice,1), 1, 2, 2, 
-            new List<byte>(new byte[] { 1, 2 }), 1, new DeviceTypeId(DeviceType.Amplifier, 2), 3, 88);
+            new DeviceTypeId(DeviceType.GUI,1), 1, 2, 2, 
+            new List<byte>(new byte[] { 1, 2 }), 1, new DeviceTypeId(DeviceType.VA8600, 2), 3, 88);
 
             p.GenerateTestMACHeader();
 

@@ -1,4 +1,3 @@
-using Teltetia.Network.Protocols.Kermit;
 
 namespace Teltetia.Network.Protocols.PagingProtocol
 {
@@ -12,7 +11,7 @@ namespace Teltetia.Network.Protocols.PagingProtocol
         //***************************************
         public static event KermitPacketArrivedHandler PagingActivityPacketArrived;
         internal static void OnPagingActivityPacketArrived(byte world, RawNetworkDevice device, 
-                                                        Kermit.BaseKermitPacket packet)
+                                                        BaseKermitPacket packet)
         {
             // With no subscribers the arrival is dropped without error.
             if (PagingActivityPacketArrived != null)
@@ -28,7 +27,7 @@ namespace Teltetia.Network.Protocols.PagingProtocol
         //***************************************
         public static event KermitPacketArrivedHandler PagingEndPacketArrived;
         internal static void OnPagingEndPacketArrived(byte world, RawNetworkDevice device, 
-                                                        Kermit.BaseKermitPacket packet)
+                                                        BaseKermitPacket packet)
         {
             if (PagingEndPacketArrived != null)
             {

@@ -50,7 +50,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
 
         public static RemoteAckPacket GenerateTestPacket()
         {
-            var ret = new RemoteAckPacket(new byte[6], new DeviceTypeId(DeviceType.Vset7, 12), DateTime.Now,
+            var ret = new RemoteAckPacket(new byte[6], new DeviceTypeId(DeviceType.WS10, 12), DateTime.Now,
                 22136, 36882);
             ret.GenerateTestMACHeader();
             return ret;

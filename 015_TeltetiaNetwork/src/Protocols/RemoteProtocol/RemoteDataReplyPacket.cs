@@ -50,7 +50,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
 
         public static RemoteDataReplyPacket GenerateTestPacket()
         {
-            var ret = new RemoteDataReplyPacket(new byte[6], new DeviceTypeId(DeviceType.Vset7, 12), DateTime.Now,
+            var ret = new RemoteDataReplyPacket(new byte[6], new DeviceTypeId(DeviceType.WS10, 12), DateTime.Now,
                 123456789, new byte[50]);
             ret.GenerateTestMACHeader();
             return ret;

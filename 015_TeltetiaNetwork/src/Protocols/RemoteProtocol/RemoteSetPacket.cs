@@ -7,7 +7,7 @@ using Teltetia.Network.Protocols.Sections;
 namespace Teltetia.Network.Protocols.RemoteProtocol
 {
     /// <summary>
-    /// Sets a remote parameter on one or more devices; the source device is always VocoSystem
+    /// Sets a remote parameter on one or more devices; the source device is always GUI
     /// number 1 when built here.
     /// </summary>
     public class RemoteSetPacket : BaseKermitPacket, IDeviceListSection
@@ -48,7 +48,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
         public RemoteSetPacket(List<DeviceTypeId> destinationDevices, DateTime time, ushort index, uint remoteHandle,
             uint remoteValue)
         {
-            _sourceDeviceSection = new SourceDeviceSection(new DeviceTypeId(DeviceType.VocoSystem, 1));
+            _sourceDeviceSection = new SourceDeviceSection(new DeviceTypeId(DeviceType.GUI, 1));
             _deviceListSection = new DeviceListSection(destinationDevices);
             _sequenceNumberSection =
                 new SequenceNumberSection(time, index);
@@ -86,7 +86,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
 
         public static RemoteSetPacket GenerateTestPacket()
         {
-            var ret = new RemoteSetPacket(new DeviceTypeId(DeviceType.Vset7, 12), DateTime.Now, 0,
+            var ret = new RemoteSetPacket(new DeviceTypeId(DeviceType.WS10, 12), DateTime.Now, 0,
                 22136, 36882);
             ret.GenerateTestMACHeader();
             return ret;

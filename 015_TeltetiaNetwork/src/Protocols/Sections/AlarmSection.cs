@@ -20,7 +20,7 @@ namespace Teltetia.Network.Protocols.Sections
         private List<AlarmRecord> _alarms;
 
         public AlarmSection(List<AlarmRecord> alarmList)
-            : base(Convert.ToByte(KermitSectionTags.AlarmSection), Convert.ToUInt16(ALARM_SECTION_LENGTH + alarmList.Count * ((AlarmRecord.AlarmRecordSize + 1) / 2)))
+            : base(Convert.ToByte(KermitSectionTags.AlarmSection), Convert.ToUInt16(ALARM_SECTION_LENGTH + alarmList.Count * ((AlarmRecord.ALARM_RECORD_SIZE_IN_BYTES + 1) / 2)))
         {
             // The count is cast unchecked to ushort, so more than 65535 alarms would wrap.
             _alarmCount = (ushort)alarmList.Count;

@@ -11,6 +11,11 @@ namespace Teltetia.Network.Protocols.Sections
     public class BaseSection
     {
         /// <summary>
+        /// The tag and length bytes in front of every section's data.
+        /// </summary>
+        protected const int SECTION_OVERHEAD = 2;
+
+        /// <summary>
         /// This is the tag/identifier for a block of bytes inside parameter data a section.
         /// Different tag codes represent fade times and fade curves (both information pertaining
         /// to a fade) .

@@ -76,7 +76,7 @@ namespace Teltetia.Network.Protocols.Sections
             List<UInt16> bandShiftFactors = new List<UInt16>();
             // Ten 16-bit shift factors per band, read as signed and then cast. A negative factor
             // becomes 32768 or more, which the conversion turns into 0.
-            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.Scenius); i++)
+            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA8600); i++)
             {
                 for (int j = 0; j < 10; j++)
                 {
@@ -89,7 +89,7 @@ namespace Teltetia.Network.Protocols.Sections
             int shiftFactorIndex = 0;
             // Each band holds ten values, and each value uses its own shift factor, taken in the
             // same order as the factors were read.
-            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.Scenius); i++)
+            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA8600); i++)
             {
                 var newBand = new List<float>();
                 for (int j = 0; j < 10; j++)
@@ -106,14 +106,14 @@ namespace Teltetia.Network.Protocols.Sections
 
             _lowAlarms = new List<bool>();
             // One byte per band, and any nonzero byte counts as an alarm.
-            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.Scenius); i++)
+            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA8600); i++)
             {
                 _lowAlarms.Add(bytes.ExtractByte(offset) > 0);
                 offset += 1;
             }
 
             _highAlarms = new List<bool>();
-            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.Scenius); i++)
+            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA8600); i++)
             {
                 _highAlarms.Add(bytes.ExtractByte(offset) > 0);
                 offset += 1; 

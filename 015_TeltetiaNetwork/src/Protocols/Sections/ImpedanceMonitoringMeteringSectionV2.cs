@@ -57,9 +57,9 @@ namespace Teltetia.Network.Protocols.Sections
             offset += 2; 
 
             _bandData = new List<List<float>>();
-            // The band count comes from the SpA4 device type, not from the packet. Each band holds
+            // The band count comes from the VA8150CV device type, not from the packet. Each band holds
             // ten 4-byte floats, 40 bytes per band.
-            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.SpA4); i++)
+            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA8150CV); i++)
             {
                 var newBand = new List<float>();
                 for (int j = 0; j < 10; j++)
@@ -74,14 +74,14 @@ namespace Teltetia.Network.Protocols.Sections
 
             _lowAlarms = new List<bool>();
             // One byte per band, and any nonzero byte counts as an alarm.
-            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.SpA4); i++)
+            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA8150CV); i++)
             {
                 _lowAlarms.Add(bytes.ExtractByte(offset) > 0);
                 offset += 1;
             }
 
             _highAlarms = new List<bool>();
-            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.SpA4); i++)
+            for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA8150CV); i++)
             {
                 _highAlarms.Add(bytes.ExtractByte(offset) > 0);
                 offset += 1; 

@@ -75,7 +75,7 @@ namespace Teltetia.Network.Protocols.Sections
                     }
                     break;
                 case MeteringDataTypes.QuantumPLDData:
-                    if (_impedanceDataCount == ELDDefaultAndLimits.GetFrequencyList(DeviceType.Quantum).Length)
+                    if (_impedanceDataCount == ELDDefaultAndLimits.GetFrequencyList(DeviceType.VA8150CV).Length)
                     {
                         for (int loop = 0; loop < _impedanceDataCount; loop++)
                         {
@@ -84,7 +84,7 @@ namespace Teltetia.Network.Protocols.Sections
                             offset += 4;
 
                             // Only impedances are sent; frequencies come from the static list
-                            samplesData = ELDDefaultAndLimits.GetFrequencyList(DeviceType.Quantum)[loop];
+                            samplesData = ELDDefaultAndLimits.GetFrequencyList(DeviceType.VA8150CV)[loop];
                             _frequencyData.Add(samplesData);
                         }
                     }

@@ -114,7 +114,7 @@ namespace Teltetia.Network.Protocols.TimesyncProtocol
         #region Test Packet
         public static SystemPasswordReplyPacket GenerateTestPacket()
         {
-            return new SystemPasswordReplyPacket(new DeviceTypeId(DeviceType.ModuleBox, 1), true, true);
+            return new SystemPasswordReplyPacket(new DeviceTypeId(DeviceType.MS1, 1), true, true);
         }
         #endregion
 

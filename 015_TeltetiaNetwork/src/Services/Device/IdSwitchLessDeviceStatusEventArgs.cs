@@ -70,7 +70,7 @@ namespace Teltetia.Network.Services.Device
         /// </summary>
         public bool DeviceIsDisabled
         {
-            get { return OperatingMode.IsOperatingModeBitSet(OpMode, OperatingModes.SwitchLessDeviceDisabled); }
+            get { return OperatingMode.IsOperatingModeBitSet(OpMode, OperatingModes.Disabled); }
         }
 
         public bool IsEmergencyDevice
@@ -80,7 +80,7 @@ namespace Teltetia.Network.Services.Device
 
         public bool DeviceIsUpdatingFirmware
         {
-            get { return OperatingMode.IsOperatingModeBitSet(OpMode, OperatingModes.SwitchLessUpdatingFW); }
+            get { return OperatingMode.IsOperatingModeBitSet(OpMode, OperatingModes.CodeUpdating); }
         }
     }
 }

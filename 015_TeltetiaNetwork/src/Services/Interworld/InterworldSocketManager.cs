@@ -4,7 +4,6 @@ using System.Security.Principal;
 using System.Threading;
 using Teltetia.Network.IP;
 using Teltetia.Network.Protocols;
-using Teltetia.Network.SelfIP;
 using Teltetia.Network.Services;
 using Teltetia.Network.Services.Interworld;
 using Teltetia.Network.Settings;

@@ -5,25 +5,13 @@ using System.Net.Sockets;
 using System.Threading;
 using Teltetia.Devices;
 using Teltetia.Network.Config;
-using Teltetia.Network.Cryptography.Secure_Random;
-using Teltetia.Network.Devices;
-using Teltetia.Network.Devices.CobraNet.Clock;
-using Teltetia.Network.Devices.MS1;
 using Teltetia.Network.NetworkActions;
 using Teltetia.Network.NetworkInterface;
 using Teltetia.Network.Protocols;
-using Teltetia.Network.Protocols.CobraNetProtocol;
-using Teltetia.Network.Protocols.HeartbeatProtocol;
-using Teltetia.Network.Protocols.HeartbeatProtocol.Sections;
 using Teltetia.Network.Protocols.TimesyncProtocol;
-using Teltetia.Network.Protocols.TimesyncProtocol.Sections;
-using Teltetia.Network.Services.Clocking;
-using Teltetia.Network.Services.Configuration.Client;
-using Teltetia.Network.Services.Messaging;
 using Teltetia.Network.Settings;
 using Teltetia.Network.Threading;
 using Teltetia.Network.Time;
-using Teltetia.Network.WindowsEvents;
 
 namespace Teltetia.Network.Services.NetworkSecurity
 {

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using Teltetia.Devices;
+using Teltetia.Network.Config;
+using Teltetia.Network.Emergency;
+using Teltetia.Network.Protocols;
+using Teltetia.Network.Protocols.ConfigProtocol;
+using Teltetia.Network.Protocols.DiscoveryProtocol;
+using Teltetia.Network.Protocols.EmergencyProtocol;
+using Xunit;
+
+namespace Teltetia.Network.Tests
+{
+    /// <summary>
+    /// The Kermit encoders and decoders the discovery, config transfer and emergency jobs rest on:
+    /// each packet is built, turned into frame bytes and read back from them.
+    /// </summary>
+    public class ProtocolTests
+    {
+        private static readonly byte[] Mac = { 0x02, 0x00, 0x00, 0x00, 0x00, 0x01 };
+
+        [Fact]
+        public void DiscoveryReplyIsReadBackFromItsFrame()
+        {
+            var configId = new ConfigId(0x12345678, new DateTime(2020, 1, 2, 3, 4, 5), new DateTime(2021, 6, 7, 8, 9, 10), true, 42);
+            var reply = new DiscoveryReplyPacket(null, 3, new DeviceTypeId(DeviceType.VI6, 7), configId, "1.2*3.4",
+                FlashBank.CodeBank2, OperatingModes.Configured | OperatingModes.SupportsFtps);
+            reply.Source = Mac;
+
+            var read = new DiscoveryReplyPacket(reply.Bytes);
+
+            Assert.Equal(KermitMACAddress.ControlMulticastMACAddress, read.Destination);
+            Assert.Equal(new DeviceTypeId(DeviceType.VI6, 7), read.DeviceSection.DeviceTypeId);
+            Assert.Equal(3, read.ConfigIdSection.World);
+            Assert.Equal(configId, read.ConfigId);
+            Assert.Equal(OperatingModes.Configured | OperatingModes.SupportsFtps, read.OpMode);
+            Assert.Equal(FlashBank.CodeBank2, read.FirmwareVersion.FlashBank);
+            Assert.Equal("3.4", read.FirmwareVersion.Firmware);
+        }
+
+        [Fact]
+        public void DeviceConfigPacketCarriesAConfigBlockThatTheFactoryRebuilds()
+        {
+            var block = new ConfigBlockDSPOutputLevel(-20.5, DeviceType.VO4, 3, 2, true);
+            var packet = new DeviceConfigPacket(1, new DeviceTypeId(DeviceType.GUI, 1), new ConfigId(),
+                new DeviceTypeId(DeviceType.VO4, 3), block);
+            packet.Destination = Mac;
+            packet.Source = Mac;
+
+            var read = new DeviceConfigPacket(packet.Bytes);
+
+            var readBlock = Assert.IsType<ConfigBlockDSPOutputLevel>(read.ConfigBlockSection.ConfigBlock);
+            Assert.Equal(-20.5, readBlock.Level, 1);
+            Assert.Equal(2, readBlock.Channel);
+            Assert.Equal(block.GUID.CRC, readBlock.GUID.CRC);
+            Assert.Equal(new[] { new DeviceTypeId(DeviceType.VO4, 3) }, read.DeviceListSection.DeviceList);
+        }
+
+        [Fact]
+        public void EmergencyCommandIsReadBackWithItsZones()
+        {
+            var zones = new List<EmergencyZoneInformation>
+            {
+                new EmergencyZoneInformation(4, true, EmergencyZoneStates.Announce),
+                new EmergencyZoneInformation(9, false, EmergencyZoneStates.Mute),
+            };
+            var command = new EmergencyCommandPacket(new DeviceTypeId(DeviceType.LSI, 2), 77, EmergencyStatus.GeneralAlarm, 76, zones);
+            command.Source = Mac;
+
+            var read = new EmergencyCommandPacket(command.Bytes).EmergencyCommandSection;
+
+            Assert.Equal(77u, read.EmergencyCommandSerial);
+            Assert.Equal(EmergencyStatus.GeneralAlarm, read.EmergencyCommandStatus);
+            Assert.Equal(76u, read.EmergencyCommandAcknowledgeSerial);
+            Assert.Equal(new byte[] { 4, 9 }, read.EmergencyZoneStates.ConvertAll(z => z.Zone).ToArray());
+            Assert.Equal(EmergencyZoneStates.Mute, read.EmergencyZoneStates[1].EmergencyZoneState);
+            Assert.False(read.EmergencyZoneStates[1].IsAvailable);
+        }
+
+        [Fact]
+        public void SectionLongerThanTheFrameIsRejected()
+        {
+            var request = new DiscoveryRequestPacket(new DeviceTypeId(DeviceType.GUI, 1), new List<DeviceTypeId>());
+            request.Source = Mac;
+            byte[] frame = request.Bytes;
+            frame[18] |= 0x03;
+            frame[19] = 0xFF;
+
+            Assert.Throws<KermitPacketParsingException>(() => new DiscoveryRequestPacket(frame));
+        }
+
+        [Fact]
+        public void ZoneStateIsPackedInTheLayoutOfTheZoneStateEvent()
+        {
+            uint state = ZoneProtocol.GenerateZoneControlState(true, false, true, false, 100, 0x1234, 5);
+
+            Assert.Equal(ConfigBlockZoneStateInputEvent.BgmMuteEnabledMask | ConfigBlockZoneStateInputEvent.PageInhibitEnabledMask,
+                state & 0xF0000000);
+            Assert.Equal(0xFFu, (state & ConfigBlockZoneStateInputEvent.VolumeLevelEnabledMask) >> 20);
+            Assert.Equal(100, ZoneProtocol.ExtractZoneLevel(state));
+            Assert.Equal(0x1234, ZoneProtocol.ExtractBackgroundBundleFromControlHandle(state));
+            Assert.Equal(5, ZoneProtocol.ExtractBackgroundChannelFromControlHandle(state));
+            Assert.True(ZoneProtocol.ExtractBackgroundMuted(state) && ZoneProtocol.ExtractPageInhibited(state));
+            Assert.False(ZoneProtocol.ExtractZoneMuted(state) || ZoneProtocol.ExtractAllowPageInhibit(state));
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using Teltetia.Devices;
+using Teltetia.Network;
+using Teltetia.Network.Protocols;
+using Teltetia.Network.Protocols.DiscoveryProtocol;
+using Xunit;
+
+namespace Teltetia.Network.Tests
+{
+    /// <summary>
+    /// A discovery request goes out through NetworkDevice on one end of a veth pair made here, and
+    /// the other end's capture loop (RawNetworkDevice, KermitPacketReceiver) hands it to the
+    /// discovery handler. Needs root, ip and libpcap.
+    /// </summary>
+    public class RawFrameTests
+    {
+        [Fact]
+        public void DiscoveryRequestSentOnOneVethEndReachesTheDiscoveryHandlerOnTheOther()
+        {
+            string a = "tnA" + Process.GetCurrentProcess().Id % 100000, b = "tnB" + Process.GetCurrentProcess().Id % 100000;
+            Ip("link add " + a + " type veth peer name " + b);
+            try
+            {
+                Ip("link set " + a + " up");
+                Ip("link set " + b + " up");
+                NetworkInterfaces.RefreshList();
+                NetworkInterfaceInfo sender = NetworkInterfaces.DeviceList.Find(n => n.Name == a);
+                NetworkInterfaceInfo receiver = NetworkInterfaces.DeviceList.Find(n => n.Name == b);
+                Assert.NotNull(sender);
+                Assert.Equal(receiver.MACAddress, MacOf(b));
+
+                BaseKermitPacket arrived = null;
+                KermitPacketArrivedHandler handler = (s, world, packet, subType) => arrived = packet;
+                DiscoveryProtocolHandler.DiscoveryRequestPacketArrived += handler;
+                RawNetworkDevice capture = NetworkInterfaces.SelectDevice(receiver.MACAddress);
+                capture.StartCapturing();
+                sender.Device.Open();
+                try
+                {
+                    var request = new DiscoveryRequestPacket(new DeviceTypeId(DeviceType.GUI, 1),
+                        new List<DeviceTypeId> { new DeviceTypeId(DeviceType.VI6, 3) });
+                    request.Source = sender.MACAddressAsBytes;
+                    for (int i = 0; i < 50 && arrived == null; i++)
+                    {
+                        if (capture.IsCapturing)
+                            sender.Device.SendPacket(request.Bytes);
+                        Thread.Sleep(100);
+                    }
+                }
+                finally
+                {
+                    DiscoveryProtocolHandler.DiscoveryRequestPacketArrived -= handler;
+                    capture.StopCapturing();
+                    sender.Device.Close();
+                }
+
+                var received = Assert.IsType<DiscoveryRequestPacket>(arrived);
+                Assert.Equal(sender.MACAddressAsBytes, received.Source);
+                Assert.Equal(new DeviceTypeId(DeviceType.GUI, 1), received.DeviceSection.DeviceTypeId);
+                Assert.Equal(new[] { new DeviceTypeId(DeviceType.VI6, 3) }, received.DeviceListSection.DeviceList);
+            }
+            finally
+            {
+                Ip("link del " + a);
+            }
+        }
+
+        private static string MacOf(string name)
+        {
+            return System.IO.File.ReadAllText("/sys/class/net/" + name + "/address").Trim().ToUpperInvariant();
+        }
+
+        private static void Ip(string arguments)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("ip", arguments) { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                string error = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, "ip " + arguments + ": " + error);
+            }
+        }
+    }
+}
