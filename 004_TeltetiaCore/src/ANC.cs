@@ -344,7 +344,7 @@ namespace Teltetia.Core
         /// </summary>
         public override DeviceType DeviceType
         {
-            get { return Devices.DeviceType.VirtualDevice; }
+            get { return DeviceType.ANC; }
         }
 
         /// <summary>
@@ -355,7 +355,7 @@ namespace Teltetia.Core
         /// </returns>
         public override DeviceFamily GetDeviceFamily()
         {
-            return DeviceFamily.VirtualDevice;
+            return DeviceFamily.Controller;
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Teltetia.Core
         {
             // The event type is fixed here so every background event reports itself correctly
             // without the caller setting it.
-            EventType = ScheduleEventType.EventTypeBackground;
+            EventType = ScheduleEventType.Background;
             zones = new BaseList<BackgroundEventSourceZone>();
         }
     }

@@ -13,7 +13,7 @@ namespace Teltetia.Core
         private List<BackgroundEventSourceZoneXmlProxy> backgroundZoneAssignmentList = new List<BackgroundEventSourceZoneXmlProxy>();
 
         public BackgroundEventXmlProxy()
-            : base(ScheduleEventType.EventTypeBackground)
+            : base(ScheduleEventType.Background)
         {
         }
 

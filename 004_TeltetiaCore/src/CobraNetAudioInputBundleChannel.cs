@@ -143,7 +143,7 @@ namespace Teltetia.Core
         {
             get
             {
-                return InputChannelType.AudioChannel;
+                return InputChannelType.Background;
             }
         }
 
@@ -154,7 +154,7 @@ namespace Teltetia.Core
         {
             get
             {
-                return InputChannelSourceTypes.CobraNetBackGroundInput;
+                return InputChannelSourceTypes.CobraNet;
             }
         }
 

@@ -12,7 +12,7 @@ namespace Teltetia.Core
         /// <summary>
         /// The input source.
         /// </summary>
-        private ControlHandleInputSource inputSource = ControlHandleInputSource.Private;
+        private ControlHandleInputSource inputSource = ControlHandleInputSource.ControlInput;
 
         /// <summary>
         /// The description.

@@ -5,7 +5,7 @@ using Teltetia.Resource;
 namespace Teltetia.Core
 {
 	/// <summary>
-	/// Desk paging station with presets. It reports the PagingStations family and one fixed type
+	/// Desk paging station with presets. It reports the Input family and one fixed type
 	/// string.
 	/// </summary>
 	[Serializable]
@@ -30,7 +30,7 @@ namespace Teltetia.Core
 
 		public override Teltetia.Devices.DeviceFamily GetDeviceFamily()
 		{
-			return Teltetia.Devices.DeviceFamily.PagingStations;
+			return Teltetia.Devices.DeviceFamily.Input;
 		}
 	}
 }

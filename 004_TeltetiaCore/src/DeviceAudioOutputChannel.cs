@@ -15,9 +15,9 @@ namespace Teltetia.Core
 	{
 		private byte eldCount;
 
-		private Teltetia.Devices.AmplifierPowerLevels powerLevel = Teltetia.Devices.AmplifierPowerLevels.Power0;
+		private Teltetia.Devices.AmplifierPowerLevels powerLevel = Teltetia.Devices.AmplifierPowerLevels.Invalid;
 
-		private Teltetia.Devices.AmplifierImpedances impedance = Teltetia.Devices.AmplifierImpedances.ImpedanceLow;
+		private Teltetia.Devices.AmplifierImpedances impedance = Teltetia.Devices.AmplifierImpedances.FourOhms;
 
 		private bool performANC;
 
@@ -725,8 +725,8 @@ namespace Teltetia.Core
 			this.crossOverHigh = new DeviceCrossover();
 			this.impedanceMonitoringData = new ImpedanceMonitoringData();
 			this.pld = new PLD();
-			// Starts as UnknownEld rather than the enum's default member.
-			this.eldType = Teltetia.Devices.ELDType.UnknownEld;
+			// Starts as None rather than the enum's default member.
+			this.eldType = Teltetia.Devices.ELDType.None;
 			this.eldCount = 0;
 		}
 	}

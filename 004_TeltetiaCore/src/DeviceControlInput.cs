@@ -61,7 +61,7 @@ namespace Teltetia.Core
         /// With no argument the input starts with no logic event type.
         /// </summary>
         public DeviceControlInput()
-            : base(LogicInputEventType.EventTypeNone)
+            : base(LogicInputEventType.None)
         {
         }
 

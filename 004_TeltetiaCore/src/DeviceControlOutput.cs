@@ -20,7 +20,7 @@ namespace Teltetia.Core
         /// Event type and event have no setters; after construction they change only through
         /// AssignEvent, which sets both together.
         /// </summary>
-        private LogicOutputEventType logicEventType = LogicOutputEventType.EventTypeNone;
+        private LogicOutputEventType logicEventType = LogicOutputEventType.None;
         private Int32 foreignKey;
 
         private LogicEventBase logicEvent;

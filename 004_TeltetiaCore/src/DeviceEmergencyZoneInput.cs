@@ -1,5 +1,4 @@
 using System;
-using Teltetia.Core.Collections;
 using Teltetia.Resource;
 using Teltetia.Devices;
 

@@ -29,7 +29,7 @@ namespace Teltetia.Core
         /// </summary>
         public DeviceFirmwareMapping()
         {
-            this.deviceType = DeviceType.Unknown;
+            this.deviceType = DeviceType.NONE;
         }
 
         public DeviceFirmwareMapping(DeviceType deviceType, String firmwareVersion, String bootLoaderVersion,

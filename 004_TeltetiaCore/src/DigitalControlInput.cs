@@ -1,6 +1,5 @@
 using System;
 using Teltetia.Devices;
-using Teltetia.Core.Proxy;
 
 namespace Teltetia.Core
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Teltetia.Devices;
 using Teltetia.Network;
-using Teltetia.Network.Schedule;
 using System.Xml.Serialization;
 
 namespace Teltetia.Core

@@ -1,5 +1,4 @@
 using System;
-using Teltetia.Network.Schedule;
 using System.Xml.Serialization;
 
 namespace Teltetia.Core

@@ -52,7 +52,7 @@ namespace Teltetia.Core
 
         public override DeviceFamily GetDeviceFamily()
         {
-            return DeviceFamily.Building;
+            return DeviceFamily.Output;
         }
     }
 

@@ -1,7 +1,6 @@
 using System;
 
 using Teltetia.Devices;
-using Teltetia.Framework.Base;
 
 namespace Teltetia.Core
 {

@@ -46,7 +46,7 @@ namespace Teltetia.Core
         {
             base.Initialise();
 
-            faultType = EmergencyFaultTypes.Unknown;
+            faultType = EmergencyFaultTypes.None;
         }
 
         /// <summary>

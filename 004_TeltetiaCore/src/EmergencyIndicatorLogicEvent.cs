@@ -43,7 +43,7 @@ namespace Teltetia.Core
             base.Initialise();
 
             // Resets to the unknown system status, not to a specific emergency state.
-            this.status = EmergencyStatus.SystemUnknown;
+            this.status = EmergencyStatus.None;
             this.lsi = null;
         }
 

@@ -1,6 +1,5 @@
 using System;
 
-using Teltetia.Framework.Base;
 using Teltetia.Framework.Xml;
 
 using Teltetia.Core.Xml;

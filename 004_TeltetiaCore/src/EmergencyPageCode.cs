@@ -276,7 +276,7 @@ namespace Teltetia.Core
         public EmergencyPageCode()
         {
             this.emergencyPageCodeZones = new BaseList<EmergencyZone>();
-            this.emergencyPageLengthType = LivePageLengthType.Manual;
+            this.emergencyPageLengthType = LivePageLengthType.Infinite;
             this.storeAndForward = true;
         }
 

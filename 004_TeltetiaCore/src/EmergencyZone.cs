@@ -3,12 +3,12 @@ using System;
 namespace Teltetia.Core
 {
     /// <summary>
-    /// A zone used for evacuation, defaulting to the Evacuate state with no phased delay.
+    /// A zone used for evacuation, defaulting to the Announce state with no phased delay.
     /// </summary>
     [Serializable]
     public class EmergencyZone : BaseZone
     {
-        private Teltetia.Devices.EmergencyZoneStates defaultEmergencyState = Teltetia.Devices.EmergencyZoneStates.Evacuate;
+        private Teltetia.Devices.EmergencyZoneStates defaultEmergencyState = Teltetia.Devices.EmergencyZoneStates.Announce;
         private UInt16 phasedEvacDelay = 0;
 
         public Teltetia.Devices.EmergencyZoneStates DefaultEmergencyState

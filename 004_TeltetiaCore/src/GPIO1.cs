@@ -1,7 +1,6 @@
 using System;
 
 using Teltetia.Framework;
-using Teltetia.Framework.Interfaces;
 using Teltetia.Devices;
 using Teltetia.Resource;
 using System.Xml.Serialization;
@@ -9,7 +8,7 @@ using System.Xml.Serialization;
 namespace Teltetia.Core
 {
     /// <summary>
-    /// Hardware model for a GPIO1 device, which reports itself in the Talkback family; each flag
+    /// Hardware model for a GPIO1 device, which reports itself in the Controller family; each flag
     /// chooses whether that fault raises an alarm.
     /// </summary>
     [Serializable]
@@ -96,7 +95,7 @@ namespace Teltetia.Core
         /// </summary>
         public override DeviceFamily GetDeviceFamily()
         {
-            return DeviceFamily.Talkback;
+            return DeviceFamily.Controller;
         }
     }
 }

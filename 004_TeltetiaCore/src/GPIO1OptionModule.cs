@@ -1,6 +1,5 @@
 using System;
 
-using Teltetia.Framework.Base;
 using Teltetia.Devices;
 
 namespace Teltetia.Core

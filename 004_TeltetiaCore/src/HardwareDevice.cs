@@ -37,27 +37,25 @@ namespace Teltetia.Core
         public abstract string GetDeviceTypeString();
 
         /// <summary>
-        /// VHD is always true. Input modules are true unless they are PS, VIP or VI6; VPGA and VPGD
-        /// use their own emergency flag. Output modules are true except VO4, and every other family
-        /// is false.
+        /// Input modules are true unless they are POTS1, VoIP1 or VI6; paging stations use their own
+        /// emergency flag. Output modules are true except VO4, and every other family is false.
         /// </summary>
         public virtual bool SupportsEmergency()
         {
-            if(DeviceType == DeviceType.VHD)
-                return true;
-
-            if (GetDeviceFamily() == DeviceFamily.InputModule)
+            if (GetDeviceFamily() == DeviceFamily.Input)
             {
                 switch(DeviceType)
                 {
-                    case DeviceType.PS:
-                    case DeviceType.VIP:
+                    case DeviceType.POTS1:
+                    case DeviceType.VoIP1:
                     case DeviceType.VI6:
                         return false;
 
-                    case DeviceType.VPGA:
-                    case DeviceType.VPGD:
-                        // The cast assumes VPGA and VPGD devices are always PagingStation
+                    case DeviceType.DS4:
+                    case DeviceType.WS4:
+                    case DeviceType.DS10:
+                    case DeviceType.WS10:
+                        // The cast assumes these device types are always PagingStation
                         // instances; any other type here throws InvalidCastException.
                         return ((PagingStation)this).IsEmergencyPagingStation;
 
@@ -65,7 +63,7 @@ namespace Teltetia.Core
                         return true;
                 }
             }
-            else if (GetDeviceFamily() == DeviceFamily.OutputModule)
+            else if (GetDeviceFamily() == DeviceFamily.Output)
             {
                 if(DeviceType != DeviceType.VO4)
                     return true;

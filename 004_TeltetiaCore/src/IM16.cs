@@ -31,12 +31,12 @@ namespace Teltetia.Core
 			for (int i = 0; i < 16; i++)
 			{
 				LSIInput input = new LSIInput();
-                input.InputType = LSIInputType.PartnerDevice;
+                input.InputType = LSIInputType.IM16;
 
 
 				input.Channel = i + 1;
-                input.LogicLevel = DigitalControlInputThresholdLevels.high;
-                input.ActiveState = LSIInputActiveLogicStates.Active_high;
+                input.LogicLevel = DigitalControlInputThresholdLevels.HighRange;
+                input.ActiveState = LSIInputActiveLogicStates.High;
 
 				// Names are 1-based, so index 0 becomes "<IdInputChannel> 1".
 				input.Name = Resources.IdInputChannel + " " + (i + 1);

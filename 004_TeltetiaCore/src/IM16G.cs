@@ -1,7 +1,6 @@
 using System;
 
 using Teltetia.Devices;
-using Teltetia.Framework.Base;
 using Teltetia.Resource;
 
 using Teltetia.Core.Xml;
@@ -35,7 +34,7 @@ namespace Teltetia.Core
                 digitalInput.ChannelNumber = Convert.ToUInt16(i + 1);
                 digitalInput.Name = String.Format("{0} {1}", Resources.IdInputChannel, i + 1);
                 digitalInput.Description = Resources.IdInputChannel;
-                digitalInput.LogicLevel = DigitalControlInputThresholdLevels.Level_3V3;
+                digitalInput.LogicLevel = DigitalControlInputThresholdLevels.TTL;
                 digitalInput.ActiveState = DigitalControlInputActiveLogicStates.Low;
 
                 this.Inputs.Add(digitalInput);

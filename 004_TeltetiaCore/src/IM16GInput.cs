@@ -1,7 +1,6 @@
 using System;
 
 using Teltetia.Devices;
-using Teltetia.Framework.Base;
 using Teltetia.Resource;
 
 namespace Teltetia.Core

@@ -296,7 +296,7 @@ namespace Teltetia.Core
       scheduleFinishTime                                =3600; //12:00am -> 1:00am
       scheduleDays                                      =new bool[] { true, true, true, true, true, true, true };
       bands                                             =new List<ImpedanceMonitoringBandData>();
-      speakerType                                       =ImpedanceMonitoringSpeakerTypes.SingleWire;
+      speakerType                                       =ImpedanceMonitoringSpeakerTypes.OneWayPortedEnclosure;
       schedulePinkNoiseLevel                            =-30.0f;
       assistedCommissioning                             =false;
     }

@@ -5,11 +5,17 @@ namespace Teltetia.Core
 	/// <summary>Value of SIP header 'Insecure'. No idea what this does.</summary>
 	public enum Insecure
 	{
-		/// <summary>Property 'Insecure' not assigned (may mean: 'not insecure')</summary> No = 0,
-		/// <summary>Explanation not available</summary> Invite = 1,
-		/// <summary>Explanation not available</summary> Port = 2,
-		/// <summary>Explanation not available</summary> [Description(@"IdInvitePort")] InvitePort = 3,
-		/// <summary>Explanation not available</summary> Yes = 4,
-		/// <summary>Explanation not available</summary> Very = 5
+		/// <summary>Property 'Insecure' not assigned (may mean: 'not insecure')</summary>
+		No = 0,
+		/// <summary>Explanation not available</summary>
+		Invite = 1,
+		/// <summary>Explanation not available</summary>
+		Port = 2,
+		/// <summary>Explanation not available</summary>
+		[Description(@"IdInvitePort")] InvitePort = 3,
+		/// <summary>Explanation not available</summary>
+		Yes = 4,
+		/// <summary>Explanation not available</summary>
+		Very = 5
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using Teltetia.Framework.Base;
 using Teltetia.Framework.Xml;
 
 using Teltetia.Core.Xml;

@@ -206,7 +206,7 @@ namespace Teltetia.Core
 		{
 			get
 			{
-				return Teltetia.Devices.DeviceType.Lsi;
+				return Teltetia.Devices.DeviceType.LSI;
 			}
 		}
 
@@ -340,7 +340,7 @@ namespace Teltetia.Core
 
 		public override Teltetia.Devices.DeviceFamily GetDeviceFamily()
 		{
-			return Teltetia.Devices.DeviceFamily.LSI;
+			return Teltetia.Devices.DeviceFamily.Controller;
 		}
 
 		public void SetIpAddressFromString(string ipAddress)

@@ -2,7 +2,6 @@ using System;
 
 using Teltetia.Devices;
 using Teltetia.Framework;
-using Teltetia.Framework.Interfaces;
 using Teltetia.Resource;
 
 namespace Teltetia.Core
@@ -48,14 +47,14 @@ namespace Teltetia.Core
 
         public InputChannelType InputChannelType
         {
-            get { return InputChannelType.Local; }
+            get { return InputChannelType.Background; }
         }
 
         public InputChannelSourceTypes SourceType
         {
             get 
             {                
-                return (InputChannelSourceTypes.None);
+                return (InputChannelSourceTypes.Disabled);
             }
         }
 

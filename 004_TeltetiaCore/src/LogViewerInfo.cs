@@ -1,8 +1,6 @@
 using System;
 
 using Teltetia.Framework;
-using Teltetia.Framework.Events;
-using Teltetia.Framework.Events.CoreMessages;
 using Teltetia.Framework.Logging;
 
 namespace Teltetia.Core

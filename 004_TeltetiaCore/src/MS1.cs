@@ -265,7 +265,7 @@ namespace Teltetia.Core
         }
         public override DeviceFamily GetDeviceFamily()
         {
-            return DeviceFamily.Amplifier;
+            return DeviceFamily.Output;
         }
 
         public SortedPreambleList Preambles

@@ -1,4 +1,3 @@
-using Teltetia.Network.Messages;
 using Teltetia.Network.Logging;
 using Teltetia.Network.Config;
 

@@ -110,7 +110,7 @@ namespace Teltetia.Core
         /// <returns>The device type id.</returns>
         public override DeviceFamily GetDeviceFamily()
         {
-            return DeviceFamily.Amplifier;
+            return DeviceFamily.Output;
         }
 
         #region Properties

@@ -531,7 +531,7 @@ namespace Teltetia.Core
         /// </summary>
         public ReceiverAssignmentBase()
         {
-            this.type = CobraNetReceiverType.Unknown;
+            this.type = CobraNetReceiverType.None;
         }
 
         public ReceiverAssignmentBase(CobraNetReceiverType type)
@@ -570,7 +570,7 @@ namespace Teltetia.Core
 
         #region Constructor
         public ReceiverForCobraNetOutput(HardwareDevice device)
-            : base(CobraNetReceiverType.ForCobraNetOutput)
+            : base(CobraNetReceiverType.CobraNetOutput)
         {
             this.device = device;
         }
@@ -606,7 +606,7 @@ namespace Teltetia.Core
 
         #region Constructor
         public ReceiverForNonTeltetiaBundle(NonTeltetiaBundle bundle)
-            : base(CobraNetReceiverType.ForNonTeltetiaBundle)
+            : base(CobraNetReceiverType.NonTeltetiaBundle)
         {
             this.bundle = bundle;
         }
@@ -645,7 +645,7 @@ namespace Teltetia.Core
 
         #region Constructor
         public ReceiverForDummyCobraNetBundle(byte channelCount)
-            : base(CobraNetReceiverType.ForDummyCobraNetBundle)
+            : base(CobraNetReceiverType.Dummy)
         {
             this.channelCount = channelCount;
         }
@@ -677,7 +677,7 @@ namespace Teltetia.Core
         /// </summary>
         public TransmitterAssignmentBase()
         {
-            this.type = CobraNetTransmitterType.Unknown;
+            this.type = CobraNetTransmitterType.None;
         }
 
         public TransmitterAssignmentBase(CobraNetTransmitterType cobraNetTransmitterType)
@@ -715,7 +715,7 @@ namespace Teltetia.Core
 
         #region Constructor
         public TransmitterForCobraNetBackgroundInput(CobraNetBackgroundInput backgroundInput)
-            : base(CobraNetTransmitterType.BackgroundInput)
+            : base(CobraNetTransmitterType.CobraNetBackgroundInput)
         {
             this.backgroundInput = backgroundInput;
         }
@@ -753,7 +753,7 @@ namespace Teltetia.Core
 
         #region Constructor
         public TransmitterForLocalCobraNetInput(HardwareDevice device)
-            :base (CobraNetTransmitterType.LocalCobranetInput)
+            :base (CobraNetTransmitterType.LocalCobraNetInput)
         {
             this.device = device;
         }
@@ -796,7 +796,7 @@ namespace Teltetia.Core
         {
             // Bundle dereferences Device, so it throws when the VI8 is null. ToString checks
             // Device before using Bundle.
-            get { return Network.BundleAllocation.GetAllocatedBundleNumber(DeviceType.CobraNetAudioInput, Device.Id, BundleIndex); }
+            get { return Network.BundleAllocation.GetAllocatedBundleNumber(DeviceType.VI8, Device.Id, BundleIndex); }
         }
         /// <summary>
         /// Gets/sets the VI8.
@@ -810,7 +810,7 @@ namespace Teltetia.Core
 
         #region Constructor
         public TransmitterForVI8CobraNetInput(byte bundleIndex, VI8 vi8)
-            :base(CobraNetTransmitterType.VI8CobranetInput)
+            :base(CobraNetTransmitterType.VI8CobraNetInput)
         {
             this.bundleIndex = bundleIndex;
             this.Device = vi8;
@@ -888,7 +888,7 @@ namespace Teltetia.Core
 
         #region Constructor
         public TransmitterForDummyCobraNetBundle(byte channelCount)
-            :base(CobraNetTransmitterType.DummyBundle)
+            :base(CobraNetTransmitterType.Dummy)
         {
             this.channelCount = channelCount;
         }

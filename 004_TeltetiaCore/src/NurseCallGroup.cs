@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 
 using Teltetia.Framework;
-using Teltetia.Framework.Events;
-using Teltetia.Framework.Interfaces;
 using Resource = Teltetia.Resource.Resources;
 
 namespace Teltetia.Core

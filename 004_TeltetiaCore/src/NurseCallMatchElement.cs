@@ -6,9 +6,13 @@ namespace Teltetia.Core
 	/// </summary>
 	public enum NurseCallMatchElement
 	{
-		/// <summary>Match if incoming field starts with match string</summary> StartsWith = 0,
-		/// <summary>Match if incoming field contains match string</summary> Contains = 1, 
-		/// <summary>Match if incoming field ends with match string</summary> EndsWith = 2, 
-		/// <summary>Match if incoming field equals match string</summary> Equals = 3, 
+		/// <summary>Match if incoming field starts with match string</summary>
+		StartsWith = 0,
+		/// <summary>Match if incoming field contains match string</summary>
+		Contains = 1,
+		/// <summary>Match if incoming field ends with match string</summary>
+		EndsWith = 2,
+		/// <summary>Match if incoming field equals match string</summary>
+		Equals = 3,
 	}
 }

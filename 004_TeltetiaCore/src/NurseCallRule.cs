@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Teltetia.Framework;
-using Teltetia.Framework.Events;
-using Teltetia.Framework.Interfaces;
 using Teltetia.Devices;
 using Resource = Teltetia.Resource.Resources;
 

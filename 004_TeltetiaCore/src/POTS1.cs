@@ -20,7 +20,7 @@ namespace Teltetia.Core
         /// <summary>
         /// The device type is fixed to POTS.
         /// </summary>
-        public override DeviceType DeviceType => DeviceType.POTS;
+        public override DeviceType DeviceType => DeviceType.POTS1;
 
         public override string GetDeviceTypeString()
         {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Teltetia.Core.Proxy;
 using Teltetia.Devices;
 
 

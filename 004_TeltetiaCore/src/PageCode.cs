@@ -1,5 +1,4 @@
 using System;
-using Teltetia.Core.Collections;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using Teltetia.Framework;
@@ -115,9 +114,9 @@ namespace Teltetia.Core
             this.autoRepeat = new AutoRepeat();
 
             // A new page code starts with store and forward on and a live page length of
-            // CallLength. Every other flag starts false.
+            // Universe. Every other flag starts false.
             storeAndForward = true;
-            livePageLengthType = LivePageLengthType.CallLength;
+            livePageLengthType = LivePageLengthType.Universe;
         }
 
         /// <summary>

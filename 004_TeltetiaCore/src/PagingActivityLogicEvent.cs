@@ -186,7 +186,7 @@ namespace Teltetia.Core
                     if (this.deviceTypeId != DeviceTypeId.Empty)
                     {
                         string deviceInfo = string.Format( "{0}:{1}",
-                            Devices.GetDeviceString( this.deviceTypeId.DeviceType ),
+                            Teltetia.Devices.Devices.GetDeviceString( this.deviceTypeId.DeviceType ),
                             this.deviceTypeId.DeviceIdToHexString() );
 
                         // The channel number is shown as stored, 1-based.

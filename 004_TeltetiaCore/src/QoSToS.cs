@@ -1,5 +1,4 @@
 using System;
-using Teltetia.Core.Proxy;
 
 namespace Teltetia.Core
 {

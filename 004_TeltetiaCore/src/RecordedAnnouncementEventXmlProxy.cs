@@ -135,7 +135,7 @@ namespace Teltetia.Core
         /// RecordedAnnouncementEventXmlProxy1Point6; both are registered with XmlInclude on the
         /// base proxy.
         /// </summary>
-        private PagingPriority priority = PagingPriority.Low01;
+        private PagingPriority priority = PagingPriority.Low;
 
         public RecordedAnnouncementEventXmlProxy()
             : base()

@@ -12,9 +12,9 @@ namespace Teltetia.Core
     {
         private BaseList<ControlHandleEventControlHandle> controlHandleList;
         /// <summary>
-        /// New events default to a constant set rather than a repeating change.
+        /// New events default to setting a value rather than a repeating change.
         /// </summary>
-        private ControlHandleEventType controlHandleEventType = ControlHandleEventType.ConstantSet;
+        private ControlHandleEventType controlHandleEventType = ControlHandleEventType.SetValue;
         private ScheduleEventRepeatMode repeatMode;
         private Int32 repeatRate;
         private byte setValue;
@@ -63,7 +63,7 @@ namespace Teltetia.Core
             : base()
         {
             controlHandleList = new BaseList<ControlHandleEventControlHandle>();
-            EventType = ScheduleEventType.EventTypeControlHandle;
+            EventType = ScheduleEventType.ControlHandle;
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Teltetia.Core
     [Serializable]
     public class ControlHandleEventXmlProxy : ScheduleEventXmlProxy
     {
-        private ControlHandleEventType controlHandleEventType = ControlHandleEventType.ConstantSet;
+        private ControlHandleEventType controlHandleEventType = ControlHandleEventType.SetValue;
         private ScheduleEventRepeatMode repeatMode;
         private Int32 repetitionRate;
         private byte setValue;
@@ -98,7 +98,7 @@ namespace Teltetia.Core
             new List<ControlHandleEventControlHandleXmlProxy>();
 
         public ControlHandleEventXmlProxy()
-            : base(ScheduleEventType.EventTypeControlHandle)
+            : base(ScheduleEventType.ControlHandle)
         {
         }
 

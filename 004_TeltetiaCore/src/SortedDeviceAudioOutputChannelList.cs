@@ -1,7 +1,6 @@
 using System;
 
 using Teltetia.Framework;
-using Teltetia.Framework.Interfaces;
 using Teltetia.Devices;
 using Teltetia.Resource;
 

@@ -61,7 +61,7 @@ namespace Teltetia.Core
 
         public override DeviceFamily GetDeviceFamily()
         {
-            return DeviceFamily.TTS;
+            return DeviceFamily.Processor;
         }
 
         public bool NurseCallEnabled

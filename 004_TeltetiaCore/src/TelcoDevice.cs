@@ -1,5 +1,4 @@
 using System;
-using Teltetia.Core.Proxy;
 using Teltetia.Devices;
 
 namespace Teltetia.Core
@@ -101,11 +100,11 @@ namespace Teltetia.Core
         /// <summary>
         /// Gets the device's family.
         /// </summary>
-        /// <returns>DeviceFamily.Telco</returns>
+        /// <returns>DeviceFamily.Input</returns>
         public override DeviceFamily GetDeviceFamily()
         {
             // Every telco device reports the Telco family.
-            return DeviceFamily.Telco;
+            return DeviceFamily.Input;
         }
     }
 }

@@ -1,4 +1,3 @@
-using Teltetia.Core.Proxy;
 using Teltetia.Devices;
 
 namespace Teltetia.Core

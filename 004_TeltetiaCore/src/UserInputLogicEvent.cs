@@ -17,7 +17,7 @@ namespace Teltetia.Core
         {
             this.inputChannel    = inputChannel; 
             this.pagingPriority  = 1; 
-            this.backGroundMode  = BackGroundMode.None;
+            this.backGroundMode  = BackGroundMode.Mute;
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Teltetia.Core
 
             this.inputChannel = null;
             this.pagingPriority = 1;
-            this.backGroundMode = BackGroundMode.None;
+            this.backGroundMode = BackGroundMode.Mute;
             this.zones = null;
             // Signage text is cleared to null, not to an empty string.
             this.signageText = null;

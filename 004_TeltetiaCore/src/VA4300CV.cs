@@ -1,6 +1,4 @@
 using Teltetia.Devices;
-using Teltetia.Devices.UniversalCommander;
-using Teltetia.Framework.Base;
 using Teltetia.Framework.Xml;
 using Teltetia.Network;
 
@@ -28,7 +26,7 @@ namespace Teltetia.Core
 
         public override DeviceType DeviceType
         {
-            get { return DeviceType.VA43000CV; }
+            get { return DeviceType.VA4300CV; }
         }
 
         #endregion

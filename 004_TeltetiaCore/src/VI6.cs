@@ -151,7 +151,7 @@ namespace Teltetia.Core
         /// there.
         /// </summary>
         public override DeviceFamily GetDeviceFamily() {
-            return DeviceFamily.InputModule;
+            return DeviceFamily.Input;
         }
 
     }

@@ -1,5 +1,4 @@
 using Teltetia.Devices;
-using Teltetia.Framework.Base;
 using Teltetia.Framework.Xml;
 using Teltetia.Network;
 
@@ -115,7 +114,7 @@ namespace Teltetia.Core
 
         public override DeviceFamily GetDeviceFamily()
         {
-            return DeviceFamily.Interface;
+            return DeviceFamily.Input;
         }
 
         /// <summary>

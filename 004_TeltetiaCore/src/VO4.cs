@@ -59,7 +59,7 @@ namespace Teltetia.Core
 
         public override DeviceFamily GetDeviceFamily()
         {
-            return DeviceFamily.OutputModule;
+            return DeviceFamily.Output;
         }
 
         public bool CobraNetOutputEnabled

@@ -31,7 +31,7 @@ namespace Teltetia.Core
         /// </summary>
         public override DeviceType DeviceType
         {
-            get { return (DeviceType.VO4E); }
+            get { return (DeviceType.VO4e); }
         }
 
         #region Public Properties

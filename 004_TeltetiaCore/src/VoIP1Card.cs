@@ -1,5 +1,4 @@
 using System;
-using Teltetia.Core.Proxy;
 using System.Net;
 using Teltetia.Devices;
 

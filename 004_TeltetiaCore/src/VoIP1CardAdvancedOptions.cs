@@ -1,5 +1,4 @@
 using Teltetia.Devices;
-using Teltetia.Framework.Base;
 
 namespace Teltetia.Core
 {

@@ -1,5 +1,4 @@
 using Teltetia.Devices;
-using Teltetia.Framework.Base;
 using Teltetia.Resource;
 
 namespace Teltetia.Core

@@ -2,7 +2,6 @@ using System;
 using System.Net;
 
 using Teltetia.Devices;
-using Teltetia.Framework.Base;
 
 namespace Teltetia.Core
 {

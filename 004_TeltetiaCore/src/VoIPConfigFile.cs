@@ -9,7 +9,6 @@ using Teltetia.Network;
 using Teltetia.Network.Time;
 using Teltetia.Devices;
 using Teltetia.Resource;
-using Teltetia.Core.Collections;
 using Teltetia.Network.Config;
 
 namespace Teltetia.Core

@@ -21,7 +21,7 @@ namespace Teltetia.Core
 		#region Class Properties
 		public Zone Zone { get { return zone; } set { zone = value; } }
 
-		public override DeviceType DeviceType { get { return DeviceType.Wr1; } }
+		public override DeviceType DeviceType { get { return DeviceType.WR1; } }
 		#endregion
 
 		#region Inherited Members
@@ -29,7 +29,7 @@ namespace Teltetia.Core
 		{
 			// Groups this device with the other volume setters, separate from its specific
 			// DeviceType.
-			return DeviceFamily.VolumeSetter;
+			return DeviceFamily.Controller;
 		}
 
 		#endregion

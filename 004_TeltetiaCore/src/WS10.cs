@@ -35,7 +35,7 @@ namespace Teltetia.Core
 
 		public override Teltetia.Devices.DeviceFamily GetDeviceFamily()
 		{
-			return Teltetia.Devices.DeviceFamily.PagingStations;
+			return Teltetia.Devices.DeviceFamily.Input;
 		}
 	}
 }

@@ -34,7 +34,7 @@ namespace Teltetia.Core
 
 		public override Teltetia.Devices.DeviceFamily GetDeviceFamily()
 		{
-			return Teltetia.Devices.DeviceFamily.PagingStations;
+			return Teltetia.Devices.DeviceFamily.Input;
 		}
 	}
 }

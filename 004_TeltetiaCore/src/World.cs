@@ -1013,7 +1013,7 @@ namespace Teltetia.Core
         {
             switch (sourceType)
             {
-                case (InputChannelSourceTypes.Teltetia):
+                case (InputChannelSourceTypes.Analog):
                     return FindTeltetiaAudioInputChannelByPrimaryKey(primaryKey);
                 
                 case (InputChannelSourceTypes.CobraNet):
@@ -1576,7 +1576,7 @@ namespace Teltetia.Core
                     return FindVoIP1ById(id);
                 case DeviceType.POTS1:
                     return FindPOTS1ById(id);
-                case DeviceType.None:
+                case DeviceType.NONE:
                     return null;
             }
             return null;
@@ -2130,7 +2130,7 @@ namespace Teltetia.Core
         /// <summary>
         /// The channels collected depend on the type. VI6 channels of any type are matched by
         /// InputChannelType. CobraNet channels are added only for Background, and only when Active.
-        /// Paging station microphones are added for Microphone without checking their
+        /// Paging station microphones are added for Paging without checking their
         /// InputChannelType.
         /// </summary>
         private List<IAudioInputChannel> GetAudioInputChannelsOfType(InputChannelType type)
@@ -2167,7 +2167,7 @@ namespace Teltetia.Core
             }
 
             // Local Devices
-            if (type == InputChannelType.Microphone)
+            if (type == InputChannelType.Paging)
             {
                 foreach (DS4 pagingStation in this.DS4s)
                 {

@@ -1,5 +1,4 @@
 using System;
-using Teltetia.Core.Collections;
 using Teltetia.Resource;
 using System.Xml.Serialization;
 using Teltetia.Framework;

@@ -319,6 +319,8 @@ namespace Teltetia.Core.Xml
                 {
                     upLinkQuality = (quality > lowQuality) ? LinkQuality.Medium : LinkQuality.Low;
                 }
+                // Leaves the reader past this element, so the next proxy in a list is read too.
+                reader.ReadEndElement();
             }
         }
 

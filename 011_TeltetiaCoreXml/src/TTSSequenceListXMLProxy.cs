@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using Teltetia.Network.Config;
-using Teltetia.Devices.Element.MS1;
 
 namespace Teltetia.Core.Xml
 {

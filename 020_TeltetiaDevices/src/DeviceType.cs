@@ -85,5 +85,13 @@ namespace Teltetia.Devices
 
         [Description("VA-4300CV")]
         VA4300CV = 36,
+
+        /// <summary>
+        /// Types that discovery can report but the main window's tree leaves out. The first
+        /// commit names them without values; these values lie outside the device range.
+        /// </summary>
+        ConfidenceTone = 250,
+        ProductVariant = 251,
+        NotShown = 252,
     }
 }

@@ -1,0 +1,118 @@
+using System.Collections.Generic;
+using Teltetia.Core;
+using Teltetia.Devices;
+using Xunit;
+
+namespace Teltetia.Core.Tests
+{
+    public class CoreModelTests
+    {
+        [Fact]
+        public void SmallUniverseIsBuiltAndSearched()
+        {
+            var universe = new Universe();
+            var world = new World { Name = "Site", Id = 1 };
+            universe.Worlds.Add(world);
+
+            var hall = new Zone { Name = "Hall", Id = 7, World = world };
+            var lobby = new Zone { Name = "Lobby", Id = 2, World = world };
+            world.Zones.Add(hall);
+            world.Zones.Add(lobby);
+
+            var allCall = new PageCode { Name = "All call", PageNo = 100, World = world };
+            allCall.Zones.AddRange(world.Zones);
+            world.PageCodes.Add(allCall);
+
+            var ms1 = new MS1 { Id = 1, World = world };
+            world.MS1s.Add(ms1);
+            var amp = new VA2060 { Id = 3, World = world };
+            amp.OutputChannels.Add(new DeviceAudioOutputChannel { ChannelNumber = 1, Zone = hall, HardwareDevice = amp });
+            world.VA2060s.Add(amp);
+
+            Assert.Same(world, universe.GetWorldById(1));
+            Assert.Equal(new[] { lobby, hall }, world.Zones.ToList());
+            Assert.Same(hall, world.FindZoneById(7));
+            Assert.Equal("007 - Hall", hall.ToString());
+            Assert.True(world.FindPageCodeByPageNo(100).Zones.WorldEquals(world));
+            Assert.Same(amp, world.FindHardwareDeviceFromDeviceTypeId(new DeviceTypeId(DeviceType.VA2060, 3)));
+            Assert.Same(ms1, world.FindHardwareDeviceFromDeviceTypeId(DeviceType.MS1, 1));
+            Assert.Null(world.FindHardwareDeviceFromDeviceTypeId(DeviceType.VA2060, 1));
+            Assert.Equal(new List<DeviceTypeId> { ms1.GetDeviceTypeId(), amp.GetDeviceTypeId() }, world.FindAllDevicesInZone(hall));
+            Assert.Equal(new List<DeviceTypeId> { ms1.GetDeviceTypeId() }, world.FindAllDevicesInZone(lobby));
+        }
+
+        [Fact]
+        public void EmergencySupportFollowsTheDeviceFamily()
+        {
+            Assert.True(new VA2060().SupportsEmergency());
+            Assert.False(new VO4().SupportsEmergency());
+            Assert.True(new VO4e().SupportsEmergency());
+            Assert.False(new VI6().SupportsEmergency());
+            Assert.False(new LSI().SupportsEmergency());
+
+            var station = new DS4();
+            Assert.False(station.SupportsEmergency());
+            station.IsEmergencyPagingStation = true;
+            Assert.True(station.SupportsEmergency());
+        }
+
+        [Fact]
+        public void SortedListsKeepTheirOrder()
+        {
+            var zones = new SortedZoneList();
+            var a = new Zone { Id = 5 };
+            var b = new Zone { Id = 1 };
+            var c = new Zone { Id = 3 };
+            zones.AddRange(new[] { a, b, c });
+            Assert.Equal(new[] { b, c, a }, zones.ToList());
+
+            // A changed key takes effect on Sort.
+            b.Id = 9;
+            zones.Sort();
+            Assert.Equal(new[] { c, a, b }, zones.ToList());
+
+            // A bulk load appends, and sorts once at the end.
+            var d = new Zone { Id = 4 };
+            zones.BeginUpdate();
+            zones.Add(d);
+            Assert.Same(d, zones[3]);
+            zones.EndUpdate(true);
+            Assert.Equal(new[] { c, d, a, b }, zones.ToList());
+
+            // Items with equal keys stay in the order they were added.
+            var files = new SortedPageCodeAudioFileList();
+            var first = new PageCodeAudioFile { Order = 2, Name = "first" };
+            var second = new PageCodeAudioFile { Order = 2, Name = "second" };
+            var chime = new PageCodeAudioFile { Order = 1, Name = "chime" };
+            files.Add(first);
+            files.Add(second);
+            files.Add(chime);
+            Assert.Equal(new[] { chime, first, second }, files.ToList());
+        }
+
+        [Fact]
+        public void DefaultVoicesLoadAndSortByGroup()
+        {
+            SortedTTSVoiceList voices = new Universe().TTSVoices;
+
+            Assert.NotNull(voices.Find("Jill", "en-US"));
+            Assert.True(voices.GetDefaultVivokaVoice().IsVovikaVoice);
+            Assert.False(voices.GetDefaultVoice().IsVovikaVoice);
+
+            voices.OrderByTTS2 = true;
+            Assert.True(voices.GetDefaultVoice().IsVovikaVoice);
+        }
+
+        [Fact]
+        public void VI8BundleNumbersMapBackToTheirIndex()
+        {
+            var vi8 = new VI8 { Id = 4 };
+            var transmitter = new TransmitterForVI8CobraNetInput(2, vi8);
+
+            byte index;
+            Assert.True(VI8.GetCobraNetBundleIndexFromBundleNumber(vi8, transmitter.Bundle, out index));
+            Assert.Equal(2, index);
+            Assert.False(VI8.GetCobraNetBundleIndexFromBundleNumber(new VI8 { Id = 5 }, transmitter.Bundle, out index));
+        }
+    }
+}
