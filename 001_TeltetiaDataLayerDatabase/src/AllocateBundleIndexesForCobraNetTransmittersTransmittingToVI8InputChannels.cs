@@ -19,7 +19,7 @@ namespace Teltetia.DataLayer.Database
         {
             bool configChanged = false;
 
-            BundleAllocation.ChangeAllocationAlgorithm(BundleAllocation.AllocationAlgorithms.Version1p6);
+            BundleAllocation.ChangeAllocationAlgorithm(BundleAllocation.AllocationAlgorithms.LegacyTeltetia1p6);
 
             // Iterate through all the loaded worlds looking for any CobraNet devices that have transmitters configured to transmit to VI8s
             foreach (World world in Universe.Worlds)
@@ -28,7 +28,7 @@ namespace Teltetia.DataLayer.Database
                 {
                     foreach (CobraNetTransmitter cobraNetTransmitter in cobraNetDevice.Transmitters)
                     {
-                        if (cobraNetTransmitter.Type == CobraNetTransmitterType.CobraNetSpeakerInput)
+                        if (cobraNetTransmitter.Type == CobraNetTransmitterType.VI8CobraNetInput)
                         {
                             // The cast yields null if the assignment is of another type, and the
                             // write to BundleIndex below would then throw.

@@ -16,7 +16,7 @@ namespace Teltetia.DataLayer.Database
 
             // The algorithm must be switched before the lookup below, because
             // GetAllocatedBundleNumber answers according to the currently selected scheme.
-            BundleAllocation.ChangeAllocationAlgorithm(BundleAllocation.AllocationAlgorithms.Version1p6);
+            BundleAllocation.ChangeAllocationAlgorithm(BundleAllocation.AllocationAlgorithms.LegacyTeltetia1p6);
 
             // Iterate through all the loaded worlds looking for any Vi8s that have channels configured to receive CobraNet
             foreach (World world in Universe.Worlds)

@@ -1,7 +1,5 @@
 using Teltetia.Core;
-using Teltetia.Framework.Command;
 using Teltetia.Devices;
-using Teltetia.Framework.XmlProxy;
 
 namespace Teltetia.DataLayer.Database
 {

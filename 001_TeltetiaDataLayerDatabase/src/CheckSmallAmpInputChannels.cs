@@ -1,6 +1,5 @@
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.Framework.Command;
 using Teltetia.Resource;
 
 namespace Teltetia.DataLayer.Database
@@ -29,9 +28,9 @@ namespace Teltetia.DataLayer.Database
             inputChannel.CompLimiterSoftKnee = false;
             inputChannel.Description = Resources.IdInputChannel;
             inputChannel.ChannelNumber = channelNumber;
-            inputChannel.InputChannelType = InputChannelType.Line;
+            inputChannel.InputChannelType = InputChannelType.User;
             inputChannel.InputGainTrim = 0.0;
-            inputChannel.InputLevelType = InputLevelType.Nominal;
+            inputChannel.InputLevelType = InputLevelType.Line;
             // This overwrites the name set earlier, giving for example "Input Channel 1"; channel
             // numbers start at 1.
             inputChannel.Name = string.Format("{0} {1}", Resources.IdInputChannel, channelNumber);
@@ -43,7 +42,7 @@ namespace Teltetia.DataLayer.Database
             for (int i = 0; i < 5; i++)
             {
                 DeviceBiquadEq biquadEQ = new DeviceBiquadEq();
-                biquadEQ.Order = BiquadEqOrders.Two;
+                biquadEQ.Order = BiquadEqOrders.Second;
                 biquadEQ.Type = BiquadEqTypes.LowPass;
                 biquadEQ.Frequency = 1000.0;
                 biquadEQ.Gain = 0.0;

@@ -55,7 +55,7 @@ namespace Teltetia.DataLayer.Database
                     // non-zero, so the stored row must agree with the Type saved on the receiver.
                     switch (cobraNetReceiver.Type)
                     {
-                        case CobraNetReceiverType.Device:
+                        case CobraNetReceiverType.CobraNetOutput:
                             byte deviceId = cobraNetReceiverAssignmentReader.GetByte(cobraNetReceiverAssignmentReader.GetOrdinal("DeviceId"));
                             DeviceType deviceType = (DeviceType) cobraNetReceiverAssignmentReader.GetByte(cobraNetReceiverAssignmentReader.GetOrdinal("DeviceType"));
                             DeviceTypeId deviceTypeId = new DeviceTypeId(deviceType, deviceId);
@@ -64,7 +64,7 @@ namespace Teltetia.DataLayer.Database
                             HardwareDevice hardwareDevice = world.FindHardwareDeviceFromDeviceTypeId(deviceTypeId);
                             cobraNetReceiver.Assignment = new ReceiverForCobraNetOutput(hardwareDevice);
                             break;
-                        case CobraNetReceiverType.Bundle:
+                        case CobraNetReceiverType.NonTeltetiaBundle:
                             int nonTeltetiaBundlePrimaryKey = cobraNetReceiverAssignmentReader.GetInt32(cobraNetReceiverAssignmentReader.GetOrdinal("NonTeltetiaBundleId"));
                             // Bundles must already be in the world; if no key matches, the
                             // assignment stays the empty base set above.

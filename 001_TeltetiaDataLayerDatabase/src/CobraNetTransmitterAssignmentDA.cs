@@ -74,7 +74,7 @@ namespace Teltetia.DataLayer.Database
                     // branch Save used for this assignment.
                     switch (cobraNetTransmitter.Type)
                     {
-                        case CobraNetTransmitterType.LocalInput:
+                        case CobraNetTransmitterType.LocalCobraNetInput:
                             byte deviceId = cobraNetTransmitterAssignmentReader.GetByte(cobraNetTransmitterAssignmentReader.GetOrdinal("DeviceId"));
                             DeviceType deviceType = (DeviceType)cobraNetTransmitterAssignmentReader.GetByte(cobraNetTransmitterAssignmentReader.GetOrdinal("DeviceType"));
                             DeviceTypeId deviceTypeId = new DeviceTypeId(deviceType, deviceId);
@@ -82,7 +82,7 @@ namespace Teltetia.DataLayer.Database
                             HardwareDevice hardwareDevice = world.FindHardwareDeviceFromDeviceTypeId(deviceTypeId);
                             cobraNetTransmitter.Assignment = new TransmitterForLocalCobraNetInput(hardwareDevice);
                             break;
-                        case CobraNetTransmitterType.Background:
+                        case CobraNetTransmitterType.CobraNetBackgroundInput:
                             int cobraNetBackgroundInputPrimaryKey = cobraNetTransmitterAssignmentReader.GetInt32(cobraNetTransmitterAssignmentReader.GetOrdinal("CobraNetBackgroundInputId"));
                             // Background inputs must be loaded into the world before transmitters;
                             // with no match the empty assignment remains.
@@ -95,7 +95,7 @@ namespace Teltetia.DataLayer.Database
                                 }
                             }
                             break;
-                        case CobraNetTransmitterType.VI8:
+                        case CobraNetTransmitterType.VI8CobraNetInput:
                             // Only the device id is read for VI8; the DeviceType column is not
                             // used because the lookup is by VI8 id alone.
                             byte vi8DeviceId = cobraNetTransmitterAssignmentReader.GetByte(cobraNetTransmitterAssignmentReader.GetOrdinal("DeviceId"));
@@ -103,7 +103,7 @@ namespace Teltetia.DataLayer.Database
                             VI8 vi8 = world.FindVI8ById(vi8DeviceId);
                             cobraNetTransmitter.Assignment = new TransmitterForVI8CobraNetInput(bundleIndex, vi8);
                             break;
-                        case CobraNetTransmitterType.Bundle:
+                        case CobraNetTransmitterType.NonTeltetiaBundle:
                             int nonTeltetiaBundlePrimaryKey = cobraNetTransmitterAssignmentReader.GetInt32(cobraNetTransmitterAssignmentReader.GetOrdinal("NonTeltetiaBundleId"));
                             // Bundles must be loaded and keyed before this search; the inner break
                             // only leaves the loop.

@@ -38,6 +38,7 @@ namespace Teltetia.DataLayer.Database
     { 
         Input = 0, 
         Output = 1,
-        Telco = 2
+        Telco = 2,
+        None = 3
     }
 }

@@ -27,7 +27,7 @@ namespace Teltetia.DataLayer.Database
             {
                 case LogicInputEventType.ControlHandle:
                     return ReadControlHandle(reader, hardwareDevice);
-                case LogicInputEventType.Prerecorded:
+                case LogicInputEventType.PreRecordedPageCode:
                     return ReadPreRecordedPageCode(reader, hardwareDevice);
                 case LogicInputEventType.PageCode:
                     return ReadPageCode(reader, hardwareDevice);
@@ -35,9 +35,9 @@ namespace Teltetia.DataLayer.Database
                     return ReadUserInput(reader, hardwareDevice);
                 case LogicInputEventType.SystemMute:
                     return ReadSystemMuteInput(reader, hardwareDevice);
-                case LogicInputEventType.Unassigned:
+                case LogicInputEventType.None:
                     return ReadUnassignedInput(reader, hardwareDevice);
-                case LogicInputEventType.ZoneControl:
+                case LogicInputEventType.ZoneState:
                     return ReadZoneStateInput(reader, hardwareDevice);
                 case LogicInputEventType.EmergencyFault:
                     return ReadEmergencyFault(reader, hardwareDevice);
@@ -84,7 +84,7 @@ namespace Teltetia.DataLayer.Database
         private static DeviceControlInput ReadZoneStateInput(SqlCeDataReader deviceReader, HardwareDevice hardwareDevice)
         {
             var zoneStateLogicEvent = new ZoneStateLogicEvent(null);
-            var deviceControlInput = new DeviceControlInput(LogicInputEventType.ZoneControl, zoneStateLogicEvent);
+            var deviceControlInput = new DeviceControlInput(LogicInputEventType.ZoneState, zoneStateLogicEvent);
             ReadControlInput(deviceReader, hardwareDevice, deviceControlInput);
 
             // The lookup key is DeviceControlInputId, which is only known after ReadControlInput
@@ -235,7 +235,7 @@ namespace Teltetia.DataLayer.Database
         private static DeviceControlInput ReadPreRecordedPageCode(SqlCeDataReader deviceReader, HardwareDevice hardwareDevice)
         {
             var pageCodeLogicEvent = new PageCodeLogicEvent(null);
-            var deviceControlInput = new DeviceControlInput(LogicInputEventType.Prerecorded, pageCodeLogicEvent);
+            var deviceControlInput = new DeviceControlInput(LogicInputEventType.PreRecordedPageCode, pageCodeLogicEvent);
             ReadControlInput(deviceReader, hardwareDevice, deviceControlInput);
             using (var pagCodeControlInputDataReader = PageCodeControlInputDA.GetByDeviceControlInput(deviceControlInput.PrimaryKey))
             {

@@ -1,6 +1,5 @@
 using System.Data.SqlServerCe;
 using Teltetia.Framework.ExceptionManagement;
-using Teltetia.Resource.Properties;
 
 namespace Teltetia.DataLayer.Database
 {

@@ -42,7 +42,7 @@ namespace Teltetia.DataLayer.Database
                 case LogicOutputEventType.EmergencyIndicator:
                     return ReadEmergencyIndicator(reader, hardwareDevice);
 
-                case LogicOutputEventType.PageActive:
+                case LogicOutputEventType.PagingActivity:
                     return ReadPageActiveRelay(reader, hardwareDevice);
 
                 case LogicOutputEventType.PageCode:
@@ -51,15 +51,15 @@ namespace Teltetia.DataLayer.Database
                 case LogicOutputEventType.ChannelActive:
                     return ReadChannelActive(reader, hardwareDevice);
 
-                case LogicOutputEventType.Unassigned:
+                case LogicOutputEventType.None:
                     return ReadUnassignedOutput(reader, hardwareDevice);
 
                 // These four types have no detail table, so only the common columns are loaded and
                 // the output gets no logic event.
-                case LogicOutputEventType.AudioSignal:
-                case LogicOutputEventType.StatusSignal:
-                case LogicOutputEventType.AudioAlarmSignal:
-                case LogicOutputEventType.MicrophoneActiveSignal:
+                case LogicOutputEventType.BarrierGatewayFault:
+                case LogicOutputEventType.SystemTrouble:
+                case LogicOutputEventType.AudioSystemFault:
+                case LogicOutputEventType.SystemInAlarm:
 
                     DeviceControlOutput pageActiveRelay = new DeviceControlOutput(logicOutputEventType);
                     ReadControlOutput(reader, hardwareDevice, pageActiveRelay);
@@ -99,7 +99,7 @@ namespace Teltetia.DataLayer.Database
         }
         private static DeviceControlOutput ReadUnassignedOutput(SqlCeDataReader deviceReader, HardwareDevice hardwareDevice)
         {
-            DeviceControlOutput page = new DeviceControlOutput(LogicOutputEventType.Unassigned);
+            DeviceControlOutput page = new DeviceControlOutput(LogicOutputEventType.None);
 
             ReadControlOutput(deviceReader, hardwareDevice, page);
             return page;
@@ -205,7 +205,7 @@ namespace Teltetia.DataLayer.Database
             foreach (LSI lsi in hardwareDevice.World.LSIs)
                 if (lsi.IsMaster)
                     master = lsi;
-            EmergencyIndicatorLogicEvent emergencyIndicatorLogicEvent = new EmergencyIndicatorLogicEvent(EmergencyStatus.AllClear, master);
+            EmergencyIndicatorLogicEvent emergencyIndicatorLogicEvent = new EmergencyIndicatorLogicEvent(EmergencyStatus.None, master);
             DeviceControlOutput emergencyIndicatorControlOutput = new DeviceControlOutput(LogicOutputEventType.EmergencyIndicator, emergencyIndicatorLogicEvent);
             ReadControlOutput(deviceReader, hardwareDevice, emergencyIndicatorControlOutput);
 
@@ -243,7 +243,7 @@ namespace Teltetia.DataLayer.Database
         private static DeviceControlOutput ReadPageActiveRelay(SqlCeDataReader deviceReader, HardwareDevice hardwareDevice)
         {
             PagingActivityLogicEvent PagingActivityLogicEvent = new PagingActivityLogicEvent(0);
-            DeviceControlOutput PagingActivityControlOutput = new DeviceControlOutput(LogicOutputEventType.PageActive, PagingActivityLogicEvent);
+            DeviceControlOutput PagingActivityControlOutput = new DeviceControlOutput(LogicOutputEventType.PagingActivity, PagingActivityLogicEvent);
             ReadControlOutput(deviceReader, hardwareDevice, PagingActivityControlOutput);
 
             using (SqlCeDataReader PagingActivityControlOutputReader = PagingActivityDeviceControlOutputDA.GetByDeviceControlOutput(PagingActivityControlOutput.PrimaryKey))

@@ -90,7 +90,7 @@ namespace Teltetia.DataLayer.Database
                                 {
                                     if (device.Id == deviceId)
                                     {
-                                        device.ControlOutputs[channelIndex].AssignEvent(LogicOutputEventType.Activate, new ControlHandleLogicEvent(controlHandle));
+                                        device.ControlOutputs[channelIndex].AssignEvent(LogicOutputEventType.ControlHandle, new ControlHandleLogicEvent(controlHandle));
                                         updated = true;
                                         break;
                                     }
@@ -102,7 +102,7 @@ namespace Teltetia.DataLayer.Database
                                 {
                                     if (device.Id == deviceId)
                                     {
-                                        device.ControlOutputs[channelIndex].AssignEvent(LogicOutputEventType.Activate, new ControlHandleLogicEvent(controlHandle));
+                                        device.ControlOutputs[channelIndex].AssignEvent(LogicOutputEventType.ControlHandle, new ControlHandleLogicEvent(controlHandle));
                                         updated = true;
                                         break;
                                     }

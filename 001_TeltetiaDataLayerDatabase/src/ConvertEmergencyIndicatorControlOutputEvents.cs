@@ -65,7 +65,7 @@ namespace Teltetia.DataLayer.Database
         {
             foreach (DeviceControlOutput controlOutput in outputs)
             {
-                if (controlOutput.LogicEventType == LogicOutputEventType.Emergency)
+                if (controlOutput.LogicEventType == LogicOutputEventType.EmergencyIndicator)
                 {
                     // Outputs that are typed as Emergency but whose event is not an
                     // EmergencyIndicatorLogicEvent are skipped.

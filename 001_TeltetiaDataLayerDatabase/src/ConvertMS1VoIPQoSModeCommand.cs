@@ -1,4 +1,3 @@
-using Teltetia.Framework.Command;
 using Teltetia.Core;
 using Teltetia.Network.Services;
 using Teltetia.Resource;

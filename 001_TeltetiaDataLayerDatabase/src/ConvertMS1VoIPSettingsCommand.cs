@@ -123,7 +123,7 @@ namespace Teltetia.DataLayer.Database
                             if (af == null)
                             {
                                 af = new AudioFile();
-                                af.AudioFileType = AudioFileTypes.UploadedPrompt;
+                                af.AudioFileType = AudioFileTypes.TelephonePrompts;
                                 af.FilenameAndRelativePath = rp;
                                 // Prompt number and new audio file number both follow the array
                                 // position: the first file listed is 1 and the tenth is 10.

@@ -66,7 +66,7 @@ namespace Teltetia.DataLayer.Database
                     {
                         if (device.Id == deviceId)
                         {
-                            device.ControlOutputs[channelIndex].AssignEvent(LogicOutputEventType.Trigger,
+                            device.ControlOutputs[channelIndex].AssignEvent(LogicOutputEventType.PagingActivity,
                                 new PagingActivityLogicEvent(priority));
                             // The old relay priority is cleared so that paging activity is driven
                             // only by the new output event.

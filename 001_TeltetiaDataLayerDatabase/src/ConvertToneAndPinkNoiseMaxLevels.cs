@@ -1,6 +1,5 @@
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.Framework.Command;
 
 namespace Teltetia.DataLayer.Database
 {

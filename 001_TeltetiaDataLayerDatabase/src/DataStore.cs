@@ -365,7 +365,7 @@ namespace Teltetia.DataLayer.Database
                 GPIO1OptionModuleDA.Fill(device);
                 // OptionModule is read right after its fill. The IM_16G input rows are loaded only
                 // for that module type, and other modules get no input fill here.
-                if(device.OptionModule.OptionModuleType==GPIO1OptionModuleTypes.IM_16G)
+                if(device.OptionModule.OptionModuleType==GPIO1OptionModuleTypes.IM16)
                 {
                     //IM_16G load will check if there are 16 input rows present.  If not, it will reset all input names and types back to defaults
                     GPIO1IM16GInputDA.Fill(device);
@@ -588,7 +588,7 @@ namespace Teltetia.DataLayer.Database
                 // Call our generic function for filling paging stations.
                 ProcessPagingStation(rval, world, pagingStation);
 
-                if (pagingStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ManualMode)
+                if (pagingStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
                 {
                     //Color button based page code assignments were loaded earlier than they were in earlier builds.
                     //This was done so that if a specific button were assigned to a specific pagecode that requires text entry,
@@ -699,7 +699,7 @@ namespace Teltetia.DataLayer.Database
                 // Call our generic function for filling paging stations.
                 ProcessPagingStation(rval, world, pagingStation);
 
-                if (pagingStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ManualMode)
+                if (pagingStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
                 {
                     //Color button based page code assignments were loaded earlier than they were in earlier builds.
                     //This was done so that if a specific button were assigned to a specific pagecode that requires text entry,
@@ -946,7 +946,7 @@ namespace Teltetia.DataLayer.Database
                 // holds a non-blank current version. Otherwise they stay empty in the freshly
                 // created database.
                 bool isWelvavioNetworkServiceActive = false;
-                if (ConfigServerService.State == ConfigState.Running)
+                if (ConfigServerService.State == ConfigState.Compiled)
                 {
                     if (ConfigServerService.CurrentConfigVersion != null && !ConfigServerService.CurrentConfigVersion.IsBlank())
                     {

@@ -35,14 +35,14 @@ namespace Teltetia.DataLayer.Database
                         ControlHandleControlInputDA.Insert(controlHandleLogicEvent.ControlHandle.PrimaryKey, controlInput.PrimaryKey);
                     }
                     break;
-                case LogicInputEventType.PageCode:
+                case LogicInputEventType.PreRecordedPageCode:
                     PageCodeLogicEvent pageCodeLogicEvent = controlInput.GetLogicEvent<PageCodeLogicEvent>();
                     if (pageCodeLogicEvent.PageCode != null)
                     {
                         PageCodeControlInputDA.Insert(pageCodeLogicEvent.PageCode.PrimaryKey, controlInput.PrimaryKey);
                     }
                     break;
-                case LogicInputEventType.UserPaging:
+                case LogicInputEventType.PageCode:
                     PageCodeLogicEvent pageCodeUserLogicEvent = controlInput.GetLogicEvent<PageCodeLogicEvent>();
                     if (pageCodeUserLogicEvent.PageCode != null)
                     {
@@ -106,13 +106,13 @@ namespace Teltetia.DataLayer.Database
                         ZoneStateControlInputZonesDA.Insert(zone.PrimaryKey, zoneStateDeviceControlInputId);
                     }
                     break;
-                case LogicInputEventType.Fault:
+                case LogicInputEventType.EmergencyFault:
                     // Unlike the other cases, these three use a plain "as" cast with no null check
                     // on the event.
                     EmergencyFaultLogicEvent emergencyFaultLogicEvent = controlInput.LogicEvent as EmergencyFaultLogicEvent;
                     EmergencyFaultControlInputDA.Insert((int)emergencyFaultLogicEvent.FaultType, controlInput.PrimaryKey);
                     break;
-                case LogicInputEventType.Alarm:
+                case LogicInputEventType.EmergencyZoneAlarm:
                     EmergencyZoneAlarmLogicEvent emergencyZoneLogicEvent = controlInput.LogicEvent as EmergencyZoneAlarmLogicEvent;
                     // The alarm link is written only when both the message and the zone are set.
                     // If either is missing, no link row is saved.
@@ -121,7 +121,7 @@ namespace Teltetia.DataLayer.Database
                         EmergencyZoneAlarmControlInputDA.Insert(emergencyZoneLogicEvent.EmergencyZone.PrimaryKey, emergencyZoneLogicEvent.EmergencyMessage.PrimaryKey, controlInput.PrimaryKey);
                     }
                     break;
-                case LogicInputEventType.Reset:
+                case LogicInputEventType.EmergencyZoneReset:
                     EmergencyZoneResetLogicEvent emergencyZoneResetLogicEvent = controlInput.LogicEvent as EmergencyZoneResetLogicEvent;
                     if (emergencyZoneResetLogicEvent.EmergencyZone != null)
                     {

@@ -25,7 +25,7 @@ namespace Teltetia.DataLayer.Database
 
             switch (controlOutput.LogicEventType)
             {
-                case LogicOutputEventType.PageActive:
+                case LogicOutputEventType.PagingActivity:
                     PagingActivityLogicEvent pagingActivityLogicEvent = controlOutput.GetLogicEvent<PagingActivityLogicEvent>();
                     // A missing zone is saved as 0, not NULL, so the reader finds a non-NULL key
                     // and looks it up.

@@ -1,11 +1,9 @@
 using System;
 using System.Data.SqlServerCe;
 using Teltetia.Core;
-using Teltetia.Core.Xml.Configuration;
 using Teltetia.Devices;
 using Teltetia.Framework.ExceptionManagement;
 using Teltetia.Network;
-using Teltetia.Resource.Properties;
 
 namespace Teltetia.DataLayer.Database
 {

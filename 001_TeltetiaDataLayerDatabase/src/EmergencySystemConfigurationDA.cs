@@ -2,10 +2,8 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlServerCe;
 using Teltetia.Core;
-using Teltetia.Core.Utilities;
 using Teltetia.DataLayer.Database;
 using Teltetia.Devices;
-using Teltetia.Resource.Database.Properties;
 using Teltetia.Framework.ExceptionManagement;
 
 namespace Teltetia.DataLayer.Database

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.SqlServerCe;
 using Teltetia.Core;
-using Teltetia.Resource.Database.Properties;
 using Teltetia.Framework.ExceptionManagement;
 
 namespace Teltetia.DataLayer.Database {

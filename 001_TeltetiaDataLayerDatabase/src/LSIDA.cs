@@ -4,7 +4,7 @@ using System.Data.SqlServerCe;
 using System.Linq;
 using System.Text;
 using Teltetia.Core;
-using Teltetia.Database.Configuration;
+using Teltetia.Devices;
 using Teltetia.Framework.ExceptionManagement;
 
 namespace Teltetia.DataLayer.Database
@@ -117,10 +117,6 @@ namespace Teltetia.DataLayer.Database
                             var optionModuleType = (LSIOptionModuleType)optionModuleReader.GetInt32(optionModuleReader.GetOrdinal("OptionModuleType"));
                             switch (optionModuleType)
                             {
-                                // An LSI whose stored module type is None, or an unknown value, is
-                                // left without an option module.
-                                case LSIOptionModuleType.None:
-                                    break;
                                 case LSIOptionModuleType.IM16:
                                     IM16 im16 = new IM16();
                                     im16.PrimaryKey = optionModulePrimaryKey;
@@ -137,7 +133,7 @@ namespace Teltetia.DataLayer.Database
                                             // The inputs are already added to the collection in the IM16 object
                                             LSIInput input = im16.Inputs[i];
                                             input.OptionModule = im16;
-                                            input.InputType = LSIInputType.Input;
+                                            input.InputType = LSIInputType.IM16;
                                             input.PrimaryKey = inputReader.GetInt32(inputReader.GetOrdinal("IM16InputId"));
                                             input.Channel = inputReader.GetInt32(inputReader.GetOrdinal("Channel"));
                                             input.Name = !inputReader.IsDBNull(inputReader.GetOrdinal("Name")) ? inputReader.GetString(inputReader.GetOrdinal("Name")) : null;

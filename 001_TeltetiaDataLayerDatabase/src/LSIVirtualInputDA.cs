@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.Text;
 using Teltetia.Core;
-using Teltetia.Database.Configuration;
+using Teltetia.Devices;
 using Teltetia.Framework.ExceptionManagement;
 
 
@@ -23,7 +23,7 @@ namespace Teltetia.DataLayer.Database
                 while (reader.Read())
                 {
                     LSIInput input = new LSIInput();
-                    input.InputType = LSIInputType.VirtualInput;
+                    input.InputType = LSIInputType.Virtual;
                     input.PrimaryKey = reader.GetInt32(reader.GetOrdinal("LSIVirtualInputId"));
                     input.Channel = reader.GetInt32(reader.GetOrdinal("Channel"));
                     input.Name = !reader.IsDBNull(reader.GetOrdinal("Name")) ? reader.GetString(reader.GetOrdinal("Name")) : null;

@@ -1,5 +1,4 @@
 using Teltetia.Core;
-using Teltetia.Framework.Database;
 using Teltetia.Framework.Logging;
 using Teltetia.Network.Logging;
 using System;

@@ -5,10 +5,7 @@ using System.Data.Common;
 using System.Data.SqlServerCe;
 using System.Text;
 using Teltetia.Core;
-using Teltetia.Framework.Database;
-using Teltetia.Core.Utilities;
 using Teltetia.Framework.ExceptionManagement;
-using Teltetia.Resource.Database.Properties;
 
 namespace Teltetia.DataLayer.Database
 {
@@ -100,14 +97,14 @@ namespace Teltetia.DataLayer.Database
                         if (!dataReader.IsDBNull(dataReader.GetOrdinal("LUE"))) {
                             universe.ProjectInfo.LogViewerInfo.LiveUpdatesEnabled = dataReader.GetBoolean(dataReader.GetOrdinal("LUE"));
                         }
-                        universe.ProjectInfo.LogViewerInfo.Mode = Teltetia.Framework.Logging.FilterMode.Events;
+                        universe.ProjectInfo.LogViewerInfo.Mode = Teltetia.Framework.Logging.FilterMode.EventDate;
                         if (!dataReader.IsDBNull(dataReader.GetOrdinal("LogMode"))) {
                             string logModeString = dataReader.GetString(dataReader.GetOrdinal("LogMode"));
                             // Enum.Parse throws on a name that is not a member of the enum, so a
                             // stored value that does not parse aborts the load.
                             universe.ProjectInfo.LogViewerInfo.Mode = (Teltetia.Framework.Logging.FilterMode)Enum.Parse(typeof(Teltetia.Framework.Logging.FilterMode), logModeString);
                         }
-                        universe.ProjectInfo.LogViewerInfo.Window = Teltetia.Framework.Logging.TimeWindow.All;
+                        universe.ProjectInfo.LogViewerInfo.Window = Teltetia.Framework.Logging.TimeWindow.Today;
                         if (!dataReader.IsDBNull(dataReader.GetOrdinal("Window"))) {
                             string windowString = dataReader.GetString(dataReader.GetOrdinal("Window"));
                             universe.ProjectInfo.LogViewerInfo.Window = (Teltetia.Framework.Logging.TimeWindow)Enum.Parse(typeof(Teltetia.Framework.Logging.TimeWindow), windowString);

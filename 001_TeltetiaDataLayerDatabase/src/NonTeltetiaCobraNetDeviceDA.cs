@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlServerCe;
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.DataLayer.Database.Locale;
 using Teltetia.Framework.ExceptionManagement;
 
 namespace Teltetia.DataLayer.Database

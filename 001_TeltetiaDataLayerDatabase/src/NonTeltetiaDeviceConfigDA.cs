@@ -2,8 +2,6 @@ using System;
 using System.Data.SqlServerCe;
 using System.Xml;
 using Teltetia.Core;
-using Teltetia.Core.Extensions;
-using Teltetia.DataLayer.Database.Locale;
 using Teltetia.Framework.ExceptionManagement;
 
 namespace Teltetia.DataLayer.Database

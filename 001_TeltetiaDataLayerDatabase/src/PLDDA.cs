@@ -1,6 +1,5 @@
 using System.Data.SqlServerCe;
 using Teltetia.Core;
-using Teltetia.DataLayer.Database.Locale;
 using Teltetia.Framework.ExceptionManagement;
 
 namespace Teltetia.DataLayer.Database

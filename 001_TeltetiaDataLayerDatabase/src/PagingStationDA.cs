@@ -89,7 +89,7 @@ namespace Teltetia.DataLayer.Database
 
                 // FIXED writes the plain page code list with input key 0; any other mode writes
                 // the per-button assignments.
-                if (ds10.PageCodeAssignmentMode == PageCodeAssignmentModes.FIXED)
+                if (ds10.PageCodeAssignmentMode == PageCodeAssignmentModes.PageCodeBasedAssignment)
                     SavePageCodes(ds10, ds10.PageCodes);
                 else
                     SaveDevicePageCodes(ds10, ds10.ButtonBasedPageCodeAssignments);
@@ -98,7 +98,7 @@ namespace Teltetia.DataLayer.Database
 
                 // Emergency page codes follow the same mode as the normal page codes, so a FIXED
                 // station never writes button-based emergency rows.
-                if (ds10.PageCodeAssignmentMode == PageCodeAssignmentModes.FIXED)
+                if (ds10.PageCodeAssignmentMode == PageCodeAssignmentModes.PageCodeBasedAssignment)
                 {
                     foreach (EmergencyPageCode pageCode in ds10.EmergencyPageCodes)
                     {
@@ -127,7 +127,7 @@ namespace Teltetia.DataLayer.Database
             {
                 // DS4 stations are always saved as PRESET and always use per-button page code
                 // assignments.
-                SavePagingStation(world, ds4, PageCodeAssignmentModes.PRESET);
+                SavePagingStation(world, ds4, PageCodeAssignmentModes.ButtonBasedAssignment);
                 SaveDevicePageCodes(ds4, ds4.PageCodes);
                 SaveCommonData(ds4);
                 // Here the new emergency row key is written back into each assignment, unlike the
@@ -144,7 +144,7 @@ namespace Teltetia.DataLayer.Database
             foreach (WS4 ws4 in world.WS4s)
             {
                 // WS4 stations follow the same PRESET-only path as DS4.
-                SavePagingStation(world, ws4, PageCodeAssignmentModes.PRESET);
+                SavePagingStation(world, ws4, PageCodeAssignmentModes.ButtonBasedAssignment);
                 SaveDevicePageCodes(ws4, ws4.PageCodes);
                 SaveCommonData(ws4);
                 foreach (DeviceEmergencyPageCode pageCode in ws4.EmergencyPageCodes)
@@ -162,14 +162,14 @@ namespace Teltetia.DataLayer.Database
                 // codes and emergency codes.
                 SavePagingStation(world, ws10, ws10.PageCodeAssignmentMode);
 
-                if (ws10.PageCodeAssignmentMode == PageCodeAssignmentModes.FIXED)
+                if (ws10.PageCodeAssignmentMode == PageCodeAssignmentModes.PageCodeBasedAssignment)
                     SavePageCodes(ws10, ws10.PageCodes);
                 else
                     SaveDevicePageCodes(ws10, ws10.ButtonBasedPageCodeAssignments);
 
                 SaveCommonData(ws10);
 
-                if (ws10.PageCodeAssignmentMode == PageCodeAssignmentModes.FIXED)
+                if (ws10.PageCodeAssignmentMode == PageCodeAssignmentModes.PageCodeBasedAssignment)
                 {
                     foreach (EmergencyPageCode pageCode in ws10.EmergencyPageCodes)
                     {

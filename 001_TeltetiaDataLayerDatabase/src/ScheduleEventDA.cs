@@ -32,7 +32,7 @@ namespace Teltetia.DataLayer.Database
                 // row is written.
                 switch (scheduleEvent.EventType)
                 {
-                    case ScheduleEventType.BackgroundMusic:
+                    case ScheduleEventType.Background:
                         // The cast uses "as", so an object whose EventType does not match its
                         // class gives null here and fails on the next line.
                         BackgroundEvent backgroundEvent = scheduleEvent as BackgroundEvent;
@@ -56,7 +56,7 @@ namespace Teltetia.DataLayer.Database
                         }
                         break;
 
-                    case ScheduleEventType.DigitalOutput:
+                    case ScheduleEventType.ControlHandle:
                         ControlHandleEvent digitalOutputEvent = scheduleEvent as ControlHandleEvent;
 
                         // The enum values are stored as ints, and the load step casts them back.
@@ -558,10 +558,10 @@ namespace Teltetia.DataLayer.Database
 
             switch (eventType)
             {
-                case ScheduleEventType.BackgroundMusic:
+                case ScheduleEventType.Background:
                     scheduleEvent = new BackgroundEvent();
                     break;
-                case ScheduleEventType.DigitalOutput:
+                case ScheduleEventType.ControlHandle:
                     ControlHandleEvent controlHandleEvent = new ControlHandleEvent();
                     scheduleEvent = controlHandleEvent;
                     break;
@@ -675,7 +675,7 @@ namespace Teltetia.DataLayer.Database
             {
                 switch (eventType)
                 {
-                    case ScheduleEventType.BackgroundMusic:
+                    case ScheduleEventType.Background:
                         BackgroundEvent backgroundEvent = scheduleEvent as BackgroundEvent;
                         // The list is replaced with a fresh one, so any zones the new object had
                         // beforehand are dropped.
@@ -722,7 +722,7 @@ namespace Teltetia.DataLayer.Database
                             }
                         }
                         break;
-                    case ScheduleEventType.DigitalOutput:
+                    case ScheduleEventType.ControlHandle:
                         ControlHandleEvent digitalOutputEvent  = scheduleEvent as ControlHandleEvent;
 
                         digitalOutputEvent.ScheduleEventIdKey =

@@ -17,14 +17,14 @@ namespace Teltetia.DataLayer.Database
       {
         foreach (var tts1 in world.TTS1s)
         {
-          tts1.NurseCallCommunicationsSettings.BaudRate = Devices.BaudRate.BaudRate_9600;
+          tts1.NurseCallCommunicationsSettings.BaudRate = Devices.BaudRate.Baud9600;
           tts1.NurseCallCommunicationsSettings.StopBits = System.IO.Ports.StopBits.One;
           tts1.NurseCallCommunicationsSettings.Parity = System.IO.Ports.Parity.None;
-          tts1.NurseCallCommunicationsSettings.DataBits = Devices.DataBits.EightBits;
+          tts1.NurseCallCommunicationsSettings.DataBits = Devices.DataBits.Eight;
           tts1.NurseCallCommunicationsSettings.RtsEnable = true;
           tts1.NurseCallCommunicationsSettings.DtrEnable = true;
           tts1.NurseCallCommunicationsSettings.FlowControl = System.IO.Ports.Handshake.RequestToSend;
-          tts1.NurseCallCommunicationsSettings.NurseCallProtocol = Devices.NurseCallProtocol.Rauland;
+          tts1.NurseCallCommunicationsSettings.NurseCallProtocol = Devices.NurseCallProtocol.RaulandResponder;
           tts1.NurseCallCommunicationsSettings.RaulandAreaFieldWidth = 5;
           tts1.NurseCallCommunicationsSettings.RaulandLegacyMode = false;
           tts1.NurseCallCommunicationsSettings.PassiveModeEnable = false;

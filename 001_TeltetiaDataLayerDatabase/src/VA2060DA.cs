@@ -84,7 +84,7 @@ namespace Teltetia.DataLayer.Database
                     ExtractVA2060DetailsFromDataReader(world, reader, amp);
                     // Links are restored only in Peer mode. A FailoverPrimaryKey on an amp in any
                     // other mode is ignored.
-                    if (amp.FailoverMode == AmplifierFailoverMode.Peer && !reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey")))
+                    if (amp.FailoverMode == AmplifierFailoverMode.Chassis && !reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey")))
                     {
                         int failoverPrimaryKey = reader.GetInt32(reader.GetOrdinal("FailoverPrimaryKey"));
                         VA2060 failoverAmp = null;

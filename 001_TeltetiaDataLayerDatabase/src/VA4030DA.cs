@@ -112,7 +112,7 @@ namespace Teltetia.DataLayer.Database
 
                         // A stored failover key is followed only in Full failover mode; in any
                         // other mode the link is dropped even if the column is set.
-                        if ((amp.FailoverMode == Teltetia.Devices.AmplifierFailoverMode.Full) && !reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey")))
+                        if ((amp.FailoverMode == Teltetia.Devices.AmplifierFailoverMode.Chassis) && !reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey")))
                         {
                             int failoverPrimaryKey = reader.GetInt32(reader.GetOrdinal("FailoverPrimaryKey"));
                             VA4030 secondaryVa4030 = null;

@@ -5,7 +5,6 @@ using System.Text;
 using Teltetia.Framework.ExceptionManagement;
 using System.Data.SqlServerCe;
 using Teltetia.Core;
-using Teltetia.Core.DataTransferObjects;
 
 namespace Teltetia.DataLayer.Database
 {
@@ -107,7 +106,7 @@ namespace Teltetia.DataLayer.Database
                         ExtractVA4300CVDetailsFromDataReader(world, reader, amp);
                         // The pairing is restored only when the mode is RedundantAmplifier. A
                         // stored FailoverPrimaryKey is ignored in any other mode.
-                        if (amp.FailoverMode == Devices.AmplifierFailoverMode.RedundantAmplifier && !reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey")))
+                        if (amp.FailoverMode == Devices.AmplifierFailoverMode.Chassis && !reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey")))
                         {
                             int failoverPrimaryKey = reader.GetInt32(reader.GetOrdinal("FailoverPrimaryKey"));
                             VA4300CV amp2 = null;

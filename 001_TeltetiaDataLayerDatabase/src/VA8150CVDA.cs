@@ -102,7 +102,7 @@ namespace Teltetia.DataLayer.Database
                         ExtractVA8150CVDetailsFromDataReader(world, reader, primaryAmp);
 
                         // Now see if this VA8150CV has a failover VA8150CV.
-                        if (primaryAmp.FailoverMode == AmplifierFailoverMode.FailoverAmplifier && !reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey")))
+                        if (primaryAmp.FailoverMode == AmplifierFailoverMode.Chassis && !reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey")))
                         {
                             // FailoverPrimaryKey holds the PrimaryKey of the secondary row, but it
                             // is passed to Get, whose query filters on DeviceId.

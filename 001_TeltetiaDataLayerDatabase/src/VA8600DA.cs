@@ -108,7 +108,7 @@ namespace Teltetia.DataLayer.Database
 
                         // The backup link is followed only in Full mode, and only when BackupNAPId
                         // is not NULL.
-                        if ((nap.FailoverMode == Teltetia.Devices.AmplifierFailoverMode.Full) && !reader.IsDBNull(reader.GetOrdinal("BackupNAPId")))
+                        if ((nap.FailoverMode == Teltetia.Devices.AmplifierFailoverMode.Chassis) && !reader.IsDBNull(reader.GetOrdinal("BackupNAPId")))
                         {
                             int failoverPrimaryKey = reader.GetInt32(reader.GetOrdinal("BackupNAPId"));
                             VA8600 secondaryVa8600 = null;

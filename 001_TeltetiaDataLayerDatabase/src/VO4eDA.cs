@@ -126,7 +126,7 @@ namespace Teltetia.DataLayer.Database
                         ExtractVO4eDetailsFromDataReader(world, reader, vo4e);
 
                         // Check if vo4e is an failover and add it to the config object.
-                        if ((vo4e.FailoverMode == AmplifierFailoverMode.Failover) 
+                        if ((vo4e.FailoverMode == AmplifierFailoverMode.Chassis) 
                             && (!reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey"))))
                         {                                
                             // Get the details for the failover

@@ -6,7 +6,6 @@ using System.Data.SqlServerCe;
 using Teltetia.Core;
 using Teltetia.Framework.ExceptionManagement;
 using Teltetia.Resource;
-using Teltetia.Network.VoiceProcessing;
 
 namespace Teltetia.DataLayer.Database
 {

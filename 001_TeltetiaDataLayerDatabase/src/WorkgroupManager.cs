@@ -171,6 +171,14 @@ namespace Teltetia.DataLayer.Database
             UserDA.Insert(user.UserName, user.Password, rolePrimaryKeys);
         }
 
+        /// <summary>
+        /// Writes the role with links to the given features and returns its new key.
+        /// </summary>
+        public int AddRole(string roleName, int[] featurePrimaryKeys)
+        {
+            return RoleDA.Insert(roleName, featurePrimaryKeys);
+        }
+
         public void UpdateUser(User user)
         {
             UserDA.Update(user.UserId, user.UserName, user.Password, GetRoleIds(user));

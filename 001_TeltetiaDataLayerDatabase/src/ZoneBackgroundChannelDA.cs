@@ -62,7 +62,7 @@ namespace Teltetia.DataLayer.Database
                             case InputChannelSourceTypes.CobraNet:
                                 backgroundDestination = new ZoneBackgroundChannelFromCobraNet();
                                 break;
-                            case InputChannelSourceTypes.Teltetia:
+                            case InputChannelSourceTypes.Analog:
                                 backgroundDestination = new ZoneBackgroundChannelFromTeltetia();
                                 break;
                         }

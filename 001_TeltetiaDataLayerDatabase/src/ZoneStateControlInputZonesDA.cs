@@ -1,10 +1,8 @@
 using System.Data.SqlServerCe;
 using Teltetia.Core;
-using Teltetia.Core.Xml.Configuration;
 using Teltetia.Devices;
 using Teltetia.Framework.ExceptionManagement;
 using Teltetia.Network;
-using Teltetia.Resource.Properties;
 
 namespace Teltetia.DataLayer.Database
 {
