@@ -21,8 +21,8 @@ namespace Teltetia.BusinessLayer
             cInput.ChannelNumber = channelNumber;
             cInput.Name = string.Format("{0} {1}", Resources.IdControlInput, channelNumber);
             cInput.Description = string.Format("{0} {1}", Resources.IdControlInput, channelNumber);
-            cInput.LogicLevel = DigitalControlInputThresholdLevels.Cmos;
-            cInput.ActiveState = DigitalControlInputActiveLogicStates.Open;
+            cInput.LogicLevel = DigitalControlInputThresholdLevels.TTL;
+            cInput.ActiveState = DigitalControlInputActiveLogicStates.High;
             return cInput;
         }
         /// <summary>
@@ -37,7 +37,7 @@ namespace Teltetia.BusinessLayer
             cInput.Name = string.Format("{0} {1}", Resources.IdControlInput, channelNumber);
             cInput.Description = string.Format("{0} {1}", Resources.IdControlInput, channelNumber);
             cInput.StepSize = 0;
-            cInput.InputActionType = ControlInputModes.Event;
+            cInput.InputActionType = ControlInputModes.ADC;
             // The 76 and 178 thresholds below both fall inside this range, with the low threshold
             // kept under the high one.
             cInput.RangeMin = 0;
@@ -57,8 +57,8 @@ namespace Teltetia.BusinessLayer
             output.ChannelNumber = channelNumber;
             output.Name = string.Format("{0} {1}", Resources.IdControlOutput, channelNumber);
             output.Description = string.Format("{0} {1}", Resources.IdControlOutput, channelNumber);
-            output.OutputType = ControlOutputType.Latched;
-            output.OutputActionType = ControlOutputActionType.GeneralClaim;
+            output.OutputType = ControlOutputType.Digital;
+            output.OutputActionType = ControlOutputActionType.StaticHigh;
             output.PulseTime = 500;
             return output;
         }
@@ -81,9 +81,9 @@ namespace Teltetia.BusinessLayer
             inputChannel.CompLimiterSoftKnee = false;
             inputChannel.Description = Resources.IdInputChannel;
             inputChannel.ChannelNumber = channelNumber;
-            inputChannel.InputChannelType = InputChannelType.ContinuousSymmetrical;
+            inputChannel.InputChannelType = InputChannelType.User;
             inputChannel.InputGainTrim = inputGainTrim;
-            inputChannel.InputLevelType = InputLevelType.MicLevel;
+            inputChannel.InputLevelType = InputLevelType.MicLine;
             inputChannel.Name = string.Format("{0} {1}", Resources.IdInputChannel, channelNumber);
             inputChannel.FinalLevelTrim = 0;
             // The bundle channel defaults to the channel's own number, so input N maps to bundle
@@ -101,7 +101,7 @@ namespace Teltetia.BusinessLayer
                 // Add 5 biquad EQ's
                 DeviceBiquadEq biquadEq = new DeviceBiquadEq();
                 biquadEq.Order = BiquadEqOrders.Second;
-                biquadEq.Type = BiquadEqTypes.NotUsed;
+                biquadEq.Type = BiquadEqTypes.Parametric;
                 biquadEq.Frequency = 1000;
                 biquadEq.Gain = 0;
                 biquadEq.FilterNumber = (byte)(x + 1);
@@ -131,7 +131,7 @@ namespace Teltetia.BusinessLayer
             outputChannel.CompLimiterEnabled = false;
             outputChannel.CompLimiterThreshold = 0;
             outputChannel.PreDelay = 0;
-            outputChannel.OutputType = OutputChannelTypeValue.Speaker;
+            outputChannel.OutputType = OutputChannelTypeValue.Smart;
             outputChannel.FinalLevelTrim = 0;
             // Zone, failover channel and emergency zone start unassigned and must be linked
             // separately.
@@ -162,24 +162,24 @@ namespace Teltetia.BusinessLayer
             outputChannel.PostDelayEnabled = false;
 
             // Default Output Hardware Settings
-            outputChannel.OutputSensitivity = OutputSensitivityType.FortyVolts;
-            outputChannel.PowerLevel = AmplifierPowerLevels.Off;
+            outputChannel.OutputSensitivity = OutputSensitivityType.Unity;
+            outputChannel.PowerLevel = AmplifierPowerLevels.Invalid;
 
             outputChannel.FailoverChannel = null;
             outputChannel.EmergencyZone = null;
             outputChannel.PostDelayUnit = DelayTableUnit.Metres;
             outputChannel.EldCount = 0;
-            outputChannel.ELDType = ELDType.Normal;
-            outputChannel.Impedance = AmplifierImpedances.Mono;
+            outputChannel.ELDType = ELDType.ELDs;
+            outputChannel.Impedance = AmplifierImpedances.EightOhms;
             outputChannel.PerformANC = false;
             outputChannel.Gain = 0;
-            outputChannel.OutputChannelType = AudioOutputChannelTypes.Analog;
-            outputChannel.ClusterElement = ClusterElements.None;
+            outputChannel.OutputChannelType = AudioOutputChannelTypes.Channel;
+            outputChannel.ClusterElement = ClusterElements.LF;
             outputChannel.PageActiveRelayPriority = 0;
             // The low and high crossover halves are told apart by Id and CrossoverSubType: 0 is
             // the low half and 1 is the high half. Both start disabled at 1000.
             outputChannel.CrossOverLow = new DeviceCrossover();
-            outputChannel.CrossOverLow.CrossoverType = CrossoverEqTypes.LinkwitzRiley;
+            outputChannel.CrossOverLow.CrossoverType = CrossoverEqTypes.LinkwitzRiley4;
             outputChannel.CrossOverLow.CrossoverFrequency = 1000;
             outputChannel.CrossOverLow.CrossoverSubType = (byte)0;
             outputChannel.CrossOverLow.CrossoverEnabled = false;
@@ -188,7 +188,7 @@ namespace Teltetia.BusinessLayer
             // This object is separate from CrossOverLow, so editing one half never changes the
             // other.
             outputChannel.CrossOverHigh = new DeviceCrossover();
-            outputChannel.CrossOverHigh.CrossoverType = CrossoverEqTypes.LinkwitzRiley;
+            outputChannel.CrossOverHigh.CrossoverType = CrossoverEqTypes.LinkwitzRiley4;
             outputChannel.CrossOverHigh.CrossoverFrequency = 1000;
             outputChannel.CrossOverHigh.CrossoverSubType = (byte)1;
             outputChannel.CrossOverHigh.CrossoverEnabled = false;
@@ -201,7 +201,7 @@ namespace Teltetia.BusinessLayer
                 // Add 5 biquad EQ's
                 DeviceBiquadEq biquadEq = new DeviceBiquadEq();
                 biquadEq.Order = BiquadEqOrders.Second;
-                biquadEq.Type = BiquadEqTypes.NotUsed;
+                biquadEq.Type = BiquadEqTypes.Parametric;
                 biquadEq.Frequency = 1000;
                 biquadEq.Gain = 0;
                 biquadEq.FilterNumber = (byte)(x + 1);
@@ -216,7 +216,7 @@ namespace Teltetia.BusinessLayer
                 // Add 8 biquad EQ's
                 DeviceBiquadEq biquadEq = new DeviceBiquadEq();
                 biquadEq.Order = BiquadEqOrders.Second;
-                biquadEq.Type = BiquadEqTypes.NotUsed;
+                biquadEq.Type = BiquadEqTypes.Parametric;
                 biquadEq.Frequency = 1000;
                 biquadEq.Gain = 0;
                 biquadEq.FilterNumber = (byte)(x + 1);

@@ -150,9 +150,9 @@ namespace Teltetia.BusinessLayer
             universe.ProjectCreationTime = DateTime.Now;
             universe.ConfigChangeMade = false;
             universe.LiveControlChangeMade = false;
-            universe.DefaultDownlinkQuality = LinkQuality.Good;
-            universe.DefaultUplinkQuality = LinkQuality.Good;
-            universe.DefaultLinkQuality = LinkQuality.Good;
+            universe.DefaultDownlinkQuality = LinkQuality.High;
+            universe.DefaultUplinkQuality = LinkQuality.High;
+            universe.DefaultLinkQuality = LinkQuality.High;
             universe.EmergencyPriorityThreshold = DefaultEmergencyPriorityThreshold;
             Byte[] macAddressAsAScii = System.Text.Encoding.ASCII.GetBytes(macAddress);
             // The source machine id is the CRC32 of the MAC address text as ASCII, so the same MAC
@@ -167,9 +167,9 @@ namespace Teltetia.BusinessLayer
             world.TimeZone = WindowsToLinuxTimeZoneMapping.GetUbuntuTimeZoneThatMatches(TimeZoneInfo.Local);
             world.NtpServerAddress = defaultWorldNtpServer;
             world.SystemMuteText = defaultSystemMuteText;
-            world.UplinkQuality = LinkQuality.VeryGood;
-            world.DownlinkQuality = LinkQuality.VeryGood;
-            world.LinkQuality = LinkQuality.VeryGood;
+            world.UplinkQuality = LinkQuality.High;
+            world.DownlinkQuality = LinkQuality.High;
+            world.LinkQuality = LinkQuality.High;
             // The cast truncates the setting to a byte, so a MaxZoneID above 255 wraps around.
             world.MaxZoneId = (byte)SystemLimits.MaxZoneId;
 

@@ -54,7 +54,7 @@ namespace Teltetia.BusinessLayer
         }
 
         /// <summary>
-        /// Collects the role's feature keys but passes nothing to the manager.
+        /// Writes the role with links to its features; the role takes the new key.
         /// </summary>
         public static void AddRole(Role role)
         {
@@ -64,6 +64,7 @@ namespace Teltetia.BusinessLayer
                 pks[i] = role.SecuredFeatures[i].PrimaryKey;
             }
 
+            role.PrimaryKey = manager.AddRole(role.RoleName, pks);
         }
 
         public static User Authenticate(string userName, string password)

@@ -33,7 +33,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             // cleared.
             if (item.LogicEvent != null && !ResolveLogicEvent(item.LogicEventType, item.LogicEvent, hardwareDevice.World))
             {
-                item.AssignEvent(LogicInputEventType.Unassigned, null);
+                item.AssignEvent(LogicInputEventType.None, null);
             }
         }
 
@@ -47,7 +47,7 @@ namespace Teltetia.BusinessLayer.Clipboard
 
             if (item.LogicEvent != null && !ResolveLogicEvent(item.LogicEventType, item.LogicEvent, world))
             {
-                item.AssignEvent(LogicInputEventType.Unassigned, null);
+                item.AssignEvent(LogicInputEventType.None, null);
             }
         }
 
@@ -105,7 +105,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         {
             // Only device-backed channels are looked up by device type, id and channel id. Other
             // source kinds keep their reference as is.
-            if (userInputLogicEvent.InputChannel != null && userInputLogicEvent.InputChannel.SourceType == InputChannelSourceTypes.DeviceAudioInputChannel)
+            if (userInputLogicEvent.InputChannel != null && userInputLogicEvent.InputChannel.SourceType == InputChannelSourceTypes.Analog)
             {
                 userInputLogicEvent.InputChannel = world.FindAudioInputChannel(userInputLogicEvent.InputChannel.DeviceTypeId.DeviceType,
                     userInputLogicEvent.InputChannel.DeviceTypeId.DeviceId, userInputLogicEvent.InputChannel.UniqueChannelId);
@@ -130,7 +130,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         {
             if (zoneStateLogicEvent.BackgroundSource != null)
             {
-                if (zoneStateLogicEvent.BackgroundSource.SourceType == InputChannelSourceTypes.DeviceAudioInputChannel)
+                if (zoneStateLogicEvent.BackgroundSource.SourceType == InputChannelSourceTypes.Analog)
                 {
                     zoneStateLogicEvent.BackgroundSource = world.FindAudioInputChannel(zoneStateLogicEvent.BackgroundSource.DeviceTypeId.DeviceType,
                         zoneStateLogicEvent.BackgroundSource.DeviceTypeId.DeviceId, zoneStateLogicEvent.BackgroundSource.UniqueChannelId);
@@ -182,7 +182,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 controlHandleLogicEvent.ControlHandle = world.FindControlHandleByHandleId(controlHandleLogicEvent.ControlHandle.HandleId);
                 if (controlHandleLogicEvent.ControlHandle != null)
                 {
-                    if (controlHandleLogicEvent.ControlHandle.InputSource == ControlHandleInputSource.SolanaVgc)
+                    if (controlHandleLogicEvent.ControlHandle.InputSource == ControlHandleInputSource.SchedulerVTP)
                     {
                         if (!Teltetia.BusinessLayer.Managers.ControlHandleManager.IsControlHandleUsed(controlHandleLogicEvent.ControlHandle, true, hardwareDevice))
                         {
@@ -207,7 +207,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 {
                     // A recorded-message selection needs a page code that is a recorded
                     // announcement.
-                    if (logicEventType == LogicInputEventType.SinkSelectRecordedMessage && !pageCode.IsRecordedAnnouncement)
+                    if (logicEventType == LogicInputEventType.PreRecordedPageCode && !pageCode.IsRecordedAnnouncement)
                     {
                         // Can't select a PageCode to start a non-recorded message.                        
                         pageCode = null;
@@ -215,7 +215,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 }
                 else
                 {
-                    if (logicEventType == LogicInputEventType.Paging && Teltetia.BusinessLayer.Managers.LogicEventManager.IsUserSuppliedPagingEvent(pageCodeLogicEvent) && world.PageCodes.Count > 0)
+                    if (logicEventType == LogicInputEventType.PageCode && Teltetia.BusinessLayer.Managers.LogicEventManager.IsUserSuppliedPagingEvent(pageCodeLogicEvent) && world.PageCodes.Count > 0)
                     {
                         // Live paging allows any PageCode number.
                         pageCode = pageCodeLogicEvent.PageCode;

@@ -20,14 +20,14 @@ namespace Teltetia.BusinessLayer.Clipboard
 
             // These four event types are kept only on VO8 devices. Elsewhere they are cleared
             // before the event-specific checks below.
-            if (hardwareDevice.DeviceType != DeviceType.VO8)
+            if (hardwareDevice.DeviceType != DeviceType.VO4)
             {
-                if (item.LogicEventType == LogicOutputEventType.ControlHandleActive ||
-                    item.LogicEventType == LogicOutputEventType.EmergencyAnnouncementSelection ||
-                    item.LogicEventType == LogicOutputEventType.EmergencyMessageStatus ||
+                if (item.LogicEventType == LogicOutputEventType.ChannelActive ||
+                    item.LogicEventType == LogicOutputEventType.BarrierGatewayFault ||
+                    item.LogicEventType == LogicOutputEventType.SystemTrouble ||
                     item.LogicEventType == LogicOutputEventType.PagingActivity)
                 {
-                    item.AssignEvent(LogicOutputEventType.Unassigned, null);
+                    item.AssignEvent(LogicOutputEventType.None, null);
                 }
             }
 
@@ -38,7 +38,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             {
                 if (!ResolveControlHandleControlOutput(controlHandleLogicEvent, hardwareDevice.World))
                 {
-                    item.AssignEvent(LogicOutputEventType.Unassigned, null);
+                    item.AssignEvent(LogicOutputEventType.None, null);
                 }
             }
             else
@@ -48,7 +48,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 {
                     if (!ResolvePageCodeControlOutput(pageCodeZoneLogicEvent, hardwareDevice.World))
                     {
-                        item.AssignEvent(LogicOutputEventType.Unassigned, null);
+                        item.AssignEvent(LogicOutputEventType.None, null);
                     }
                 }
                 else
@@ -58,7 +58,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                     {
                         if (!ResolveEmergencyMessageControlOutput(emergencyMessageLogicEvent, hardwareDevice.World))
                         {
-                            item.AssignEvent(LogicOutputEventType.Unassigned, null);
+                            item.AssignEvent(LogicOutputEventType.None, null);
                         }
                     }
                     else
@@ -68,7 +68,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                         {
                             if (!ResolvePagingActivityControlOutput(pagingActivityLogicEvent, hardwareDevice, item.ChannelNumber))
                             {
-                                item.AssignEvent(LogicOutputEventType.Unassigned, null);
+                                item.AssignEvent(LogicOutputEventType.None, null);
                             }
                         }
                     }
@@ -82,7 +82,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             {
                 controlHandleLogicEvent.ControlHandle = world.FindControlHandleByHandleId(controlHandleLogicEvent.ControlHandle.HandleId);
                 // Outputs may only follow SolanaVgc handles. Any other source is dropped.
-                if (controlHandleLogicEvent.ControlHandle != null && controlHandleLogicEvent.ControlHandle.InputSource != ControlHandleInputSource.SolanaVgc)
+                if (controlHandleLogicEvent.ControlHandle != null && controlHandleLogicEvent.ControlHandle.InputSource != ControlHandleInputSource.SchedulerVTP)
                 {
                     controlHandleLogicEvent.ControlHandle = null;
                 }
@@ -184,7 +184,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 }
                 return pagingActivityLogicEvent.DeviceTypeId != DeviceTypeId.Empty && success;
             }
-            else if (pagingActivityLogicEvent.PagingActivitySource == PagingActivitySource.Output && targetDevice.DeviceType == DeviceType.VO4)
+            else if (pagingActivityLogicEvent.PagingActivitySource == PagingActivitySource.AudioOutput && targetDevice.DeviceType == DeviceType.VO4)
             {
                 // Channel numbers are 1-based. Channel 1 maps to OutputChannels[0]. A channel
                 // number of 0 or out of range throws.

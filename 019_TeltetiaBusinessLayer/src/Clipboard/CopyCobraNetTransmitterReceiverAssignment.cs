@@ -17,7 +17,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         {
             switch (sourceType)
             {
-                case CobraNetTransmitterType.BackgroundInput:
+                case CobraNetTransmitterType.CobraNetBackgroundInput:
                 {
                     TransmitterForCobraNetBackgroundInput sourceBackgroundInput = source as TransmitterForCobraNetBackgroundInput;
                     CobraNetBackgroundInput backgroundInput = null;
@@ -63,7 +63,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                     }
                     return new TransmitterForLocalCobraNetInput(device);
                 }
-                case CobraNetTransmitterType.VI8Driver:
+                case CobraNetTransmitterType.VI8CobraNetInput:
                 {
                     TransmitterForVI8CobraNetInput sourceVI8Driver = source as TransmitterForVI8CobraNetInput;
                     VI8 device = null;
@@ -77,7 +77,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                     }
                     return new TransmitterForVI8CobraNetInput(bundleIndex, device);
                 }
-                case CobraNetTransmitterType.VoiceOutOfSpecBundle:
+                case CobraNetTransmitterType.NonTeltetiaBundle:
                 {
                     TransmitterForNonTeltetiaBundle sourceVoiceOutOfSpecBundle = source as TransmitterForNonTeltetiaBundle;
                     NonTeltetiaBundle bundle = null;
@@ -100,7 +100,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         {
             switch (sourceType)
             {
-                case CobraNetReceiverType.LocalCobraNetOutput:
+                case CobraNetReceiverType.CobraNetOutput:
                 {
                     ReceiverForCobraNetOutput sourceLocalCobraNetOutput = source as ReceiverForCobraNetOutput;
                     HardwareDevice device = null;
@@ -121,7 +121,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                     }
                     return new ReceiverForCobraNetOutput(device);
                 }
-                case CobraNetReceiverType.VoiceOutOfSpecBundle:
+                case CobraNetReceiverType.NonTeltetiaBundle:
                 {
                     ReceiverForNonTeltetiaBundle sourceVoiceOutOfSpecBundle = source as ReceiverForNonTeltetiaBundle;
                     NonTeltetiaBundle bundle = null;

@@ -35,28 +35,28 @@ namespace Teltetia.BusinessLayer.Clipboard
             target.Name = source.Name;
             target.Description = source.Description;
 
-            if (source.ActiveState == DigitalControlInputActiveLogicStates.ActiveHigh)
+            if (source.ActiveState == DigitalControlInputActiveLogicStates.High)
             {
-                target.InputActionType = ControlInputModes.PushOn;
+                target.InputActionType = ControlInputModes.BistableActiveHigh;
             }
-            else if (source.ActiveState == DigitalControlInputActiveLogicStates.ActiveLow)
+            else if (source.ActiveState == DigitalControlInputActiveLogicStates.Low)
             {
-                target.InputActionType = ControlInputModes.PushOff;
+                target.InputActionType = ControlInputModes.BistableActiveLow;
             }
-            else if (source.ActiveState == DigitalControlInputActiveLogicStates.Edge)
+            else if (source.ActiveState == DigitalControlInputActiveLogicStates.ToggleHigh)
             {
                 // For edge triggering at the Switch threshold level, InputActionType is not set
                 // and keeps its previous value. The Bothedge case below does the same.
-                if (source.LogicLevel != DigitalControlInputThresholdLevels.Switch)
+                if (source.LogicLevel != DigitalControlInputThresholdLevels.ContactClosure)
                 {
-                    target.InputActionType = ControlInputModes.Momentary;
+                    target.InputActionType = ControlInputModes.ToggleActiveHigh;
                 }
             }
-            else if (source.ActiveState == DigitalControlInputActiveLogicStates.Bothedge)
+            else if (source.ActiveState == DigitalControlInputActiveLogicStates.ToggleLow)
             {
-                if (source.LogicLevel != DigitalControlInputThresholdLevels.Switch)
+                if (source.LogicLevel != DigitalControlInputThresholdLevels.ContactClosure)
                 {
-                    target.InputActionType = ControlInputModes.Alternating;
+                    target.InputActionType = ControlInputModes.ToggleActiveLow;
                 }
             }
 

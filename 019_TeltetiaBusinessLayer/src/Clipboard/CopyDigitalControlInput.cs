@@ -41,21 +41,21 @@ namespace Teltetia.BusinessLayer.Clipboard
         {
             target.Name = source.Name;
             target.Description = source.Description;
-            if (source.InputActionType == ControlInputModes.Momentary)
-                target.ActiveState = DigitalControlInputActiveLogicStates.Momentary;
-            else if (source.InputActionType == ControlInputModes.Toggle)
-                target.ActiveState = DigitalControlInputActiveLogicStates.Toggle;
-            else if (source.InputActionType == ControlInputModes.NormallyOpen)
+            if (source.InputActionType == ControlInputModes.ToggleActiveHigh)
+                target.ActiveState = DigitalControlInputActiveLogicStates.ToggleHigh;
+            else if (source.InputActionType == ControlInputModes.ToggleActiveLow)
+                target.ActiveState = DigitalControlInputActiveLogicStates.ToggleLow;
+            else if (source.InputActionType == ControlInputModes.BistableActiveHigh)
             {
                 // While the threshold level is High, the normally-open and normally-closed modes
                 // leave the active state unchanged.
-                if (target.LogicLevel != DigitalControlInputThresholdLevels.High)
-                    target.ActiveState = DigitalControlInputActiveLogicStates.NormallyOpen;
+                if (target.LogicLevel != DigitalControlInputThresholdLevels.HighRange)
+                    target.ActiveState = DigitalControlInputActiveLogicStates.High;
             }
-            else if (source.InputActionType == ControlInputModes.NormallyClosed)
+            else if (source.InputActionType == ControlInputModes.BistableActiveLow)
             {
-                if (target.LogicLevel != DigitalControlInputThresholdLevels.High)
-                    target.ActiveState = DigitalControlInputActiveLogicStates.NormallyClosed;
+                if (target.LogicLevel != DigitalControlInputThresholdLevels.HighRange)
+                    target.ActiveState = DigitalControlInputActiveLogicStates.Low;
             }
 
             if (source.LogicEvent != null)

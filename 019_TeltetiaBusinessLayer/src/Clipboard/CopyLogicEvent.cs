@@ -1,5 +1,4 @@
 using Teltetia.Core;
-using Teltetia.Core.Extensions;
 using Teltetia.Devices;
 
 namespace Teltetia.BusinessLayer.Clipboard
@@ -38,7 +37,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 case LogicInputEventType.PageCode:
                 // ExecuteAction events are stored as PageCodeLogicEvent too, so both types share
                 // this copy path.
-                case LogicInputEventType.ExecuteAction:
+                case LogicInputEventType.PreRecordedPageCode:
                     PageCodeLogicEvent pageCodeLogicEvent = source as PageCodeLogicEvent;
 
                     PageCode pageCode = null;
@@ -48,7 +47,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                     }
 
                     return new PageCodeLogicEvent(pageCode);
-                case LogicInputEventType.UserAudio:
+                case LogicInputEventType.UserInput:
                     UserInputLogicEvent userInputLogicEvent = source as UserInputLogicEvent;
                     CopyDeviceAudioInputChannel copy = new CopyDeviceAudioInputChannel();
                     DeviceAudioInputChannel inputChannel = null;
@@ -125,7 +124,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                     copiedZoneStateEvent.ZoneMuteEnabled = zoneStateLogicEvent.ZoneMuteEnabled;
 
                     return copiedZoneStateEvent;
-                case LogicInputEventType.Fault:
+                case LogicInputEventType.EmergencyFault:
                     EmergencyFaultLogicEvent faultEvent = source as EmergencyFaultLogicEvent;
                     // Only the fault type is carried over. The event holds nothing else to copy.
                     return new EmergencyFaultLogicEvent(faultEvent.FaultType);
@@ -239,7 +238,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                         UseEmergencyMessagePriority = pagingActivityLogicEvent.UseEmergencyMessagePriority
                     };
 
-                case LogicOutputEventType.PageCodeZone:
+                case LogicOutputEventType.PageCode:
                     PageCodeZoneLogicEvent pageCodeZoneLogicEvent = (PageCodeZoneLogicEvent)source;
                     if (pageCodeZoneLogicEvent.PageCode != null)
                     {

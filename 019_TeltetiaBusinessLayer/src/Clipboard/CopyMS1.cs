@@ -82,9 +82,8 @@ namespace Teltetia.BusinessLayer.Clipboard
             target.UseDedicatedLiveInterworldPagingPort = Source.UseDedicatedLiveInterworldPagingPort;
             target.NumberOfPlaybackChannels = Source.NumberOfPlaybackChannels;
 
-            // The bundle values are assigned as they are, so if MS1BundleInfo is a class both
-            // devices end up holding the same object.
-            MS1BundleInfo bundle;
+            // The bundle numbers are copied as they are.
+            ushort bundle;
             bundle = Source.BaseBundle;
             target.BaseBundle = bundle;
 

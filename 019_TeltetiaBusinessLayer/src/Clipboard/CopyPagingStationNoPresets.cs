@@ -42,7 +42,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                             
             // Free-form mode offers PageCode lists; any other mode offers the button-based
             // DevicePageCode assignments.
-            if (Source.PageCodeAssignmentMode == PageCodeAssignmentModes.UseFreeFormPageCodes)
+            if (Source.PageCodeAssignmentMode == PageCodeAssignmentModes.PageCodeBasedAssignment)
             {
                 // for base station which uses free form page codes (non presets) copy them
                 List<PageCode> pageCodes = copyPageCode.Copy(Source.PageCodes);

@@ -163,7 +163,7 @@ namespace Teltetia.BusinessLayer.Clipboard
 
                     return recordedAnnouncementCopy;
 
-                case ScheduleEventType.AudioInput:
+                case ScheduleEventType.UserAudioInput:
 
                     UserAudioInputEvent userAudioEvent = (UserAudioInputEvent)source;
                     UserAudioInputEvent eventCopy = new UserAudioInputEvent();

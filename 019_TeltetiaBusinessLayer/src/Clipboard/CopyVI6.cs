@@ -2,11 +2,8 @@ using System.Collections.Generic;
 
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
-using A = Teltetia.Core.Arguments;
 using BL = Teltetia.BusinessLayer.Clipboard;
-using BinaryUtils;
 using Teltetia.Devices;
-using Teltetia.ApplicationResource.Constants.Device;
 
 namespace Teltetia.BusinessLayer.Clipboard
 {

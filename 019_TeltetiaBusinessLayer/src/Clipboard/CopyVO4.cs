@@ -2,9 +2,7 @@ using System.Collections.Generic;
 
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
-using A = Teltetia.Core.Arguments;
 using BL = Teltetia.BusinessLayer.Clipboard;
-using BinaryUtils;
 using Teltetia.Devices;
 
 namespace Teltetia.BusinessLayer.Clipboard

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using Teltetia.Core;
-using Teltetia.Framework.Helpers;
 using Teltetia.Devices;
 using Teltetia.BusinessLayer.Factories;
 

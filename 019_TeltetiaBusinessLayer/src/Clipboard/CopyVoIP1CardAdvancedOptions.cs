@@ -1,5 +1,4 @@
 using Teltetia.Core;
-using Teltetia.Framework.Helpers;
 using Teltetia.Devices;
 using Teltetia.BusinessLayer.Factories;
 

@@ -33,7 +33,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             items.Add(new TTSSequencePasteItem(ttsSequenceList));
 
             List<Preamble> preambleList = copyPreamble.Copy(source.Preambles);
-            items.Add(new PreamblePasteItem(preambleList, source.CustomPreambles ? PreambleMode.Custom : PreambleMode.Standard));
+            items.Add(new PreamblePasteItem(preambleList, source.CustomPreambles ? PreambleMode.Custom : PreambleMode.Universe));
 
             return items;
         }

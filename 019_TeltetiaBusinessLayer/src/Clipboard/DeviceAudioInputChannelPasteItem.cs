@@ -1,4 +1,3 @@
-using Teltetia.BusinessLayer.Utilities;
 using Teltetia.Core;
 
 

@@ -30,7 +30,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 // Zones that cannot be re-linked are handled by the resolver's third argument. The
                 // rule's page code is nulled when it cannot be found.
                 zoneResolver.Resolve(rule.Zones, targetDevice.World, true);
-                ResolveVoice(tts1, rule, tts1.Model == TTSModel.Vivoka);
+                ResolveVoice(tts1, rule, tts1.Model == TTSModel.TTS2);
             }
         }
 
@@ -68,7 +68,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// </summary>
         public static void Resolve(TTS1 tts)
         {
-            bool vovikaVoice = tts.Model == TTSModel.Vivoka;
+            bool vovikaVoice = tts.Model == TTSModel.TTS2;
 
             if (vovikaVoice)
             {

@@ -54,7 +54,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// </summary>
         void SetBackELD(DeviceAudioOutputChannel channel)
         {
-            channel.ELDType = ELDType.ELD_2x2;
+            channel.ELDType = ELDType.PLD2;
             channel.EldCount = 0;
             channel.ELDs.Clear();
         }

@@ -137,7 +137,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             {
                 // Alarm event outputs keep their target value. Outputs are indexed by position, so
                 // the target needs at least as many outputs as the source or indexing fails.
-                if (sourceControlOutputs[i].LogicEventType == Devices.LogicOutputEventType.AlarmEvent)
+                if (sourceControlOutputs[i].LogicEventType == Devices.LogicOutputEventType.SystemInAlarm)
                     continue;
 
                 copyDeviceControlOutput.Copy(sourceControlOutputs[i], target.ControlOutputs[i], target);

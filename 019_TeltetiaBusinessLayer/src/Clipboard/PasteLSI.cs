@@ -311,7 +311,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 {
                     // Indicators are skipped here and cloned separately by
                     // EmergencyIndicatorManager.
-                    if (device.DeviceType == Devices.DeviceType.EmergencyIndicator)
+                    if (device.DeviceType == Devices.DeviceType.ELD)
                         continue;
 
                     NetworkedAmplifierProcessor amplifier = device as NetworkedAmplifierProcessor;

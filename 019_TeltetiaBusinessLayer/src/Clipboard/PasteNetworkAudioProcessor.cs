@@ -161,7 +161,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                     {
                         target.Primary = null;
                         target.Secondary = null;
-                        target.FailoverMode = Devices.AmplifierFailoverMode.None;
+                        target.FailoverMode = Devices.AmplifierFailoverMode.Standalone;
                         return;
                     }
 

@@ -204,7 +204,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         {
             // A button-based target assigns source page codes to its buttons by position, e.g. 3
             // source codes and 5 buttons fill buttons 0 to 2 and leave 3 and 4 unchanged.
-            if (!ignoreTargetPageCodeAssignmentMode && target.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBased)
+            if (!ignoreTargetPageCodeAssignmentMode && target.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
             {
                 // SW-11500: target is "Button based"; then Paste click should update the "Use Device" or "ButtonBased"
                 // page code button assignment with the source station Paging or PageCode Tone Inputkey assignment. 
@@ -260,7 +260,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         private void PasteEmergencyPageCodes(List<EmergencyPageCode> sourceEmergencyPageCodes, PagingStationNoPresets target, bool ignoreTargetPageCodeAssignmentMode)
         {
             // Same positional rule as PastePageCodes, applied to the emergency collections.
-            if (!ignoreTargetPageCodeAssignmentMode && target.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBased)
+            if (!ignoreTargetPageCodeAssignmentMode && target.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
             {
                 // SW-11500: target is "Button based"; then Paste click should update the "Use Device" or "ButtonBased"
                 // page code button assignment with the source station Paging or PageCode Tone Inputkey assignment. 
@@ -315,7 +315,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// </summary>
         private void PasteDevicePageCodes(List<DevicePageCode> sourcePageCodes, PagingStationNoPresets target)
         {
-            if (target.PageCodeAssignmentMode == PageCodeAssignmentModes.FlexibleAssignment)
+            if (target.PageCodeAssignmentMode == PageCodeAssignmentModes.PageCodeBasedAssignment)
             {
                 for (var index = 0; index < sourcePageCodes.Count; index++)
                 {
@@ -363,7 +363,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// </summary>
         private void PasteDeviceEmergencyPageCodes(List<DeviceEmergencyPageCode> sourceEmergencyPageCodes, PagingStationNoPresets target)
         {
-            if (target.PageCodeAssignmentMode == PageCodeAssignmentModes.FlexibleAssignment)
+            if (target.PageCodeAssignmentMode == PageCodeAssignmentModes.PageCodeBasedAssignment)
             {
                 for (var index = 0; index < sourceEmergencyPageCodes.Count; index++)
                 {

@@ -52,8 +52,8 @@ namespace Teltetia.BusinessLayer.Clipboard
 
             // if the source and the target are E versions, they support aux power rails
             if ((source.IsAnEVariant && target.IsAnEVariant) ||
-                target.DeviceType == Devices.DeviceType.VA4030V ||
-                target.DeviceType == Devices.DeviceType.VA4200CV)
+                target.DeviceType == Devices.DeviceType.VA8150CV ||
+                target.DeviceType == Devices.DeviceType.VA4300CV)
             {
                 // Aux rail alarms only exist on E variants and the two listed models; other
                 // targets keep their own values.

@@ -52,7 +52,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 // Voices are looked up by name in the project-wide list, filtered by the target's
                 // current model; this runs before a full paste changes Model, so the lookup uses
                 // the target's old model.
-                TTSVoice nurseCallVoice = Project.Universe.TTSVoices.Find(source.DefaultNurseCallVoice.Name, target.Model == TTSModel.TTSv2);
+                TTSVoice nurseCallVoice = Project.Universe.TTSVoices.Find(source.DefaultNurseCallVoice.Name, target.Model == TTSModel.TTS2);
                 // When no voice matches, the target keeps its previous default voice.
                 if (nurseCallVoice != null)
                 {

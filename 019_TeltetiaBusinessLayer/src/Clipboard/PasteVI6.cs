@@ -132,9 +132,9 @@ namespace Teltetia.BusinessLayer.Clipboard
                 }
                 switch (controlInputs[controlInputIndex].LogicEventType)
                 {
-                    case LogicInputEventType.PadThreshold:
-                    case LogicInputEventType.Priority:
-                    case LogicInputEventType.SPL:
+                    case LogicInputEventType.SignalPresent:
+                    case LogicInputEventType.CancelRepeatingPage:
+                    case LogicInputEventType.SystemMute:
                         break;
                     default:
                         CopyDeviceControlInput.Copy(controlInputs[controlInputIndex], target.ControlInputs[controlInputIndex]);
@@ -163,7 +163,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 {
                     break;
                 }
-                if (sourceControlOutputs[controlOutputIndex].LogicEventType != LogicOutputEventType.Silent)
+                if (sourceControlOutputs[controlOutputIndex].LogicEventType != LogicOutputEventType.ChannelActive)
                 {
                     this.copyDeviceControlOutput.Copy(sourceControlOutputs[controlOutputIndex],
                         target.ControlOutputs[controlOutputIndex], target);
@@ -173,9 +173,9 @@ namespace Teltetia.BusinessLayer.Clipboard
             // output keeps the Queue action.
             foreach (DeviceControlOutput controlOutput in target.ControlOutputs)
             {
-                if (controlOutput.OutputActionType == ControlOutputActionType.Queue)
+                if (controlOutput.OutputActionType == ControlOutputActionType.MonitoredStaticHigh)
                 {
-                    controlOutput.OutputActionType = ControlOutputActionType.Text;
+                    controlOutput.OutputActionType = ControlOutputActionType.StaticHigh;
                 }
             }
             this.controlOutputResolver.Resolve(target.ControlOutputs, target);

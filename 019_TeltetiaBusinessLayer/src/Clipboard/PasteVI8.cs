@@ -218,7 +218,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 }
                 // ConnectedLogic outputs are skipped, so the target keeps its own value at that
                 // position.
-                if (sourceControlOutputs[i].LogicEventType != LogicOutputEventType.ConnectedLogic)
+                if (sourceControlOutputs[i].LogicEventType != LogicOutputEventType.ChannelActive)
                 {
                     copyDeviceControlOutput.Copy(sourceControlOutputs[i], target.ControlOutputs[i], target);
                 }

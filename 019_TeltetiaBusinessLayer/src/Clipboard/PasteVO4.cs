@@ -113,9 +113,9 @@ namespace Teltetia.BusinessLayer.Clipboard
                 }
                 switch (digitalControlInputs[controlInputIndex].LogicEventType)
                 {
-                    case LogicInputEventType.PadThreshold:
-                    case LogicInputEventType.Priority:
-                    case LogicInputEventType.SPL:
+                    case LogicInputEventType.SignalPresent:
+                    case LogicInputEventType.CancelRepeatingPage:
+                    case LogicInputEventType.SystemMute:
                         break;
                     default:
                         CopyDeviceControlInput.Copy(digitalControlInputs[controlInputIndex], target.ControlInputs[controlInputIndex]);
@@ -141,7 +141,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 }
                 // Silent source outputs are skipped, so the matching target output keeps its
                 // current settings.
-                if (sourceControlOutputs[controlOutputIndex].LogicEventType != LogicOutputEventType.Silent)
+                if (sourceControlOutputs[controlOutputIndex].LogicEventType != LogicOutputEventType.ChannelActive)
                 {
                     this.copyDeviceControlOutput.Copy(sourceControlOutputs[controlOutputIndex],
                         target.ControlOutputs[controlOutputIndex], target);
@@ -151,9 +151,9 @@ namespace Teltetia.BusinessLayer.Clipboard
             // output keeps the Queue action.
             foreach (DeviceControlOutput controlOutput in target.ControlOutputs)
             {
-                if (controlOutput.OutputActionType == ControlOutputActionType.Queue)
+                if (controlOutput.OutputActionType == ControlOutputActionType.MonitoredStaticHigh)
                 {
-                    controlOutput.OutputActionType = ControlOutputActionType.Text;
+                    controlOutput.OutputActionType = ControlOutputActionType.StaticHigh;
                 }
             }
             this.controlOutputResolver.Resolve(target.ControlOutputs, target);

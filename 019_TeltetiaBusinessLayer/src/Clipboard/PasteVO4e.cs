@@ -86,9 +86,9 @@ namespace Teltetia.BusinessLayer.Clipboard
                 {
                     // Inputs of these types are skipped, so the target input at that index keeps
                     // its current setting.
-                    case Devices.LogicInputEventType.ActiveAlarm:
-                    case Devices.LogicInputEventType.AudioMute:
-                    case Devices.LogicInputEventType.PagingMute:
+                    case Devices.LogicInputEventType.EmergencyZoneAlarm:
+                    case Devices.LogicInputEventType.SystemMute:
+                    case Devices.LogicInputEventType.EmergencyZoneReset:
                         continue;
                 }
 
@@ -118,9 +118,9 @@ namespace Teltetia.BusinessLayer.Clipboard
             // Custom output actions are changed to Reset.
             foreach (DeviceControlOutput cco in target.ControlOutputs)
             {
-                if (cco.OutputActionType == Devices.ControlOutputActionType.Custom)
+                if (cco.OutputActionType == Devices.ControlOutputActionType.PulseHigh)
                 {
-                    cco.OutputActionType = Devices.ControlOutputActionType.Reset;
+                    cco.OutputActionType = Devices.ControlOutputActionType.StaticHigh;
                 }
             }
 

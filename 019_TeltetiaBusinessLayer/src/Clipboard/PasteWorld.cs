@@ -1,9 +1,8 @@
 using System.Collections.Generic;
-using Teltetia.BinaryUtils.Enumerations;
-using Teltetia.BusinessLayer.Utilities;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Network.Services;
+using Resolving = Teltetia.BusinessLayer.Clipboard;
 
 namespace Teltetia.BusinessLayer.Clipboard
 {
@@ -122,7 +121,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                     if (preamblePasteItem != null)
                     {
                         PastePreambles(preamblePasteItem.Preambles, target);
-                        target.CustomPreambles = preamblePasteItem.PreambleMode == PreambleMode.UserDefined;
+                        target.CustomPreambles = preamblePasteItem.PreambleMode == PreambleMode.Custom;
                     }
                     break;
                 case PasteContexts.Sequences:

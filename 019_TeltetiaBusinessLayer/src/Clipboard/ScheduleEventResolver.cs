@@ -37,7 +37,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                             return false;
                         }
 
-                        if (controlHandleEventControlHandle.ControlHandle.InputSource != ControlHandleInputSource.ControlConsole)
+                        if (controlHandleEventControlHandle.ControlHandle.InputSource != ControlHandleInputSource.SchedulerVTP)
                         {
                             return false;
                         }
@@ -55,7 +55,7 @@ namespace Teltetia.BusinessLayer.Clipboard
 
                         zoneAssignment.Zone = zoneResolver.Resolve(zoneAssignment.Zone, world);
 
-                        if (zoneAssignment.BackgroundSourceChannel.SourceType == InputChannelSourceTypes.DeviceAudioInputChannel)
+                        if (zoneAssignment.BackgroundSourceChannel.SourceType == InputChannelSourceTypes.Analog)
                         {
                             zoneAssignment.BackgroundSourceChannel = world.FindAudioInputChannel(zoneAssignment.BackgroundSourceChannel.DeviceTypeId.DeviceType,
                                 zoneAssignment.BackgroundSourceChannel.DeviceTypeId.DeviceId, zoneAssignment.BackgroundSourceChannel.UniqueChannelId);
@@ -110,7 +110,7 @@ namespace Teltetia.BusinessLayer.Clipboard
 
                     // Non-device input channels keep their reference but must still be paging
                     // inputs.
-                    if (userAudioInputEvent.InputChannel.SourceType == InputChannelSourceTypes.DeviceAudioInputChannel)
+                    if (userAudioInputEvent.InputChannel.SourceType == InputChannelSourceTypes.Analog)
                     {
                         userAudioInputEvent.InputChannel = (IAudioInputChannel)world.FindAudioInputChannel(userAudioInputEvent.InputChannel.DeviceTypeId.DeviceType,
                             userAudioInputEvent.InputChannel.DeviceTypeId.DeviceId, (int)userAudioInputEvent.InputChannel.UniqueChannelId);

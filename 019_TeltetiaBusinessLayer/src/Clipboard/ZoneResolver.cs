@@ -40,7 +40,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 {
                     // A local audio input is found by device type, device ID and channel ID. Any
                     // other source type is found by bundle and bundle channel.
-                    if (backgroundSource.AudioInputChannel.SourceType == InputChannelSourceTypes.LocalAudioInput)
+                    if (backgroundSource.AudioInputChannel.SourceType == InputChannelSourceTypes.Analog)
                     {
                         backgroundSource.AudioInputChannel = world.FindAudioInputChannel(backgroundSource.AudioInputChannel.DeviceTypeId.DeviceType, backgroundSource.AudioInputChannel.DeviceTypeId.DeviceId, backgroundSource.AudioInputChannel.UniqueChannelId);
                     }

@@ -111,7 +111,7 @@ namespace Teltetia.BusinessLayer.Commands
                 case DeviceType.WS10:
                     ObserverService.OnWS10Added(sender, hardwareDevice);
                     break;
-                case DeviceType.ANC1:
+                case DeviceType.ANC:
                     ObserverService.OnANCAdded(sender, hardwareDevice);
                     break;
                 case DeviceType.VI6:
@@ -133,7 +133,7 @@ namespace Teltetia.BusinessLayer.Commands
                 case DeviceType.GPIO1:
                     ObserverService.OnGPIO1Added(sender, hardwareDevice);
                     break;
-                case DeviceType.LSI16:
+                case DeviceType.LSI:
                     ObserverService.OnLSIAdded(sender, hardwareDevice);
                     break;
                 case DeviceType.MS1:
@@ -191,7 +191,7 @@ namespace Teltetia.BusinessLayer.Commands
                 case DeviceType.WS10:
                     ObserverService.OnWS10Updated(sender, hardwareDevice);
                     break;
-                case DeviceType.ANC1:
+                case DeviceType.ANC:
                     ObserverService.OnANCUpdated(sender, hardwareDevice);
                     break;
                 case DeviceType.VI6:
@@ -213,7 +213,7 @@ namespace Teltetia.BusinessLayer.Commands
                 case DeviceType.GPIO1:
                     ObserverService.OnGPIO1Updated(sender, hardwareDevice);
                     break;
-                case DeviceType.LSI16:
+                case DeviceType.LSI:
                     ObserverService.OnLSIUpdated(sender, hardwareDevice);
                     break;
                 case DeviceType.MS1:
@@ -273,7 +273,7 @@ namespace Teltetia.BusinessLayer.Commands
                 case DeviceType.WS10:
                     ObserverService.OnWS10Deleted(sender, hardwareDevice);
                     break;
-                case DeviceType.ANC1:
+                case DeviceType.ANC:
                     ObserverService.OnANCDeleted(sender, hardwareDevice);
                     break;
                 case DeviceType.VI6:
@@ -295,7 +295,7 @@ namespace Teltetia.BusinessLayer.Commands
                 case DeviceType.GPIO1:
                     ObserverService.OnGPIO1Deleted(sender, hardwareDevice);
                     break;
-                case DeviceType.LSI16:
+                case DeviceType.LSI:
                     ObserverService.OnLSIDeleted(sender, hardwareDevice);
                     break;
                 case DeviceType.MS1:

@@ -217,7 +217,7 @@ namespace Teltetia.BusinessLayer.Commands
             // pre-recorded page code is played
             // update output event page code if option is pre-recorded page code and 
             // page code is being updated
-            foreach (PageCodeLogicEvent logicEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<PageCodeLogicEvent>(World, LogicInputEventType.PreRecordedPageCodePlayed))
+            foreach (PageCodeLogicEvent logicEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<PageCodeLogicEvent>(World, LogicInputEventType.PreRecordedPageCode))
             {
                 if (logicEvent.PageCode == pageCode)
                 {
@@ -225,7 +225,7 @@ namespace Teltetia.BusinessLayer.Commands
                 }
             }
 
-            foreach (PageCodeLogicEvent logicEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<PageCodeLogicEvent>(World, LogicInputEventType.IncomingPageReceived))
+            foreach (PageCodeLogicEvent logicEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<PageCodeLogicEvent>(World, LogicInputEventType.PageCode))
             {
                 if (logicEvent.PageCode == pageCode)
                 {
@@ -245,7 +245,7 @@ namespace Teltetia.BusinessLayer.Commands
             }
 
             // Output events are queried separately from input events.
-            foreach (PageCodeZoneLogicEvent logicEvent in LogicEventManager.GetAllLogicOutputEventsOfTypeInWorld<PageCodeZoneLogicEvent>(World, LogicOutputEventType.PageCodeZoneControl))
+            foreach (PageCodeZoneLogicEvent logicEvent in LogicEventManager.GetAllLogicOutputEventsOfTypeInWorld<PageCodeZoneLogicEvent>(World, LogicOutputEventType.PageCode))
             {
                 if (logicEvent.PageCode == pageCode)
                 {

@@ -31,12 +31,12 @@ namespace Teltetia.BusinessLayer.Commands
                 this.RemoveReferences();
                 OnEntityDeleted(this, this.zone);
 
-                this.ObserverService.OnZoneDeleted(this, this.zone);
+                ObserverService.OnZoneDeleted(this, this.zone);
 
                 // The background channels are reported as deleted one by one before the list is
                 // cleared; clearing first would leave nothing to report.
                 foreach (ZoneBackgroundSourceEntity backgroundChannel in this.zone.BackgroundChannels)
-                    this.ObserverService.OnZoneBackgroundSourceEntityDeleted(this, backgroundChannel);
+                    ObserverService.OnZoneBackgroundSourceEntityDeleted(this, backgroundChannel);
                 this.zone.BackgroundChannels.Clear();
             }
         }
@@ -158,7 +158,7 @@ namespace Teltetia.BusinessLayer.Commands
             // Besides dropping the zone, background-source selections that point at one of this
             // zone's background inputs are cleared. This must run before Execute empties
             // BackgroundChannels.
-            foreach (ZoneStateLogicEvent zeroStateEvent in Managers.LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<ZoneStateLogicEvent>(this.World, Devices.LogicInputEventType.Zone))
+            foreach (ZoneStateLogicEvent zeroStateEvent in Managers.LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<ZoneStateLogicEvent>(this.World, Devices.LogicInputEventType.ZoneState))
             {
                 if (zeroStateEvent.Zones.Contains(this.zone))
                     zeroStateEvent.Zones.Remove(this.zone);
@@ -181,7 +181,7 @@ namespace Teltetia.BusinessLayer.Commands
                     pagingActivityLogicOutputEvent.Zone = null;
             }
 
-            foreach (PageCodeZoneLogicEvent pageCodeZoneLogicOutputEvent in Managers.LogicEventManager.GetAllLogicOutputEventsOfTypeInWorld<PageCodeZoneLogicEvent>(this.World, Devices.LogicOutputEventType.PageCodeZone))
+            foreach (PageCodeZoneLogicEvent pageCodeZoneLogicOutputEvent in Managers.LogicEventManager.GetAllLogicOutputEventsOfTypeInWorld<PageCodeZoneLogicEvent>(this.World, Devices.LogicOutputEventType.PageCode))
             {
                 if (pageCodeZoneLogicOutputEvent != null && pageCodeZoneLogicOutputEvent.Zone == this.zone)
                     pageCodeZoneLogicOutputEvent.Zone = null;

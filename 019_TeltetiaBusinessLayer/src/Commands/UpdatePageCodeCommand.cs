@@ -89,7 +89,7 @@ namespace Teltetia.BusinessLayer.Commands
                         {
                             // Live pages that end on button release are unmapped from VoIP
                             // extensions.
-                            if (!pageCode.IsRecordedAnnouncement && pageCode.LivePageLengthType == LivePageLengthType.WhenButtonReleased)
+                            if (!pageCode.IsRecordedAnnouncement && pageCode.LivePageLengthType == LivePageLengthType.Custom)
                             {
                                 // restore to unused value
                                 extension.MappedPageCode = null;
@@ -116,7 +116,7 @@ namespace Teltetia.BusinessLayer.Commands
             // pre-recorded page code is played
             // update output event page code if option is pre-recorded page code and 
             // page code is being updated
-            foreach (PageCodeLogicEvent logicEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<PageCodeLogicEvent>(World, LogicInputEventType.PreRecordedPageCodePlayed))
+            foreach (PageCodeLogicEvent logicEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<PageCodeLogicEvent>(World, LogicInputEventType.PreRecordedPageCode))
             {
                 if (logicEvent.PageCode == pageCode)
                 {

@@ -55,7 +55,7 @@ namespace Teltetia.BusinessLayer.Factories
                 case DeviceType.VO4:
                     returnDevice = Manager.VO4.Create();
                     break;
-                case DeviceType.LSI16:
+                case DeviceType.LSI:
                     returnDevice = Manager.LSI16.Create(isAnEVariant);
                     break;
                 case DeviceType.MS1:
@@ -64,7 +64,7 @@ namespace Teltetia.BusinessLayer.Factories
                 case DeviceType.WR1:
                     returnDevice = Manager.WR1.Create();
                     break;
-                case DeviceType.ANC1:
+                case DeviceType.ANC:
                     returnDevice = Manager.ANC1.Create();
                     break;
                 case DeviceType.GPIO1:
@@ -81,7 +81,7 @@ namespace Teltetia.BusinessLayer.Factories
                     {
                         // For a non-TTS2 unit, isNewHardware picks between the two older TTS
                         // models, e.g. true gives TTS1N.
-                        returnDevice = Manager.TTS1.Create(isAnEVariant, isNewHardware ? TTSModel.TTS1N : TTSModel.TTS1);
+                        returnDevice = Manager.TTS1.Create(isAnEVariant, isNewHardware ? TTSModel.TTS1e : TTSModel.TTS1);
                     }
 
                     break;
@@ -121,7 +121,7 @@ namespace Teltetia.BusinessLayer.Factories
         {
             switch (device.DeviceType)
             {
-                case DeviceType.ANC1:
+                case DeviceType.ANC:
                     // The as casts yield null if the object's class does not match its DeviceType,
                     // and that null is passed on to the manager.
                     Manager.ANC1.AddExistingDeviceToWorld(world, device as ANC);
@@ -153,7 +153,7 @@ namespace Teltetia.BusinessLayer.Factories
                 case DeviceType.VA4300CV:
                     Manager.VA4300CV.AddExistingDeviceToWorld(world, device as VA4300CV);
                     break;
-                case DeviceType.LSI16:
+                case DeviceType.LSI:
                     // The LSI16 and ANC1 models map to the LSI and ANC classes, not to classes
                     // named after the model.
                     Manager.LSI16.AddExistingDeviceToWorld(world, device as LSI);
@@ -203,7 +203,7 @@ namespace Teltetia.BusinessLayer.Factories
         {
             switch (device.DeviceType)
             {
-                case DeviceType.ANC1:
+                case DeviceType.ANC:
                     return Manager.ANC1.CanAdd(world);
                 case DeviceType.DS4:
                     return Manager.DS4.CanAdd(world);
@@ -223,7 +223,7 @@ namespace Teltetia.BusinessLayer.Factories
                     return Manager.VA8150CV.CanAdd(world);
                 case DeviceType.VA4300CV:
                     return Manager.VA4300CV.CanAdd(world);
-                case DeviceType.LSI16:
+                case DeviceType.LSI:
                     return Manager.LSI16.CanAdd(world);
                 case DeviceType.GPIO1:
                     return Manager.GPIO1.CanAdd(world);

@@ -28,7 +28,7 @@ namespace Teltetia.BusinessLayer.Managers
 		#endregion
 
 		#region Public Declarations
-		private AudioOutputChannelTypes _sourceType = AudioOutputChannelTypes.NotDefined;
+		private AudioOutputChannelTypes _sourceType = AudioOutputChannelTypes.Channel;
 		private List<DeviceAudioOutputChannel> _outputChannels = null;
 		private DeviceAudioOutputChannel _lowestOutputChannel = null;
 		private string _displayString = null;
@@ -114,7 +114,7 @@ namespace Teltetia.BusinessLayer.Managers
 		{
 			switch (outputChannel.OutputChannelType)
 			{
-				case AudioOutputChannelTypes.NotDefined:
+				case AudioOutputChannelTypes.Channel:
 					return outputChannel.Name;
 				case AudioOutputChannelTypes.Multiway1:
 					return Resources.IdMultiway1;
@@ -159,7 +159,7 @@ namespace Teltetia.BusinessLayer.Managers
 			//then we need to add the channels accordinly
 
 			//If it's a not defined channel then add it to the source as normal
-			if (outputChannel.OutputChannelType == AudioOutputChannelTypes.NotDefined)
+			if (outputChannel.OutputChannelType == AudioOutputChannelTypes.Channel)
 			{
 				ANCProgramSource newANCProgramSource = new ANCProgramSource(outputChannel);
 				if (outputChannel.FailoverChannel != null)

@@ -75,72 +75,72 @@ namespace Teltetia.BusinessLayer.Managers {
       /// </summary>
       private static void OnHardwareDeviceAdded(object sender, HardwareDevice hardwareDevice) {
          switch (hardwareDevice.DeviceType) {
-            case DeviceType.DiscreteLogic4:
+            case DeviceType.DS4:
                ObserverService.OnDS4Added(sender, hardwareDevice);
                break;
             // Some observer event names differ from the enum name. Keep each pairing exactly as it
             // is across all three switches.
-            case DeviceType.WA4600:
+            case DeviceType.WS4:
                ObserverService.OnWS4Added(sender, hardwareDevice);
                break;
-            case DeviceType.DiscreteLogic10:
+            case DeviceType.DS10:
                ObserverService.OnDS10Added(sender, hardwareDevice);
                break;
-            case DeviceType.WorkstationPlus:
+            case DeviceType.WS10:
                ObserverService.OnWS10Added(sender, hardwareDevice);
                break;
-            case DeviceType.AutoNetController:
+            case DeviceType.ANC:
                ObserverService.OnANCAdded(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualInput6:
+            case DeviceType.VI6:
                ObserverService.OnVI6Added(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualInput8:
+            case DeviceType.VI8:
                ObserverService.OnVI8Added(sender, hardwareDevice);
                break;
-            case DeviceType.VoIPInterface1:
+            case DeviceType.VoIP1:
                ObserverService.OnVoIP1Added(sender, hardwareDevice);
                break;
-            case DeviceType.PlainOldTelephoneSystem1:
+            case DeviceType.POTS1:
                ObserverService.OnPOTS1Added(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualOutput4:
+            case DeviceType.VO4:
                ObserverService.OnVO4Added(sender, hardwareDevice);
                break;
             // The type-specific event fires before the shared amplifier event, so amplifier
             // observers run after type observers.
-            case DeviceType.VirtualOutput4Extender:
+            case DeviceType.VO4e:
                ObserverService.OnVO4eAdded(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorAdded(sender, hardwareDevice);
                break;
-            case DeviceType.Wireless1:
+            case DeviceType.WR1:
                ObserverService.OnWR1Added(sender, hardwareDevice);
                break;
-            case DeviceType.GeneralPurposeInputOutput1:
+            case DeviceType.GPIO1:
                ObserverService.OnGPIO1Added(sender, hardwareDevice);
                break;
             case DeviceType.LSI:
                ObserverService.OnLSIAdded(sender, hardwareDevice);
                break;
-            case DeviceType.MasterStation1:
+            case DeviceType.MS1:
                ObserverService.OnMS1Added(sender, hardwareDevice);
                break;
-            case DeviceType.TextToSpeech:
+            case DeviceType.TTS1:
                ObserverService.OnTTSAdded(sender, hardwareDevice);
                break;
-            case DeviceType.VAS5000:
+            case DeviceType.VA8600:
                ObserverService.OnVA8600Added(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorAdded(sender, hardwareDevice);
                break;
-            case DeviceType.VA1081Constant70V:
+            case DeviceType.VA8150CV:
                ObserverService.OnVA8150CVAdded(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorAdded(sender, hardwareDevice);
                break;
-            case DeviceType.VA4300Constant70V:
+            case DeviceType.VA4300CV:
                ObserverService.OnVA4300CVAdded(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorAdded(sender, hardwareDevice);
                break;
-            case DeviceType.VA4300EightOhm:
+            case DeviceType.VA4030:
                ObserverService.OnVA4030Added(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorAdded(sender, hardwareDevice);
                break;
@@ -157,68 +157,68 @@ namespace Teltetia.BusinessLayer.Managers {
       /// </summary>
       private static void OnHardwareDeviceUpdated(object sender, HardwareDevice hardwareDevice) {
          switch (hardwareDevice.DeviceType) {
-            case DeviceType.DiscreteLogic4:
+            case DeviceType.DS4:
                ObserverService.OnDS4Updated(sender, hardwareDevice);
                break;
-            case DeviceType.WA4600:
+            case DeviceType.WS4:
                ObserverService.OnWS4Updated(sender, hardwareDevice);
                break;
-            case DeviceType.DiscreteLogic10:
+            case DeviceType.DS10:
                ObserverService.OnDS10Updated(sender, hardwareDevice);
                break;
-            case DeviceType.WorkstationPlus:
+            case DeviceType.WS10:
                ObserverService.OnWS10Updated(sender, hardwareDevice);
                break;
-            case DeviceType.AutoNetController:
+            case DeviceType.ANC:
                ObserverService.OnANCUpdated(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualInput6:
+            case DeviceType.VI6:
                ObserverService.OnVI6Updated(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualInput8:
+            case DeviceType.VI8:
                ObserverService.OnVI8Updated(sender, hardwareDevice);
                break;
-            case DeviceType.VoIPInterface1:
+            case DeviceType.VoIP1:
                ObserverService.OnVoIP1Updated(sender, hardwareDevice);
                break;
-            case DeviceType.PlainOldTelephoneSystem1:
+            case DeviceType.POTS1:
                ObserverService.OnPOTS1Updated(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualOutput4:
+            case DeviceType.VO4:
                ObserverService.OnVO4Updated(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualOutput4Extender:
+            case DeviceType.VO4e:
                ObserverService.OnVO4eUpdated(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorUpdated(sender, hardwareDevice);
                break;
-            case DeviceType.Wireless1:
+            case DeviceType.WR1:
                ObserverService.OnWR1Updated(sender, hardwareDevice);
                break;
-            case DeviceType.GeneralPurposeInputOutput1:
+            case DeviceType.GPIO1:
                ObserverService.OnGPIO1Updated(sender, hardwareDevice);
                break;
             case DeviceType.LSI:
                ObserverService.OnLSIUpdated(sender, hardwareDevice);
                break;
-            case DeviceType.MasterStation1:
+            case DeviceType.MS1:
                ObserverService.OnMS1Updated(sender, hardwareDevice);
                break;
-            case DeviceType.TextToSpeech:
+            case DeviceType.TTS1:
                ObserverService.OnTTSUpdated(sender, hardwareDevice);
                break;
-            case DeviceType.VAS5000:
+            case DeviceType.VA8600:
                ObserverService.OnVA8600Updated(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorUpdated(sender, hardwareDevice);
                break;
-            case DeviceType.VA1081Constant70V:
+            case DeviceType.VA8150CV:
                ObserverService.OnVA8150CVUpdated(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorUpdated(sender, hardwareDevice);
                break;
-            case DeviceType.VA4300Constant70V:
+            case DeviceType.VA4300CV:
                ObserverService.OnVA4300CVUpdated(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorUpdated(sender, hardwareDevice);
                break;
-            case DeviceType.VA4300EightOhm:
+            case DeviceType.VA4030:
                ObserverService.OnVA4030Updated(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorUpdated(sender, hardwareDevice);
                break;
@@ -235,68 +235,68 @@ namespace Teltetia.BusinessLayer.Managers {
       /// </summary>
       private static void OnHardwareDeviceDeleted(object sender, HardwareDevice hardwareDevice) {
          switch (hardwareDevice.DeviceType) {
-            case DeviceType.DiscreteLogic4:
+            case DeviceType.DS4:
                ObserverService.OnDS4Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.WA4600:
+            case DeviceType.WS4:
                ObserverService.OnWS4Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.DiscreteLogic10:
+            case DeviceType.DS10:
                ObserverService.OnDS10Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.WorkstationPlus:
+            case DeviceType.WS10:
                ObserverService.OnWS10Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.AutoNetController:
+            case DeviceType.ANC:
                ObserverService.OnANCDeleted(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualInput6:
+            case DeviceType.VI6:
                ObserverService.OnVI6Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualInput8:
+            case DeviceType.VI8:
                ObserverService.OnVI8Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.VoIPInterface1:
+            case DeviceType.VoIP1:
                ObserverService.OnVoIP1Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.PlainOldTelephoneSystem1:
+            case DeviceType.POTS1:
                ObserverService.OnPOTS1Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualOutput4:
+            case DeviceType.VO4:
                ObserverService.OnVO4Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.VirtualOutput4Extender:
+            case DeviceType.VO4e:
                ObserverService.OnVO4eDeleted(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorDeleted(sender, hardwareDevice);
                break;
-            case DeviceType.Wireless1:
+            case DeviceType.WR1:
                ObserverService.OnWR1Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.GeneralPurposeInputOutput1:
+            case DeviceType.GPIO1:
                ObserverService.OnGPIO1Deleted(sender, hardwareDevice);
                break;
             case DeviceType.LSI:
                ObserverService.OnLSIDeleted(sender, hardwareDevice);
                break;
-            case DeviceType.MasterStation1:
+            case DeviceType.MS1:
                ObserverService.OnMS1Deleted(sender, hardwareDevice);
                break;
-            case DeviceType.TextToSpeech:
+            case DeviceType.TTS1:
                ObserverService.OnTTSDeleted(sender, hardwareDevice);
                break;
-            case DeviceType.VAS5000:
+            case DeviceType.VA8600:
                ObserverService.OnVA8600Deleted(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorDeleted(sender, hardwareDevice);
                break;
-            case DeviceType.VA1081Constant70V:
+            case DeviceType.VA8150CV:
                ObserverService.OnVA8150CVDeleted(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorDeleted(sender, hardwareDevice);
                break;
-            case DeviceType.VA4300Constant70V:
+            case DeviceType.VA4300CV:
                ObserverService.OnVA4300CVDeleted(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorDeleted(sender, hardwareDevice);
                break;
-            case DeviceType.VA4300EightOhm:
+            case DeviceType.VA4030:
                ObserverService.OnVA4030Deleted(sender, hardwareDevice);
                ObserverService.OnNetworkedAmplifierProcessorDeleted(sender, hardwareDevice);
                break;

@@ -23,7 +23,7 @@ namespace Teltetia.BusinessLayer.Managers
 				{
 					anc.NetworkedAmplifierProcessor = null;
 					anc.SourceChannel = null;
-					anc.SourceType = AudioOutputChannelTypes.NotDefined;
+					anc.SourceType = AudioOutputChannelTypes.Channel;
 					OnEntityUpdated(this, anc);
 				}
 			}
@@ -41,13 +41,13 @@ namespace Teltetia.BusinessLayer.Managers
 			ResetMultiwayAssignments(primary);
 
 			//associate primary and secondary
-			primary.FailoverMode = AmplifierFailoverMode.ChassisBased;
+			primary.FailoverMode = AmplifierFailoverMode.Chassis;
 			primary.Secondary = secondary;
 			// Primary and Secondary are set on both devices, so each device holds exactly one of
 			// them.
 			primary.Primary = null;
 
-			secondary.FailoverMode = AmplifierFailoverMode.ChassisBased;
+			secondary.FailoverMode = AmplifierFailoverMode.Chassis;
 			secondary.Primary = primary;
 			secondary.Secondary = null;
 
@@ -64,14 +64,14 @@ namespace Teltetia.BusinessLayer.Managers
 			var secondary = primary.Secondary;
 			secondary.Primary = null;
 			secondary.Secondary = null;
-			secondary.FailoverMode = AmplifierFailoverMode.NotDefined;
+			secondary.FailoverMode = AmplifierFailoverMode.Standalone;
 			// Failover on ELD fault only has meaning inside a pair, so it is turned off on both
 			// devices.
 			secondary.ELDFaultTriggersFailover = false;
 
 			primary.Primary = null;
 			primary.Secondary = null;
-			primary.FailoverMode = AmplifierFailoverMode.NotDefined;
+			primary.FailoverMode = AmplifierFailoverMode.Standalone;
 			primary.ELDFaultTriggersFailover = false;
 
 			OnEntityUpdated(null, primary);
@@ -94,7 +94,7 @@ namespace Teltetia.BusinessLayer.Managers
 						var channel = nap.OutputChannels[i];
 						if (NetworkedAmplifierProcessorManager.IsMultiwayChannel(channel.OutputChannelType))
 						{
-							channel.OutputChannelType = AudioOutputChannelTypes.NotDefined;
+							channel.OutputChannelType = AudioOutputChannelTypes.Channel;
                         }
 					}
 				}

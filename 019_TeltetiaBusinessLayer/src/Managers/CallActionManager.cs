@@ -59,7 +59,7 @@ namespace Teltetia.BusinessLayer.Managers
                         else
                         {
                             // Check Default or Universe Length
-                            if (pcle.PageCode.LivePageLengthType == LivePageLengthType.DefaultOrUniverse)
+                            if (pcle.PageCode.LivePageLengthType == LivePageLengthType.Universe)
                             {
                                 // A default or universe length page fixes when the page ends, so
                                 // the page-ending prompt has nothing to set.
@@ -91,7 +91,7 @@ namespace Teltetia.BusinessLayer.Managers
                     else
                     {
                         // Check Default or Universe Length
-                        if (epcle.EmergencyPageCode.EmergencyPageLengthType == LivePageLengthType.DefaultOrUniverse)
+                        if (epcle.EmergencyPageCode.EmergencyPageLengthType == LivePageLengthType.Universe)
                         {
                             isPageEndingEditable = false;
                         }
@@ -266,12 +266,12 @@ namespace Teltetia.BusinessLayer.Managers
             {
                 // Continuous actions are only allowed for toggle mute
                 case LogicInputEventType.ControlHandle:
-                case LogicInputEventType.MulticastInput:
-                case LogicInputEventType.AmxTriggerOverlayContacts:
+                case LogicInputEventType.SystemMute:
+                case LogicInputEventType.ZoneState:
                 {
                     // Only ToggleMute can repeat on these input types, so every other action turns
                     // continuous actions off.
-                    if (controlInputAction != ControlInputAction.ToggleMute)
+                    if (controlInputAction != ControlInputAction.User)
                     {
                         result = false;
                     }
@@ -314,8 +314,8 @@ namespace Teltetia.BusinessLayer.Managers
                 }
 
                 // Not allowed
-                case LogicInputEventType.GPI:
-                case LogicInputEventType.ControlHandleMulticast:
+                case LogicInputEventType.UserInput:
+                case LogicInputEventType.SignalPresent:
                 {
                     result = false;
 
@@ -340,7 +340,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     // Stateless inputs can only pulse, so any stateful action chosen earlier is
                     // replaced.
-                    callAction.Action = ControlInputAction.Pulse;
+                    callAction.Action = ControlInputAction.Activate;
                 }
 
                 // Check if editable
@@ -377,7 +377,7 @@ namespace Teltetia.BusinessLayer.Managers
                     {
                         // When auto repeat becomes editable and nothing is chosen, Repeat3x is the
                         // default, so None cannot last on an editable action.
-                        callAction.RepeatingPageAction = RepeatingPageAction.Repeat3x;
+                        callAction.RepeatingPageAction = RepeatingPageAction.NoRepetition;
                     }
                 }
             }

@@ -16,7 +16,7 @@ namespace Teltetia.BusinessLayer.Managers
             ControlHandle newControlHandle = new ControlHandle();
             newControlHandle.Name = Resources.IdNewControlHandle;
             newControlHandle.Description = Resources.IdNewControlHandle;
-            newControlHandle.InputSource = ControlHandleInputSource.HmiEvent;
+            newControlHandle.InputSource = ControlHandleInputSource.SchedulerVTP;
             return newControlHandle;
         }
 
@@ -63,7 +63,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     DeviceControlOutput output = vi6.ControlOutputs[x];
 
-                    if (output.LogicEventType == LogicOutputEventType.SetControlHandle)
+                    if (output.LogicEventType == LogicOutputEventType.ControlHandle)
                     {
                         ControlHandleLogicEvent evt = output.LogicEvent as ControlHandleLogicEvent;
                         if (evt != null && evt.ControlHandle == controlHandle)
@@ -92,7 +92,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     DeviceControlOutput output = vo4.ControlOutputs[x];
 
-                    if (output.LogicEventType == LogicOutputEventType.SetControlHandle)
+                    if (output.LogicEventType == LogicOutputEventType.ControlHandle)
                     {
                         ControlHandleLogicEvent evt = output.LogicEvent as ControlHandleLogicEvent;
                         if (evt != null && evt.ControlHandle == controlHandle)
@@ -121,7 +121,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     DeviceControlOutput output = vo4e.ControlOutputs[x];
 
-                    if (output.LogicEventType == LogicOutputEventType.SetControlHandle)
+                    if (output.LogicEventType == LogicOutputEventType.ControlHandle)
                     {
                         ControlHandleLogicEvent evt = output.LogicEvent as ControlHandleLogicEvent;
                         if (evt != null && evt.ControlHandle == controlHandle)
@@ -157,7 +157,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     DeviceControlOutput output = gpio1.ControlOutputs[x];
 
-                    if (output.LogicEventType == LogicOutputEventType.SetControlHandle)
+                    if (output.LogicEventType == LogicOutputEventType.ControlHandle)
                     {
                         ControlHandleLogicEvent evt = output.LogicEvent as ControlHandleLogicEvent;
                         if (evt != null && evt.ControlHandle == controlHandle)
@@ -188,7 +188,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     DeviceControlOutput output = vi8.ControlOutputs[x];
 
-                    if (output.LogicEventType == LogicOutputEventType.SetControlHandle)
+                    if (output.LogicEventType == LogicOutputEventType.ControlHandle)
                     {
                         ControlHandleLogicEvent evt = output.LogicEvent as ControlHandleLogicEvent;
                         if (evt != null && evt.ControlHandle == controlHandle)
@@ -273,7 +273,7 @@ namespace Teltetia.BusinessLayer.Managers
 
                 // Leaving HmiEvent drops the handle from schedule events; the break stops after
                 // the first match in each event, so a later duplicate in the same list stays.
-                if (newInputSource != ControlHandleInputSource.HmiEvent)
+                if (newInputSource != ControlHandleInputSource.SchedulerVTP)
                 {
                     foreach (ScheduleEvent scheduleEvent in handle.World.ScheduleEvents)
                     {
@@ -292,7 +292,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                     }
                 }
-                else if (newInputSource != ControlHandleInputSource.LocalGpio)
+                else if (newInputSource != ControlHandleInputSource.ControlInput)
                 {
                     foreach (ControlHandleLogicEvent logicEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<ControlHandleLogicEvent>(handle.World, LogicInputEventType.ControlHandle))
                     {
@@ -336,9 +336,9 @@ namespace Teltetia.BusinessLayer.Managers
         {
             switch (handle.InputSource)
             {
-                case ControlHandleInputSource.LocalGpio:
+                case ControlHandleInputSource.ControlInput:
                     return LogicEventManager.GetCurrentControlHandleOwner(handle);
-                case ControlHandleInputSource.HmiEvent:
+                case ControlHandleInputSource.SchedulerVTP:
                     foreach (ScheduleEvent scheduleEvent in handle.World.ScheduleEvents)
                     {
                         if (scheduleEvent.EventType == ScheduleEventType.ControlHandle)

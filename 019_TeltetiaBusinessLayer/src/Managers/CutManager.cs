@@ -64,7 +64,7 @@ namespace Teltetia.BusinessLayer.Managers
                 case DeviceType.VO4:
                     Manager.VO4.Delete((VO4)hardwareDevice);
                     break;
-                case DeviceType.LSI16:
+                case DeviceType.LSI:
                     // LSI16 devices are handled by the LSI type.
                     Manager.LSI16.Delete((LSI)hardwareDevice);
                     break;

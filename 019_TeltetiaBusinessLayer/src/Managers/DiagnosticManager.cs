@@ -47,84 +47,84 @@ namespace Teltetia.BusinessLayer.Managers
             // gives for the same type.
             switch (type)
             {
-                case DiagnosticType.MicInput:
+                case DiagnosticType.InputLevel:
                     {
                         if (max == true)
                             return 10;
                         else
                             return -110;
                     }
-                case DiagnosticType.ChInputD:
+                case DiagnosticType.OutputLevel:
                     {
                         if (max == true)
                             return 10;
                         else
                             return -110;
                     }
-                case DiagnosticType.D2ProtectionChannel:
+                case DiagnosticType.D2ProtectChannel:
                     {
                         if (max == true)
                             return 1;
                         else
                             return 0;
                     }
-                case DiagnosticType.D1CompressionLevel:
+                case DiagnosticType.D2CompressionLevel:
                     {
                         if (max == true)
                             return 0;
                         else
                             return -25;
                     }
-                case DiagnosticType.ChTotalGain:
+                case DiagnosticType.TotalChannelDerating:
                     {
                         if (max == true)
                             return 0;
                         else
                             return -6;
                     }
-                case DiagnosticType.ChFIRGain:
+                case DiagnosticType.ChassisDerating:
                     {
                         if (max == true)
                             return 0;
                         else
                             return -12;
                     }
-                case DiagnosticType.ChTemp:
+                case DiagnosticType.ChannelTemperature:
                     {
                         if (max == true)
                             return 125;
                         else
                             return 0;
                     }
-                case DiagnosticType.ZynqTemp:
+                case DiagnosticType.ZynqTemperature:
                     {
                         if (max == true)
                             return 100;
                         else
                             return 0;
                     }
-                case DiagnosticType.Watt:
+                case DiagnosticType.ChannelPower:
                     {
                         if (max == true)
                             return 350;
                         else
                             return 0;
                     }
-                case DiagnosticType.ChassisWatt:
+                case DiagnosticType.ChassisPower:
                     {
                         if (max == true)
                             return 1300;
                         else
                             return 0;
                     }
-                case DiagnosticType.ChassisPercentage:
+                case DiagnosticType.EnergyReserveChassis:
                     {
                         if (max == true)
                             return 100;
                         else
                             return 0;
                     }
-                case DiagnosticType.ChPercentage:
+                case DiagnosticType.EnergyReserveChannel:
                     {
                         if (max == true)
                             return 100;
@@ -141,8 +141,8 @@ namespace Teltetia.BusinessLayer.Managers
                 // Abletec and Thermal are 0/1 flags. Their bit types fall to the default range of
                 // 0 to 0.1, but GetChartType draws them on the Abletec or Thermal chart, which
                 // uses this 0 to 1 range.
-                case DiagnosticType.Abletec:
-                case DiagnosticType.Thermal:
+                case DiagnosticType.AbletecLimit:
+                case DiagnosticType.AbletecThermal:
                     {
                         if (max == true)
                             return 1;
@@ -171,26 +171,26 @@ namespace Teltetia.BusinessLayer.Managers
             // Flags and bit types have no unit and fall to the empty string.
             switch (type)
             {
-                case DiagnosticType.MicInput:
-                case DiagnosticType.ChInputD:
-                case DiagnosticType.ChFIRGain:
-                case DiagnosticType.D1CompressionLevel:
-                case DiagnosticType.ChTotalGain:
+                case DiagnosticType.InputLevel:
+                case DiagnosticType.OutputLevel:
+                case DiagnosticType.ChassisDerating:
+                case DiagnosticType.D2CompressionLevel:
+                case DiagnosticType.TotalChannelDerating:
                     {
                         return "dB";
                     }
-                case DiagnosticType.ChTemp:
-                case DiagnosticType.ZynqTemp:
+                case DiagnosticType.ChannelTemperature:
+                case DiagnosticType.ZynqTemperature:
                     {
                         return "C";
                     }
-                case DiagnosticType.Watt:
-                case DiagnosticType.ChassisWatt:
+                case DiagnosticType.ChannelPower:
+                case DiagnosticType.ChassisPower:
                     {
                         return "W";
                     }
-                case DiagnosticType.ChassisPercentage:
-                case DiagnosticType.ChPercentage:
+                case DiagnosticType.EnergyReserveChassis:
+                case DiagnosticType.EnergyReserveChannel:
                 case DiagnosticType.FanSpeed:
                     {
                         return "%";
@@ -214,29 +214,29 @@ namespace Teltetia.BusinessLayer.Managers
             // Any model other than M100P or M180P gets an empty list, not null.
             List<DiagnosticType> retVal = new List<DiagnosticType>();
 
-            if (deviceType == DeviceType.M100P || deviceType == DeviceType.M180P)
+            if (deviceType == DeviceType.VA8150CV || deviceType == DeviceType.VA4300CV)
             {
-                retVal.Add(DiagnosticType.MicInput);
-                retVal.Add(DiagnosticType.ChInputD);
-                retVal.Add(DiagnosticType.D2ProtectionChannel);
-                retVal.Add(DiagnosticType.D1CompressionLevel);
-                retVal.Add(DiagnosticType.ChTotalGain);
-                retVal.Add(DiagnosticType.ChFIRGain);
-                retVal.Add(DiagnosticType.ChTemp);
-                retVal.Add(DiagnosticType.ZynqTemp);
-                retVal.Add(DiagnosticType.Watt);
-                retVal.Add(DiagnosticType.ChassisWatt);
-                retVal.Add(DiagnosticType.ChassisPercentage);
-                retVal.Add(DiagnosticType.ChPercentage);
+                retVal.Add(DiagnosticType.InputLevel);
+                retVal.Add(DiagnosticType.OutputLevel);
+                retVal.Add(DiagnosticType.D2ProtectChannel);
+                retVal.Add(DiagnosticType.D2CompressionLevel);
+                retVal.Add(DiagnosticType.TotalChannelDerating);
+                retVal.Add(DiagnosticType.ChassisDerating);
+                retVal.Add(DiagnosticType.ChannelTemperature);
+                retVal.Add(DiagnosticType.ZynqTemperature);
+                retVal.Add(DiagnosticType.ChannelPower);
+                retVal.Add(DiagnosticType.ChassisPower);
+                retVal.Add(DiagnosticType.EnergyReserveChassis);
+                retVal.Add(DiagnosticType.EnergyReserveChannel);
                 retVal.Add(DiagnosticType.FanSpeed);
 
                 // Only the bit types are listed, not Abletec or Thermal. They are still charted
                 // under those two types through GetChartType.
-                retVal.Add(DiagnosticType.BitLimit);
-                retVal.Add(DiagnosticType.Bit1Limit);
+                retVal.Add(DiagnosticType.AbletecLimit_Bit0);
+                retVal.Add(DiagnosticType.AbletecLimit_Bit1);
 
-                retVal.Add(DiagnosticType.BitThermal);
-                retVal.Add(DiagnosticType.Bit1Thermal);
+                retVal.Add(DiagnosticType.AbletecThermal_Bit0);
+                retVal.Add(DiagnosticType.AbletecThermal_Bit1);
             }
 
             return retVal;
@@ -252,34 +252,34 @@ namespace Teltetia.BusinessLayer.Managers
             {
                 typeToTextMap = new Dictionary<DiagnosticType, String>();
 
-                typeToTextMap.Add(DiagnosticType.MicInput, Resources.IdInputLevel);
-                typeToTextMap.Add(DiagnosticType.ChInputD, Resources.IdOutputLevel);
+                typeToTextMap.Add(DiagnosticType.InputLevel, Resources.IdInputLevel);
+                typeToTextMap.Add(DiagnosticType.OutputLevel, Resources.IdOutputLevel);
 
-                typeToTextMap.Add(DiagnosticType.D2ProtectionChannel, Resources.IdD2ProtectionChannel);
-                typeToTextMap.Add(DiagnosticType.D1CompressionLevel, Resources.IdD2CompressionLevel);
-                typeToTextMap.Add(DiagnosticType.ChTotalGain, Resources.IdTotalChannelDerating);
+                typeToTextMap.Add(DiagnosticType.D2ProtectChannel, Resources.IdD2ProtectionChannel);
+                typeToTextMap.Add(DiagnosticType.D2CompressionLevel, Resources.IdD2CompressionLevel);
+                typeToTextMap.Add(DiagnosticType.TotalChannelDerating, Resources.IdTotalChannelDerating);
                 // ChFIRGain carries the chassis derating title, which is why IsChassisBased treats
                 // it as chassis based despite its prefix.
-                typeToTextMap.Add(DiagnosticType.ChFIRGain, Resources.IdChassisDerating);
+                typeToTextMap.Add(DiagnosticType.ChassisDerating, Resources.IdChassisDerating);
 
-                typeToTextMap.Add(DiagnosticType.ChTemp, Resources.IdChannelTemperature);
-                typeToTextMap.Add(DiagnosticType.ZynqTemp, Resources.IdZynqTemperature);
+                typeToTextMap.Add(DiagnosticType.ChannelTemperature, Resources.IdChannelTemperature);
+                typeToTextMap.Add(DiagnosticType.ZynqTemperature, Resources.IdZynqTemperature);
 
-                typeToTextMap.Add(DiagnosticType.Watt, Resources.IdChannelPower);
-                typeToTextMap.Add(DiagnosticType.ChassisWatt, Resources.IdChassisPower);
+                typeToTextMap.Add(DiagnosticType.ChannelPower, Resources.IdChannelPower);
+                typeToTextMap.Add(DiagnosticType.ChassisPower, Resources.IdChassisPower);
 
-                typeToTextMap.Add(DiagnosticType.ChassisPercentage, Resources.IdEnergyReserveChassis);
-                typeToTextMap.Add(DiagnosticType.ChPercentage, Resources.IdEnergyReserveChannel);
+                typeToTextMap.Add(DiagnosticType.EnergyReserveChassis, Resources.IdEnergyReserveChassis);
+                typeToTextMap.Add(DiagnosticType.EnergyReserveChannel, Resources.IdEnergyReserveChannel);
                 typeToTextMap.Add(DiagnosticType.FanSpeed, Resources.IdFanSpeed);
 
-                typeToTextMap.Add(DiagnosticType.Abletec, Resources.IdAbletecLimit);
+                typeToTextMap.Add(DiagnosticType.AbletecLimit, Resources.IdAbletecLimit);
                 // Both limit and thermal bits share IdBit0 and IdBit1 as values. The full record
                 // title is put together in GetRecordTitleFromDiagnosticType instead.
-                typeToTextMap.Add(DiagnosticType.BitLimit, Resources.IdBit0);
-                typeToTextMap.Add(DiagnosticType.Bit1Limit, Resources.IdBit1);
-                typeToTextMap.Add(DiagnosticType.Thermal, Resources.IdAbletecThermal);
-                typeToTextMap.Add(DiagnosticType.BitThermal, Resources.IdBit0);
-                typeToTextMap.Add(DiagnosticType.Bit1Thermal, Resources.IdBit1);
+                typeToTextMap.Add(DiagnosticType.AbletecLimit_Bit0, Resources.IdBit0);
+                typeToTextMap.Add(DiagnosticType.AbletecLimit_Bit1, Resources.IdBit1);
+                typeToTextMap.Add(DiagnosticType.AbletecThermal, Resources.IdAbletecThermal);
+                typeToTextMap.Add(DiagnosticType.AbletecThermal_Bit0, Resources.IdBit0);
+                typeToTextMap.Add(DiagnosticType.AbletecThermal_Bit1, Resources.IdBit1);
             }
 
             if (textToTypeMap == null)
@@ -311,13 +311,13 @@ namespace Teltetia.BusinessLayer.Managers
                 // form GetDiagnosticTypeFromRecordTitle splits apart again.
                 switch (type)
                 {
-                    case DiagnosticType.BitLimit:
+                    case DiagnosticType.AbletecLimit_Bit0:
                         return $"{Resources.IdAbletecLimit}:{Resources.IdBit0}";
-                    case DiagnosticType.Bit1Limit:
+                    case DiagnosticType.AbletecLimit_Bit1:
                         return $"{Resources.IdAbletecLimit}:{Resources.IdBit1}";
-                    case DiagnosticType.BitThermal:
+                    case DiagnosticType.AbletecThermal_Bit0:
                         return $"{Resources.IdAbletecThermal}:{Resources.IdBit0}";
-                    case DiagnosticType.Bit1Thermal:
+                    case DiagnosticType.AbletecThermal_Bit1:
                         return $"{Resources.IdAbletecThermal}:{Resources.IdBit1}";
                     default:
                         return typeToTextMap[type];
@@ -370,20 +370,20 @@ namespace Teltetia.BusinessLayer.Managers
                     {
                         switch (retVal)
                         {
-                            case DiagnosticType.Abletec:
-                                return DiagnosticType.BitLimit;
-                            case DiagnosticType.Thermal:
-                                return DiagnosticType.BitThermal;
+                            case DiagnosticType.AbletecLimit:
+                                return DiagnosticType.AbletecLimit_Bit0;
+                            case DiagnosticType.AbletecThermal:
+                                return DiagnosticType.AbletecThermal_Bit0;
                         }
                     }
                     else if (temp[1] == Resources.IdBit1)
                     {
                         switch (retVal)
                         {
-                            case DiagnosticType.Abletec:
-                                return DiagnosticType.Bit1Limit;
-                            case DiagnosticType.Thermal:
-                                return DiagnosticType.Bit1Thermal;
+                            case DiagnosticType.AbletecLimit:
+                                return DiagnosticType.AbletecLimit_Bit1;
+                            case DiagnosticType.AbletecThermal:
+                                return DiagnosticType.AbletecThermal_Bit1;
                         }
                     }
                 }
@@ -408,26 +408,26 @@ namespace Teltetia.BusinessLayer.Managers
         {
             switch (type)
             {
-                case DiagnosticType.MicInput:
-                case DiagnosticType.ChInputD:
-                case DiagnosticType.D2ProtectionChannel:
-                case DiagnosticType.D1CompressionLevel:
-                case DiagnosticType.ChTotalGain:
-                case DiagnosticType.ChTemp:
-                case DiagnosticType.Watt:
-                case DiagnosticType.ChPercentage:
+                case DiagnosticType.InputLevel:
+                case DiagnosticType.OutputLevel:
+                case DiagnosticType.D2ProtectChannel:
+                case DiagnosticType.D2CompressionLevel:
+                case DiagnosticType.TotalChannelDerating:
+                case DiagnosticType.ChannelTemperature:
+                case DiagnosticType.ChannelPower:
+                case DiagnosticType.EnergyReserveChannel:
                     return false;
-                case DiagnosticType.ChFIRGain:
-                case DiagnosticType.ZynqTemp:
-                case DiagnosticType.ChassisWatt:
-                case DiagnosticType.ChassisPercentage:
+                case DiagnosticType.ChassisDerating:
+                case DiagnosticType.ZynqTemperature:
+                case DiagnosticType.ChassisPower:
+                case DiagnosticType.EnergyReserveChassis:
                 case DiagnosticType.FanSpeed:
-                case DiagnosticType.Abletec:
-                case DiagnosticType.BitLimit:
-                case DiagnosticType.Bit1Limit:
-                case DiagnosticType.Thermal:
-                case DiagnosticType.BitThermal:
-                case DiagnosticType.Bit1Thermal:
+                case DiagnosticType.AbletecLimit:
+                case DiagnosticType.AbletecLimit_Bit0:
+                case DiagnosticType.AbletecLimit_Bit1:
+                case DiagnosticType.AbletecThermal:
+                case DiagnosticType.AbletecThermal_Bit0:
+                case DiagnosticType.AbletecThermal_Bit1:
                     return true;
                 default:
                     return false;
@@ -443,12 +443,12 @@ namespace Teltetia.BusinessLayer.Managers
         {
             switch (dataType)
             {
-                case DiagnosticType.BitLimit:
-                case DiagnosticType.Bit1Limit:
-                    return DiagnosticType.Abletec;
-                case DiagnosticType.BitThermal:
-                case DiagnosticType.Bit1Thermal:
-                    return DiagnosticType.Thermal;
+                case DiagnosticType.AbletecLimit_Bit0:
+                case DiagnosticType.AbletecLimit_Bit1:
+                    return DiagnosticType.AbletecLimit;
+                case DiagnosticType.AbletecThermal_Bit0:
+                case DiagnosticType.AbletecThermal_Bit1:
+                    return DiagnosticType.AbletecThermal;
                 default:
                     return dataType;
             }

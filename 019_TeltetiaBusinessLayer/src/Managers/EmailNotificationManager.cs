@@ -55,7 +55,7 @@ namespace Teltetia.BusinessLayer.Managers
             String SaslAuthEnable = String.Empty;
             String SaslAuthPasswordMap = String.Empty;
             String SaslSecurityOptions = String.Empty;
-            if (ms1.Email.EmailTransmissionMethod == EmailTransmissionMethods.SMTP)
+            if (ms1.Email.EmailTransmissionMethod == EmailTransmissionMethods.RelayViaSMTP)
             {
                 // The port is added only when non-standard is chosen, e.g.
                 // "[mail.example.org]:2525". Otherwise it stays "[mail.example.org]".
@@ -76,7 +76,7 @@ namespace Teltetia.BusinessLayer.Managers
             String SASLPasswordMap = System.Text.Encoding.ASCII.GetString(Teltetia.BusinessLayer.Properties.Resources.sasl_passwd);
             // Each Replace swaps every occurrence of its placeholder. Outside SMTP mode no
             // credentials are written.
-            if (ms1.Email.EmailTransmissionMethod == EmailTransmissionMethods.SMTP)
+            if (ms1.Email.EmailTransmissionMethod == EmailTransmissionMethods.RelayViaSMTP)
             {
                 SASLPasswordMap = SASLPasswordMap.Replace("<SMTPServer>", smtpServerString);
                 SASLPasswordMap = SASLPasswordMap.Replace("<SMTPUsername>", ms1.Email.SMTPUsername);

@@ -14,10 +14,10 @@ namespace Teltetia.BusinessLayer.Managers {
       public static void CloneEmergencyIndicator(HardwareDevice source, LSI sourceLSI, LSI targetLSI, Dictionary<DeviceTypeId, HardwareDevice> sourceTargetDeviceMap) {
          if (sourceTargetDeviceMap.ContainsKey(source.GetDeviceTypeId())) {
             BaseList<DeviceControlOutput> outputs = null;
-            if (source.DeviceType == DeviceType.VirtualInput8) {
+            if (source.DeviceType == DeviceType.VI8) {
                outputs = ((VI8)source).ControlOutputs;
             }
-            else if (source.DeviceType == DeviceType.GeneralPurposeInputOutput1) {
+            else if (source.DeviceType == DeviceType.GPIO1) {
                outputs = ((GPIO1)source).ControlOutputs;
             }
             if (outputs != null) {
@@ -53,13 +53,13 @@ namespace Teltetia.BusinessLayer.Managers {
          var emergencilIndicators = new Dictionary<int, EmergencyIndicatorLogicEvent>();
          var outputs = new List<DeviceControlOutput>();
          switch (device.DeviceType) {
-            case DeviceType.GeneralPurposeInputOutput1:
+            case DeviceType.GPIO1:
                outputs.AddRange(((GPIO1)device).ControlOutputs);
                break;
-            case DeviceType.VirtualOutput4Extender:
+            case DeviceType.VO4e:
                outputs.AddRange(((VO4e)device).ControlOutputs);
                break;
-            case DeviceType.VirtualInput8:
+            case DeviceType.VI8:
                outputs.AddRange(((VI8)device).ControlOutputs);
                break;
          }

@@ -160,7 +160,7 @@ namespace Teltetia.BusinessLayer.Managers
                                 if (input.EmergencyZone == emergencyZone &&
                                     input.EmergencyMessage != null &&
                                     input.EmergencyMessage.IsMuteMessage &&
-                                    input.Function == LSIInputFunctions.EmergencyZoneAlarm)
+                                    input.Function == LSIInputFunctions.Alarm)
                                 {
                                     return true;
                                 }
@@ -173,7 +173,7 @@ namespace Teltetia.BusinessLayer.Managers
                         if (input.EmergencyZone == emergencyZone &&
                             input.EmergencyMessage != null &&
                             input.EmergencyMessage.IsMuteMessage &&
-                            input.Function == LSIInputFunctions.EmergencyZoneAlarm)
+                            input.Function == LSIInputFunctions.Alarm)
                         {
                             return true;
                         }
@@ -246,7 +246,7 @@ namespace Teltetia.BusinessLayer.Managers
                             {
                                 if (input.EmergencyZone == emergencyZone &&
                                     input.EmergencyMessage == emergencyMessage &&
-                                    input.Function == LSIInputFunctions.EmergencyZoneAlarm)
+                                    input.Function == LSIInputFunctions.Alarm)
                                 {
                                     return true;
                                 }
@@ -258,7 +258,7 @@ namespace Teltetia.BusinessLayer.Managers
                     {
                         if (input.EmergencyZone == emergencyZone &&
                             input.EmergencyMessage == emergencyMessage &&
-                            input.Function == LSIInputFunctions.EmergencyZoneAlarm)
+                            input.Function == LSIInputFunctions.Alarm)
                         {
                             return true;
                         }
@@ -307,7 +307,7 @@ namespace Teltetia.BusinessLayer.Managers
                             foreach (LSIInput input in im16.Inputs)
                             {
                                 if (input.EmergencyMessage == emergencyMessage &&
-                                    input.Function == LSIInputFunctions.EmergencyZoneAlarm)
+                                    input.Function == LSIInputFunctions.Alarm)
                                 {
                                     return true;
                                 }
@@ -318,7 +318,7 @@ namespace Teltetia.BusinessLayer.Managers
                     foreach (LSIInput input in lsi.VirtualInputs)
                     {
                         if (input.EmergencyMessage == emergencyMessage &&
-                            input.Function == LSIInputFunctions.EmergencyZoneAlarm)
+                            input.Function == LSIInputFunctions.Alarm)
                         {
                             return true;
                         }

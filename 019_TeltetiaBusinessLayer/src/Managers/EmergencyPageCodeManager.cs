@@ -101,7 +101,7 @@ namespace Teltetia.BusinessLayer.Managers
             // EmergencyPageCode would cause the LogicEvent referencing it to remain invalid)
             List<EmergencyPageCodeLogicEvent> allLogicEvents =
                 LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<EmergencyPageCodeLogicEvent>(
-                    emergencyPageCode.World, LogicInputEventType.EmergencyPagingLocalMessage);
+                    emergencyPageCode.World, LogicInputEventType.EmergencyPageCode);
 
             for (int i = 0; (i < allLogicEvents.Count) && (!used); i++)
             {
@@ -176,7 +176,7 @@ namespace Teltetia.BusinessLayer.Managers
             // EmergencyPageCode LogicEvents
             List<EmergencyPageCodeLogicEvent> allLogicEvents =
                 LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<EmergencyPageCodeLogicEvent>(
-                emergencyPageCode.World, LogicInputEventType.EmergencyPagingLocalMessage);
+                emergencyPageCode.World, LogicInputEventType.EmergencyPageCode);
 
             // This runs after the code has left World.EmergencyPageCodes, so the Count test below
             // already reflects the deletion.

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.Devices.Mappers;
-using Teltetia.Resource.Language;
 
 namespace Teltetia.BusinessLayer.Managers
 {
@@ -93,7 +91,7 @@ namespace Teltetia.BusinessLayer.Managers
         {
             // Only EmergencyAlarm input events are searched, so reset or silence events that name
             // the zone are not counted here.
-            foreach (EmergencyZoneAlarmLogicEvent emergencyZoneAlarmLogicEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<EmergencyZoneAlarmLogicEvent>(emergencyZone.World, LogicInputEventType.EmergencyAlarm))
+            foreach (EmergencyZoneAlarmLogicEvent emergencyZoneAlarmLogicEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<EmergencyZoneAlarmLogicEvent>(emergencyZone.World, LogicInputEventType.EmergencyZoneAlarm))
             {
                 if (emergencyZoneAlarmLogicEvent.EmergencyZone == emergencyZone)
                 {
@@ -152,7 +150,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     // Only alarm and silence inputs name a zone. Inputs with other event types are
                     // ignored.
-                    if (im16Inputs[i].LogicEventType == LogicInputEventType.EmergencyAlarm)
+                    if (im16Inputs[i].LogicEventType == LogicInputEventType.EmergencyZoneAlarm)
                     {
                         EmergencyZoneAlarmLogicEvent emergencyAlarm = im16Inputs[i].LogicEvent as EmergencyZoneAlarmLogicEvent;
                         if (emergencyAlarm != null)
@@ -163,7 +161,7 @@ namespace Teltetia.BusinessLayer.Managers
                             }
                         }
                     }
-                    else if (im16Inputs[i].LogicEventType == LogicInputEventType.EmergencySilence)
+                    else if (im16Inputs[i].LogicEventType == LogicInputEventType.EmergencyZoneReset)
                     {
                         // An EmergencySilence input carries a reset event, so silencing counts as
                         // using the zone just as an alarm does.
@@ -344,8 +342,8 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     // Only these two virtual-input functions refer to a zone. Other functions may
                     // leave a stale EmergencyZone that must not be counted.
-                    if (virtualInputs[i].Function == LSIInputFunctions.ActivateEmergencyPage ||
-                        virtualInputs[i].Function == LSIInputFunctions.CancelEmergency)
+                    if (virtualInputs[i].Function == LSIInputFunctions.Alarm ||
+                        virtualInputs[i].Function == LSIInputFunctions.Reset)
                     {
                         if (virtualInputs[i].EmergencyZone != null)
                         {
@@ -536,7 +534,7 @@ namespace Teltetia.BusinessLayer.Managers
                 // A GPIO device with no emergency zones keeps its current assignment instead of
                 // being moved to the master.
                 if (assignedEmergencyZones.Count == 0 &&
-                    device.GetDeviceFamily() == DeviceFamily.GPIO &&
+                    device.GetDeviceFamily() == DeviceFamily.Controller &&
                     assignedLSI != null)
                 {
                     return assignedLSI;
@@ -558,13 +556,13 @@ namespace Teltetia.BusinessLayer.Managers
             DeviceType type = device.DeviceType;
             switch (type)
             {
-                case DeviceType.T10x:
-                case DeviceType.T200:
+                case DeviceType.VoIP1:
+                case DeviceType.POTS1:
                     TelcoDevice teleVoIPDevice = device as TelcoDevice;
                     // Control Inputs
                     emergencyZoneList.AddRange(GetDeviceEmergencyZoneList(teleVoIPDevice.ControlInputs, filter, device));
                     break;
-                case DeviceType.LSI16:
+                case DeviceType.LSI:
                     // An LSI gathers zones from three sources: its zone inputs, the inputs of an
                     // IM16 option module when one is fitted, and its virtual inputs.
                     LSI lsi = device as LSI;
@@ -614,11 +612,11 @@ namespace Teltetia.BusinessLayer.Managers
                     break;
                 case DeviceType.VO4:
                 case DeviceType.VO4e:
-                case DeviceType.AmpE:
-                case DeviceType.Amp70V:
-                case DeviceType.AmpK:
-                case DeviceType.Amp100V:
-                case DeviceType.Amp70Vao:
+                case DeviceType.VA2060:
+                case DeviceType.VA4030:
+                case DeviceType.VA8600:
+                case DeviceType.VA8150CV:
+                case DeviceType.VA4300CV:
                     // The null check lets amplifier types that are not NetworkedAmplifierProcessor
                     // skip output channels and still reach the control-output checks below.
                     NetworkedAmplifierProcessor ampProcessor = device as NetworkedAmplifierProcessor;
@@ -641,16 +639,15 @@ namespace Teltetia.BusinessLayer.Managers
                         emergencyZoneList.AddRange(GetDeviceEmergencyZoneList(vo4.ControlOutputs, filter)); // old Vo4
                     }
                     break;
-                case DeviceType.ANIU2e:
-                case DeviceType.AmpM:
-                case DeviceType.Amp40V:
-                case DeviceType.RackVo4:
-                case DeviceType.RackVo4e:
-                case DeviceType.AmpC:
-                case DeviceType.AmpA:
-                case DeviceType.Amp2K:
-                case DeviceType.Play:
-                case DeviceType.Amp200V:
+                case DeviceType.ANC:
+                case DeviceType.MS1:
+                case DeviceType.DS4:
+                case DeviceType.DS10:
+                case DeviceType.WR1:
+                case DeviceType.TTS1:
+                case DeviceType.ELD:
+                case DeviceType.GUI:
+                case DeviceType.NONE:
                     break;
             }
 

@@ -58,7 +58,7 @@ namespace Teltetia.BusinessLayer.Managers
             for (int i = 1; i <= 16; i++)
             {
                 DeviceControlOutput co = Default.ControlOutput(gpio1, (byte)i);
-                co.OutputActionType = ControlOutputActionType.IndependentControl;
+                co.OutputActionType = ControlOutputActionType.StaticHigh;
                 gpio1.ControlOutputs.Add(co);
             }
 
@@ -168,9 +168,9 @@ namespace Teltetia.BusinessLayer.Managers
                     switch (input.LogicEventType)
                     {
                         // Any one of these three input event types is enough.
-                        case LogicInputEventType.EmergencyTriggerControlContact:
-                        case LogicInputEventType.EmergencyZoneUseEvacEmergencyPageCode:
-                        case LogicInputEventType.EmergencyZoneUseMuteEmergencyPageCode:
+                        case LogicInputEventType.EmergencyZoneAlarm:
+                        case LogicInputEventType.EmergencyPageCode:
+                        case LogicInputEventType.EmergencyZoneReset:
                             {
                                 return true;
                             }
@@ -189,8 +189,8 @@ namespace Teltetia.BusinessLayer.Managers
             {
                 LogicOutputEventType type = output.LogicEventType;
                 
-                if (type == LogicOutputEventType.EmergencyZoneFault
-                    || type == LogicOutputEventType.Emergency)
+                if (type == LogicOutputEventType.AudioSystemFault
+                    || type == LogicOutputEventType.EmergencyMessage)
                 {
                     return true;
                 }

@@ -1,8 +1,6 @@
 using Teltetia.Core;
-using Teltetia.Db;
 using Teltetia.Framework;
 using Teltetia.Network;
-using Teltetia.Devices.Filter;
 using Teltetia.BusinessLayer.Clipboard;
 
 namespace Teltetia.BusinessLayer.Managers

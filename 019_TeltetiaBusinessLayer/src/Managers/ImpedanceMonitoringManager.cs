@@ -20,7 +20,7 @@ namespace Teltetia.BusinessLayer.Managers
     {
       ImpedanceMonitoringData data = new ImpedanceMonitoringData
       {
-        AveragingLengthInSamples = ImpedanceMonitoringAveragingLength.Trisection,
+        AveragingLengthInSamples = ImpedanceMonitoringAveragingLength.Byte4,
         BackgroundEffect = ImpedanceMonitoringBackgroundEffect.Mute,
         EnableAlarms = true,
         AdvancedSettings = false,
@@ -29,11 +29,11 @@ namespace Teltetia.BusinessLayer.Managers
         CommissioningEnable = true,
         ScheduleStartTime = 0,
         ScheduleFinishTime = 3600,
-        ScheduleOccurrence = ImpedanceMonitoringOccurence.Daily,
+        ScheduleOccurrence = ImpedanceMonitoringOccurence.Interval,
         ScheduleRepeatHours = 0,
         ScheduleRepeatMinutes = 15,
         SchedulePinkNoiseLevel = ImpedanceMonitoringDefaultAndLimits.GetDefaultPinkNoiseToneLevel(deviceType),
-        StimulusSource = ImpedanceMonitoringStimulusSource.PinkNoise,
+        StimulusSource = ImpedanceMonitoringStimulusSource.PinkNoiseGenerator,
         AssistedCommissioning = true,
         SuspendForHighPriorityAudio = true,
         ProgramAudioFirst = false

@@ -183,7 +183,7 @@ namespace Teltetia.BusinessLayer.Managers
             // a world.
             lsi.World = world;
 
-            this.IdManager.AssignNextAvailableId(lsi);
+            IdManager.AssignNextAvailableId(lsi);
             // The name uses the new Id, for example "LSI (3)" for Id 3.
             lsi.Name = string.Format("{0} ({1})", isEVariant ? Resources.IdLSI16e : Resources.IdLSI, lsi.Id);
 
@@ -230,7 +230,7 @@ namespace Teltetia.BusinessLayer.Managers
 
                 foreach (HardwareDevice device in devicesInEmergencySystem)
                 {
-                    this.Manager.DeleteHardware(device);
+                    Manager.DeleteHardware(device);
                 }
             }
 
@@ -285,7 +285,7 @@ namespace Teltetia.BusinessLayer.Managers
                         {
                             if (includeMuteMessage || !iInput.EmergencyMessage.IsMuteMessage)
                             {
-                                if (iInput.Function == LSIInputFunctions.Emergency && !emergencyMessages.Contains(iInput.EmergencyMessage))
+                                if (iInput.Function == LSIInputFunctions.Alarm && !emergencyMessages.Contains(iInput.EmergencyMessage))
                                     emergencyMessages.Add(iInput.EmergencyMessage);
                             }
                         }
@@ -299,7 +299,7 @@ namespace Teltetia.BusinessLayer.Managers
                     {
                         if (includeMuteMessage || !iInput.EmergencyMessage.IsMuteMessage)
                         {
-                            if (iInput.Function == LSIInputFunctions.Emergency && !emergencyMessages.Contains(iInput.EmergencyMessage))
+                            if (iInput.Function == LSIInputFunctions.Alarm && !emergencyMessages.Contains(iInput.EmergencyMessage))
                                 emergencyMessages.Add(iInput.EmergencyMessage);
                         }
                     }
@@ -346,7 +346,7 @@ namespace Teltetia.BusinessLayer.Managers
             {
                 foreach(LSIInput iInput in optionModuleAsIM16.Inputs)
                 {
-                    if(iInput.Function == LSIInputFunctions.Emergency
+                    if(iInput.Function == LSIInputFunctions.Alarm
                         && iInput.EmergencyZone == emergencyZone
                         && iInput.EmergencyMessage == emergencyMessage)
                     {
@@ -358,7 +358,7 @@ namespace Teltetia.BusinessLayer.Managers
             // check virtual input emergency messages
             foreach(LSIInput iInput in lsi.VirtualInputs)
             {
-                if(iInput.Function == LSIInputFunctions.Emergency
+                if(iInput.Function == LSIInputFunctions.Alarm
                     && iInput.EmergencyZone == emergencyZone
                     && iInput.EmergencyMessage == emergencyMessage)
                 {
@@ -393,7 +393,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     foreach (LSIInput iInput in optionModuleAsIM16.Inputs)
                     {
-                        if (iInput.EmergencyZone == emergencyZone && iInput.Function == LSIInputFunctions.Emergency)
+                        if (iInput.EmergencyZone == emergencyZone && iInput.Function == LSIInputFunctions.Alarm)
                             return true;
                     }
                 }
@@ -401,7 +401,7 @@ namespace Teltetia.BusinessLayer.Managers
                 // Check inputs at virtual input level
                 foreach (LSIInput iInput in lsi.VirtualInputs)
                 {
-                    if (iInput.EmergencyZone == emergencyZone && iInput.Function == LSIInputFunctions.Emergency)
+                    if (iInput.EmergencyZone == emergencyZone && iInput.Function == LSIInputFunctions.Alarm)
                         return true;
                 }
             }

@@ -599,9 +599,9 @@ namespace Teltetia.BusinessLayer.Managers
             // including Default left unresolved, returns an empty codec string.
             switch (deviceLinkQuality)
             {
-                case LinkQuality.Tandberg_GSM:
+                case LinkQuality.Low:
                     return "ulaw";
-                case LinkQuality.Medium_Wideband:
+                case LinkQuality.Medium:
                     return 
                         "slin,ulaw";
                 case LinkQuality.High:

@@ -4,7 +4,6 @@ using Teltetia.BusinessLayer.Clipboard;
 using Teltetia.BusinessLayer.Factories;
 using Teltetia.Resource;
 using System.Collections.Generic;
-using Teltetia.BusinessLayer.Enumerators;
 
 namespace Teltetia.BusinessLayer.Managers
 {
@@ -68,7 +67,7 @@ namespace Teltetia.BusinessLayer.Managers
         {
           // GPIO1 inputs are reached only through an IM16G option module. With any other module,
           // only its outputs are checked.
-          if (gpio1.OptionModule.OptionModuleType == GPIO1OptionModuleTypes.IM16G)
+          if (gpio1.OptionModule.OptionModuleType == GPIO1OptionModuleTypes.IM16)
           {
             foreach (IM16GInput im16GInput in (gpio1.OptionModule as IM16G).Inputs)
             {
@@ -235,7 +234,7 @@ namespace Teltetia.BusinessLayer.Managers
       //check IM16G on any GPIO1s
       foreach (GPIO1 gpio1 in handle.World.GPIO1s)
       {
-        if (gpio1.OptionModule.OptionModuleType == GPIO1OptionModuleTypes.IM16G)
+        if (gpio1.OptionModule.OptionModuleType == GPIO1OptionModuleTypes.IM16)
         {
           foreach (IM16GInput im16GInput in (gpio1.OptionModule as IM16G).Inputs)
           {
@@ -294,10 +293,10 @@ namespace Teltetia.BusinessLayer.Managers
       switch(eventType)
       {
         case LogicInputEventType.ControlHandle:
-        case LogicInputEventType.DelayLinkToggled:
-        case LogicInputEventType.EnableDisableLinkToggled:
+        case LogicInputEventType.ZoneState:
+        case LogicInputEventType.SystemMute:
           return true;
-        case LogicInputEventType.PushButtonMode:
+        case LogicInputEventType.UserInput:
         default:
           return false;
       }
@@ -335,7 +334,7 @@ namespace Teltetia.BusinessLayer.Managers
        switch(device.DeviceType)
        {
          case  DeviceType.GPIO1:
-           if ((device as GPIO1).OptionModule.OptionModuleType == GPIO1OptionModuleTypes.IM16G)
+           if ((device as GPIO1).OptionModule.OptionModuleType == GPIO1OptionModuleTypes.IM16)
            {
              IM16G im16G = (device as GPIO1).OptionModule as IM16G;
              controlInputs.AddRange(im16G.Inputs);
@@ -349,8 +348,8 @@ namespace Teltetia.BusinessLayer.Managers
        {
          switch (controlInput.LogicEventType)
          {
-           case LogicInputEventType.StartEvacuation:
-           case LogicInputEventType.StartEmergencyEvacuation:
+           case LogicInputEventType.EmergencyFault:
+           case LogicInputEventType.EmergencyZoneAlarm:
            case LogicInputEventType.EmergencyPageCode:
              return true;
          }
@@ -412,9 +411,9 @@ namespace Teltetia.BusinessLayer.Managers
     {
       switch (eventType)
       {
-        case LogicInputEventType.StartEmergencyEvacuation:
+        case LogicInputEventType.EmergencyZoneAlarm:
         case LogicInputEventType.EmergencyPageCode:
-        case LogicInputEventType.Push2Push1To2:
+        case LogicInputEventType.CancelRepeatingPage:
           return false;
         default:
           return true;

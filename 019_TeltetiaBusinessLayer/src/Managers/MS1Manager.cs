@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.IO.Ports;
-using Teltetia.Framework.Utils;
 using Teltetia.Framework.Xml;
 using Teltetia.Core;
 using Teltetia.Devices;
@@ -85,7 +84,7 @@ namespace Teltetia.BusinessLayer.Managers
             ms1.Voip.CallLimit = 1;
             ms1.Voip.Qualify = true;
             ms1.Voip.CanInvite = false;
-            ms1.Voip.Insecure = Core.Insecure.PortOnly;
+            ms1.Voip.Insecure = Core.Insecure.Port;
             // Registration times are presumably in seconds: between 60 and 3600, with 120 as the
             // default.
             ms1.Voip.MaxRegistrationTime = 3600;
@@ -95,12 +94,12 @@ namespace Teltetia.BusinessLayer.Managers
             ms1.Voip.RtpTimeout = 60;
             ms1.Voip.DtmfMode = DualToneMultiFrequency.Rfc2833;
             ms1.Voip.MaxJitterBuffer = 200;
-            ms1.Voip.Qos = QoS.Diffserv;
+            ms1.Voip.Qos = QoS.DiffServ;
             ms1.Voip.IpPrecedence = 6;
             ms1.Voip.LowDelay = true;
             ms1.Voip.MaxThroughput = true;
-            ms1.Voip.DscpForRtp = DifferentiatedServicesCodePoint.EF;
-            ms1.Voip.DscpForSignaling = DifferentiatedServicesCodePoint.CS3;
+            ms1.Voip.DscpForRtp = DifferentiatedServicesCodePoint.ef;
+            ms1.Voip.DscpForSignaling = DifferentiatedServicesCodePoint.cs3;
             ms1.Voip.PinCodeEnabled = true;
             
             // Disable VoIP functionality by default

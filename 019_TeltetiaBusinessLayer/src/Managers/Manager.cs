@@ -1,7 +1,5 @@
 using Teltetia.BusinessLayer.Factories;
-using Teltetia.BusinessLayer.IOLogicService;
 using Teltetia.Core;
-using Teltetia.DataLayer.Database.Managers;
 using Teltetia.Devices;
 
 namespace Teltetia.BusinessLayer.Managers
@@ -325,7 +323,7 @@ namespace Teltetia.BusinessLayer.Managers
           return ws4Manager.Delete(device as WS4);
         case DeviceType.WS10:
           return ws10Manager.Delete(device as WS10);
-        case DeviceType.ANC1:
+        case DeviceType.ANC:
           return anc1Manager.Delete(device as ANC);
         case DeviceType.TTS1:
           return tts1Manager.Delete(device as TTS1);

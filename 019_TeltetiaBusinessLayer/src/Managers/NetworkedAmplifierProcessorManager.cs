@@ -21,19 +21,19 @@ namespace Teltetia.BusinessLayer.Managers
 		{
 			switch (amplifier.FailoverMode)
 			{
-				case AmplifierFailoverMode.ChannelBased:
+				case AmplifierFailoverMode.One2One:
 					// In channel-based mode a channel counts as primary only once a failover
 					// channel has been linked to it.
 					return outputChannel.FailoverChannel != null;
 
-				case AmplifierFailoverMode.GroupedChannel2:
-				case AmplifierFailoverMode.GroupedChannel4:
+				case AmplifierFailoverMode.Three2One:
+				case AmplifierFailoverMode.Seven2One:
 					// ChannelNumber is 1-based while IsFailoverChannel takes a 0-based index,
 					// hence the minus one: channel 4 in GroupedChannel2 is index 3, a failover
 					// channel.
 					return !IsFailoverChannel(amplifier.FailoverMode, outputChannel.ChannelNumber - 1);
 
-				case AmplifierFailoverMode.ChassisBased:
+				case AmplifierFailoverMode.Chassis:
 				default:
 					return false;
 			}
@@ -43,9 +43,9 @@ namespace Teltetia.BusinessLayer.Managers
 		{
 			switch (impedance)
 			{
-				case AmplifierImpedances.LowImpedance:
-				case AmplifierImpedances.LowImpedanceMidMultipack:
-				case AmplifierImpedances.LowImpedanceLowMultipack:
+				case AmplifierImpedances.FourOhms:
+				case AmplifierImpedances.SixOhms:
+				case AmplifierImpedances.EightOhms:
 					return true;
 				default:
 					return false;
@@ -59,19 +59,19 @@ namespace Teltetia.BusinessLayer.Managers
 		{
 			switch (powerLevel)
 			{
-				case AmplifierPowerLevels._100W:
+				case AmplifierPowerLevels.OneHundredWatts:
 					return 100;
-				case AmplifierPowerLevels._150W:
+				case AmplifierPowerLevels.HundredFiftyWatts:
 					return 150;
-				case AmplifierPowerLevels._200W:
+				case AmplifierPowerLevels.TwoHundredWatts:
 					return 200;
-				case AmplifierPowerLevels._300W:
+				case AmplifierPowerLevels.ThreeHundredWatts:
 					return 300;
-				case AmplifierPowerLevels._400W:
+				case AmplifierPowerLevels.FourHundredWatts:
 					return 400;
-				case AmplifierPowerLevels._500W:
+				case AmplifierPowerLevels.FiveHundredWatts:
 					return 500;
-				case AmplifierPowerLevels._600W:
+				case AmplifierPowerLevels.SixHundredWatts:
 					return 600;
 				default:
 					return 0;
@@ -86,20 +86,20 @@ namespace Teltetia.BusinessLayer.Managers
 		{
 			switch (powerLevel)
 			{
-				case AmplifierPowerLevels._100W:
+				case AmplifierPowerLevels.OneHundredWatts:
 					return true;
-				case AmplifierPowerLevels._150W:
-					return deviceType == DeviceType.VAMS;
-				case AmplifierPowerLevels._200W:
-					return deviceType == DeviceType.LA8;
-				case AmplifierPowerLevels._300W:
-					return deviceType == DeviceType.LA8 || deviceType == DeviceType.VAMSE;
-				case AmplifierPowerLevels._400W:
-					return deviceType == DeviceType.LA8;
-				case AmplifierPowerLevels._500W:
-					return deviceType == DeviceType.LA8;
-				case AmplifierPowerLevels._600W:
-					return deviceType == DeviceType.LA8;
+				case AmplifierPowerLevels.HundredFiftyWatts:
+					return deviceType == DeviceType.VA8150CV;
+				case AmplifierPowerLevels.TwoHundredWatts:
+					return deviceType == DeviceType.VA8600;
+				case AmplifierPowerLevels.ThreeHundredWatts:
+					return deviceType == DeviceType.VA8600 || deviceType == DeviceType.VA4300CV;
+				case AmplifierPowerLevels.FourHundredWatts:
+					return deviceType == DeviceType.VA8600;
+				case AmplifierPowerLevels.FiveHundredWatts:
+					return deviceType == DeviceType.VA8600;
+				case AmplifierPowerLevels.SixHundredWatts:
+					return deviceType == DeviceType.VA8600;
 				default:
 					return false;
 			}
@@ -131,17 +131,17 @@ namespace Teltetia.BusinessLayer.Managers
 		{
 			switch (device.DeviceType)
 			{
-				case DeviceType.LA5:
+				case DeviceType.VA4030:
 					return 1;
-				case DeviceType.PA350:
+				case DeviceType.VO4e:
 					return 2;
-				case DeviceType.VAMSE:
+				case DeviceType.VA4300CV:
 					return 2;
-				case DeviceType.VAMS:
+				case DeviceType.VA8150CV:
 					return 4;
-				case DeviceType.LA4:
+				case DeviceType.VA2060:
 					return 3;
-				case DeviceType.LA8:
+				case DeviceType.VA8600:
 				default:
 					return 4;
 			}
@@ -149,16 +149,16 @@ namespace Teltetia.BusinessLayer.Managers
 
 		public static Boolean SupportsSoftOverloadDetection(DeviceType type)
 		{
-			if (type == DeviceType.VAMS || type == DeviceType.LA8 || type == DeviceType.VAMSE)
+			if (type == DeviceType.VA8150CV || type == DeviceType.VA8600 || type == DeviceType.VA4300CV)
 				return true;
 
 			return false;
 		}
 
-		public static bool IsConfiguredForChassisFailover(NetworkedAmplifierProcessor device)
+		public static bool IsConfiguredForChassisFailover(this NetworkedAmplifierProcessor device)
 		{
 			AmplifierFailoverMode failoverMode = device.FailoverMode;
-			if (failoverMode == AmplifierFailoverMode.ChassisBased)
+			if (failoverMode == AmplifierFailoverMode.Chassis)
 				return true;
 			return false;
 		}
@@ -174,7 +174,7 @@ namespace Teltetia.BusinessLayer.Managers
 			return false;
 		}
 
-		public static bool IsSecondaryDeviceInChassisFailover(NetworkedAmplifierProcessor device)
+		public static bool IsSecondaryDeviceInChassisFailover(this NetworkedAmplifierProcessor device)
 		{
 			if (IsConfiguredForChassisFailover(device) && device.Primary != null)
 				return true;
@@ -191,13 +191,13 @@ namespace Teltetia.BusinessLayer.Managers
 			bool isFailoverChannel = false;
 			switch (failoverMode)
 			{
-				case AmplifierFailoverMode.ChannelBased:
+				case AmplifierFailoverMode.One2One:
 					isFailoverChannel = index % 2 == 1;
 					break;
-				case AmplifierFailoverMode.GroupedChannel2:
+				case AmplifierFailoverMode.Three2One:
 					isFailoverChannel = ((index + 1) % 4 == 0);
 					break;
-				case AmplifierFailoverMode.GroupedChannel4:
+				case AmplifierFailoverMode.Seven2One:
 					isFailoverChannel = ((index + 1) % 8 == 0);
 					break;
 			}
@@ -244,7 +244,7 @@ namespace Teltetia.BusinessLayer.Managers
 								{
 									if (!source.LowestOutputChannel.PerformANC)
 									{
-										Manager.ANC.ClearAmplifierChannel(anc);
+										Manager.ANC1.ClearAmplifierChannel(anc);
 										clearAmplifierChannelFlag = true;
 										// Only the inner loop is left here; the flag also stops
 										// the outer loop once this ANC has been cleared.
@@ -253,7 +253,7 @@ namespace Teltetia.BusinessLayer.Managers
 								}
 								else
 								{
-									Manager.ANC.ClearAmplifierChannel(anc);
+									Manager.ANC1.ClearAmplifierChannel(anc);
 									clearAmplifierChannelFlag = true;
 									break;
 								}
@@ -303,7 +303,7 @@ namespace Teltetia.BusinessLayer.Managers
 			//First go ahead and get the 'extra' (overflow) channels over
 			switch (failoverMode)
 			{
-				case AmplifierFailoverMode.GroupedChannel2:
+				case AmplifierFailoverMode.Three2One:
 					foreach(DeviceAudioOutputChannel channel in outputChannels)
 					{
 						// ChannelNumber is 1-based here, so channels 4, 8... (the grouped failover
@@ -312,7 +312,7 @@ namespace Teltetia.BusinessLayer.Managers
 						if(channel.ChannelNumber % 4 == 0)	channelConsidered.Add(channel);
 					}
 					break;
-				case AmplifierFailoverMode.GroupedChannel4:
+				case AmplifierFailoverMode.Seven2One:
 					foreach (DeviceAudioOutputChannel channel in outputChannels)
 					{
 						if (channel.ChannelNumber % 8 == 0) channelConsidered.Add(channel);

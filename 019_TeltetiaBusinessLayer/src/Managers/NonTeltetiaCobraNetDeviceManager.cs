@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Teltetia.BusinessLayer.Core;
 using Teltetia.Network;
 using Teltetia.Network.Services;
-using Teltetia.Utils;
 using System.Xml;
 using Teltetia.Core.Xml;
 using Teltetia.Core;
-using Teltetia.Utils.Logger;
 using Teltetia.Resource;
 using Teltetia.Devices;
 
@@ -49,7 +46,7 @@ namespace Teltetia.BusinessLayer.Managers
             NonTeltetiaCobraNetDevice device = new NonTeltetiaCobraNetDevice();
             device.Name = Resources.IdNonTeltetiaCobraNetDevice;
             device.Description = Resources.IdNonTeltetiaCobraNetDevice;
-            device.Type = NonTeltetiaCobraNetDeviceType.Polycom_OpenTable;
+            device.Type = NonTeltetiaCobraNetDeviceType.TesiraOneCard;
             for (int i = 0; i < CM1BasedTransmitterCount; i++)
             {
                 device.Transmitters.Add(CreateTransmitter((byte)(i + 1), device));
@@ -147,11 +144,11 @@ namespace Teltetia.BusinessLayer.Managers
             switch (type)
             {
                 case NonTeltetiaCobraNetDeviceType.TesiraTwoCards: count = TesiraTwoCardsTransmitterCount; break;
-                case NonTeltetiaCobraNetDeviceType.Software: 
-                case NonTeltetiaCobraNetDeviceType.Polycom_CM1_IPLink_8: 
-                case NonTeltetiaCobraNetDeviceType.Polycom_OpenTable: 
+                case NonTeltetiaCobraNetDeviceType.Audia: 
+                case NonTeltetiaCobraNetDeviceType.OtherCM1Based: 
+                case NonTeltetiaCobraNetDeviceType.TesiraOneCard: 
                     count = CM1BasedTransmitterCount; break;
-                case NonTeltetiaCobraNetDeviceType.Polycom_CM2_IPLink_4: count = CM2BasedTransmitterCount; break;
+                case NonTeltetiaCobraNetDeviceType.OtherCM2Based: count = CM2BasedTransmitterCount; break;
             }
             return count;
         }
@@ -165,10 +162,10 @@ namespace Teltetia.BusinessLayer.Managers
             switch (type)
             {
                 case NonTeltetiaCobraNetDeviceType.TesiraTwoCards: count = TesiraTwoCardsReceiverCount; break;
-                case NonTeltetiaCobraNetDeviceType.Software: 
-                case NonTeltetiaCobraNetDeviceType.Polycom_CM1_IPLink_8: case NonTeltetiaCobraNetDeviceType.Polycom_OpenTable:
+                case NonTeltetiaCobraNetDeviceType.Audia: 
+                case NonTeltetiaCobraNetDeviceType.OtherCM1Based: case NonTeltetiaCobraNetDeviceType.TesiraOneCard:
                     count = CM1BasedReceiverCount; break;
-                case NonTeltetiaCobraNetDeviceType.Polycom_CM2_IPLink_4: count = CM2BasedReceiverCount; break;
+                case NonTeltetiaCobraNetDeviceType.OtherCM2Based: count = CM2BasedReceiverCount; break;
             }
             return count;
         }
@@ -195,32 +192,32 @@ namespace Teltetia.BusinessLayer.Managers
                             // not listed here give 0.
                             switch (localInput.Device.DeviceType)
                             {
-                                case DeviceType.DeviceVA8150CV:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.DeviceVA8150CV, localInput.Device.Id, 0x01);
+                                case DeviceType.VA8150CV:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA8150CV, localInput.Device.Id, 0x01);
                                     break;
-                                case DeviceType.DeviceVA2060:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.DeviceVA2060, localInput.Device.Id, 0x03);
+                                case DeviceType.VA2060:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA2060, localInput.Device.Id, 0x03);
                                     break;
-                                case DeviceType.DeviceVA4030:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.DeviceVA4030, localInput.Device.Id, 0x01);
+                                case DeviceType.VA4030:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA4030, localInput.Device.Id, 0x01);
                                     break;
-                                case DeviceType.DeviceVO4:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.DeviceVO4, localInput.Device.Id, 0x02);
+                                case DeviceType.VO4:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4, localInput.Device.Id, 0x02);
                                     break;
-                                case DeviceType.DeviceVO4e:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.DeviceVO4e, localInput.Device.Id, 0x04);
+                                case DeviceType.VO4e:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4e, localInput.Device.Id, 0x04);
                                     break;
-                                case DeviceType.DeviceNAP_DSP_N4:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.DeviceNAP_DSP_N4, localInput.Device.Id, 0x04);
+                                case DeviceType.VA8600:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA8600, localInput.Device.Id, 0x04);
                                     break;
-                                case DeviceType.DeviceNAP_DSP_N12:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.DeviceNAP_DSP_N12, localInput.Device.Id, 0x02);
+                                case DeviceType.VA4300CV:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA4300CV, localInput.Device.Id, 0x02);
                                     break;
                             }
                         }
                         break;
 
-                    case CobraNetTransmitterType.BackgroundInput:
+                    case CobraNetTransmitterType.CobraNetBackgroundInput:
                         TransmitterForCobraNetBackgroundInput backgroundInput = transmitter.Assignment as TransmitterForCobraNetBackgroundInput;
                         if (backgroundInput != null && backgroundInput.BackgroundInput != null)
                         {
@@ -228,7 +225,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                         break;
 
-                    case CobraNetTransmitterType.Paging:
+                    case CobraNetTransmitterType.VI8CobraNetInput:
                         TransmitterForVI8CobraNetInput vi8Input = transmitter.Assignment as TransmitterForVI8CobraNetInput;
                         if (vi8Input != null && vi8Input.Device != null)
                         {
@@ -238,7 +235,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                         break;
 
-                    case CobraNetTransmitterType.NonTeltetiaCobratNetBundle:
+                    case CobraNetTransmitterType.NonTeltetiaBundle:
                         TransmitterForNonTeltetiaBundle nonTeltetiaBundle = transmitter.Assignment as TransmitterForNonTeltetiaBundle;
                         if (nonTeltetiaBundle != null && nonTeltetiaBundle.Bundle != null)
                         {
@@ -262,23 +259,23 @@ namespace Teltetia.BusinessLayer.Managers
                 CobraNetReceiverType type = receiver.Type;
                 switch (type)
                 {
-                    case CobraNetReceiverType.NetworkOutput:
+                    case CobraNetReceiverType.CobraNetOutput:
                         ReceiverForCobraNetOutput audioOutput = receiver.Assignment as ReceiverForCobraNetOutput;
                         if (audioOutput != null && audioOutput.Device != null)
                         {
                             switch (audioOutput.Device.DeviceType)
                             {
-                                case DeviceType.DeviceVA8150CV:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.DeviceVA8150CV, audioOutput.Device.Id, 0x00);
+                                case DeviceType.VA8150CV:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA8150CV, audioOutput.Device.Id, 0x00);
                                     break;
-                                case DeviceType.DeviceVA2060:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.DeviceVA2060, audioOutput.Device.Id, 0x02);
+                                case DeviceType.VA2060:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA2060, audioOutput.Device.Id, 0x02);
                                     break;
                             }
                         }
                         break;
 
-                    case CobraNetReceiverType.NonTeltetiaCobratNetBundle:
+                    case CobraNetReceiverType.NonTeltetiaBundle:
                         ReceiverForNonTeltetiaBundle nonTeltetiaBundle = receiver.Assignment as ReceiverForNonTeltetiaBundle;
                         if (nonTeltetiaBundle != null && nonTeltetiaBundle.Bundle != null)
                         {
@@ -316,7 +313,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                         break;
 
-                    case CobraNetTransmitterType.BackgroundInput:
+                    case CobraNetTransmitterType.CobraNetBackgroundInput:
                         TransmitterForCobraNetBackgroundInput backgroundInput = transmitter.Assignment as TransmitterForCobraNetBackgroundInput;
                         if (backgroundInput != null && backgroundInput.BackgroundInput != null)
                         {
@@ -324,7 +321,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                         break;
 
-                    case CobraNetTransmitterType.Paging:
+                    case CobraNetTransmitterType.VI8CobraNetInput:
                         TransmitterForVI8CobraNetInput vi8Input = transmitter.Assignment as TransmitterForVI8CobraNetInput;
                         if (vi8Input != null && vi8Input.Device != null)
                         {
@@ -336,7 +333,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                         break;
 
-                    case CobraNetTransmitterType.NonTeltetiaCobratNetBundle:
+                    case CobraNetTransmitterType.NonTeltetiaBundle:
                         TransmitterForNonTeltetiaBundle nonTeltetiaBundle = transmitter.Assignment as TransmitterForNonTeltetiaBundle;
                         if (nonTeltetiaBundle != null && nonTeltetiaBundle.Bundle != null)
                         {
@@ -344,7 +341,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                         break;
 
-                    case CobraNetTransmitterType.NonTeltetiaConsole:
+                    case CobraNetTransmitterType.Dummy:
                         TransmitterForDummyCobraNetBundle dummyBundle = transmitter.Assignment as TransmitterForDummyCobraNetBundle;
                         if (dummyBundle != null)
                         {
@@ -369,7 +366,7 @@ namespace Teltetia.BusinessLayer.Managers
                 CobraNetReceiverType type = receiver.Type;
                 switch (type)
                 {
-                    case CobraNetReceiverType.NetworkOutput:
+                    case CobraNetReceiverType.CobraNetOutput:
                         ReceiverForCobraNetOutput audioOutput = receiver.Assignment as ReceiverForCobraNetOutput;
                         if (audioOutput != null && audioOutput.Device != null)
                         {
@@ -391,7 +388,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                         break;
 
-                    case CobraNetReceiverType.NonTeltetiaCobratNetBundle:
+                    case CobraNetReceiverType.NonTeltetiaBundle:
                         ReceiverForNonTeltetiaBundle nonTeltetiaBundle = receiver.Assignment as ReceiverForNonTeltetiaBundle;
                         if (nonTeltetiaBundle != null && nonTeltetiaBundle.Bundle != null)
                         {
@@ -399,7 +396,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                         break;
 
-                    case CobraNetReceiverType.NonTeltetiaConsole:
+                    case CobraNetReceiverType.Dummy:
                         ReceiverForDummyCobraNetBundle dummyBundle = receiver.Assignment as ReceiverForDummyCobraNetBundle;
                         if (dummyBundle != null)
                         {
@@ -421,16 +418,16 @@ namespace Teltetia.BusinessLayer.Managers
             CobraNetBundleTypes bundleType = CobraNetBundleTypes.Unicast;
             switch (type)
             {
-                case CobraNetTransmitterType.BackgroundInput:
+                case CobraNetTransmitterType.CobraNetBackgroundInput:
                     bundleType = CobraNetBundleTypes.Multicast;
                     break;
-                case CobraNetTransmitterType.NonTeltetiaCobratNetBundle:
+                case CobraNetTransmitterType.NonTeltetiaBundle:
                     TransmitterForNonTeltetiaBundle nonTeltetiaOutput = assignment as TransmitterForNonTeltetiaBundle;
                     if (nonTeltetiaOutput != null && nonTeltetiaOutput.Bundle != null)
                         bundleType = nonTeltetiaOutput.Bundle.Type;
                     break;
-                case CobraNetTransmitterType.NonTeltetiaConsole:
-                    bundleType = CobraNetBundleTypes.Multi_Unicast;
+                case CobraNetTransmitterType.Dummy:
+                    bundleType = CobraNetBundleTypes.MultiUnicast;
                     break;
             }
             return bundleType;
@@ -441,13 +438,13 @@ namespace Teltetia.BusinessLayer.Managers
             CobraNetBundleTypes bundleType = CobraNetBundleTypes.Unicast;
             switch (type)
             {
-                case CobraNetReceiverType.NonTeltetiaCobratNetBundle:
+                case CobraNetReceiverType.NonTeltetiaBundle:
                     ReceiverForNonTeltetiaBundle nonTeltetiaInput = assignment as ReceiverForNonTeltetiaBundle;
                     if (nonTeltetiaInput != null && nonTeltetiaInput.Bundle != null)
                         bundleType = nonTeltetiaInput.Bundle.Type;
                     break;
-                case CobraNetReceiverType.NonTeltetiaConsole:
-                    bundleType = CobraNetBundleTypes.Multi_Unicast;
+                case CobraNetReceiverType.Dummy:
+                    bundleType = CobraNetBundleTypes.MultiUnicast;
                     break;
             }
             return bundleType;
@@ -674,11 +671,11 @@ namespace Teltetia.BusinessLayer.Managers
             switch (type)
             {
                 case NonTeltetiaCobraNetDeviceType.TesiraTwoCards: count = TesiraTwoCardsTransmitChannelCount; break;
-                case NonTeltetiaCobraNetDeviceType.Software:
-                case NonTeltetiaCobraNetDeviceType.Polycom_CM1_IPLink_8:
-                case NonTeltetiaCobraNetDeviceType.Polycom_OpenTable:
+                case NonTeltetiaCobraNetDeviceType.Audia:
+                case NonTeltetiaCobraNetDeviceType.OtherCM1Based:
+                case NonTeltetiaCobraNetDeviceType.TesiraOneCard:
                     count = CM1BasedTransmitChannelCount; break;
-                case NonTeltetiaCobraNetDeviceType.Polycom_CM2_IPLink_4: count = CM2BasedTransmitChannelCount; break;
+                case NonTeltetiaCobraNetDeviceType.OtherCM2Based: count = CM2BasedTransmitChannelCount; break;
             }
             return count;
         }
@@ -693,11 +690,11 @@ namespace Teltetia.BusinessLayer.Managers
             switch (type)
             {
                 case NonTeltetiaCobraNetDeviceType.TesiraTwoCards: count = TesiraTwoCardsReceiveChannelCount; break;
-                case NonTeltetiaCobraNetDeviceType.Software:
-                case NonTeltetiaCobraNetDeviceType.Polycom_CM1_IPLink_8:
-                case NonTeltetiaCobraNetDeviceType.Polycom_OpenTable:
+                case NonTeltetiaCobraNetDeviceType.Audia:
+                case NonTeltetiaCobraNetDeviceType.OtherCM1Based:
+                case NonTeltetiaCobraNetDeviceType.TesiraOneCard:
                     count = CM1BasedReceiveChannelCount; break;
-                case NonTeltetiaCobraNetDeviceType.Polycom_CM2_IPLink_4: count = CM2BasedReceiveChannelCount; break;
+                case NonTeltetiaCobraNetDeviceType.OtherCM2Based: count = CM2BasedReceiveChannelCount; break;
             }
             return count;
         }
@@ -941,7 +938,7 @@ namespace Teltetia.BusinessLayer.Managers
                             multicastBundles.Add(bundle);
                             break;
                         case CobraNetBundleTypes.Unicast:
-                        case CobraNetBundleTypes.Private:
+                        case CobraNetBundleTypes.Default:
                             unicastBundles.Add(bundle);
                             break;
                         default:

@@ -114,14 +114,14 @@ namespace Teltetia.BusinessLayer.Managers
             foreach (NurseCallSequenceElement nurseCallElement in ncRule.SequenceElements)
             {
               List<NurseCallRuleSeqElementMappedValueXMLProxy> mappedValues = new List<NurseCallRuleSeqElementMappedValueXMLProxy>();
-              if (nurseCallElement.ElementType == NurseCallElementType.FieldTextMapped)
+              if (nurseCallElement.ElementType == NurseCallElementType.TextRange)
               {
                 foreach (var textString in nurseCallElement.TextStrings)
                 {
                   mappedValues.Add(new NurseCallRuleSeqElementMappedValueXMLProxy(textString.Key, textString.Value));
                 }
               }
-              if (nurseCallElement.ElementType == NurseCallElementType.TextToSpeechMapping)
+              if (nurseCallElement.ElementType == NurseCallElementType.AudioFileRange)
               {
                 foreach (var mapping in nurseCallElement.AudioFiles)
                 {
@@ -269,7 +269,7 @@ namespace Teltetia.BusinessLayer.Managers
     private static void AddTAPLegacyModeValues(NurseCallCommunicationsSettings comms,
       List<NurseCallProtocolTapTransaction> tapTransactions)
     {
-      if (comms.NurseCallProtocol == Devices.NurseCallProtocol.Rauland)
+      if (comms.NurseCallProtocol == Devices.NurseCallProtocol.RaulandResponder)
       {
         if (comms.RaulandLegacyMode)
         {
@@ -446,10 +446,10 @@ namespace Teltetia.BusinessLayer.Managers
             case NurseCallElementType.Text:
               element.Text = xmlElement.Text;
               break;
-            case NurseCallElementType.FieldContents:
+            case NurseCallElementType.TextFromField:
               element.FieldIndex = protocol.GetFieldIndex(xmlElement.Field);
               break;
-            case NurseCallElementType.FieldTextMapped:
+            case NurseCallElementType.TextRange:
               element.FieldIndex = protocol.GetFieldIndex(xmlElement.Field);
               foreach (var map in xmlElement.MappedValues)
               {
@@ -461,10 +461,10 @@ namespace Teltetia.BusinessLayer.Managers
               // audio file null.
               element.AudioFile = audioFiles.Find(audio => audio.FilenameAndRelativePath == xmlElement.AudioFile);
               break;
-            case NurseCallElementType.Date:
+            case NurseCallElementType.AudioFromField:
               element.FieldIndex = protocol.GetFieldIndex(xmlElement.Field);
               break;
-            case NurseCallElementType.TextToSpeechMapping:
+            case NurseCallElementType.AudioFileRange:
               element.FieldIndex = protocol.GetFieldIndex(xmlElement.Field);
               foreach (var map in xmlElement.MappedValues)
               {

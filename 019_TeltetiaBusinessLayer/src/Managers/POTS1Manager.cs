@@ -40,17 +40,17 @@ namespace Teltetia.BusinessLayer.Managers
             countryCodeMap.Add("COL", POTS1CountryCode.Colombia);
             countryCodeMap.Add("HRV", POTS1CountryCode.Croatia);
             countryCodeMap.Add("CYP", POTS1CountryCode.Cyprus);
-            countryCodeMap.Add("CZE", POTS1CountryCode.CzechRepublic);
+            countryCodeMap.Add("CZE", POTS1CountryCode.Czech_Republic);
             countryCodeMap.Add("DNK", POTS1CountryCode.Denmark);
             countryCodeMap.Add("ECU", POTS1CountryCode.Ecuador);
             countryCodeMap.Add("EGY", POTS1CountryCode.Egypt);
-            countryCodeMap.Add("SLV", POTS1CountryCode.ElSalvador);
+            countryCodeMap.Add("SLV", POTS1CountryCode.El_Salvador);
             countryCodeMap.Add("FIN", POTS1CountryCode.Finland);
             countryCodeMap.Add("FRA", POTS1CountryCode.France);
             countryCodeMap.Add("DEU", POTS1CountryCode.Germany);
             countryCodeMap.Add("GRC", POTS1CountryCode.Greece);
             countryCodeMap.Add("GUM", POTS1CountryCode.Guam);
-            countryCodeMap.Add("HKG", POTS1CountryCode.HongKong);
+            countryCodeMap.Add("HKG", POTS1CountryCode.Hong_Kong);
             countryCodeMap.Add("HUN", POTS1CountryCode.Hungary);
             countryCodeMap.Add("ISL", POTS1CountryCode.Iceland);
             countryCodeMap.Add("IND", POTS1CountryCode.India);
@@ -65,13 +65,13 @@ namespace Teltetia.BusinessLayer.Managers
             countryCodeMap.Add("LVA", POTS1CountryCode.Latvia);
             countryCodeMap.Add("LBN", POTS1CountryCode.Lebanon);
             countryCodeMap.Add("LUX", POTS1CountryCode.Luxembourg);
-            countryCodeMap.Add("MAC", POTS1CountryCode.Macau);
+            countryCodeMap.Add("MAC", POTS1CountryCode.Macao);
             countryCodeMap.Add("MYS", POTS1CountryCode.Malaysia);
             countryCodeMap.Add("MLT", POTS1CountryCode.Malta);
             countryCodeMap.Add("MEX", POTS1CountryCode.Mexico);
             countryCodeMap.Add("MAR", POTS1CountryCode.Morocco);
             countryCodeMap.Add("NLD", POTS1CountryCode.Netherlands);
-            countryCodeMap.Add("NZL", POTS1CountryCode.NewZealand);
+            countryCodeMap.Add("NZL", POTS1CountryCode.New_Zealand);
             countryCodeMap.Add("NGA", POTS1CountryCode.Nigeria);
             countryCodeMap.Add("NOR", POTS1CountryCode.Norway);
             countryCodeMap.Add("OMN", POTS1CountryCode.Oman);
@@ -82,19 +82,19 @@ namespace Teltetia.BusinessLayer.Managers
             countryCodeMap.Add("PRT", POTS1CountryCode.Portugal);
             countryCodeMap.Add("ROM", POTS1CountryCode.Romania);
             countryCodeMap.Add("RUS", POTS1CountryCode.Russia);
-            countryCodeMap.Add("SAU", POTS1CountryCode.SaudiArabia);
+            countryCodeMap.Add("SAU", POTS1CountryCode.Saudi_Arabia);
             countryCodeMap.Add("SGP", POTS1CountryCode.Singapore);
             countryCodeMap.Add("SVK", POTS1CountryCode.Slovakia);
             countryCodeMap.Add("SVN", POTS1CountryCode.Slovenia);
-            countryCodeMap.Add("ZAF", POTS1CountryCode.SouthAfrica);
-            countryCodeMap.Add("KOR", POTS1CountryCode.SouthKorea);
+            countryCodeMap.Add("ZAF", POTS1CountryCode.South_Africa);
+            countryCodeMap.Add("KOR", POTS1CountryCode.South_Korea);
             countryCodeMap.Add("ESP", POTS1CountryCode.Spain);
             countryCodeMap.Add("SWE", POTS1CountryCode.Sweden);
             countryCodeMap.Add("CHE", POTS1CountryCode.Switzerland);
             countryCodeMap.Add("SYR", POTS1CountryCode.Syria);
             countryCodeMap.Add("TWN", POTS1CountryCode.Taiwan);
             countryCodeMap.Add("THA", POTS1CountryCode.Thailand);
-            countryCodeMap.Add("GBR", POTS1CountryCode.UK);
+            countryCodeMap.Add("GBR", POTS1CountryCode.United_Kingdom);
             countryCodeMap.Add("USA", POTS1CountryCode.USA);
             countryCodeMap.Add("YEM", POTS1CountryCode.Yemen);                                    
         }
@@ -208,7 +208,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     DeviceBiquadEq pots1LineEq = new DeviceBiquadEq();
                     pots1LineEq.Order = BiquadEqOrders.Second;
-                    pots1LineEq.Type = BiquadEqTypes.PeakingEq;
+                    pots1LineEq.Type = BiquadEqTypes.Parametric;
                     pots1LineEq.Frequency = 1000.0;
                     pots1LineEq.Gain = 0.0;
                     pots1LineEq.FilterNumber = Convert.ToByte(j + 1);
@@ -217,8 +217,8 @@ namespace Teltetia.BusinessLayer.Managers
                     pots1LiveControl.BiquadEqs.Add(pots1LineEq);
                 }                
                 pots1LiveControl.LocalDtmfLevel = -20.0f;
-                pots1LiveControl.AutoAnswerRingCount = POTS1RingCount.Two;
-                pots1LiveControl.AutoDisconnect = POTS1AutoDisconnection.Sixty;
+                pots1LiveControl.AutoAnswerRingCount = POTS1RingCount.Ring2;
+                pots1LiveControl.AutoDisconnect = POTS1AutoDisconnection.LoopDropAndCallProcess;
                 pots1LiveControl.InputTrimLevel = 0.0f;
                 pots1LiveControl.RingToneLevel = -20.0f;
                 pots1LiveControl.OutputTrimLevel = 0.0f;

@@ -28,8 +28,8 @@ namespace Teltetia.BusinessLayer.Managers
 			channel.CompLimiterEnabled = true;
 			// The microphone input is created with the comp limiter on at a threshold of 6.0.
 			channel.CompLimiterThreshold = 6.0;
-			channel.InputChannelType = InputChannelType.XLRMicInput;
-			channel.InputLevelType = InputLevelType.Standard;
+			channel.InputChannelType = InputChannelType.Paging;
+			channel.InputLevelType = InputLevelType.Line;
 			channel.Name = Resources.IdMicrophone;
 			return channel;
 		}

@@ -3,7 +3,6 @@ namespace Teltetia.BusinessLayer.Managers
     using System;
     using System.Collections.Generic;
     using Teltetia.BusinessLayer.Clipboard;
-    using Teltetia.BusinessLayer.GlobalVariables;
     using Teltetia.Core;
     using Teltetia.Devices;
 
@@ -90,7 +89,7 @@ namespace Teltetia.BusinessLayer.Managers
 
             foreach (var inputChannel in deviceAudioInputChannels)
             {
-                if ((inputChannel.InputChannelType == InputChannelType.PagingClient) &&
+                if ((inputChannel.InputChannelType == InputChannelType.Paging) &&
                     (inputChannel.PageCode != null) &&
                     inputChannel.PageCode.PlayPreamble)
                 {
@@ -137,7 +136,7 @@ namespace Teltetia.BusinessLayer.Managers
 
             // Mode is compared with Equals, so any mode other than Unique or World falls through
             // to the universe preambles.
-            if (line.PreambleMode.Equals(PreambleMode.Unique))
+            if (line.PreambleMode.Equals(PreambleMode.Custom))
             {
                 preambles = line.Preambles;
             }
@@ -157,7 +156,7 @@ namespace Teltetia.BusinessLayer.Managers
         public static SortedPreambleList GetAssignedPreambles(MS1 ms1)
         {
             var preambles = Project.Universe.Preambles;
-            if (ms1.PreambleMode.Equals(PreambleMode.Unique))
+            if (ms1.PreambleMode.Equals(PreambleMode.Custom))
             {
                 preambles = ms1.Preambles;
             }
@@ -177,7 +176,7 @@ namespace Teltetia.BusinessLayer.Managers
         public static SortedPreambleList GetAssignedPreambles(VI6 vi6)
         {
             var preambles = Project.Universe.Preambles;
-            if (vi6.PreambleMode.Equals(PreambleMode.Unique))
+            if (vi6.PreambleMode.Equals(PreambleMode.Custom))
             {
                 preambles = vi6.Preambles;
             }
@@ -197,7 +196,7 @@ namespace Teltetia.BusinessLayer.Managers
         public static SortedPreambleList GetAssignedPreambles(PagingStation pagingStation)
         {
             var preambles = Project.Universe.Preambles;
-            if (pagingStation.PreambleMode.Equals(PreambleMode.Unique))
+            if (pagingStation.PreambleMode.Equals(PreambleMode.Custom))
             {
                 preambles = pagingStation.Preambles;
             }
@@ -231,8 +230,8 @@ namespace Teltetia.BusinessLayer.Managers
                     preambleResolver.Resolve(ms1.Preambles, true);
                     break;
                 case DeviceType.WS4:
-                case DeviceType.WS4S:
-                case DeviceType.WS4SR:
+                case DeviceType.DS4:
+                case DeviceType.DS10:
                 case DeviceType.WS10:
                     Core.PagingStation pagingStation = device as Core.PagingStation;
                     pagingStation.PreambleMode = mode;
@@ -246,7 +245,7 @@ namespace Teltetia.BusinessLayer.Managers
                     preambleResolver.Resolve(vi6.Preambles, true);
                     break;
                 case DeviceType.POTS1:
-                case DeviceType.VOIP1:
+                case DeviceType.VoIP1:
                     Core.TelcoDevice telcoDevice = device as Core.TelcoDevice;
                     // Every line whose LineNumber matches is updated. If no line matches, the
                     // device is left unchanged.

@@ -151,7 +151,7 @@ namespace Teltetia.BusinessLayer.Managers
             TTS1 tts1 = this.Create();
             tts1.World = world;
 
-            base.IdManager.AssignNextAvailableId( tts1 );
+            IdManager.AssignNextAvailableId( tts1 );
             // The name always uses the TTS1 label plus the ID, for example ID 3 gives "TTS1 (3)"
             // when IdTTS1 is "TTS1".
             tts1.Name = string.Format("{0} ({1})", Resources.IdTTS1, tts1.Id);
@@ -185,7 +185,7 @@ namespace Teltetia.BusinessLayer.Managers
             tts1.NurseCallCommunicationsSettings.RtsEnable = true;
             tts1.NurseCallCommunicationsSettings.DtrEnable = true;
             tts1.NurseCallCommunicationsSettings.FlowControl = Handshake.RequestToSend;
-            tts1.NurseCallCommunicationsSettings.NurseCallProtocol = NurseCallProtocol.Ascom;
+            tts1.NurseCallCommunicationsSettings.NurseCallProtocol = NurseCallProtocol.RaulandResponder;
             // The Rauland area field width defaults to the class constant, 5.
             tts1.NurseCallCommunicationsSettings.RaulandAreaFieldWidth = RaulandPagerFieldWidth;
             tts1.NurseCallCommunicationsSettings.RaulandLegacyMode = false;

@@ -122,7 +122,7 @@ namespace Teltetia.BusinessLayer.Managers
             line.IsPinAccessEnabled = false;
             line.IsWelcomePromptEnabled = true;
             line.IsContinuousActionsEnabled = false;
-            line.PreambleMode = PreambleMode.None;
+            line.PreambleMode = PreambleMode.Universe;
         }
 
         /// <summary>

@@ -65,10 +65,10 @@ namespace Teltetia.BusinessLayer.Managers
 
                 // Create the output channel
                 DeviceAudioOutputChannel outputChannel = Default.OutputChannel(va2060, (byte)channel);
-                outputChannel.PowerLevel = Devices.AmplifierPowerLevels.Low;
+                outputChannel.PowerLevel = Devices.AmplifierPowerLevels.OneHundredWatts;
                 outputChannel.Gain = 0;
                 outputChannel.OutputLimiterEnabled = true;
-                outputChannel.Impedance = Devices.AmplifierImpedances._70_7V;
+                outputChannel.Impedance = Devices.AmplifierImpedances.SeventyVolts;
                 SetELDDefault(outputChannel, va2060.DeviceType);
                 va2060.OutputChannels.Add(outputChannel);
             }
@@ -78,7 +78,7 @@ namespace Teltetia.BusinessLayer.Managers
             {
                 // Create the input channel
                 DeviceAudioInputChannel inputChannel = Default.InputChannel(va2060, (byte)channel, 0);
-                inputChannel.InputChannelType = Devices.InputChannelType.Balanced;
+                inputChannel.InputChannelType = Devices.InputChannelType.User;
                 inputChannel.InputGainTrim = 0;
                 inputChannel.InputLevelType = Devices.InputLevelType.Line;
                 va2060.InputChannels.Add(inputChannel);
@@ -130,7 +130,7 @@ namespace Teltetia.BusinessLayer.Managers
         public override bool IsConfiguredForChannelBasedFailover(VA2060 device)
         {
             Devices.AmplifierFailoverMode failoverMode = device.FailoverMode;
-            if (failoverMode == Devices.AmplifierFailoverMode.ChannelsOnlyU1U2)
+            if (failoverMode == Devices.AmplifierFailoverMode.One2One)
             {
                 return true;
             }

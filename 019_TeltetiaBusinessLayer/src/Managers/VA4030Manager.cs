@@ -64,10 +64,10 @@ namespace Teltetia.BusinessLayer.Managers
 
                 // Create the output channel
                 DeviceAudioOutputChannel outputChannel = Default.OutputChannel(va4030, (byte)channel);
-                outputChannel.PowerLevel = Devices.AmplifierPowerLevels.Low;
+                outputChannel.PowerLevel = Devices.AmplifierPowerLevels.OneHundredWatts;
                 outputChannel.Gain = 0;
                 outputChannel.OutputLimiterEnabled = true;
-                outputChannel.Impedance = Devices.AmplifierImpedances._70_7V;
+                outputChannel.Impedance = Devices.AmplifierImpedances.SeventyVolts;
                 SetELDDefault(outputChannel, va4030.DeviceType);
                 va4030.OutputChannels.Add(outputChannel);
             }
@@ -77,7 +77,7 @@ namespace Teltetia.BusinessLayer.Managers
             {
                 // Create the input channel
                 DeviceAudioInputChannel inputChannel = Default.InputChannel(va4030, (byte)channel, 0);
-                inputChannel.InputChannelType = Devices.InputChannelType.Balanced;
+                inputChannel.InputChannelType = Devices.InputChannelType.User;
                 inputChannel.InputGainTrim = 0;
                 inputChannel.InputLevelType = Devices.InputLevelType.Line;
                 va4030.InputChannels.Add(inputChannel);
@@ -129,8 +129,8 @@ namespace Teltetia.BusinessLayer.Managers
         public override bool IsConfiguredForChannelBasedFailover(VA4030 device)
         {
             Devices.AmplifierFailoverMode failoverMode = device.FailoverMode;
-            if ((failoverMode == Devices.AmplifierFailoverMode.ChannelsOnlyU1U2) ||
-                (failoverMode == Devices.AmplifierFailoverMode.ChannelsU1ToU4))
+            if ((failoverMode == Devices.AmplifierFailoverMode.One2One) ||
+                (failoverMode == Devices.AmplifierFailoverMode.Seven2One))
             {
                 return true;
             }

@@ -51,16 +51,16 @@ namespace Teltetia.BusinessLayer.Managers
                 DeviceAudioOutputChannel outputChannel = Default.OutputChannel(newDevice, (byte)i);
                 outputChannel.Gain = 0;
                 outputChannel.OutputLimiterEnabled = true;
-                outputChannel.Impedance = AmplifierImpedances.NonMonitored;
+                outputChannel.Impedance = AmplifierImpedances.SeventyVolts;
                 outputChannel.ImpedanceMonitoringData = ImpedanceMonitoringManager.ImpedanceMonitoringData(newDevice.DeviceType, (ushort)i);
 
                 // Default bands are cleared and rebuilt from the band count, with every band
                 // disabled.
                 outputChannel.ImpedanceMonitoringData.Bands.Clear();
-                outputChannel.PowerLevel = AmplifierPowerLevels._1000W;
+                outputChannel.PowerLevel = AmplifierPowerLevels.ThreeHundredWatts;
 
-                // The band count comes from DeviceType.VA4300, not from newDevice.DeviceType.
-                for (int j = 0; j < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA4300); j++)
+                // The band count comes from DeviceType.VA4300CV, not from newDevice.DeviceType.
+                for (int j = 0; j < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA4300CV); j++)
                 {
                     ImpedanceMonitoringBandData band = ImpedanceMonitoringManager.ImpedanceMonitoringBandData(newDevice.DeviceType, j, false);
                     band.Enabled = false;
@@ -114,8 +114,8 @@ namespace Teltetia.BusinessLayer.Managers
         {
             switch (device.FailoverMode)
             {
-                case AmplifierFailoverMode.Standard:
-                case AmplifierFailoverMode.Enhanced:
+                case AmplifierFailoverMode.One2One:
+                case AmplifierFailoverMode.Three2One:
                     return true;
                 default:
                     break;

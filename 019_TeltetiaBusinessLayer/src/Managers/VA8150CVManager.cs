@@ -47,7 +47,7 @@ namespace Teltetia.BusinessLayer.Managers
             world.VA8150CVs.Add(amp);
             // The device is in the world's list before subscribers hear of it, so a handler that
             // counts or looks up devices already sees it.
-            this.OnEntityAdded(amp);
+            OnEntityAdded(this, amp);
         }
 
         /// <summary>
@@ -83,10 +83,10 @@ namespace Teltetia.BusinessLayer.Managers
 
                 // Create output channels
                 DeviceAudioOutputChannel outputChannel = Default.OutputChannel(amp, (byte)channel);
-                outputChannel.PowerLevel = AmplifierPowerLevels.Medium;
+                outputChannel.PowerLevel = AmplifierPowerLevels.HundredFiftyWatts;
                 outputChannel.Gain = (sbyte)0;
                 outputChannel.OutputLimiterEnabled = true;
-                outputChannel.Impedance = Teltetia.Devices.AmplifierImpedances.Impedance70V;
+                outputChannel.Impedance = Teltetia.Devices.AmplifierImpedances.SeventyVolts;
                 outputChannel.ImpedanceMonitoringData = ImpedanceMonitoringManager.ImpedanceMonitoringData(amp.DeviceType, (ushort)channel);
                 // The monitoring data from the manager may already hold bands, so they are cleared
                 // before the device-specific band count is rebuilt, otherwise bands would be
@@ -153,9 +153,9 @@ namespace Teltetia.BusinessLayer.Managers
                     // the primary, so both leave the world together.
                     var secondaryAmplifier = device.Secondary as VA8150CV;
                     device.World.VA8150CVs.Remove(secondaryAmplifier);
-                    this.OnEntityDeleted(secondaryAmplifier);
+                    OnEntityDeleted(this, secondaryAmplifier);
                 }
-                this.OnEntityDeleted(device);
+                OnEntityDeleted(this, device);
                 return true;
             }
 
@@ -173,9 +173,9 @@ namespace Teltetia.BusinessLayer.Managers
         {
             switch (device.FailoverMode)
             {
-                case AmplifierFailoverMode.Channel:
-                case AmplifierFailoverMode.ChassisAndChannel:
-                case AmplifierFailoverMode.IndividualChannel:
+                case AmplifierFailoverMode.One2One:
+                case AmplifierFailoverMode.Three2One:
+                case AmplifierFailoverMode.Seven2One:
                     return true;
                 default:
                     return false;

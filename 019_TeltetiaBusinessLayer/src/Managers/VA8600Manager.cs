@@ -62,10 +62,10 @@ namespace Teltetia.BusinessLayer.Managers
             {
                 // Create the output channel
                 DeviceAudioOutputChannel outputChannel = Default.OutputChannel(va8600, (byte)channel);
-                outputChannel.PowerLevel = Devices.AmplifierPowerLevels.Low;
+                outputChannel.PowerLevel = Devices.AmplifierPowerLevels.OneHundredWatts;
                 outputChannel.Gain = 0;
                 outputChannel.OutputLimiterEnabled = true;
-                outputChannel.Impedance = Devices.AmplifierImpedances._70_7V;
+                outputChannel.Impedance = Devices.AmplifierImpedances.SeventyVolts;
                 
                 /// Set the default impedance monitoring data values for each band (not configurable in UI)
                 outputChannel.ImpedanceMonitoringData = ImpedanceMonitoringManager.ImpedanceMonitoringData(va8600.DeviceType, (ushort)channel);
@@ -132,12 +132,12 @@ namespace Teltetia.BusinessLayer.Managers
         {
             switch (device.FailoverMode)
             {
-                case Devices.AmplifierFailoverMode.ChannelsOnlyU1U2:
-                case Devices.AmplifierFailoverMode.ChannelsOnlyU3U4:
-                case Devices.AmplifierFailoverMode.ChannelsU1ToU4:
+                case Devices.AmplifierFailoverMode.One2One:
+                case Devices.AmplifierFailoverMode.Three2One:
+                case Devices.AmplifierFailoverMode.Seven2One:
                     return true;
 
-                case Devices.AmplifierFailoverMode.ChassisFailover:
+                case Devices.AmplifierFailoverMode.Chassis:
                 default:
                     return false;
             }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Teltetia.Core;
-using Teltetia.Framework.Utils;
 using Teltetia.Framework.Xml;
 using Teltetia.Resource;
 using Teltetia.Devices;
@@ -77,7 +76,7 @@ namespace Teltetia.BusinessLayer.Managers
             VI6 vi6 = Create();
             vi6.World = world;
 
-            this.IdManager.AssignNextAvailableId(vi6);
+            IdManager.AssignNextAvailableId(vi6);
             vi6.Name = string.Format("{0} ({1})", Resources.IdVI6, vi6.Id);
 
             return vi6;
@@ -100,7 +99,7 @@ namespace Teltetia.BusinessLayer.Managers
 
                     foreach (DeviceAudioInputChannel auxChannel in vi6.InputChannels)
                     {
-                        if (backgroundChannel.AudioInputChannel == auxChannel && auxChannel.InputChannelType != InputChannelType.Microphone)
+                        if (backgroundChannel.AudioInputChannel == auxChannel && auxChannel.InputChannelType != InputChannelType.Paging)
                         {
                             // Remove target reference
                             zone.BackgroundChannels.Remove(backgroundChannel);
@@ -115,7 +114,7 @@ namespace Teltetia.BusinessLayer.Managers
             }
 
             // Remove reference in User Input Events
-            foreach (UserInputLogicEvent userInputEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<UserInputLogicEvent>(vi6.World, LogicInputEventType.User))
+            foreach (UserInputLogicEvent userInputEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<UserInputLogicEvent>(vi6.World, LogicInputEventType.UserInput))
             {
                 // Need to use a copy of the data to iterate upon in order to prevent removing data at the same time
                 foreach (DeviceAudioInputChannel auxChannel in vi6.InputChannels)
@@ -134,7 +133,7 @@ namespace Teltetia.BusinessLayer.Managers
                 // Need to use a copy of the data to iterate upon in order to prevent removing data at the same time
                 foreach (DeviceAudioInputChannel auxChannel in vi6.InputChannels)
                 {
-                    if (zoneStateEvent.BackgroundSource == auxChannel && auxChannel.InputChannelType != InputChannelType.Microphone)
+                    if (zoneStateEvent.BackgroundSource == auxChannel && auxChannel.InputChannelType != InputChannelType.Paging)
                     {
                         zoneStateEvent.BackgroundSource = null;
                         break;
@@ -185,7 +184,7 @@ namespace Teltetia.BusinessLayer.Managers
             }
 
             // Remove reference in User Input Events
-            foreach (UserInputLogicEvent userInputEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<UserInputLogicEvent>(vi6.World, LogicInputEventType.User))
+            foreach (UserInputLogicEvent userInputEvent in LogicEventManager.GetAllLogicInputEventsOfTypeInWorld<UserInputLogicEvent>(vi6.World, LogicInputEventType.UserInput))
             {
                 // Need to use a copy of the data to iterate upon in order to prevent removing data at the same time
                 foreach (DeviceAudioInputChannel auxChannel in vi6.InputChannels)
@@ -225,7 +224,7 @@ namespace Teltetia.BusinessLayer.Managers
                         }
                     }
                 }
-                else if (scheduleEvent.EventType == ScheduleEventType.User)
+                else if (scheduleEvent.EventType == ScheduleEventType.UserAudioInput)
                 {
                     UserAudioInputEvent userInputEvent = scheduleEvent as UserAudioInputEvent;
 

@@ -48,7 +48,7 @@ namespace Teltetia.BusinessLayer.Managers
         {
             world.VI8s.Add(vi8);
 
-            this.OnEntityAdded(vi8);
+            OnEntityAdded(this, vi8);
         }
 
         /// <summary>
@@ -74,8 +74,8 @@ namespace Teltetia.BusinessLayer.Managers
                 // line level and AGC dynamics disabled but configured.
                 double audioRouteVolume = 0;
                 DeviceAudioInputChannel inputChannel = Default.InputChannel(vi8, (byte)channelNumber, audioRouteVolume);
-                inputChannel.SourceType = InputChannelSourceTypes.None;
-                inputChannel.SignalPresent = SignalPresentMode.Contact;
+                inputChannel.SourceType = InputChannelSourceTypes.Disabled;
+                inputChannel.SignalPresent = SignalPresentMode.ControlInput;
                 inputChannel.InputLevelType = InputLevelType.Line;
                 // Each channel gets its own Vox and AGC objects, so editing one channel's settings
                 // never changes another's.
@@ -200,7 +200,7 @@ namespace Teltetia.BusinessLayer.Managers
                 Manager.NonTeltetiaCobraNetDeviceManager.ResolveVI8CobraNetInputTransmitters(vi8, true);
 
                 // Remove the device itself
-                this.OnEntityDeleted(vi8);
+                OnEntityDeleted(this, vi8);
                 return true;
             }
             else
@@ -228,7 +228,7 @@ namespace Teltetia.BusinessLayer.Managers
                 return false;
             if (pageCode.StoreAndForward)
                 return false;
-            if (pageCode.LivePageLengthType != LivePageLengthType.ExpiresIndefinitely)
+            if (pageCode.LivePageLengthType != LivePageLengthType.Infinite)
                 return false;
 
             // Every zone must belong to the page code's own world; one zone from another world
@@ -256,7 +256,7 @@ namespace Teltetia.BusinessLayer.Managers
                 return false;
             // Emergency page codes are checked for fewer features than normal page codes: only
             // preamble, store-and-forward and length matter.
-            if (emergencyPageCode.EmergencyPageLengthType != LivePageLengthType.ExpiresIndefinitely)
+            if (emergencyPageCode.EmergencyPageLengthType != LivePageLengthType.Infinite)
                 return false;
 
             return true;
@@ -292,7 +292,7 @@ namespace Teltetia.BusinessLayer.Managers
             {
                 // A channel with no source is ignored even when it still holds an emergency page
                 // code.
-                if (inputChannel.SourceType != InputChannelSourceTypes.None && inputChannel.EmergencyPageCode != null)
+                if (inputChannel.SourceType != InputChannelSourceTypes.Disabled && inputChannel.EmergencyPageCode != null)
                     return true;
             }
 
@@ -312,8 +312,8 @@ namespace Teltetia.BusinessLayer.Managers
                 // through and keep scanning.
                 switch (controlInput.LogicEventType)
                 {
-                    case LogicInputEventType.UnmuteNotificationEmergencyOver:
-                    case LogicInputEventType.MuteNotificationEmergencyActive:
+                    case LogicInputEventType.EmergencyFault:
+                    case LogicInputEventType.EmergencyPageCode:
                     case LogicInputEventType.EmergencyZoneAlarm:
                         return true;
                 }
@@ -334,12 +334,12 @@ namespace Teltetia.BusinessLayer.Managers
                 // output events.
                 switch (controlOutput.LogicEventType)
                 {
-                    case LogicOutputEventType.EmergencyPagePlaybackStarts:
-                    case LogicOutputEventType.NotifyEmergencyIsActive:
-                    case LogicOutputEventType.EmergencyZoneNotifyEmergencyActive:
-                    case LogicOutputEventType.EmergencyPageIdleOrCompleted:
-                    case LogicOutputEventType.NotifyEmergencyIsDeactivating:
-                    case LogicOutputEventType.EmergencyZoneNotifyEmergencyDeactivating:
+                    case LogicOutputEventType.EmergencyMessage:
+                    case LogicOutputEventType.EmergencyIndicator:
+                    case LogicOutputEventType.SystemInAlarm:
+                    case LogicOutputEventType.AudioSystemFault:
+                    case LogicOutputEventType.SystemTrouble:
+                    case LogicOutputEventType.BarrierGatewayFault:
                         return true;
                 }
             }
@@ -666,7 +666,7 @@ namespace Teltetia.BusinessLayer.Managers
                         if (backgroundSource.AudioInputChannel == channel)
                         {
                             zone.BackgroundChannels.Remove(backgroundSource);
-                            this.OnZoneBackgroundSourceEntityDeleted(backgroundSource);
+                            ObserverService.OnZoneBackgroundSourceEntityDeleted(this, backgroundSource);
                             break;
                         }
                     }

@@ -71,10 +71,10 @@ namespace Teltetia.BusinessLayer.Managers
             for (int i = 1; i <= 4; i++)
             {
                 DeviceAudioOutputChannel oc = Default.OutputChannel(vo4e, (byte)i);
-                oc.PowerLevel = AmplifierPowerLevels.Level_1;
+                oc.PowerLevel = AmplifierPowerLevels.OneHundredWatts;
                 oc.Gain = 0;
                 oc.OutputLimiterEnabled = false;
-                oc.Impedance = AmplifierImpedances.MinimumImpedanceUnknownLoad;
+                oc.Impedance = AmplifierImpedances.FourOhms;
                 SetELDDefault(oc, vo4e.DeviceType);
 
                 vo4e.OutputChannels.Add(oc);
@@ -151,8 +151,8 @@ namespace Teltetia.BusinessLayer.Managers
         {
             AmplifierFailoverMode failoverMode = device.FailoverMode;
             // Chassis-only mode does not count as channel-based failover.
-            if (failoverMode == AmplifierFailoverMode.Channel
-                || failoverMode == AmplifierFailoverMode.ChannelAndChassis)
+            if (failoverMode == AmplifierFailoverMode.One2One
+                || failoverMode == AmplifierFailoverMode.Three2One)
             {
                 return true;
             }
@@ -189,8 +189,8 @@ namespace Teltetia.BusinessLayer.Managers
                 output.ChannelNumber = (byte)i;
                 output.Name = string.Format("{0} {1}", Resources.IdControlOutput, i);
                 output.Description = string.Format("{0} {1}", Resources.IdControlOutput, i);
-                output.OutputType = ControlOutputType.SinkClosure;
-                output.OutputActionType = ControlOutputActionType.Pushbutton;
+                output.OutputType = ControlOutputType.Switch;
+                output.OutputActionType = ControlOutputActionType.PulseHigh;
                 output.PulseTime = 500;
                 // Channel i goes into index i minus 1.
                 device.ControlOutputs[i - 1] = output;
@@ -209,8 +209,8 @@ namespace Teltetia.BusinessLayer.Managers
                 output.ChannelNumber = (byte)i;
                 output.Name = string.Format("{0} {1}", Resources.IdControlOutput, i);
                 output.Description = string.Format("{0} {1}", Resources.IdControlOutput, i);
-                output.OutputType = ControlOutputType.SinkClosure;
-                output.OutputActionType = ControlOutputActionType.Pushbutton;
+                output.OutputType = ControlOutputType.Switch;
+                output.OutputActionType = ControlOutputActionType.PulseHigh;
                 output.PulseTime = 500;
                 device.ControlOutputs[i - 1] = output;
             }

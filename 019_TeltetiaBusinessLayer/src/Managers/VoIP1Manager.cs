@@ -32,21 +32,21 @@ namespace Teltetia.BusinessLayer.Managers
             countryCodeMap.Add("CAN", VoIP1CountryCode.Canada);
             countryCodeMap.Add("CHL", VoIP1CountryCode.Chile);
             countryCodeMap.Add("CHN", VoIP1CountryCode.China);
-            countryCodeMap.Add("COL", VoIP1CountryCode.Columbia);
+            countryCodeMap.Add("COL", VoIP1CountryCode.Colombia);
             countryCodeMap.Add("HRV", VoIP1CountryCode.Croatia);
             countryCodeMap.Add("CUB", VoIP1CountryCode.Cuba);
             countryCodeMap.Add("CYP", VoIP1CountryCode.Cyprus);
-            countryCodeMap.Add("CZE", VoIP1CountryCode.CzechRepublic);
+            countryCodeMap.Add("CZE", VoIP1CountryCode.Czech_republic);
             countryCodeMap.Add("DNK", VoIP1CountryCode.Denmark);
             countryCodeMap.Add("ECU", VoIP1CountryCode.Ecuador);
             countryCodeMap.Add("EGY", VoIP1CountryCode.Egypt);
-            countryCodeMap.Add("SLV", VoIP1CountryCode.ElSalvador);
+            countryCodeMap.Add("SLV", VoIP1CountryCode.El_Salvador);
             countryCodeMap.Add("FIN", VoIP1CountryCode.Finland);
             countryCodeMap.Add("FRA", VoIP1CountryCode.France);
             countryCodeMap.Add("DEU", VoIP1CountryCode.Germany);
             countryCodeMap.Add("GRC", VoIP1CountryCode.Greece);
             countryCodeMap.Add("GUM", VoIP1CountryCode.Guam);
-            countryCodeMap.Add("HKG", VoIP1CountryCode.HongKong);
+            countryCodeMap.Add("HKG", VoIP1CountryCode.Hong_Kong);
             countryCodeMap.Add("HUN", VoIP1CountryCode.Hungary);
             countryCodeMap.Add("ISL", VoIP1CountryCode.Iceland);
             countryCodeMap.Add("IND", VoIP1CountryCode.India);
@@ -62,13 +62,13 @@ namespace Teltetia.BusinessLayer.Managers
             countryCodeMap.Add("LVA", VoIP1CountryCode.Latvia);
             countryCodeMap.Add("LBN", VoIP1CountryCode.Lebanon);
             countryCodeMap.Add("LUX", VoIP1CountryCode.Luxembourg);
-            countryCodeMap.Add("MAC", VoIP1CountryCode.Macau);
+            countryCodeMap.Add("MAC", VoIP1CountryCode.Macao);
             countryCodeMap.Add("MYS", VoIP1CountryCode.Malaysia);
             countryCodeMap.Add("MLT", VoIP1CountryCode.Malta);
             countryCodeMap.Add("MEX", VoIP1CountryCode.Mexico);
             countryCodeMap.Add("MAR", VoIP1CountryCode.Morocco);
             countryCodeMap.Add("NLD", VoIP1CountryCode.Netherlands);
-            countryCodeMap.Add("NZL", VoIP1CountryCode.NewZealand);
+            countryCodeMap.Add("NZL", VoIP1CountryCode.New_Zealand);
             countryCodeMap.Add("NGA", VoIP1CountryCode.Nigeria);
             countryCodeMap.Add("NOR", VoIP1CountryCode.Norway);
             countryCodeMap.Add("OMN", VoIP1CountryCode.Oman);
@@ -81,14 +81,14 @@ namespace Teltetia.BusinessLayer.Managers
             // If it does not, lookup falls back to USA.
             countryCodeMap.Add("ROM", VoIP1CountryCode.Romania);
             countryCodeMap.Add("RUS", VoIP1CountryCode.Russia);
-            countryCodeMap.Add("SAU", VoIP1CountryCode.SaudiArabia);
+            countryCodeMap.Add("SAU", VoIP1CountryCode.Saudi_Arabia);
             countryCodeMap.Add("SGP", VoIP1CountryCode.Singapore);
             countryCodeMap.Add("SVK", VoIP1CountryCode.Slovakia);
             countryCodeMap.Add("SVN", VoIP1CountryCode.Slovenia);
-            countryCodeMap.Add("ZAF", VoIP1CountryCode.SouthAfrica);
-            countryCodeMap.Add("KOR", VoIP1CountryCode.SouthKorea);
+            countryCodeMap.Add("ZAF", VoIP1CountryCode.South_Africa);
+            countryCodeMap.Add("KOR", VoIP1CountryCode.South_Korea);
             countryCodeMap.Add("ESP", VoIP1CountryCode.Spain);
-            countryCodeMap.Add("LKA", VoIP1CountryCode.SriLanka);
+            countryCodeMap.Add("LKA", VoIP1CountryCode.Sri_Lanka);
             countryCodeMap.Add("SWE", VoIP1CountryCode.Sweden);
             countryCodeMap.Add("CHE", VoIP1CountryCode.Switzerland);
             countryCodeMap.Add("SYR", VoIP1CountryCode.Syria);
@@ -96,7 +96,7 @@ namespace Teltetia.BusinessLayer.Managers
             countryCodeMap.Add("THA", VoIP1CountryCode.Thailand);
             countryCodeMap.Add("TUR", VoIP1CountryCode.Turkey);
             countryCodeMap.Add("UKR", VoIP1CountryCode.Ukraine);
-            countryCodeMap.Add("GBR", VoIP1CountryCode.UK);
+            countryCodeMap.Add("GBR", VoIP1CountryCode.United_Kingdom);
             countryCodeMap.Add("USA", VoIP1CountryCode.USA);
             countryCodeMap.Add("VNM", VoIP1CountryCode.Vietnam);
             countryCodeMap.Add("YEM", VoIP1CountryCode.Yemen);
@@ -272,7 +272,7 @@ namespace Teltetia.BusinessLayer.Managers
                     Gateway = IPAddress.Any,
                     PrimaryDns = IPAddress.Any,
                     SecondaryDns = IPAddress.Any,
-                    TimeSynchronisationMode = TimeSynchronisationMode.RealtimeClockLink,
+                    TimeSynchronisationMode = TimeSynchronisationMode.SNTP,
                     SntpAddress = string.Empty,
                     DaylightSavingEnable = TimeZoneInfo.Local.IsDaylightSavingTime(DateTime.Now),
                     TimeSynchronisationInterval = 1024,
@@ -281,27 +281,27 @@ namespace Teltetia.BusinessLayer.Managers
                 };
 
                 // Setting Advanced Options
-                newVoipCard.AdvancedOptions.TftpServerMode = TFTPServerMode.ObtainFromDhcp;
+                newVoipCard.AdvancedOptions.TftpServerMode = TFTPServerMode.DHCP66;
                 newVoipCard.AdvancedOptions.TftpServerAddress = string.Empty;
                 newVoipCard.AdvancedOptions.DhcpCustomOption = 150;
                 newVoipCard.AdvancedOptions.PreferHostConfig = true;
-                newVoipCard.AdvancedOptions.EthernetSpeed = EthernetSpeed.Ethernet100M;
-                newVoipCard.AdvancedOptions.Duplex = EthernetDuplex.EthernetFullDuplex;
+                newVoipCard.AdvancedOptions.EthernetSpeed = EthernetSpeed.Speed100;
+                newVoipCard.AdvancedOptions.Duplex = EthernetDuplex.Full;
                 newVoipCard.AdvancedOptions.PadShortFrame = true;
                 newVoipCard.AdvancedOptions.AcceptShortFrame = true;
 
-                newVoipCard.AdvancedOptions.QoSMode = QoS.Diffserv;
+                newVoipCard.AdvancedOptions.QoSMode = QoS.DiffServ;
                 newVoipCard.AdvancedOptions.L2OtherUserPriority = 2;
                 newVoipCard.AdvancedOptions.L3OtherToS.Precedence = 0;
                 newVoipCard.AdvancedOptions.L3OtherToS.MinDelay = false;
                 newVoipCard.AdvancedOptions.L3OtherToS.MaxThroughput = true;
                 newVoipCard.AdvancedOptions.L3OtherToS.MaxReliability = false;
                 newVoipCard.AdvancedOptions.L3OtherToS.MinCost = false;
-                newVoipCard.AdvancedOptions.OtherDiffServMode = QoSDiffServMode.DefaultBestEffort;
+                newVoipCard.AdvancedOptions.OtherDiffServMode = QoSDiffServMode.CS0;
 
                 // SIP advanced option
                 newVoipCard.AdvancedOptions.SipTransport = SIPTransport.UDP;
-                newVoipCard.AdvancedOptions.CertificatePreference = VoIP1Certificate.ARSToolHostCertificate;
+                newVoipCard.AdvancedOptions.CertificatePreference = VoIP1Certificate.Trust;
                 newVoipCard.AdvancedOptions.RootCertificateFile = string.Empty;
                 newVoipCard.AdvancedOptions.CustomisedCertificateFile = string.Empty;
                 newVoipCard.AdvancedOptions.CertificateFile = string.Empty;
@@ -334,7 +334,7 @@ namespace Teltetia.BusinessLayer.Managers
                 // transport. With UDP this gives 5060.
                 voip1Line.ProxyPort = GetDefaultProxyPortBasedOnSIPTransport(voip1Line.VoIPCard.AdvancedOptions.SipTransport);
 
-                voip1Line.ProxyVendor = VoIP1ProxyVendor.Other;
+                voip1Line.ProxyVendor = VoIP1ProxyVendor.Generic;
                 voip1Line.OutboundProxyAddress = string.Empty;
                 voip1Line.OutboundProxyPort = GetDefaultProxyPortBasedOnSIPTransport(voip1Line.VoIPCard.AdvancedOptions.SipTransport);
                 // Even and odd lines on the same card get different signalling ports, so the two
@@ -345,7 +345,7 @@ namespace Teltetia.BusinessLayer.Managers
                 voip1Line.SipRetransmitTimeout = 32000;
 
                 voip1Line.SessionTimerEnable = true;
-                voip1Line.SessionRefresher = VoIP1SessionRefresher.Uac;
+                voip1Line.SessionRefresher = VoIP1SessionRefresher.UAC;
                 voip1Line.SessionExpiration = 1800;
                 voip1Line.SessionMinimumExpiration = 90;
                 voip1Line.Prack = VoIP1Prack.Supported;
@@ -384,7 +384,7 @@ namespace Teltetia.BusinessLayer.Managers
 
                 voip1Line.AdvancedOptions.StaticRTPPortEnable = false;
                 voip1Line.AdvancedOptions.SRTP = VoIP1SRTP.Disabled;
-                voip1Line.AdvancedOptions.EncodingRate = VoIP1EncodingRate.AccordingToSIPNegotiation;
+                voip1Line.AdvancedOptions.EncodingRate = VoIP1EncodingRate.Rate6Point3;
                 voip1Line.AdvancedOptions.L2RTPUserPriority = 6;
                 voip1Line.AdvancedOptions.L2CallControlUserPriority = 6;
                 voip1Line.AdvancedOptions.L3RTPToS.Precedence = 6;
@@ -397,9 +397,9 @@ namespace Teltetia.BusinessLayer.Managers
                 voip1Line.AdvancedOptions.L3CallControlToS.MaxThroughput = true;
                 voip1Line.AdvancedOptions.L3CallControlToS.MaxReliability = false;
                 voip1Line.AdvancedOptions.L3CallControlToS.MinCost = false;
-                voip1Line.AdvancedOptions.L3RTPTraffic = QoSDiffServMode.ClassSelector3Voice;
-                voip1Line.AdvancedOptions.L3CallControlTraffic = QoSDiffServMode.ClassSelector3Signaling;
-                voip1Line.AdvancedOptions.KeepAliveMode = VoIP1KeepAliveMode.Disable;
+                voip1Line.AdvancedOptions.L3RTPTraffic = QoSDiffServMode.EF;
+                voip1Line.AdvancedOptions.L3CallControlTraffic = QoSDiffServMode.CS3;
+                voip1Line.AdvancedOptions.KeepAliveMode = VoIP1KeepAliveMode.None;
                 voip1Line.AdvancedOptions.KeepAliveInterval = 20;
                 voip1Line.AdvancedOptions.NATStaticEnable = false;
                 voip1Line.AdvancedOptions.STUNEnable = false;
@@ -425,7 +425,7 @@ namespace Teltetia.BusinessLayer.Managers
                 {
                     DeviceBiquadEq biquadEq = new DeviceBiquadEq();
 
-                    biquadEq.Order = BiquadEqOrders.Bypass;
+                    biquadEq.Order = BiquadEqOrders.Second;
                     biquadEq.Type = BiquadEqTypes.LowPass;
                     biquadEq.Frequency = 1000.0;
                     biquadEq.Gain = 0.0;
@@ -447,8 +447,8 @@ namespace Teltetia.BusinessLayer.Managers
 
                 voip1LineLiveControl.OutOfBandDtmfEnable = true;
                 voip1LineLiveControl.OutOfBandDtmfPayload = 101;
-                voip1LineLiveControl.DtmfViaSIPInfo = VoIP1DTMFSIPInfo.Disable;
-                voip1LineLiveControl.AutoAnswerRingCount = VoIP1RingCount.AutoAnswerAfter2Rings;
+                voip1LineLiveControl.DtmfViaSIPInfo = VoIP1DTMFSIPInfo.Off;
+                voip1LineLiveControl.AutoAnswerRingCount = VoIP1RingCount.Ring2;
                 voip1LineLiveControl.RFC2543StyleHold = false;
                 voip1LineLiveControl.DirectURLDialing = false;
 
@@ -457,10 +457,10 @@ namespace Teltetia.BusinessLayer.Managers
 
                 // Setting default Codec
                 voip1LineLiveControl.Codecs.Add(CreateCodecInfo(VoIP1Codec.G722));
-                voip1LineLiveControl.Codecs.Add(CreateCodecInfo(VoIP1Codec.G729A));
-                voip1LineLiveControl.Codecs.Add(CreateCodecInfo(VoIP1Codec.L16));
-                voip1LineLiveControl.Codecs.Add(CreateCodecInfo(VoIP1Codec.G726));
-                voip1LineLiveControl.Codecs.Add(CreateCodecInfo(VoIP1Codec.G711));
+                voip1LineLiveControl.Codecs.Add(CreateCodecInfo(VoIP1Codec.G729AB));
+                voip1LineLiveControl.Codecs.Add(CreateCodecInfo(VoIP1Codec.G722));
+                voip1LineLiveControl.Codecs.Add(CreateCodecInfo(VoIP1Codec.G711A));
+                voip1LineLiveControl.Codecs.Add(CreateCodecInfo(VoIP1Codec.G711U));
 
                 voip1.Lines.Add(voip1Line);
             }

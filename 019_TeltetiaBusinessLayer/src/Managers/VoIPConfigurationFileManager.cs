@@ -365,7 +365,7 @@ namespace Teltetia.BusinessLayer.Managers
                         // Create new instance of an audio file to store this reference.
                         audioFile = new AudioFile();
                         audioFile.FilenameAndRelativePath = prompt.AudioFilenameAndRelativePath;
-                        audioFile.AudioFileType = AudioFileTypes.SAMPLE;
+                        audioFile.AudioFileType = AudioFileTypes.TelephonePrompts;
                             
                         // Store the new audio file 
                         AudioFileManager.AddAudioFileToUniverse(audioFile);
@@ -512,7 +512,7 @@ namespace Teltetia.BusinessLayer.Managers
             string insecure = config.Insecure.ToString();
             // Only PortAndInvite needs special text; every other value is written as its enum
             // name.
-            if (config.Insecure == Insecure.PortAndInvite)
+            if (config.Insecure == Insecure.InvitePort)
             {
                 insecure = @"port,invite";
             }          
@@ -533,10 +533,10 @@ namespace Teltetia.BusinessLayer.Managers
         {
             switch (config.Qos)
             {
-                case QoS.Off:
+                case QoS.ToS:
                     return GetTosValue(config);
                    
-                case QoS.DSCP:
+                case QoS.DiffServ:
                 default:
                     byte dscp = (byte)config.DscpForRtp;
                     // DSCP sits in the top six bits of the ToS byte, so it is multiplied by 4, for
@@ -549,10 +549,10 @@ namespace Teltetia.BusinessLayer.Managers
         {
             switch (config.Qos)
             {
-                case QoS.Off:
+                case QoS.ToS:
                     return GetTosValue(config);
 
-                case QoS.DSCP:
+                case QoS.DiffServ:
                 default:
                     byte dscp = (byte)config.DscpForSignaling;
                     dscp = (byte)(dscp*4);

@@ -113,9 +113,9 @@ namespace Teltetia.BusinessLayer.Managers
             world.TimeZone = WindowsToLinuxTimeZoneMapping.GetUbuntuTimeZoneThatMatches(System.TimeZoneInfo.Local);
             world.NtpServerAddress = "ntp.ubuntu.com";
             world.SystemMuteText = Resources.IdDefaultSystemMuteText;
-            world.DownlinkQuality = Devices.LinkQuality.Good;
-            world.UplinkQuality = Devices.LinkQuality.Good;
-            world.LinkQuality = Devices.LinkQuality.Good;
+            world.DownlinkQuality = Devices.LinkQuality.High;
+            world.UplinkQuality = Devices.LinkQuality.High;
+            world.LinkQuality = Devices.LinkQuality.High;
             world.MaxZoneId = (byte)SystemLimits.MaxZoneId;
             return world;
         }
@@ -159,7 +159,7 @@ namespace Teltetia.BusinessLayer.Managers
 
                 // Device deletions are only announced here. The devices are not separately removed
                 // from the world object.
-                HardwareDeviceList devices = world.GetListOfAllDevices();
+                List<HardwareDevice> devices = world.GetListOfAllDevices();
 
                 // Remove the devices from the observable space.
                 foreach (HardwareDevice device in devices)
@@ -320,8 +320,8 @@ namespace Teltetia.BusinessLayer.Managers
                 // Only live page codes are checked. Recorded announcements are ignored whatever
                 // their LivePageLengthType is.
                 if (!pageCode.IsRecordedAnnouncement &&
-                    (pageCode.LivePageLengthType == LivePageLengthType.Universe ||
-                    pageCode.LivePageLengthType == LivePageLengthType.Custom))
+                    (pageCode.LivePageLengthType == Devices.LivePageLengthType.Universe ||
+                    pageCode.LivePageLengthType == Devices.LivePageLengthType.Custom))
                 {
                     hasUniverseOrCustomLengthEnabled = true;
                     break;
@@ -341,8 +341,8 @@ namespace Teltetia.BusinessLayer.Managers
             bool hasUniverseOrCustomLengthEnabled = false;
             foreach (EmergencyPageCode pageCode in world.EmergencyPageCodes)
             {
-                if (pageCode.EmergencyPageLengthType == LivePageLengthType.Universe ||
-                    pageCode.EmergencyPageLengthType == LivePageLengthType.Custom)
+                if (pageCode.EmergencyPageLengthType == Devices.LivePageLengthType.Universe ||
+                    pageCode.EmergencyPageLengthType == Devices.LivePageLengthType.Custom)
                 {
                     hasUniverseOrCustomLengthEnabled = true;
                     break;

@@ -206,7 +206,7 @@ namespace Teltetia.BusinessLayer.Algorithms.ImpedanceMonitoring
                 WritePoints("Remove all slope points they overlap more than 1 Curve Section with their band width", bands);
 
             // Remove Top order drop points
-            if (speakerType == ImpedanceMonitoringSpeakerTypes.OneWayClosedBox ||
+            if (speakerType == ImpedanceMonitoringSpeakerTypes.OneWayOpenBaffle ||
                 speakerType == ImpedanceMonitoringSpeakerTypes.OneWayPortedEnclosure ||
                 speakerType == ImpedanceMonitoringSpeakerTypes.Horn)
             {
@@ -216,7 +216,7 @@ namespace Teltetia.BusinessLayer.Algorithms.ImpedanceMonitoring
                 bands = RemoveDropPoints(bands);
                 if (WriteLog)
                 {
-                    if (speakerType == ImpedanceMonitoringSpeakerTypes.OneWayClosedBox)
+                    if (speakerType == ImpedanceMonitoringSpeakerTypes.OneWayOpenBaffle)
                         WritePoints("Remove Drop Points for 'One Way Open Baffle'", bands);
                     else if (speakerType == ImpedanceMonitoringSpeakerTypes.OneWayPortedEnclosure)
                         WritePoints("Remove Drop Points for 'One Way Ported Enclosure'", bands);
@@ -232,7 +232,7 @@ namespace Teltetia.BusinessLayer.Algorithms.ImpedanceMonitoring
             foreach (DataPointDetails tem in bands)
             {
                 // For 12W, ignore points between 1000 and 2000
-                if (device.DeviceType == DeviceType._12W)
+                if (device.DeviceType == DeviceType.VA8600)
                 {
                     // For _12W, points with a centre strictly between 1000 and 2000 go into
                     // neither list and are dropped.
@@ -498,13 +498,13 @@ namespace Teltetia.BusinessLayer.Algorithms.ImpedanceMonitoring
             {
                 // This cuts out the 1000–2000 Hz gap for _12W. A band still touching that gap is
                 // rejected below.
-                if (device.DeviceType == DeviceType._12W)
+                if (device.DeviceType == DeviceType.VA8600)
                     slope.CutBandWith(1000, 2000, this.dataSource);
 
                 slope.CutBandWith(0, ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.device.DeviceType), this.dataSource);
                 float low = slope.CentreFrequency - slope.BandWidth / 2;
                 float high = slope.CentreFrequency + slope.BandWidth / 2;
-                if (device.DeviceType == DeviceType._12W && low <= 2000 && high >= 1000)
+                if (device.DeviceType == DeviceType.VA8600 && low <= 2000 && high >= 1000)
                     return false;
                 if (low <= ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.device.DeviceType))
                     return false;

@@ -113,7 +113,7 @@ namespace Teltetia.BusinessLayer.Algorithms.ImpedanceMonitoring
 
             // Runs from the first index at or above the ELD start frequency. resultDataPoints is
             // used below without the section-overlap filtering from Execute.
-            lowestImpedance = Execute(pldTolerance, Teltetia.Devices.ImpedanceMonitoringStimulusSource.ExternalInput);
+            lowestImpedance = Execute(pldTolerance, Teltetia.Devices.ImpedanceMonitoringStimulusSource.ProgramAudio);
 
             //cleaned-up band results
             if (this.resultDataPoints.Count > 0)

@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using Teltetia.BusinessLayer;
+using Teltetia.BusinessLayer.Commands;
+using Teltetia.BusinessLayer.Managers;
+using Teltetia.Core;
+using Teltetia.DataLayer.Database;
+using Xunit;
+
+// Project, the clipboard and the managers keep the open project as static state.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Teltetia.BusinessLayer.Tests
+{
+    public class ProjectTests : IDisposable
+    {
+        private static string TempFile(string name)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Teltetia.BusinessLayer.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, name);
+        }
+
+        public void Dispose()
+        {
+            Project.CloseProject();
+        }
+
+        [Fact]
+        public void NewProjectIsSavedClosedAndLoadedBack()
+        {
+            string path = TempFile("site.vop");
+            Project.NewProject(1234, path, "Site", "Main", "00:11:22:33:44:55", false);
+
+            Assert.True(Project.IsDirty);
+            World world = Assert.Single(Project.Universe.Worlds);
+            Assert.Equal("Main", world.Name);
+            Assert.Equal(Project.DatabaseVersion, Project.Universe.ProjectInfo.DatabaseVersion);
+            VI6 vi6 = Manager.VI6.Add(world);
+            vi6.Name = "Lobby inputs";
+
+            new SaveProjectCommand(path, Project.Universe).Execute();
+            Assert.False(Project.IsDirty);
+            Project.CloseProject();
+            Assert.Null(Project.Universe);
+
+            new LoadProjectCommand(path).Execute();
+
+            Assert.Equal(path, Project.CurrentFileName);
+            Assert.Equal("Site", Project.Universe.Name);
+            Assert.Equal(1234u, Project.CreationGUIBuildNumber);
+            world = Assert.Single(Project.Universe.Worlds);
+            Assert.Equal("Main", world.Name);
+            Assert.Equal("Lobby inputs", Assert.Single(world.VI6s).Name);
+        }
+
+        [Fact]
+        public void OlderProjectFileIsRefusedThenConverted()
+        {
+            string path = TempFile("old.vop");
+            Project.NewProject(1234, path, "Old site", "Main", "00:11:22:33:44:55", false);
+            Manager.VI6.Add(Project.Universe.Worlds[0]);
+            string currentVersion = Project.DatabaseVersion;
+            Project.Universe.ProjectInfo.DatabaseVersion = "0.9";
+            new SaveProjectCommand(path, Project.Universe).Execute();
+            Project.CloseProject();
+
+            ProjectVersionNotSupportedException refused = Assert.Throws<ProjectVersionNotSupportedException>(() => new LoadProjectCommand(path).Execute());
+            Assert.True(refused.IsOlder);
+            Assert.False(refused.IsNewer);
+
+            Project.Convert(path, new Version(0, 9));
+
+            Assert.Equal("Old site", Project.Universe.Name);
+            Assert.Single(Assert.Single(Project.Universe.Worlds).VI6s);
+            Assert.Equal(currentVersion, DataStore.CreateInstance().GetDatabaseVersion(path));
+            // The converted file now opens.
+            new LoadProjectCommand(path).Execute();
+            Assert.Equal(currentVersion, Project.DatabaseVersion);
+        }
+
+        [Fact]
+        public void DeviceIsCutFromOneWorldAndPastedIntoAnother()
+        {
+            Project.NewProject(1234, TempFile("clip.vop"), "Site", "First", "00:11:22:33:44:55", false);
+            World first = Project.Universe.Worlds[0];
+            World second = Manager.World.CreateAndAssignId();
+            Manager.World.AddExistingWorldToUniverse(second);
+            VI6 vi6 = Manager.VI6.Add(first);
+            vi6.Name = "Foyer";
+            vi6.Description = "Foyer inputs";
+
+            Assert.True(CutManager.CanCut(vi6));
+            Assert.False(CutManager.CanCut(first));
+            CutManager.CutDevice(vi6);
+
+            Assert.Empty(first.VI6s);
+            Assert.Same(vi6, ClipboardManager.Original);
+            Assert.True(PasteManager.CanPaste(second));
+            Assert.False(PasteManager.CanPaste(Project.Universe));
+
+            HardwareDevice pasted = PasteManager.PasteDevice(second);
+            Assert.Same(pasted, Assert.Single(second.VI6s));
+            Assert.Same(second, pasted.World);
+            Assert.Equal("Foyer", pasted.Name);
+            Assert.Equal("Foyer inputs", pasted.Description);
+
+            // A copy leaves the device where it is, and pastes as a second one.
+            CopyManager.Copy(pasted);
+            HardwareDevice again = PasteManager.PasteDevice(second);
+            Assert.Equal(2, second.VI6s.Count);
+            Assert.NotEqual(pasted.Id, again.Id);
+
+            Project.CloseProject();
+            Assert.Null(ClipboardManager.Copy);
+        }
+    }
+}
