@@ -1,0 +1,75 @@
+// Stand-in for the hardware: not part of the product. Starts the stand-in devices named on the
+// command line on one network card of this machine (the far end of a veth pair), until stopped.
+//
+//   mono bin/Teltetia.DeviceStandIn.exe --nic vsB --device MS1:01 [--device VI8:02 ...]
+//        [--world 1] [--firmware "1.0*1.0.0"] [--ip 127.0.0.2] [--trace on]
+namespace Teltetia.DeviceStandIn
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Net;
+    using System.Threading;
+    using Teltetia.Devices;
+
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string nic = null;
+            byte world = 1;
+            string firmware = "1.0*1.0.0";
+            IPAddress ip = null;
+            bool trace = false;
+            var devices = new List<DeviceTypeId>();
+
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i])
+                {
+                    case "--nic": nic = args[i + 1]; break;
+                    case "--world": world = byte.Parse(args[i + 1]); break;
+                    case "--firmware": firmware = args[i + 1]; break;
+                    case "--ip": ip = IPAddress.Parse(args[i + 1]); break;
+                    case "--trace": trace = args[i + 1] == "on"; break;
+                    case "--device":
+                        DeviceTypeId id = DeviceTypeId.Parse(args[i + 1]);
+                        if (id == DeviceTypeId.Empty)
+                        {
+                            Console.Error.WriteLine("Not a device (TYPE:ID, id in hex): " + args[i + 1]);
+                            return 2;
+                        }
+                        devices.Add(id);
+                        break;
+                    default:
+                        Console.Error.WriteLine("Unknown option " + args[i]);
+                        return 2;
+                }
+            }
+
+            if (nic == null)
+            {
+                Console.Error.WriteLine("usage: Teltetia.DeviceStandIn.exe --nic NAME --device TYPE:ID [--device ...] [--world N] [--firmware BOOT*FIRMWARE] [--ip A.B.C.D] [--trace on]");
+                return 2;
+            }
+            if (devices.Count == 0)
+                devices.Add(new DeviceTypeId(DeviceType.MS1, 1));
+
+            var standIn = new StandIn(nic) { Trace = trace };
+            foreach (DeviceTypeId id in devices)
+            {
+                StandInDevice device = standIn.AddDevice(id, world, firmware);
+                if (ip != null)
+                    device.ControlIPAddress = ip;
+                Console.WriteLine("Stand-in {0} on {1}, MAC {2}", id, nic, BitConverter.ToString(device.MACAddress));
+            }
+
+            standIn.Start();
+
+            var stop = new ManualResetEvent(false);
+            Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
+            stop.WaitOne();
+            standIn.Stop();
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,207 @@
+// Stand-in for the hardware: not part of the product. Reads each Kermit frame from the link with
+// part 015's packet classes and hands it to the stand-in device(s) it is meant for.
+namespace Teltetia.DeviceStandIn
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Threading;
+    using Teltetia.Devices;
+    using Teltetia.Network.Protocols;
+    using Teltetia.Network.Protocols.CodeUpdateProtocol;
+    using Teltetia.Network.Protocols.ConfigProtocol;
+    using Teltetia.Network.Protocols.DeviceInterrogationProtocol;
+    using Teltetia.Network.Protocols.DiscoveryProtocol;
+    using Teltetia.Network.Protocols.IPConfigProtocol;
+    using Teltetia.Network.Protocols.LoggingProtocol;
+    using Teltetia.Network.Protocols.MeteringProtocol;
+    using Teltetia.Network.Protocols.TimesyncProtocol;
+
+    /// <summary>
+    /// One or more stand-in devices on one network card.
+    /// </summary>
+    public class StandIn
+    {
+        private readonly FrameLink _link;
+        private readonly List<StandInDevice> _devices = new List<StandInDevice>();
+        private Timer _timer;
+
+        public StandIn(string interfaceName)
+        {
+            _link = new FrameLink(interfaceName);
+            _link.FrameReceived += OnFrame;
+        }
+
+        public IList<StandInDevice> Devices { get { return _devices; } }
+
+        /// <summary>When set, every Kermit frame received and sent is written to the console.</summary>
+        public bool Trace { get; set; }
+
+        public StandInDevice AddDevice(DeviceTypeId id, byte world, string firmware)
+        {
+            var device = new StandInDevice(this, id, world, firmware, (byte)(_devices.Count + 1));
+            _devices.Add(device);
+            return device;
+        }
+
+        public void Start()
+        {
+            _link.Start();
+            foreach (var d in _devices)
+            {
+                d.StartControlLines();
+                d.StartFileServer(21);
+            }
+            // Resends what a device is still waiting on (config block requests, large block transfers).
+            _timer = new Timer(o => { foreach (var d in _devices) d.Tick(); }, null, 500, 500);
+        }
+
+        public void Stop()
+        {
+            if (_timer != null)
+                _timer.Dispose();
+            foreach (var d in _devices)
+            {
+                d.StopControlLines();
+                d.StopFileServer();
+            }
+            _link.Stop();
+        }
+
+        internal void Send(StandInDevice from, BaseKermitPacket packet, byte[] destination)
+        {
+            packet.Source = from.MACAddress;
+            packet.Destination = destination;
+            byte[] frame = packet.Bytes;
+            if (frame.Length % 2 == 1)
+            {
+                // Some of 015's builders count the end mark as one byte; the reader wants it whole.
+                Array.Resize(ref frame, frame.Length + 1);
+            }
+            if (Trace)
+                Console.WriteLine("{0} sends {1}", from.Id, BaseKermitPacket.GetKermitProtocolSubType(frame));
+            _link.Send(frame);
+        }
+
+        private void OnFrame(byte[] frame)
+        {
+            if (!BaseKermitPacket.IsKermitPacket(frame) || frame.Length < 18)
+                return;
+
+            byte[] source = frame.Skip(6).Take(6).ToArray();
+            byte[] destination = frame.Take(6).ToArray();
+
+            // Frames the stand-in sent itself come back through the capture.
+            if (_devices.Any(d => d.MACAddress.SequenceEqual(source)))
+                return;
+
+            if (Trace)
+                Console.WriteLine("Received {0} from {1}", BaseKermitPacket.GetKermitProtocolSubType(frame), BitConverter.ToString(source));
+
+            switch (BaseKermitPacket.GetKermitProtocolSubType(frame))
+            {
+                case KermitProtocolSubtypeNumbers.DiscoveryRequest:
+                    // A request sent to one device's MAC is for that device only; a multicast one is for all.
+                    var discovery = new DiscoveryRequestPacket(frame);
+                    foreach (var d in (destination[0] & 1) == 1 ? _devices : AddressedTo(destination)) d.OnDiscoveryRequest(discovery);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.DeviceInterrogationRequest:
+                    var interrogation = new DeviceInterrogationRequestPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnInterrogationRequest(interrogation);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.DeviceConfig:
+                    // Sent to the device's MAC, or to the devices its device list names (015 reads that
+                    // list only within the first 510 bytes, so a large block's parts go by MAC).
+                    var config = new DeviceConfigPacket(frame);
+                    foreach (var d in AddressedOrListed(destination, config.DeviceListSection)) d.OnDeviceConfig(config);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.DeviceConfigRequest:
+                    // The program names the device it asks in the packet's device section.
+                    var request = new ConfigRequestPacket(frame);
+                    foreach (var d in BySection(request.DeviceSection)) d.OnConfigRequest(request);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.ConfigAck:
+                    var ack = new ConfigSequenceAckPacket(frame);
+                    foreach (var d in BySection(ack.DeviceSection)) d.OnConfigAck(ack);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.ConfigIPAddress:
+                    var ip = new ConfigIPAddressPacket(frame);
+                    if (ip.DeviceListSection != null)
+                        foreach (var d in _devices.Where(d => ip.DeviceListSection.DeviceList.Contains(d.Id))) d.OnConfigIPAddress(ip);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.TimeSyncTimestamp:
+                    // Every device takes a time it is sent; the MS1 (else the first device) answers a query.
+                    var time = new TimesyncTimestampPacket(frame);
+                    var master = _devices.FirstOrDefault(d => d.Id.DeviceType == DeviceType.MS1) ?? _devices.FirstOrDefault();
+                    foreach (var d in _devices)
+                        if (d == master || time.TimesyncSection == null || time.TimesyncSection.Seconds != 0)
+                            d.OnTimesyncTimestamp(time);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.LogRetrieve:
+                    var log = new LogRetrievePacket(frame);
+                    foreach (var d in BySection(log.DeviceSection)) d.OnLogRetrieve(log);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.MeteringRequest:
+                    var metering = new MeteringRequestPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnMeteringRequest(metering);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.CodeUpdateQuery:
+                    var query = new CodeUpdateQueryPacket(frame);
+                    foreach (var d in AddressedOrListed(destination, query.DeviceListSection)) d.OnCodeUpdateQuery(source);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.CodeUpdateRequest:
+                    var codeRequest = new CodeUpdateRequestPacket(frame);
+                    foreach (var d in AddressedOrListed(destination, codeRequest.DeviceListSection)) d.OnCodeUpdateRequest(codeRequest, source);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.CodeUpdateData:
+                    var codeData = new CodeUpdateDataPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnCodeUpdateData(codeData, source);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.CodeUpdateDone:
+                    var done = new CodeUpdateDonePacket(frame);
+                    foreach (var d in AddressedOrListed(destination, done.DeviceListSection)) d.OnCodeUpdateDone(source);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.AlarmQuery:
+                    foreach (var d in AddressedTo(destination)) d.OnAlarmQuery();
+                    break;
+
+                case KermitProtocolSubtypeNumbers.MeteringEnd:
+                    foreach (var d in AddressedTo(destination)) d.OnMeteringEnd();
+                    break;
+            }
+        }
+
+        private IEnumerable<StandInDevice> AddressedTo(byte[] destination)
+        {
+            return _devices.Where(d => d.MACAddress.SequenceEqual(destination)).ToList();
+        }
+
+        private IEnumerable<StandInDevice> AddressedOrListed(byte[] destination, Teltetia.Network.Protocols.Sections.DeviceListSection list)
+        {
+            var receivers = AddressedTo(destination).ToList();
+            if (receivers.Count == 0 && list != null)
+                receivers = _devices.Where(d => list.DeviceList.Contains(d.Id)).ToList();
+            return receivers;
+        }
+
+        private IEnumerable<StandInDevice> BySection(Teltetia.Network.Protocols.Sections.SourceDeviceSection section)
+        {
+            if (section == null)
+                return new StandInDevice[0];
+            return _devices.Where(d => d.Id == section.DeviceTypeId).ToList();
+        }
+    }
+}

@@ -1,0 +1,210 @@
+// Stand-in for the hardware: not part of the product. The MS1's TCP control line (port 8030) and its
+// scheduler line (port 8041) as part 015's TCPSocketProtocolAction speaks them: the device sends a
+// GUID line first, reads the client's answer, then answers one line per command until ".".
+// It listens only on the control address given to it (an address of this machine).
+namespace Teltetia.DeviceStandIn
+{
+    using System;
+    using System.Globalization;
+    using System.IO;
+    using System.Net;
+    using System.Net.Sockets;
+    using System.Text;
+    using System.Threading;
+    using Teltetia.Devices;
+    using Teltetia.Network.Time;
+
+    public partial class StandInDevice
+    {
+        private TcpListener _controlListener;
+        private TcpListener _schedulerListener;
+        private TimeSpan _worldTimeOffset = TimeSpan.Zero;
+
+        private byte[] _subnetMask = { 255, 255, 255, 0 };
+        private byte[] _gateway = new byte[4];
+        private byte[] _dns1 = new byte[4];
+        private byte[] _dns2 = new byte[4];
+
+        /// <summary>The MS1's control address; its TCP lines listen there.</summary>
+        public IPAddress ControlIPAddress { get; set; }
+
+        /// <summary>The time of the world as the device keeps it: its clock plus what it was last set to.</summary>
+        public DateTime WorldTime { get { return DateTime.Now + _worldTimeOffset; } }
+
+        internal void StartControlLines()
+        {
+            if (Id.DeviceType != DeviceType.MS1 || ControlIPAddress == null)
+                return;
+
+            _controlListener = Listen(8030, HandleControlCommand);
+            _schedulerListener = Listen(8041, HandleSchedulerCommand);
+        }
+
+        internal void StopControlLines()
+        {
+            if (_controlListener != null) _controlListener.Stop();
+            if (_schedulerListener != null) _schedulerListener.Stop();
+        }
+
+        private TcpListener Listen(int port, Func<string, string> handler)
+        {
+            var listener = new TcpListener(ControlIPAddress, port);
+            listener.Start();
+            var thread = new Thread(() =>
+            {
+                while (true)
+                {
+                    TcpClient client;
+                    try
+                    {
+                        client = listener.AcceptTcpClient();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                    ThreadPool.QueueUserWorkItem(o => Serve(client, handler));
+                }
+            }) { IsBackground = true, Name = Id + " port " + port };
+            thread.Start();
+            return listener;
+        }
+
+        private void Serve(TcpClient client, Func<string, string> handler)
+        {
+            try
+            {
+                using (client)
+                using (NetworkStream stream = client.GetStream())
+                using (var reader = new StreamReader(stream, Encoding.ASCII))
+                using (var writer = new StreamWriter(stream, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    // The nonce line: the client answers it with one line, which the stand-in takes as given.
+                    writer.WriteLine(Guid.NewGuid().ToString());
+                    reader.ReadLine();
+                    string line = reader.ReadLine();
+
+                    while (line != null && line != ".")
+                    {
+                        string answer;
+                        lock (_lock)
+                        {
+                            answer = handler(line.Trim('\0', ' '));
+                        }
+                        writer.WriteLine(answer);
+                        line = reader.ReadLine();
+                    }
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        private static string Hex(uint value) { return value.ToString("X8"); }
+
+        private static string Hex(DateTime time)
+        {
+            return time <= KermitTime.TheEpoch ? Hex(0) : Hex(KermitTime.ConvertToTimeTFromDateTime(time));
+        }
+
+        /// <summary>"date id creation compilation release build" of a file the MS1 holds; it holds none of these.</summary>
+        private static string BlankFileVersion()
+        {
+            return "00000000 00000000 00000000 00000000 N 00000000";
+        }
+
+        private string HandleControlCommand(string command)
+        {
+            string[] tokens = command.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (tokens.Length == 0)
+                return "BAD";
+
+            switch (tokens[0].ToUpperInvariant())
+            {
+                case "QD":
+                    return ((byte)Id.DeviceType).ToString("X2") + " " + Id.DeviceId.ToString("X2");
+                case "QF":
+                    return Firmware;
+                case "QR":
+                    return "false";
+                case "QC":
+                    // world, config id, creation and compilation time, valid flag, release flag, build.
+                    var id = _configId ?? new Teltetia.Network.Config.ConfigId();
+                    return World.ToString("X2") + " " + Hex(id.SourceMachineId) + " " + Hex(id.ProjectCreationTime) + " " + Hex(id.ProjectCompilationTime)
+                        + " " + (_rootBlock != null || _ftpConfigBlocks.Count > 0 ? "V" : "I")
+                        + " " + (id.WasCreatedWithAReleaseVersion ? "Y" : "N") + " " + Hex(id.GUIBuildNumber);
+                case "QE":
+                case "QT":
+                case "QN":
+                case "QV":
+                case "QM":
+                case "QLP":
+                case "QVTP":
+                case "QP":
+                case "QI":
+                    return BlankFileVersion();
+                case "T":
+                    // "T <time_t> <milliseconds>" (decimal): the world time is set and echoed back.
+                    if (tokens.Length != 3)
+                        return "BAD";
+                    uint timeT;
+                    int milliseconds;
+                    if (!uint.TryParse(tokens[1], out timeT) || !int.TryParse(tokens[2], out milliseconds))
+                        return "BAD";
+                    _worldTimeOffset = KermitTime.ConvertToDateTimeFromTimeT(timeT).AddMilliseconds(milliseconds) - DateTime.Now;
+                    WriteLog("World time set to " + WorldTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                    return tokens[1] + " " + tokens[2];
+                case "E":
+                    // Reset and initialise: the device forgets its configuration.
+                    ForgetConfiguration();
+                    WriteLog("Reset and initialised");
+                    return "OK";
+                case "IR":
+                    return new IPAddress(_subnetMask) + " " + new IPAddress(_gateway) + " " + new IPAddress(_dns1) + " " + new IPAddress(_dns2);
+                case "IS":
+                    // "IS address/prefix gateway dns1 dns2"
+                    if (tokens.Length != 5 || tokens[1].IndexOf('/') < 0)
+                        return "BAD";
+                    string[] cidr = tokens[1].Split('/');
+                    IPAddress address;
+                    int prefix;
+                    if (!IPAddress.TryParse(cidr[0], out address) || !int.TryParse(cidr[1], out prefix))
+                        return "BAD";
+                    ControlIPAddress = address;
+                    _subnetMask = BitConverter.GetBytes(IPAddress.HostToNetworkOrder(prefix == 0 ? 0 : -1 << (32 - prefix)));
+                    _gateway = IPAddress.Parse(tokens[2]).GetAddressBytes();
+                    _dns1 = IPAddress.Parse(tokens[3]).GetAddressBytes();
+                    _dns2 = IPAddress.Parse(tokens[4]).GetAddressBytes();
+                    WriteLog("IP settings changed to " + tokens[1]);
+                    return "OK";
+                case "UCB":
+                    return TakeFtpConfiguration(tokens.Length > 1 ? tokens[1] : string.Empty) ? "OK" : "FAILED";
+                default:
+                    return "BAD";
+            }
+        }
+
+        private string HandleSchedulerCommand(string command)
+        {
+            if (command.ToUpperInvariant() != "Q")
+                return "BAD";
+            // date, config id, creation, compilation, enabled flag, date enabled changed, release flag, build.
+            return "00000000 00000000 00000000 00000000 D 00000000 N 00000000";
+        }
+
+        private void ForgetConfiguration()
+        {
+            _blocks.Clear();
+            _requested.Clear();
+            _rootBlock = null;
+            _configId = null;
+            _ftpConfigBlocks.Clear();
+            if (Files != null)
+                Files.Clear();
+        }
+    }
+}

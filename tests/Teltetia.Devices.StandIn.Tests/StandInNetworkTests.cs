@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Teltetia.DeviceStandIn;
+using Teltetia.Devices;
+using Teltetia.Network;
+using Teltetia.Network.Config;
+using Teltetia.Network.FTP;
+using Teltetia.Network.NetworkActions;
+using Teltetia.Network.Services;
+using Xunit;
+
+namespace Teltetia.DeviceStandIn.Tests
+{
+    /// <summary>
+    /// A veth pair on this machine: the program's network service on one end, the stand-in devices
+    /// (an MS1 and a VI8) on the other. Made for the tests and deleted after.
+    /// </summary>
+    public sealed class VethNetwork : IDisposable
+    {
+        public const string ProgramEnd = "vstA";
+        public const string DeviceEnd = "vstB";
+
+        /// <summary>The MS1's control address: an address of this machine, on the devices' end.</summary>
+        public static readonly IPAddress MS1Address = IPAddress.Parse("127.0.0.2");
+
+        public VethNetwork()
+        {
+            Ip("link del " + ProgramEnd, false);
+            Ip("link add " + ProgramEnd + " type veth peer name " + DeviceEnd, true);
+            Ip("link set " + ProgramEnd + " up", true);
+            Ip("link set " + DeviceEnd + " up", true);
+
+            StandIn = new Teltetia.DeviceStandIn.StandIn(DeviceEnd);
+            MS1 = StandIn.AddDevice(new DeviceTypeId(DeviceType.MS1, 1), 1, "2.0*4.1.7");
+            MS1.ControlIPAddress = MS1Address;
+            VI8 = StandIn.AddDevice(new DeviceTypeId(DeviceType.VI8, 2), 1, "2.0*3.0.1");
+            StandIn.Trace = Environment.GetEnvironmentVariable("STANDIN_TRACE") != null;
+            if (StandIn.Trace)
+                NetworkServiceConsole.NewConsoleOutput += Console.WriteLine;
+            StandIn.Start();
+
+            NetworkInterfaces.RefreshList();
+            NetworkInterfaceInfo programEnd = NetworkInterfaces.DeviceList.First(i => i.Name == ProgramEnd);
+            NetworkService.NetworkInterface = NetworkInterfaces.SelectDevice(programEnd);
+            NetworkService.InitialiseService();
+            DiscoveryService.DeviceDiscovered += e => { lock (Discovered) Discovered.Add(e); };
+            NetworkService.Online = true;
+        }
+
+        /// <summary>Every discovery the program's discovery service reported.</summary>
+        public List<DeviceDiscoveredEventArgs> Discovered = new List<DeviceDiscoveredEventArgs>();
+
+        /// <summary>
+        /// The MAC the discovery service holds for a device; asking for one it does not hold sends a
+        /// discovery request for it.
+        /// </summary>
+        public byte[] Discover(DeviceTypeId device)
+        {
+            byte[] mac = null;
+            for (int attempt = 0; attempt < 50 && mac == null; attempt++)
+            {
+                mac = DiscoveryService.GetDevicesMACAddress(NetworkService.LocalWorldID, device);
+                if (mac == null)
+                    Thread.Sleep(200);
+            }
+            return mac;
+        }
+
+        public Teltetia.DeviceStandIn.StandIn StandIn { get; private set; }
+        public StandInDevice MS1 { get; private set; }
+        public StandInDevice VI8 { get; private set; }
+
+        public void Dispose()
+        {
+            NetworkService.Online = false;
+            StandIn.Stop();
+            Ip("link del " + ProgramEnd, false);
+        }
+
+        private static void Ip(string arguments, bool mustSucceed)
+        {
+            var ip = Process.Start(new ProcessStartInfo("ip", arguments) { UseShellExecute = false, RedirectStandardError = true });
+            ip.WaitForExit();
+            if (mustSucceed && ip.ExitCode != 0)
+                throw new InvalidOperationException("ip " + arguments + ": " + ip.StandardError.ReadToEnd());
+        }
+    }
+
+    public class StandInNetworkTests : IClassFixture<VethNetwork>
+    {
+        private readonly VethNetwork _network;
+
+        public StandInNetworkTests(VethNetwork network)
+        {
+            _network = network;
+        }
+
+        [Fact]
+        public void DiscoveryServiceFindsTheStandInDevicesWithTheirMACAndFirmware()
+        {
+            Assert.Equal(_network.VI8.MACAddress, _network.Discover(_network.VI8.Id));
+            Assert.Equal(_network.MS1.MACAddress, _network.Discover(_network.MS1.Id));
+
+            // The VI8 only answers when asked, so it was reported through a discovery reply.
+            DeviceDiscoveredEventArgs found;
+            lock (_network.Discovered)
+                found = _network.Discovered.Last(e => e.Device == _network.VI8.Id);
+            Assert.Equal(_network.VI8.MACAddress, found.MACAddress);
+            Assert.Equal("3.0.1", found.FirmwareVersion.Firmware);
+        }
+
+        [Fact]
+        public void ConfigurationSentToTheStandInIsAcquiredBackEqual()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId vi8 = _network.VI8.Id;
+            var configId = new ConfigId(0x1234, new DateTime(2026, 1, 2, 3, 4, 5), new DateTime(2026, 1, 2, 3, 4, 6), false, 17);
+
+            // A block larger than one packet (sent in numbered parts) and the root block that lists it.
+            var description = new ConfigBlockDescription(new string('d', 1500), vi8.DeviceType, vi8.DeviceId, false);
+            var root = new ConfigBlockRoot(new ConfigStructureConfigID(world, configId), "VI8 by the tests", vi8.DeviceType, vi8.DeviceId,
+                                           new List<ConfigBlockBase> { description }, false);
+
+            // As the program compiles a configuration: the config server then serves its blocks.
+            ConfigServerService.InitialiseService();
+            ConfigServerService.BeginConfigUpdate();
+            ConfigServerService.CreateUniversalConfigCache(new List<ConfigBlockBase>(), configId, new ConfigId());
+            ConfigServerService.CreateWorldConfigCache(world, new List<ConfigBlockBase> { description, root }, new ConfigId());
+            ConfigServerService.EndConfigUpdate();
+
+            // The program sends to discovered devices.
+            Assert.NotNull(_network.Discover(vi8));
+
+            // Send: the root block goes to the device, which then asks the config server for the block it lists.
+            Assert.True(Run(new ConfigBlockUpgradeAction(world, vi8, root.GUID)));
+            for (int wait = 0; wait < 100 && _network.VI8.Blocks.Count < 2; wait++)
+                Thread.Sleep(100);
+
+            // Acquire: the root block, then each block it lists.
+            var rootRetrieval = new ConfigBlockRetrievalAction(world, vi8);
+            Assert.True(Run(rootRetrieval));
+            Assert.Equal(root.GetBytes(), rootRetrieval.ConfigBlock.GetBytes());
+
+            var acquiredRoot = (ConfigBlockRoot)rootRetrieval.ConfigBlock;
+            var blockRetrieval = new ConfigBlockRetrievalAction(world, vi8, acquiredRoot.GUIDs.Single());
+            Assert.True(Run(blockRetrieval));
+            Assert.Equal(description.GetBytes(), blockRetrieval.ConfigBlock.GetBytes());
+
+            // Interrogation: the device holds this root block, so it needs no reconfiguration.
+            var interrogation = new DeviceConfigurationInterrogationAction(world, vi8, null, (uint)root.GetBytes().Length, root.RCBGUIDCRC32);
+            Assert.True(Run(interrogation));
+            Assert.False(interrogation.RequiresReconfiguration);
+        }
+
+        [Fact]
+        public void MS1AnswersOnItsControlLineAndKeepsTheConfigurationSentToIt()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId ms1 = _network.MS1.Id;
+
+            var discover = new DiscoverMS1Action(world, ms1, VethNetwork.MS1Address);
+            Assert.True(Run(discover));
+            Assert.Equal(ms1, discover.RetrievedDeviceTypeId);
+            Assert.False(discover.FtpsSupported);
+
+            // As the program sends an MS1 its configuration: a tar of blocks over FTP, then "update complete".
+            var block = new ConfigBlockDescription("MS1 by the tests", ms1.DeviceType, ms1.DeviceId, false);
+            string user, password;
+            int port;
+            FTPConnection.GetCredentials(false, out user, out password, out port);
+            var connection = new FTPConnection(VethNetwork.MS1Address, port, user, password, MS1ConfigurationSettings.CurrentSettings.RemoteDownloadConfigBlocksFolder, false);
+            Assert.True(Run(new ConfigServerUpgradeConfigurationAction(world, ms1, connection, new List<ConfigBlockBase> { block }, Encoding.ASCII.GetBytes("<versions/>"))));
+            Assert.True(Run(new ConfigServerFTPUpdateCompleteAction(world, ms1, VethNetwork.MS1Address)));
+
+            var retrieval = new ConfigServerRetrieveConfigurationAction(world, ms1, VethNetwork.MS1Address, port, user, password, false, new List<string> { block.GUID.ToString() });
+            Assert.True(Run(retrieval));
+            Assert.Equal(block.GetBytes(), retrieval.RetreivedConfigBlocks[block.GUID.ToString()].GetBytes());
+        }
+
+        /// <summary>Runs an action to its end; true when it succeeded.</summary>
+        private static bool Run(NetworkAction action)
+        {
+            var finished = new ManualResetEvent(false);
+            bool succeeded = false;
+            action.ProgressChanged += (sender, status, percent, text) =>
+            {
+                if (NetworkAction.IsActionFinished(status))
+                {
+                    succeeded = NetworkAction.WasActionSuccessful(status);
+                    finished.Set();
+                }
+            };
+            action.ExecuteAsync();
+            return finished.WaitOne(30000) && succeeded;
+        }
+    }
+}
