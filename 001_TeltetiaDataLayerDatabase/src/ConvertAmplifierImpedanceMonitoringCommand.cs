@@ -24,15 +24,15 @@ namespace Teltetia.DataLayer.Database
                     {
                         //Reset the Impedance Monitoring Data
                         oc.ImpedanceMonitoringData.Bands.Clear();
-                        // The band count always comes from DeviceType.MPA44T whatever the actual
+                        // The band count always comes from DeviceType.VA8600 whatever the actual
                         // device is, while the band defaults use the real device type.
-                        for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.MPA44T); i++)
+                        for (int i = 0; i < ImpedanceMonitoringDefaultAndLimits.GetBandCount(DeviceType.VA8600); i++)
                         {
                             var bandData = DefaultBandData(device, i);
                             oc.ImpedanceMonitoringData.Bands.Add(bandData);
                         }
-                        oc.ImpedanceMonitoringData.AveragingLengthInSamples   = ImpedanceMonitoringAveragingLength.Length50Point;
-                        oc.ImpedanceMonitoringData.BackgroundEffect           = ImpedanceMonitoringBackgroundEffect.NoEffect;
+                        oc.ImpedanceMonitoringData.AveragingLengthInSamples   = ImpedanceMonitoringAveragingLength.Byte4;
+                        oc.ImpedanceMonitoringData.BackgroundEffect           = ImpedanceMonitoringBackgroundEffect.Mute;
                         oc.ImpedanceMonitoringData.EnableAlarms               = true;
                         oc.ImpedanceMonitoringData.AdvancedSettings           = false;
                         oc.ImpedanceMonitoringData.EnableMonitoring           = false;
@@ -43,11 +43,11 @@ namespace Teltetia.DataLayer.Database
                         // hour.
                         oc.ImpedanceMonitoringData.ScheduleStartTime          = 0;
                         oc.ImpedanceMonitoringData.ScheduleFinishTime         = 3600;
-                        oc.ImpedanceMonitoringData.ScheduleOccurrence         = ImpedanceMonitoringOccurence.OnceAnHour;
+                        oc.ImpedanceMonitoringData.ScheduleOccurrence         = ImpedanceMonitoringOccurence.Interval;
                         oc.ImpedanceMonitoringData.ScheduleRepeatHours        = 0;
                         oc.ImpedanceMonitoringData.ScheduleRepeatMinutes      = 15;
                         oc.ImpedanceMonitoringData.SchedulePinkNoiseLevel     = ImpedanceMonitoringDefaultAndLimits.GetDefaultPinkNoiseToneLevel(device.GetDeviceTypeId().DeviceType);
-                        oc.ImpedanceMonitoringData.StimulusSource             = ImpedanceMonitoringStimulusSource.InternalGenerators;
+                        oc.ImpedanceMonitoringData.StimulusSource             = ImpedanceMonitoringStimulusSource.PinkNoiseGenerator;
                         oc.ImpedanceMonitoringData.AssistedCommissioning      = true;
                         oc.ImpedanceMonitoringData.SuspendForHighPriorityAudio = true;
                         oc.ImpedanceMonitoringData.ProgramAudioFirst          = false;

@@ -24,22 +24,22 @@ namespace Teltetia.DataLayer.Database
                     {
                         // Channels that already have ELDs defined become automatic; channels with
                         // none become manual.
-                        if (ELDDefaultAndLimits.GetSupportedELDType(netAmp.DeviceType).Contains(ELDType.Automatic))
+                        if (ELDDefaultAndLimits.GetSupportedELDType(netAmp.DeviceType).Contains(ELDType.ELDs))
                         {
                             // This Device supports the automatic ELD mode. Is there any ELDs defined?
                             if (outputChannel.EldCount > 0)
                             {
-                                outputChannel.ELDType = ELDType.Automatic;
+                                outputChannel.ELDType = ELDType.ELDs;
                             }
                             else
                             {
-                                outputChannel.ELDType = ELDType.Manual;
+                                outputChannel.ELDType = ELDType.None;
                             }
                         }
                         else
                         {
                             // The device type doesn't support automatic ELD. Make it manual and delete any defined ELDs
-                            outputChannel.ELDType = ELDType.Manual;
+                            outputChannel.ELDType = ELDType.None;
                             // The count and the list are both cleared so the two stay consistent
                             // for device types that are limited to manual mode.
                             outputChannel.EldCount = 0;

@@ -22,16 +22,14 @@ namespace Teltetia.DataLayer.Database
             {
                 foreach (MS1 ms1 in world.MS1s)
                 {
-                    // NONE and BEST_EFFORT each move one step up: NONE becomes BEST_EFFORT and
-                    // BEST_EFFORT becomes DSCP. Running the command again would move them another
-                    // step.
+                    // ToS moves up to DiffServ; DiffServ stays DiffServ.
                     switch (ms1.Voip.Qos)
                     {
-                        case QoS.NONE:
-                            ms1.Voip.Qos = QoS.BEST_EFFORT;
+                        case QoS.ToS:
+                            ms1.Voip.Qos = QoS.DiffServ;
                             break;
-                        case QoS.BEST_EFFORT:
-                            ms1.Voip.Qos = QoS.DSCP;
+                        case QoS.DiffServ:
+                            ms1.Voip.Qos = QoS.DiffServ;
                             break;
                         default:
                             //Do nothing

@@ -1041,6 +1041,14 @@ namespace Teltetia.Resource
    }
   }
 
+  public static string IdValidateConfiguration
+  {
+   get
+   {
+    return ResourceManager.GetString("IdValidateConfiguration", resourceCulture);
+   }
+  }
+
   public static string IdValidateProject
   {
    get

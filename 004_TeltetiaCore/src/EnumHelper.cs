@@ -41,7 +41,7 @@ namespace Teltetia.Core
         /// <returns>
         /// A user-friendly description.
         /// </returns>
-        public static string GetDescription(Enum value)
+        public static string GetDescription(this Enum value)
         {
             if (value == null)
             {

@@ -1,8 +1,6 @@
 using System;
 using System.Timers;
 using System.Windows.Forms;
-using Teltetia.Network.Devices;
-using Teltetia.Network.ETAP;
 
 namespace Teltetia.Gui
 {

@@ -210,7 +210,7 @@ namespace Teltetia.Gui
                 DeviceFamily deviceFamily = device.GetDeviceFamily();
                 switch (deviceFamily)
                 {
-                    case DeviceFamily.AudioFirst:
+                    case DeviceFamily.Input:
                         switch (device.DeviceType)
                         {
                             case DeviceType.HybridWallAmplifier:
@@ -218,8 +218,8 @@ namespace Teltetia.Gui
                             case DeviceType.LevelMeter:
                                 allowedFolderTypes.Add(FolderType.Inputs);
                                 break;
-                            case DeviceType.PagingStationBasic:
-                            case DeviceType.PagingStationAdvanced:
+                            case DeviceType.WS10:
+                            case DeviceType.WS4:
                                 Teltetia.Core.PagingStation pagingStation = device as Teltetia.Core.PagingStation;
                                 if (pagingStation.IsEmergencyPagingStation)
                                 {
@@ -245,17 +245,17 @@ namespace Teltetia.Gui
                                 break;
                         }
                         break;
-                    case DeviceFamily.AudioThird:
+                    case DeviceFamily.Processor:
                         allowedFolderTypes.Add(FolderType.Processors);
                         break;
-                    case DeviceFamily.AudioSecond:
+                    case DeviceFamily.Controller:
                         allowedFolderTypes.Add(FolderType.Controllers);
                         if (device.DeviceType == DeviceType.LSI)
                         {
                             allowedFolderTypes.Add(FolderType.EmergencyLSI);
                         }
                         break;
-                    case DeviceFamily.AudioForth:
+                    case DeviceFamily.Output:
                         switch (device.DeviceType)
                         {
                             case DeviceType.QIAmplifierProcessor:

@@ -530,7 +530,7 @@ namespace Teltetia.Gui
 					return worldAdapter.NonEmergencySystemFolder.Find(FolderType.Outputs);
 				case DeviceFamily.Controller:
 					return worldAdapter.NonEmergencySystemFolder.Find(FolderType.Controllers);
-				case DeviceFamily.Server:
+				case DeviceFamily.Processor:
 					return worldAdapter.NonEmergencySystemFolder.Find(FolderType.Processors);
 				default:
 					return null;
@@ -819,7 +819,7 @@ namespace Teltetia.Gui
 							List<HardwareEntityAdapter> adapters = new List<HardwareEntityAdapter>();
 							foreach (HardwareEntityAdapter adapter in inputsFolderAdapter.Devices)
 							{
-								if (adapter.Device.DeviceType == DeviceType.IPX4 || adapter.Device.DeviceType == DeviceType.PaginGorwayIPX)
+								if (adapter.Device.DeviceType == DeviceType.WS4 || adapter.Device.DeviceType == DeviceType.WS10)
 								{
 									if ((adapter.Device as PagingStation).IsEmergencyPagingStation)
 									{
@@ -1379,7 +1379,7 @@ namespace Teltetia.Gui
 				this.entityAdapterManager.TheUniverseEntityAdapter.ConsumeEvent(EventType.ConfigServiceStateChanged, e);
 				viewUpdateManager.MarkAdapterForViewUpdate(this.entityAdapterManager.TheUniverseEntityAdapter.ID);
 			}
-			if (ConfigServerService.State == ConfigState.Starting)
+			if (ConfigServerService.State == ConfigState.NoConfigPresent)
 			{
 				lock (entityAdapterManager.Adapters)
 				{
@@ -1891,7 +1891,7 @@ namespace Teltetia.Gui
 							{
 								return worldEntityAdapter.NonEmergencySystemFolder.Find(FolderType.Processors);
 							}
-							else if (destinationFolderTypes.Contains(FolderType.Inputs) && hardwareDevice.DeviceType != DeviceType.IPX4 && hardwareDevice.DeviceType != DeviceType.PaginGorwayIPX)
+							else if (destinationFolderTypes.Contains(FolderType.Inputs) && hardwareDevice.DeviceType != DeviceType.WS4 && hardwareDevice.DeviceType != DeviceType.WS10)
 							{
 								return worldEntityAdapter.NonEmergencySystemFolder.Find(FolderType.Inputs);
 							}
@@ -2293,7 +2293,7 @@ namespace Teltetia.Gui
 					destinationFolderTypes.Remove(FolderType.Outputs);
 				}
 
-				if (device.DeviceType == DeviceType.IPX4 || device.DeviceType == DeviceType.PaginGorwayIPX)
+				if (device.DeviceType == DeviceType.WS4 || device.DeviceType == DeviceType.WS10)
 				{
 					PagingStation station = device as PagingStation;
 					//Check to see of we are already an emergency input -- No need to move

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Teltetia.Devices;
-using Teltetia.ETAP;
-using Teltetia.Network.Devices.ETAP;
 
 namespace Teltetia.Gui
 {

@@ -2,8 +2,6 @@ using Teltetia.Gui.Main;
 using System;
 using System.Windows.Forms;
 using Teltetia.Gui.Commands;
-using Teltetia.Config.ETAP;
-using Teltetia.Gui.Configuration;
 using Teltetia.Gui.Services;
 using Teltetia.Resource;
 
@@ -162,7 +160,7 @@ namespace Teltetia.Gui
             this.dialogButtons1.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.dialogButtons1.Size = new System.Drawing.Size(361, 37);
             this.dialogButtons1.TabIndex = 6;
-            this.dialogButtons1.VisibleButtons = Teltetia.Gui.Controls.StandardButtons.OKCancel;
+            this.dialogButtons1.VisibleButtons = Teltetia.Gui.Controls.StandardButtons.OkCancel;
             // 
             // VTPEditDialog
             // 

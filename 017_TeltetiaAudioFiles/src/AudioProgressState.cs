@@ -9,6 +9,15 @@ namespace Teltetia.AudioFiles
         MixDown,
         Sampling,
         Normalising,
-        Finished
+        Finished,
+        /// <summary>
+        /// A stage of unknown length is under way (shown as a marquee).
+        /// </summary>
+        IndeterminateProgress,
+        /// <summary>
+        /// Every stage for the file is over.
+        /// </summary>
+        OverallTaskCompleted,
+        Done
     }
 }

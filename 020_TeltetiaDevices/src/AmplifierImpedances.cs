@@ -11,6 +11,7 @@ namespace Teltetia.Devices
         EightOhms = 3,
         TwentyFiveVolts = 4,
         SeventyVolts = 5,
-        OneHundredVolts = 6
+        OneHundredVolts = 6,
+        SixteenOhms = 7
     }
 }

@@ -36,5 +36,14 @@ namespace Teltetia.Devices
 		/// The file is an audio or audio message recorded from text.
 		/// </summary>
 		TTSGeneratedAudioFile = 255,
+
+		// The names the program uses for the same types.
+		RecordedAnnouncement = RecordedAnnouncements,
+
+		Preamble = Preambles,
+
+		EmergencyAnnouncement = EmergencyAnnouncements,
+
+		VOIPPrompt = TelephonePrompts,
 	}
 }

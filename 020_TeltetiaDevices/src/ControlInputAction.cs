@@ -8,5 +8,6 @@ namespace Teltetia.Devices
 		Activate = 0,
 		Deactivate = 1,
 		User = 2,
+		None = 3,
 	}
 }

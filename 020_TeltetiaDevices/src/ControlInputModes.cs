@@ -15,5 +15,7 @@ namespace Teltetia.Devices
         ModeUpActiveLow = 6,
         ModeDownActiveHigh = 7,
         ModeDownActiveLow = 8,
+        Inhibit = 9,
+        Inactive = 10,
     }
 }

@@ -17,6 +17,7 @@ namespace Teltetia.Devices
         PulseHigh,        
         PulseLow,         
         MonitoredStaticHigh, 
-        MonitoredStaticLow
+        MonitoredStaticLow,
+        Flash
     }
 }

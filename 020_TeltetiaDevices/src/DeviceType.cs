@@ -87,11 +87,22 @@ namespace Teltetia.Devices
         VA4300CV = 36,
 
         /// <summary>
-        /// Types that discovery can report but the main window's tree leaves out. The first
-        /// commit names them without values; these values lie outside the device range.
+        /// Types that the program names but no part defines (discovery pseudo-types the main
+        /// window's tree leaves out, and types with their own folder or firmware rules). The first
+        /// commit gives them no values; these lie outside the device range, so no device has them.
         /// </summary>
         ConfidenceTone = 250,
         ProductVariant = 251,
         NotShown = 252,
+        HybridWallAmplifier = 240,
+        HybridDeskAmplifier = 241,
+        LevelMeter = 242,
+        QIAmplifierProcessor = 243,
+        Cs5000 = 244,
+        D1404Av2 = 245,
+        IPN1001 = 246,
+        CiNet = 247,
+        VIP = 248,
+        VI3 = 249,
     }
 }

@@ -27,7 +27,7 @@ namespace Teltetia.Devices
     /// <summary>
     /// This enum lists the type of speakers against which a Speaker Level Supervision channel can be configured to monitor
     /// </summary>
-    public enum ImpedanceMonitoringSpeakerTypes { [Description("IdOneWaySpeakerPortedEnclosure")] OneWayPortedEnclosure = 0, [Description("IdOneWaySpeakerOpenBaffle")] OneWayOpenBaffle, [Description("IdTwoWaySpeakerPortedEnclosure")] TwoWayPortedEnclosure, [Description("IdTwoWaySpeakerOpenBaffle")] TwoWayOpenBaffle, [Description("IdHorn")] Horn };
+    public enum ImpedanceMonitoringSpeakerTypes { [Description("IdOneWaySpeakerPortedEnclosure")] OneWayPortedEnclosure = 0, [Description("IdOneWaySpeakerOpenBaffle")] OneWayOpenBaffle, [Description("IdTwoWaySpeakerPortedEnclosure")] TwoWayPortedEnclosure, [Description("IdTwoWaySpeakerOpenBaffle")] TwoWayOpenBaffle, [Description("IdHorn")] Horn, Constant70V };
 
     /// <summary>
     /// This enum lists the different audio source types against which a Speaker Level Supervision channel can be configured to route its test signal.
@@ -37,7 +37,7 @@ namespace Teltetia.Devices
     /// <summary>
     /// This enum lists the input channel source types.
     /// </summary>
-    public enum InputChannelSourceTypes {  Analog = 0, CobraNet, Disabled, }; 
+    public enum InputChannelSourceTypes {  Analog = 0, CobraNet, Disabled, EmergencyPagingMicAGC, }; 
 
     /// <summary>
     /// This enum lists the channel types for an Input Channel (inputs towards the audio system).
@@ -216,6 +216,7 @@ namespace Teltetia.Devices
         [Description("IdPageCode")] PageCode = 10,
         [Description("IdCancelRepeatingPage")]CancelRepeatingPage = 11,
         [Description("IdSignalPresent")]SignalPresent = 12,
+        EmergencyPageCodeAllZones = 13,
     }
 
     /// <summary>
@@ -238,6 +239,25 @@ namespace Teltetia.Devices
         [Description("IdSystemTrouble")] SystemTrouble = 8,
         [Description("IdAudioSystemFault")] AudioSystemFault = 9,
         [Description("IdSystemInAlarm")] SystemInAlarm = 10,
+        HardwareFaults = 11,
+        SystemOperational = 12,
+        DSPComplexPlaybackStatus = 13,
+        NetworkFaults = 14,
+        SIPRegistered = 15,
+        CallActive = 16,
+        CallHold = 17,
+        CallRinging = 18,
+        CallIdle = 19,
+        VolumeUp = 20,
+        VolumeDown = 21,
+        Fader = 22,
+        SpecificScene = 23,
+        Scene = 24,
+        // The VI8 panel treats MonitoredActiveOnly to MonitoredNeonFlicker as one range.
+        MonitoredActiveOnly = 25,
+        MonitoredProblemOnly = 26,
+        MonitoredProblemFlicker = 27,
+        MonitoredNeonFlicker = 28,
     }
 
     /// <summary>
@@ -551,7 +571,8 @@ namespace Teltetia.Devices
         UAE=69,
         [Description("United Kingdom")]United_Kingdom=70,
         USA=71,
-        Yemen=72
+        Yemen=72,
+        AgencyDependent = 73
     };
 
     /// <summary>
@@ -750,7 +771,8 @@ namespace Teltetia.Devices
         Cancel = 1, 
         [Description("IdNoRepetition")]  NoRepetition = 2, 
         Abort = 3, 
-        User = 4
+        User = 4,
+        AllActions = 5
     }
 
     /// <summary>
@@ -1103,7 +1125,8 @@ namespace Teltetia.Devices
         USA = 75,
         Vietnam = 76,
         Yemen = 77,
-        [Description("User Defined")]User_Defined = 78
+        [Description("User Defined")]User_Defined = 78,
+        AgencyDependent = 79
     };
 
     /// <summary>

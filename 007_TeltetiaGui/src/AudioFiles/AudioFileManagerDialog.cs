@@ -55,7 +55,7 @@ namespace Teltetia.Gui.AudioFiles
 
 			// SystemMessage and the raw value 255 are taken out of the list so users cannot pick
 			// them. Find returns null when a value is absent, and removing null is harmless.
-			EnumComboBoxItem<AudioFileTypes> itemToRemove1 = dataSource.Find(match => { return (match.Value == AudioFileTypes.SystemMessage); });
+			EnumComboBoxItem<AudioFileTypes> itemToRemove1 = dataSource.Find(match => { return (match.Value == AudioFileTypes.Pause); });
 			EnumComboBoxItem<AudioFileTypes> itemToRemove2 = dataSource.Find(match => { return (int)match.Value == 255; });
 
 			dataSource.Remove(itemToRemove1);
@@ -404,7 +404,7 @@ namespace Teltetia.Gui.AudioFiles
                     this.addLocalFilesCommand.ProgressChanged -= new EventHandler<AudioFileProgress>(this.OnAddCommandProgressChanged);
 					this.addAudioFileProgressDialog.Close();
 				}
-				else if (state == CommandStates.Starting)
+				else if (state == CommandStates.Initialised)
 				{
                     // The dialog is resized once, when the command starts, because TotalFileCount
                     // is only meaningful after the command has counted its inputs.
@@ -512,7 +512,7 @@ namespace Teltetia.Gui.AudioFiles
 
 		private void OnHelpButtonClicked(object sender, EventArgs e)
 		{
-            Help.ShowHelp(this, this.helpProvider.HelpNamespace, this.helpProvider.GetHelpNavigator(this), this.helpProvider.GetHelpKeyword(this));
+            System.Windows.Forms.Help.ShowHelp(this, this.helpProvider.HelpNamespace, this.helpProvider.GetHelpNavigator(this), this.helpProvider.GetHelpKeyword(this));
 		}
 
 		private void OnCloseButtonClicked(object sender, EventArgs e)

@@ -144,16 +144,16 @@ namespace Teltetia.Gui.AudioFiles
 
                 switch (AudioFileType)
                 {
-                    case AudioFileTypes.EmergencyAudioFile:
+                    case AudioFileTypes.EmergencyAnnouncements:
                         rootDir = AudioFileService.EmergencyAnnouncementsRootDirectory;
                         break;
-                    case AudioFileTypes.PreambleAudioFile:
+                    case AudioFileTypes.Preambles:
                         rootDir = AudioFileService.PreamblesRootDirectory;
                         break;
-                    case AudioFileTypes.RecordedAudioFile:
+                    case AudioFileTypes.RecordedAnnouncements:
                         rootDir = AudioFileService.RecordedAnnouncementsRootDirectory;
                         break;
-                    case AudioFileTypes.VoipPrompt:
+                    case AudioFileTypes.TelephonePrompts:
                         rootDir = AudioFileService.VOIPPromptsRootDirectory;
                         break;
                     default:

@@ -16,7 +16,6 @@ using Teltetia.Network.Services;
 using Teltetia.Resource;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Commands;
-using Teltetia.BusinessLayer.Project;
 
 /// <summary>
 /// In the interests of keeping a common base for all property dialogs, it might be a good idea not to
@@ -349,14 +348,14 @@ namespace Teltetia.Gui.Base
             {
                 ConfigServerService.ConfigChangeMade();
 
-                Universe.ConfigChangeMade = true;
+                Project.Universe.ConfigChangeMade = true;
             }
 
             if (liveControlModified)
             {
                 ConfigServerService.LiveControlChangeMade();
 
-                Universe.LiveControlChangeMade = true;
+                Project.Universe.LiveControlChangeMade = true;
             }
 
             // All is well..

@@ -5,7 +5,6 @@ namespace Teltetia.Gui.Base
 
     using Teltetia.Core;
     using Teltetia.Gui.Services;
-    using DialogServices = Teltetia.Gui.Services.DialogServices;
     using SecurityService = Teltetia.Gui.Services.SecurityService;
     using Teltetia.Gui.Security;
 

@@ -85,7 +85,7 @@ namespace Teltetia.Gui.Base
             if (toolFlatButton != null) {
                 toolFlatButton.TextImageRelation = TextImageRelation.ImageAboveText;
                 toolFlatButton.Text = "New Page";
-                toolFlatButton.Appearance = Appearance.Button;
+                toolFlatButton.Appearance = System.Windows.Forms.Appearance.Button;
                 toolFlatButton.FlatStyle = FlatStyle.Flat;
                 toolFlatButton.ImageAlign = ContentAlignment.MiddleCenter;
                 toolFlatButton.Size = new Size(tabControl.NavButtonWidth, tabControl.NavButtonHeight);

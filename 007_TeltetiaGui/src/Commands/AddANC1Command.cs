@@ -1,4 +1,5 @@
 using Teltetia.BusinessLayer.Managers;
+using Teltetia.BusinessLayer;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Services;
@@ -13,7 +14,7 @@ namespace Teltetia.Gui.Commands
 		{
 			Name = Resources.IdAddANC;
 			Description = Resources.IdAddANCDesc;
-			Image = ImageService.GetBitmap(DeviceType.ANC1);
+			Image = ImageService.GetBitmap(DeviceType.ANC);
 		}
 
 		public override void Execute()

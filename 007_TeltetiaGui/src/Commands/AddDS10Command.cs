@@ -20,7 +20,7 @@ namespace Teltetia.Gui.Commands
 			Name = Resources.IdAddDS10;
 			Description = Resources.IdAddDS10Desc;
 			// The DS10 uses the DigitalStation8 image.
-			Image = ImageService.GetBitmap(DeviceType.DigitalStation8);
+			Image = ImageService.GetBitmap(DeviceType.DS10);
 		}
 
 		/// <summary>

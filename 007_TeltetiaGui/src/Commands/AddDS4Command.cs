@@ -19,7 +19,7 @@ namespace Teltetia.Gui.Commands
 		{
 			Name = Resources.IdAddDS4;
 			Description = Resources.IdAddDS4Desc;
-			Image = ImageService.GetBitmap(DeviceType.DigitalStation4);
+			Image = ImageService.GetBitmap(DeviceType.DS4);
 		}
 
 		/// <summary>

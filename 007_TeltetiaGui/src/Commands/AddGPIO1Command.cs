@@ -16,7 +16,7 @@ namespace Teltetia.Gui.Commands
     {
       Name = Resources.IdAddGPIO1;
       Description = Resources.IdAddGPIO1Desc;
-      Image = ImageService.GetBitmap(DeviceType.LSIGPIO);
+      Image = ImageService.GetBitmap(DeviceType.GPIO1);
     }
 
     #endregion constructors

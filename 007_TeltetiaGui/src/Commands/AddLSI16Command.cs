@@ -26,7 +26,7 @@ namespace Teltetia.Gui.Commands
 		{
 			Name = Resources.IdAddLSI;
 			Description = Resources.IdAddLSIDesc;
-			Image = ImageService.GetBitmap(DeviceType.LSIRealOutput
+			Image = ImageService.GetBitmap(DeviceType.LSI
 				);
 		}
 
@@ -38,7 +38,7 @@ namespace Teltetia.Gui.Commands
 			this.isEVariant = isEVariant;
 			Name = isEVariant ? Resources.IdAddLSI16e : Resources.IdAddLSI;
 			Description = isEVariant ? Resources.IdAddLSI16eDesc : Resources.IdAddLSIDesc;
-			Image = ImageService.GetBitmap(DeviceType.LSIRealOutput);
+			Image = ImageService.GetBitmap(DeviceType.LSI);
 		}
 
 		/// <summary>

@@ -4,6 +4,7 @@ using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Clipboard;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Devices;
+using Teltetia.Gui.AudioFiles;
 using Teltetia.Gui.Services;
 using Teltetia.Resource;
 
@@ -37,7 +38,7 @@ namespace Teltetia.Gui.Commands
 			// First ensure that the audio prompts have properly-assigned AudioFile objects...
 			foreach (VoicePrompt prompt in prompts)
 			{
-				AudioFiles.AudioFileStatus status = AudioFileService.GetAudioFileStatus(prompt.AudioFilePath);
+				AudioFileStatus status = AudioFileService.GetAudioFileStatus(prompt.AudioFilePath);
 
 				if (status != null)
 				{
@@ -54,7 +55,7 @@ namespace Teltetia.Gui.Commands
 			foreach (VoicePrompt ap in prompts)
 			{
 				// Ensure that the audio prompts have their own unqiue AudioFile object instance...
-				AudioFiles.AudioFileStatus status = AudioFileService.GetAudioFileStatus(ap.AudioFilePath);
+				AudioFileStatus status = AudioFileService.GetAudioFileStatus(ap.AudioFilePath);
 				AudioFile af = null;
 				
 				if (status != null)

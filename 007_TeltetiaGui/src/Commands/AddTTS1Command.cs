@@ -3,7 +3,7 @@ using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Services;
 using Teltetia.Resource;
-using Teltetia.BusinessLayer.Project;
+using Teltetia.BusinessLayer;
 
 namespace Teltetia.Gui.Commands
 {
@@ -47,22 +47,22 @@ namespace Teltetia.Gui.Commands
             }
             TTS1 tts = Manager.TTS1.Add(world);
             // An Undefined model keeps whatever defaults Manager.TTS1.Add gives the device.
-            if (model == TTSModel.Plus)
+            if (model == TTSModel.TTS1e)
             {
-                tts.Model = TTSModel.Plus;
+                tts.Model = TTSModel.TTS1e;
                 tts.Description = Resources.IdTTS1e;
                 tts.Name = Resources.IdTTS1e;
             }
-            else if (model == TTSModel.MiniVivoka)
+            else if (model == TTSModel.TTS2)
             {
-                tts.Model = TTSModel.MiniVivoka;
+                tts.Model = TTSModel.TTS2;
                 tts.Description = Resources.IdTTS2;
                 tts.Name = Resources.IdTTS2;
                 // A MiniVivoka starts with nurse call and heartbeat turned off. Its default
                 // nurse-call voice comes from the Vivoka voice set, not from the general default.
                 tts.NurseCallEnabled = false;
                 tts.HeartBeatEnabled = false;
-                tts.DefaultNurseCallVoice = Universe.TTSVoices.GetDefaultVivokaVoice();
+                tts.DefaultNurseCallVoice = Project.Universe.TTSVoices.GetDefaultVivokaVoice();
             }
         }
 
@@ -90,19 +90,19 @@ namespace Teltetia.Gui.Commands
 
         private void Initialise()
         {
-            this.Image = ImageService.GetBitmap(DeviceType.TTS);
+            this.Image = ImageService.GetBitmap(DeviceType.TTS1);
             // Undefined and any unknown value fall through to the general Add TTS text.
             switch (model)
             {
-                case TTSModel.Plus:
+                case TTSModel.TTS1e:
                     Name = Resources.IdAddTTS1e;
                     Description = Resources.IdAddTTS1eDesc;
                     break;
-                case TTSModel.MiniVivoka:
+                case TTSModel.TTS2:
                     Name = Resources.IdAddTTS2;
                     Description = Resources.IdAddTTS2Desc;
                     break;
-                case TTSModel.Undefined:
+                case TTSModel.TTS1:
                 default:
                     Name = Resources.IdAddTTS;
                     Description = Resources.IdAddTTSDesc;

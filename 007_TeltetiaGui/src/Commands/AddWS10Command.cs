@@ -1,4 +1,5 @@
 using Teltetia.BusinessLayer.Managers;
+using Teltetia.BusinessLayer;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Services;

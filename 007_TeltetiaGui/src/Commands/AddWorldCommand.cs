@@ -49,16 +49,16 @@ namespace Teltetia.Gui.Commands
       bool can = true;
 
       WorldManager.WorldLimit limit = Manager.World.CanAdd(null);
-      if (limit != WorldManager.WorldLimit.Ok)
+      if (limit != WorldManager.WorldLimit.None)
       {
         if (showMessage)
         {
           switch (limit)
           {
-            case WorldManager.WorldLimit.WorldLimitReached:
+            case WorldManager.WorldLimit.Worlds:
               MessageService.ShowWarning(string.Format(Resources.IdWorldLimit, SystemLimits.MaxWorlds));
               break;
-            case WorldManager.WorldLimit.WorldLimitReachedForLiveInterWorldPaging:
+            case WorldManager.WorldLimit.LiveInterWorldPagingWorlds:
               MessageService.ShowWarning(string.Format(Resources.IdWorldLimitForLiveInterWorldPaging, SystemLimits.MaxWorldsForLiveInterWorldPaging));
               break;
             default:

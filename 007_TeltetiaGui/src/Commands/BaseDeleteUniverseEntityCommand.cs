@@ -3,7 +3,6 @@ using Teltetia.Core;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.Gui.Main;
 using Teltetia.Gui.Services;
-using Teltetia.BusinessLayer.Settings;
 using Teltetia.Resource;
 using Teltetia.Gui.Dialogs;
 using Teltetia.BusinessLayer;

@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using Teltetia.BusinessLayer;
 using Teltetia.Gui.Reporting;
-using Teltetia.Gui.Main.MainWindowView;
-using Teltetia.BinaryUtils.DebugUtils;
+using static Teltetia.Gui.Main.MainWindowView;
 using Teltetia.Gui.Services;
 
 namespace Teltetia.Gui.Commands

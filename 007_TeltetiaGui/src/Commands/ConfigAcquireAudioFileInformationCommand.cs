@@ -154,7 +154,7 @@ namespace Teltetia.Gui.Commands
                         ConfigBlockTypes configBlockType = configBlockGUID.BlockId.BlockType;
                         switch (configBlockType)
                         {
-                            case ConfigBlockTypes.AudioFileInformation:
+                            case ConfigBlockTypes.BLOCK_AUDIOFILE:
                                 AddAudioFileInfoBlockToRetrievalList(worldConfigExtraction, configBlockGUID, worldConfigExtraction.World.Id, configBlockRoot.Device.DeviceTypeId);
                                 break;
                             default:
@@ -492,7 +492,7 @@ namespace Teltetia.Gui.Commands
                 MS1Transfer transfer = null;
                 foreach (MS1Transfer candidateTransfer in worldConfigExtraction.MS1sWithLatestConfigVersion)
                 {
-                    if(candidateTransfer.State == MS1Transfer.TransferState.Ready)
+                    if(candidateTransfer.State == MS1Transfer.TransferState.WaitingToTry)
                     {
                         transfer = candidateTransfer;
                         break;

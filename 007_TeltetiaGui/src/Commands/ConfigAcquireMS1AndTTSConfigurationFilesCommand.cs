@@ -10,14 +10,10 @@ using Teltetia.Devices;
 using Teltetia.Framework.Xml;
 using Teltetia.Gui.Config;
 using Teltetia.Gui.Config.Extraction;
-using Teltetia.Gui.Config.Formats;
-using Teltetia.Gui.Config.Formats.Exceptions;
-using Teltetia.Gui.Config.Formats.MS1;
 using Teltetia.Gui.Controls;
 using Teltetia.Network;
 using Teltetia.Network.AudioFiles;
 using Teltetia.Network.Config;
-using Teltetia.Network.Exceptions;
 using Teltetia.Network.FTP;
 using Teltetia.Network.NetworkActions;
 using Teltetia.Network.Services;
@@ -1262,13 +1258,12 @@ namespace Teltetia.Gui.Commands
 
                     if (voIPConfigFile != null)
                     {
-                        // The two TLS modes with an unverified certificate are stored as
-                        // TlsWithPasswordAuth. The two modes that differ in password auth both
-                        // become the password-auth setting.
-                        if ((voIPConfigFile.VoIPConfig.Insecure == Insecure.TlsNotVerifiedCertificateWithPasswordAuth) ||
-                            (voIPConfigFile.VoIPConfig.Insecure == Insecure.TlsNotVerifiedCertificateWithoutPasswordAuth))
+                        // The two older values Yes and Very mean the same as InvitePort and are
+                        // stored as InvitePort.
+                        if ((voIPConfigFile.VoIPConfig.Insecure == Insecure.Yes) ||
+                            (voIPConfigFile.VoIPConfig.Insecure == Insecure.Very))
                         {
-                            voIPConfigFile.VoIPConfig.Insecure = Insecure.TlsWithPasswordAuth;
+                            voIPConfigFile.VoIPConfig.Insecure = Insecure.InvitePort;
                         }
 
                         lock (world.ConfigLock)

@@ -891,7 +891,7 @@ namespace Teltetia.Gui.Commands
                                 // to de-encapsulate it into the raw audio file it represents.  So put
                                 // it into the list here for now and we will write to disk and un-encapsulate later.
                                 //
-                                if (block.GUID.BlockId.BlockType == ConfigBlockTypes.AudioFile)
+                                if (block.GUID.BlockId.BlockType == ConfigBlockTypes.BLOCK_AUDIOFILE)
                                 {
                                     // Audio file blocks are also kept in a separate list for
                                     // unpacking to disk later. The universe dictionary uses Add,

@@ -217,7 +217,7 @@ namespace Teltetia.Gui.Commands
             // rather than thrown, so the final 100% progress report still happens.
             if (!projectShouldBeSavedAfterCompilation)
             {
-                SaveProjectCommand saveCommand = new SaveProjectCommand(Project.CurrentFileName, Project.Universe);
+                Teltetia.BusinessLayer.Commands.SaveProjectCommand saveCommand = new Teltetia.BusinessLayer.Commands.SaveProjectCommand(Project.CurrentFileName, Project.Universe);
                 try
                 {
                     saveCommand.Execute();

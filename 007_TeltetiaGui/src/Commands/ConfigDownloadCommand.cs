@@ -306,7 +306,7 @@ namespace Teltetia.Gui.Commands
                 case AudioFileTypes.Preamble:
                     CheckAndAddAudioFileToCollection(audioFileDescription, worldConfigUpgrade.Preambles);                     
                     break;
-                case AudioFileTypes.VoIPAudio:
+                case AudioFileTypes.VOIPPrompt:
                     CheckAndAddAudioFileToCollection(audioFileDescription, worldConfigUpgrade.VOIPPrompts); 
                     break;
                 case AudioFileTypes.EmergencyAnnouncement:

@@ -1,3 +1,4 @@
+using Teltetia.BusinessLayer;
 using System.Net;
 
 using Teltetia.Core;
@@ -31,7 +32,7 @@ namespace Teltetia.Gui.Commands
                 {
                     // An MS1 in world 1 can always be configured while the active network path
                     // broadcasts through world 1.
-                    if (ms1.World.Id == 1 && NetworkService.ActiveNetworkPath == TeltetiaNetworkPaths.TeltetiaMS1BroadcastViaWorld1)
+                    if (ms1.World.Id == 1 && NetworkService.ActiveNetworkPath == TeltetiaNetworkPaths.CobraNet)
                     {
                         return true;
                     }

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Teltetia.Gui.Main.MainWindowView;
+using static Teltetia.Gui.Main.MainWindowView;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 

@@ -63,7 +63,7 @@ namespace Teltetia.Gui.Commands
 
             // A chassis failover device asks to delete both primary and secondary, so the user
             // sees that the partner goes too.
-            if (deviceToDelete.FailoverMode == Teltetia.Devices.AmplifierFailoverMode.ChassisFailover)
+            if (deviceToDelete.FailoverMode == Teltetia.Devices.AmplifierFailoverMode.Chassis)
             {
                 deleteDevice = MessageService.AskQuestion(String.Format(Teltetia.Resource.Resources.IdAskDeletePrimaryAndSecondaryAmplifier, Teltetia.Resource.Resources.IdVA8150CV), Teltetia.Resource.Resources.IdDeleteConfirm);
             }

@@ -54,7 +54,7 @@ namespace Teltetia.Gui.Commands
 			bool answer = false;
 
 			//since artsip does not allow the amp to delete, need to show a special message.
-			if(amp.FailoverMode == Devices.AmplifierFailoverMode.ChassisFailover)
+			if(amp.FailoverMode == Devices.AmplifierFailoverMode.Chassis)
 				answer = MessageService.AskQuestion(string.Format(Resources.IdAskDeletePrimaryAndSecondaryAmplifier, Resources.IdVA8600), Resources.IdDeleteConfirm);
 			else
 				answer = MessageService.AskQuestion(Resources.IdDeleteAskVA8600, Resources.IdDeleteConfirm);

@@ -2,7 +2,6 @@ using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Gui.Main;
-using Teltetia.Gui.Main.DataView;
 using Teltetia.Gui.Models;
 using Teltetia.Gui.Services;
 using Teltetia.Resource;

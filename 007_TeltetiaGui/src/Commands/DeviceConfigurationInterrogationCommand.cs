@@ -11,7 +11,6 @@ using Teltetia.Network.Services;
 using Teltetia.Network.Settings;
 using Teltetia.Resource;
 using Teltetia.Gui.Main;
-using Teltetia.Gui.Main.Model;
 using Teltetia.Gui.Dialogs;
 using Teltetia.Gui.Services;
 
@@ -232,7 +231,7 @@ namespace Teltetia.Gui.Commands
 			Core.World world = Project.Universe.GetWorldById(action.World);
 			HardwareDevice device = world.FindHardwareDeviceFromDeviceTypeId(action.Device);
 
-			if ((status & NetworkActionStatus.Complete) == NetworkActionStatus.Complete)
+			if ((status & NetworkActionStatus.Finished) == NetworkActionStatus.Finished)
 			{
 				ProcessProgress(world, device, action.RequiresReconfiguration, action.Responded);
 			}
@@ -267,13 +266,8 @@ namespace Teltetia.Gui.Commands
 				{
 					DeviceResponseStatus status;
 
-					// First exception... this "home-made" device _always_ reconfigures regardless of whether it has been seen before
-					if (device.DeviceType == DeviceType.CobraNetNode)
-					{
-						status = DeviceResponseStatus.AlwaysReconfigures;
-					}
-					// Second exception... the Win32 Control Panel requires dynamically allocated IP addresses... reconfiguration is _always_ required
-					else if (device.DeviceType == DeviceType.Win32UserInterface)
+					// Exception... the GUI PC requires dynamically allocated IP addresses... reconfiguration is _always_ required
+					if (device.DeviceType == DeviceType.GUI)
 					{
 						status = DeviceResponseStatus.AlwaysReconfigures;
 					}

@@ -57,15 +57,15 @@ namespace Teltetia.Gui.Commands
             // Undefined and any unknown value use the general Edit TTS text.
             switch (model)
             {
-                case TTSModel.Plus:
+                case TTSModel.TTS1e:
                     this.Name = Resources.IdEditTTS1e;
                     this.Description = Resources.IdEditTTS1eDesc;
                     break;
-                case TTSModel.MiniVivoka:
+                case TTSModel.TTS2:
                     this.Name = Resources.IdEditTTS2;
                     this.Description = Resources.IdEditTTS2Desc;
                     break;
-                case TTSModel.Undefined:
+                case TTSModel.TTS1:
                 default:
                     this.Name = Resources.IdEditTTS;
                     this.Description = Resources.IdEditTTSDesc;

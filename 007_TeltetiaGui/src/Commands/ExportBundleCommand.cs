@@ -8,7 +8,6 @@ using Teltetia.BinaryUtils;
 using Teltetia.BusinessLayer;
 using Teltetia.Compression;
 using Teltetia.Core;
-using Teltetia.Core.Exceptions;
 using Teltetia.Devices;
 using Teltetia.Gui.AudioFiles;
 using Teltetia.Gui.Dialogs;
@@ -136,16 +135,16 @@ namespace Teltetia.Gui.Commands
                     AudioFileStatus afStatus = AudioFileService.GetAudioFileStatus(af);
                     switch (afStatus.AudioFileType)
                     {
-                        case AudioFileTypes.EmployeeName:
+                        case AudioFileTypes.RecordedAnnouncement:
                             employeeNameAudioFileStatusList.Add(afStatus);
                             break;
-                        case AudioFileTypes.RoomName:
+                        case AudioFileTypes.Preamble:
                             roomNameAudioFileStatusList.Add(afStatus);
                             break;
-                        case AudioFileTypes.AutoGainControl:
+                        case AudioFileTypes.EmergencyAnnouncement:
                             autoGainControlAudioFileStatusList.Add(afStatus);
                             break;
-                        case AudioFileTypes.Generic:
+                        case AudioFileTypes.VOIPPrompt:
                             genericAudioFileStatusList.Add(afStatus);
                             break;
                     }

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
-using Teltetia.Gui.Main.MainWindowView;
+using static Teltetia.Gui.Main.MainWindowView;
 
 namespace Teltetia.Gui.Commands
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Teltetia.BinaryUtils;
 using Teltetia.BusinessLayer;
 using Teltetia.Compression;
-using Teltetia.Core.Exceptions;
 using Teltetia.Devices;
 using Teltetia.Gui.AudioFiles;
 using Teltetia.Gui.Dialogs;

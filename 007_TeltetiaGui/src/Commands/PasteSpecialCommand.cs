@@ -164,21 +164,18 @@ namespace Teltetia.Gui.Commands
 			string name = Resources.IdUnknown;
 			switch(pasteContext)
 			{
-				case PasteContexts.Device:
+				case PasteContexts.ConfigurationSettings:
 					// In Windows Forms menu text a single & marks a mnemonic, so && shows one
 					// literal ampersand.
 					name = "Configuration && Settings";
 					break;
-				case PasteContexts.Audio:
-				// Audio and LiveControl share one label. When both flags are set, two entries show
-				// the same text.
-				case PasteContexts.LiveControl:
+				case PasteContexts.AudioAndLiveControl:
 					name = "Audio && Live Control";
 					break;
 				case PasteContexts.Preambles:
 					name = Resources.IdPreambles;
 					break;
-				case PasteContexts.Pages:
+				case PasteContexts.PageCodes:
 					name = Resources.IdPageCodes;
 					break;
 				case PasteContexts.Zones:
@@ -190,25 +187,25 @@ namespace Teltetia.Gui.Commands
 				case PasteContexts.ControlOutputs:
 					name = Resources.IdControlOutputs;
 					break;
-				case PasteContexts.VoIP:
+				case PasteContexts.VoIPConfiguration:
 					name = Resources.IdVoIPConfiguration;
 					break;
-				case PasteContexts.Schedules:
+				case PasteContexts.Schedule:
 					name = Resources.IdSchedule;
 					break;
-				case PasteContexts.TTSSequences:
+				case PasteContexts.Sequences:
 					name = Resources.IdTTSSequences;
 					break;
-				case PasteContexts.EmailNotifications:
+				case PasteContexts.Email:
 					name = Resources.IdEmailNotificationConfiguration;
 					break;
-				case PasteContexts.PinGroups:
+				case PasteContexts.SecurityPins:
 					name = Resources.IdPinGroups;
 					break;
 				case PasteContexts.VoicePrompts:
 					name = Resources.IdVoicePrompts;
 					break;
-				case PasteContexts.VirtualControlInputsActions:
+				case PasteContexts.VirtualControlInputsAndCallActions:
 					name = Resources.IdVirtualControlInputsAndCallActions;
 					break;
 			}
@@ -223,38 +220,36 @@ namespace Teltetia.Gui.Commands
 		{
 			this.childCommands = new List<PasteSpecialCommand>();
 			// Each flag is tested bitwise, and the order of these checks sets the submenu order.
-			// For example, Device | Zones gives two children: Configuration & Settings, then
+			// For example, ConfigurationSettings | Zones gives two children: Configuration & Settings, then
 			// Zones.
-			if((supportedContexts & PasteContexts.Device) > 0)
-				this.childCommands.Add(Create(PasteContexts.Device, Image));
-			if((supportedContexts & PasteContexts.Audio) > 0)
-				this.childCommands.Add(Create(PasteContexts.Audio, Image));
-			if((supportedContexts & PasteContexts.LiveControl) > 0)
-				this.childCommands.Add(Create(PasteContexts.LiveControl, Image));
+			if((supportedContexts & PasteContexts.ConfigurationSettings) > 0)
+				this.childCommands.Add(Create(PasteContexts.ConfigurationSettings, Image));
+			if((supportedContexts & PasteContexts.AudioAndLiveControl) > 0)
+				this.childCommands.Add(Create(PasteContexts.AudioAndLiveControl, Image));
 			if((supportedContexts & PasteContexts.ControlInputs) > 0)
 				this.childCommands.Add(Create(PasteContexts.ControlInputs, Image));
 			if((supportedContexts & PasteContexts.ControlOutputs) > 0)
 				this.childCommands.Add(Create(PasteContexts.ControlOutputs, Image));
-			if((supportedContexts & PasteContexts.Pages) > 0)
-				this.childCommands.Add(Create(PasteContexts.Pages, Image));
-			if((supportedContexts & PasteContexts.VirtualControlInputsActions) > 0)
-				this.childCommands.Add(Create(PasteContexts.VirtualControlInputsActions, Image));
+			if((supportedContexts & PasteContexts.PageCodes) > 0)
+				this.childCommands.Add(Create(PasteContexts.PageCodes, Image));
+			if((supportedContexts & PasteContexts.VirtualControlInputsAndCallActions) > 0)
+				this.childCommands.Add(Create(PasteContexts.VirtualControlInputsAndCallActions, Image));
 			if((supportedContexts & PasteContexts.Preambles) > 0)
 				this.childCommands.Add(Create(PasteContexts.Preambles, Image));
 			if((supportedContexts & PasteContexts.Zones) > 0)
 				this.childCommands.Add(Create(PasteContexts.Zones, Image));
-			if((supportedContexts & PasteContexts.EmailNotifications) > 0)
-				this.childCommands.Add(Create(PasteContexts.EmailNotifications, Image));
-			if((supportedContexts & PasteContexts.VoIP) > 0)
-				this.childCommands.Add(Create(PasteContexts.VoIP, Image));
-			if((supportedContexts & PasteContexts.Schedules) > 0)
-				this.childCommands.Add(Create(PasteContexts.Schedules, Image));
-			if((supportedContexts & PasteContexts.TTSSequences) > 0)
-				this.childCommands.Add(Create(PasteContexts.TTSSequences, Image));
+			if((supportedContexts & PasteContexts.Email) > 0)
+				this.childCommands.Add(Create(PasteContexts.Email, Image));
+			if((supportedContexts & PasteContexts.VoIPConfiguration) > 0)
+				this.childCommands.Add(Create(PasteContexts.VoIPConfiguration, Image));
+			if((supportedContexts & PasteContexts.Schedule) > 0)
+				this.childCommands.Add(Create(PasteContexts.Schedule, Image));
+			if((supportedContexts & PasteContexts.Sequences) > 0)
+				this.childCommands.Add(Create(PasteContexts.Sequences, Image));
 			if((supportedContexts & PasteContexts.VoicePrompts) > 0)
 				this.childCommands.Add(Create(PasteContexts.VoicePrompts, Image));
-			if((supportedContexts & PasteContexts.PinGroups) > 0)
-				this.childCommands.Add(Create(PasteContexts.PinGroups, Image));
+			if((supportedContexts & PasteContexts.SecurityPins) > 0)
+				this.childCommands.Add(Create(PasteContexts.SecurityPins, Image));
 		}
 	}
 }

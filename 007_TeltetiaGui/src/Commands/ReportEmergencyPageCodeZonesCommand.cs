@@ -1,6 +1,6 @@
 using System;
 using Teltetia.BusinessLayer;
-using Teltetia.Gui.Reporting.ReportData;
+using static Teltetia.Gui.Reporting.ReportData;
 
 namespace Teltetia.Gui.Commands
 {

@@ -4,7 +4,7 @@ using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Commands;
-using Teltetia.Gui.Reporting.ReportData;
+using static Teltetia.Gui.Reporting.ReportData;
 using Teltetia.Gui.Services;
 using Teltetia.Resource;
 
@@ -41,42 +41,23 @@ namespace Teltetia.Gui.Commands
             {
                 switch (device.DeviceType)
                 {
-                    case DeviceType.VO2:
                     case DeviceType.VO4:
                     case DeviceType.VO4e:
-                    case DeviceType.VPM6:
-                    case DeviceType.VPM8:
-                    case DeviceType.VPM16:
                         inputDevices.Add(device);
                         break;
-                    case DeviceType.VCM4:
-                    case DeviceType.VIM8:
-                    case DeviceType.VIM12:
-                    case DeviceType.VAO:
-                    case DeviceType.VI4:
                     case DeviceType.VI8:
-                    case DeviceType.NetworkedAmplifierProcessor:
-                    case DeviceType.VI8e:
+                    case DeviceType.VA8600:
+                    case DeviceType.VA8150CV:
+                    case DeviceType.VA4300CV:
+                    case DeviceType.VA4030:
+                    case DeviceType.VA2060:
                         outputDevices.Add(device);
                         break;
-                    case DeviceType.EmergencyController:
+                    case DeviceType.WS4:
+                    case DeviceType.WS10:
                         controllerDevices.Add(device);
                         break;
-                    case DeviceType.EmergencyZone:
-                        break;
                     case DeviceType.LSI:
-                        break;
-                    case DeviceType.CobraNetInput:
-                        break;
-                    case DeviceType.CobraNetOutput:
-                        break;
-                    case DeviceType.Usi:
-                        break;
-                    case DeviceType.MVIM:
-                        break;
-                    case DeviceType.EmergencyEventList:
-                        break;
-                    case DeviceType.EmergencyEvent:
                         break;
                 }
             }

@@ -2,7 +2,7 @@ using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Gui.Commands;
-using Teltetia.Gui.Reporting.ReportData;
+using static Teltetia.Gui.Reporting.ReportData;
 using Teltetia.Resource;
 
 namespace Teltetia.Gui.Commands

@@ -7,7 +7,7 @@ using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Config;
-using Teltetia.Gui.Reporting.ReportData;
+using static Teltetia.Gui.Reporting.ReportData;
 using Teltetia.Gui.Services;
 using Teltetia.Network;
 using Teltetia.Network.Services;
@@ -38,7 +38,7 @@ namespace Teltetia.Gui.Commands
         public override void Execute()
         {
             // Only ask for a refresh if the Configuration Server service is actually running
-            if (ConfigServerService.State == ConfigState.Running)
+            if (ConfigServerService.State == ConfigState.Compiled)
             {
                 base.Execute();
             }
@@ -57,7 +57,7 @@ namespace Teltetia.Gui.Commands
                 foreach (NonTeltetiaCobraNetDevice device in world.NonTeltetiaDevices)
                 {
                     // Tesira Dual cards are treated differently since they can be considered two cBRS8s
-                    if (device.Type == NonTeltetiaCobraNetDeviceType.TesiraTwoCard)
+                    if (device.Type == NonTeltetiaCobraNetDeviceType.TesiraTwoCards)
                     {
                         // A Tesira dual card is split into modules, each handled like a separate
                         // cBRS8, so the list is sorted before the ids are renumbered.
@@ -69,7 +69,7 @@ namespace Teltetia.Gui.Commands
                             CreateDataRowsForModule(module, world, dataTable);
                         }
                     }
-                    else if (device.Type == NonTeltetiaCobraNetDeviceType.cBRS8)
+                    else if (device.Type == NonTeltetiaCobraNetDeviceType.TesiraOneCard)
                     {
                         // A cBRS8 is a single module with index 1, and its entries keep their
                         // stored order.
@@ -163,7 +163,7 @@ namespace Teltetia.Gui.Commands
             // The capacity always comes from cBRS8, including for each Tesira card module. If more
             // channels are in use than that, the result is zero or negative and no padding is
             // added.
-            int remainingTransmitChannelCount = Manager.NonTeltetiaCobraNetDeviceManager.GetMaximumTransmitChannelCount(NonTeltetiaCobraNetDeviceType.cBRS8) - usedTransmitChannelCount;
+            int remainingTransmitChannelCount = Manager.NonTeltetiaCobraNetDeviceManager.GetMaximumTransmitChannelCount(NonTeltetiaCobraNetDeviceType.TesiraOneCard) - usedTransmitChannelCount;
             
             // Fully utilise this module's transmitter configurations
             int maxTransmitters = 16 - module.Transmitters.Count;
@@ -199,7 +199,7 @@ namespace Teltetia.Gui.Commands
                 usedReceiveChannelCount += Manager.NonTeltetiaCobraNetDeviceManager.GetCobraNetReceiverChannelCount(receieve);
             }
 
-            int remainingReceiveChannelCount = Manager.NonTeltetiaCobraNetDeviceManager.GetMaximumReceiveChannelCount(NonTeltetiaCobraNetDeviceType.cBRS8) - usedReceiveChannelCount;
+            int remainingReceiveChannelCount = Manager.NonTeltetiaCobraNetDeviceManager.GetMaximumReceiveChannelCount(NonTeltetiaCobraNetDeviceType.TesiraOneCard) - usedReceiveChannelCount;
 
             // Fully utilise this module's receiver configurations
             int maxReceivers = 16 - module.Receivers.Count;
@@ -391,7 +391,7 @@ namespace Teltetia.Gui.Commands
                     }
 
                     break;
-                case CobraNetTransmitterType.BackgroundInput:
+                case CobraNetTransmitterType.CobraNetBackgroundInput:
                     TransmitterForCobraNetBackgroundInput bi = assignment as TransmitterForCobraNetBackgroundInput;
                     if ((bi != null) && (bi.BackgroundInput != null))
                     {
@@ -404,7 +404,7 @@ namespace Teltetia.Gui.Commands
                     }
 
                     break;
-                case CobraNetTransmitterType.VI8:
+                case CobraNetTransmitterType.VI8CobraNetInput:
                     TransmitterForVI8CobraNetInput vi = assignment as TransmitterForVI8CobraNetInput;
                     if ((vi != null) && (vi.Device != null))
                     {

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Teltetia.Core;
 using Teltetia.Gui.Reporting;
-using Teltetia.Gui.Reporting.ReportData;
+using static Teltetia.Gui.Reporting.ReportData;
 using Teltetia.BusinessLayer;
 using Teltetia.Resource;
 

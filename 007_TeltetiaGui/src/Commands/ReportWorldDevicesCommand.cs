@@ -2,10 +2,8 @@ using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.Core;
 using Teltetia.Gui.Dialogs;
-using Teltetia.Gui.Infrastructure;
-using Teltetia.Gui.Reporting.ReportData;
+using static Teltetia.Gui.Reporting.ReportData;
 using Teltetia.Gui.Services;
-using Teltetia.Network.BusinessLayer;
 using Teltetia.Network.Services;
 using Teltetia.Resource;
 

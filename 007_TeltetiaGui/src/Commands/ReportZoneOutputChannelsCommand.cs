@@ -142,7 +142,7 @@ namespace Teltetia.Gui.Commands
                         zoneChannelRow.WorldName = w.Name;
                         zoneChannelRow.WorldId = w.Id;
                         zoneChannelRow.DeviceId = ch.HardwareDevice.Id;
-                        zoneChannelRow.DeviceType = ch.HardwareDevice.DeviceType.GetDescription();
+                        zoneChannelRow.DeviceType = EnumHelper.GetDescription(ch.HardwareDevice.DeviceType);
                         zoneChannelRow.ZoneId = z.Id;
                         zoneChannelRow.ZoneName = z.Name;
                         zoneChannelRow.ChannelId = ch.ChannelNumber;
@@ -162,13 +162,13 @@ namespace Teltetia.Gui.Commands
                             }
                             else
                             {
-                                if (primaryNap.FailoverMode == AmplifierFailoverMode.Channels_1_2_3_4__Backup_5_6_7)
+                                if (primaryNap.FailoverMode == AmplifierFailoverMode.Seven2One)
                                 {
                                     // In this mode channel 8 is left out of the report. Channels 1
                                     // to 7 are listed.
                                     channelUsed = ch.ChannelNumber != 8;
                                 }
-                                else if (primaryNap.FailoverMode == AmplifierFailoverMode.Channels_1_2_Backup_3_4__Channels_5_6_Backup_7_8)
+                                else if (primaryNap.FailoverMode == AmplifierFailoverMode.Three2One)
                                 {
                                     // In this mode channels 4 and 8 are left out of the report, so
                                     // a zone on channels 3 and 4 lists only 3.

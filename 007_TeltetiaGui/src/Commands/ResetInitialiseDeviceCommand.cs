@@ -1,5 +1,6 @@
+using Teltetia.BusinessLayer;
 using System.Windows.Forms;
-using Teltetia.Gui.Main.MainWindowView;
+using static Teltetia.Gui.Main.MainWindowView;
 using Teltetia.Network.Services;
 using Teltetia.Core;
 using Teltetia.Devices;
@@ -104,7 +105,7 @@ namespace Teltetia.Gui.Commands
                     {
                         RemoteAction action = new Teltetia.Network.NetworkActions.RemoteAction(selectedDevice.World.Id,
                                                                                                selectedDevice.GetDeviceTypeId(), 
-                                                                                               (uint)DvcRemoteAction.ResetAndInitialise, 
+                                                                                               (uint)HardwareDeviceRemoteHandles.ResetInitialise, 
                                                                                                0,
                                                                                                true);
                         // The handler is attached before starting so an early completion is not

@@ -1,10 +1,10 @@
+using Teltetia.BusinessLayer;
 using System;
 using System.Net;
 using Teltetia.Gui.Dialogs;
 using Teltetia.Network;
 using Teltetia.Network.FTP;
 using Teltetia.Network.NetworkActions;
-using Teltetia.Network.NetworkActions.Aliases;
 using Teltetia.Network.Services;
 using System.Windows.Forms;
 using Teltetia.Core;

@@ -1,9 +1,10 @@
+using Teltetia.BusinessLayer;
 using System.Net;
 using System.Windows.Forms;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Dialogs;
-using Teltetia.Gui.Main.MainWindowView;
+using static Teltetia.Gui.Main.MainWindowView;
 using Teltetia.Network.NetworkActions;
 using Teltetia.Network.Services;
 

@@ -1,10 +1,11 @@
+using Teltetia.BusinessLayer;
 using System.Net;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Dialogs;
-using Teltetia.Gui.Main.MainWindowView;
+using static Teltetia.Gui.Main.MainWindowView;
 using Teltetia.Network.Services;
 using Teltetia.Network.IP;
 using Teltetia.Network.NetworkActions;
@@ -137,9 +138,9 @@ namespace Teltetia.Gui.Commands
                 ttsDevice.PrimaryIPAddress = new IPAddress(DefaultIPSettings.TTS1ControlPortIP.GetAddressBytes());
                 ttsDevice.PrimaryNetmask = new IPAddress(DefaultIPSettings.TTS1ControlPortSubnetMask.GetAddressBytes());
 
-                // forceUpdate makes sure the changed addresses are pushed even if the device is
-                // otherwise considered up to date.
-                UpdateCoreCommand.Execute(ttsDevice, forceUpdate:true);
+                // configChangeMade makes sure the changed addresses are pushed even if the device
+                // is otherwise considered up to date.
+                UpdateCoreCommand.Execute(ttsDevice, configChangeMade:true);
             }
         }
 

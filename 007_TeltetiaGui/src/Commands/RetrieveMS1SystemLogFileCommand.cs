@@ -5,7 +5,6 @@ using Teltetia.Gui.Dialogs;
 using Teltetia.Network;
 using Teltetia.Network.FTP;
 using Teltetia.Network.NetworkActions;
-using Teltetia.Network.NetworkActions.Aliases;
 using Teltetia.Network.Services;
 using System.Windows.Forms;
 using Teltetia.Core;

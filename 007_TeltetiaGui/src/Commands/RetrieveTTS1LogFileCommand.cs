@@ -7,7 +7,6 @@ using Teltetia.Gui.Services;
 using Teltetia.Network;
 using Teltetia.Network.FTP;
 using Teltetia.Network.NetworkActions;
-using Teltetia.Network.NetworkActions.Aliases;
 using Teltetia.Network.Services;
 using Teltetia.Resource;
 using System.Windows.Forms;
@@ -34,7 +33,7 @@ namespace Teltetia.Gui.Commands
             this.model = model;
 
             // Only the MPAudioSdi2 model gets the TTS2 name; every other model uses the TTS1 name.
-            if (model == TTSModel.MPAudioSdi2 )
+            if (model == TTSModel.TTS2 )
             {
                 this.Name = Resources.IdRetrieveTTS2Log;
             }

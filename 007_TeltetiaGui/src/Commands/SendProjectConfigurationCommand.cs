@@ -8,7 +8,6 @@ using Teltetia.Gui.Services;
 using Teltetia.Network.Services;
 using Teltetia.Resource;
 
-using TeltetiaExceptions = Teltetia.BusinessLayer.Exceptions;
 
 namespace Teltetia.Gui.Commands
 {

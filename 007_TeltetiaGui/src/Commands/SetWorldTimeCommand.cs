@@ -5,7 +5,7 @@ using Teltetia.BusinessLayer;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Dialogs;
-using Teltetia.Gui.Main.MainWindowView;
+using static Teltetia.Gui.Main.MainWindowView;
 using Teltetia.Gui.Models;
 using Teltetia.Gui.Services;
 using Teltetia.Network.NetworkActions;

@@ -6,7 +6,6 @@ using Teltetia.Gui.Dialogs;
 using Teltetia.Network.Services;
 using Teltetia.Gui.Services;
 using Teltetia.BusinessLayer;
-using Teltetia.Gui.Main.Model;
 
 namespace Teltetia.Gui.Commands
 {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Teltetia.Gui.Logging;
-using Teltetia.Gui.Main.MainWindowView;
+using static Teltetia.Gui.Main.MainWindowView;
 using Teltetia.BusinessLayer;
 
 namespace Teltetia.Gui.Commands

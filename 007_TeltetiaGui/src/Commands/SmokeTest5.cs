@@ -56,7 +56,7 @@ namespace Teltetia.Gui.Commands
                     vi6Input.Name = "Source " + vi6Input.ChannelNumber;
                     // Each input is made automatic and saved before it is added as a zone
                     // background source.
-                    vi6Input.InputChannelType = InputChannelType.Automatic;
+                    vi6Input.InputChannelType = InputChannelType.Background;
                     UpdateCoreCommand.Execute(vi6Input, true);
                     zone.BackgroundChannels.Add(ZoneBackgroundChannelCollection.CreateZoneBackgroundSourceEntity(vi6Input));
                 }

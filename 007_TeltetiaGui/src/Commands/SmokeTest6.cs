@@ -58,28 +58,28 @@ namespace Teltetia.Gui.Commands
                         // CreateControlHandle alone.
                         List<ControlHandle> controlHandles = new List<ControlHandle>();
 
-                        ControlHandle vi6Input = CreateControlHandle(world, this.Name + " - 1", ControlHandleInputSource.ControlHandle);
+                        ControlHandle vi6Input = CreateControlHandle(world, this.Name + " - 1", ControlHandleInputSource.ControlInput);
                         controlHandles.Add(vi6Input);
 
-                        ControlHandle vi6Input2 = CreateControlHandle(world, this.Name + " - 2", ControlHandleInputSource.ControlHandle);
+                        ControlHandle vi6Input2 = CreateControlHandle(world, this.Name + " - 2", ControlHandleInputSource.ControlInput);
                         controlHandles.Add(vi6Input2);
 
-                        ControlHandle vi6Input3 = CreateControlHandle(world, this.Name + " - 3", ControlHandleInputSource.ControlHandle);
+                        ControlHandle vi6Input3 = CreateControlHandle(world, this.Name + " - 3", ControlHandleInputSource.ControlInput);
                         controlHandles.Add(vi6Input3);
 
-                        ControlHandle vi6Input4 = CreateControlHandle(world, this.Name + " - 4", ControlHandleInputSource.ControlHandle);
+                        ControlHandle vi6Input4 = CreateControlHandle(world, this.Name + " - 4", ControlHandleInputSource.ControlInput);
                         controlHandles.Add(vi6Input4);
 
-                        ControlHandle vi6Input5 = CreateControlHandle(world, this.Name + " - 5", ControlHandleInputSource.ControlHandle);
+                        ControlHandle vi6Input5 = CreateControlHandle(world, this.Name + " - 5", ControlHandleInputSource.ControlInput);
                         controlHandles.Add(vi6Input5);
 
-                        ControlHandle vi6Input6 = CreateControlHandle(world, this.Name + " - 6", ControlHandleInputSource.ControlHandle);
+                        ControlHandle vi6Input6 = CreateControlHandle(world, this.Name + " - 6", ControlHandleInputSource.ControlInput);
                         controlHandles.Add(vi6Input6);
 
-                        ControlHandle vi6Input7 = CreateControlHandle(world, this.Name + " - 7", ControlHandleInputSource.ControlHandle);
+                        ControlHandle vi6Input7 = CreateControlHandle(world, this.Name + " - 7", ControlHandleInputSource.ControlInput);
                         controlHandles.Add(vi6Input7);
 
-                        ControlHandle vi6Input8 = CreateControlHandle(world, this.Name + " - 8", ControlHandleInputSource.ControlHandle);
+                        ControlHandle vi6Input8 = CreateControlHandle(world, this.Name + " - 8", ControlHandleInputSource.ControlInput);
                         controlHandles.Add(vi6Input8);
 
                         // The first VI6 and first VO4 are renamed so the test's devices can be

@@ -1,4 +1,5 @@
 using Teltetia.BusinessLayer;
+using Teltetia.BusinessLayer.Commands;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Gui.Dialogs;

@@ -6,7 +6,7 @@ using Teltetia.Gui.Main;
 using Teltetia.Gui.Services;
 using Teltetia.Resource;
 using Teltetia.Core;
-using Teltetia.BusinessLayer.Project;
+using Teltetia.BusinessLayer;
 
 namespace Teltetia.Gui.Commands
 {

@@ -36,7 +36,7 @@ namespace Teltetia.Gui.Commands
             {
                 // Zones and input channels are resolved from the world by the identifiers in the
                 // XML.
-                mBackgroundZoneAssignmentList.Add(new UpdatableBackgroundEventSourceZone(world, world.GetUpdatableZone(world, ubrzap.Zone), world.FindAudioInputChannelByBundle(ubrzap.Bundle, ubrzap.BundleChannel)));
+                mBackgroundZoneAssignmentList.Add(new UpdatableBackgroundEventSourceZone(world, WorldAdapter.GetUpdatableZone(world, world, ubrzap.Zone), world.FindAudioInputChannelByBundle(ubrzap.Bundle, ubrzap.BundleChannel)));
             }
         }
 
@@ -65,7 +65,7 @@ namespace Teltetia.Gui.Commands
 
             foreach (BackgroundEventSourceZone bez in backgroundEvent.BackgroundZoneAssignmentList)
             {
-                UpdatableZone zone = world.GetUpdatableZone(world, bez.Zone);
+                UpdatableZone zone = WorldAdapter.GetUpdatableZone(world, world, bez.Zone);
 
                 IAudioInputChannel channel = bez.BackgroundSourceChannel;
                 // CobraNet channels are swapped for the matching channel of the editable inputs
@@ -95,7 +95,7 @@ namespace Teltetia.Gui.Commands
         {
             if (this.mIsDeleted)
             {
-                if (!IsNew)
+                if (!this.mIsNew)
                 {
                     // Only an event already added to the world is removed.
                     this.mWorld.ScheduleEvents.Remove(this.BackgroundEvent);

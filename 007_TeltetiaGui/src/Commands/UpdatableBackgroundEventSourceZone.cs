@@ -118,7 +118,7 @@ namespace Teltetia.Gui.Commands
                     // UpdatableCobraNetAudioInputBundleChannel wrapper; the core entity is built
                     // on the wrapped InputChannel, not on the wrapper. Any other channel with this
                     // source type makes the cast yield null and the property access throw.
-                    if (channel.SourceType == Teltetia.Devices.InputChannelSourceTypes.CobraNetBundle)
+                    if (channel.SourceType == Teltetia.Devices.InputChannelSourceTypes.CobraNet)
                     {
                         channel = (mBackgroundSourceChannel as UpdatableCobraNetAudioInputBundleChannel).InputChannel;
                     }

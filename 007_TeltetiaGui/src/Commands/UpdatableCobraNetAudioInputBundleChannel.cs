@@ -6,7 +6,6 @@ using Teltetia.BusinessLayer.Commands;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Resource;
-using Teltetia.Win32;
 
 
 namespace Teltetia.Gui.Commands
@@ -98,7 +97,7 @@ namespace Teltetia.Gui.Commands
 
         public InputChannelType InputChannelType
         {
-            get { return InputChannelType.CobraNet; }
+            get { return InputChannelType.Background; }
         }
 
 		#endregion
@@ -198,7 +197,7 @@ namespace Teltetia.Gui.Commands
 
         public InputChannelSourceTypes SourceType
         {
-            get { return InputChannelSourceTypes.Device; }
+            get { return InputChannelSourceTypes.CobraNet; }
         }
 
         #region Events

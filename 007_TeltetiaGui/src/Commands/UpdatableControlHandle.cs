@@ -21,7 +21,7 @@ namespace Teltetia.Gui.Commands
         private bool mIsDeleted;
         private World mWorld;
         private uint mHandleId;
-        private ControlHandleInputSource mInputSource = ControlHandleInputSource.Static;
+        private ControlHandleInputSource mInputSource = ControlHandleInputSource.ControlInput;
         private ControlOutputType mControlOutputType;
         private uint mInitialValue;
         private bool mDefaultState;

@@ -12,7 +12,7 @@ namespace Teltetia.Gui.Commands
       /// <summary>
       /// The control handle event type
       /// </summary>
-      private Teltetia.Devices.ControlHandleEventType mType = Teltetia.Devices.ControlHandleEventType.ABR;
+      private Teltetia.Devices.ControlHandleEventType mType = Teltetia.Devices.ControlHandleEventType.Low;
 
       /// <summary>
       /// The list of control handles controlled by this control handle event

@@ -64,7 +64,7 @@ namespace Teltetia.Gui.Commands
 		{
 			this.mScheduleEvent = new DigitalSignageEvent();
 			this.mDescription = Resources.IdDigitalSignageEvent;
-			this.mEventType = ScheduleEventType.SingleDigitalSignageEvent;
+			this.mEventType = ScheduleEventType.DigitalSignage;
 		}
 
 		public UpdatableDigitalSignageEvent(World world, DigitalSignageEvent digitalSignageEvent)

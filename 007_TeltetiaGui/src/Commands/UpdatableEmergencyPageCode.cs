@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.Project;
+using Teltetia.BusinessLayer;
 using Teltetia.Core;
 using Teltetia.Devices;
 
@@ -192,7 +192,7 @@ namespace Teltetia.Gui.Commands
             mStoreAndForward = true;
             // New page codes start at the emergency priority threshold, not at the field's initial
             // value of 5.
-            mPagingPriority = Universe.EmergencyPriorityThreshold;
+            mPagingPriority = Project.Universe.EmergencyPriorityThreshold;
         }
 
         /// <summary>

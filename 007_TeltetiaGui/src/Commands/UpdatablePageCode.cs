@@ -199,7 +199,7 @@ using Teltetia.BusinessLayer.Clipboard;
             mAutoRepeat = new AutoRepeat();
             mDelayedRelease = false;
             mStoreAndForward = true;
-            mLivePageLengthType = LivePageLengthType.Auto;
+            mLivePageLengthType = LivePageLengthType.Universe;
             TimeSpan two_minutes = new TimeSpan(0, 0, 120);
             mCustomLivePageLength = (int)two_minutes.TotalSeconds;
         }

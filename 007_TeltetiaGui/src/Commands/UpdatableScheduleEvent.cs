@@ -289,19 +289,19 @@ namespace Teltetia.Gui.Commands
             {
                 switch (se.EventType)
                 {
-                    case (ScheduleEventType.BackgroundEvent):
+                    case (ScheduleEventType.Background):
                         usel.Add(new UpdatableBackgroundEvent(world, se as BackgroundEvent));
                         break;
-                    case (ScheduleEventType.ControlHandleEvent):
+                    case (ScheduleEventType.ControlHandle):
                         usel.Add(new UpdatableControlHandleEvent(world, se as ControlHandleEvent));
                         break;
-                    case (ScheduleEventType.RecordedAnnouncementEvent):
+                    case (ScheduleEventType.RecordedAnnouncement):
                         usel.Add(new UpdatableRecordedAnnouncementEvent(world, se as RecordedAnnouncementEvent));
                         break;
-                    case (ScheduleEventType.UserAudioInputEvent):
+                    case (ScheduleEventType.UserAudioInput):
                         usel.Add(new UpdatableUserAudioInputEvent(world, se as UserAudioInputEvent));
                         break;
-                    case (ScheduleEventType.DigitalSignageEvent):
+                    case (ScheduleEventType.DigitalSignage):
                         usel.Add(new UpdatableDigitalSignageEvent (world,se as DigitalSignageEvent));
                         break;
                     default:
@@ -349,13 +349,13 @@ namespace Teltetia.Gui.Commands
         {
             switch (xmlProxy.ScheduleEventType)
             {
-                case (ScheduleEventType.BackgroundEvent):
+                case (ScheduleEventType.Background):
                     return new UpdatableBackgroundEvent(world, xmlProxy as BackgroundEventXmlProxy);
-                case (ScheduleEventType.ControlHandleEvent):
+                case (ScheduleEventType.ControlHandle):
                     return new UpdatableControlHandleEvent(world, xmlProxy as ControlHandleEventXmlProxy);
-                case (ScheduleEventType.RecordedAnnouncementEvent):
+                case (ScheduleEventType.RecordedAnnouncement):
                     return new UpdatableRecordedAnnouncementEvent(world, xmlProxy as RecordedAnnouncementEventXmlProxy1Point6);
-                case (ScheduleEventType.UserAudioInputEvent):
+                case (ScheduleEventType.UserAudioInput):
                     return new UpdatableUserAudioInputEvent(world, xmlProxy as UserAudioInputEventXmlProxy1Point6);
                 default:
                     throw new ArgumentOutOfRangeException();

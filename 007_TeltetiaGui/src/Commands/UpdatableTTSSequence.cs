@@ -168,7 +168,7 @@ namespace Teltetia.Gui.Commands
             zones.Clear();
             foreach (TTSSequenceZone zone in ttsSequence.Zones)
             {
-                UpdatableZone updatableZone = Gui.Commands.WorldAdapter.GetUpdatableZone(zone.Zone.World, zone.Zone.World, zone.Zone.Id);
+                UpdatableZone updatableZone = WorldAdapter.GetUpdatableZone(zone.Zone.World, zone.Zone.World, zone.Zone.Id);
                 zones.Add(updatableZone);
             }
 

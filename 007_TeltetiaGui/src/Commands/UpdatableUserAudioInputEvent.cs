@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.Core;
-using Teltetia.Core.Exceptions;
 using Teltetia.Devices;
 using Teltetia.Resource;
 
@@ -108,7 +107,7 @@ namespace Teltetia.Gui.Commands
         {
             this.mScheduleEvent = new UserAudioInputEvent();
             this.mDescription = Resources.IdUserAudioInputEvent;
-            this.mEventType = ScheduleEventType.UserAudioInputEvent;
+            this.mEventType = ScheduleEventType.UserAudioInput;
             // New events start with a duck level of -3.
             this.mDuckLevel = -3f;
         }

@@ -319,7 +319,7 @@ namespace Teltetia.Gui.Commands
                 // CobraNet bundle channels are matched against the bundle wrappers held by an open
                 // world property dialog. If no such dialog is open, those channels are left out of
                 // the editable list. A later save would then delete them from the zone.
-                if (item.AudioInputChannel.SourceType == global::Teltetia.Devices.InputChannelSourceTypes.CobraNetAudiaSource)
+                if (item.AudioInputChannel.SourceType == global::Teltetia.Devices.InputChannelSourceTypes.CobraNet)
                 {
                     // This background source is a CobraNetBundle channel, and must be matched
                     // in the UpdatableCobraNetBackgroundIput collections in the WorldPropertyDialog
@@ -394,7 +394,7 @@ namespace Teltetia.Gui.Commands
 
                 foreach (IAudioInputChannel item in this.backgroundChannels)
                 {
-                    if (item.SourceType == global::Teltetia.Devices.InputChannelSourceTypes.CobraNetAudiaSource)
+                    if (item.SourceType == global::Teltetia.Devices.InputChannelSourceTypes.CobraNet)
                     {
                         // A bundle wrapper matches by the core channel it wraps, not by itself.
                         if ((item as UpdatableCobraNetAudioInputBundleChannel).InputChannel != coreModelChannelVoice)

@@ -184,7 +184,7 @@ namespace Teltetia.Gui.Commands
             //Determine initial state of MS1s based on scheduler update type
             switch (UpdateType)
             {
-                case ScheduleUpdateTypes.ScheduleAndState:
+                case ScheduleUpdateTypes.ScheduleAndSchedulerState:
                     initialState = ScheduleUpdateStates.WaitingToUpdateSchedule;
                     break;
                 case ScheduleUpdateTypes.SchedulerStateOnly:
@@ -201,7 +201,7 @@ namespace Teltetia.Gui.Commands
             //Start appropriate update process based on scheduler update type
             switch (UpdateType)
             {
-                case ScheduleUpdateTypes.ScheduleAndState:
+                case ScheduleUpdateTypes.ScheduleAndSchedulerState:
                     //Regenerate schedule if appropriate
                     if (RegenerateScheduleXML)
                     {
@@ -323,7 +323,7 @@ namespace Teltetia.Gui.Commands
                             else
                             {
                                 //Finish manually
-                                OnScheduleUpdateCompletedProgressChanged(updateCompletedAction, NetworkActionStatus.Succeeded, 100, String.Empty);
+                                OnScheduleUpdateCompletedProgressChanged(updateCompletedAction, NetworkActionStatus.Finished, 100, String.Empty);
                             }
                         }
                     }
@@ -436,7 +436,7 @@ namespace Teltetia.Gui.Commands
                     {
                         // As in the notification phase, a failed server is finished with a
                         // synthetic success so the phase can complete.
-                        OnSchedulerStateProgressChanged(action, NetworkActionStatus.Succeeded, 100, string.Empty);
+                        OnSchedulerStateProgressChanged(action, NetworkActionStatus.Finished, 100, string.Empty);
                     }
                 }
             }
@@ -468,7 +468,7 @@ namespace Teltetia.Gui.Commands
                     SetItemProgress(ComputeProgressOfPhase(ScheduleUpdateStates.UpdatedSchedulerState));
                     //Update overall progress
                     //Overall = ( basePercentageForPreviousPhase ) + (ItemProgress / 100) * (percentageForThisPhase)
-                    if (UpdateType == ScheduleUpdateTypes.ScheduleAndState)
+                    if (UpdateType == ScheduleUpdateTypes.ScheduleAndSchedulerState)
                     {
                         SetOverallProgress(80+ (int)(OverallPercentageForUpdateOfSchedulerStatePhase * BlockingProgressDialog.ItemProgress / 100.0f));
                     }

@@ -1,4 +1,3 @@
-using Teltetia.BusinessLayer.PaTypes;
 using Teltetia.Core;
 using Teltetia.Network;
 

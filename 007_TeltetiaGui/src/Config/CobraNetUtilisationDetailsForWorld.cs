@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Teltetia.Core;
-using Teltetia.Gui.Managers;
 using Teltetia.Network;
 using Teltetia.BusinessLayer.Managers;
 

@@ -7,17 +7,7 @@ using Teltetia.Core.Xml;
 using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Network.Config;
-using Teltetia.BusinessLayer.Services;
-using Teltetia.BusinessLayer.Status;
-using Teltetia.BusinessLayer.Security;
-using Teltetia.BusinessLayer.Networking;
-using Teltetia.BusinessLayer.Loader;
-using Teltetia.BusinessLayer.Zones;
 using Teltetia.BusinessLayer.Commands;
-using Teltetia.Utility;
-using Teltetia.Gui.Core;
-using Teltetia.Gui.UI;
-using Teltetia.Gui.GUIUtility;
 using DevExpress.XtraEditors;
 
 namespace Teltetia.Gui.Config
@@ -66,7 +56,7 @@ namespace Teltetia.Gui.Config
 
             // Each branch reads only its own block type; a block of any other type only makes sure
             // the line exists.
-            if (guid.BlockId.BlockType == ConfigBlockTypes.VoIP1Line)
+            if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_LINE)
             {
                 ConfigBlockVoIP1Line voipLineConfig = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockVoIP1Line;
                 if (voipLineConfig != null)
@@ -154,7 +144,7 @@ namespace Teltetia.Gui.Config
                     line.AdvancedOptions.STUNServerPort         = voipLineConfig.Nat.StunServerPort;
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.VoIP1LineVoiceFeatures)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_LINE_VOICE)
             {
                 ConfigBlockVoIP1LineVoiceFeatures voipLineVoiceFeaturesConfig = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockVoIP1LineVoiceFeatures;
                 if (voipLineVoiceFeaturesConfig != null)
@@ -178,7 +168,7 @@ namespace Teltetia.Gui.Config
                     }
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.VoIP1LineTones)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_LINE_TONES)
             {
                 ConfigBlockVoIP1LineTones voipLineTonesConfig = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockVoIP1LineTones;
                 if (voipLineTonesConfig != null)
@@ -195,7 +185,7 @@ namespace Teltetia.Gui.Config
                     lineLiveControl.OutOfBandDtmfPayload    = voipLineTonesConfig.OutOfBandDtmfPayloadType;
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.VoIP1LineCallFeatures)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_LINE_CALL)
             {
                 ConfigBlockVoIP1LineCallFeatures voipLineCallFeatureConfig = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockVoIP1LineCallFeatures;
                 if (voipLineCallFeatureConfig != null)
@@ -243,7 +233,7 @@ namespace Teltetia.Gui.Config
 
             switch (guid.BlockId.BlockType)
             {
-                case ConfigBlockTypes.ControlInput:
+                case ConfigBlockTypes.BLOCK_CONTROL_INPUT:
                     ProcessControlInputBlock(worldConfigExtraction, guid, world, controlInput);
 
                     // Save control input block for processing control output
@@ -253,10 +243,10 @@ namespace Teltetia.Gui.Config
                         controlInputBlocks.Add(controlInputBlock);
                     }
                     break;
-                case ConfigBlockTypes.UserAudioInputEvent:
+                case ConfigBlockTypes.BLOCK_INCHAN_USER:
                     ProcessUserAudioInputEventBlock(worldConfigExtraction, guid, world, controlInput);
                     break;
-                case ConfigBlockTypes.ZoneStateInputEvent:
+                case ConfigBlockTypes.BLOCK_ZONE_STATE_INPUT_EVENT:
                     ProcessZoneStateInputEventBlock(worldConfigExtraction, guid, world, controlInput);
                     break;
             }
@@ -293,7 +283,7 @@ namespace Teltetia.Gui.Config
                 device.Cards.Add(card);
             }
 
-            if (guid.BlockId.BlockType == ConfigBlockTypes.VoIP1Card)
+            if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_CARD)
             {
                 ConfigBlockVoIP1Card voIP1CardConfig = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockVoIP1Card;
                 if (voIP1CardConfig != null)
@@ -414,7 +404,7 @@ namespace Teltetia.Gui.Config
             //
             foreach (ConfigBlockGUIDStructure blockPointer in rootBlock.GUIDs)
             {
-                if (blockPointer.BlockId.BlockType == ConfigBlockTypes.GPIO1)
+                if (blockPointer.BlockId.BlockType == ConfigBlockTypes.BLOCK_GPIO1)
                 {
                     ConfigBlockGPIO1 gpio1 = GetConfigBlock(worldConfigExtraction, blockPointer) as ConfigBlockGPIO1;
                     if (gpio1 != null)
@@ -454,7 +444,7 @@ namespace Teltetia.Gui.Config
 
             foreach (ConfigBlockGUIDStructure blockPointer in rootBlock.GUIDs)
             {
-                if (blockPointer.BlockId.BlockType == ConfigBlockTypes.xS4)
+                if (blockPointer.BlockId.BlockType == ConfigBlockTypes.BLOCK_PX6)
                 {
                     ConfigBlockxS4 xs4 = GetConfigBlock(worldConfigExtraction, blockPointer) as ConfigBlockxS4;
                     if (xs4 != null)
@@ -542,9 +532,9 @@ namespace Teltetia.Gui.Config
             }
 
             // VAM1 page code pageno is 3 for XS10 and 2 for XS4."
-            if (device.VAM1PageCodeOption == PagingStationVAM1PageCodeOptions.VAM1OnPageCode3)
+            if (device.VAM1PageCodeOption == PagingStationVAM1PageCodeOptions.UseExclusivePageCode)
             {
-                device.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.VAM1OnPageCode2;
+                device.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.FollowPagingStation;
                 // No need to remove VAM1 page code from Device.PageCodes because there won't be one in the list.
             }
         }
@@ -559,7 +549,7 @@ namespace Teltetia.Gui.Config
 
             // The mode starts as Program, and it only becomes Automatic below when an xS10 block
             // is present in the root, so a root without one keeps the manual mode.
-            xs10Device.PageCodeAssignmentMode = PageCodeAssignmentModes.Program;
+            xs10Device.PageCodeAssignmentMode = PageCodeAssignmentModes.PageCodeBasedAssignment;
 
             // Fix workshop issues as follows:
             //  The following workshop issues are due to the fact that a user may have multiple levels of configuration 
@@ -581,7 +571,7 @@ namespace Teltetia.Gui.Config
                 // skips the add step at the end of the iteration.
                 ushort pageNoWithOffset = 0;
 
-                if (blockPointer.BlockId.BlockType == ConfigBlockTypes.PageCode)
+                if (blockPointer.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGECODE_BASIC)
                 {
                     ConfigBlockPageCode block = GetConfigBlock(worldConfigExtraction, blockPointer) as ConfigBlockPageCode;
                     if (block != null)
@@ -589,7 +579,7 @@ namespace Teltetia.Gui.Config
                         pageNoWithOffset = block.PageNo;
                     }
                 }
-                else if (blockPointer.BlockId.BlockType == ConfigBlockTypes.PageCodeV14)
+                else if (blockPointer.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGECODE_BASIC_DEPRECATED14)
                 {
                     ConfigBlockPageCodeLegacyV14 block = GetConfigBlock(worldConfigExtraction, blockPointer) as ConfigBlockPageCodeLegacyV14;
                     if (block != null)
@@ -597,12 +587,12 @@ namespace Teltetia.Gui.Config
                         pageNoWithOffset = block.PageNo;
                     }
                 }
-                else if (blockPointer.BlockId.BlockType == ConfigBlockTypes.xS10)
+                else if (blockPointer.BlockId.BlockType == ConfigBlockTypes.BLOCK_PX12)
                 {
                     ConfigBlockxS10 xs10 = GetConfigBlock(worldConfigExtraction, blockPointer) as ConfigBlockxS10;
                     if (xs10 != null)
                     {
-                        xs10Device.PageCodeAssignmentMode = PageCodeAssignmentModes.Automatic;  // To support released software version
+                        xs10Device.PageCodeAssignmentMode = PageCodeAssignmentModes.PageCodeBasedAssignment;  // To support released software version
 
                         //
                         // If an XS10 is an emergency paging station, it requires emergency page codes
@@ -716,9 +706,9 @@ namespace Teltetia.Gui.Config
             //
             // VAM1 page code pageno is 3 for XS10 and 2 for XS4."
             //
-            if (xs10Device.VAM1PageCodeOption == PagingStationVAM1PageCodeOptions.VAM1OnPageCode3)
+            if (xs10Device.VAM1PageCodeOption == PagingStationVAM1PageCodeOptions.UseExclusivePageCode)
             {
-                xs10Device.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.VAM1OnPageCode2;
+                xs10Device.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.FollowPagingStation;
 
                 // Remove VAM1 PageCode from the PageCodes list.  It's only required for an XS4.
                 xs10Device.PageCodes.Remove(xs10Device.VAM1PageCode);

@@ -34,7 +34,7 @@ namespace Teltetia.Gui.Config
             {
                 // ANC blocks and monitoring blocks are not checked with CheckIfProcessed here, so
                 // they are applied again each time this method runs.
-                if (guid.BlockId.BlockType == ConfigBlockTypes.ANC)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ANC)
                 {
                     // Setup the configuration block.
                     ConfigBlockANC configBlockANC = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockANC;
@@ -68,7 +68,7 @@ namespace Teltetia.Gui.Config
                     // block.
                     MarkAsProcessed(configBlockANC);
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.AncMonitoringDefinition)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ANC_MONITORING_DEFN)
                 {
                     // If we find a monitoring block, check the amplifiers of the monitored device referenced by the
                     // other monitoring blocks. Only if none of them is a secondary amplifier is the monitored
@@ -87,7 +87,7 @@ namespace Teltetia.Gui.Config
                             if (guidLoop == guid)
                                 continue;
 
-                            if (guidLoop.BlockId.BlockType == ConfigBlockTypes.AncMonitoringDefinition)
+                            if (guidLoop.BlockId.BlockType == ConfigBlockTypes.BLOCK_ANC_MONITORING_DEFN)
                             {
                                 // Finds the root block of the device this monitor watches, so that
                                 // its amplifier definitions can be checked.
@@ -98,7 +98,7 @@ namespace Teltetia.Gui.Config
                                     {
                                         // Only amplifier definition blocks carry the Primary flag
                                         // that this check needs.
-                                        if (guidLoop2.BlockId.BlockType == ConfigBlockTypes.TeltetiaAmplifierDefinitionBlock)
+                                        if (guidLoop2.BlockId.BlockType == ConfigBlockTypes.BLOCK_TELTETIA_AMP)
                                         {
                                             ConfigBlockTeltetiaAmplifier amplifier = GetConfigBlock(worldConfigExtraction, guidLoop2) as ConfigBlockTeltetiaAmplifier;
                                             if (amplifier != null && amplifier.Primary == false)
@@ -126,26 +126,26 @@ namespace Teltetia.Gui.Config
                             // which is then checked below.
                             switch (monitor.MonitoredDevice.DeviceType)
                             {
-                                case Teltetia.Devices.DeviceType.VIA2060Processor:
+                                case Teltetia.Devices.DeviceType.VA2060:
                                     anc.NetworkedAmplifierProcessor = world.FindVA2060ById(monitor.MonitoredDevice.DeviceId);
                                     break;
 
-                                case Teltetia.Devices.DeviceType.VIA4030IP:
+                                case Teltetia.Devices.DeviceType.VA4030:
                                     anc.NetworkedAmplifierProcessor = world.FindVA4030ById(monitor.MonitoredDevice.DeviceId);
                                     break;
 
-                                case Teltetia.Devices.DeviceType.VIA8600IP:
+                                case Teltetia.Devices.DeviceType.VA8600:
                                     anc.NetworkedAmplifierProcessor = world.FindVA8600ById(monitor.MonitoredDevice.DeviceId);
                                     break;
                                 
-                                case DeviceType.VIA8150CV:
+                                case DeviceType.VA8150CV:
                                     anc.NetworkedAmplifierProcessor = world.FindVA8150CVById(monitor.MonitoredDevice.DeviceId);
                                     break;
-                                case DeviceType.VIA4300CV:
+                                case DeviceType.VA4300CV:
                                     anc.NetworkedAmplifierProcessor = world.FindVA4300CVById(monitor.MonitoredDevice.DeviceId);
                                     break;
 
-                                case Teltetia.Devices.DeviceType.VIASpeaker:
+                                case Teltetia.Devices.DeviceType.VO4e:
                                     anc.NetworkedAmplifierProcessor = world.FindVO4eById(monitor.MonitoredDevice.DeviceId);
                                     break;
                             }
@@ -169,14 +169,14 @@ namespace Teltetia.Gui.Config
                                         // For these microphone output types, only the lowest
                                         // numbered channel of the type on the amplifier may be
                                         // monitored.
-                                        case AudioOutputChannelTypes.VIA4300AchMicA:
-                                        case AudioOutputChannelTypes.VIA4300BchMicA:
-                                        case AudioOutputChannelTypes.VOiceMicA:
-                                        case AudioOutputChannelTypes.VIA8150CVMicA:
-                                        case AudioOutputChannelTypes.VIA8150CVMicB:
-                                        case AudioOutputChannelTypes.VIA8150CVMicC:
-                                        case AudioOutputChannelTypes.VIA8150CVMicD:
-                                        case AudioOutputChannelTypes.VIA4300CVMicA:
+                                        case AudioOutputChannelTypes.Group1:
+                                        case AudioOutputChannelTypes.Group2:
+                                        case AudioOutputChannelTypes.Group3:
+                                        case AudioOutputChannelTypes.Group4:
+                                        case AudioOutputChannelTypes.Multiway1:
+                                        case AudioOutputChannelTypes.Multiway2:
+                                        case AudioOutputChannelTypes.Multiway3:
+                                        case AudioOutputChannelTypes.Multiway4:
                                             foreach (DeviceAudioOutputChannel monitoredChannel in anc.NetworkedAmplifierProcessor.OutputChannels)
                                             {
                                                 // Any channel of the same type with a lower number
@@ -241,7 +241,7 @@ namespace Teltetia.Gui.Config
             {
                 // Blocks already handled in an earlier pass are skipped, so no input is configured
                 // twice.
-                if (guid.BlockId.BlockType != ConfigBlockTypes.AudiaBackgroundInput || CheckIfProcessed(guid))
+                if (guid.BlockId.BlockType != ConfigBlockTypes.BLOCK_AUDIA_BACKGROUND_INPUT || CheckIfProcessed(guid))
                     continue;
 
                 ConfigBlockAudiaBackgroundInput configBlockAudiaBackgroundInput = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockAudiaBackgroundInput;
@@ -304,7 +304,7 @@ namespace Teltetia.Gui.Config
             // Process the page codes first so that the lists processed afterwards can find them.
             foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.PageCode)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGECODE_BASIC)
                 {
                     // The CheckIfProcessed checks keep a block that was already handled from being
                     // applied a second time.
@@ -316,7 +316,7 @@ namespace Teltetia.Gui.Config
                             ProcessPageCodeBlock(worldConfigExtraction, pageCodeConfigBlock);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.PageCodeDeprecatedV14)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGECODE_BASIC_DEPRECATED14)
                 {
                     // If we encounter a page code block that is deprecated then call the deprecated processing.
                     if (!CheckIfProcessed(guid))
@@ -332,7 +332,7 @@ namespace Teltetia.Gui.Config
             // Then process the page code audio file lists and zone lists.
             foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.PageCodeAudioFileList)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGECODE_AUDIOFILE_LIST)
                 {
                     if (!CheckIfProcessed(guid))
                     {
@@ -342,7 +342,7 @@ namespace Teltetia.Gui.Config
                             ProcessPageCodeAudioFileBlock(worldConfigExtraction, pageCodeAudioFileListConfigBlock);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.PageCodeWorldZoneList)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGECODE_WORLDZONE_LIST)
                 {
                     if (!CheckIfProcessed(guid))
                     {
@@ -522,31 +522,31 @@ namespace Teltetia.Gui.Config
 
                 pageCode.Name = pageCodeBlock.Label;
                 pageCode.PlayPreamble = pageCodeBlock.Preamble;
-                pageCode.PagingPriority = (uint)pageCodeBlock.Priority;
+                pageCode.PagingPriority = (byte)pageCodeBlock.Priority;
                 pageCode.StoreAndForward = pageCodeBlock.StoreAndForward;
                 // The new pagecode entity is a peer of recorded announcement and delayed release. The import methodology
                 // is imperfect in that it assumes that RAs typed on a PageCode block are now going to be RACs on the PageCode
                 // entity and DRs on a typed PageCode block are going to be DRs on the PageCode entity.
-                pageCode.IsRecordedAnnouncement = (pageCodeBlock.Type == PageTypes.RecordedAnnouncement);
+                pageCode.IsRecordedAnnouncement = (pageCodeBlock.Type == PageTypes.Playback);
                 // At most one of IsRecordedAnnouncement and DelayedRelease becomes true, because
                 // they are derived from a single Type value.
-                pageCode.DelayedRelease = (pageCodeBlock.Type == PageTypes.DelayedRelease);
+                pageCode.DelayedRelease = (pageCodeBlock.Type == PageTypes.Delayed);
 
                 // Configure default custom pagelength details for Live pages.
-                pageCode.LivePageLengthType = LivePageLengthType.Default;
+                pageCode.LivePageLengthType = LivePageLengthType.Universe;
                 // The default custom length is 120 seconds. It stays in place unless the page type
                 // and CustomPageLength below replace it.
                 pageCode.CustomPageLength = (int)new TimeSpan(0,0,120).TotalSeconds;
 
-                // Live pages never time out. Normal and delayed-release pages use a custom timeout
+                // Perpetual pages never time out. Live and delayed-release pages use a custom timeout
                 // only when the block gives a positive length; otherwise they keep the default.
-                if (pageCodeBlock.Type == PageTypes.Live)
-                    pageCode.LivePageLengthType = LivePageLengthType.NoTimeout;
-                else if (pageCodeBlock.Type == PageTypes.Normal || pageCodeBlock.Type == PageTypes.DelayedRelease)
+                if (pageCodeBlock.Type == PageTypes.Perpetual)
+                    pageCode.LivePageLengthType = LivePageLengthType.Infinite;
+                else if (pageCodeBlock.Type == PageTypes.Live || pageCodeBlock.Type == PageTypes.Delayed)
                 {
                     if (pageCodeBlock.CustomPageLength > 0)
                     {
-                        pageCode.LivePageLengthType = LivePageLengthType.CustomTimeout;
+                        pageCode.LivePageLengthType = LivePageLengthType.Custom;
                         pageCode.CustomPageLength = (int)pageCodeBlock.CustomPageLength;
                     }
                 }
@@ -602,26 +602,26 @@ namespace Teltetia.Gui.Config
                 pageCode.PageNo = pageCodeNo;
                 pageCode.Name = pageCodeBlock.Label;
                 pageCode.PlayPreamble = pageCodeBlock.Preamble;
-                pageCode.PagingPriority = (uint)pageCodeBlock.Priority;
-                pageCode.DelayedRelease = (pageCodeBlock.Type == PageTypes.DelayedRelease);
+                pageCode.PagingPriority = (byte)pageCodeBlock.Priority;
+                pageCode.DelayedRelease = (pageCodeBlock.Type == PageTypes.Delayed);
                 pageCode.StoreAndForward = pageCodeBlock.StoreAndForward;
 
-                pageCode.EmergencyPageLengthType = LivePageLengthType.Default;
+                pageCode.EmergencyPageLengthType = LivePageLengthType.Universe;
                 // Emergency page codes default to 0 rather than 120 seconds. Only Normal pages,
                 // not delayed-release pages, may set a custom timeout.
                 pageCode.CustomPageLength = 0;
-                if (pageCodeBlock.Type == PageTypes.Live)
-                    pageCode.EmergencyPageLengthType = LivePageLengthType.NoTimeout;
-                else if (pageCodeBlock.Type == PageTypes.Normal)
+                if (pageCodeBlock.Type == PageTypes.Perpetual)
+                    pageCode.EmergencyPageLengthType = LivePageLengthType.Infinite;
+                else if (pageCodeBlock.Type == PageTypes.Live)
                 {
                     if (pageCodeBlock.CustomPageLength > 0)
                     {
-                        pageCode.EmergencyPageLengthType = LivePageLengthType.CustomTimeout;
+                        pageCode.EmergencyPageLengthType = LivePageLengthType.Custom;
                         pageCode.CustomPageLength = (int)pageCodeBlock.CustomPageLength;
                     }
                     else
                     {
-                        pageCode.EmergencyPageLengthType = LivePageLengthType.Default;
+                        pageCode.EmergencyPageLengthType = LivePageLengthType.Universe;
                     }
                 }
 
@@ -662,7 +662,7 @@ namespace Teltetia.Gui.Config
                 pageCode.PageNo = pageCodeBlock.PageNo;
                 pageCode.Name = pageCodeBlock.Label;
                 pageCode.PlayPreamble = pageCodeBlock.Preamble;
-                pageCode.PagingPriority = (uint)pageCodeBlock.Priority;
+                pageCode.PagingPriority = (byte)pageCodeBlock.Priority;
 
                 // The new pagecode entity is a peer of recorded announcement and delayed release. The import methodology
                 // is imperfect in that it assumes that RAs typed on a PageCode block are now going to be RACs on the PageCode
@@ -673,9 +673,9 @@ namespace Teltetia.Gui.Config
                 // the page code already exists.
                 pageCode.PageCodeCategory = world.PageCodeCategories.DefaultCategory;
 
-                if (pageCodeBlock.Type == PageTypes.RecordedAnnouncement)
+                if (pageCodeBlock.Type == PageTypes.Playback)
                     pageCode.IsRecordedAnnouncement = true;
-                else if (pageCodeBlock.Type == PageTypes.DelayedRelease)
+                else if (pageCodeBlock.Type == PageTypes.Delayed)
                     pageCode.DelayedRelease = true;
 
                 UpdateCoreCommand.Execute(pageCode, true);
@@ -699,11 +699,11 @@ namespace Teltetia.Gui.Config
                 pageCode.PageNo = pageCodeNo;
                 pageCode.Name = pageCodeBlock.Label;
                 pageCode.PlayPreamble = pageCodeBlock.Preamble;
-                pageCode.PagingPriority = (uint)pageCodeBlock.Priority;
+                pageCode.PagingPriority = (byte)pageCodeBlock.Priority;
                 pageCode.DelayedRelease = false;
                 pageCode.EmergencyPageCodeCategory = world.EmergencyPageCodeCategories.DefaultCategory;
 
-                if (pageCodeBlock.Type == PageTypes.DelayedRelease)
+                if (pageCodeBlock.Type == PageTypes.Delayed)
                     pageCode.DelayedRelease = true;
 
                 UpdateCoreCommand.Execute(pageCode, true);
@@ -725,7 +725,7 @@ namespace Teltetia.Gui.Config
             // Iterate through all Emergency Messages
             foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.EmergencyMessage && !CheckIfProcessed(guid))
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERG_MESSAGE && !CheckIfProcessed(guid))
                 {
                     ConfigBlockEmergencyMessage configBlockEmergencyMessage = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockEmergencyMessage;
 

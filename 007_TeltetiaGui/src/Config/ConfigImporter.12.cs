@@ -38,7 +38,7 @@ namespace Teltetia.Gui.Config
                // Three zone-list block formats are accepted. Each branch casts to its own block
                // class, and a block that fails the cast is left unmarked so it is not treated as
                // processed.
-               if (guid.BlockId.BlockType == ConfigBlockTypes.ZoneDefinitionList)
+               if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ZONEDEF_LIST)
                {
                   ConfigBlockZoneDefinitionList blockZoneDefinitionList = GetConfigBlock( worldConfigExtraction, guid ) as ConfigBlockZoneDefinitionList;
                   if ( blockZoneDefinitionList != null )
@@ -60,7 +60,7 @@ namespace Teltetia.Gui.Config
                      MarkAsProcessed( blockZoneDefinitionList );
                   }
                }
-               else if (guid.BlockId.BlockType == ConfigBlockTypes.ZoneDefinitionListLegacyV15)
+               else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ZONEDEF_LIST_DEPRECATED15)
                {
                   // The V15 format carries local input data but no inhibit threshold.
                   ConfigBlockZoneDefinitionListLegacy15 blockZoneDefinitionList = GetConfigBlock( worldConfigExtraction, guid ) as ConfigBlockZoneDefinitionListLegacy15;
@@ -80,7 +80,7 @@ namespace Teltetia.Gui.Config
                      MarkAsProcessed( blockZoneDefinitionList );
                   }
                }
-               else if (guid.BlockId.BlockType == ConfigBlockTypes.ZoneDefinitionList_LegacyV12)
+               else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ZONEDEF_LIST_DEPRECATED)
                {
                   // The V12 format has no local input or threshold fields, so fixed values are
                   // written in their place.
@@ -111,7 +111,7 @@ namespace Teltetia.Gui.Config
          {
             // This pass only makes sure the referenced zones exist. The block is not marked as
             // processed, so the same block can be read again for another purpose.
-            if ( !CheckIfProcessed( guid ) && guid.BlockId.BlockType == ConfigBlockTypes.PageCodeWorldZoneDefinitionList)
+            if ( !CheckIfProcessed( guid ) && guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGECODE_WORLDZONE_LIST)
             {
                ConfigBlockPageCodeWorldZoneList blockPageCodeWorldZoneList = GetConfigBlock( worldConfigExtraction, guid ) as ConfigBlockPageCodeWorldZoneList;
                // Only lists whose World is 0 are used here; lists tied to any other world number
@@ -136,7 +136,7 @@ namespace Teltetia.Gui.Config
             // BGM blocks are not marked as processed, so the same assignment can also be applied
             // later by ProcessBackgroundInputChannelZoneAssignmentsInRootConfigBlock. The
             // duplicate check keeps that from adding a channel twice.
-            if ( !CheckIfProcessed( guid ) && guid.BlockId.BlockType == ConfigBlockTypes.BGMDesignationList)
+            if ( !CheckIfProcessed( guid ) && guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_BGM_LIST)
             {
                ConfigBlockBGMList blockBgmList = GetConfigBlock( worldConfigExtraction, guid ) as ConfigBlockBGMList;
                if ( blockBgmList != null )
@@ -192,7 +192,7 @@ namespace Teltetia.Gui.Config
          // properly.
          foreach ( ConfigBlockGUIDStructure guid in rootBlock.GUIDs )
          {
-            if ( guid.BlockId.BlockType == ConfigBlockTypes.BGMDesignationList )
+            if ( guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_BGM_LIST )
             {
                ConfigBlockBGMList blockBgmList = GetConfigBlock( worldConfigExtraction, guid ) as ConfigBlockBGMList;
                if ( blockBgmList != null )
@@ -237,7 +237,7 @@ namespace Teltetia.Gui.Config
       {
          foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
          {
-            if (guid.BlockId.BlockType == ConfigBlockTypes.ControlHandleDefinition)
+            if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_HANDLE)
             {
                if ( !CheckIfProcessed( guid ) )
                {
@@ -248,7 +248,7 @@ namespace Teltetia.Gui.Config
                   }
                }
             }
-            else if ( guid.BlockId.BlockType == ConfigBlockTypes.ControlHandleDefinitionV12 )
+            else if ( guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_HANDLE_DEPRECATEDV12 )
             {
                if ( !CheckIfProcessed( guid ) )
                {
@@ -275,9 +275,9 @@ namespace Teltetia.Gui.Config
          importedControlHandle.Name         = controlHandleBlock.Name;
          importedControlHandle.InitialValue = controlHandleBlock.InitialValue;
          // The wire value is cast through int to the model enum, so the two enums must keep
-         // matching numeric values. SetInputSource is used here, while the V12 path assigns the
-         // InputSource property directly.
-         importedControlHandle.SetInputSource( ( ControlHandleInputSource ) ( int ) controlHandleBlock.InputSource );
+         // matching numeric values. As in the V12 path, the InputSource property is assigned
+         // directly.
+         importedControlHandle.InputSource = ( ControlHandleInputSource ) ( int ) controlHandleBlock.InputSource;
          importedControlHandle.Description  = controlHandleBlock.Description;
          UpdateCoreCommand.Execute( importedControlHandle, true );
 
@@ -470,9 +470,9 @@ namespace Teltetia.Gui.Config
 
          // Get the emergency zone Id
          byte emergencyZoneId = Convert.ToByte(id - world.MaxZoneId);
-         byte emergencyZoneIdRange = Convert.ToByte(SystemLimits.MaximumIdValue - world.MaxZoneId);
-         // The lower bound is strict, so the mapped id must be greater than MinimumZoneId itself.
-         if ( emergencyZoneId > Devices.Constants.MinimumZoneId && emergencyZoneId <= emergencyZoneIdRange )
+         byte emergencyZoneIdRange = Convert.ToByte(byte.MaxValue - world.MaxZoneId);
+         // The lower bound is strict, so the mapped id must be greater than 0.
+         if ( emergencyZoneId > 0 && emergencyZoneId <= emergencyZoneIdRange )
          {
             zone = world.FindEmergencyZoneById( emergencyZoneId );
             if ( zone == null )
@@ -547,7 +547,7 @@ namespace Teltetia.Gui.Config
          List<NetworkedAmplifierProcessor> nonConfiguredDualUnit = worldConfigExtraction.World.GetPrimaryNetworkedAmplifierProcessors();
          foreach (NetworkedAmplifierProcessor nonConfigured in nonConfiguredDualUnit)
          {
-            if (nonConfigured.FailoverMode == AmplifierFailoverMode.RedundantSecondary)
+            if (nonConfigured.FailoverMode == AmplifierFailoverMode.One2One)
             {
                // First check to see if it's already been configured, if it has, then we don't need to dig any deeper into this one.
                DeviceTypeId nonConfiguredDevice = nonConfigured.GetDeviceTypeId();
@@ -598,23 +598,23 @@ namespace Teltetia.Gui.Config
          {
             case PagingPriority.None:
                break;
-            case PagingPriority.One:
-            case PagingPriority.Two:
-            case PagingPriority.Three:
-            case PagingPriority.Four:
+            case PagingPriority.Low:
+            case PagingPriority.Medium:
+            case PagingPriority.High:
+            case PagingPriority.Urgent:
                // This relies on One through Four having the numeric values 1 through 4.
                translatedPriority = (byte)deprecatedPriority;
                break;
-            case PagingPriority.Five:
+            case PagingPriority.EmergencyLow:
                translatedPriority = Project.Universe.EmergencyPriorityThreshold;
                break;
-            case PagingPriority.Six:
+            case PagingPriority.EmergencyMedium:
                translatedPriority = (byte)(Project.Universe.EmergencyPriorityThreshold + 1);
                break;
-            case PagingPriority.Seven:
+            case PagingPriority.EmergencyHigh:
                translatedPriority = (byte)(Project.Universe.EmergencyPriorityThreshold + 2);
                break;
-            case PagingPriority.Eight:
+            case PagingPriority.EmergencyUrgent:
                translatedPriority = (byte)(Project.Universe.EmergencyPriorityThreshold + 3);
                break;
          }
@@ -635,7 +635,7 @@ namespace Teltetia.Gui.Config
       {
          switch ( deviceToGet.DeviceType )
          {
-            case DeviceType.ANC1:
+            case DeviceType.ANC:
                return GetWorldANC1( world, deviceToGet.DeviceId, createIfNotFound );
             case DeviceType.DS4:
                return GetWorldDS4(world, deviceToGet.DeviceId, createIfNotFound);
@@ -648,11 +648,11 @@ namespace Teltetia.Gui.Config
             case DeviceType.WS10:
                return GetWorldWS10(world, deviceToGet.DeviceId, createIfNotFound, false);
             case DeviceType.VO4e:
-            case DeviceType.VO8e:
-            case DeviceType.VO8e155V:
-            case DeviceType.VO8e55V:
-            case DeviceType.VO8t:
-            case DeviceType.VO8tr:
+            case DeviceType.VA8600:
+            case DeviceType.VA4030:
+            case DeviceType.VA2060:
+            case DeviceType.VA8150CV:
+            case DeviceType.VA4300CV:
                return GetWorldNetworkedAmplifierProcessor(world, deviceToGet, createIfNotFound);
             case DeviceType.VI6:
                return GetWorldVI6(world, deviceToGet.DeviceId, createIfNotFound);

@@ -24,7 +24,7 @@ namespace Teltetia.Gui.Config
             bool needsEmergencyPriroity = false;
             foreach(ConfigBlockBase block in universeBlocks)
             {
-                if(block.GUID.BlockId.BlockType==ConfigBlockTypes.EmergencyPriorityThreshold)
+                if(block.GUID.BlockId.BlockType==ConfigBlockTypes.BLOCK_EMERGENCY_PRIORITY_THRESHOLD)
                 {
                     needsEmergencyPriroity=true;
                     break;
@@ -63,7 +63,7 @@ namespace Teltetia.Gui.Config
                 {
                     foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
                     {
-                        if (guid.BlockId.BlockType == ConfigBlockTypes.Pins || guid.BlockId.BlockType == ConfigBlockTypes.PinConfiguration)
+                        if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PINS || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PINS)
                         {
                             if (latestConfigId == null)
                             {
@@ -143,22 +143,22 @@ namespace Teltetia.Gui.Config
                     ConfigBlockTimeOut timeoutConfig = configBlock as ConfigBlockTimeOut;
                     switch (timeoutConfig.TimeoutId)
                     {
-                        case TimeoutTypes.LinkDialerTimeout:
+                        case TimeoutTypes.PacketRetry:
                             processedBlocks.Add(configBlock);//not used
                             break;
-                        case TimeoutTypes.LinkCancelDelay:
+                        case TimeoutTypes.CancelDelay:
                             // Timeouts are narrowed to int by an explicit cast, so an out-of-range
                             // value wraps.
                             Project.Universe.CancelDelay = (int)timeoutConfig.Timeout;
                             timeoutsChanged = true;
                             processedBlocks.Add(configBlock);
                             break;
-                        case TimeoutTypes.Paging:
+                        case TimeoutTypes.PageDuration:
                             Project.Universe.MaxPageLength = (int)timeoutConfig.Timeout;
                             timeoutsChanged = true;
                             processedBlocks.Add(configBlock);
                             break;
-                        case TimeoutTypes.Store:
+                        case TimeoutTypes.StoreDuration:
                             Project.Universe.StoreDuration = (int)timeoutConfig.Timeout;
                             timeoutsChanged = true;
                             processedBlocks.Add(configBlock);
@@ -170,13 +170,13 @@ namespace Teltetia.Gui.Config
                                 Project.Universe.MS1StoreDuration = (int)timeoutConfig.Timeout;
                             }
                             break;
-                        case TimeoutTypes.StoreMS1:
+                        case TimeoutTypes.MS1StoreDuration:
                             Project.Universe.MS1StoreDuration = (int)timeoutConfig.Timeout;
                             timeoutsChanged = true;
                             processedBlocks.Add(configBlock);
                             legacyTimeoutTypeProcessed = true;
                             break;
-                        case TimeoutTypes.StoreOther:
+                        case TimeoutTypes.PlaybackDuration:
                             processedBlocks.Add(configBlock);//not used
                             break;
 
@@ -244,7 +244,7 @@ namespace Teltetia.Gui.Config
                 }
 
                 ConfigBlockTypes type = configBlock.GUID.BlockId.BlockType;
-                if (type == ConfigBlockTypes.Features)
+                if (type == ConfigBlockTypes.BLOCK_WORLD_FEATURES)
                 {
                     ConfigBlockWorldFeatures featureBlock = configBlock as ConfigBlockWorldFeatures;
                     if (featureBlock != null)
@@ -288,46 +288,46 @@ namespace Teltetia.Gui.Config
                 {
                     // These block types are consumed while their owning devices are processed, so
                     // any left over here are deliberately ignored.
-                    case ConfigBlockTypes.AudioFileDefinition:
-                    case ConfigBlockTypes.ZoneDefinition:
-                    case ConfigBlockTypes.DeviceAssignmentInfo:
+                    case ConfigBlockTypes.BLOCK_AUDIOFILE:
+                    case ConfigBlockTypes.BLOCK_ZONEDEF_LIST:
+                    case ConfigBlockTypes.BLOCK_ZONE_DEVICE_LIST:
                         //  do nothing
                         break;
-                    case ConfigBlockTypes.ControlHandle:
+                    case ConfigBlockTypes.BLOCK_CONTROL_HANDLE:
                         ConfigBlockControlHandle controlHandle=configBlock as ConfigBlockControlHandle;
                         ProcessControlHandleBlock(worldConfigExtraction, controlHandle);
                         break;
-                    case ConfigBlockTypes.EmergencyMessageLegacyV15:
+                    case ConfigBlockTypes.BLOCK_EMERG_MESSAGE:
                         ConfigBlockEmergencyMessage message = configBlock as ConfigBlockEmergencyMessage;
                         ProcessEmergencyMessageBlock(worldConfigExtraction, message);
                         break;
-                    case ConfigBlockTypes.EmergencyZoneMessages:
+                    case ConfigBlockTypes.BLOCK_EMERG_ZONE_DEVICE_LIST:
                         ConfigBlockEmergencyZoneDefinitionList messageZones=configBlock as ConfigBlockEmergencyZoneDefinitionList;
                         ProcessEmergencyZoneDefinitionBlock(worldConfigExtraction, messageZones);
                         break;
-                    case ConfigBlockTypes.PageCode:
+                    case ConfigBlockTypes.BLOCK_PAGECODE_BASIC:
                         ConfigBlockPageCode pageCode=configBlock as ConfigBlockPageCode;
                         ProcessPageCodeBlock(worldConfigExtraction, pageCode);
                         break;
-                    case ConfigBlockTypes.PageCodeLegacyV14:
-                        //deprecated - replaced by ConfigBlockTypes.PageCode
+                    case ConfigBlockTypes.BLOCK_PAGECODE_BASIC_DEPRECATED14:
+                        //deprecated - replaced by ConfigBlockTypes.BLOCK_PAGECODE_BASIC
                         ConfigBlockPageCodeLegacyV14 pageCodeLegacy= configBlock as ConfigBlockPageCodeLegacyV14;
                         ProcessDeprecatedPageCodeBlock(worldConfigExtraction, pageCodeLegacy);
                         break;
-                    case ConfigBlockTypes.PageCodeAudioFiles:
+                    case ConfigBlockTypes.BLOCK_PAGECODE_AUDIOFILE_LIST:
                         ConfigBlockPageCodeAudioFileList audioFileList=configBlock as ConfigBlockPageCodeAudioFileList;
                         ProcessPageCodeAudioFileBlock(worldConfigExtraction, audioFileList);
                         break;
-                    case ConfigBlockTypes.PageCodeZones:
+                    case ConfigBlockTypes.BLOCK_PAGECODE_WORLDZONE_LIST:
                         ConfigBlockPageCodeWorldZoneList worldZoneList=configBlock as ConfigBlockPageCodeWorldZoneList;
                         ProcessPageCodeWorldZoneListBlock(worldConfigExtraction, worldZoneList);
                         break;
-                    case ConfigBlockTypes.MessageZoneDefinitionLegacyV12:
+                    case ConfigBlockTypes.BLOCK_DEPRECATED_V12_EMERG_ZONEDEF_LIST:
                         ConfigBlockEmergencyZoneDefinitionListLegacyV12 messageZonesLegacy12 = configBlock as ConfigBlockEmergencyZoneDefinitionListLegacyV12;
                         ProcessEmergencyZoneDefinitionBlock(worldConfigExtraction, messageZonesLegacy12);
                         break;
 
-                    case ConfigBlockTypes.MessageZoneDefinitionLegacyV11:
+                    case ConfigBlockTypes.BLOCK_DEPRECATED_EMERG_ZONEDEF_LIST:
                         //this configuration requires an LSI - this process relies on the master LSI.
                         LSI lsi = world.LSIs.FindMaster();
                         if (lsi != null)
@@ -347,7 +347,7 @@ namespace Teltetia.Gui.Config
                                         // Only zones whose default state is Remote give an
                                         // emergency message to an input; other states only go
                                         // through the shared zone definition handling above.
-                                        if (definitionV11.EmergencyZones[i].DefaultState == EmergencyZoneStates.Remote)//make a note of the emergency messages for the emergency inputs 
+                                        if (definitionV11.EmergencyZones[i].DefaultState == EmergencyZoneStates.Announce)//make a note of the emergency messages for the emergency inputs 
                                         {
                                             if (lsi.EmergencyZoneInputs[j].EmergencyZone != null)
                                             {
@@ -506,11 +506,11 @@ namespace Teltetia.Gui.Config
                     ProcessMS1Root(worldConfigExtraction, rootBlock);
                     break;
                 case DeviceType.VO4e:
-                case DeviceType.DA8:
-                case DeviceType.PS8:
-                case DeviceType.PS8Amp:
-                case DeviceType.PS8A:
-                case DeviceType.PS100:
+                case DeviceType.VA8600:
+                case DeviceType.VA4030:
+                case DeviceType.VA2060:
+                case DeviceType.VA8150CV:
+                case DeviceType.VA4300CV:
                     ProcessNetworkedAmplifierProcessorRoot(worldConfigExtraction, rootBlock);
                     break;
                 case DeviceType.VO4:
@@ -534,7 +534,7 @@ namespace Teltetia.Gui.Config
                 case DeviceType.GPIO1:
                     ProcessGPIO1Root(worldConfigExtraction, rootBlock);
                     break;
-                case DeviceType.VOIPGW:
+                case DeviceType.VoIP1:
                     ProcessVoIP1Root(worldConfigExtraction, rootBlock);
                     break;
                 case DeviceType.POTS1:
@@ -569,11 +569,11 @@ namespace Teltetia.Gui.Config
                     ProcessMS1Config(worldConfigExtraction, configBlock);
                     break;
                 
-                case DeviceType.DA8:
-                case DeviceType.PS8:
-                case DeviceType.PS8Amp:
-                case DeviceType.PS8A:
-                case DeviceType.PS100:
+                case DeviceType.VA8600:
+                case DeviceType.VA4030:
+                case DeviceType.VA2060:
+                case DeviceType.VA8150CV:
+                case DeviceType.VA4300CV:
                     DeviceTypeId deviceTypeId = new DeviceTypeId(configBlock.Device.DeviceType, configBlock.Device.Id);
                     // The true argument is passed so the amplifier or processor is obtained even
                     // if it is not yet in the world.
@@ -609,7 +609,7 @@ namespace Teltetia.Gui.Config
                 case DeviceType.GPIO1:
                     ProcessGPIO1Config(worldConfigExtraction, configBlock);
                     break;
-                case DeviceType.VOIPGW:
+                case DeviceType.VoIP1:
                     ProcessVoIP1Config(worldConfigExtraction, configBlock);
                     break;
                 case DeviceType.POTS1:
@@ -626,7 +626,7 @@ namespace Teltetia.Gui.Config
         {
             foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.Description)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DESCRIPTION)
                 {
                     ConfigBlockDescription description = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDescription;
                     if (description != null)

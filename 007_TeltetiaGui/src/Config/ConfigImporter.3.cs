@@ -4,19 +4,12 @@ namespace Teltetia.Gui.Config
     using System.Diagnostics;
     using System.Linq;
     using System.Windows.Forms;
-    using Teltetia.Audio.Config;
     using Teltetia.BinaryUtils;
-    using Teltetia.Config;
     using Teltetia.Core;
-    using Teltetia.Core.ExtensionMethods;
-    using Teltetia.Core.TextToSpeech;
     using Teltetia.Core.Xml;
     using Teltetia.Devices;
     using Teltetia.Devices.DspStructures;
-    using Teltetia.Gui.Config.ConfigImportWizard;
     using Teltetia.Network.Config;
-    using Teltetia.Network.ExtensionMethods;
-    using Teltetia.Network.Mesh;
     using Teltetia.Network.NetworkInterface;
 
     public partial class ConfigImporter
@@ -35,7 +28,7 @@ namespace Teltetia.Gui.Config
             // processed.
             foreach (var guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.InputChannel)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_INCHAN_BASIC)
                 {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockInputChannel;
                     if (block != null && block.Channel == channel.ChannelNumber)
@@ -45,7 +38,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPMicPreGain)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_MICPRE_GAIN)
                 {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPMicPreGain;
                     if (block != null && block.Channel == channel.ChannelNumber)
@@ -54,7 +47,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPLevelTrim)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_LEVELTRIM)
                 {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPLevelTrim;
                     if (block != null && block.Channel == channel.ChannelNumber)
@@ -63,7 +56,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPRoomEQ)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_ROOMEQ)
                 {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFixedPointDSPRoomEQ;
                     if (block != null && block.Channel == channel.ChannelNumber)
@@ -87,7 +80,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPIIRFilter)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FILTER_IIR_SS)
                 {
                     // An IIR filter block writes to the same BiquadEqs as a room EQ block.
                     // Whichever of the two comes later in the root list decides the values in the
@@ -110,7 +103,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPCompressorLimiter)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_COMPLIM)
                 {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFixedPointDSPCompressorLimiter;
                     if (block != null && block.Channel == channel.ChannelNumber)
@@ -124,7 +117,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPVox)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_VOX)
                 {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockVox;
                     if (block != null && block.Channel == channel.ChannelNumber)
@@ -142,7 +135,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPInputAGCDynamics)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_AGC)
                 {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockAGCDynamics;
                     if (block != null && block.Channel == channel.ChannelNumber)
@@ -162,7 +155,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.MicPhantomPower)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_MIC_PHANTOM)
                 {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockMicPhantomPower;
                     if (block != null && block.Channel == channel.ChannelNumber)
@@ -184,7 +177,7 @@ namespace Teltetia.Gui.Config
         {
             var world = worldConfigExtraction.World;
             foreach (var guid in rootBlock.GUIDs) {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.OutputChannel) {
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_OUTCHAN_BASIC) {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockOutputChannel;
                     if (block != null && block.Channel == channel.ChannelNumber) {
                         channel.Name = block.Name;
@@ -219,15 +212,15 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPDuckerV11 || guid.BlockId.BlockType == ConfigBlockTypes.DSPDucker) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_DUCKER || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_DUCKER) {
                     ConfigBlockDSPDuckerBase block = null;
-                    if (guid.BlockId.BlockType == ConfigBlockTypes.DSPDuckerV11) {
+                    if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_DUCKER) {
                         // The two ducker versions are cast to different concrete types. If a block
                         // of one version holds the other type, the cast gives null and the block
                         // is skipped.
                         block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFixedPointDSPDucker;
                     }
-                    else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPDucker) {
+                    else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_DUCKER) {
                         block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFloatingPointDSPDucker;
                     }
 
@@ -238,16 +231,16 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPRoomEQ || guid.BlockId.BlockType == ConfigBlockTypes.DSPIIRFilter|| guid.BlockId.BlockType == ConfigBlockTypes.DSPRoomEQFloat) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_ROOMEQ || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FILTER_IIR_SS|| guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_ROOMEQ) {
                     ConfigBlockDSPRoomEQBase block = null;
 
-                    if (guid.BlockId.BlockType == ConfigBlockTypes.DSPRoomEQ) {
+                    if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_ROOMEQ) {
                         block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFixedPointDSPRoomEQ;
                     }
-                    else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPRoomEQFloat) {
+                    else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_ROOMEQ) {
                         block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFloatingPointDSPRoomEQ;
                     }
-                    else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPIIRFilter)
+                    else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FILTER_IIR_SS)
                     {
                         block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPIIRFilter;
                     }
@@ -269,12 +262,12 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPSpeakerEQ || guid.BlockId.BlockType == ConfigBlockTypes.DSPSpeakerEQFloat) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_SPEAKEREQ || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_SPEAKEREQ) {
                     ConfigBlockDSPSpeakerEQBase block = null;
-                    if (guid.BlockId.BlockType == ConfigBlockTypes.DSPSpeakerEQ) {
+                    if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_SPEAKEREQ) {
                         block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFixedPointDSPSpeakerEQ;
                     }
-                    else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPSpeakerEQFloat) {
+                    else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_SPEAKEREQ) {
                         block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFloatingPointDSPSpeakerEQ;
                     }
 
@@ -295,7 +288,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPCompressorLimiter || guid.BlockId.BlockType == ConfigBlockTypes.DSPCompressorLimiterV12 || guid.BlockId.BlockType == ConfigBlockTypes.DSPCompressorLimiterFloat) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_COMPLIM || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM_TESIRA || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM) {
                     ConfigBlockDSPCompressorLimiterBase block = null;
                     // All three compressor versions are read through the base class, so any
                     // subclass of ConfigBlockDSPCompressorLimiterBase is accepted here without a
@@ -312,12 +305,12 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPCrossover || guid.BlockId.BlockType == ConfigBlockTypes.DSPCrossoverFloat) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_CROSSOVER || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_CROSSOVER) {
                     ConfigBlockDSPCrossoverBase block = null;
-                    if (guid.BlockId.BlockType == ConfigBlockTypes.DSPCrossover) {
+                    if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_CROSSOVER) {
                         block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFixedPointDSPCrossover;
                     }
-                    else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPCrossoverFloat) {
+                    else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_CROSSOVER) {
                         block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFloatingPointDSPCrossover;
                     }
 
@@ -327,18 +320,18 @@ namespace Teltetia.Gui.Config
                         channel.CrossOverHigh.CrossoverEnabled = block.HPF.IsActive;
                         channel.CrossOverHigh.CrossoverPhaseReverse = block.HPF.Phase180;
                         channel.CrossOverHigh.CrossoverType = block.HPF.Type;
-                        channel.CrossOverHigh.CrossoverSubType = block.HPF.SubType;
+                        channel.CrossOverHigh.CrossoverSubType = (int)block.HPF.SubType;
                         channel.CrossOverHigh.CrossoverFrequency = block.HPF.Frequency;
 
                         channel.CrossOverLow.CrossoverEnabled = block.LPF.IsActive;
                         channel.CrossOverLow.CrossoverPhaseReverse = block.LPF.Phase180;
                         channel.CrossOverLow.CrossoverType = block.LPF.Type;
-                        channel.CrossOverLow.CrossoverSubType = block.LPF.SubType;
+                        channel.CrossOverLow.CrossoverSubType = (int)block.LPF.SubType;
                         channel.CrossOverLow.CrossoverFrequency = block.LPF.Frequency;
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPDelay) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_DELAY) {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPDelay;
                     if (block != null && block.Channel == channel.ChannelNumber) {
                         channel.PostDelay = block.Delay;
@@ -347,7 +340,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPOutputLevel) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_OUTPUTLEVEL) {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPOutputLevel;
                     if (block != null && block.Channel == channel.ChannelNumber) {
                         // On an output, OutputLevel sets FinalLevelTrim while LevelTrim sets
@@ -357,21 +350,21 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPLevelTrim) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_LEVELTRIM) {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPLevelTrim;
                     if (block != null && block.Channel == channel.ChannelNumber) {
                         channel.PostDynamicsLevelTrim = block.Trim;
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPFeatureEnable) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FEATUREENABLE) {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPFeatureEnable;
                     if (block != null && block.Channel == channel.ChannelNumber) {
                         channel.OutputLimiterEnabled = block.Enabled;
                         MarkAsProcessed(block);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.DSPOutputSensitivity) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_OUTPUT_SENSITIVITY) {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPOutputSensitivity;
                     // The sensitivity and EOL blocks take their channel number from
                     // GetChannelNumber() rather than from a Channel property.
@@ -379,7 +372,7 @@ namespace Teltetia.Gui.Config
                         channel.OutputSensitivity = block.Sensitivity;
                         MarkAsProcessed(block);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.EOLV11) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_EOL) {
                     var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockEOL;
                     if (block != null && block.GetChannelNumber() == channel.ChannelNumber) {
                         channel.ELDType = block.EldType;
@@ -419,7 +412,7 @@ namespace Teltetia.Gui.Config
             var world = worldConfigExtraction.World;
             foreach (var guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.ControlInputV13)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_INPUT_DEPRECATED13)
                 {
                     // Process Control Input By Specific ID (v>10.0)
                     var specificId = guid.BlockId.SpecificBlockId;
@@ -459,7 +452,7 @@ namespace Teltetia.Gui.Config
                     }
                        
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.ControlInputIOSpecificsV13) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_IO_SPECIFICS_DEPRECATED13) {
                     // Process Control Input By Specific ID (v>10.0)
                     var specificId = guid.BlockId.SpecificBlockId;
                     var cic = ConfigBlockBase.GetDeviceItemFromSpecificId(specificId);
@@ -481,7 +474,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.EmailNotificationConfiguration)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERG_SUBSYSTEM_MAC)
                 {
                     // Process Control Input By Specific ID (v>10.0)
                     var specificId = guid.BlockId.SpecificBlockId;
@@ -493,7 +486,7 @@ namespace Teltetia.Gui.Config
                         ProcessControlInputBlock(worldConfigExtraction, guid, world, input);                
                     }                
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.UserAudioInputEvent) {
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_INCHAN_USER) {
                     // Process Control Input By Specific ID (v>10.0)
                     var specificId = guid.BlockId.SpecificBlockId;
                     var cic = ConfigBlockBase.GetDeviceItemFromSpecificId(specificId);
@@ -501,7 +494,7 @@ namespace Teltetia.Gui.Config
                         ProcessUserAudioInputEventBlock(worldConfigExtraction, guid, world, input);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.ZoneStateInputEvent)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ZONE_STATE_INPUT_EVENT)
                 {
                     // Process Control Input By Specific ID (v>10.0)
                     var specificId = guid.BlockId.SpecificBlockId;

@@ -10,9 +10,7 @@ using Teltetia.Network.Config;
 using Teltetia.Resource;
 using Teltetia.TTS.VoicePackage;
 using System.Linq;
-using Teltetia.TTS.VoicePackage.Sequencing;
 using Teltetia.TTS.NurseCall;
-using Teltetia.TTS.VoicePackage.Extensions;
 
 namespace Teltetia.Gui.Config
 {
@@ -124,13 +122,13 @@ namespace Teltetia.Gui.Config
                         input.AssignEvent(LogicInputEventType.None, null);
                     }
                 }
-                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.Page)
+                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.PageCode)
                 {
                     // Convert.ToUInt16 throws OverflowException for event ids outside 0 to 65535.
                     PageCode pageCode = worldConfigExtraction.World.FindPageCodeByPageNo(Convert.ToUInt16(controlInputBlock.EventId));
-                    if (input.LogicEventType != LogicInputEventType.Page)
+                    if (input.LogicEventType != LogicInputEventType.PageCode)
                     {
-                        input.AssignEvent(LogicInputEventType.Page, new PageCodeLogicEvent(pageCode));
+                        input.AssignEvent(LogicInputEventType.PageCode, new PageCodeLogicEvent(pageCode));
                     }
                     else
                     {
@@ -138,7 +136,7 @@ namespace Teltetia.Gui.Config
                         logicEvent.PageCode = pageCode;
                     }
                 }
-                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.VoicePackagePage)
+                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.PreRecordedPageCode)
                 {
                     PageCode pageCode = null;
                     // An event id of 0 stands for a user-chosen page, so a new page code named
@@ -152,16 +150,16 @@ namespace Teltetia.Gui.Config
                         pageCode = worldConfigExtraction.World.FindPageCodeByPageNo(Convert.ToUInt16(controlInputBlock.EventId));                    
                     }
                     
-                    if (input.LogicEventType != LogicInputEventType.VoicePackagePage)
+                    if (input.LogicEventType != LogicInputEventType.PreRecordedPageCode)
                     {
-                        input.AssignEvent(LogicInputEventType.VoicePackagePage, new PageCodeLogicEvent(pageCode));
+                        input.AssignEvent(LogicInputEventType.PreRecordedPageCode, new PageCodeLogicEvent(pageCode));
                     }
                     else
                     {
                         input.GetLogicEvent<PageCodeLogicEvent>().PageCode = pageCode;
                     }
                 }
-                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.EmergencyPage)
+                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.EmergencyPageCode)
                 {
                     EmergencyPageCode emergencyPageCode = null;
                     // As for voice package pages, event id 0 builds a user-named emergency page
@@ -179,21 +177,21 @@ namespace Teltetia.Gui.Config
                         emergencyPageCode = worldConfigExtraction.World.FindEmergencyPageCodeByPageNo(pageNo);
                     }
 
-                    if (input.LogicEventType != LogicInputEventType.EmergencyPage)
+                    if (input.LogicEventType != LogicInputEventType.EmergencyPageCode)
                     {
-                        input.AssignEvent(LogicInputEventType.EmergencyPage, new EmergencyPageCodeLogicEvent(emergencyPageCode));
+                        input.AssignEvent(LogicInputEventType.EmergencyPageCode, new EmergencyPageCodeLogicEvent(emergencyPageCode));
                     }
                     else
                     {
                         input.GetLogicEvent<EmergencyPageCodeLogicEvent>().EmergencyPageCode = emergencyPageCode;
                     }
                 }
-                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.Remote)
+                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.ControlHandle)
                 {
                     // Remote events carry no data, so only a change of type reassigns.
-                    if (input.LogicEventType != LogicInputEventType.Remote)
+                    if (input.LogicEventType != LogicInputEventType.ControlHandle)
                     {
-                        input.AssignEvent(LogicInputEventType.Remote, null);
+                        input.AssignEvent(LogicInputEventType.ControlHandle, null);
                     }
                 }
             }
@@ -213,7 +211,7 @@ namespace Teltetia.Gui.Config
             for (int blockIndex = 0; blockIndex < rootBlock.GUIDs.Count; blockIndex++)
             {
                 ConfigBlockGUIDStructure guid = rootBlock.GUIDs[blockIndex];
-                if (guid.BlockId.BlockType == ConfigBlockTypes.ControlInput)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_INPUT)
                 {
                     ConfigBlockControlInput controlInputBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockControlInput;
 
@@ -228,24 +226,24 @@ namespace Teltetia.Gui.Config
 
                     switch (controlInputBlock.ControlInputEventType)
                     {
-                        case LogicInputEventType.Unassigned:
-                            input.AssignEvent(LogicInputEventType.Unassigned, new UnassignedLogicEvent());
+                        case LogicInputEventType.SignalPresent:
+                            input.AssignEvent(LogicInputEventType.SignalPresent, new UnassignedLogicEvent());
                             break; 
                         case LogicInputEventType.ControlHandle:
                             ControlHandle controlHandle = GetControlHandle(worldConfigExtraction.World, controlInputBlock.EventId);
                             input.AssignEvent(LogicInputEventType.ControlHandle, new ControlHandleLogicEvent(controlHandle));
                             break;
   
-                        case LogicInputEventType.Page:
+                        case LogicInputEventType.PageCode:
                             PageCode pageCode = worldConfigExtraction.World.FindPageCodeByPageNo(Convert.ToUInt16(controlInputBlock.EventId));
-                            input.AssignEvent(LogicInputEventType.Page, new PageCodeLogicEvent(pageCode));
+                            input.AssignEvent(LogicInputEventType.PageCode, new PageCodeLogicEvent(pageCode));
                             break;
 
                         case LogicInputEventType.None:
                             input.AssignEvent(LogicInputEventType.None, null);
                             break;
-                        case LogicInputEventType.NotSupported:
-                            input.AssignEvent(LogicInputEventType.NotSupported, new UnassignedLogicEvent());
+                        case LogicInputEventType.ZoneState:
+                            input.AssignEvent(LogicInputEventType.ZoneState, new UnassignedLogicEvent());
                             break;
                         // The user input assignment comes from a separate user input block handled
                         // in another branch, so nothing is done here.
@@ -256,21 +254,21 @@ namespace Teltetia.Gui.Config
                     // Control modes with no case here leave the active state unchanged.
                     switch (controlInputBlock.ControlMode)
                     {
-                        case ControlInputModes.ActiveClose:
-                            input.ActiveState = DigitalControlInputActiveLogicStates.ActiveClose;
+                        case ControlInputModes.BistableActiveHigh:
+                            input.ActiveState = DigitalControlInputActiveLogicStates.High;
                             break;
-                        case ControlInputModes.ActiveOpen:
-                            input.ActiveState = DigitalControlInputActiveLogicStates.ActiveOpen;
+                        case ControlInputModes.BistableActiveLow:
+                            input.ActiveState = DigitalControlInputActiveLogicStates.Low;
                             break;
-                        case ControlInputModes.Latched:
-                            input.ActiveState = DigitalControlInputActiveLogicStates.ActiveClose_SignalDetect;
+                        case ControlInputModes.ToggleActiveHigh:
+                            input.ActiveState = DigitalControlInputActiveLogicStates.ToggleHigh;
                             break;
-                        case ControlInputModes.Unlatched:
-                            input.ActiveState = DigitalControlInputActiveLogicStates.ActiveOpen_SignalDetect;
+                        case ControlInputModes.ToggleActiveLow:
+                            input.ActiveState = DigitalControlInputActiveLogicStates.ToggleLow;
                             break;
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.InputEvents || guid.BlockId.BlockType == ConfigBlockTypes.InputEventsV2)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VI8_INPUTS || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_INPUT_ZONES)
                 {
                     ConfigBlockDigitalInputs controlInputBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDigitalInputs;
 
@@ -288,7 +286,7 @@ namespace Teltetia.Gui.Config
                     {
                         foreach (ConfigBlockGUIDStructure closureGuid in rootBlock.GUIDs)
                         {
-                            if (closureGuid.BlockId.BlockType == ConfigBlockTypes.ContactClosure)
+                            if (closureGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTACTCLOSURE)
                             {
                                 contactClosureBlock = GetConfigBlock(worldConfigExtraction, closureGuid) as ConfigBlockContactClosure;
                             }
@@ -318,17 +316,17 @@ namespace Teltetia.Gui.Config
                     //Monitor bit is ignored if we don't have thresholds
                     if (!thresholdEnable)
                     {
-                        input.LogicLevel = DigitalControlInputThresholdLevels.Unlatched0;
+                        input.LogicLevel = DigitalControlInputThresholdLevels.TTL;
                     }
                     else
                     {
                         if (activeStateEnable)
                         {
-                            input.LogicLevel = DigitalControlInputThresholdLevels.Latched1;
+                            input.LogicLevel = DigitalControlInputThresholdLevels.HighRange;
                         }
                         else
                         {
-                            input.LogicLevel = DigitalControlInputThresholdLevels.Unlatched1;
+                            input.LogicLevel = DigitalControlInputThresholdLevels.HighRange;
                         }
                     }
 
@@ -336,7 +334,7 @@ namespace Teltetia.Gui.Config
                     // chose, so it has to be applied after them.
                     if (closureEnable)
                     {
-                        input.LogicLevel = DigitalControlInputThresholdLevels.Latched0;
+                        input.LogicLevel = DigitalControlInputThresholdLevels.TTL;
                     }
 
 
@@ -344,7 +342,7 @@ namespace Teltetia.Gui.Config
                     input.Description = controlInputBlock.Inputs[channelIndex].Description;
                     input.ChannelNumber = channelId;
 
-                    if (controlInputBlock.Inputs[channelIndex].Type == LSIInputs.Emergency)
+                    if (controlInputBlock.Inputs[channelIndex].Type == LSIInputs.ZoneAlarm)
                     {
 
                         // Emergency zones are numbered above the ordinary zone range, and ids at
@@ -356,7 +354,7 @@ namespace Teltetia.Gui.Config
                             EmergencyZone zone = GetEmergencyZoneReferenceCreatingIfNecessary(world, zoneId);
 
                             // An alarm with no message id is paired with the world's mute message.
-                            if (controlInputBlock.Inputs[channelIndex].State == EmergencyZoneStates.Alarm)
+                            if (controlInputBlock.Inputs[channelIndex].State == EmergencyZoneStates.Announce)
                             {
                                 input.AssignEvent(LogicInputEventType.EmergencyZoneAlarm, new EmergencyZoneAlarmLogicEvent(zone, world.EmergencyMessages.MuteMessage));
                             }
@@ -368,7 +366,7 @@ namespace Teltetia.Gui.Config
                             }
                         }
                     }
-                    else if (controlInputBlock.Inputs[channelIndex].Type == LSIInputs.EmergencyReset)
+                    else if (controlInputBlock.Inputs[channelIndex].Type == LSIInputs.ZoneReset)
                     {
                         if (controlInputBlock.Inputs[channelIndex].Zone > (int)world.MaxZoneId)
                         {
@@ -377,12 +375,12 @@ namespace Teltetia.Gui.Config
                             input.AssignEvent(LogicInputEventType.EmergencyZoneReset, new EmergencyZoneResetLogicEvent(zone));
                         }
                     }
-                    else if (controlInputBlock.Inputs[channelIndex].Type == LSIInputs.PcFail)
+                    else if (controlInputBlock.Inputs[channelIndex].Type == LSIInputs.Fault)
                     {
                         input.AssignEvent(LogicInputEventType.EmergencyFault, new EmergencyFaultLogicEvent(controlInputBlock.Inputs[channelIndex].FaultType));
                     }
                 }                
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.UserInputSubscript)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_INCHAN_USER)
                 {
                     // Setup user inputs 
 
@@ -433,7 +431,7 @@ namespace Teltetia.Gui.Config
                     }
 
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.ZoneStateInputEvent)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ZONE_STATE_INPUT_EVENT)
                 {
                     ConfigBlockZoneStateInputEvent stateInputBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockZoneStateInputEvent;
                     if (stateInputBlock != null && ConfigBlockBase.GetDeviceItemFromSpecificId(guid.BlockId.SpecificBlockId) == channelId)

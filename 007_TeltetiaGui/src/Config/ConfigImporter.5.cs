@@ -5,35 +5,20 @@ using System.Resources;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Core;
-using Teltetia.Core.Exceptions;
 using Teltetia.Devices;
-using Teltetia.Devices.Miscellaneous;
 using Teltetia.Framework;
-using Teltetia.Framework.Config;
 using Teltetia.Framework.Logging;
 using Teltetia.Gui.AudioFiles;
 using Teltetia.Gui.Commands;
-using Teltetia.Gui.Helpers;
-using Teltetia.Gui.Popups.Config;
-using Teltetia.Gui.Resource;
 using Teltetia.Gui.Services;
-using Teltetia.Gui.Utilities.ConfigExportImport;
 using Teltetia.Gui.Views;
 using Teltetia.Network;
 using Teltetia.Network.Config;
 using DevExpress.Utils;
-using Teltetia.Gui.Config.Errors;
 using Teltetia.Gui.Base;
-using Teltetia.Gui.Config.Status;
-using Teltetia.Core.Extensions;
 using DevExpress.XtraEditors;
 using Teltetia.Gui.Controls;
-using Teltetia.BusinessLayer.Managers.Preset;
-using Teltetia.Framework.Interfaces;
-using Teltetia.Gui.Messaging;
-using Teltetia.Core.Behaviors;
 
 namespace Teltetia.Gui.Config
 {
@@ -53,24 +38,24 @@ namespace Teltetia.Gui.Config
                 // Each GUID in the root block is matched against this output by the channel
                 // encoded in its specific block id. Blocks that belong to other channels on the
                 // same device are skipped.
-                if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.ControlOutputLegacyV13)
+                if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_OUTPUT_DEPRECATED13)
                 {
                     if (ConfigBlockBase.GetDeviceChannelFromSpecificId(configBlockGuidStructure.BlockId.SpecificBlockId) == channelId)
                     {
                         ConfigBlockControlOutputLegacyV13 inputBlock = GetConfigBlock(worldConfigExtraction,configBlockGuidStructure) as ConfigBlockControlOutputLegacyV13;
                         // Besides matching the channel, the legacy block must name this same index
                         // with the Default output type. Otherwise it is left unprocessed.
-                        if (inputBlock != null && inputBlock.OutputId.Index == channelId && inputBlock.OutputId.OutputType == ControlOutputType.Default)
+                        if (inputBlock != null && inputBlock.OutputId.Index == channelId && inputBlock.OutputId.OutputType == ControlOutputType.Level)
                         {
                             ControlHandle target = GetControlHandle(world, inputBlock.HandleId);
                             // Every event type in this loop follows the same pattern. An output
                             // can hold only one logic event, so AssignEvent replaces any event of
                             // a different type, while a matching type is edited in place so that
                             // settings not carried by this block survive.
-                            if (output.LogicEventType != LogicOutputEventType.RemoteControlHandlePulse)
+                            if (output.LogicEventType != LogicOutputEventType.ControlHandle)
                             {
                                 ControlHandleLogicEvent logicEvent = new ControlHandleLogicEvent(target);
-                                output.AssignEvent(LogicOutputEventType.RemoteControlHandlePulse, logicEvent);
+                                output.AssignEvent(LogicOutputEventType.ControlHandle, logicEvent);
                             }
                             else
                             {
@@ -82,7 +67,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.EmergencyMessageControlOutputEventLegacyV13)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERGENCY_MESSAGES_OUTPUT_EVENT)
                 {
                     if (ConfigBlockBase.GetDeviceChannelFromSpecificId(configBlockGuidStructure.BlockId.SpecificBlockId) == channelId)
                     {
@@ -90,7 +75,7 @@ namespace Teltetia.Gui.Config
                     }
 
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.EmergencyIndicatorOutputEventsLegacyV17)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERGENCY_INDICATOR_OUTPUT_EVENT_DEPRECATED16)
                 {
                     if (ConfigBlockBase.GetDeviceChannelFromSpecificId(configBlockGuidStructure.BlockId.SpecificBlockId) == channelId)
                     {
@@ -100,11 +85,11 @@ namespace Teltetia.Gui.Config
                         ConfigBlockEmergencyIndicatorOutputEventsLegacyV16 block = GetConfigBlock(worldConfigExtraction, configBlockGuidStructure) as ConfigBlockEmergencyIndicatorOutputEventsLegacyV16;
                         if (block != null)
                         {
-                            if (output.LogicEventType != LogicOutputEventType.LSIEmergencyIndicator)
+                            if (output.LogicEventType != LogicOutputEventType.EmergencyIndicator)
                             {
                                 // Legacy blocks carry no LSI id, so the indicator is bound to
                                 // whatever LSI16Manager reports as master for this world.
-                                output.AssignEvent(LogicOutputEventType.LSIEmergencyIndicator, new EmergencyIndicatorLogicEvent(block.EmergencyStatus, LSI16Manager.GetMaster(world)));
+                                output.AssignEvent(LogicOutputEventType.EmergencyIndicator, new EmergencyIndicatorLogicEvent(block.EmergencyStatus, LSI16Manager.GetMaster(world)));
                             }
                             else
                             {
@@ -125,11 +110,11 @@ namespace Teltetia.Gui.Config
                         ConfigBlockEmergencyIndicatorOutputEvents block = GetConfigBlock(worldConfigExtraction, configBlockGuidStructure) as ConfigBlockEmergencyIndicatorOutputEvents;
                         if (block != null)
                         {
-                            if (output.LogicEventType != LogicOutputEventType.LSIEmergencyIndicator)
+                            if (output.LogicEventType != LogicOutputEventType.EmergencyIndicator)
                             {
                                 // The newer block names its LSI explicitly. FindLSIById decides
                                 // what happens when the id is not in the world.
-                                output.AssignEvent(LogicOutputEventType.LSIEmergencyIndicator, new EmergencyIndicatorLogicEvent(block.EmergencyStatus, world.FindLSIById(block.LSIId)));
+                                output.AssignEvent(LogicOutputEventType.EmergencyIndicator, new EmergencyIndicatorLogicEvent(block.EmergencyStatus, world.FindLSIById(block.LSIId)));
                             }
                             else
                             {
@@ -141,7 +126,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.PagingActivityOutputEventLegacyV14)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGING_ACTIVITY_OUTPUT_EVENT)
                 {
                     if (ConfigBlockBase.GetDeviceChannelFromSpecificId(configBlockGuidStructure.BlockId.SpecificBlockId) == channelId)
                     {
@@ -155,17 +140,17 @@ namespace Teltetia.Gui.Config
                             EmergencyZone emergencyZone = null;
                             Zone zone = null;
 
-                            PagingActivitySource pagingActivitySource = PagingActivitySource.DeviceTriggered;
+                            PagingActivitySource pagingActivitySource = PagingActivitySource.Device;
 
                             // in Vo4 atleast, source channel could be a clever way to know what output trigger source this is 
                             // but we dont do that as it may not be consistant between hardware and migrated vo3 configs for all devices
                             if (isVo4 && inputBlock.SourceDeviceTypeId == DeviceTypeId.Empty && inputBlock.SourceChannelNumber == channelId)
                             {
-                                pagingActivitySource = PagingActivitySource.Internal;
+                                pagingActivitySource = PagingActivitySource.Device;
                             }
                             else if (inputBlock.SourceDeviceTypeId != DeviceTypeId.Empty)
                             {
-                                pagingActivitySource = PagingActivitySource.ExternalDevice;
+                                pagingActivitySource = PagingActivitySource.Device;
                             }
                             else if (inputBlock.EmergencyZoneId > 0)
                             {
@@ -188,7 +173,7 @@ namespace Teltetia.Gui.Config
                                     }
                                 }
                             }
-                            else if (pagingActivitySource == PagingActivitySource.DeviceTriggered)
+                            else if (pagingActivitySource == PagingActivitySource.Device)
                             {
 
                                 if (inputBlock.ZoneId > 0)
@@ -211,7 +196,7 @@ namespace Teltetia.Gui.Config
                                     // the output should follow the emergency message priority
                                     // rather than a fixed value. The original priority is still
                                     // passed to the event.
-                                    if (priority == Universe.EmergencyPriorityThreshold - 1)
+                                    if (priority == Teltetia.BusinessLayer.Project.Universe.EmergencyPriorityThreshold - 1)
                                     {
                                         useEmergencyMessagePriority = true;
                                     }
@@ -221,7 +206,7 @@ namespace Teltetia.Gui.Config
                                         // Setting priority here does not change
                                         // useEmergencyMessagePriority, because that flag was
                                         // already decided from the unmodified value above.
-                                        priority = Universe.EmergencyPriorityThreshold;
+                                        priority = Teltetia.BusinessLayer.Project.Universe.EmergencyPriorityThreshold;
                                     }
                                 }
                                 var pagingActivityEvent = new PagingActivityLogicEvent(priority);
@@ -245,7 +230,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.ControlOutputConfigurationBlockId)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_OUTPUT)
                 {
                     if (ConfigBlockBase.GetDeviceChannelFromSpecificId(configBlockGuidStructure.BlockId.SpecificBlockId) == channelId)
                     {
@@ -261,7 +246,7 @@ namespace Teltetia.Gui.Config
 
                             switch (inputBlock.OutputEventType)
                             {
-                                case LogicOutputEventType.PageCodeZone:
+                                case LogicOutputEventType.PageCode:
                                     // EventId packs two values: the low 16 bits are the page
                                     // number and bits 16-23 are the zone id. For example
                                     // 0x00030012 gives page number 0x0012 (18) and zone id 3. The
@@ -272,9 +257,9 @@ namespace Teltetia.Gui.Config
                                     Zone zone = GetZoneReferenceCreatingIfNecessary(world, zoneId);
                                     PageCode pageCode = world.FindPageCodeByPageNo(pageNo);
 
-                                    if (output.LogicEventType != LogicOutputEventType.PageCodeZone)
+                                    if (output.LogicEventType != LogicOutputEventType.PageCode)
                                     {
-                                        output.AssignEvent(LogicOutputEventType.PageCodeZone,
+                                        output.AssignEvent(LogicOutputEventType.PageCode,
                                             new PageCodeZoneLogicEvent(pageCode, zone));
                                     }
                                     else
@@ -284,13 +269,13 @@ namespace Teltetia.Gui.Config
                                         logicEvent.Zone = zone;
                                     }
                                     break;
-                                case LogicOutputEventType.RemoteControlHandlePulse:
+                                case LogicOutputEventType.ControlHandle:
                                     // The handle is looked up by EventId directly, without the
                                     // zone/page split used above.
                                     ControlHandle controlHandle = world.FindControlHandleByHandleId(inputBlock.EventId);
-                                    if (output.LogicEventType != LogicOutputEventType.RemoteControlHandlePulse)
+                                    if (output.LogicEventType != LogicOutputEventType.ControlHandle)
                                     {
-                                        output.AssignEvent(LogicOutputEventType.RemoteControlHandlePulse, 
+                                        output.AssignEvent(LogicOutputEventType.ControlHandle, 
                                             new ControlHandleLogicEvent(controlHandle));
                                     }
                                     else
@@ -301,14 +286,14 @@ namespace Teltetia.Gui.Config
                                     break;
                                 // The Unassigned case always replaces the event, even if it is
                                 // already Unassigned.
-                                case LogicOutputEventType.Unassigned:
-                                    output.AssignEvent(LogicOutputEventType.Unassigned,
+                                case LogicOutputEventType.None:
+                                    output.AssignEvent(LogicOutputEventType.None,
                                             new UnassignedLogicEvent());
                                     break;
-                                case LogicOutputEventType.EmergencyPrioritySelector:
-                                case LogicOutputEventType.FaultIndicator:
-                                case LogicOutputEventType.ZoneActivity:
-                                case LogicOutputEventType.SystemMute:
+                                case LogicOutputEventType.EmergencyMessage:
+                                case LogicOutputEventType.SystemTrouble:
+                                case LogicOutputEventType.PagingActivity:
+                                case LogicOutputEventType.ChannelActive:
                                     // These event types carry no parameters in the block, so only
                                     // the type is recorded, with an empty event object. Any other
                                     // OutputEventType value leaves the output's current event
@@ -408,7 +393,7 @@ namespace Teltetia.Gui.Config
             // check guids to find relationships
             foreach (ConfigBlockGUIDStructure configBlockGuidStructure in rootBlock.GUIDs)
             {
-                if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.PreambleMap)
+                if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_MAP)
                 {
                     ConfigBlockPreambleMap block = GetConfigBlock(worldConfigExtraction,configBlockGuidStructure) as ConfigBlockPreambleMap;
                     if (block != null)
@@ -423,9 +408,9 @@ namespace Teltetia.Gui.Config
                         // own list.
                         if (block.PreambleMode == PreambleMode.Universe)
                         {
-                            ProcessPreambleBlocks(block, Universe.Preambles);
+                            ProcessPreambleBlocks(block, Teltetia.BusinessLayer.Project.Universe.Preambles);
                         }
-                        else if (block.PreambleMode == PreambleMode.Default)
+                        else if (block.PreambleMode == PreambleMode.World)
                         {
                             if (block.WorldUsesCustomPreambles)
                             {
@@ -433,7 +418,7 @@ namespace Teltetia.Gui.Config
                             }
                             else
                             {
-                                ProcessPreambleBlocks(block, Universe.Preambles);
+                                ProcessPreambleBlocks(block, Teltetia.BusinessLayer.Project.Universe.Preambles);
                             }
                         }
                         else
@@ -443,7 +428,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.PageCodesLegacy)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_MAP_DEPRECATED15)
                 {
                     ConfigBlockPreambleMapLegacyV15 block = GetConfigBlock(worldConfigExtraction,configBlockGuidStructure) as ConfigBlockPreambleMapLegacyV15;
                     if (block != null)
@@ -453,13 +438,13 @@ namespace Teltetia.Gui.Config
                             Preamble preamble = CreatePreambleFromLegacyPreambleConfigStructure(configStructurePreambleLegacyV15);
                             // A legacy preamble map always forces the station into Technical mode.
                             // Its preambles are appended, not cleared first.
-                            device.PreambleMode = PreambleMode.Technical;
+                            device.PreambleMode = PreambleMode.Custom;
                             device.Preambles.Add(preamble);
                         }
                         MarkAsProcessed(block);
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BundlePropertiesPortable)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_BUNDLE)
                 {
                     ConfigBlockBundle block = GetConfigBlock(worldConfigExtraction,configBlockGuidStructure) as ConfigBlockBundle;
                     if (block != null)
@@ -471,7 +456,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.PinsRows)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PINS)
                 {
                     ConfigBlockPins block = GetConfigBlock(worldConfigExtraction,configBlockGuidStructure) as ConfigBlockPins;
                     if (block != null)
@@ -482,7 +467,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.PinsNamesLegacyV17)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PINS_DEPRECATEDV15)
                 {
                     ConfigBlockPinsLegacy15 block = GetConfigBlock(worldConfigExtraction,configBlockGuidStructure) as ConfigBlockPinsLegacy15;
                     if (block != null)
@@ -495,7 +480,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.PreambleGain)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_LEVEL)
                 {
                     ConfigBlockFixedPointDSPPreambleLevel block = GetConfigBlock(worldConfigExtraction,configBlockGuidStructure) as ConfigBlockFixedPointDSPPreambleLevel;
                     if (block != null)
@@ -504,7 +489,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.AuxiliaryInputIO)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGING_STATION_AUX_PORT)
                 {
                     ConfigBlockPagingStationAuxPort block = GetConfigBlock(worldConfigExtraction,configBlockGuidStructure) as ConfigBlockPagingStationAuxPort;
                     if (block != null)
@@ -519,7 +504,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.SystemMuteUserInterfaceText)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_SYSTEM_MUTE_TEXT)
                 {
                     // System mute text is world-wide, so the check keeps the text that was taken
                     // first from being overwritten by each later station that carries the same
@@ -534,14 +519,14 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.TimeOut)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_TIMEOUT)
                 {
                     ConfigBlockTimeOut block = GetConfigBlock(worldConfigExtraction,configBlockGuidStructure) as ConfigBlockTimeOut;
                     // A timeout block is only consumed when it is for this device type and is the
                     // screen timeout. Any other timeout block stays unprocessed for other
                     // handlers.
                     if (block != null && block.DeviceTypeId == device.GetDeviceTypeId() &&
-                        block.TimeoutId == TimeoutTypes.PagingStationScreenTimeout)
+                        block.TimeoutId == TimeoutTypes.RevertToRepeatScreen)
                     {
                         device.RevertToRepeatScreenTimeout = block.Timeout;
                         MarkAsProcessed(block);
@@ -559,7 +544,7 @@ namespace Teltetia.Gui.Config
 
                 // Groups are matched by the name of their definition block. Groups not found by
                 // PinGroupManager are skipped, and ones already present are not added again.
-                ConfigBlockPinsGroupDefinition groupDefProcessed = GetGroupDefinitionConfigurationBlock(configStructurePinGroup.GroupId);
+                ConfigBlockGroupDefinition groupDefProcessed = GetGroupDefinitionConfigurationBlock(configStructurePinGroup.GroupId);
                 PinGroup pinGroup = PinGroupManager.FindPinGroupByName(groupDefProcessed.Name);
                 if (pinGroup != null && !pinGroups.Contains(pinGroup))
                 {
@@ -613,7 +598,7 @@ namespace Teltetia.Gui.Config
                         return configBlock60849.IsEmergencyDevice;
                     }
                 }
-                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.ConfigBlock60849Legacy)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_60849_DEPRECATED16)
                 {
                     ConfigBlock60849Legacy16 configBlock60849Legacy16 = GetConfigBlock(worldConfigExtraction, configBlockGuidStructure) as ConfigBlock60849Legacy16;
                     if (configBlock60849Legacy16 != null)

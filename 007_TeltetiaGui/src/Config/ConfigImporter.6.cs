@@ -14,7 +14,7 @@ namespace Teltetia.Gui.Config {
             this.ProcessDescriptionsInRootConfigBlock(worldConfigExtraction, lsi16, rootBlock);
             ConfigBlockContactClosure contactClosureConfigBlock = null;
             foreach (var guid in rootBlock.GUIDs) {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.EmergencyMaster) {
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERG_MASTER) {
                     var emergLSIMasterCB = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockEmergencyMaster;
                     if (emergLSIMasterCB != null) {
                         Manager.LSI16.SetMaster(world.FindLSIById(emergLSIMasterCB.MasterDevice.DeviceId));
@@ -22,7 +22,7 @@ namespace Teltetia.Gui.Config {
                         lsi16.Password = emergLSIMasterCB.Password;
                         this.MarkAsProcessed(emergLSIMasterCB);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.IPAddress) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_IPADDRESS) {
                     var ipConfigBlock = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockIPAddress;
                     if (ipConfigBlock != null) {
                         lsi16.IpAddress = ipConfigBlock.IPAddress;
@@ -30,7 +30,7 @@ namespace Teltetia.Gui.Config {
                         lsi16.DefaultGateway = ipConfigBlock.Gateway;
                         this.MarkAsProcessed(ipConfigBlock);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.AdjacentEmergencyPagingStations) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ADJACENT_EPS) {
                     var apsConfigBlock = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockAdjacentEmergencyPagingStations;
                     if (apsConfigBlock != null) {
                         foreach (var deviceTypeId in apsConfigBlock.Devices) {
@@ -41,11 +41,11 @@ namespace Teltetia.Gui.Config {
                         }
                         this.MarkAsProcessed(apsConfigBlock);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.LSIInputs) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_LSI_INPUTS) {
                     var inputsCB = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockLSIInputs;
                     if (inputsCB != null) {
                         for (int i = 0; i < inputsCB.Inputs.Count; i++) {
-                            if (inputsCB.Inputs[i].Type == LSIInputs.Emergency) {
+                            if (inputsCB.Inputs[i].Type == LSIInputs.ZoneAlarm) {
                                 // Inputs reaching this branch are indexed four places ahead of
                                 // EmergencyZoneInputs, so input 4 maps to zone input 0. An
                                 // Emergency input at an index below 4 gives a negative index. The
@@ -81,7 +81,7 @@ namespace Teltetia.Gui.Config {
                         }
                         this.MarkAsProcessed(inputsCB);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.LSIInputZone) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DEPRECATED_EDS_INPUT_ZONES) {
                     var zoneCb = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockLegacyEDSInputZones;
                     if (zoneCb != null) {
                         for (int i = 0; i < zoneCb.Zones.Length; i++) {
@@ -100,7 +100,7 @@ namespace Teltetia.Gui.Config {
                         }
                         this.MarkAsProcessed(zoneCb);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.IM16Inputs) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_IM16_INPUTS) {
                     var inputsCB = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockIM16Inputs;
                     if (inputsCB != null) {
                         // The ContactClosure block is looked up only once per root block, on the
@@ -110,7 +110,7 @@ namespace Teltetia.Gui.Config {
                         // present.
                         if (contactClosureConfigBlock == null) {
                             foreach (var innerGuid in rootBlock.GUIDs) {
-                                if (innerGuid.BlockId.BlockType == ConfigBlockTypes.ContactClosure) {
+                                if (innerGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTACTCLOSURE) {
                                     contactClosureConfigBlock = this.GetConfigBlock(worldConfigExtraction, innerGuid) as ConfigBlockContactClosure;
                                 }
                             }
@@ -136,12 +136,12 @@ namespace Teltetia.Gui.Config {
                             // With threshold on, a monitored input gets Open and an unmonitored
                             // one gets Closed. With threshold off, the input is Disabled. A set
                             // ContactClosure bit overrides all of these with Gnd.
-                            om.Inputs[i].LogicLevel = (isUsingThreshold) ? ((isMonitored) ? DigitalControlInputThresholdLevels.Open : DigitalControlInputThresholdLevels.Closed) : DigitalControlInputThresholdLevels.Disabled;
+                            om.Inputs[i].LogicLevel = (isUsingThreshold) ? ((isMonitored) ? DigitalControlInputThresholdLevels.HighRangeMonitored : DigitalControlInputThresholdLevels.ContactClosure) : DigitalControlInputThresholdLevels.HighRange;
                             if (thresholdState) {
-                                om.Inputs[i].LogicLevel = DigitalControlInputThresholdLevels.Gnd;
+                                om.Inputs[i].LogicLevel = DigitalControlInputThresholdLevels.ContactClosure;
                             }
-                            om.Inputs[i].ActiveState = (isActive) ? LSIInputActiveLogicStates.ClosedOrGnd : LSIInputActiveLogicStates.Open;
-                            om.Inputs[i].InputType = LSIInputType.Logic;
+                            om.Inputs[i].ActiveState = (isActive) ? LSIInputActiveLogicStates.Low : LSIInputActiveLogicStates.High;
+                            om.Inputs[i].InputType = LSIInputType.IM16;
                             om.Inputs[i].Name = inputsCB.Inputs[i].Name;
                             om.Inputs[i].Description = inputsCB.Inputs[i].Description;
                             // Channels are 1-based, so input 0 is channel 1.
@@ -150,9 +150,9 @@ namespace Teltetia.Gui.Config {
                             // AllSystemEmergencyZones instead. Input types not listed here keep
                             // the defaults from the new IM16.
                             switch (inputsCB.Inputs[i].Type) {
-                                case LSIInputs.Emergency:
-                                case LSIInputs.EmergencyAutoRelease:
-                                    om.Inputs[i].Function = ((inputsCB.Inputs[i].Type == LSIInputs.Emergency) ? LSIInputFunctions.Emergency : LSIInputFunctions.EmergencyAutoRelease);
+                                case LSIInputs.ZoneAlarm:
+                                case LSIInputs.ZoneSilence:
+                                    om.Inputs[i].Function = ((inputsCB.Inputs[i].Type == LSIInputs.ZoneAlarm) ? LSIInputFunctions.Alarm : LSIInputFunctions.Alarm);
                                     if (inputsCB.Inputs[i].Zone > world.MaxZoneId) {
                                         var zoneIdx = Convert.ToByte(inputsCB.Inputs[i].Zone);
                                         var zone = this.GetEmergencyZoneReferenceCreatingIfNecessary(world, zoneIdx);
@@ -170,27 +170,27 @@ namespace Teltetia.Gui.Config {
                                     om.Inputs[i].Function = LSIInputFunctions.Fault;
                                     om.Inputs[i].Type = inputsCB.Inputs[i].FaultType;
                                     break;
-                                case LSIInputs.SceneTriggerFire:
-                                    om.Inputs[i].Function = LSIInputFunctions.SceneTriggerFire;
+                                case LSIInputs.ZoneReset:
+                                    om.Inputs[i].Function = LSIInputFunctions.Alarm;
                                     om.Inputs[i].AllSystemEmergencyZones = false;
                                     break;
-                                case LSIInputs.SceneTriggerPlayback:
-                                    om.Inputs[i].Function = LSIInputFunctions.SceneTriggerPlayback;
+                                case LSIInputs.ControlInput:
+                                    om.Inputs[i].Function = LSIInputFunctions.Alarm;
                                     om.Inputs[i].AllSystemEmergencyZones = false;
                                     break;
-                                case LSIInputs.ScenePlaybackAll:
-                                    om.Inputs[i].Function = LSIInputFunctions.SceneTriggerPlayback;
+                                case LSIInputs.SilenceAll:
+                                    om.Inputs[i].Function = LSIInputFunctions.Alarm;
                                     om.Inputs[i].AllSystemEmergencyZones = true;
                                     break;
-                                case LSIInputs.LiveOverrideAll:
-                                    om.Inputs[i].Function = LSIInputFunctions.SceneTriggerFire;
+                                case LSIInputs.ResetAll:
+                                    om.Inputs[i].Function = LSIInputFunctions.Alarm;
                                     om.Inputs[i].AllSystemEmergencyZones = true;
                                     break;
                             }
                         }
                         this.MarkAsProcessed(inputsCB);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.LSIVirtualInputs) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VIRTUAL_INPUTS) {
                     var virtualInputsCB = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockLSIVirtualInputs;
                     if (virtualInputsCB != null) {
                         // The virtual input list is rebuilt from scratch so its length matches the
@@ -205,13 +205,13 @@ namespace Teltetia.Gui.Config {
                             // InputChannelNumbers is read with the same index as Inputs, so it
                             // must hold at least as many entries.
                             vInputs[i].Channel = (int)virtualInputsCB.InputChannelNumbers[i];
-                            vInputs[i].InputType = LSIInputType.None;
+                            vInputs[i].InputType = LSIInputType.Virtual;
                             vInputs[i].Name = virtualInputsCB.Inputs[i].Name;
                             vInputs[i].Description = virtualInputsCB.Inputs[i].Description;
                             switch (virtualInputsCB.Inputs[i].Type) {
-                                case LSIInputs.Emergency:
-                                case LSIInputs.EmergencyAutoRelease:
-                                    vInputs[i].Function = ((virtualInputsCB.Inputs[i].Type == LSIInputs.Emergency) ? LSIInputFunctions.Emergency : LSIInputFunctions.EmergencyAutoRelease);
+                                case LSIInputs.ZoneAlarm:
+                                case LSIInputs.ZoneSilence:
+                                    vInputs[i].Function = ((virtualInputsCB.Inputs[i].Type == LSIInputs.ZoneAlarm) ? LSIInputFunctions.Alarm : LSIInputFunctions.Alarm);
                                     if (virtualInputsCB.Inputs[i].Zone > world.MaxZoneId) {
                                         var zoneIdx = Convert.ToByte(virtualInputsCB.Inputs[i].Zone);
                                         var zone = this.GetEmergencyZoneReferenceCreatingIfNecessary(world, zoneIdx);
@@ -229,27 +229,27 @@ namespace Teltetia.Gui.Config {
                                     vInputs[i].Function = LSIInputFunctions.Fault;
                                     vInputs[i].Type = virtualInputsCB.Inputs[i].FaultType;
                                     break;
-                                case LSIInputs.SceneTriggerFire:
-                                    vInputs[i].Function = LSIInputFunctions.SceneTriggerFire;
+                                case LSIInputs.ZoneReset:
+                                    vInputs[i].Function = LSIInputFunctions.Alarm;
                                     vInputs[i].AllSystemEmergencyZones = false;
                                     break;
-                                case LSIInputs.SceneTriggerPlayback:
-                                    vInputs[i].Function = LSIInputFunctions.SceneTriggerPlayback;
+                                case LSIInputs.ControlInput:
+                                    vInputs[i].Function = LSIInputFunctions.Alarm;
                                     vInputs[i].AllSystemEmergencyZones = false;
                                     break;
-                                case LSIInputs.ScenePlaybackAll:
-                                    vInputs[i].Function = LSIInputFunctions.SceneTriggerPlayback;
+                                case LSIInputs.SilenceAll:
+                                    vInputs[i].Function = LSIInputFunctions.Alarm;
                                     vInputs[i].AllSystemEmergencyZones = true;
                                     break;
-                                case LSIInputs.LiveOverrideAll:
-                                    vInputs[i].Function = LSIInputFunctions.SceneTriggerFire;
+                                case LSIInputs.ResetAll:
+                                    vInputs[i].Function = LSIInputFunctions.Alarm;
                                     vInputs[i].AllSystemEmergencyZones = true;
                                     break;
                             }
                         }
                         this.MarkAsProcessed(virtualInputsCB);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.LSIRemoteInterfaceLegacyV16) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DEPRECATED_V16_LSI16_REMOTE_INTERFACE) {
                     var remoteInterfaceCb = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockLSIRemoteInterfaceLegacyV16;
                     if (remoteInterfaceCb != null) {
                         lsi16.RS232Enabled = remoteInterfaceCb.RS232Enabled;
@@ -259,7 +259,7 @@ namespace Teltetia.Gui.Config {
                         lsi16.TCPEnabled = remoteInterfaceCb.TCPEnabled;
                         lsi16.ConnectionNames = remoteInterfaceCb.Names;
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.LSIRemoteInterface) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_LSI16_REMOTE_INTERFACE) {
                     var remoteInterfaceCb = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockLSIRemoteInterface;
                     if (remoteInterfaceCb != null) {
                         lsi16.RS232Enabled = remoteInterfaceCb.RS232Enabled;
@@ -267,7 +267,7 @@ namespace Teltetia.Gui.Config {
                         lsi16.TCPEnabled = remoteInterfaceCb.TCPEnabled;
                         lsi16.ConnectionNames = remoteInterfaceCb.Names;
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.DeviceFeatures) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DEVICE_FEATURES) {
                     var deviceFeaturesCb = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDeviceFeatures;
                     if (deviceFeaturesCb != null) {
                         var features = deviceFeaturesCb.Features;
@@ -286,17 +286,17 @@ namespace Teltetia.Gui.Config {
                             lsi16.EnableSystemFaultReset = features[2] > 0 ? true : false;
                         }
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.EmergencyZone) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERG_ZONEDEF_LIST) {
                     var emergencyZoneDefBlock = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockEmergencyZoneDefinitionList;
                     if (emergencyZoneDefBlock != null) {
                         this.ProcessEmergencyZoneDefinitionBlock(worldConfigExtraction, emergencyZoneDefBlock);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.EmergencyZoneLegacyV12) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DEPRECATED_V12_EMERG_ZONEDEF_LIST) {
                     var emergencyZoneDefBlock = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockEmergencyZoneDefinitionListLegacyV12;
                     if (emergencyZoneDefBlock != null) {
                         this.ProcessEmergencyZoneDefinitionBlock(worldConfigExtraction, emergencyZoneDefBlock);
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.Indicators) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_LSI16e_INDICATOR_GROUPS) {
                     var indicatorCb = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockLSI16eIndicatorGroups;
                     if (indicatorCb != null) {
                         lsi16.LSI16eIndicatorAssignments.Clear();
@@ -319,20 +319,20 @@ namespace Teltetia.Gui.Config {
                             newIndicatorSlotId++;
                         }
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.EmergencyDeviceList) {
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERG_DEVICE_LIST) {
                     var deviceListCb = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockEmergencyDeviceList;
                     if (deviceListCb != null) {
                         foreach (var deviceListEntry in deviceListCb.Devices) {
                             var device = world.FindHardwareDeviceFromDeviceTypeId(deviceListEntry.DeviceTypeId);
                             // Entries for emergency controllers themselves are skipped, as are
                             // device type IDs not found in the world.
-                            if ((device != null) && (device.DeviceType != DeviceType.LSI_Emergency16)) {
+                            if ((device != null) && (device.DeviceType != DeviceType.LSI)) {
                                 world.EmergencySystemConfiguration.AddDevice(lsi16, device);
                             }
                         }
                     }
-                } else if (guid.BlockId.BlockType == ConfigBlockTypes.MasterDeviceCountdown_20111101) {
-                    var masterCountdownTimeBlock = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockMasterDeviceCountdown;
+                } else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_60849) {
+                    var masterCountdownTimeBlock = this.GetConfigBlock(worldConfigExtraction, guid) as ConfigBlock60849;
                     if (masterCountdownTimeBlock != null) {
                         // The block is marked as processed whether or not it applies to this
                         // controller. SetMaster is called only when the block names this

@@ -20,7 +20,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using System.Diagnostics;
 using System.Xml.Serialization;
 using DevExpress.XtraEditors;
-using Teltetia.BusinessLayer.Managers.Commissioning;
 
 namespace Teltetia.Gui.Config
 {
@@ -70,7 +69,7 @@ namespace Teltetia.Gui.Config
             // Process relays
             foreach ( ConfigBlockGUIDStructure childGuid in rootBlock.GUIDs )
             {
-                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.PageActiveRelaysSettings )
+                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGE_ACTIVE_RELAYS )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -94,13 +93,13 @@ namespace Teltetia.Gui.Config
                                     // block is then never marked as processed.
                                     var relay = vo4.ControlOutputs[i];                                    
                                     PagingActivityLogicEvent logicEvent = new PagingActivityLogicEvent ( priority );
-                                    logicEvent.PagingActivitySource = PagingActivitySource.InputAudio;
+                                    logicEvent.PagingActivitySource = PagingActivitySource.AudioOutput;
                                     logicEvent.DeviceTypeId = vo4.GetDeviceTypeId ();
                                     // Paging activity here comes from input audio and is tied to
                                     // channel 0, not to a particular output channel.
                                     logicEvent.AudioChannelNumber = ( byte ) 0;
                                
-                                    relay.AssignEvent ( LogicOutputEventType.PagingActive, logicEvent );
+                                    relay.AssignEvent ( LogicOutputEventType.PagingActivity, logicEvent );
                                 }
 
                                 i++;
@@ -110,7 +109,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BundleSettings )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_BUNDLE )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -180,13 +179,13 @@ namespace Teltetia.Gui.Config
             }
 
             // Set the enable flags for control outputs linked to each channel
-            if ( device.FailoverMode != AmplifierFailoverMode.None )
+            if ( device.FailoverMode != AmplifierFailoverMode.Standalone )
                 Manager.VO4e.SetControlOutputsToChannelActive ( device );
             
             // Process relays
             foreach ( ConfigBlockGUIDStructure childGuid in rootBlock.GUIDs )
             {
-                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.PageActiveRelaysSettings )
+                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGE_ACTIVE_RELAYS )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -203,11 +202,11 @@ namespace Teltetia.Gui.Config
                                 {
                                     var relay = device.ControlOutputs[i];
                                     PagingActivityLogicEvent logicEvent = new PagingActivityLogicEvent ( priority );
-                                    logicEvent.PagingActivitySource = PagingActivitySource.InputAudio;
+                                    logicEvent.PagingActivitySource = PagingActivitySource.AudioOutput;
                                     logicEvent.DeviceTypeId = device.GetDeviceTypeId ();
                                     logicEvent.AudioChannelNumber = ( byte ) 0;
                                     
-                                    relay.AssignEvent ( LogicOutputEventType.PagingActive, logicEvent );
+                                    relay.AssignEvent ( LogicOutputEventType.PagingActivity, logicEvent );
                                 }
 
                                 i++;
@@ -217,7 +216,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BundleSettings )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_BUNDLE )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -284,7 +283,7 @@ namespace Teltetia.Gui.Config
             // Process device features
             foreach ( ConfigBlockGUIDStructure childGuid in rootBlock.GUIDs )
             {
-                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.TeltetiaAmplifierSettings )
+                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_TELTETIA_AMP )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -304,7 +303,7 @@ namespace Teltetia.Gui.Config
                             // In paired-device mode, the device named by BackupDeviceId is created
                             // if it does not exist yet. That lets the pair be linked no matter
                             // which of the two units is imported first.
-                            if ( amp.FailoverMode == AmplifierFailoverMode.PairedDevices )
+                            if ( amp.FailoverMode == AmplifierFailoverMode.One2One )
                             {
                                 // If it's flagged primary, this device is the primary of the pair, otherwise it's the secondary
                                 if ( block.Primary )
@@ -350,7 +349,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.EmergencyZoneDefinitionListV142 )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERG_ZONEDEF_LIST )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -387,7 +386,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.AM600LegacyV141 )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_AM600_DEPRECATED141 )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false && CheckIfProcessed ( childGuid ) == false )
                     {
@@ -409,7 +408,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.PowerAmplifier )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_POWERAMP )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -428,7 +427,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.DSPOutputGain )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_VA_GAIN )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -449,7 +448,7 @@ namespace Teltetia.Gui.Config
 
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.ELDChannelAssignmentLegacyV16 )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ELD_COUNT_DEPRECATED16 )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -463,13 +462,13 @@ namespace Teltetia.Gui.Config
                                 // Any count above zero means centrally powered line-monitoring
                                 // devices, and a count of zero clears the type. The channel is not
                                 // saved here; that happens with the amplifier at the end.
-                                outputChannel.ELDType = ( outputChannel.EldCount > 0 ) ? ELDType.CentrallyPowered : ELDType.None;
+                                outputChannel.ELDType = ( outputChannel.EldCount > 0 ) ? ELDType.PLD2 : ELDType.None;
                             }
                             MarkAsProcessed ( block );
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.EndOfLineDeviceLocations )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_ELD_LOCATIONS_DEPRECATED16 )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -494,7 +493,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.PageActiveRelaysSettings )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGE_ACTIVE_RELAYS )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -518,7 +517,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.ImpedanceMonitoringType )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -543,8 +542,8 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.ImpedanceMonitoringScheduleType ||
-                          childGuid.BlockId.BlockType == ConfigBlockTypes.ImpedanceMonitoringV2ScheduleType )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST ||
+                          childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -580,7 +579,7 @@ namespace Teltetia.Gui.Config
                                     outputChannel.ImpedanceMonitoringData.Bands[2].ToneGeneratorLevel = block.UIScheduleTone3Level;
 
                                 }
-                                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.ImpedanceMonitoringV2ScheduleType)
+                                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST)
                                 {
                                     //Set band 4 values
                                     ConfigBlockImpedanceMonitoringV2ScheduledTest blockv2 = block as ConfigBlockImpedanceMonitoringV2ScheduledTest;
@@ -598,7 +597,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.ImpedanceMonitoringBandType )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_BAND )
                 {
                     if ( CheckIfProcessed ( childGuid ) == false )
                     {
@@ -622,7 +621,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.TeltetiaAmplifierFeatures )
+                else if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DEVICE_FEATURES )
                 {
                     // Feature blocks are read without the processed check, so a block listed more
                     // than once is applied each time.
@@ -631,15 +630,15 @@ namespace Teltetia.Gui.Config
                     {
                         // A feature is applied only when its key is present; any value above zero
                         // means enabled.
-                        if ( block.Features.ContainsKey ( ( byte ) TeltetiaAmplifierFeatures.ImpedanceMonitoringFaultTriggersFailover ) )
+                        if ( block.Features.ContainsKey ( ( byte ) AmplifierFeaturesType.ImpedanceMonitoringMode ) )
                         {
-                            amp.ImpedanceMonitoringFaultTriggersFailover = ( block.Features[( byte ) TeltetiaAmplifierFeatures.ImpedanceMonitoringFaultTriggersFailover] > 0 ) ? true : false;
+                            amp.ImpedanceMonitoringFaultTriggersFailover = ( block.Features[( byte ) AmplifierFeaturesType.ImpedanceMonitoringMode] > 0 ) ? true : false;
                         }
                         // Soft overload detection is imported only for device types that support
                         // it, even when the file includes the feature.
-                        if ( NetworkedAmplifierProcessorManager.SupportsSoftOverloadDetection(amp.DeviceType) && block.Features.ContainsKey ( ( byte ) TeltetiaAmplifierFeatures.EnableSoftOverloadDetection ) )
+                        if ( NetworkedAmplifierProcessorManager.SupportsSoftOverloadDetection(amp.DeviceType) && block.Features.ContainsKey ( ( byte ) AmplifierFeaturesType.SoftOverloadDetection ) )
                         {
-                            amp.EnableSoftOverloadDetection = ( block.Features[( byte ) TeltetiaAmplifierFeatures.EnableSoftOverloadDetection] > 0 ) ? true : false;
+                            amp.EnableSoftOverloadDetection = ( block.Features[( byte ) AmplifierFeaturesType.SoftOverloadDetection] > 0 ) ? true : false;
                         }
                         MarkAsProcessed ( block );
                     }

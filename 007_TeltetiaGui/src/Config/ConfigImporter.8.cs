@@ -4,20 +4,12 @@ using System.Linq;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Commands;
-using Teltetia.BusinessLayer.DeviceManager;
 using Teltetia.Core;
-using Teltetia.DAL.Tools;
 using Teltetia.Devices;
-using Teltetia.Devices.AudioDSP;
-using Teltetia.Devices.AudioDSP.AddressablePropertyValues;
-using Teltetia.Devices.Classes;
 using Teltetia.Firmware.Package;
 using Teltetia.Gui.Controls;
 using Teltetia.Network;
-using Teltetia.Network.Communication;
-using Teltetia.Network.Communication.Data.ConfigRelated;
 using Teltetia.Network.Config;
-using Teltetia.Network.DataStreams.Legacy;
 using Teltetia.Resource;
 using Teltetia.TTS.VoicePackage;
 
@@ -47,7 +39,7 @@ namespace Teltetia.Gui.Config
 
 			foreach(ConfigBlockGUIDStructure guidStructure in rootBlock.GUIDs)
 			{
-				if(guidStructure.BlockId.BlockType == ConfigBlockTypes.MS1)
+				if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_MS1)
 				{
 					ConfigBlockMS1 ms1ConfigBlock = GetConfigBlock(worldConfigExtraction, guidStructure) as ConfigBlockMS1;
 					if(ms1ConfigBlock != null)
@@ -57,7 +49,7 @@ namespace Teltetia.Gui.Config
 						MarkAsProcessed(ms1ConfigBlock);
 					}
 				}
-				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.OutputBundleAssignment)
+				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_BUNDLE)
 				{
 					// Bundle assignment
 					ConfigBlockBundle bundleConfigBlock = GetConfigBlock(worldConfigExtraction, guidStructure) as ConfigBlockBundle;
@@ -99,7 +91,7 @@ namespace Teltetia.Gui.Config
 						MarkAsProcessed(bundleConfigBlock);
 					}
 				}
-				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.PinConfigurations)
+				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PINS)
 				{
 					// MS-1 pin configuration
 					ConfigBlockPins pinsConfigBlock = GetConfigBlock(worldConfigExtraction, guidStructure) as ConfigBlockPins;
@@ -109,7 +101,7 @@ namespace Teltetia.Gui.Config
 						MarkAsProcessed(pinsConfigBlock);
 					}
 				}
-				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.LegacyPinConfigurationsV15)
+				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PINS_DEPRECATEDV15)
 				{
 					// MS-1 pin configuration for previous versions.
 					ConfigBlockPinsLegacy15 pinsConfigBlock = GetConfigBlock(worldConfigExtraction, guidStructure) as ConfigBlockPinsLegacy15;
@@ -119,7 +111,7 @@ namespace Teltetia.Gui.Config
 						MarkAsProcessed(pinsConfigBlock);
 					}
 				}
-				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.PreambleMap)
+				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_MAP)
 				{
 					// Preamble map
 					ConfigBlockPreambleMap preambleMapConfigBlock = GetConfigBlock(worldConfigExtraction, guidStructure) as ConfigBlockPreambleMap;
@@ -132,7 +124,7 @@ namespace Teltetia.Gui.Config
 						// the universe list. World fills the world's own list only when the world
 						// uses custom preambles, and otherwise fills the universe list. Any other
 						// mode fills the mixer stack's own list.
-						if(preambleMapConfigBlock.PreambleMode == PreambleMode.Universal)
+						if(preambleMapConfigBlock.PreambleMode == PreambleMode.Universe)
 						{
 							ProcessPreambleBlocks(preambleMapConfigBlock, Project.Universe.Preambles);
 						}
@@ -154,7 +146,7 @@ namespace Teltetia.Gui.Config
 						MarkAsProcessed(preambleMapConfigBlock);
 					}
 				}
-				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.LegacyPreambleMapV15)
+				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_MAP_DEPRECATED15)
 				{
 					// Preamble map for pre-v15 configs.
 					ConfigBlockPreambleMapLegacyV15 legacyPreambleMapConfigBlock = GetConfigBlock(worldConfigExtraction, guidStructure) as ConfigBlockPreambleMapLegacyV15;
@@ -166,7 +158,7 @@ namespace Teltetia.Gui.Config
 						foreach(ConfigStructurePreambleLegacyV15 preambleOld in legacyPreambleMapConfigBlock.Preambles)
 						{
 							Preamble preamble = CreatePreambleFromLegacyPreambleConfigStructure(preambleOld);
-							mixerStack.PreambleMode = PreambleMode.Device;
+							mixerStack.PreambleMode = PreambleMode.World;
 							mixerStack.Preambles.Add(preamble);
 						}
 						MarkAsProcessed(legacyPreambleMapConfigBlock);
@@ -284,7 +276,7 @@ namespace Teltetia.Gui.Config
 
 			foreach(ConfigBlockGUIDStructure guidStructure in rootBlock.GUIDs)
 			{
-				if(guidStructure.BlockId.BlockType == ConfigBlockTypes.WR1)
+				if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_WR1)
 				{
 					ConfigBlockWR1 wr1ConfigBlock = GetConfigBlock(worldConfigExtraction, guidStructure) as ConfigBlockWR1;
 					if(wr1ConfigBlock != null)
@@ -307,11 +299,11 @@ namespace Teltetia.Gui.Config
 						wr1.Zone = handler;
 					}
 				}
-				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.EndOfConfig)
+				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_ENDMARK)
 				{
 					// Do nothing.
 				}
-				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.SystemMuteText && !CheckIfProcessed(guidStructure))
+				else if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_SYSTEM_MUTE_TEXT && !CheckIfProcessed(guidStructure))
 				{
 					ConfigBlockSystemMuteText oldSystemMuteConfigBlock = GetConfigBlock(worldConfigExtraction, guidStructure) as ConfigBlockSystemMuteText;
 					if(oldSystemMuteConfigBlock != null)
@@ -349,7 +341,7 @@ namespace Teltetia.Gui.Config
 				// In the old single-bundle format, every input uses the same bundle and its bundle
 				// channel equals its channel number. For example, input 3 goes out on bundle
 				// channel 3.
-				if(bundleGuidStructure.BlockId.BlockType == ConfigBlockTypes.OutputBundleAssignment)
+				if(bundleGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_BUNDLE)
 				{
 					ConfigBlockBundle bundleConfigBlock = GetConfigBlock(worldConfigExtraction, bundleGuidStructure) as ConfigBlockBundle;
 					if(bundleConfigBlock != null)
@@ -365,7 +357,7 @@ namespace Teltetia.Gui.Config
 						MarkAsProcessed(bundleConfigBlock);
 					}
 				}
-				else if(bundleGuidStructure.BlockId.BlockType == ConfigBlockTypes.VI6)
+				else if(bundleGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_VI6)
 				{
 					// CobraNet output bundles with sub-bundles.
 					ConfigBlockVI6 bundleConfigBlock = GetConfigBlock(worldConfigExtraction, bundleGuidStructure) as ConfigBlockVI6;
@@ -446,7 +438,7 @@ namespace Teltetia.Gui.Config
 
 			foreach (ConfigBlockGUIDStructure chTypeGuidStructure in rootBlock.GUIDs)
 			{
-				if (chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.VI6)
+				if (chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_VI6)
 				{
 					ConfigBlockVI6 vi6ConfigBlock = GetConfigBlock(worldConfigExtraction, chTypeGuidStructure) as ConfigBlockVI6;
 					if (vi6ConfigBlock != null)
@@ -461,7 +453,7 @@ namespace Teltetia.Gui.Config
 						vi6.InputChannels[5].InputChannelType = vi6ConfigBlock.CH6Type;
 					}
 				}
-				else if (chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.LegacyChannelTypeV15)
+				else if (chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_VI6_DEPRECATED)
 				{
 					ConfigBlockVI6Legacy15 vi6ConfigBlock = GetConfigBlock(worldConfigExtraction, chTypeGuidStructure) as ConfigBlockVI6Legacy15;
 					if (vi6ConfigBlock != null)
@@ -474,7 +466,7 @@ namespace Teltetia.Gui.Config
 						vi6.InputChannels[5].InputChannelType = vi6ConfigBlock.CH6Type;
 					}
 				}
-				else if (chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.PhantomPower)
+				else if (chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_MIC_PHANTOM)
 				{
 					ConfigBlockMicPhantomPower microphonePhantomPower = GetConfigBlock(worldConfigExtraction, chTypeGuidStructure) as ConfigBlockMicPhantomPower;
 					if (microphonePhantomPower != null)
@@ -484,7 +476,7 @@ namespace Teltetia.Gui.Config
 						vi6.InputChannels[channel - 1].PhantomPower = microphonePhantomPower.PhantomPower;
 					}
 				}
-				else if (chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.PreambleMap)
+				else if (chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_MAP)
 				{
 					// Preamble map
 					ConfigBlockPreambleMap preambleMapConfigBlock = GetConfigBlock(worldConfigExtraction, chTypeGuidStructure) as ConfigBlockPreambleMap;
@@ -493,7 +485,7 @@ namespace Teltetia.Gui.Config
 						worldConfigExtraction.World.CustomPreambles = preambleMapConfigBlock.WorldUsesCustomPreambles;
 
 						vi6.PreambleMode = preambleMapConfigBlock.PreambleMode;
-						if(preambleMapConfigBlock.PreambleMode == PreambleMode.Universal)
+						if(preambleMapConfigBlock.PreambleMode == PreambleMode.Universe)
 						{
 							ProcessPreambleBlocks(preambleMapConfigBlock, Project.Universe.Preambles);
 						}
@@ -515,7 +507,7 @@ namespace Teltetia.Gui.Config
 						MarkAsProcessed(preambleMapConfigBlock);
 					}
 				}
-				else if(chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.LegacyPreambleMapV15)
+				else if(chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_MAP_DEPRECATED15)
 				{
 					// Preamble map
 					ConfigBlockPreambleMapLegacyV15 legacyPreambleMapConfigBlock = GetConfigBlock(worldConfigExtraction, chTypeGuidStructure) as ConfigBlockPreambleMapLegacyV15;
@@ -524,14 +516,14 @@ namespace Teltetia.Gui.Config
 						foreach(ConfigStructurePreambleLegacyV15 preambleOld in legacyPreambleMapConfigBlock.Preambles)
 						{
 							Preamble preamble = CreatePreambleFromLegacyPreambleConfigStructure(preambleOld);
-							vi6.PreambleMode = PreambleMode.Device;
+							vi6.PreambleMode = PreambleMode.World;
 							vi6.Preambles.Add(preamble);
 						}
 						MarkAsProcessed(legacyPreambleMapConfigBlock);
 					}
 				}
 
-				else if(chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.xS4)
+				else if(chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PX6)
 				{
 					ConfigBlockxS4 page = GetConfigBlock(worldConfigExtraction, chTypeGuidStructure) as ConfigBlockxS4;
 					if(page != null)
@@ -587,7 +579,7 @@ namespace Teltetia.Gui.Config
 			// Output bundles
 			foreach(ConfigBlockGUIDStructure guidStructure in rootBlock.GUIDs)
 			{
-				if(guidStructure.BlockId.BlockType == ConfigBlockTypes.OutputBundleAssignment)
+				if(guidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_BUNDLE)
 				{
 					ConfigBlockBundle bundleConfigBlock = GetConfigBlock(worldConfigExtraction, guidStructure) as ConfigBlockBundle;
 					if(bundleConfigBlock != null)
@@ -626,7 +618,7 @@ namespace Teltetia.Gui.Config
 
 			foreach(ConfigBlockGUIDStructure chTypeGuidStructure in rootBlock.GUIDs)
 			{
-				if(chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.VI8LocalConfig)
+				if(chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_VI8)
 				{
 					ConfigBlockVI8 vi8ConfigBlock = GetConfigBlock(worldConfigExtraction, chTypeGuidStructure) as ConfigBlockVI8;
 					if(vi8ConfigBlock != null)
@@ -640,7 +632,7 @@ namespace Teltetia.Gui.Config
 				}
 				// This is a separate if rather than an else-if. That is harmless, because one
 				// block cannot match both types.
-				if(chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.PageCodeEnable)
+				if(chTypeGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGING_INPUT)
 				{
 					ConfigBlockPagingInput pagingType = GetConfigBlock(worldConfigExtraction, chTypeGuidStructure) as ConfigBlockPagingInput;
 					if(pagingType != null)

@@ -1,25 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Core;
 using Teltetia.Core.Xml;
 using Teltetia.Network.Config;
-using Teltetia.Framework.Interfaces;
-using Teltetia.Gui.Wizards.Export;
-using Teltetia.Network.Data;
-using Teltetia.Core.XmlNotification;
-using Teltetia.Devices.Enumerations;
-using Teltetia.EdgeMax;
 
-using Teltetia.Core.XmlAutoMix;
-using Teltetia.Core.XmlSourceMix;
-using Teltetia.Core.XmlAutomaticMic;
-using Teltetia.Core.XmlTelephoneMixMinusCfg;
 using Config = Teltetia.Network.Config;
-using Teltetia.Resource.ResourceUtility;
-using Teltetia.Core.XmlImportExport;
-using Teltetia.Framework.Utility;
-using Teltetia.BusinessLayer.Utility;
 
 namespace Teltetia.Gui.Config
 {
@@ -60,12 +45,12 @@ namespace Teltetia.Gui.Config
 
             foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.CsVoIP1Card || guid.BlockId.BlockType == ConfigBlockTypes.CsVoIP2Card)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_CARD || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_CARD_LIVE)
                 {
                     ProcessVoIP1CardConfigBlock(worldConfigExtraction, guid, voip1);
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.CsVoIP1Line || guid.BlockId.BlockType == ConfigBlockTypes.CsVoIP2Line1 ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsVoIP2Line2 || guid.BlockId.BlockType == ConfigBlockTypes.CsVoIP2Line3)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_LINE || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_LINE_VOICE ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_LINE_TONES || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOIP1_LINE_CALL)
                 {
                     ProcessVoIP1LineConfigBlock(worldConfigExtraction, guid, voip1);
                 }
@@ -111,7 +96,7 @@ namespace Teltetia.Gui.Config
 
             foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.CsPOTS1Line)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_POTS1_LINE)
                 {
                     ConfigBlockPOTS1Line potsLineBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockPOTS1Line;
                     if (potsLineBlock != null)
@@ -147,7 +132,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.CsPOTS1GeneralLine)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_POTS1_GENERAL_LINE)
                 {
                     ConfigBlockPOTS1GeneralLine potsLineBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockPOTS1GeneralLine;
                     if (potsLineBlock != null)
@@ -192,8 +177,8 @@ namespace Teltetia.Gui.Config
             // We only want AM, AP, and VCs
             foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.CsPreambleControlInput || guid.BlockId.BlockType == ConfigBlockTypes.CsPageControlInput ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsVirtualControlInput)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_INPUT || guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PAGING_INPUT ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VIRTUAL_INPUTS)
                 {
                     ProcessTelcoDeviceVirtualControlInputBlock(worldConfigExtraction, guid, world, device, controlInputBlocks);
                 }
@@ -203,7 +188,7 @@ namespace Teltetia.Gui.Config
             // action links can be resolved whatever order the blocks come in.
             foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
             {
-                if (guid.BlockId.BlockType == ConfigBlockTypes.CsTelcoDevice)
+                if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_TELCO_DEVICE)
                 {
                     ConfigBlockTelcoDevice telcoDeviceBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockTelcoDevice;
                     if (telcoDeviceBlock != null)
@@ -216,20 +201,20 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(telcoDeviceBlock);
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.CsDSPTelcoCompLimiter ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsFixedPointDSPTelcoRoomEQ ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsDSPMicPreGain ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsDSPLevelTrim ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsFixedPointDSPPreambleLevel ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsFixedPointDSPPromptTrim)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM_TESIRA ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FILTER_IIR_SS ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_MICPRE_GAIN ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_LEVELTRIM ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_LEVEL ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_PROMPTTRIM)
                 {
                     ProcessTelcoDeviceLiveControlBlock(worldConfigExtraction, guid, device);
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.CsTelcoDeviceCallActionList ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsTelcoDeviceVoicePromptList ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsPins ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsPreambleMap ||
-                    guid.BlockId.BlockType == ConfigBlockTypes.CsBundle)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CALL_ACTION_LIST ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOICE_PROMPT_LIST ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PINS ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_MAP ||
+                    guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_BUNDLE)
                 {
                     ProcessTelcoDeviceCommonConfigBlock(worldConfigExtraction, guid, device, controlInputBlocks);
                 }
@@ -278,7 +263,7 @@ namespace Teltetia.Gui.Config
                 device.Lines.Add(telcoLine);
             }
 
-            if (guid.BlockId.BlockType == ConfigBlockTypes.CsTelcoDeviceCallActionList)
+            if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CALL_ACTION_LIST)
             {
                 ConfigBlockCallActionList callActionListBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockCallActionList;
                 if (callActionListBlock != null)
@@ -333,7 +318,7 @@ namespace Teltetia.Gui.Config
                     }
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.CsTelcoDeviceVoicePromptList)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_VOICE_PROMPT_LIST)
             {
                 ConfigBlockVoicePromptList voicePromptListBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockVoicePromptList;
                 if (voicePromptListBlock != null)
@@ -354,7 +339,7 @@ namespace Teltetia.Gui.Config
                     }
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.CsPins)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PINS)
             {
                 ConfigBlockPins pinsBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockPins;
                 if (pinsBlock != null)
@@ -367,7 +352,7 @@ namespace Teltetia.Gui.Config
                     return;
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.CsPreambleMap)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_MAP)
             {
                 ConfigBlockPreambleMap preambleMapBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockPreambleMap;
                 if (preambleMapBlock != null)
@@ -385,7 +370,7 @@ namespace Teltetia.Gui.Config
                     // otherwise. Any other mode writes to the line's own list.
                     if (preambleMapBlock.PreambleMode == Teltetia.Devices.PreambleMode.Universe)
                     {
-                        ProcessPreambleBlocks(preambleMapBlock, Universe.Preambles);
+                        ProcessPreambleBlocks(preambleMapBlock, Teltetia.BusinessLayer.Project.Universe.Preambles);
                     }
                     else if (preambleMapBlock.PreambleMode == Teltetia.Devices.PreambleMode.World)
                     {
@@ -395,7 +380,7 @@ namespace Teltetia.Gui.Config
                         }
                         else
                         {
-                            ProcessPreambleBlocks(preambleMapBlock, Universe.Preambles);
+                            ProcessPreambleBlocks(preambleMapBlock, Teltetia.BusinessLayer.Project.Universe.Preambles);
                         }
                     }
                     else // preambles for this line
@@ -404,7 +389,7 @@ namespace Teltetia.Gui.Config
                     }
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.CsBundle)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_BUNDLE)
             {
                 ConfigBlockBundle bundleBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockBundle;
                 if (bundleBlock != null)
@@ -451,7 +436,7 @@ namespace Teltetia.Gui.Config
 
             TelcoLineLiveControl liveControl = telcoLine.LiveControl;
 
-            if (guid.BlockId.BlockType == ConfigBlockTypes.CsDSPTelcoCompLimiter)
+            if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM_TESIRA)
             {
                 ConfigBlockFloatingPointDSPCompressorLimiterTesira dspCompressorLimiterBlock =
                     GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFloatingPointDSPCompressorLimiterTesira;
@@ -467,7 +452,7 @@ namespace Teltetia.Gui.Config
                     liveControl.CompLimitRelease = dspCompressorLimiterBlock.Release;
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.CsFixedPointDSPTelcoRoomEQ)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_FILTER_IIR_SS)
             {
                 ConfigBlockDSPIIRFilter dspRoomEQBlock =
                     GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPIIRFilter;
@@ -491,7 +476,7 @@ namespace Teltetia.Gui.Config
                     }
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.CsDSPMicPreGain)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_MICPRE_GAIN)
             {
                 ConfigBlockDSPMicPreGain micPreGainBlock =
                     GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPMicPreGain;
@@ -503,7 +488,7 @@ namespace Teltetia.Gui.Config
                     liveControl.InputTrimLevel = (float)micPreGainBlock.Gain;
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.CsDSPLevelTrim)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_LEVELTRIM)
             {
                 ConfigBlockDSPLevelTrim dspLevelTrimBlock =
                     GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPLevelTrim;
@@ -513,7 +498,7 @@ namespace Teltetia.Gui.Config
                     liveControl.OutputTrimLevel = (float)dspLevelTrimBlock.Trim;
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.CsFixedPointDSPPreambleLevel)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_PREAMBLE_LEVEL)
             {
                 ConfigBlockFixedPointDSPPreambleLevel preambleLevelBlock =
                     GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockFixedPointDSPPreambleLevel;
@@ -523,7 +508,7 @@ namespace Teltetia.Gui.Config
                     liveControl.PreambleTrimLevel = (float)preambleLevelBlock.Level;
                 }
             }
-            else if (guid.BlockId.BlockType == ConfigBlockTypes.CsFixedPointDSPPromptTrim)
+            else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_DSP_PROMPTTRIM)
             {
                 ConfigBlockDSPPromptTrim dspPromptTrimBlock =
                     GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockDSPPromptTrim;

@@ -6,7 +6,6 @@ using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.Services;
 using Teltetia.Gui.Services;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.BusinessLayer;
 using Teltetia.Framework.Xml;
 using Teltetia.BusinessLayer.Managers;
@@ -249,7 +248,7 @@ namespace Teltetia.Gui.Config
 			    // universe, so nurse-call groups can reference them without growing the project's
 			    // file list.
 			    var compatibleAudioFiles = new List<AudioFile>();
-			    var audioFileStatuses = AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.Sound);
+			    var audioFileStatuses = AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements);
 			    foreach (var audioFileStatus in audioFileStatuses)
 			    {
 			        compatibleAudioFiles.Add(AudioFileService.GetAudioFileWithoutAddingToUniverse(audioFileStatus));
@@ -370,7 +369,7 @@ namespace Teltetia.Gui.Config
 					tts1.Name = tts1ConfigBlock.Name;
 					tts1.Description = tts1ConfigBlock.Description;
 					// Any hardware not flagged as new is treated as the VIP625 model.
-					tts1.Model = tts1ConfigBlock.IsNewHardware ? TTSModel.FlexWire : TTSModel.VIP625;
+					tts1.Model = tts1ConfigBlock.IsNewHardware ? TTSModel.TTS1 : TTSModel.TTS2;
 					// IPAddress.Parse throws on a malformed address; the exception leaves Import
 					// through its catch and rethrow.
 					tts1.PrimaryIPAddress = System.Net.IPAddress.Parse(tts1ConfigBlock.IPAddress);
@@ -442,7 +441,7 @@ namespace Teltetia.Gui.Config
                     case ScheduleEventType.Background:
                         ImportBackgroundEvent(worldConfigExtraction.World, schedulerEntryBlock as BackgroundEventXmlProxy);
                         break;
-                    case ScheduleEventType.LiveAudioInput:
+                    case ScheduleEventType.ControlHandle:
                         ImportControlHandleEvent(worldConfigExtraction.World, schedulerEntryBlock as ControlHandleEventXmlProxy);
                         break;
                     case ScheduleEventType.RecordedAnnouncement:

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 
-using Teltetia.Gui.TTSWrapper;
 using Teltetia.Core;
 using Teltetia.Network;
 using Teltetia.AudioFiles;
@@ -13,8 +12,6 @@ using Teltetia.BusinessLayer.Managers;
 using Teltetia.BusinessLayer;
 using Teltetia.Core.Xml;
 
-using AudiaFiles;
-using Teltetia.BusinessLayer.Utils;
 using Teltetia.TTS.NurseCall;
 
 using Teltetia.Compression;
@@ -407,7 +404,7 @@ namespace Teltetia.Gui.Config
 
                         switch (pagingActivityLogicEvent.PagingActivitySource)
                         {
-                            case PagingActivitySource.LocalChannel:
+                            case PagingActivitySource.AudioOutput:
                                 VO4 vo4 = device as VO4;
                                 if (vo4 != null)
                                 {
@@ -657,14 +654,14 @@ namespace Teltetia.Gui.Config
 
                     // if the Device is an escort unit and the output event type identifies it as a time of day output event
                     // then set the logicEventId to the controlOutput.LogicOutputEventType
-                    if (device.DeviceType == DeviceType.ESCORT)
+                    if (device.DeviceType == DeviceType.GPIO1)
                     {
                         switch (controlOutput.LogicEventType)
                         {
-                            case LogicOutputEventType.EscortSunPreOpen:
-                            case LogicOutputEventType.EscortSunPostOpen:
-                            case LogicOutputEventType.EscortSunPreClose:
-                            case LogicOutputEventType.EscortSunPostClose:
+                            case LogicOutputEventType.BarrierGatewayFault:
+                            case LogicOutputEventType.SystemTrouble:
+                            case LogicOutputEventType.AudioSystemFault:
+                            case LogicOutputEventType.SystemInAlarm:
                                 logicEventId = (uint)controlOutput.LogicEventType;
                                 break;
                         }
@@ -845,7 +842,7 @@ namespace Teltetia.Gui.Config
             // Add paging timeout config block
             foreach (ConfigBlockTimeOut timeoutConfigBlock in pagingDeviceTimeoutConfigBlocks)
             {
-                if (timeoutConfigBlock.TimeoutId == TimeoutTypes.Paging)
+                if (timeoutConfigBlock.TimeoutId == TimeoutTypes.PageDuration)
                 {
                     this.AddToGuidList(guidList, timeoutConfigBlock);
                     break;
@@ -892,7 +889,7 @@ namespace Teltetia.Gui.Config
             // Add paging timeout config block
             foreach (ConfigBlockTimeOut timeoutConfigBlock in pagingDeviceTimeoutConfigBlocks)
             {
-                if (timeoutConfigBlock.TimeoutId == TimeoutTypes.Paging)
+                if (timeoutConfigBlock.TimeoutId == TimeoutTypes.PageDuration)
                 {
                     this.AddToGuidList(guidList, timeoutConfigBlock);
                     break;

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Collections.Generic;
 using System.Linq;
 
-using Collections = Teltetia.Core.Collections;
 using Xml = Teltetia.Core.Xml;
 
 using Teltetia.Core;
@@ -14,19 +13,11 @@ using Teltetia.BusinessLayer.Managers;
 using Teltetia.Gui.Controls;
 using Teltetia.Network;
 using Teltetia.Network.Config;
-using Teltetia.Package;
-using Teltetia.Platform;
-using Teltetia.Res;
-using Teltetia.BubbleHelp;
-using Teltetia.Core.TextEditor;
 
-using Teltetia.Gui.Editors;
 using Teltetia.Gui.Dialogs;
 
 using Teltetia.Network.Protocols;
 using Teltetia.Devices;
-using Teltetia.Core.Utilities;
-using Teltetia.Gui.Utilities;
 using Teltetia.Resource;
 using Teltetia.Win32Controls;
 using System.Security.Cryptography;
@@ -245,7 +236,7 @@ namespace Teltetia.Gui.Config
 
             //These timeouts do not use the configureable values from page limit, Instead
             // the revert to repeat timeout in the paging station device is used.
-            ConfigBlockTimeOut configBlockTimeOutB = new ConfigBlockTimeOut(pagingStation.GetDeviceTypeId(), TimeoutTypes.CriticalFaultRevertToRepeatScreen, (int)pagingStation.RevertToRepeatScreenTimeout, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockTimeOut configBlockTimeOutB = new ConfigBlockTimeOut(pagingStation.GetDeviceTypeId(), TimeoutTypes.RevertToRepeatScreen, (int)pagingStation.RevertToRepeatScreenTimeout, Project.IsTeltetiaReleaseVersion);
             AddWorldConfigBlock(worldCompilation, configBlockTimeOutB);
             AddToGuidList(guidList, configBlockTimeOutB);
 
@@ -254,7 +245,7 @@ namespace Teltetia.Gui.Config
 
             // This block is constructed with DSP features off (false, none) for the station input
             // channel.
-            ConfigBlockDSPFeatureEnable featureEnableConfigBlock = new ConfigBlockDSPFeatureEnable(false, dsp_feature_t.none, pagingStation.DeviceType, pagingStation.Id, pagingStation.InputChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockDSPFeatureEnable featureEnableConfigBlock = new ConfigBlockDSPFeatureEnable(false, dsp_feature_t.DSP_PROXIMITY_COMPENSATION, pagingStation.DeviceType, pagingStation.Id, pagingStation.InputChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
             AddWorldConfigBlock(worldCompilation, featureEnableConfigBlock);
             AddToGuidList(guidList, featureEnableConfigBlock);
 
@@ -331,7 +322,7 @@ namespace Teltetia.Gui.Config
         {
             // The AMX zone-select modes need the zone definition list. Emergency stations get the
             // emergency zone list and all other stations get the normal one.
-            if(pagingStation.AuxPortMode == PagingStationAuxPortModes.AmxZoneSelect || pagingStation.AuxPortMode == PagingStationAuxPortModes.AmxZoneSelectAndPageActivate)
+            if(pagingStation.AuxPortMode == PagingStationAuxPortModes.RemoteControl || pagingStation.AuxPortMode == PagingStationAuxPortModes.RemoteControl)
             {
                 if(pagingStation.IsEmergencyPagingStation)
                 {
@@ -406,7 +397,7 @@ namespace Teltetia.Gui.Config
 
                 if(showPageCode)
                 {
-                    option = PagingStationVAM1PageCodeOptions.ProgrammedButForAssignmentInactive;
+                    option = PagingStationVAM1PageCodeOptions.None;
                 }
             }
 
@@ -549,7 +540,7 @@ namespace Teltetia.Gui.Config
                 AddConfigurationBlocksForPageCode(worldCompilation, guidList, pc);
             }
 
-            if(pageStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonAssignment)
+            if(pageStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
             {
                 // The capacity of 10 is only a starting size. The array length follows the number
                 // of button assignments.
@@ -622,7 +613,7 @@ namespace Teltetia.Gui.Config
                 AddConfigurationBlocksForEmergencyPageCode(worldCompilation, guidList, pageCodeNo);
             }
 
-            if(pageStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonAssignment)
+            if(pageStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
             {
                 List<ushort> pageCodeNos = new List<ushort>(10);
                 for(int index = 0; index < pageStation.ButtonBasedEmergencyPageCodeAssignments.Count; index++)

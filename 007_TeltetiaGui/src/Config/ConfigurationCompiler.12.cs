@@ -6,18 +6,11 @@ using Teltetia.Devices;
 using Teltetia.Devices.DspStructures;
 using Teltetia.Network.Config;
 using Teltetia.Network;
-using Teltetia.Core.Logging;
-using Teltetia.Network.Messages;
-using Teltetia.DeviceCommunication;
-using Teltetia.Serialization;
-using Teltetia.IO.Utilities;
 using Teltetia.BusinessLayer;
-using Teltetia.IO;
 using Teltetia.Framework;
 using Teltetia.Gui.Controls;
 using System.Windows.Forms;
 using Teltetia.Gui.Config;
-using Teltetia.Gui.Config.Forms;
 using Teltetia.Resource;
 
 namespace Teltetia.Gui.Config
@@ -41,7 +34,7 @@ namespace Teltetia.Gui.Config
                     bool shouldIncludeBlock = true;
                     // Emergency device lists count towards the table only on a CD16A; other device
                     // types skip them, so emergency-only peers do not enlarge their tables.
-                    if ((devicelistBlock is ConfigBlockEmergencyDeviceList) && (type != DeviceType.CD16A))
+                    if ((devicelistBlock is ConfigBlockEmergencyDeviceList) && (type != DeviceType.LSI))
                         shouldIncludeBlock = false;
 
                     if (shouldIncludeBlock)
@@ -74,14 +67,14 @@ namespace Teltetia.Gui.Config
             // On a CD9002 or CD9004 that has a line input block, one extra slot is reserved, but
             // only when no CD16A is already in the list. So the count rises by at most one,
             // however many line input blocks exist.
-            if (type == DeviceType.CD9002 || type == DeviceType.CD9004)
+            if (type == DeviceType.VI6 || type == DeviceType.VI8)
             {
-                if (guidList.Find(match => match is ConfigBlockLineIn) != null)
+                if (guidList.Find(match => match is ConfigBlockInputChannel) != null)
                 {
                     bool bFound = false;
                     foreach (DeviceTypeId deviceTypeId in internalDeviceList)
                     {
-                        if (deviceTypeId.DeviceType == DeviceType.CD16A)
+                        if (deviceTypeId.DeviceType == DeviceType.LSI)
                         {
                             bFound = true;
                             break;
@@ -92,7 +85,7 @@ namespace Teltetia.Gui.Config
                 }
             }
 
-            if (type == DeviceType.CD16D)
+            if (type == DeviceType.MS1)
             {
                 // A CD16D always gets two extra entries on top of its counted devices. For
                 // example, three distinct peers give a table size of 5.
@@ -175,7 +168,7 @@ namespace Teltetia.Gui.Config
             // A VFMXXD64 takes its EQ as an IIR filter block, and every other type takes the
             // fixed-point room EQ. Both branches assign roomEQ, so the null check below always
             // passes.
-            if (deviceTypeId == DeviceType.VFMXXD64)
+            if (deviceTypeId == DeviceType.VI8)
             {
                 roomEQ = new ConfigBlockDSPIIRFilter(biquadEqList, deviceTypeId, id, channelId, Project.IsTeltetiaReleaseVersion);
             }

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Teltetia.Interfaces;
-using Teltetia.Analytics;
 using Teltetia.BusinessLayer;
 using Teltetia.Core;
 using Teltetia.Core.Xml;
-using Teltetia.Core.Types;
-using Teltetia.Core.Interfaces;
 using Teltetia.Devices;
-using Teltetia.Gui.Enumerations;
 using Teltetia.Network.Config;
 using Teltetia.Devices.DspStructures;
 
@@ -463,23 +458,23 @@ namespace Teltetia.Gui.Config
             }
 
             //Limiter enable
-            ConfigBlockDSPFeatureEnable relayEnableBlock = new ConfigBlockDSPFeatureEnable(channel.OutputLimiterEnabled, dsp_feature_t.LIMITER, deviceType, deviceId, channel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockDSPFeatureEnable relayEnableBlock = new ConfigBlockDSPFeatureEnable(channel.OutputLimiterEnabled, dsp_feature_t.DSP_OUTPUT_LIMITER, deviceType, deviceId, channel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
             AddWorldConfigBlock(worldCompilation, relayEnableBlock);
             AddToGuidList(guidList, relayEnableBlock);
             if (backupChannel != null)
             {
-                relayEnableBlock = new ConfigBlockDSPFeatureEnable(channel.OutputLimiterEnabled, dsp_feature_t.LIMITER, deviceType, deviceId, backupChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
+                relayEnableBlock = new ConfigBlockDSPFeatureEnable(channel.OutputLimiterEnabled, dsp_feature_t.DSP_OUTPUT_LIMITER, deviceType, deviceId, backupChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
                 AddWorldConfigBlock(worldCompilation, relayEnableBlock);
                 AddToGuidList(guidList, relayEnableBlock);
             }
             if (backupDeviceId != Convert.ToByte(0))
             {
-                relayEnableBlock = new ConfigBlockDSPFeatureEnable(channel.OutputLimiterEnabled, dsp_feature_t.LIMITER, deviceType, backupDeviceId, channel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
+                relayEnableBlock = new ConfigBlockDSPFeatureEnable(channel.OutputLimiterEnabled, dsp_feature_t.DSP_OUTPUT_LIMITER, deviceType, backupDeviceId, channel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
                 AddWorldConfigBlock(worldCompilation, relayEnableBlock);
                 AddToGuidList(backupGUIDList, relayEnableBlock);
                 if (backupChannel != null)
                 {
-                    relayEnableBlock = new ConfigBlockDSPFeatureEnable(channel.OutputLimiterEnabled, dsp_feature_t.LIMITER, deviceType, backupDeviceId, backupChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
+                    relayEnableBlock = new ConfigBlockDSPFeatureEnable(channel.OutputLimiterEnabled, dsp_feature_t.DSP_OUTPUT_LIMITER, deviceType, backupDeviceId, backupChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
                     AddWorldConfigBlock(worldCompilation, relayEnableBlock);
                     AddToGuidList(backupGUIDList, relayEnableBlock);
                 }
@@ -496,7 +491,7 @@ namespace Teltetia.Gui.Config
         {
             // Only this exact device type takes the Tesira variant. Any new device type falls
             // through to the general block.
-            if (deviceType == DeviceType.TesiraDSP_AVB)
+            if (deviceType == DeviceType.VA8150CV)
             {
                 return new ConfigBlockFloatingPointDSPCompressorLimiterTesira(softKnee, enabled, ratio, threshold, attack, release,
                             deviceType, deviceId, channel, Project.IsTeltetiaReleaseVersion);                

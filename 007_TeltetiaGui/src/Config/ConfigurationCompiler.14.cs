@@ -3,39 +3,14 @@ using System.Collections.Generic;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Devices.DspStructures;
-using Teltetia.Gui.Devices.ConfigurationWizard;
-using Teltetia.Gui.Controls.Design.Controls;
-using Teltetia.Core.Managers;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Network.Config;
 using Teltetia.Network.Services;
-using Teltetia.BusinessLayer.PaTypes;
 using Teltetia.Gui.Controls;
-using Teltetia.Gui.Helpers;
-using Teltetia.Gui.Controls.Components;
-using Teltetia.Gui.Diagnostics;
-using Teltetia.Gui.Devices.ClassAudioZoningControlsAndStatus;
-using Teltetia.Gui.Devices.DOC1ControlsAndStatus;
-using Teltetia.Gui.Devices.GPIO1ControlsAndStatus;
-using Teltetia.Gui.Devices.LSI16ControlsAndStatus;
-using Teltetia.Gui.Devices.NetworkedAmplifierProcessorsControlsAndStatus;
-using Teltetia.Gui.Devices.RemoteWorldClientControlsAndStatus;
-using Teltetia.Gui.Devices.RemoteWorldServerControlsAndStatus;
-using Teltetia.Gui.Devices.TelcoControlsAndStatus;
-using Teltetia.Gui.Devices.VI8ControlsAndStatus;
-using Teltetia.Gui.Devices.WS4ControlsAndStatus;
-using Teltetia.Gui.Devices.WS10ControlsAndStatus;
 using Teltetia.Network;
 using System.Linq;
-using Teltetia.NetworkScanning.Managers;
-using Teltetia.NetworkScanning.Services;
 using Teltetia.BusinessLayer;
-using Teltetia.TTS.NET.TtsEngine;
-using Teltetia.NetworkScanning;
-using Teltetia.Gui.Info;
 using Teltetia.Core.Xml;
-using Teltetia.Gui.Controls.Dialogs.HelperDialogs;
-using Teltetia.Gui.Controls.Devices;
 
 namespace Teltetia.Gui.Config
 {
@@ -50,7 +25,7 @@ namespace Teltetia.Gui.Config
                                                       float threshold, float attack, float release,
                                                       DeviceType deviceType, byte deviceId, byte channel)
       {
-         if (deviceType == DeviceType.VI8Tesira)
+         if (deviceType == DeviceType.VI8)
          {
             return new ConfigBlockFloatingPointDSPCompressorLimiterTesira(softKnee, enabled, ratio, threshold,
                                                                           attack, release, deviceType, deviceId, channel,
@@ -263,8 +238,8 @@ namespace Teltetia.Gui.Config
             {
                // In an amp audio-out aux mode, a WS4 counts as an emergency device whatever its
                // page code assignments are.
-               if (paSubDevice.AuxPortMode.Equals(PagingStationAuxPortModes.AmpUnbalancedAudioOut) ||
-                   paSubDevice.AuxPortMode.Equals(PagingStationAuxPortModes.DcOutPlusAmpAudioOut))
+               if (paSubDevice.AuxPortMode.Equals(PagingStationAuxPortModes.AuxiliaryMicrophone) ||
+                   paSubDevice.AuxPortMode.Equals(PagingStationAuxPortModes.AuxiliaryMicrophone))
                {
                   if (!world.EmergencySystemConfiguration.IsDeviceAssignedToLSI16(paSubDevice, lsi))
                      continue;
@@ -296,8 +271,8 @@ namespace Teltetia.Gui.Config
             {
                // Unlike the WS4 check, a WS10 outside amp audio-out mode passes with any emergency
                // page code entry, even one whose code is null.
-               if (!(paSubDevice.AuxPortMode.Equals(PagingStationAuxPortModes.AmpUnbalancedAudioOut)) &&
-                   !(paSubDevice.AuxPortMode.Equals(PagingStationAuxPortModes.DcOutPlusAmpAudioOut)) &&
+               if (!(paSubDevice.AuxPortMode.Equals(PagingStationAuxPortModes.AuxiliaryMicrophone)) &&
+                   !(paSubDevice.AuxPortMode.Equals(PagingStationAuxPortModes.AuxiliaryMicrophone)) &&
                    (paSubDevice.EmergencyPageCodes.Count <= 0))
                   continue;
 

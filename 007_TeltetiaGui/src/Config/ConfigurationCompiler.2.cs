@@ -29,7 +29,7 @@ namespace Teltetia.Gui.Config
             switch (networkedAmplifierProcessor.DeviceType)
             {
                 /// XAV2
-                case DeviceType.XAV2:
+                case DeviceType.VA2060:
                     {
                         bundles = new ushort[1];
 
@@ -40,7 +40,7 @@ namespace Teltetia.Gui.Config
 
 
                 /// XAV4
-                case DeviceType.XAV4:
+                case DeviceType.VA4030:
                     {
                         bundles = new ushort[2];
 
@@ -52,7 +52,7 @@ namespace Teltetia.Gui.Config
 
 
                 /// XAV 8
-                case DeviceType.XAV8:
+                case DeviceType.VA8600:
                     {
                         bundles = new ushort[4];
 
@@ -66,7 +66,7 @@ namespace Teltetia.Gui.Config
 
 
                 /// X16PA
-                case DeviceType.X16PA:
+                case DeviceType.VA8150CV:
                     {
                         bundles = new ushort[4];
 
@@ -80,7 +80,7 @@ namespace Teltetia.Gui.Config
 
 
                 /// X16PAD
-                case DeviceType.X16PAD:
+                case DeviceType.VA4300CV:
                     {
                         // The array holds four slots but only indexes 0 and 1 are filled, so slots
                         // 2 and 3 stay 0. A program source whose channel maps to index 2 or 3 gets
@@ -355,7 +355,7 @@ namespace Teltetia.Gui.Config
                         // the pause in seconds. The ushort cast cuts off any length above 65535.
                         if (emergencyMessageAudioFile.PauseDurationInSeconds > 0)
                         {
-                            audioFileId = ConfigBlockAudioFile.CreateIdForAudioFile(AudioFileTypes.Silence, (ushort) emergencyMessageAudioFile.PauseDurationInSeconds);
+                            audioFileId = ConfigBlockAudioFile.CreateIdForAudioFile(AudioFileTypes.Pause, (ushort) emergencyMessageAudioFile.PauseDurationInSeconds);
                         }
                         else
                         {

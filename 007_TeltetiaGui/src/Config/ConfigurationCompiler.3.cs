@@ -8,7 +8,6 @@ using Teltetia.Network.Protocols;
 using Teltetia.Gui.AudioFiles;
 using Teltetia.Framework;
 using Teltetia.Gui.Services;
-using Teltetia.Core.Config;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
 
@@ -134,7 +133,7 @@ namespace Teltetia.Gui.Config
                 ushort duration = 0;
                 if (pageCode.IsRecordedAnnouncement)
                 {
-                    pageType = PageTypes.Recorded;
+                    pageType = PageTypes.Playback;
                     float recordedAnnouncementDuration = 0;
                     foreach (PageCodeAudioFile pcaf in pageCode.PageCodeAudioFiles)
                     {
@@ -150,19 +149,19 @@ namespace Teltetia.Gui.Config
                     // wraps for totals above 65535 seconds.
                     duration = (ushort)Math.Ceiling(recordedAnnouncementDuration);
                 }
-                else if (pageCode.LivePageLengthType == LivePageLengthType.MaximumLength)
+                else if (pageCode.LivePageLengthType == LivePageLengthType.Universe)
                 {
                     // Maximum length is sent as duration 0, and the page type alone sets how it
                     // behaves.
                     duration = 0;
-                    pageType = (pageCode.DelayedRelease) ? PageTypes.LiveDelayed : PageTypes.Live;
+                    pageType = (pageCode.DelayedRelease) ? PageTypes.Delayed : PageTypes.Live;
                 }
-                else if (pageCode.LivePageLengthType == LivePageLengthType.UntilReleased)
+                else if (pageCode.LivePageLengthType == LivePageLengthType.Infinite)
                 {
                     duration = 0;
-                    pageType = PageTypes.LiveUntilReleased;
+                    pageType = PageTypes.Perpetual;
                 }
-                else if (pageCode.LivePageLengthType == LivePageLengthType.CustomLength)
+                else if (pageCode.LivePageLengthType == LivePageLengthType.Custom)
                 {
                     // The custom length goes into a ushort, so a value outside 0 to 65535 wraps
                     // rather than failing here.
@@ -175,7 +174,7 @@ namespace Teltetia.Gui.Config
                     }
                     else
                     {
-                        pageType = (pageCode.DelayedRelease) ? PageTypes.LiveDelayed : PageTypes.Live;
+                        pageType = (pageCode.DelayedRelease) ? PageTypes.Delayed : PageTypes.Live;
                     }
 
                 }
@@ -242,17 +241,17 @@ namespace Teltetia.Gui.Config
                 // UntilReleased changes the type.
                 PageTypes pageType = PageTypes.Live;
                 ushort duration = 0;
-                if (emergencyPageCode.EmergencyPageLengthType == LivePageLengthType.MaximumLength)
+                if (emergencyPageCode.EmergencyPageLengthType == LivePageLengthType.Universe)
                 {
                     duration = 0;
                     pageType = PageTypes.Live;
                 }
-                else if (emergencyPageCode.EmergencyPageLengthType == LivePageLengthType.UntilReleased)
+                else if (emergencyPageCode.EmergencyPageLengthType == LivePageLengthType.Infinite)
                 {
                     duration = 0;
-                    pageType = PageTypes.LiveUntilReleased;
+                    pageType = PageTypes.Perpetual;
                 }
-                else if (emergencyPageCode.EmergencyPageLengthType == LivePageLengthType.CustomLength)
+                else if (emergencyPageCode.EmergencyPageLengthType == LivePageLengthType.Custom)
                 {
                     duration = (ushort)emergencyPageCode.CustomPageLength;
                     pageType = PageTypes.Live;

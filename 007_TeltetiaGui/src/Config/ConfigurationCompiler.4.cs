@@ -106,7 +106,7 @@ namespace Teltetia.Gui.Config
                         bool foundZone = false;
 
                         // WS4 can mute zones when placed in emergency mode
-                        if (ws4.AuxPortMode == PagingStationAuxPortModes.StandaloneMuteZonesForEmergency || ws4.AuxPortMode == PagingStationAuxPortModes.NetworkedMuteZonesForEmergency)
+                        if (ws4.AuxPortMode == PagingStationAuxPortModes.SecurityAccess || ws4.AuxPortMode == PagingStationAuxPortModes.SecurityAccess)
                         {
                             // In either mute mode, the station counts for every emergency zone,
                             // whatever its page codes are.
@@ -161,7 +161,7 @@ namespace Teltetia.Gui.Config
                         // This follows the same rules as the station type above. An aux port mute
                         // mode counts for every emergency zone.
                         bool foundZone = false;
-                        if (ws10.AuxPortMode == PagingStationAuxPortModes.StandaloneMuteZonesForEmergency || ws10.AuxPortMode == PagingStationAuxPortModes.NetworkedMuteZonesForEmergency)
+                        if (ws10.AuxPortMode == PagingStationAuxPortModes.SecurityAccess || ws10.AuxPortMode == PagingStationAuxPortModes.SecurityAccess)
                         {
                             foundZone = true;
                         }
@@ -590,7 +590,7 @@ namespace Teltetia.Gui.Config
 
                     // Only emergency page inputs add page code blocks and fill an entry in the
                     // array.
-                    if (vi6Input.InputChannelType == InputChannelType.EmergencyPage)
+                    if (vi6Input.InputChannelType == InputChannelType.Paging)
                     {
                         // Create the page code config blocks for the ConfigID input channel.
                         AddConfigurationBlocksForPageCode(worldCompilation, deviceConfigBlockBaseList, vi6Input.PageCode);
@@ -626,7 +626,7 @@ namespace Teltetia.Gui.Config
                 {
                     foreach (ConfigBlockTimeOut ct in pagingDeviceTimeoutConfigBlocks)
                     {
-                        if (ct.TimeoutId == TimeoutTypes.BGMpaging)
+                        if (ct.TimeoutId == TimeoutTypes.PlaybackDuration)
                         {
                             AddToGuidList(deviceConfigBlockBaseList, ct);
                             break;

@@ -2,20 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Teltetia.Core;
-using Teltetia.Core.Extensions;
 using Teltetia.Devices;
-using Teltetia.Framework.EventArgsEx;
-using Teltetia.Framework.ExceptionsEx;
-using Teltetia.Gui.Controls.Internal;
-using Teltetia.Gui.Controls.Localization;
 using Teltetia.Network.Config;
-using Teltetia.Network.Messages;
-using Teltetia.Network.Transport.Config;
 using Teltetia.Resource;
 using Teltetia.RIFF;
 using Teltetia.BusinessLayer;
-using Teltetia.BusinessLayer.Files.AudioData;
-using Teltetia.BusinessLayer.JSON.AudioNotes;
 using Teltetia.BusinessLayer.Managers;
 
 namespace Teltetia.Gui.Config
@@ -310,11 +301,11 @@ namespace Teltetia.Gui.Config
             CreateControlInputBlocksForTelcoDevice(worldCompilation, guidList, controlInputBlocks, device, device.ControlInputs);
 
             // A telco device joins the emergency system if any of its control inputs uses the
-            // Midnight event type. Call actions on enabled lines can also set this flag, through
+            // EmergencyPageCode event type. Call actions on enabled lines can also set this flag, through
             // the ref parameter below.
             foreach (DeviceControlInput controlInput in device.ControlInputs)
             {
-                if (controlInput.LogicEventType == LogicInputEventType.Midnight)
+                if (controlInput.LogicEventType == LogicInputEventType.EmergencyPageCode)
                 {
                     isDeviceConfiguredForEmergencySystem = true;
                     break;
@@ -325,7 +316,7 @@ namespace Teltetia.Gui.Config
 
             foreach (TelcoLine line in device.Lines)
             {
-                // Passed by ref, so an enabled line with a Midnight-triggered call action can
+                // Passed by ref, so an enabled line with a EmergencyPageCode-triggered call action can
                 // switch the device into the emergency system. This only sets the flag to true and
                 // never clears it.
                 CreateTelcoLineCallActionListConfigBlock(device, line, controlInputBlocks, worldCompilation, guidList, ref isDeviceConfiguredForEmergencySystem);
@@ -661,7 +652,7 @@ namespace Teltetia.Gui.Config
                     }
 
                     // Was this telco device flagged as a participant in the emergency system ?
-                    if (line.Enabled && (callAction.ControlInput.LogicEventType == LogicInputEventType.Midnight))
+                    if (line.Enabled && (callAction.ControlInput.LogicEventType == LogicInputEventType.EmergencyPageCode))
                     {
                         isPartOfEmergencySystem = true;
                     }

@@ -5,14 +5,9 @@ using Teltetia.BusinessLayer.Managers;
 using Teltetia.Compression;
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.Framework.Communication;
 using Teltetia.Network.Config;
-using Teltetia.Resources;
 using Teltetia.TTS.VoicePackage;
-using Teltetia.Utils.Encoding;
-using Teltetia.Utils.Network;
 using Teltetia.Framework;
-using Teltetia.Core.Helpers;
 
 
 namespace Teltetia.Gui.Config
@@ -261,7 +256,7 @@ namespace Teltetia.Gui.Config
                 // The threshold bit is set for every logic level except InternalTtlLevelElse5V.
                 // Switch-to-ground and infrared inputs therefore set this bit as well as their own
                 // masks.
-                if (digitalControlInput.LogicLevel != DigitalControlInputThresholdLevels.InternalTtlLevelElse5V)
+                if (digitalControlInput.LogicLevel != DigitalControlInputThresholdLevels.TTL)
                 {
                     // Each input owns one bit, numbered by its position in the list. For example,
                     // input 3 gives 0x0008. The masks are UInt16, so only the first 16 inputs can
@@ -270,7 +265,7 @@ namespace Teltetia.Gui.Config
                     thresholdLevelMask |= (UInt16) ((UInt16) 1 << inputIndex);
                 }
 
-                if (digitalControlInput.LogicLevel == DigitalControlInputThresholdLevels.InternalSwitchToGnd)
+                if (digitalControlInput.LogicLevel == DigitalControlInputThresholdLevels.ContactClosure)
                 {
                     // This mask goes only to the contact closure block. It is not passed to the
                     // VI8 or IM16 inputs block.
@@ -278,7 +273,7 @@ namespace Teltetia.Gui.Config
                 }
 
                 // if IR selected, set infrared / ambient light bit
-                if (digitalControlInput.LogicLevel == DigitalControlInputThresholdLevels.InfraredInputTtlLevelElse4_3Volts)
+                if (digitalControlInput.LogicLevel == DigitalControlInputThresholdLevels.TTL)
                 {
                     infraredThresholdLevelMask |= (UInt16) ((UInt16) 1 << inputIndex);
                 }
@@ -295,11 +290,11 @@ namespace Teltetia.Gui.Config
                         EmergencyFaultLogicEvent faultLogicEvent = digitalControlInput.LogicEvent as EmergencyFaultLogicEvent;
                         // LogicEvent must be an EmergencyFaultLogicEvent for this type. The "as"
                         // cast gives null otherwise, and reading FaultType then throws.
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEventFault, (byte) faultLogicEvent.FaultType, EmergencyZoneStates.EmptyMessage);
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.Fault, (byte) faultLogicEvent.FaultType, EmergencyZoneStates.Off);
                         // Only emergency inputs set the always-active bit, and only for ActiveHigh
                         // or ActiveHighAlways. Low-active emergency inputs leave it clear. The
                         // non-emergency event types never touch this mask.
-                        if (digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ActiveHigh || digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ActiveHighAlways)
+                        if (digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.High || digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ToggleHigh)
                         {
                             alwaysActiveLogicMask |= (UInt16) ((UInt16) 1 << inputIndex);
                         }
@@ -308,7 +303,7 @@ namespace Teltetia.Gui.Config
 
                         break;
 
-                    case LogicInputEventType.EmergencyZone:
+                    case LogicInputEventType.EmergencyZoneAlarm:
 
                         //
                         // Emergency Zone Alarm input
@@ -316,7 +311,7 @@ namespace Teltetia.Gui.Config
 
                         EmergencyZoneAlarmLogicEvent zoneAlarmLogicEvent = digitalControlInput.LogicEvent as EmergencyZoneAlarmLogicEvent;
 
-                        EmergencyZoneStates messageId = EmergencyZoneStates.EmptyMessage;
+                        EmergencyZoneStates messageId = EmergencyZoneStates.Off;
                         // A mute message has no config block of its own, so it maps straight to
                         // EmergencyZoneStates.Mute.
                         if (zoneAlarmLogicEvent.EmergencyMessage.IsMuteMessage)
@@ -334,8 +329,8 @@ namespace Teltetia.Gui.Config
                         // The zone byte is the emergency zone Id offset by the world's MaxZoneId.
                         // For example, Id 3 with MaxZoneId 100 gives 103. The outer byte cast
                         // wraps any sum above 255.
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEventZone, (byte) ((byte) zoneAlarmLogicEvent.EmergencyZone.Id + worldCompilation.World.MaxZoneId), messageId);
-                        if (digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ActiveHigh || digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ActiveHighAlways)
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneAlarm, (byte) ((byte) zoneAlarmLogicEvent.EmergencyZone.Id + worldCompilation.World.MaxZoneId), messageId);
+                        if (digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.High || digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ToggleHigh)
                         {
                             alwaysActiveLogicMask |= (UInt16) ((UInt16) 1 << inputIndex);
                         }
@@ -348,8 +343,8 @@ namespace Teltetia.Gui.Config
                         // Emergency Zone Acknowledge / Reset input
                         //
                         EmergencyZoneResetLogicEvent zoneResetLogicEvent = digitalControlInput.LogicEvent as EmergencyZoneResetLogicEvent;
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEventAcknowledge, (byte) ((byte) zoneResetLogicEvent.EmergencyZone.Id + worldCompilation.World.MaxZoneId), EmergencyZoneStates.EmptyMessage);
-                        if (digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ActiveHigh || digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ActiveHighAlways)
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, (byte) ((byte) zoneResetLogicEvent.EmergencyZone.Id + worldCompilation.World.MaxZoneId), EmergencyZoneStates.Off);
+                        if (digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.High || digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ToggleHigh)
                         {
                             alwaysActiveLogicMask |= (UInt16) ((UInt16) 1 << inputIndex);
                         }
@@ -363,7 +358,7 @@ namespace Teltetia.Gui.Config
                         //
                         // Control Handle input
                         //
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEvtThresholdOff, 0, EmergencyZoneStates.EmptyMessage);
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, 0, EmergencyZoneStates.Off);
 
                         ControlHandleLogicEvent controlHandleLogicEvent = digitalControlInput.LogicEvent as ControlHandleLogicEvent;
                         // Without a control handle no blocks are built, and the control input
@@ -380,7 +375,7 @@ namespace Teltetia.Gui.Config
                         //
                         // Page Code input
                         //
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEvtThresholdOff, 0, EmergencyZoneStates.EmptyMessage);
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, 0, EmergencyZoneStates.Off);
                         PageCodeLogicEvent pageCodeLogicEvent = digitalControlInput.LogicEvent as PageCodeLogicEvent;
 
                         // Same rule as the control handle: no page code means no blocks and
@@ -397,7 +392,7 @@ namespace Teltetia.Gui.Config
                         //
                         // Zone State input
                         //
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEvtThresholdOff, 0, EmergencyZoneStates.EmptyMessage);
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, 0, EmergencyZoneStates.Off);
                         ZoneStateLogicEvent zoneStateLogicEvent = digitalControlInput.LogicEvent as ZoneStateLogicEvent;
                         // Zone state inputs may add entries to localZoneInfo. The caller uses that
                         // list later to decide on a zone definition block.
@@ -415,7 +410,7 @@ namespace Teltetia.Gui.Config
                         //
                         // User Input
                         //
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEvtThresholdOff, 0, EmergencyZoneStates.EmptyMessage);
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, 0, EmergencyZoneStates.Off);
                         UserInputLogicEvent userInputLogicEvent = digitalControlInput.LogicEvent as UserInputLogicEvent;
                         selectorConfigBlockId = CreateConfigurationBlocksForAUserInputControlInputEvent(worldCompilation, guidList, device, digitalControlInput.ChannelNumber, userInputLogicEvent);
 
@@ -425,36 +420,36 @@ namespace Teltetia.Gui.Config
                         //
                         // None input
                         //
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEvtThresholdOff, 0, EmergencyZoneStates.EmptyMessage);
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, 0, EmergencyZoneStates.Off);
                         break;
-                    case LogicInputEventType.PagingButton:
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEvtThresholdOff, 0, EmergencyZoneStates.EmptyMessage);
+                    case LogicInputEventType.CancelRepeatingPage:
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, 0, EmergencyZoneStates.Off);
                         // The paging button only refers to the paging input block id for this
                         // device and channel. That block is not created here.
                         selectorConfigBlockId = ConfigBlockPagingInput.GetSpecificIdForDeviceAndChannel(device.DeviceType, device.Id, digitalControlInput.ChannelNumber);
                         break;
-                    case LogicInputEventType.EmergencyAudio:
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.EmergencyEvtThresholdOff, 0, EmergencyZoneStates.EmptyMessage);
+                    case LogicInputEventType.EmergencyPageCode:
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, 0, EmergencyZoneStates.Off);
                         break;
                 }
 
 
                 // Active Logic for SW or SI
-                ControlInputModes activeLogic = ControlInputModes.IgnoreInput;
+                ControlInputModes activeLogic = ControlInputModes.ADC;
                 // Any active state not listed here leaves the input as IgnoreInput.
                 switch (digitalControlInput.ActiveState)
                 {
-                    case DigitalControlInputActiveLogicStates.ActiveHigh:
-                        activeLogic = ControlInputModes.ActiveHighEdgeTriggered;
+                    case DigitalControlInputActiveLogicStates.High:
+                        activeLogic = ControlInputModes.ModeUpActiveHigh;
                         break;
-                    case DigitalControlInputActiveLogicStates.ActiveLow:
-                        activeLogic = ControlInputModes.ActiveLowEdgeTriggered;
+                    case DigitalControlInputActiveLogicStates.Low:
+                        activeLogic = ControlInputModes.ModeUpActiveLow;
                         break;
-                    case DigitalControlInputActiveLogicStates.ActiveHighAlways:
-                        activeLogic = ControlInputModes.ActiveHighAlways;
+                    case DigitalControlInputActiveLogicStates.ToggleHigh:
+                        activeLogic = ControlInputModes.BistableActiveHigh;
                         break;
-                    case DigitalControlInputActiveLogicStates.ActiveLowAlways:
-                        activeLogic = ControlInputModes.ActiveLowAlways;
+                    case DigitalControlInputActiveLogicStates.ToggleLow:
+                        activeLogic = ControlInputModes.BistableActiveLow;
                         break;
                 }
 
@@ -499,7 +494,7 @@ namespace Teltetia.Gui.Config
 
             // VI8 devices get their own inputs block. Every other device type gets the IM16
             // layout, which takes the same masks and per-input array.
-            if (device.DeviceType == DeviceType.Vi8)
+            if (device.DeviceType == DeviceType.VI8)
             {
                 ConfigBlockVI8Inputs configBlockVI8Inputs = new ConfigBlockVI8Inputs(
                 device.DeviceType,
@@ -566,8 +561,8 @@ namespace Teltetia.Gui.Config
                 {
                     switch (controlOutput.LogicEventType)
                     {
-                        case LogicOutputEventType.EmergencyZoneResetGenerated:
-                        case LogicOutputEventType.EmergencyZoneAlarmGenerated:
+                        case LogicOutputEventType.AudioSystemFault:
+                        case LogicOutputEventType.SystemInAlarm:
                             emergencyDevice = true;
                             break;
                     }
@@ -637,7 +632,7 @@ namespace Teltetia.Gui.Config
                 // the ContactClosureOutput device type and its own Id.
                 ConfigBlock60849 configBlock60849 = new ConfigBlock60849(
                     emergencyDevice,
-                    DeviceType.ContactClosureOutput,
+                    DeviceType.GPIO1,
                     gpio1.Id,
                     assignedLSIId,
                     gpio1.World.MaxZoneId,
@@ -670,20 +665,20 @@ namespace Teltetia.Gui.Config
 
                 // Add general system configurations
                 AddSystemPasswordBlock(compilationLsiConfigBlock);
-                AddDescriptionBlock(worldCompilation, gpio1, DeviceType.ContactClosureOutput, compilationLsiConfigBlock);
+                AddDescriptionBlock(worldCompilation, gpio1, DeviceType.GPIO1, compilationLsiConfigBlock);
                 AddGeneralTimeoutBlocks(compilationLsiConfigBlock);
                 AddEmergencyPagingPriorityThresholdBlock(compilationLsiConfigBlock);
 
                 // The table size block is added after the other blocks have been collected into
                 // the list.
-                GenerateDeviceTableSizeConfigBlock(worldCompilation, DeviceType.ContactClosureOutput, gpio1.Id, compilationLsiConfigBlock);
+                GenerateDeviceTableSizeConfigBlock(worldCompilation, DeviceType.GPIO1, gpio1.Id, compilationLsiConfigBlock);
 
                 // The root wraps every block gathered for this GPIO1. Any block added to
                 // compilationLsiConfigBlock after this point is not part of it.
                 ConfigBlockRoot configBlockRoot = new ConfigBlockRoot(
                     configId,
                     gpio1.Name,
-                    DeviceType.ContactClosureOutput,
+                    DeviceType.GPIO1,
                     gpio1.Id,
                     compilationLsiConfigBlock,
                     Project.IsTeltetiaReleaseVersion);

@@ -24,7 +24,7 @@ namespace Teltetia.Gui.Config
 
                 List<ConfigBlockBase> lsiConfigBlockList = new List<ConfigBlockBase>();
 
-                this.AddDescriptionBlock(worldCompilation, lsi, DeviceType.LSI16, lsiConfigBlockList);
+                this.AddDescriptionBlock(worldCompilation, lsi, DeviceType.LSI, lsiConfigBlockList);
 
                 // get the LSI16 master
                 LSI lsi16Master = LSI16Manager.GetMaster(worldCompilation.World);
@@ -38,7 +38,7 @@ namespace Teltetia.Gui.Config
                 // LSI16 Master ID
                 ConfigBlock60849 configBlockMasterLSI16Id = new ConfigBlock60849(
                     true,
-                    DeviceType.LSI16,
+                    DeviceType.LSI,
                     lsi.Id,
                     lsi16MasterId,
                     lsi.World.MaxZoneId,
@@ -50,7 +50,7 @@ namespace Teltetia.Gui.Config
 
                 // LSI16 Static IP address
                 ConfigBlockIPAddress configBlockLSI16IPAddress = new ConfigBlockIPAddress(
-                    DeviceType.LSI16,
+                    DeviceType.LSI,
                     lsi.Id,
                     lsi.IpAddress,
                     lsi.SubnetMask,
@@ -69,23 +69,23 @@ namespace Teltetia.Gui.Config
                 lsiInputConfigArray[0] = new ConfigStructureLSIInputConfig(
                      null,
                      null,
-                     LSIInputs.ClearEmergencyFault,
-                     EmergencyFaultTypes.EmergencyFault);
+                     LSIInputs.Fault,
+                     EmergencyFaultTypes.TransmissionPath);
                 lsiInputConfigArray[1] = new ConfigStructureLSIInputConfig(
                      null,
                      null,
-                     LSIInputs.ClearEmergencyFault,
-                     EmergencyFaultTypes.SystemFault);
+                     LSIInputs.Fault,
+                     EmergencyFaultTypes.PSUFault);
                 lsiInputConfigArray[2] = new ConfigStructureLSIInputConfig(
                      null,
                      null,
-                     LSIInputs.ClearAlarms,
-                     EmergencyFaultTypes.EmergencyFault);
+                     LSIInputs.ZoneReset,
+                     EmergencyFaultTypes.TransmissionPath);
                 lsiInputConfigArray[3] = new ConfigStructureLSIInputConfig(
                      null,
                      null,
-                     LSIInputs.ClearFaults,
-                     EmergencyFaultTypes.EmergencyFault);
+                     LSIInputs.ResetAll,
+                     EmergencyFaultTypes.TransmissionPath);
                 // Only the first four connection emergency zone inputs are read, and they fill
                 // slots 4 to 7 after the four fixed inputs; a list shorter than four throws.
                 for (int index = 0; index < 4; index++)
@@ -111,7 +111,7 @@ namespace Teltetia.Gui.Config
                         lsiInputConfigArray[index + 4] = new ConfigStructureLSIInputConfig(
                             lsi.EmergencyZoneInputs[index].Name,
                             lsi.EmergencyZoneInputs[index].Description,
-                            LSIInputs.EmergencyPage,
+                            LSIInputs.ZoneAlarm,
                             (byte)(lsi.EmergencyZoneInputs[index].EmergencyZone.Id + worldCompilation.World.MaxZoneId),
                             (EmergencyZoneStates)emergencyZoneMessageID);
                     }
@@ -120,8 +120,8 @@ namespace Teltetia.Gui.Config
                         lsiInputConfigArray[index + 4] = new ConfigStructureLSIInputConfig(
                             lsi.EmergencyZoneInputs[index].Name,
                             lsi.EmergencyZoneInputs[index].Description,
-                            LSIInputs.Disabled,
-                            EmergencyFaultTypes.EmergencyFault);
+                            LSIInputs.Unused,
+                            EmergencyFaultTypes.TransmissionPath);
                     }
                 }
 
@@ -148,37 +148,37 @@ namespace Teltetia.Gui.Config
                         if (lsi.IsAnEVariant && im16 != null)
                         {
                             // fill the bit arrays.
-                            if (im16.Inputs[index].LogicLevel != DigitalControlInputThresholdLevels.Logic0)
+                            if (im16.Inputs[index].LogicLevel != DigitalControlInputThresholdLevels.TTL)
                             {
                                 // Bit n stands for IM16 input n; with 16 inputs every bit of the
                                 // ushort is used, for example input 15 sets 0x8000.
                                 logicInputsActiveStateBitArray |= (ushort)(1 << index);
                             }
-                            if (im16.Inputs[index].LogicLevel == DigitalControlInputThresholdLevels.DCDoNotMonitor)
+                            if (im16.Inputs[index].LogicLevel == DigitalControlInputThresholdLevels.HighRange)
                             {
                                 doNotMonitorBitArray |= (ushort)(1 << index);
                             }
                             // A disabled input never sets its priority bit, even when it is active
                             // low.
-                            if (im16.Inputs[index].Function != LSIInputFunctions.Disabled && im16.Inputs[index].ActiveState == LSIInputActiveLogicStates.ActiveLow)
+                            if (im16.Inputs[index].Function != LSIInputFunctions.Disabled && im16.Inputs[index].ActiveState == LSIInputActiveLogicStates.Low)
                             {
                                 priorityMessageBitArray |= (ushort)(1 << index);
                             }
-                            if (im16.Inputs[index].LogicLevel == DigitalControlInputThresholdLevels.DigitalInput)
+                            if (im16.Inputs[index].LogicLevel == DigitalControlInputThresholdLevels.TTL)
                             {
                                 digitalInputBitArray |= (ushort)(1 << index);
                             }
 
                             switch (im16.Inputs[index].Function)
                             {
-                                case LSIInputFunctions.ContactClosureAsFault:
+                                case LSIInputFunctions.Fault:
                                     lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                         im16.Inputs[index].Name,
                                         im16.Inputs[index].Description,
-                                        LSIInputs.ClearEmergencyFault,
+                                        LSIInputs.Fault,
                                         im16.Inputs[index].Type);
                                     break;
-                                case LSIInputFunctions.EmergencyZoneAlarm:
+                                case LSIInputFunctions.Alarm:
                                     byte emergencyZoneMessageID;
                                     if (im16.Inputs[index].EmergencyMessage.IsMuteMessage)
                                     {
@@ -191,31 +191,31 @@ namespace Teltetia.Gui.Config
                                     lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                         im16.Inputs[index].Name,
                                         im16.Inputs[index].Description,
-                                        LSIInputs.EmergencyPage,
+                                        LSIInputs.ZoneAlarm,
                                         (byte)(im16.Inputs[index].EmergencyZone.Id + worldCompilation.World.MaxZoneId),
                                         (EmergencyZoneStates)emergencyZoneMessageID);
                                     break;
-                                case LSIInputFunctions.ResetEmergencyZone:
+                                case LSIInputFunctions.Reset:
                                     lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                         im16.Inputs[index].Name,
                                         im16.Inputs[index].Description,
-                                        LSIInputs.ClearEmergencyZone,
+                                        LSIInputs.ZoneReset,
                                         (byte)(im16.Inputs[index].EmergencyZone.Id + worldCompilation.World.MaxZoneId),
                                         (EmergencyZoneStates)0);
                                     break;
-                                case LSIInputFunctions.ClearSystemWideFaults:
+                                case LSIInputFunctions.SilenceAll:
                                     lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                         im16.Inputs[index].Name,
                                         im16.Inputs[index].Description,
-                                        im16.Inputs[index].AllSystemEmergencyZones && lsi.IsMaster ? LSIInputs.ClearAllFaults : LSIInputs.ClearFaults,
+                                        im16.Inputs[index].AllSystemEmergencyZones && lsi.IsMaster ? LSIInputs.ResetAllSystem : LSIInputs.ResetAll,
                                         (byte)0,
                                         (EmergencyZoneStates)0);
                                     break;
-                                case LSIInputFunctions.ClearSystemWideAlarms:
+                                case LSIInputFunctions.ResetAll:
                                     lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                         im16.Inputs[index].Name,
                                         im16.Inputs[index].Description,
-                                        im16.Inputs[index].AllSystemEmergencyZones && lsi.IsMaster ? LSIInputs.ClearAllAlarms : LSIInputs.ClearAlarms,
+                                        im16.Inputs[index].AllSystemEmergencyZones && lsi.IsMaster ? LSIInputs.ResetAll : LSIInputs.ZoneReset,
                                         (byte)0,
                                         (EmergencyZoneStates)0);
                                     break;
@@ -223,7 +223,7 @@ namespace Teltetia.Gui.Config
                                     lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                         im16.Inputs[index].Name,
                                         im16.Inputs[index].Description,
-                                        LSIInputs.Disabled,
+                                        LSIInputs.Unused,
                                         (byte)0,
                                         (EmergencyZoneStates)0);
                                     break;
@@ -234,7 +234,7 @@ namespace Teltetia.Gui.Config
                             lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                 null,
                                 null,
-                                LSIInputs.Disabled,
+                                LSIInputs.Unused,
                                 (byte)0,
                                 (EmergencyZoneStates)0);
                         }
@@ -242,12 +242,12 @@ namespace Teltetia.Gui.Config
 
                     ConfigBlockIM16Inputs configBlockIM16Inputs = new ConfigBlockIM16Inputs(
                         deviceType: lsi.DeviceType,
-                        deviceId: lsi.Id,
-                        emergencyReturnToNormalActiveState: logicInputsActiveStateBitArray,
-                        digitalInputStates: doNotMonitorBitArray,
-                        priorityMessageActiveState: priorityMessageBitArray,
-                        device: lsiInputConfigArray,
-                        teltetiaRelease: Teltetia.BusinessLayer.Project.IsTeltetiaReleaseVersion);
+                        id: lsi.Id,
+                        threshold: logicInputsActiveStateBitArray,
+                        monitor: doNotMonitorBitArray,
+                        activeState: priorityMessageBitArray,
+                        inputs: lsiInputConfigArray,
+                        generatedByReleaseBuild: Teltetia.BusinessLayer.Project.IsTeltetiaReleaseVersion);
 
                     this.AddWorldConfigBlock(worldCompilation, configBlockIM16Inputs);
                     this.AddToGuidList(lsiConfigBlockList, configBlockIM16Inputs);
@@ -291,14 +291,14 @@ namespace Teltetia.Gui.Config
 
                     switch (lsiInput.Function)
                     {
-                        case LSIInputFunctions.ContactClosureAsFault:
+                        case LSIInputFunctions.Fault:
                             lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                 lsiInput.Name,
                                 lsiInput.Description,
-                                LSIInputs.ClearEmergencyFault,
+                                LSIInputs.Fault,
                                 lsiInput.Type);
                             break;
-                        case LSIInputFunctions.EmergencyZoneAlarm:
+                        case LSIInputFunctions.Alarm:
                             byte emergencyZoneMessageId;
                             if (lsiInput.EmergencyMessage.IsMuteMessage)
                             {
@@ -311,31 +311,31 @@ namespace Teltetia.Gui.Config
                             lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                 lsiInput.Name,
                                 lsiInput.Description,
-                                LSIInputs.EmergencyPage,
+                                LSIInputs.ZoneAlarm,
                                 (byte)(lsiInput.EmergencyZone.Id + worldCompilation.World.MaxZoneId),
                                 (EmergencyZoneStates)emergencyZoneMessageId);
                             break;
-                        case LSIInputFunctions.ResetEmergencyZone:
+                        case LSIInputFunctions.Reset:
                             lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                 lsiInput.Name,
                                 lsiInput.Description,
-                                LSIInputs.ClearEmergencyZone,
+                                LSIInputs.ZoneReset,
                                 (byte)(lsiInput.EmergencyZone.Id + worldCompilation.World.MaxZoneId),
                                 (EmergencyZoneStates)0);
                             break;
-                        case LSIInputFunctions.ClearSystemWideFaults:
+                        case LSIInputFunctions.SilenceAll:
                             lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                 lsiInput.Name,
                                 lsiInput.Description,
-                                lsiInput.AllSystemEmergencyZones && lsi.IsMaster ? LSIInputs.ClearAllFaults : LSIInputs.ClearFaults,
+                                lsiInput.AllSystemEmergencyZones && lsi.IsMaster ? LSIInputs.ResetAllSystem : LSIInputs.ResetAll,
                                 (byte)0,
                                 (EmergencyZoneStates)0);
                             break;
-                        case LSIInputFunctions.ClearSystemWideAlarms:
+                        case LSIInputFunctions.ResetAll:
                             lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                 lsiInput.Name,
                                 lsiInput.Description,
-                                lsiInput.AllSystemEmergencyZones && lsi.IsMaster ? LSIInputs.ClearAllAlarms : LSIInputs.ClearAlarms,
+                                lsiInput.AllSystemEmergencyZones && lsi.IsMaster ? LSIInputs.ResetAll : LSIInputs.ZoneReset,
                                 (byte)0,
                                 (EmergencyZoneStates)0);
                             break;
@@ -343,7 +343,7 @@ namespace Teltetia.Gui.Config
                             lsiInputConfigArray[index] = new ConfigStructureLSIInputConfig(
                                 lsiInput.Name,
                                 lsiInput.Description,
-                                LSIInputs.Disabled,
+                                LSIInputs.Unused,
                                 (byte)0,
                                 (EmergencyZoneStates)0);
                             break;
@@ -403,13 +403,13 @@ namespace Teltetia.Gui.Config
                 // Device specific outputs
                 ConfigBlockLSIOutputs configBlockLSIOutputs = new ConfigBlockLSIOutputs(
                     lsi.Id,
-                    (byte)LSIOutputs.SystemFault,
-                    (byte)LSIOutputs.EmergencyZoneActive,
-                    (byte)LSIOutputs.EmergencyZoneFault,
-                    (byte)LSIOutputs.Alarm,
-                    (byte)LSIOutputs.AlarmMute,
-                    (byte)LSIOutputs.ConnectOut,
-                    (byte)LSIOutputs.AuxOut,
+                    (byte)LSIOutputs.Fault,
+                    (byte)LSIOutputs.FaultResetInput,
+                    (byte)LSIOutputs.PSUFault,
+                    (byte)LSIOutputs.Sounder,
+                    (byte)LSIOutputs.VoiceAlarm,
+                    (byte)LSIOutputs.TXPathFault,
+                    (byte)LSIOutputs.ProtectionFault,
                     Teltetia.BusinessLayer.Project.IsTeltetiaReleaseVersion);
                 this.AddWorldConfigBlock(worldCompilation, configBlockLSIOutputs);
                 this.AddToGuidList(lsiConfigBlockList, configBlockLSIOutputs);
@@ -595,7 +595,7 @@ namespace Teltetia.Gui.Config
                 this.AddEmergencyPagingPriorityThresholdBlock(lsiConfigBlockList);
 
                 // LSI16 Max Emergency Memory Allocation
-                this.GenerateDeviceTableSizeConfigBlock(worldCompilation, DeviceType.LSI16, lsi.Id, lsiConfigBlockList);
+                this.GenerateDeviceTableSizeConfigBlock(worldCompilation, DeviceType.LSI, lsi.Id, lsiConfigBlockList);
 
                 // add the system password convention block for the LSI16
 
@@ -604,12 +604,12 @@ namespace Teltetia.Gui.Config
                 // The root is added last, after every block it groups has been collected in the
                 // list.
                 ConfigBlockRoot configBlockRootLsi16 = new ConfigBlockRoot(
-                    configurationId: configId,
+                    configId: configId,
                     name: lsi.Name,
-                    deviceType: DeviceType.LSI16,
+                    deviceType: DeviceType.LSI,
                     id: lsi.Id,
-                    blockList: lsiConfigBlockList,
-                    teltetiaRelease: Teltetia.BusinessLayer.Project.IsTeltetiaReleaseVersion);
+                    blocks: lsiConfigBlockList,
+                    generatedByReleaseBuild: Teltetia.BusinessLayer.Project.IsTeltetiaReleaseVersion);
                 this.AddWorldConfigBlock(worldCompilation, configBlockRootLsi16);
             }
         }

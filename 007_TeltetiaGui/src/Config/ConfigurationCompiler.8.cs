@@ -8,7 +8,6 @@ using Teltetia.Core.Xml;
 using Teltetia.Core;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.BusinessLayer;
-using Teltetia.ControlState;
 using Teltetia.Devices;
 
 namespace Teltetia.Gui.Config
@@ -351,10 +350,10 @@ namespace Teltetia.Gui.Config
 			ushort bundleNumber = 0;
 			if ( vo4e.CobraNetOutputEnabled )
 			{
-				bundleNumber = BundleAllocation.GetAllocatedBundleNumber( DeviceType.VO4E, vo4e.Id, 2 );
+				bundleNumber = BundleAllocation.GetAllocatedBundleNumber( DeviceType.VO4e, vo4e.Id, 2 );
 			}
 
-			ConfigBlockBundle bundleConfigBlock = new ConfigBlockBundle( bundleNumber, 1, DeviceType.VO4E, vo4e.Id, 1, Project.IsTeltetiaReleaseVersion );
+			ConfigBlockBundle bundleConfigBlock = new ConfigBlockBundle( bundleNumber, 1, DeviceType.VO4e, vo4e.Id, 1, Project.IsTeltetiaReleaseVersion );
 			AddWorldConfigBlock( worldCompilation, bundleConfigBlock );
 			AddToGuidList( configBlocks, bundleConfigBlock );
 
@@ -362,7 +361,7 @@ namespace Teltetia.Gui.Config
 			{
 				// The secondary reuses the primary's bundle number but is addressed by failoverId.
 				// The bundle's device type is fixed as VO4E, not taken from failoverDeviceType.
-				bundleConfigBlock = new ConfigBlockBundle( bundleNumber, 1, DeviceType.VO4E, failoverId, 1, Project.IsTeltetiaReleaseVersion );
+				bundleConfigBlock = new ConfigBlockBundle( bundleNumber, 1, DeviceType.VO4e, failoverId, 1, Project.IsTeltetiaReleaseVersion );
 				AddWorldConfigBlock( worldCompilation, bundleConfigBlock );
 				AddToGuidList( redundantConfigBlocks, bundleConfigBlock );
 			}

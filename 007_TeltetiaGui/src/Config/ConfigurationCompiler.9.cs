@@ -56,13 +56,13 @@ namespace Teltetia.Gui.Config
 
       // In group failover modes, some channels act purely as spares. They are put into
       // failoverCopies up front so the main loop never compiles them as primaries.
-      if (nap.FailoverMode == AmplifierFailoverMode.GroupLocal || nap.FailoverMode == AmplifierFailoverMode.GroupRemote)
+      if (nap.FailoverMode == AmplifierFailoverMode.Chassis || nap.FailoverMode == AmplifierFailoverMode.Three2One)
       {
         foreach (DeviceAudioOutputChannel channel in nap.OutputChannels)
         {
           switch (nap.FailoverMode)
           {
-            case AmplifierFailoverMode.GroupLocal:
+            case AmplifierFailoverMode.Chassis:
               // Every fourth channel is a spare in local group mode: channels 4 and 8 of an
               // 8-channel unit.
               if (channel.ChannelNumber % 4 == 0)
@@ -70,7 +70,7 @@ namespace Teltetia.Gui.Config
                 failoverCopies.Add(channel);
               }
               break;
-            case AmplifierFailoverMode.GroupRemote:
+            case AmplifierFailoverMode.Three2One:
               // In remote group mode only every eighth channel is a spare, which on an 8-channel
               // unit is channel 8 alone.
               if (channel.ChannelNumber % 8 == 0)
@@ -99,15 +99,15 @@ namespace Teltetia.Gui.Config
               // set, or -55 if none did.
               switch (outputChannel.Impedance)
               {
-                case AmplifierImpedances.Analog25V100V:
-                case AmplifierImpedances.Bridge50Ohm:
-                case AmplifierImpedances.Bridge70V:
+                case AmplifierImpedances.TwentyFiveVolts:
+                case AmplifierImpedances.FourOhms:
+                case AmplifierImpedances.SeventyVolts:
                   // use -50
                   implObjTraceASIServiceFailure = -50;
                   break;
 
-                case AmplifierImpedances.Bridge100V:
-                case AmplifierImpedances.Bridge140V:
+                case AmplifierImpedances.OneHundredVolts:
+                case AmplifierImpedances.EightOhms:
                   // use -57
                   implObjTraceASIServiceFailure = -57;
                   break;
@@ -262,14 +262,14 @@ namespace Teltetia.Gui.Config
             if (vO4e != null)
             {
                 // Compile the output sensitivity DSP
-                ConfigBlockDSPOutputSensitivity outputSensitivity = new ConfigBlockDSPOutputSensitivity(outputChannel.OutputSensitivity, DeviceType.VO2e, vO4e.Id, outputChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
+                ConfigBlockDSPOutputSensitivity outputSensitivity = new ConfigBlockDSPOutputSensitivity(outputChannel.OutputSensitivity, DeviceType.VO4e, vO4e.Id, outputChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
                 AddWorldConfigBlock(worldCompilation, outputSensitivity);
                 AddToGuidList(guidList, outputSensitivity);
 
                 // We need to compile also for the failover channels.
                 if(outputChannel.FailoverChannel != null)
                 {
-                    outputSensitivity = new ConfigBlockDSPOutputSensitivity(outputChannel.OutputSensitivity, DeviceType.VO2e, vO4e.Id, outputChannel.FailoverChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
+                    outputSensitivity = new ConfigBlockDSPOutputSensitivity(outputChannel.OutputSensitivity, DeviceType.VO4e, vO4e.Id, outputChannel.FailoverChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
                     AddWorldConfigBlock(worldCompilation, outputSensitivity);
                     AddToGuidList(guidList, outputSensitivity);
                 }
@@ -392,10 +392,10 @@ namespace Teltetia.Gui.Config
           // elements. These need the per-element "ramp" mapping below.
           switch (current.SourceType)
           {
-            case AudioOutputChannelTypes.DspFilterCluster2CrossoverOutput1:
-            case AudioOutputChannelTypes.DspFilterCluster2CrossoverOutput2:
-            case AudioOutputChannelTypes.DspFilterCluster3PlayerOutput1:
-            case AudioOutputChannelTypes.DspFilterCluster3PlayerOutput2:
+            case AudioOutputChannelTypes.Multiway1:
+            case AudioOutputChannelTypes.Multiway2:
+            case AudioOutputChannelTypes.Multiway3:
+            case AudioOutputChannelTypes.Multiway4:
               hasOutputClusterOffsetConnection = true;
               break;
           }
@@ -439,7 +439,7 @@ namespace Teltetia.Gui.Config
                 // found is routed from the source's lowest channel. Every channel in the group
                 // then mixes from that first channel. For example, L on channels 2 and 5 with
                 // lowest channel 1 gives route[1]=1, and mix[1]=2, mix[4]=2.
-                case ClusterElements.L:
+                case ClusterElements.MF:
                   if (foundChannel1 == null)
                   {
                     foundChannel1 = channel;
@@ -447,8 +447,8 @@ namespace Teltetia.Gui.Config
                   }
                   outputAmplifierDSPMix[channel.ChannelNumber - 1] = foundChannel1.ChannelNumber;
                   break;
-                case ClusterElements.C:
-                case ClusterElements.R:
+                case ClusterElements.MF1:
+                case ClusterElements.MF2:
                   if (foundChannel2 == null)
                   {
                     foundChannel2 = channel;
@@ -456,7 +456,7 @@ namespace Teltetia.Gui.Config
                   }
                   outputAmplifierDSPMix[channel.ChannelNumber - 1] = foundChannel2.ChannelNumber;
                   break;
-                case ClusterElements.LF_Sub:
+                case ClusterElements.LF:
                   if (foundChannel3 == null)
                   {
                     foundChannel3 = channel;
@@ -464,7 +464,7 @@ namespace Teltetia.Gui.Config
                   }
                   outputAmplifierDSPMix[channel.ChannelNumber - 1] = foundChannel3.ChannelNumber;
                   break;
-                case ClusterElements.S:
+                case ClusterElements.HF:
                   if (foundChannel4 == null)
                   {
                     foundChannel4 = channel;
@@ -478,13 +478,13 @@ namespace Teltetia.Gui.Config
             {
               switch (current.SourceType)
               {
-                case AudioOutputChannelTypes.Pulse1:
-                case AudioOutputChannelTypes.Pulse2:
-                case AudioOutputChannelTypes.Pulse3:
-                case AudioOutputChannelTypes.Pulse4:
+                case AudioOutputChannelTypes.Group1:
+                case AudioOutputChannelTypes.Group2:
+                case AudioOutputChannelTypes.Group3:
+                case AudioOutputChannelTypes.Group4:
                   outputAmplifierDSPMix[channel.ChannelNumber - 1] = current.LowestOutputChannel.ChannelNumber;
                   break;
-                case AudioOutputChannelTypes.Zone:
+                case AudioOutputChannelTypes.Channel:
                   // For zone sources only the first channel that has a partner is remapped. Both
                   // it and its partner then mix from the lowest channel. Other channels keep their
                   // straight-through entry.
@@ -504,22 +504,22 @@ namespace Teltetia.Gui.Config
           {
             // Throws if no ANC bundle was assigned to this source. The lookup only succeeds for
             // sources that ANC assignment has already covered.
-            byte ancMon = worldCompilation.ANCBundleAssignments[current];
+            byte ancMon = worldCompilation.ANCBundleAssignments[current].BundleChannel;
 
             byte ancSourceChannel = current.LowestOutputChannel.ChannelNumber;
             switch (current.SourceType)
             {
-              case AudioOutputChannelTypes.Zone:
+              case AudioOutputChannelTypes.Channel:
                 foreach (DeviceAudioOutputChannel channel in current.OutputChannels)
                 {
                   // Every channel in an ANC zone is masked by the zone's lowest channel.
                   outputAmplifierDSPMixMask[channel.ChannelNumber - 1] = current.LowestOutputChannel.ChannelNumber;
                 }
                 break;
-              case AudioOutputChannelTypes.Pulse1:
-              case AudioOutputChannelTypes.Pulse2:
-              case AudioOutputChannelTypes.Pulse3:
-              case AudioOutputChannelTypes.Pulse4:
+              case AudioOutputChannelTypes.Group1:
+              case AudioOutputChannelTypes.Group2:
+              case AudioOutputChannelTypes.Group3:
+              case AudioOutputChannelTypes.Group4:
                 if (current.LowestOutputChannel.PerformANC)
                 {
                   outputAmplifierDSPMixMask[current.LowestOutputChannel.ChannelNumber - 1] = ancSourceChannel;
@@ -557,12 +557,12 @@ namespace Teltetia.Gui.Config
       }
 
       // Create the DSP router and mixer configs
-      ConfigBlockDSPRouter outputAmplifierDSPRoutePart1 = new ConfigBlockDSPRouter(nap.GetDeviceTypeId(), AmplifierDSPRouters.One, outputAmplifierDSPRoute, Project.IsTeltetiaReleaseVersion);
+      ConfigBlockDSPRouter outputAmplifierDSPRoutePart1 = new ConfigBlockDSPRouter(nap.GetDeviceTypeId(), AmplifierDSPRouters.CrossoverRouter, outputAmplifierDSPRoute, Project.IsTeltetiaReleaseVersion);
       AddWorldConfigBlock(worldCompilation, outputAmplifierDSPRoutePart1);
       AddToGuidList(guidList, outputAmplifierDSPRoutePart1);
       if (nap.Secondary != null)
       {
-        outputAmplifierDSPRoutePart1 = new ConfigBlockDSPRouter(nap.Secondary.GetDeviceTypeId(), AmplifierDSPRouters.One, outputAmplifierDSPRoute, Project.IsTeltetiaReleaseVersion);
+        outputAmplifierDSPRoutePart1 = new ConfigBlockDSPRouter(nap.Secondary.GetDeviceTypeId(), AmplifierDSPRouters.CrossoverRouter, outputAmplifierDSPRoute, Project.IsTeltetiaReleaseVersion);
         AddWorldConfigBlock(worldCompilation, outputAmplifierDSPRoutePart1);
         AddToGuidList(failoverGuidList, outputAmplifierDSPRoutePart1);
       }
@@ -577,12 +577,12 @@ namespace Teltetia.Gui.Config
         AddToGuidList(failoverGuidList, outputAmplifierDSPMixPart1);
       }
 
-      ConfigBlockDSPRouter outputAmplifierDSPRoutePart2 = new ConfigBlockDSPRouter(nap.GetDeviceTypeId(), AmplifierDSPRouters.Two, outputAmplifierDSPMix, Project.IsTeltetiaReleaseVersion);
+      ConfigBlockDSPRouter outputAmplifierDSPRoutePart2 = new ConfigBlockDSPRouter(nap.GetDeviceTypeId(), AmplifierDSPRouters.GroupToChannel, outputAmplifierDSPMix, Project.IsTeltetiaReleaseVersion);
       AddWorldConfigBlock(worldCompilation, outputAmplifierDSPRoutePart2);
       AddToGuidList(guidList, outputAmplifierDSPRoutePart2);
       if (nap.Secondary != null)
       {
-        outputAmplifierDSPRoutePart2 = new ConfigBlockDSPRouter(nap.Secondary.GetDeviceTypeId(), AmplifierDSPRouters.Two, outputAmplifierDSPMix, Project.IsTeltetiaReleaseVersion);
+        outputAmplifierDSPRoutePart2 = new ConfigBlockDSPRouter(nap.Secondary.GetDeviceTypeId(), AmplifierDSPRouters.GroupToChannel, outputAmplifierDSPMix, Project.IsTeltetiaReleaseVersion);
         AddWorldConfigBlock(worldCompilation, outputAmplifierDSPRoutePart2);
         AddToGuidList(failoverGuidList, outputAmplifierDSPRoutePart2);
       }
@@ -702,7 +702,7 @@ namespace Teltetia.Gui.Config
           AudioFileTypes audioType = ConfigBlockAudioFile.ExtractAudioFileType(audioFileDescriptor);
 
           // Text-to-speech entries have no stored audio to transfer.
-          if (audioType != AudioFileTypes.TextToSpeech)
+          if (audioType != AudioFileTypes.TTSGeneratedAudioFile)
           {
             AddAudioFileInfoAndRawAudioData(Project.Universe, worldCompilation, audioType, audioFileNo, guidList);
             if (nap.Secondary != null)

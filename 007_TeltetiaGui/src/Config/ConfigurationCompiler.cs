@@ -249,7 +249,7 @@ namespace Teltetia.Gui.Config
                     {
                         // Only inputs sourced from SA paging get a device bundle; other VI8 inputs
                         // keep whatever bundle they already hold.
-                        if (input.SourceType == InputChannelSourceTypes.SAPaging)
+                        if (input.SourceType == InputChannelSourceTypes.Analog)
                         {
                             input.Bundle = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VI8, vi8.Id, input.BundleIndex);
                         }
@@ -319,28 +319,28 @@ namespace Teltetia.Gui.Config
 
             // The send-online interval is fixed at 3. The telecom audio stream timeout below is
             // fixed at 1800. The other timeouts come from the universe settings.
-            ConfigBlockTimeOut onlineTimeout = new ConfigBlockTimeOut(TimeoutTypes.SendOnlineInterval, 3, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockTimeOut onlineTimeout = new ConfigBlockTimeOut(TimeoutTypes.PacketRetry, 3, Project.IsTeltetiaReleaseVersion);
             generalTimeoutConfigBlocks.Add(onlineTimeout);
             AddUniversalConfigBlock(onlineTimeout);
 
-            ConfigBlockTimeOut cancelTimeout = new ConfigBlockTimeOut(TimeoutTypes.Cancel, universe.CancelDelay, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockTimeOut cancelTimeout = new ConfigBlockTimeOut(TimeoutTypes.CancelDelay, universe.CancelDelay, Project.IsTeltetiaReleaseVersion);
             pagingDeviceTimeoutConfigBlocks.Add(cancelTimeout);
             AddUniversalConfigBlock(cancelTimeout);
 
-            ConfigBlockTimeOut maxPageTimeout = new ConfigBlockTimeOut(TimeoutTypes.MaxPage, universe.MaxPageLength, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockTimeOut maxPageTimeout = new ConfigBlockTimeOut(TimeoutTypes.PageDuration, universe.MaxPageLength, Project.IsTeltetiaReleaseVersion);
             pagingDeviceTimeoutConfigBlocks.Add(maxPageTimeout);
             AddUniversalConfigBlock(maxPageTimeout);
 
-            ConfigBlockTimeOut storeTimeout = new ConfigBlockTimeOut(TimeoutTypes.Store, universe.StoreDuration, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockTimeOut storeTimeout = new ConfigBlockTimeOut(TimeoutTypes.StoreDuration, universe.StoreDuration, Project.IsTeltetiaReleaseVersion);
             pagingDeviceTimeoutConfigBlocks.Add(storeTimeout);
             AddUniversalConfigBlock(storeTimeout);
 
             //This timer setting is hardcoded.
-            ConfigBlockTimeOut telcoAudioStreamTimeout = new ConfigBlockTimeOut(TimeoutTypes.TelecoimAudioStream, 1800, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockTimeOut telcoAudioStreamTimeout = new ConfigBlockTimeOut(TimeoutTypes.PlaybackDuration, 1800, Project.IsTeltetiaReleaseVersion);
             pagingDeviceTimeoutConfigBlocks.Add(telcoAudioStreamTimeout);
             AddUniversalConfigBlock(telcoAudioStreamTimeout);
 
-            ConfigBlockTimeOut ms1StoreTimeout = new ConfigBlockTimeOut(TimeoutTypes.MS1Store, universe.MS1StoreDuration, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockTimeOut ms1StoreTimeout = new ConfigBlockTimeOut(TimeoutTypes.MS1StoreDuration, universe.MS1StoreDuration, Project.IsTeltetiaReleaseVersion);
             pagingDeviceTimeoutConfigBlocks.Add(ms1StoreTimeout);
             AddUniversalConfigBlock(ms1StoreTimeout);
         }
@@ -414,8 +414,8 @@ namespace Teltetia.Gui.Config
                 AddWorldConfigBlock(worldCompilation, worldCompilation.PageLimitConfigBlock);
 
                 Dictionary<byte, uint> features = new Dictionary<byte, uint>();
-                features.Add((byte)WorldFeatureType.MaxZoneId, (uint)world.MaxZoneId);
-                features.Add((byte)WorldFeatureType.LinkQuality, (uint)world.LinkQuality);
+                features.Add((byte)WorldFeaturesType.ZoneSplitId, (uint)world.MaxZoneId);
+                features.Add((byte)WorldFeaturesType.liveInterworldStreamingLinkQuality, (uint)world.LinkQuality);
                 worldCompilation.FeaturesConfigBlock = new ConfigBlockWorldFeatures(world.Id, features, Project.IsTeltetiaReleaseVersion);
                 AddWorldConfigBlock(worldCompilation, worldCompilation.FeaturesConfigBlock);
 
@@ -485,7 +485,7 @@ namespace Teltetia.Gui.Config
                     // Virtual and IM16 inputs are not checked for a null zone.
                     // AddEmergencyMessageToListOfMessagesForEmergencyZone reads zone.Id, so a null
                     // zone throws there.
-                    if (virtualInput.Function == LSIInputFunctions.EmergencyZoneAlarm && !virtualInput.EmergencyMessage.IsMuteMessage)
+                    if (virtualInput.Function == LSIInputFunctions.Alarm && !virtualInput.EmergencyMessage.IsMuteMessage)
                     {
                         AddEmergencyMessageToListOfMessagesForEmergencyZone(worldCompilation, worldCompilation.EmergencyMessageConfigBlocks[virtualInput.EmergencyMessage], virtualInput.EmergencyZone);
                     }
@@ -496,7 +496,7 @@ namespace Teltetia.Gui.Config
                 {
                     foreach (LSIInput input in ((IM16)lsi.OptionModule).Inputs)
                     {
-                        if (input.Function == LSIInputFunctions.EmergencyZoneAlarm && !input.EmergencyMessage.IsMuteMessage)
+                        if (input.Function == LSIInputFunctions.Alarm && !input.EmergencyMessage.IsMuteMessage)
                         {
                             AddEmergencyMessageToListOfMessagesForEmergencyZone(worldCompilation, worldCompilation.EmergencyMessageConfigBlocks[input.EmergencyMessage], input.EmergencyZone);
                         }
@@ -514,7 +514,7 @@ namespace Teltetia.Gui.Config
                     foreach (IM16GInput input in gpio1_im16module.Inputs)
                     {
                         LogicInputEventType inputLogicEventType = input.LogicEventType;
-                        if (inputLogicEventType == LogicInputEventType.AudioSourceEmergencyR1)
+                        if (inputLogicEventType == LogicInputEventType.UserInput)
                         {
                             // The "as" cast assumes any input with this event type carries an
                             // EmergencyZoneAlarmLogicEvent; any other event type gives null and
@@ -534,7 +534,7 @@ namespace Teltetia.Gui.Config
             {
                 foreach (DigitalControlInput input in vi8.ControlInputs)
                 {
-                    if (input.LogicEventType == LogicInputEventType.AudioSourceEmergencyR1)
+                    if (input.LogicEventType == LogicInputEventType.UserInput)
                     {
                         EmergencyZoneAlarmLogicEvent emergencyZoneAlarmLogicEvent = input.LogicEvent as EmergencyZoneAlarmLogicEvent;
                         if (!emergencyZoneAlarmLogicEvent.EmergencyMessage.IsMuteMessage)

@@ -15,7 +15,7 @@ using MessageService = Teltetia.Gui.Services.MessageService;
 
 namespace Teltetia.Gui.Config
 {
-    public partial class ConfigurationUpgradeDialog : Teltetia.Gui.Config.BaseWindowView
+    public partial class ConfigurationUpgradeDialog : Teltetia.Gui.BaseWindowView
     {	
         #region Fields
         private enum ConfigUpgradeState
@@ -184,7 +184,7 @@ namespace Teltetia.Gui.Config
             }
 
             // can we skip over the validation process?
-            if (ConfigServerService.State == ConfigState.Committed && !stopAfterCompilation && !ScheduleChangesHaveBeenMade())
+            if (ConfigServerService.State == ConfigState.Compiled && !stopAfterCompilation && !ScheduleChangesHaveBeenMade())
             {
                 AddStatusString(Resources.IdSkipingValidationAndCompilationAsNotRequired, ConfigUpgradeStatusIcon.Information);
                 // This flag also makes IsValidationValid report true and changes the stage
@@ -472,7 +472,7 @@ namespace Teltetia.Gui.Config
             // skipped interrogation, this save does not happen.
             if (!skipDeviceInterrogation)
             {
-                SaveProjectCommand cmd = new SaveProjectCommand(Project.CurrentFileName, Project.Universe);
+                Teltetia.BusinessLayer.Commands.SaveProjectCommand cmd = new Teltetia.BusinessLayer.Commands.SaveProjectCommand(Project.CurrentFileName, Project.Universe);
                 try
                 {
                     cmd.Execute();

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Teltetia.Framework.Interfaces;
 
 namespace Teltetia.Gui.Config
 {

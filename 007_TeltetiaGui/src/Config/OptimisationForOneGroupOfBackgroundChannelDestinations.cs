@@ -1,5 +1,4 @@
 using Teltetia.BusinessLayer;
-using Teltetia.BusinessLayer.PaTypes;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Network;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using Teltetia.BusinessLayer.PaTypes;
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.Gui.Info;
 using Teltetia.Network;
 using Teltetia.Network.Config;
 

@@ -38,6 +38,12 @@ namespace Teltetia.Gui.Config
 
         }
 
+        public ValidationMessage(ValidationMessageType messageType, UniverseEntity entity, string message)
+            : this(messageType, entity, message, null, null)
+        {
+
+        }
+
         private string _message = string.Empty;
         /// <summary>
         /// Either delegate may be null; CanBeAutoCorrected and CanBeManuallyResolved report which

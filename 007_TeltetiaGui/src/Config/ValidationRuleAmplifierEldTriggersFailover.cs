@@ -17,7 +17,7 @@ namespace Teltetia.Gui.Config
 
             foreach (NetworkedAmplifierProcessor naProcessorPrimary in world.GetPrimaryNetworkedAmplifierProcessors())
             {
-                if (naProcessorPrimary.ELDFaultTriggersFailover && naProcessorPrimary.FailoverMode == AmplifierFailoverMode.None)
+                if (naProcessorPrimary.ELDFaultTriggersFailover && naProcessorPrimary.FailoverMode == AmplifierFailoverMode.Standalone)
                 {
                     ValidationMessage message = new ValidationMessage(ValidationMessageType.Error, naProcessorPrimary, Resources.IdEldFaultFailoverModeInvalid, null,
                         new ValidationManualResolver(ManualResolver));

@@ -30,7 +30,7 @@ namespace Teltetia.Gui.Config
                 {
                     // Only bundle indexes 0 to 3 map to an allocated bundle. Higher indexes are
                     // reported by the per-device overload instead.
-                    if (channel.SourceType == InputChannelSourceTypes.Cobranet && channel.BundleIndex < 4)
+                    if (channel.SourceType == InputChannelSourceTypes.CobraNet && channel.BundleIndex < 4)
                     {
                         ushort bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VI8, vi8.Id, channel.BundleIndex);
 
@@ -42,7 +42,7 @@ namespace Teltetia.Gui.Config
                             {
                                 foreach (DeviceAudioInputChannel inputChannelInSystem in vi8InSystem.InputChannels)
                                 {
-                                    if (inputChannelInSystem.SourceType == InputChannelSourceTypes.Cobranet)
+                                    if (inputChannelInSystem.SourceType == InputChannelSourceTypes.CobraNet)
                                     {
                                         // The other VI8's channel is not limited to index below 4
                                         // here, so GetAllocatedBundleNumber receives whatever
@@ -79,7 +79,7 @@ namespace Teltetia.Gui.Config
 
             foreach (DeviceAudioInputChannel channel in inputsChannels)
             {
-                if (channel.SourceType == InputChannelSourceTypes.Cobranet)
+                if (channel.SourceType == InputChannelSourceTypes.CobraNet)
                 {
                     if (channel.BundleIndex < 4)
                     {

@@ -23,7 +23,7 @@ namespace Teltetia.Gui.Config
 
             // Get all control handle driving events for this project and put them in this list.
 
-            foreach (KeyValuePair<ControlHandleLogicEvent, HardwareDevice> driveEventInfo in LogicEventManager.GetAllLogicInputEventDetailsOfTypeInWorld<ControlHandleLogicEvent>(world, LogicInputEventType.DigitalInput))
+            foreach (KeyValuePair<ControlHandleLogicEvent, HardwareDevice> driveEventInfo in LogicEventManager.GetAllLogicInputEventDetailsOfTypeInWorld<ControlHandleLogicEvent>(world, LogicInputEventType.ControlHandle))
             {
                 // Events with no control handle are left out of the set, but the telco check below
                 // still runs for them.
@@ -78,7 +78,7 @@ namespace Teltetia.Gui.Config
 
                 // An MS1 must exist for a control handle scheduler event to be valid.
 
-                else if (controlHandle.InputSource == ControlHandleInputSource.TouchPanel)
+                else if (controlHandle.InputSource == ControlHandleInputSource.SchedulerVTP)
                 {
                     // For touch-panel handles only the existence of some MS1 is checked, not any
                     // link between the handle and it.

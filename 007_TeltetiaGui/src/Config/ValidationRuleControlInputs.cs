@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Dialogs;
@@ -137,7 +136,7 @@ namespace Teltetia.Gui.Config
         {
             if (!LogicEventManager.IsToggleSupported(logicEventType))
             {
-                if (inputModes == ControlInputModes.Toggle_High || inputModes == ControlInputModes.Toggle_Low)
+                if (inputModes == ControlInputModes.ToggleActiveHigh || inputModes == ControlInputModes.ToggleActiveLow)
                 {
                     string error = string.Format("{0} {1}", Resources.IdControlInput, inputNumber);
                     string vmsg = string.Format("{0}: {1}", error, Resources.IdToggleStatesOnEmergencyEventsNotAllowed);
@@ -156,7 +155,7 @@ namespace Teltetia.Gui.Config
         {
             if (!LogicEventManager.IsToggleSupported(logicEventType))
             {
-                if (inputModes == DigitalControlInputActiveLogicStates.ActiveLow || inputModes == DigitalControlInputActiveLogicStates.Toggle)
+                if (inputModes == DigitalControlInputActiveLogicStates.Low || inputModes == DigitalControlInputActiveLogicStates.ToggleHigh)
                 {
                     string error = string.Format("{0} {1}", Resources.IdControlInput, inputNumber);
                     string vmsg = string.Format("{0}: {1}", error, Resources.IdToggleStatesOnEmergencyEventsNotAllowed);
@@ -178,7 +177,7 @@ namespace Teltetia.Gui.Config
 
             // An unassigned input on a device that disallows it returns at once, because none of
             // the type checks below can match a Nothing event.
-            if (logicEventType == LogicInputEventType.Nothing && !allowUnassignedControlInput)
+            if (logicEventType == LogicInputEventType.None && !allowUnassignedControlInput)
             {
                 string vmsg = string.Format("{0}: {1}", error, Resources.IdControlInputUnassigned);
                 ValidationMessage msg = new ValidationMessage(ValidationMessageType.Error, device, vmsg, null, ManualResolver);
@@ -222,7 +221,7 @@ namespace Teltetia.Gui.Config
                                 retVal.Add(msg);
                             }
 
-                            if (logic.ControlHandle.InputSource != ControlHandleInputSource.Control_Input)
+                            if (logic.ControlHandle.InputSource != ControlHandleInputSource.ControlInput)
                             {
                                 string vmsg = string.Format(Resources.IdValidationErrorControlHandleIsNotControlInputType, logic.ControlHandle.Name);
                                 ValidationMessage msg = new ValidationMessage(ValidationMessageType.Error, device, vmsg, null, ManualResolver);
@@ -254,9 +253,9 @@ namespace Teltetia.Gui.Config
                     // Priorities at or above the emergency threshold belong to emergency paging.
                     // The message gives the allowed range as 1 to threshold-1; with a threshold of
                     // 10, for example, that range is 1..9.
-                    if (logic.PagingPriority >= Universe.EmergencyPriorityThreshold)
+                    if (logic.PagingPriority >= Teltetia.BusinessLayer.Project.Universe.EmergencyPriorityThreshold)
                     {
-                        string vmsg = string.Format(Resources.IdPagingPriorityIsOutsideTheRegularPagingPriorityRange, logic.PagingPriority, 1, Universe.EmergencyPriorityThreshold - 1);
+                        string vmsg = string.Format(Resources.IdPagingPriorityIsOutsideTheRegularPagingPriorityRange, logic.PagingPriority, 1, Teltetia.BusinessLayer.Project.Universe.EmergencyPriorityThreshold - 1);
                         vmsg = string.Format("{0}: {1}", error, vmsg);
                         ValidationMessage msg = new ValidationMessage(ValidationMessageType.Error, device, vmsg, null, ManualResolver);
                         retVal.Add(msg);
@@ -275,7 +274,7 @@ namespace Teltetia.Gui.Config
                         ValidationMessage msg = new ValidationMessage(ValidationMessageType.Error, device, vmsg, null, ManualResolver);
                         retVal.Add(msg);
                     }
-                    else if (logic.PageCode.PageNo > 0 && logicEventType == LogicInputEventType.LivePageCode)
+                    else if (logic.PageCode.PageNo > 0 && logicEventType == LogicInputEventType.PageCode)
                     {
                         if (!logic.PageCode.IsRecordedAnnouncement)
                         {

@@ -50,7 +50,7 @@ namespace Teltetia.Gui.Config
                             correspondingEmergencyZone = outputChannel.EmergencyZone;
                         }
                     }
-                    else if (logicEvent.PagingActivitySource == PagingActivitySource.ControlOutput)
+                    else if (logicEvent.PagingActivitySource == PagingActivitySource.Device)
                     {
                         // The VO4 has to be the output of another VO4, so portray the zone association upon it.
                         var vo4 = device as VO4;
@@ -107,7 +107,7 @@ namespace Teltetia.Gui.Config
 
             if (pagingActivityLogicEvent != null)
             {
-                if (pagingActivityLogicEvent.PagingActivitySource == PagingActivitySource.ControlInput)
+                if (pagingActivityLogicEvent.PagingActivitySource == PagingActivitySource.Device)
                 {
                     // Control input
                     if (pagingActivityLogicEvent.Zone == null)
@@ -119,7 +119,7 @@ namespace Teltetia.Gui.Config
                 }
                 else
                 {
-                    if (pagingActivityLogicEvent.PagingActivitySource == PagingActivitySource.EmergencyIndicator)
+                    if (pagingActivityLogicEvent.PagingActivitySource == PagingActivitySource.EmergencyZone)
                     {
                         // Emergency Indicatory
                         prioritizeFoundZone = false;
@@ -187,7 +187,7 @@ namespace Teltetia.Gui.Config
                                 }
                             }
                         }
-                        else if (pagingActivityLogicEvent.PagingActivitySource == PagingActivitySource.ControlOutput)
+                        else if (pagingActivityLogicEvent.PagingActivitySource == PagingActivitySource.Device)
                         {
                             // Control output
                             if (device is VO4 && correspondingZone == null)

@@ -90,7 +90,7 @@ namespace Teltetia.Gui.Config
 
                     // PLD needs a constant-voltage output, so only the 100 V and 70 V impedance
                     // settings pass.
-                    if (channel.Impedance != AmplifierImpedances.Impedance_100v &&  channel.Impedance != AmplifierImpedances.Impedance_70v)
+                    if (channel.Impedance != AmplifierImpedances.OneHundredVolts &&  channel.Impedance != AmplifierImpedances.SeventyVolts)
                     {
                         messages.Add(new ValidationMessage(ValidationMessageType.Error, entity, string.Format(Teltetia.Resource.Resources.IdValidationErrorPLDAssignedButNoConstantVolage, channelID), new ValidationManualResolver(ManualResolver)));
                     }
@@ -100,7 +100,7 @@ namespace Teltetia.Gui.Config
                         messages.Add(new ValidationMessage(ValidationMessageType.Warning, entity, string.Format(Teltetia.Resource.Resources.IdValidationWarningPLDAssignedButNotCalibrated, channelID), new ValidationManualResolver(ManualResolver)));
                     }
                 }
-                else if (channel.ELDType == ELDType.PilotTone)
+                else if (channel.ELDType == ELDType.Tone)
                 {
                     // Pilot-tone limits depend on the device type. The level check is skipped when
                     // the entity is not an amplifier.
@@ -130,11 +130,11 @@ namespace Teltetia.Gui.Config
                     {
                         messages.Add(new ValidationMessage(ValidationMessageType.Error, entity,  string.Format(Teltetia.Resource.Resources.IdValidationErrorPLDAssignedButNoZoneOnChannelAssigned, channelID),new ValidationManualResolver(ManualResolver)));
                     }
-                    else if (channel.ELDType == ELDType.ELD)
+                    else if (channel.ELDType == ELDType.ELDs)
                     {
                         messages.Add(new ValidationMessage(ValidationMessageType.Error, entity, string.Format(Teltetia.Resource.Resources.IdValidationErrorELDAssignedButNoZoneOnChannelAssigned, channelID), new ValidationManualResolver(ManualResolver)));
                     }
-                    else if (channel.ELDType == ELDType.PilotTone)
+                    else if (channel.ELDType == ELDType.Tone)
                     {
                         messages.Add(new ValidationMessage(ValidationMessageType.Error, entity, string.Format(Teltetia.Resource.Resources.IdValidationErrorToneAssignedButNoZoneOnChannelAssigned, channelID), new ValidationManualResolver(ManualResolver)));
                     }
@@ -208,7 +208,7 @@ namespace Teltetia.Gui.Config
                     // In MasterSlave and SlaveInMaster modes the failover channels are left out of
                     // the MAC count, so a shared ELD between a primary and its failover channel is
                     // not counted twice.
-                    bool ignoreFailoverChannels = (net.FailoverMode == AmplifierFailoverMode.MasterSlave  ||  net.FailoverMode == AmplifierFailoverMode.SlaveInMaster);
+                    bool ignoreFailoverChannels = (net.FailoverMode == AmplifierFailoverMode.One2One  ||  net.FailoverMode == AmplifierFailoverMode.Chassis);
                     
                     foreach(DeviceAudioOutputChannel channel in net.OutputChannels)
                     {

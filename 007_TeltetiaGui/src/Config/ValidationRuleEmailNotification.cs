@@ -203,7 +203,7 @@ namespace Teltetia.Gui.Config
             {
                 // Only the SMTP transmission method needs a server, so any other method is not
                 // checked.
-                if (device.Email.EmailNotificationEnabled && device.Email.EmailTransmissionMethod == EmailTransmissionMethods.SMTP)
+                if (device.Email.EmailNotificationEnabled && device.Email.EmailTransmissionMethod == EmailTransmissionMethods.RelayViaSMTP)
                 {
                     // Validate SMTP server
                     if (string.IsNullOrEmpty(device.Email.SMTPServer) || (!rgIp.IsMatch(device.Email.SMTPServer) && !rgHostname.IsMatch(device.Email.SMTPServer)))

@@ -15,8 +15,8 @@ namespace Teltetia.Gui.Config
         {
             //in case you select the aux port and configure the device to be a Emergency paging station
             //and the device is configured as Aux Page or LSI Fault Switch  it is fine to not have a page code assigned.
-            if (pagingStation.IsEmergencyPagingStation && pagingStation.AuxPortMode != Teltetia.Devices.PagingStationAuxPortModes.AuxPageSW &&
-                pagingStation.AuxPortMode != Teltetia.Devices.PagingStationAuxPortModes.LsiFaultSW)
+            if (pagingStation.IsEmergencyPagingStation && pagingStation.AuxPortMode != Teltetia.Devices.PagingStationAuxPortModes.RemoteControl &&
+                pagingStation.AuxPortMode != Teltetia.Devices.PagingStationAuxPortModes.SecurityAccess)
             {
                 // The preset list holds slots, so a list made only of null codes still counts as
                 // having no emergency page code.
@@ -46,8 +46,8 @@ namespace Teltetia.Gui.Config
         {
             //in case you select the aux port and configure the device to be a Emergency paging station
             //and the device is configured as Aux Page or LSI Fault Switch  it is fine to not have a page code assigned.
-            if (pagingStation.IsEmergencyPagingStation && pagingStation.AuxPortMode != Teltetia.Devices.PagingStationAuxPortModes.AuxPageSW &&
-                pagingStation.AuxPortMode != Teltetia.Devices.PagingStationAuxPortModes.LsiFaultSW && (pagingStation.EmergencyPageCodes.Count <= 0))
+            if (pagingStation.IsEmergencyPagingStation && pagingStation.AuxPortMode != Teltetia.Devices.PagingStationAuxPortModes.RemoteControl &&
+                pagingStation.AuxPortMode != Teltetia.Devices.PagingStationAuxPortModes.SecurityAccess && (pagingStation.EmergencyPageCodes.Count <= 0))
             {
                 // Here the count alone decides. Unlike the preset variant, slots are not checked
                 // for null entries.

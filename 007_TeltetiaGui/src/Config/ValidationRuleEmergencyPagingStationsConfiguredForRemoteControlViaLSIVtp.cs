@@ -33,7 +33,7 @@ namespace Teltetia.Gui.Config
             {
                 // Only stations whose aux port is in LSI VTP nurse call mode count toward the
                 // limit.
-                if (station.AuxPortMode == PagingStationAuxPortModes.RS232RS485NurseCall_LSIVTPControl)
+                if (station.AuxPortMode == PagingStationAuxPortModes.RemoteControlViaLSI)
                     numberOfEmergencyStationsUsingLSIVtp++;
             }
 

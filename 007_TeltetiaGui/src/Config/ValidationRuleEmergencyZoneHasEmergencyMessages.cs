@@ -76,7 +76,7 @@ namespace Teltetia.Gui.Config
                 for (int i = 0; i < im16.Inputs.Count; i++)
                 {
                     LSIInput input = im16.Inputs[i];
-                    if (input.Function == LSIInputFunctions.EmergencyPage)
+                    if (input.Function == LSIInputFunctions.Alarm)
                     {
                         if (input.EmergencyZone != null && input.EmergencyMessage == null)
                         {
@@ -114,7 +114,7 @@ namespace Teltetia.Gui.Config
                 LSIInput input = lsi.VirtualInputs[i];
                 // Only inputs whose function is EmergencyPage need a message. Other functions are
                 // skipped even if a zone is set.
-                if (input.Function == LSIInputFunctions.EmergencyPage)
+                if (input.Function == LSIInputFunctions.Alarm)
                 {
                     if (input.EmergencyZone != null && input.EmergencyMessage == null)
                     {

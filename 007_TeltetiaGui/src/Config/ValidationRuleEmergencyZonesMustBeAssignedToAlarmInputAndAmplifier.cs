@@ -44,7 +44,7 @@ namespace Teltetia.Gui.Config
                     {
                         foreach (LSIInput virtualInput in lsi.VirtualInputs)
                         {
-                            if (virtualInput.Function == LSIInputFunctions.EmergencyPage && virtualInput.EmergencyZone == emergencyZone)
+                            if (virtualInput.Function == LSIInputFunctions.Alarm && virtualInput.EmergencyZone == emergencyZone)
                             {
                                 isAssigned = true;
                                 break;
@@ -59,7 +59,7 @@ namespace Teltetia.Gui.Config
                             {
                                 foreach (LSIInput physicalInput in im16.Inputs)
                                 {
-                                    if (physicalInput.Function == LSIInputFunctions.EmergencyPage && physicalInput.EmergencyZone == emergencyZone)
+                                    if (physicalInput.Function == LSIInputFunctions.Alarm && physicalInput.EmergencyZone == emergencyZone)
                                     {
                                         isAssigned = true;
                                         break;
@@ -86,7 +86,7 @@ namespace Teltetia.Gui.Config
                             {
                                 // The cast's result is dereferenced without a null check, so only
                                 // inputs typed EmergencyMute are tested here.
-                                if (input.LogicEventType == LogicInputEventType.EmergencyMute &&
+                                if (input.LogicEventType == LogicInputEventType.SystemMute &&
                                     (input.LogicEvent as EmergencyZoneAlarmLogicEvent).EmergencyZone == emergencyZone)
                                 {
                                     isAssigned = true;

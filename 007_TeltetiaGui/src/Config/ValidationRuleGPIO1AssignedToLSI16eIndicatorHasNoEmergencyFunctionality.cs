@@ -40,7 +40,7 @@ namespace Teltetia.Gui.Config
                             LogicOutputEventType eventType = controlOutput.LogicEventType;
                             // Zone alarm and zone paging activity are the output events that count
                             // as emergency functionality.
-                            if((eventType == LogicOutputEventType.ZoneAlarmActive) || (eventType == LogicOutputEventType.ZonePagingActive))
+                            if((eventType == LogicOutputEventType.EmergencyIndicator) || (eventType == LogicOutputEventType.PagingActivity))
                             {
                                 hasEmergencyLogEvent = true;
                             }
@@ -61,9 +61,9 @@ namespace Teltetia.Gui.Config
                                     {
                                         // Emergency page, emergency mute and remote fire inputs
                                         // each count as emergency functionality.
-                                        case LogicInputEventType.EmergencyPage:
-                                        case LogicInputEventType.EmergencyMute:
-                                        case LogicInputEventType.RemoteFire:
+                                        case LogicInputEventType.EmergencyPageCode:
+                                        case LogicInputEventType.SystemMute:
+                                        case LogicInputEventType.EmergencyZoneReset:
                                             hasEmergencyLogEvent = true;
                                             break;
                                     }

@@ -1,6 +1,5 @@
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Core;
 
 using Resources = Teltetia.Resource.Resources;
@@ -28,7 +27,7 @@ namespace Teltetia.Gui.Config
                                              new ValidationAutoCorrection(AutoCorrect),
                                              ManualResolver);
             }
-            else if(Universe.EnabledLiveStreamInterWorldPaging && world.Id > SystemLimits.MaxWorldsForLiveInterWorldPaging)
+            else if(Project.Universe.EnabledLiveStreamInterWorldPaging && world.Id > SystemLimits.MaxWorldsForLiveInterWorldPaging)
             {
                 string message = string.Format(Resources.IdInvalidWorldIdForLiveInterworldPaging, SystemLimits.MaxWorldsForLiveInterWorldPaging);
                 // This error has no auto-correction, unlike the range error above.

@@ -106,7 +106,7 @@ namespace Teltetia.Gui.Config
                 bool hasAnEldsAllocated = outputChannels[i].EldCount > 0;
                 if (hasAnEldsAllocated)
                 {
-                    if (outputChannels[i].ImpedanceMonitoringData.EnableMonitoring && outputChannels[i].ImpedanceMonitoringData.StimulusSource == ImpedanceMonitoringStimulusSource.PinkNoise)
+                    if (outputChannels[i].ImpedanceMonitoringData.EnableMonitoring && outputChannels[i].ImpedanceMonitoringData.StimulusSource == ImpedanceMonitoringStimulusSource.PinkNoiseGenerator)
                     {
                         String message = string.Format(Resources.IdPinkNoiseCanNotBeUsedWithAndELDAssignedOnChannel,outputChannels[i].Name);
                         result.Add(message);
@@ -116,7 +116,7 @@ namespace Teltetia.Gui.Config
                     // inside this block, so only the monitoring flag and the stimulus source
                     // decide.
                     if (    outputChannels[i].ImpedanceMonitoringData.EnableMonitoring & hasAnEldsAllocated
-                            &&outputChannels[i].ImpedanceMonitoringData.StimulusSource == ImpedanceMonitoringStimulusSource.Tones)
+                            &&outputChannels[i].ImpedanceMonitoringData.StimulusSource == ImpedanceMonitoringStimulusSource.ToneGenerator)
                     {
                         // Tones only uses 15kHz.
                         for (int j = 0; j < outputChannels[i].ImpedanceMonitoringData.Bands.Count; ++j)
@@ -166,7 +166,7 @@ namespace Teltetia.Gui.Config
                 // one amplifier family and fail on another.
                 if(outputChannels[i].ImpedanceMonitoringData.EnableMonitoring)
                 {
-                    if (outputChannels[i].ImpedanceMonitoringData.StimulusSource == ImpedanceMonitoringStimulusSource.Tones)
+                    if (outputChannels[i].ImpedanceMonitoringData.StimulusSource == ImpedanceMonitoringStimulusSource.ToneGenerator)
                     {
                         float maxToneLevel = ImpedanceMonitoringDefaultAndLimits.GetMaxToneLevel(deviceType);
                         for (int j = 0; j < outputChannels[i].ImpedanceMonitoringData.Bands.Count; ++j)
@@ -180,7 +180,7 @@ namespace Teltetia.Gui.Config
                         }
                     }
 
-                    if (outputChannels[i].ImpedanceMonitoringData.StimulusSource == ImpedanceMonitoringStimulusSource.PinkNoise)
+                    if (outputChannels[i].ImpedanceMonitoringData.StimulusSource == ImpedanceMonitoringStimulusSource.PinkNoiseGenerator)
                     {
                         // Pink noise has one level per channel rather than one per band, so at
                         // most one message comes from it.

@@ -50,7 +50,7 @@ namespace Teltetia.Gui.Config
                         LSIInput input = im16.Inputs[virtualInputIndex];
                         // Both emergency and night page functions require a zone. Physical IM16
                         // inputs are checked here for every LSI variant.
-                        if (input.Function == LSIInputFunctions.EmergencyPage || input.Function == LSIInputFunctions.NightPage)
+                        if (input.Function == LSIInputFunctions.Alarm || input.Function == LSIInputFunctions.Alarm)
                         {
                             if (input.EmergencyZone == null)
                             {
@@ -68,7 +68,7 @@ namespace Teltetia.Gui.Config
                 for (int virtualInputIndex = 0; virtualInputIndex < lsi.VirtualInputs.Count; virtualInputIndex++)
                 {
                     LSIInput input = lsi.VirtualInputs[virtualInputIndex];
-                    if (input.Function == LSIInputFunctions.EmergencyPage || input.Function == LSIInputFunctions.NightPage)
+                    if (input.Function == LSIInputFunctions.Alarm || input.Function == LSIInputFunctions.Alarm)
                     {
                         if (input.EmergencyZone == null)
                         {

@@ -1,6 +1,5 @@
 using System.Net;
 
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Core;
 using Teltetia.Resource;
 
@@ -57,7 +56,7 @@ namespace Teltetia.Gui.Config
 
         public static bool IsMS1InUse(MS1 ms1, IPAddress address)
         {
-            foreach(World world in Universe.Worlds)
+            foreach(World world in Teltetia.BusinessLayer.Project.Universe.Worlds)
             {
                 foreach(MS1 validateMS1 in world.MS1s)
                 {
@@ -82,7 +81,7 @@ namespace Teltetia.Gui.Config
 
         public static bool IsTTS1InUse(IPAddress address)
         {
-            foreach (World world in Universe.Worlds)
+            foreach (World world in Teltetia.BusinessLayer.Project.Universe.Worlds)
             {
                 foreach (TTS1 validateTTS1 in world.TTS1s)
                 {

@@ -5,7 +5,6 @@ using System.Net;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Resource;
-using Teltetia.BusinessLayer.Project;
 
 namespace Teltetia.Gui.Config
 {
@@ -28,7 +27,7 @@ namespace Teltetia.Gui.Config
             List<ValidationMessage> result = new List<ValidationMessage>();
 
             // Only check against Moxa devices, Teltetia V2 and above.
-            if (Universe.EnabledLiveStreamInterWorldPaging && ms1.IsExtendedHardware && ms1.UseDedicatedLiveInterworldPagingPort)
+            if (Teltetia.BusinessLayer.Project.Universe.EnabledLiveStreamInterWorldPaging && ms1.IsExtendedHardware && ms1.UseDedicatedLiveInterworldPagingPort)
             {
                 // Every string returned becomes its own error message on this MS1.
                 List<String> validationMessage = Validate(ms1, ms1.ControlIPAddress, ms1.Lan4IPAddress, ms1.Lan4SubNetMaskIPAddress, ms1.Lan4GatewayIPAddress);
@@ -54,9 +53,9 @@ namespace Teltetia.Gui.Config
             List<ValidationMessage> result = new List<ValidationMessage>();
 
             // Only check against Moxa devices, Teltetia V2 and above
-            if (Universe.EnabledLiveStreamInterWorldPaging && device.IsExtendedHardware && device.UseDedicatedLiveInterworldPagingPort)
+            if (Teltetia.BusinessLayer.Project.Universe.EnabledLiveStreamInterWorldPaging && device.IsExtendedHardware && device.UseDedicatedLiveInterworldPagingPort)
             {
-                foreach (World world in Universe.Worlds)
+                foreach (World world in Teltetia.BusinessLayer.Project.Universe.Worlds)
                 {
                     foreach (MS1 ms1 in world.MS1s)
                     {
@@ -124,7 +123,7 @@ namespace Teltetia.Gui.Config
             // Make sure LAN4 IP does not collide with any other LAN4s in other worlds for Large networks
             // Note that we don't check for collisions with the primary's control LAN1 network, as they
             // reside on the same network and hence will be allowed.
-            foreach (World world in Universe.Worlds)
+            foreach (World world in Teltetia.BusinessLayer.Project.Universe.Worlds)
             {
                 foreach (MS1 cfg in world.MS1s)
                 {

@@ -24,7 +24,7 @@ namespace Teltetia.Gui.Config
             { 
                 NetworkedAmplifierProcessor ampProc = device as NetworkedAmplifierProcessor;
 
-                if(ampProc.FailoverMode == AmplifierFailoverMode.FailoverWithANs5000s && ampProc.Primary != null)
+                if(ampProc.FailoverMode == AmplifierFailoverMode.Seven2One && ampProc.Primary != null)
                 { 
                     return true;
                 }
@@ -78,29 +78,29 @@ namespace Teltetia.Gui.Config
 
                             bool amplifierOverride = false;
                             
-                            if (device.DeviceType == DeviceType.GPIO01 ||
-                                device.DeviceType == DeviceType.GPIO04)
+                            if (device.DeviceType == DeviceType.GPIO1 ||
+                                device.DeviceType == DeviceType.LSI)
                             {
                                 // these types can have emg zones assigned as either tx or indicating emg device
-                                deviceEmergencyZones.AddRange(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.Indicating));
+                                deviceEmergencyZones.AddRange(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.ControlOutputs));
                                 // GPIO01 and GPIO04 contribute both indicating and pre-recorded
                                 // announcement zones.
-                                deviceEmergencyZones.AddRange(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.EmergencyAudioPreRecordedAnnouncements));
+                                deviceEmergencyZones.AddRange(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.PageCodes));
                             }
 
-                            if (device.DeviceType == DeviceType.PS04SC ||
-                                device.DeviceType == DeviceType.PS04SIP ||
-                                device.DeviceType == DeviceType.GPIO04)
+                            if (device.DeviceType == DeviceType.VoIP1 ||
+                                device.DeviceType == DeviceType.POTS1 ||
+                                device.DeviceType == DeviceType.LSI)
                             { 
                                 // Emergency audio on these types does not add zones, only exempts
                                 // the device from the missing-function check.
-                                amplifierOverride = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.EmergencyAudio).Count > 0;
+                                amplifierOverride = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.Outputs).Count > 0;
                             }
 
-                            if (device.DeviceType == DeviceType.VI08)
+                            if (device.DeviceType == DeviceType.VI8)
                             {
-                                deviceEmergencyZones.AddRange(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.Indicating));
-                                deviceEmergencyZones.AddRange(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.Connections));
+                                deviceEmergencyZones.AddRange(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.ControlOutputs));
+                                deviceEmergencyZones.AddRange(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.ControlInputs));
                             }
 
                             // create map in case the device's indicator emgs are different
@@ -180,7 +180,7 @@ namespace Teltetia.Gui.Config
                         if(IgnoreValidation(device) == false)
                         { 
                             // check audio outputs...
-                            if (device.GetDeviceFamily() == DeviceFamily.Amplifier)
+                            if (device.GetDeviceFamily() == DeviceFamily.Output)
                             {
                                 List<EmergencyZone> assignedEmgZones = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.All);
                                 if (assignedEmgZones.Count > 0)
@@ -216,7 +216,7 @@ namespace Teltetia.Gui.Config
 
                             // Collects GPIO01s of this sub-system so the LSI16e indicator check
                             // can spot ones from other sub-systems.
-                            if(device.DeviceType == DeviceType.GPIO01)
+                            if(device.DeviceType == DeviceType.GPIO1)
                             { 
                                 gpio1DevicesWithIndicators.Add(device as GPIO1);
                             }
@@ -231,7 +231,7 @@ namespace Teltetia.Gui.Config
                             foreach(DeviceIndicatedByAnLSI16eIndicator device in card.AssignedDevices)
                             {
                                 // Reported once per offending indicated device, not once per card.
-                                if(device.Device != null && device.Device.DeviceType == DeviceType.GPIO01 &&
+                                if(device.Device != null && device.Device.DeviceType == DeviceType.GPIO1 &&
                                     gpio1DevicesWithIndicators.Contains(device.Device) == false)
                                 { 
                                     ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error,
@@ -266,10 +266,10 @@ namespace Teltetia.Gui.Config
                         if(IgnoreValidation(ampProc) == false)
                         { 
                             // ANA400 is excluded from this check.
-                            if (ampProc.DeviceType != DeviceType.ANA400)
+                            if (ampProc.DeviceType != DeviceType.VO4e)
                             { 
                                 // only check Amp Proc as they are excluded from zone validation
-                                if(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(ampProc, EmergencyZoneManager.AssignmentFilter.Configured).Count > 0 &&
+                                if(EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(ampProc, EmergencyZoneManager.AssignmentFilter.All).Count > 0 &&
                                     world.EmergencySystemConfiguration.GetLSI16ForDevice(ampProc) == null)
                                 { 
                                     ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error,
@@ -298,20 +298,20 @@ namespace Teltetia.Gui.Config
                         bool deviceUsesEmgType = false;
                         bool deviceUsesEmgEvent = false;
 
-                        if (device.DeviceType == DeviceType.GPIO01 ||
-                            device.DeviceType == DeviceType.GPIO04)
+                        if (device.DeviceType == DeviceType.GPIO1 ||
+                            device.DeviceType == DeviceType.LSI)
                         {
                             // these types can have emg zones assigned as either tx or indicating emg device
-                            deviceUsesZones = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.Indicating).Count > 0;
-                            deviceUsesZones |= EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.EmergencyAudioPreRecordedAnnouncements).Count > 0;
-                            deviceUsesEmgType = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.EmergencyAudio).Count > 0;
+                            deviceUsesZones = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.ControlOutputs).Count > 0;
+                            deviceUsesZones |= EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.PageCodes).Count > 0;
+                            deviceUsesEmgType = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.Outputs).Count > 0;
 
                         }
-                        else if (device.DeviceType == DeviceType.PS04SC || 
-                            device.DeviceType == DeviceType.PS04SIP)
+                        else if (device.DeviceType == DeviceType.VoIP1 || 
+                            device.DeviceType == DeviceType.POTS1)
                         {
-                            deviceUsesZones = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.Connections).Count > 0;
-                            deviceUsesEmgType = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.EmergencyAudio).Count > 0;
+                            deviceUsesZones = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.ControlInputs).Count > 0;
+                            deviceUsesEmgType = EmergencyZoneManager.GetAssignedDeviceEmergencyZoneList(device, EmergencyZoneManager.AssignmentFilter.Outputs).Count > 0;
                         }
 
                         // Zone and event errors are independent; a device may get two messages.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Core;
 using Teltetia.Resource;
 
@@ -24,9 +23,9 @@ namespace Teltetia.Gui.Config
         {
             List<ValidationMessage> results = new List<ValidationMessage>();
             // When large-system support is enabled, no world is checked and the list is empty.
-            if (!Universe.ProjectInfo.SupportLargeMasterSlaveEmergencySystems)
+            if (!Teltetia.BusinessLayer.Project.Universe.ProjectInfo.SupportLargeMasterSlaveEmergencySystems)
             {
-                foreach (World world in Universe.Worlds)
+                foreach (World world in Teltetia.BusinessLayer.Project.Universe.Worlds)
                 {                                        
                     // The limit is strictly greater than 5, so exactly 5 LSIs is allowed; the same
                     // 5 is passed into the message text.

@@ -25,7 +25,7 @@ namespace Teltetia.Gui.Config
             {
                 // Only these three failover modes need emergency zones on all configured channels;
                 // other modes are never reported.
-                if (networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.EmergencyLoop || networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.AutoVoiceEmergency || networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.VoiceEmergencyLoop)
+                if (networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Three2One || networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Seven2One || networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Three2One)
                 {
                     bool hasEmergencyZone = false;
                     List<DeviceAudioOutputChannel> zoneChannels = new List<DeviceAudioOutputChannel>();
@@ -34,7 +34,7 @@ namespace Teltetia.Gui.Config
                     {
  // In the two voice modes only primary channels count; in EmergencyLoop every output channel is
  // considered.
- if(networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.VoiceEmergencyLoop||networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.AutoVoiceEmergency)
+ if(networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Three2One||networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Seven2One)
 
                         {
                             if(!NetworkedAmplifierProcessorManager.IsPrimaryChannel(networkedAmplifierProcessor,deviceAudioOutputChannel))

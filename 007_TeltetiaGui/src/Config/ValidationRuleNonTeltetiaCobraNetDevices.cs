@@ -144,7 +144,7 @@ namespace Teltetia.Gui.Config
             {
                 // An unselected type gets only the type message and never the invalid-assignment
                 // message, so the user sees one message per receiver.
-                if (receiver.Type == CobraNetReceiverType.NotAssigned)
+                if (receiver.Type == CobraNetReceiverType.None)
                 {
                     messages.Add(String.Format(Resources.IdCobraNetReceiverTypeMustBeSelected, receiver.Id));
                 }
@@ -154,7 +154,7 @@ namespace Teltetia.Gui.Config
 
                     switch (receiver.Type)
                     {
-                        case CobraNetReceiverType.AssignedToCobraNetOutput:
+                        case CobraNetReceiverType.CobraNetOutput:
                             // The type and the assignment object's class can disagree. If the cast
                             // fails, the as operator yields null and the assignment is reported
                             // invalid, not thrown.
@@ -168,7 +168,7 @@ namespace Teltetia.Gui.Config
                             }
                             break;
 
-                        case CobraNetReceiverType.AssignedToNonTeltetiaBundle:
+                        case CobraNetReceiverType.NonTeltetiaBundle:
                             ReceiverForNonTeltetiaBundle receiverForNonTeltetiaBundle = receiver.Assignment as ReceiverForNonTeltetiaBundle;
                             if (receiverForNonTeltetiaBundle != null && receiverForNonTeltetiaBundle.Bundle != null)
                             {
@@ -203,7 +203,7 @@ namespace Teltetia.Gui.Config
 
             if (transmitter != null && transmitter.Enabled)
             {
-                if (transmitter.Type == CobraNetTransmitterType.NotAssigned)
+                if (transmitter.Type == CobraNetTransmitterType.None)
                 {
                     messages.Add(String.Format(Resources.IdCobraNetTransmitterTypeMustBeSelected, transmitter.Id));
                 }
@@ -213,7 +213,7 @@ namespace Teltetia.Gui.Config
 
                     switch (transmitter.Type)
                     {
-                        case CobraNetTransmitterType.AssignedToCobraNetLocalInput:
+                        case CobraNetTransmitterType.LocalCobraNetInput:
                             TransmitterForLocalCobraNetInput localCobraNetInput = transmitter.Assignment as TransmitterForLocalCobraNetInput;
                             if (localCobraNetInput != null && localCobraNetInput.Device != null)
                             {
@@ -222,7 +222,7 @@ namespace Teltetia.Gui.Config
                             }
                             break;
 
-                        case CobraNetTransmitterType.AssignedToCobraNetBackgroundInput:
+                        case CobraNetTransmitterType.CobraNetBackgroundInput:
                             TransmitterForCobraNetBackgroundInput backgroundInput = transmitter.Assignment as TransmitterForCobraNetBackgroundInput;
                             if (backgroundInput != null && backgroundInput.BackgroundInput != null)
                             {
@@ -231,7 +231,7 @@ namespace Teltetia.Gui.Config
                             }
                             break;
 
-                        case CobraNetTransmitterType.AssignedToVI8CobraNetInput:
+                        case CobraNetTransmitterType.VI8CobraNetInput:
                             TransmitterForVI8CobraNetInput vi8CobraNetInput = transmitter.Assignment as TransmitterForVI8CobraNetInput;
                             // Validity is judged on Device being set, yet the key removed is the
                             // Bundle number. A set Device whose Bundle is not in the dictionary
@@ -243,7 +243,7 @@ namespace Teltetia.Gui.Config
                             }
                             break;
 
-                        case CobraNetTransmitterType.AssignedToNonTeltetiaBundle:
+                        case CobraNetTransmitterType.NonTeltetiaBundle:
                             TransmitterForNonTeltetiaBundle nonTeltetiaBundle = transmitter.Assignment as TransmitterForNonTeltetiaBundle;
                             if (nonTeltetiaBundle != null && nonTeltetiaBundle.Bundle != null)
                             {
@@ -287,7 +287,7 @@ namespace Teltetia.Gui.Config
                     {
                         switch (transmitter.Type)
                         {
-                            case CobraNetTransmitterType.AssignedToCobraNetLocalInput:
+                            case CobraNetTransmitterType.LocalCobraNetInput:
                                 TransmitterForLocalCobraNetInput localCobraNetInput = transmitter.Assignment as TransmitterForLocalCobraNetInput;
                                 if (localCobraNetInput != null && localCobraNetInput.Device != null)
                                 {
@@ -295,7 +295,7 @@ namespace Teltetia.Gui.Config
                                 }
                                 break;
 
-                            case CobraNetTransmitterType.AssignedToCobraNetBackgroundInput:
+                            case CobraNetTransmitterType.CobraNetBackgroundInput:
                                 TransmitterForCobraNetBackgroundInput backgroundInput = transmitter.Assignment as TransmitterForCobraNetBackgroundInput;
                                 if (backgroundInput != null && backgroundInput.BackgroundInput != null)
                                 {
@@ -303,7 +303,7 @@ namespace Teltetia.Gui.Config
                                 }
                                 break;
 
-                            case CobraNetTransmitterType.AssignedToVI8CobraNetInput:
+                            case CobraNetTransmitterType.VI8CobraNetInput:
                                 TransmitterForVI8CobraNetInput vi8CobraNetInput = transmitter.Assignment as TransmitterForVI8CobraNetInput;
                                 if (vi8CobraNetInput != null && vi8CobraNetInput.Device != null)
                                 {
@@ -311,7 +311,7 @@ namespace Teltetia.Gui.Config
                                 }
                                 break;
 
-                            case CobraNetTransmitterType.AssignedToNonTeltetiaBundle:
+                            case CobraNetTransmitterType.NonTeltetiaBundle:
                                 TransmitterForNonTeltetiaBundle nonTeltetiaBundle = transmitter.Assignment as TransmitterForNonTeltetiaBundle;
                                 if (nonTeltetiaBundle != null && nonTeltetiaBundle.Bundle != null)
                                 {
@@ -393,7 +393,7 @@ namespace Teltetia.Gui.Config
                     {
                         switch (receiver.Type)
                         {
-                            case CobraNetReceiverType.AssignedToCobraNetOutput:
+                            case CobraNetReceiverType.CobraNetOutput:
                                 ReceiverForCobraNetOutput receiverForCobraNetOutput = receiver.Assignment as ReceiverForCobraNetOutput;
                                 if (receiverForCobraNetOutput != null && receiverForCobraNetOutput.Device != null)
                                 {
@@ -411,7 +411,7 @@ namespace Teltetia.Gui.Config
                                 }
                                 break;
 
-                            case CobraNetReceiverType.AssignedToNonTeltetiaBundle:
+                            case CobraNetReceiverType.NonTeltetiaBundle:
                                 ReceiverForNonTeltetiaBundle receiverForNonTeltetiaBundle = receiver.Assignment as ReceiverForNonTeltetiaBundle;
                                 if (receiverForNonTeltetiaBundle != null && receiverForNonTeltetiaBundle.Bundle != null)
                                 {
@@ -476,7 +476,7 @@ namespace Teltetia.Gui.Config
                         // Only these three device types are flagged for several receivers on one
                         // destination; other types may take the same destination on more than one
                         // receiver.
-                        if (device.Type == NonTeltetiaCobraNetDeviceType.CobraNetBackground || device.Type == NonTeltetiaCobraNetDeviceType.CobraNetInput || device.Type == NonTeltetiaCobraNetDeviceType.CobraNetIO)
+                        if (device.Type == NonTeltetiaCobraNetDeviceType.Audia || device.Type == NonTeltetiaCobraNetDeviceType.OtherCM1Based || device.Type == NonTeltetiaCobraNetDeviceType.OtherCM2Based)
                         {
                             if (devicesAssignedToDestination.Count(d => d == device) > 1)
                             {
@@ -502,7 +502,7 @@ namespace Teltetia.Gui.Config
                 {
                     foreach (NonTeltetiaCobraNetDevice device in distinctDevicesToWhichAssigned)
                     {
-                        if (device.Type == NonTeltetiaCobraNetDeviceType.CobraNetBackground || device.Type == NonTeltetiaCobraNetDeviceType.CobraNetInput || device.Type == NonTeltetiaCobraNetDeviceType.CobraNetIO)
+                        if (device.Type == NonTeltetiaCobraNetDeviceType.Audia || device.Type == NonTeltetiaCobraNetDeviceType.OtherCM1Based || device.Type == NonTeltetiaCobraNetDeviceType.OtherCM2Based)
                         {
                             if (devicesAssignedToDestination.Count(d => d == device) > 1)
                             {
@@ -528,7 +528,7 @@ namespace Teltetia.Gui.Config
                 {
                     foreach (NonTeltetiaCobraNetDevice device in distinctDevicesToWhichAssigned)
                     {
-                        if (device.Type == NonTeltetiaCobraNetDeviceType.CobraNetBackground || device.Type == NonTeltetiaCobraNetDeviceType.CobraNetInput || device.Type == NonTeltetiaCobraNetDeviceType.CobraNetIO)
+                        if (device.Type == NonTeltetiaCobraNetDeviceType.Audia || device.Type == NonTeltetiaCobraNetDeviceType.OtherCM1Based || device.Type == NonTeltetiaCobraNetDeviceType.OtherCM2Based)
                         {
                             if (devicesAssignedToDestination.Count(d => d == device) > 1)
                             {
@@ -547,7 +547,7 @@ namespace Teltetia.Gui.Config
 
                 foreach (NonTeltetiaCobraNetDevice device in distinctDevicesToWhichAssigned)
                 {
-                    if (device.Type == NonTeltetiaCobraNetDeviceType.CobraNetBackground || device.Type == NonTeltetiaCobraNetDeviceType.CobraNetInput || device.Type == NonTeltetiaCobraNetDeviceType.CobraNetIO)
+                    if (device.Type == NonTeltetiaCobraNetDeviceType.Audia || device.Type == NonTeltetiaCobraNetDeviceType.OtherCM1Based || device.Type == NonTeltetiaCobraNetDeviceType.OtherCM2Based)
                     {
                         if (devicesAssignedToDestination.Count(d => d == device) > 1)
                         {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Teltetia.Core;
 using Teltetia.BusinessLayer;
 using Teltetia.Gui.Controls;
-using Teltetia.Gui.ControlTypes;
 using Teltetia.Gui.Dialogs;
 using Teltetia.Resource;
 using Teltetia.BusinessLayer.Managers;

@@ -4,7 +4,6 @@ using Teltetia.Core;
 using Teltetia.BusinessLayer;
 using Teltetia.TTS.NurseCall;
 using Teltetia.Gui.Controls;
-using Teltetia.Gui.ControlTypes;
 using Teltetia.Gui.Dialogs;
 using Teltetia.Resource;
 
@@ -45,7 +44,7 @@ namespace Teltetia.Gui.Config
                                         }
                                         break;
 
-                                    case NurseCallElementType.AudioFileFromField:
+                                    case NurseCallElementType.AudioFromField:
                                         // A negative field index means no field has been chosen;
                                         // zero is a valid field.
                                         if(element.FieldIndex < 0)

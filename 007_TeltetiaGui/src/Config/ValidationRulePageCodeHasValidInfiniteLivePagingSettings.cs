@@ -2,15 +2,12 @@ using System.Collections.Generic;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.BusinessLayer;
-using Teltetia.BusinessLayer.ApplicationHelpers;
-using Teltetia.BusinessLayer.Services;
-using Teltetia.Core.Extensions;
 using Teltetia.Gui;
 using Teltetia.Gui.Dialogs;
-using Resource=Teltetia.Resource.Resources;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates that a Universe has no PageCodes that have invalid settings for infinite live paging.
 	/// </summary>

@@ -3,11 +3,11 @@ using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.AudioFiles;
 using Teltetia.Gui.Services;
-using Resource=Teltetia.Resource.Resources;
 using Teltetia.Gui.Dialogs;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates that a PageCodes that is intended for recorded announcements does not have too long.
 	/// </summary>

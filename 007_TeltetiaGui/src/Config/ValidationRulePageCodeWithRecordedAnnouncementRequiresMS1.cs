@@ -1,12 +1,11 @@
 using System.Collections.Generic;
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.BusinessLayer.ApplicationHelpers;
-using Resource=Teltetia.Resource.Resources;
 using Teltetia.Gui.Dialogs;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates that a PageCodes that is intended for recorded announcements has a corresponding MS1.
 	/// </summary>

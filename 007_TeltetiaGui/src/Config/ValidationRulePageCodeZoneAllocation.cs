@@ -1,15 +1,12 @@
 using System.Collections.Generic;
 using Teltetia.Core;
 using Teltetia.BusinessLayer;
-using Teltetia.BusinessLayer.ApplicationHelpers;
-using Teltetia.BusinessLayer.Services;
-using Teltetia.Core.Extensions;
 using Teltetia.Gui;
 using Teltetia.Gui.Dialogs;
-using Resource=Teltetia.Resource.Resources;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates that a PageCode has a destination zone assigned to it.
 	/// </summary>

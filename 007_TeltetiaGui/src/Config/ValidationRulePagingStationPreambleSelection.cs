@@ -1,13 +1,11 @@
-using Teltetia.BusinessLayer.ApplicationHelpers;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Dialogs;
-using Teltetia.Core.Extensions;
-using Resource=Teltetia.Resource.Resources;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates that a paging station has a valid preamble selection.
 	/// </summary>
@@ -131,7 +129,7 @@ namespace Teltetia.Gui.Config
 		{
 			// Only a VAM1 aux port with a specific, set page code that plays a live preamble is
 			// checked; a null VAM1 page code is left to the VAM1 selection rule.
-			if ((pagingStation.AuxPortMode == PagingStationAuxPortModes.VAM1) && (pagingStation.VAM1PageCodeOption == PagingStationVAM1PageCodeOptions.VAM1SpecificPageCode) && (pagingStation.VAM1PageCode != null) && (pagingStation.VAM1PageCode.PlayPreamble) && (!pagingStation.VAM1PageCode.IsRecordedAnnouncement))
+			if ((pagingStation.AuxPortMode == PagingStationAuxPortModes.AuxiliaryMicrophone) && (pagingStation.VAM1PageCodeOption == PagingStationVAM1PageCodeOptions.UseSpecificPageCode) && (pagingStation.VAM1PageCode != null) && (pagingStation.VAM1PageCode.PlayPreamble) && (!pagingStation.VAM1PageCode.IsRecordedAnnouncement))
 			{
 				Preamble preamble = FindPreambleForPagingStationWithPriority(pagingStation, pagingStation.VAM1PageCode.PagingPriority);
 				ValidationMessage message = ValidateDevicePreamble(pagingStation, preamble, pagingStation.VAM1PageCode.PagingPriority);

@@ -1,14 +1,11 @@
-using Teltetia.BusinessLayer.ApplicationHelpers;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Dialogs;
-using Teltetia.Telco;
-using Teltetia.Core.Extensions;
-using Resource=Teltetia.Resource.Resources;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates that a paging station does not have security method set to "Disable PTT and Latch Paging" and a PTT source set to VA. This combination should not be possible to select using the UI. If an import of a .teltetia file contains this, the error messsage will be shown.
 	/// </summary>
@@ -23,13 +20,13 @@ namespace Teltetia.Gui.Config
 		{
 			ValidationMessage message = null;
 			// Only stations whose aux port is voice activation or VI6 are checked.
-			if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.VoiceActivation) || pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.VI6))
+			if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.RemoteControl) || pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.AuxiliaryMicrophone))
 			{
-				if (pagingStation.PTTSource.Equals(PagingStationPTTSources.VirtualAutoDetect))
+				if (pagingStation.PTTSource.Equals(PagingStationPTTSources.Discrete))
 				{
 					// The error needs all three settings together: one of those aux modes, the
 					// auto-detect PTT source and this locking method.
-					if (pagingStation.SecurityLockingMethod.Equals(PagingStationSecurityLockingMethods.DisablePTTAndLatchPaging))
+					if (pagingStation.SecurityLockingMethod.Equals(PagingStationSecurityLockingMethods.Discrete))
 					{
 						message = new ValidationMessage(ValidationMessageType.Error, pagingStation, Resource.IdErrPagingStationSecurityMethod, ManualResolver);
 					}

@@ -1,14 +1,11 @@
-using Teltetia.BusinessLayer.ApplicationHelpers;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Gui.Dialogs;
-using Teltetia.Telco;
-using Teltetia.Core.Extensions;
-using Resource=Teltetia.Resource.Resources;
 using Teltetia.Devices;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates that a paging station that has chosen a VAM1 specific page code has that pagecode set.
 	/// </summary>
@@ -24,7 +21,7 @@ namespace Teltetia.Gui.Config
 			ValidationMessage message = null;
 			// A missing VAM1 page code is only an error when the VAM1 aux mode and the
 			// specific-page-code option are both selected.
-			if (pagingStation.AuxPortMode == PagingStationAuxPortModes.VAM1 && pagingStation.VAM1PageCodeOption == PagingStationVAM1PageCodeOptions.VAM1SpecificPageCode && pagingStation.VAM1PageCode == null)
+			if (pagingStation.AuxPortMode == PagingStationAuxPortModes.AuxiliaryMicrophone && pagingStation.VAM1PageCodeOption == PagingStationVAM1PageCodeOptions.UseSpecificPageCode && pagingStation.VAM1PageCode == null)
 			{
 				message = new ValidationMessage(ValidationMessageType.Error, pagingStation, Resource.IdErrPagingStationVAM1PageCodeNull, ManualResolver);
 			}

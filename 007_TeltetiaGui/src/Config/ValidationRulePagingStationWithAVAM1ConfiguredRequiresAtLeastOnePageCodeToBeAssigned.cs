@@ -14,7 +14,7 @@ namespace Teltetia.Gui.Config
         {
             ValidationMessage results = null;
 
-            if (pagingStation.AuxPortMode == Teltetia.Devices.PagingStationAuxPortModes.ConnectToVam1)
+            if (pagingStation.AuxPortMode == Teltetia.Devices.PagingStationAuxPortModes.AuxiliaryMicrophone)
             {
                 bool hasPageCodes = false;
 

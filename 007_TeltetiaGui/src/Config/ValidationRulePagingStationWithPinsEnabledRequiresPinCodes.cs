@@ -1,11 +1,10 @@
 using Teltetia.BusinessLayer;
-using Teltetia.BusinessLayer.ApplicationHelpers;
 using Teltetia.Core;
 using Teltetia.Gui.Dialogs;
-using Resource=Teltetia.Resource.Resources;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates a paging station with pin codes enabled contains one more pin codes.
 	/// </summary>

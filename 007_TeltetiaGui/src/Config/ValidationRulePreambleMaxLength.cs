@@ -4,11 +4,10 @@ using Teltetia.Core;
 using Teltetia.Gui.AudioFiles;
 using Teltetia.Gui.Dialogs;
 using Teltetia.Gui.Services;
-using Teltetia.Telco;
-using Resource=Teltetia.Resource.Resources;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates that a DevicePreamble device does not have a preamble that is too long.
 	/// </summary>

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using Teltetia.Core;
-using Resource=Teltetia.Resource.Resources;
 using Teltetia.Gui.Dialogs;
 
 namespace Teltetia.Gui.Config
 {
+	using Resource=Teltetia.Resource.Resources;
 	/// <summary>
 	/// Validates that a recorded announcement event has audio files and zones assigned to it.
 	/// </summary>

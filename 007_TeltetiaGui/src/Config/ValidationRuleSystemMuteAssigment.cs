@@ -60,7 +60,7 @@ namespace Teltetia.Gui.Config
                 // of 2.
                 int devicesOnThisDevice = 0;
                 devicesOnThisDevice += ProcessSystemMuteControlInputs(results, assignedSystemMuteInputModes, vo4, vo4.ControlInputs);
-                if (vo4.FailoverMode == AmplifierFailoverMode.Redundant)
+                if (vo4.FailoverMode == AmplifierFailoverMode.One2One)
                 {
                     // primary/secondary pair - MUst handle a special case here... if we find a system mute on ONE of the VO4e in a redudant pair
                     // treat it as if it was on both of them... ultimately, that is how these controls will be handled by the firmware and loaded into the audio board.
@@ -168,7 +168,7 @@ namespace Teltetia.Gui.Config
 
             foreach (DigitalControlInput controlInput in controlInputs)
             {
-                if (controlInput.LogicEventType == LogicInputEventType.ApplySystemMute)
+                if (controlInput.LogicEventType == LogicInputEventType.SystemMute)
                 {
                     inputsOnThisDevice++;
 
@@ -177,17 +177,17 @@ namespace Teltetia.Gui.Config
                     // here is counted but adds no mode.
                     switch (controlInput.ActiveState)
                     {
-                        case DigitalControlInputActiveLogicStates.RisingEdge:
-                            assignedSystemMuteInputModes.Add(ControlInputModes.CloseMomentary);
+                        case DigitalControlInputActiveLogicStates.ToggleHigh:
+                            assignedSystemMuteInputModes.Add(ControlInputModes.ModeUpActiveHigh);
                             break;
-                        case DigitalControlInputActiveLogicStates.FallingEdge:
-                            assignedSystemMuteInputModes.Add(ControlInputModes.OpenMomentary);
+                        case DigitalControlInputActiveLogicStates.ToggleLow:
+                            assignedSystemMuteInputModes.Add(ControlInputModes.ModeUpActiveLow);
                             break;
-                        case DigitalControlInputActiveLogicStates.Switch:
-                            assignedSystemMuteInputModes.Add(ControlInputModes.Switch);
+                        case DigitalControlInputActiveLogicStates.Low:
+                            assignedSystemMuteInputModes.Add(ControlInputModes.ModeDownActiveHigh);
                             break;
-                        case DigitalControlInputActiveLogicStates.ActiveHigh:
-                            assignedSystemMuteInputModes.Add(ControlInputModes.ActiveHigh);
+                        case DigitalControlInputActiveLogicStates.High:
+                            assignedSystemMuteInputModes.Add(ControlInputModes.BistableActiveHigh);
                             break;
                     }
                 }
@@ -225,7 +225,7 @@ namespace Teltetia.Gui.Config
 
             foreach (DeviceControlInput controlInput in controlInputs)
             {
-                if (controlInput.LogicEventType == LogicInputEventType.ApplySystemMute)
+                if (controlInput.LogicEventType == LogicInputEventType.SystemMute)
                 {
                     // the object is a telcodevice.
                     if (TelcoDeviceManager<TelcoDevice>.IsTelcoDevice(device))

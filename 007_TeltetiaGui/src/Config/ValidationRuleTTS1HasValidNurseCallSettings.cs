@@ -17,7 +17,7 @@ namespace Teltetia.Gui.Config
             foreach(TTS1 tts1 in world.TTS1s)
             {
                 // Passive mode is valid only with flow control set to NONE.
-                if (tts1.NurseCallCommunicationsSettings.PassiveModeEnable == true && tts1.NurseCallCommunicationsSettings.FlowControl != CommunicationFlowControlType.NONE )
+                if (tts1.NurseCallCommunicationsSettings.PassiveModeEnable == true && tts1.NurseCallCommunicationsSettings.FlowControl != System.IO.Ports.Handshake.None )
                 {
                     ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1, 
                         Resources.IdNurseCallPassiveModeAndFlowControlMismatch, null, new ValidationManualResolver(ManualResolver));
@@ -56,8 +56,8 @@ namespace Teltetia.Gui.Config
                             // voice.
                             switch (tts1.Model)
                             {
-                                case TTSModel.TTSV1:
-                                case TTSModel.TTSV2:
+                                case TTSModel.TTS1:
+                                case TTSModel.TTS2:
                                     if (rule.Voice.IsVovikaVoice == true)
                                     {
                                         // A wrong-model voice reports the same "voice missing"
@@ -68,7 +68,7 @@ namespace Teltetia.Gui.Config
                                         results.Add(validationMessage);
                                     }
                                     break;
-                                case TTSModel.TTSV2E:  // Vovika must be selected
+                                case TTSModel.TTS1e:  // Vovika must be selected
                                     if(rule.Voice.IsVovikaVoice == false)
                                     {
                                         ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1,
@@ -103,8 +103,8 @@ namespace Teltetia.Gui.Config
                 {
                     switch (tts1.Model)
                     {
-                        case TTSModel.TTSV1:
-                        case TTSModel.TTSV2:
+                        case TTSModel.TTS1:
+                        case TTSModel.TTS2:
                             if (tts1.DefaultNurseCallVoice.IsVovikaVoice == true)
                             {
                                 ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1, Resources.IdNurseCallDefaultVoiceMissing, null,
@@ -112,7 +112,7 @@ namespace Teltetia.Gui.Config
                                 results.Add(validationMessage);
                             }
                             break;
-                        case TTSModel.TTSV2E:  // Vovika must be selected
+                        case TTSModel.TTS1e:  // Vovika must be selected
                             if (tts1.DefaultNurseCallVoice.IsVovikaVoice == false)
                             {
                                 ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1, Resources.IdNurseCallDefaultVoiceMissing, null,

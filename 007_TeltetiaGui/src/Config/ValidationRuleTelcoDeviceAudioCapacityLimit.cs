@@ -4,7 +4,6 @@ namespace Teltetia.Gui.Config
     using System.Collections.Generic;
 
     using Teltetia.BusinessLayer.Managers;
-    using Teltetia.BusinessLayer.Project;
     using Teltetia.Core;
     using Teltetia.Devices;
     using Teltetia.Gui.AudioFiles;
@@ -78,13 +77,13 @@ namespace Teltetia.Gui.Config
                 // Files with no status are skipped and add nothing to the estimate.
                 if (audioFileStatus != null)
                 {
-                    if (audioFile.AudioFileType == AudioFileTypes.PAGINGFILE)
+                    if (audioFile.AudioFileType == AudioFileTypes.RecordedAnnouncements)
                     {
                         // With the constants as set, both factors are 1 and the stored length is
                         // counted unchanged.
                         voicePromptLengthInBytes += (int)(audioFileStatus.LengthInBytes * (SampleRate / 48000L) * (BitsPerSample / 16));
                     }
-                    else if (audioFile.AudioFileType == AudioFileTypes.WAVPROMPT)
+                    else if (audioFile.AudioFileType == AudioFileTypes.TelephonePrompts)
                     {
                         // This type is scaled from 8 kHz to 48 kHz: factor 6, so 100,000 stored
                         // bytes count as 600,000. The 16/16 factor is 1.

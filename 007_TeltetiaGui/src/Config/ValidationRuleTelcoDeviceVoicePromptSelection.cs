@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
+using Teltetia.Devices;
 using Teltetia.Gui.Dialogs;
 using Teltetia.Resource;
 
@@ -184,7 +185,7 @@ namespace Teltetia.Gui.Config
                             AddVoicePromptNumberToList((int)VoicePromptNumber.RepeatingPageInProgress, requiredPromptNumbers);
                         }
                     }
-                    else if (callAction.ControlInput.LogicEventType == LogicInputEventType.PageCodeEmergency)
+                    else if (callAction.ControlInput.LogicEventType == LogicInputEventType.EmergencyPageCode)
                     {
                         // Emergency pages always need these prompts, whichever emergency page code
                         // is used.
@@ -213,7 +214,7 @@ namespace Teltetia.Gui.Config
                         AddVoicePromptNumberToList((int)VoicePromptNumber.ControlEventActivated, requiredPromptNumbers);
                         AddVoicePromptNumberToList((int)VoicePromptNumber.ControlEventDeactivated, requiredPromptNumbers);
 
-                        if (callAction.Action == ControlInputAction.Toggle)
+                        if (callAction.Action == ControlInputAction.User)
                         {
                             AddVoicePromptNumberToList((int)VoicePromptNumber.SelectEventState, requiredPromptNumbers);
                         }

@@ -4,7 +4,6 @@ namespace Teltetia.Gui.Config
     using System.Net;
 
     using Teltetia.BusinessLayer.Managers;
-    using Teltetia.BusinessLayer.Project;
     using Teltetia.Core;
     using Teltetia.Gui.Dialogs;
     using Teltetia.Resource;
@@ -27,7 +26,7 @@ namespace Teltetia.Gui.Config
             List<IPAddress> voipIPAddresses = new List<IPAddress>();
 
             // Check devices for duplicate IP addresses
-            foreach (World world in Universe.Worlds)
+            foreach (World world in Teltetia.BusinessLayer.Project.Universe.Worlds)
             {
                 foreach (MS1 ms1 in world.MS1s)
                 {
@@ -50,7 +49,7 @@ namespace Teltetia.Gui.Config
 
                     // When the dedicated inter-world port is in use, its LAN4 address is checked
                     // in place of the VoIP port, and it joins the control list.
-                    if (Universe.EnabledLiveStreamInterWorldPaging && ms1.IsExtendedHardware && ms1.UseDedicatedLiveInterworldPagingPort)
+                    if (Teltetia.BusinessLayer.Project.Universe.EnabledLiveStreamInterWorldPaging && ms1.IsExtendedHardware && ms1.UseDedicatedLiveInterworldPagingPort)
                     {
                         // Check the LAN4 IP address for conflicts.
                         if (controlIPAddresses.Contains(ms1.Lan4IPAddress))

@@ -5,7 +5,6 @@ namespace Teltetia.Gui.Config
     using System.IO;
 
     using Teltetia.BusinessLayer;
-    using Teltetia.BusinessLayer.Project;
     using Teltetia.Core;
     using Teltetia.Gui.Services;
     using Teltetia.Resource;
@@ -25,7 +24,7 @@ namespace Teltetia.Gui.Config
             long totalSize = 0L;
             string errorFilename = string.Empty;
 
-            foreach (World world in Universe.Worlds)
+            foreach (World world in Project.Universe.Worlds)
             {
                 // Reset for each world so totals and errors never carry across worlds.
                 totalSize = 0L;

@@ -44,7 +44,7 @@ namespace Teltetia.Gui.Config
 
                 // A test tone channel needs no page code. Any other channel with neither code set
                 // gets an error, so one channel can collect up to two messages.
-                if (channel.SourceType != Teltetia.Devices.InputChannelSourceTypes.TestTone && channel.PageCode == null && channel.EmergencyPageCode == null)
+                if (channel.SourceType != Teltetia.Devices.InputChannelSourceTypes.Disabled && channel.PageCode == null && channel.EmergencyPageCode == null)
                 {
                     // The channel prefix is a fixed English literal joined to a localized
                     // resource, so this message is only partly translated.

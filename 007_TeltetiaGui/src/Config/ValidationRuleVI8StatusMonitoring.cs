@@ -49,24 +49,24 @@ namespace Teltetia.Gui.Config
                     // No SI chaining means nothing feeds this device, so it is standalone or the
                     // chain head; with SI chaining it is a middle or tail, depending on whether SO
                     // chaining passes the chain on.
-                    if (vi8.SIDaisyChainingConfiguration == SIDaisyChainingConfiguraton.NONE)
+                    if (vi8.SIDaisyChainingConfiguration == SIDaisyChainingConfiguraton.SIConnectedToCIorUnused)
                     {
-                        if (vi8.SODaisyChainingConfiguration == SODaisyChainingConfiguraton.NORMAL)
+                        if (vi8.SODaisyChainingConfiguration == SODaisyChainingConfiguraton.FirePanel)
                         {
                             daisyChainingLists["SM"].Add(vi8);
                         }
-                        else if (vi8.SODaisyChainingConfiguration == SODaisyChainingConfiguraton.ENABLED)
+                        else if (vi8.SODaisyChainingConfiguration == SODaisyChainingConfiguraton.SoConnectedToAnotherSI)
                         {
                             daisyChainingLists["DC_F"].Add(vi8);
                         }
                     }
                     else
                     {
-                        if (vi8.SODaisyChainingConfiguration == SODaisyChainingConfiguraton.NORMAL)
+                        if (vi8.SODaisyChainingConfiguration == SODaisyChainingConfiguraton.FirePanel)
                         {
                             daisyChainingLists["DC_L"].Add(vi8);
                         }
-                        else if (vi8.SODaisyChainingConfiguration == SODaisyChainingConfiguraton.ENABLED)
+                        else if (vi8.SODaisyChainingConfiguration == SODaisyChainingConfiguraton.SoConnectedToAnotherSI)
                         {
                             daisyChainingLists["DC_M"].Add(vi8);
                         }

@@ -27,7 +27,7 @@ namespace Teltetia.Gui.Config
         {
             bool ipAddressWithinSubnet = false;
 
-            uint networkAddressIPAddress = BitConverter.ToUInt32(networkAddressBytes.Reverse().ToArray(), 0);
+            uint networkAddressIPAddress = BitConverter.ToUInt32(Enumerable.Reverse(networkAddressBytes).ToArray(), 0);
 
             byte[] broadcastAddress = new byte[NumberOfIPAddressParts];
             for (int i = 0; i < NumberOfIPAddressParts; i++)
@@ -35,9 +35,9 @@ namespace Teltetia.Gui.Config
                 broadcastAddress[i] = (byte)(~subnetMaskBytes[i] | networkAddressBytes[i]);
             }
 
-            uint broadcastAddressIPAddress = BitConverter.ToUInt32(broadcastAddress.Reverse().ToArray(), 0);
+            uint broadcastAddressIPAddress = BitConverter.ToUInt32(Enumerable.Reverse(broadcastAddress).ToArray(), 0);
 
-            uint IPaddressIPAddress = BitConverter.ToUInt32(ipAddressBytes.Reverse().ToArray(), 0);
+            uint IPaddressIPAddress = BitConverter.ToUInt32(Enumerable.Reverse(ipAddressBytes).ToArray(), 0);
 
             if (IPaddressIPAddress > networkAddressIPAddress && IPaddressIPAddress < broadcastAddressIPAddress)
             {

@@ -26,14 +26,14 @@ namespace Teltetia.Gui.Config
                 networkAddressBytes[i] = (byte)(subnetMaskBytes1[i] & ipAddressBytes1[i]);
             }
 
-            uint networkAddressIPAddress = BitConverter.ToUInt32(networkAddressBytes.Reverse().ToArray(), 0);
+            uint networkAddressIPAddress = BitConverter.ToUInt32(Enumerable.Reverse(networkAddressBytes).ToArray(), 0);
 
             for (int i = 0; i < NumberOfIPAddressParts; i++)
             {
                 broadcastAddress[i] = (byte)(~subnetMaskBytes1[i] | ipAddressBytes1[i]);
             }
 
-            uint broadcastAddressIPAddress = BitConverter.ToUInt32(broadcastAddress.Reverse().ToArray(), 0);
+            uint broadcastAddressIPAddress = BitConverter.ToUInt32(Enumerable.Reverse(broadcastAddress).ToArray(), 0);
 
             // Get network address, and broadcast address for subnet 2
             for (int i = 0; i < NumberOfIPAddressParts; i++)
@@ -41,14 +41,14 @@ namespace Teltetia.Gui.Config
                 networkAddressBytes[i] = (byte)(subnetMaskBytes2[i] & ipAddressBytes2[i]);
             }
 
-            uint networkAddressIPAddress2 = BitConverter.ToUInt32(networkAddressBytes.Reverse().ToArray(), 0);
+            uint networkAddressIPAddress2 = BitConverter.ToUInt32(Enumerable.Reverse(networkAddressBytes).ToArray(), 0);
 
             for (int i = 0; i < NumberOfIPAddressParts; i++)
             {
                 broadcastAddress[i] = (byte)(~subnetMaskBytes2[i] | ipAddressBytes2[i]);
             }
 
-            uint broadcastAddressIPAddress2 = BitConverter.ToUInt32(broadcastAddress.Reverse().ToArray(), 0);
+            uint broadcastAddressIPAddress2 = BitConverter.ToUInt32(Enumerable.Reverse(broadcastAddress).ToArray(), 0);
 
             if(networkAddressIPAddress2 >= networkAddressIPAddress && networkAddressIPAddress2 <= broadcastAddressIPAddress ||
                broadcastAddressIPAddress2 >= networkAddressIPAddress && broadcastAddressIPAddress2 <= broadcastAddressIPAddress)

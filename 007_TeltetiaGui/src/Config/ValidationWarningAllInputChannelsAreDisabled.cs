@@ -72,7 +72,7 @@ namespace Teltetia.Gui.Config
                         {
                             hasApplicableDevice = true;
 
-                            if (channel.InputChannelType != InputChannelType.InputOnly)
+                            if (channel.InputChannelType != InputChannelType.User)
                             {
                                 allChannelsAreInputTypeOnly = false;
                             }
@@ -82,7 +82,7 @@ namespace Teltetia.Gui.Config
                         {
                             hasApplicableDevice = true;
 
-                            if (channel.SourceType != InputChannelSourceTypes.AmplifierDirect)
+                            if (channel.SourceType != InputChannelSourceTypes.Analog)
                             {
                                 allChannelsAreInputTypeOnly = false;
                             }

@@ -44,7 +44,7 @@ namespace Teltetia.Gui.Config
                     }
                     // Only channels whose monitor type is neither BlHiZ nor None are checked for a
                     // PLD location.
-                    if (channel.ELDType != ELDType.BlHiZ && channel.ELDType != ELDType.None &&
+                    if (channel.ELDType != ELDType.PLD1 && channel.ELDType != ELDType.None &&
                          channel.Pld != null)
                     {
                         if (string.IsNullOrEmpty(channel.Pld.Location))
@@ -78,7 +78,7 @@ namespace Teltetia.Gui.Config
                 {
                     // Only BlHiZ channels take part; for example EldCount 4 with 3 assigned
                     // reports "3 of 4".
-                    if (channel.ELDType == ELDType.BlHiZ)
+                    if (channel.ELDType == ELDType.PLD1)
                     {
                         eldCount += channel.EldCount;
                         eldCountActual += channel.ELDs.Count;

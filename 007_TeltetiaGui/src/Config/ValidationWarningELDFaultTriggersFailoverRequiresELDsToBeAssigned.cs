@@ -27,7 +27,7 @@ namespace Teltetia.Gui.Config
                     {
                         // Only primary channels count, unless failover covers all channels, in
                         // which case every channel counts.
-                        if (NetworkedAmplifierProcessorManager.IsPrimaryChannel(amp, channel) || amp.FailoverMode == AmplifierFailoverMode.AllChannels)
+                        if (NetworkedAmplifierProcessorManager.IsPrimaryChannel(amp, channel) || amp.FailoverMode == AmplifierFailoverMode.Chassis)
                         {
                             // A channel qualifies either by expecting ELDs or by using a PLD
                             // monitor type.

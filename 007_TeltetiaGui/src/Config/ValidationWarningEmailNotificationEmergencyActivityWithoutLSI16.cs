@@ -29,7 +29,7 @@ namespace Teltetia.Gui.Config
                         {
                             foreach (EmailNotificationSources src in notification.GetSources())
                             {
-                                if (src == EmailNotificationSources.EmergencyActivity)
+                                if (src == EmailNotificationSources.Emergency_Activity)
                                 {
                                     haveEmergencyActivityNotifications = true;
                                 }

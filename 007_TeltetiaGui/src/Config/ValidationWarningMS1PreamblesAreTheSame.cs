@@ -24,11 +24,11 @@ namespace Teltetia.Gui.Config
                 PreambleMode preambleMode = world.MS1s[0].PreambleMode;
                 for (int i = 1; i < world.MS1s.Count; i++)
                 {
-                    // In AF or TTS mode only the mode has to match; the preamble lists themselves
+                    // In Universe or World mode only the mode has to match; the preamble lists themselves
                     // are not compared.
-                    if (preambleMode == PreambleMode.AF)
+                    if (preambleMode == PreambleMode.Universe)
                     {
-                        if (world.MS1s[i].PreambleMode != PreambleMode.AF)
+                        if (world.MS1s[i].PreambleMode != PreambleMode.Universe)
                         {
                             ValidationMessage message = new ValidationMessage(ValidationMessageType.Warning, world,
                                 Resources.IdMS1PreamblesAreNotTheSame, null);
@@ -36,9 +36,9 @@ namespace Teltetia.Gui.Config
                             return messages;
                         }
                     }
-                    else if (preambleMode == PreambleMode.TTS)
+                    else if (preambleMode == PreambleMode.World)
                     {
-                        if (world.MS1s[i].PreambleMode != PreambleMode.TTS)
+                        if (world.MS1s[i].PreambleMode != PreambleMode.World)
                         {
                             ValidationMessage message = new ValidationMessage(ValidationMessageType.Warning, world,
                                 Resources.IdMS1PreamblesAreNotTheSame, null);

@@ -37,7 +37,7 @@ namespace Teltetia.Gui.Config
                     {
                         if (callAction.ControlInput != null)
                         {
-                            if (callAction.ControlInput.LogicEventType == LogicInputEventType.SignalCancel)
+                            if (callAction.ControlInput.LogicEventType == LogicInputEventType.SignalPresent)
                             {
                                 cancelEvent = true;
                             }

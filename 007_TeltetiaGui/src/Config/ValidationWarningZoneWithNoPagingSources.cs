@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
+using Teltetia.Devices;
 using Teltetia.Gui.Dialogs;
 using Teltetia.Resource;
 

@@ -445,22 +445,15 @@ namespace Teltetia.Gui.Config
             // scoped.
             switch (guid.BlockId.BlockType)
             {
-                case ConfigBlockTypes.AudioFile:
-                case ConfigBlockTypes.PublicAudioFileList:
-                case ConfigBlockTypes.RawAudioFile:
-                case ConfigBlockTypes.ConnectionAndSurfaceConfigPT500:
-                case ConfigBlockTypes.DefaultConfigData:
-                case ConfigBlockTypes.DeviceList:
-                case ConfigBlockTypes.PublicPageCodeWorldZoneList:
-                    return true;
-                // Device blocks are universe scoped unless their specific id names the emergency
-                // item. An emergency device block stays with its world.
-                case ConfigBlockTypes.Device:
-                    ConfigDefaultSpecificBlockIds deviceItem = (ConfigDefaultSpecificBlockIds)ConfigBlockBase.GetDeviceItemFromSpecificId(guid.BlockId.SpecificBlockId);
-                    if (deviceItem == ConfigDefaultSpecificBlockIds.Emergency)
-                    {
-                        return false;
-                    }
+                case ConfigBlockTypes.BLOCK_AUDIOFILE:
+                case ConfigBlockTypes.BLOCK_SYSTEM_PASSWORD:
+                case ConfigBlockTypes.BLOCK_RAWAUDIO:
+                case ConfigBlockTypes.BLOCK_RAWAUDIO_DEPRECATED15:
+                case ConfigBlockTypes.BLOCK_TIMEOUT:
+                case ConfigBlockTypes.BLOCK_GROUP_DEFN:
+                case ConfigBlockTypes.BLOCK_REMOTEWORLD:
+                // The emergency paging priority threshold is compiled as a universal block.
+                case ConfigBlockTypes.BLOCK_EMERGENCY_PRIORITY_THRESHOLD:
                     return true;
             }
             return false;
@@ -472,7 +465,7 @@ namespace Teltetia.Gui.Config
         /// </summary>
         public static bool IsARawAudioFileConfigBlock(ConfigBlockTypes configBlockType)
         {
-            if (configBlockType == ConfigBlockTypes.RawAudioFile || configBlockType == ConfigBlockTypes.ConnectionAndSurfaceConfigPT500)
+            if (configBlockType == ConfigBlockTypes.BLOCK_RAWAUDIO || configBlockType == ConfigBlockTypes.BLOCK_RAWAUDIO_DEPRECATED15)
             {
                 return true;
             }

@@ -901,7 +901,7 @@ namespace Teltetia.Gui.Config
                 ConfigBlockGUIDStructure cbGuidStructure = ConfigBlockGUIDStructure.CreateFromString(guidString);
                 // Only blocks typed RootConfigBlock go to the root list. Every other type,
                 // including any type added later, falls into OtherConfigBlockGUIDs.
-                if (cbGuidStructure.BlockId.BlockType == ConfigBlockTypes.RootConfigBlock)
+                if (cbGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_ROOTCONFIG)
                 {
                     this.RootConfigBlockGUIDs.Add(guidString);
                 }

@@ -545,7 +545,7 @@ namespace Teltetia.Gui.Controls
         0.5F,
         1F};
             this.inputMeter.MeterColourBlend = colorBlend1;
-            this.inputMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Volumetric;
+            this.inputMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.inputMeter.Name = "inputMeter";
             this.inputMeter.PeakLevelDecrement = 1;
             this.inputMeter.PeakLevelSenseTime = 1000;
@@ -574,7 +574,7 @@ namespace Teltetia.Gui.Controls
         0.5F,
         1F};
             this.gainMeter.MeterColourBlend = colorBlend2;
-            this.gainMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Volumetric;
+            this.gainMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.gainMeter.Name = "gainMeter";
             this.gainMeter.PeakLevelDecrement = 1;
             this.gainMeter.PeakLevelSenseTime = 1000;
@@ -603,7 +603,7 @@ namespace Teltetia.Gui.Controls
         0.5F,
         1F};
             this.snrMeter.MeterColourBlend = colorBlend3;
-            this.snrMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Volumetric;
+            this.snrMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.snrMeter.Name = "snrMeter";
             this.snrMeter.PeakLevelDecrement = 1;
             this.snrMeter.PeakLevelSenseTime = 1000;
@@ -632,7 +632,7 @@ namespace Teltetia.Gui.Controls
         0.5F,
         1F};
             this.noiseFloorMeter.MeterColourBlend = colorBlend4;
-            this.noiseFloorMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Volumetric;
+            this.noiseFloorMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.noiseFloorMeter.Name = "noiseFloorMeter";
             this.noiseFloorMeter.PeakLevelDecrement = 1;
             this.noiseFloorMeter.PeakLevelSenseTime = 1000;

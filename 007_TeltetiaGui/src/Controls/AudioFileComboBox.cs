@@ -20,7 +20,7 @@ namespace Teltetia.Gui.Controls
 
 		private bool mHighlightUnselected = true;
 		private AudioFileStatus mSelectedAudioFile;
-		private AudioFileTypes mAudioFileType = AudioFileTypes.Wav;
+		private AudioFileTypes mAudioFileType = AudioFileTypes.RecordedAnnouncements;
 
 		private Color mTextColor;
 		private SolidBrush mTextBrush = new SolidBrush(Color.Empty);

@@ -54,7 +54,7 @@ namespace Teltetia.Gui.Controls
 
         private void BuildAudioFileList()
         {
-            audioFileList.Items.AddRange(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.General).ToArray());
+            audioFileList.Items.AddRange(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements).ToArray());
         }
 
         private void audioFileList_SelectedIndexChanged(object sender, EventArgs e)

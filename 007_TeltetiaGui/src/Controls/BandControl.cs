@@ -159,7 +159,7 @@ namespace Teltetia.Gui.Controls
 				options.Marker.FillStyle.FillMode = FillMode.Empty;
 
 				int number = -1;
-				bool isNumeric = Int32.TryParse(e.SeriesPoint.Argument, out number);
+				bool isNumeric = Int32.TryParse(Convert.ToString(e.SeriesPoint.Argument), out number);
 				// - - Mark the latest data point if it is alarmed. - - //
 				if (isNumeric)
 				{

@@ -159,7 +159,7 @@ namespace Teltetia.Gui.Controls
                     return this.knownFolderNames[1];
                 case AudioFileTypes.EmergencyAnnouncements:
                     return this.knownFolderNames[2];
-                case AudioFileTypes.VoIPPrompts:
+                case AudioFileTypes.TelephonePrompts:
                     return this.knownFolderNames[3];
                 default:
                     return Resources.IdUnknown;

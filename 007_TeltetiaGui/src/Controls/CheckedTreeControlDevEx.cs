@@ -134,6 +134,42 @@ namespace Teltetia.Gui.Controls
             e.Handled = true;
         }
 
+        /// <summary>
+        /// Walks up from the node: each parent is checked when all its children are checked and
+        /// unchecked otherwise, as checks here are two-state.
+        /// </summary>
+        private void UpdateParentNodesCheckState( TreeListNode node, CheckState checkState )
+        {
+            TreeListNode parentNode = node.ParentNode;
+            while( parentNode != null )
+            {
+                bool allChecked = true;
+                foreach( TreeListNode childNode in parentNode.Nodes )
+                {
+                    if( !childNode.Checked )
+                    {
+                        allChecked = false;
+                        break;
+                    }
+                }
+
+                if( parentNode.Checked == allChecked )
+                {
+                    break;
+                }
+                parentNode.Checked = allChecked;
+                parentNode = parentNode.ParentNode;
+            }
+        }
+
+        /// <summary>
+        /// Applies the filter to one node, so it shows or hides at once.
+        /// </summary>
+        private void DoFilterNode( TreeListNode node )
+        {
+            node.Visible = (CheckState)node.CheckState != CheckState.Unchecked;
+        }
+
         private void EnsureParentNodesAreChecked( TreeListNode parentNode )
         {
             // A parent is checked only when every direct child is checked; a parent with no

@@ -259,7 +259,7 @@ namespace Teltetia.Gui.Controls
             // 
             // controlHandleEventControlHandleSelectionPanel
             // 
-            this.controlHandleEventControlHandleSelectionPanel.ControlHandleType = ControlHandleInputSource.HotSpot;
+            this.controlHandleEventControlHandleSelectionPanel.ControlHandleType = ControlHandleInputSource.SchedulerVTP;
             this.controlHandleEventControlHandleSelectionPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.controlHandleEventControlHandleSelectionPanel.Location = new System.Drawing.Point(3, 16);
             this.controlHandleEventControlHandleSelectionPanel.Name = "controlHandleEventControlHandleSelectionPanel";

@@ -19,7 +19,7 @@ namespace Teltetia.Gui.Controls
         private DevExpress.XtraTreeList.Nodes.TreeListNode worldNode;
         public event EventHandler Dirtied;
 
-        private ControlHandleInputSource controlHandleInputSource = ControlHandleInputSource.Microphone;
+        private ControlHandleInputSource controlHandleInputSource = ControlHandleInputSource.ControlInput;
 
         public ControlHandleSelectionPanel() : base() { AfterCheckNode += OnAfterNodeChecked; }
 
@@ -238,7 +238,7 @@ namespace Teltetia.Gui.Controls
         {
             // Only Microphone is tested here, not ControlHandleType. The add path still filters by
             // ControlHandleType through the check in OnControlHandleAdded.
-            if (e.InputSource != ControlHandleInputSource.Microphone)
+            if (e.InputSource != ControlHandleInputSource.ControlInput)
             {
                 OnControlHandleDeleted(this, new UniverseEntityEventArgs(e.ControlHandle));
             }

@@ -104,7 +104,7 @@ namespace Teltetia.Gui.Controls
             {
                 // Needs World and a handle, and ignores Internal changes so values set from the
                 // service are not sent again.
-                if (World != null && src != EventSource.Internal && ControlHandle != null)
+                if (World != null && src != EventSource.Programmatic && ControlHandle != null)
                 {
                     NetworkServiceConsole.LogToConsole(this, "Fader Value changed: " + ValueOn0To255Scale);
                     Console.WriteLine("Value changed, notifying control handle service");

@@ -119,7 +119,7 @@ namespace Teltetia.Gui.Controls
         /// </summary>
         void OnKnobValueChanged(object obj, EventSource src, double value)
         {
-            if (src != EventSource.Internal && ControlHandle != null)
+            if (src != EventSource.Programmatic && ControlHandle != null)
             {
                 NetworkServiceConsole.LogToConsole(this, "Knob Value changed: " + ValueOn0To255Scale);
                 Console.WriteLine("Value changed, notifying control handle service");

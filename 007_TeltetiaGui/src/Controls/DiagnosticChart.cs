@@ -8,7 +8,6 @@ using DevExpress.XtraCharts;
 
 using Teltetia.Gui.Main;
 using Teltetia.Devices;
-using Teltetia.Properties;
 using Teltetia.BusinessLayer.Managers;
 using System.Drawing;
 using System.Drawing.Printing;

@@ -50,7 +50,7 @@ namespace Teltetia.Gui.Controls
             {
                 // Every data check box starts tagged as Temperature; callers are expected to retag
                 // it before use.
-                dataCheckBoxes[i].Tag = DiagnosticType.Temperature; // default state.
+                dataCheckBoxes[i].Tag = DiagnosticType.ChannelTemperature; // default state.
             }
         }
 

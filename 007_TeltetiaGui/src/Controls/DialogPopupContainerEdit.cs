@@ -6,7 +6,7 @@ using DevExpress.XtraEditors.ViewInfo;
 
 namespace Teltetia.Gui.Controls
 {
-    public class DialogPopupContainerEdit : PopupContainerEdit
+    public partial class DialogPopupContainerEdit : PopupContainerEdit
     {
         public DialogPopupContainerEdit()
             : base()

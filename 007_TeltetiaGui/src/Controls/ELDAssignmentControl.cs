@@ -88,7 +88,7 @@ namespace Teltetia.Gui.Controls
             pldMeteringSequenceNumber = new List<long>();
             pldDetectionRunningMask = 0;
             pldDetectionRunning = false;
-            failoverMode = AmplifierFailoverMode.Disabled;
+            failoverMode = AmplifierFailoverMode.Standalone;
             amplifierOutputChannelDataSource = new List<DevicePanels.AmplifierOutputChannel>();
 
             // hide the PLD detect controls
@@ -108,7 +108,7 @@ namespace Teltetia.Gui.Controls
                 notConfigPanel.Visible = false;
             }
             // create live controller
-            liveController = new ELDAssignmentLiveController(LiveControlType.ELD, this);
+            liveController = new ELDAssignmentLiveController(LiveControlType.DSP_EOL, this);
             LiveControlTxEnabled = false;
         }
 
@@ -518,7 +518,7 @@ namespace Teltetia.Gui.Controls
                     // In 1:1 mode channels pair up by index: index 0 with 1, 2 with 3, and so on.
                     // Only the even index of a pair with Failover set copies its settings to its
                     // partner. The last channel has no partner when the count is odd.
-                    if (failoverMode == AmplifierFailoverMode.Chassis_1_to_1 && (i % 2) == 0 && i < node.OutputChannels.Count-1 && amplifierOutputChannelDataSource[i].Failover)
+                    if (failoverMode == AmplifierFailoverMode.One2One && (i % 2) == 0 && i < node.OutputChannels.Count-1 && amplifierOutputChannelDataSource[i].Failover)
                     {
                         UpdateData1To1LinkedFailoverChannel(node.OutputChannels[i]);
                     }
@@ -621,7 +621,7 @@ namespace Teltetia.Gui.Controls
             {
                 // In 1:2 and 3:1 mode, ELDs on backup channels are not counted as assignments.
                 // Such an ELD can still appear as available or be assigned again.
-                bool ignoreBackup = failoverMode == AmplifierFailoverMode.Chassis_1_to_2 || failoverMode == AmplifierFailoverMode.Channel_3_to_1;
+                bool ignoreBackup = failoverMode == AmplifierFailoverMode.Seven2One || failoverMode == AmplifierFailoverMode.Three2One;
                 foreach (OutputChannelNode outputChannelNode in networkedAmplifierProcessorNode.OutputChannels)
                 {
                     // IsFailoverChannel takes a 0-based index.
@@ -693,7 +693,7 @@ namespace Teltetia.Gui.Controls
                 return outputChannelNodes[0].ELDType;
             }
 
-            return ELDType.Eld;
+            return ELDType.ELDs;
         }
 
         public PLD GetPLD(byte channelNumber)
@@ -702,7 +702,7 @@ namespace Teltetia.Gui.Controls
             if (outputChannelNodes.Count > 0)
             {
                 // An Eld type has no PLD settings, so an empty PLD is returned.
-                if (outputChannelNodes[0].ELDType != ELDType.Eld)
+                if (outputChannelNodes[0].ELDType != ELDType.ELDs)
                 {
                     return outputChannelNodes[0].PLD;
                 }
@@ -717,7 +717,7 @@ namespace Teltetia.Gui.Controls
 
             for (int i = 0; i < amplifierOutputChannelDataSource.Count; i++)
             {
-                if (NetworkedAmplifierProcessorManager.IsFailoverChannel(failoverMode, i) && failoverMode != AmplifierFailoverMode.Chassis_1_to_1) continue;
+                if (NetworkedAmplifierProcessorManager.IsFailoverChannel(failoverMode, i) && failoverMode != AmplifierFailoverMode.One2One) continue;
                 ConfigBlockLiveControl eldLiveControl = null;
 
                 if( SupportPLD || SupportELD )
@@ -738,7 +738,7 @@ namespace Teltetia.Gui.Controls
 
             for (int i = 0; i < amplifierOutputChannelDataSource.Count; i++)
             {
-                if (NetworkedAmplifierProcessorManager.IsFailoverChannel(failoverMode, i) && failoverMode != AmplifierFailoverMode.Chassis_1_to_1) continue;
+                if (NetworkedAmplifierProcessorManager.IsFailoverChannel(failoverMode, i) && failoverMode != AmplifierFailoverMode.One2One) continue;
                 ConfigBlockLiveControl eldLiveControl = null;
 
                 if (SupportPLD || SupportELD)
@@ -754,7 +754,7 @@ namespace Teltetia.Gui.Controls
         {
             byte channelNumber = liveControlBlock.GetChannelNumber();
             ConfigBlockTypes blockType = liveControlBlock.GUID.BlockId.BlockType;
-            if (blockType == ConfigBlockTypes.ELD)
+            if (blockType == ConfigBlockTypes.BLOCK_EOL)
             {
                 ConfigBlockEOL eldBlock = liveControlBlock as ConfigBlockEOL;
                 if (eldBlock != null)
@@ -788,7 +788,7 @@ namespace Teltetia.Gui.Controls
             List<string> validationErrors = new List<string>();
 
             // First generate the ANC channel data from the output channel defintions of each amp.
-            bool isFailoverChassis = networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Chassis_2_to_2;
+            bool isFailoverChassis = networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Chassis;
             foreach (NetworkedAmplifierProcessorNode networkedAmplifierProcessorNode in networkedAmplifierProcessorNodes)
             {
                 SortedDeviceAudioOutputChannelList amcChannels = new SortedDeviceAudioOutputChannelList();
@@ -917,13 +917,13 @@ namespace Teltetia.Gui.Controls
                 {
                     for (int i = 0; i < networkedAmplifierProcessorNode.OutputChannels.Count; i++)
                     {
-                        if ((networkedAmplifierProcessorNode.OutputChannels[i].ELDType == ELDType.Eld) && 
+                        if ((networkedAmplifierProcessorNode.OutputChannels[i].ELDType == ELDType.ELDs) && 
                             (networkedAmplifierProcessorNode.OutputChannels[i].EldCount == 0))
                         {
                             networkedAmplifierProcessorNode.OutputChannels[i].ELDType = ELDType.None;
                         }
                         networkedAmplifierProcessorNode.OutputChannels[i].IsAvailableInFailoverMode = IsChannelAvailableInFailoverMode(i);
-                        if (failoverMode == AmplifierFailoverMode.Chassis_1_to_1)
+                        if (failoverMode == AmplifierFailoverMode.One2One)
                         {
                             // Handle the 1 to 1 case
                             if ((i % 2) == 0 && i < (amplifierOutputChannelDataSource.Count - 1) )
@@ -946,7 +946,7 @@ namespace Teltetia.Gui.Controls
                             networkedAmplifierProcessorNode.OutputChannels[i].OneToOneChannelFailover = null;
 
                             // Handle the failover cases with backup channels
-                            if (failoverMode == AmplifierFailoverMode.Channel_3_to_1 || failoverMode == AmplifierFailoverMode.Chassis_1_to_2)
+                            if (failoverMode == AmplifierFailoverMode.Three2One || failoverMode == AmplifierFailoverMode.Seven2One)
                             {
                                 // Check for disabling the ELDs - 
                                 if (i < amplifierOutputChannelDataSource.Count && amplifierOutputChannelDataSource[i].Failover == false )
@@ -993,7 +993,7 @@ namespace Teltetia.Gui.Controls
                 backupOutputChannel.ELDType = primaryOutputChannel.ELDType;
                 // A backup channel that is not of type Eld gets the primary's PLD settings and a
                 // count of 0. Its assigned ELDs are always removed.
-                if (backupOutputChannel.ELDType != ELDType.Eld)
+                if (backupOutputChannel.ELDType != ELDType.ELDs)
                 {
                     backupOutputChannel.PLD = primaryOutputChannel.PLD;
                     backupOutputChannel.EldCount = 0;
@@ -1128,7 +1128,7 @@ namespace Teltetia.Gui.Controls
                 {
                     OutputChannelNode outputChannelNode = baseNode as OutputChannelNode;
 
-                    if (outputChannelNode.ELDType == ELDType.Eld)
+                    if (outputChannelNode.ELDType == ELDType.ELDs)
                     {
                         numAvailableELDs -= outputChannelNode.ELDs.Count;
                         isELDEditable = true;
@@ -1253,7 +1253,7 @@ namespace Teltetia.Gui.Controls
                 }
                 // The warning is shown when the server is not in sync or when local channel edits
                 // have not been sent yet.
-                bool configSynched = (ConfigServerService.State == ConfigState.InSync || ConfigServerService.State == ConfigState.Updated);
+                bool configSynched = (ConfigServerService.State == ConfigState.Compiled || ConfigServerService.State == ConfigState.NeedsCompileForLiveControlChange);
                 ShowConfigurationNotMatching(!configSynched || configDirty );
                 UpdatePLDControlState(pldDetectionRunning ? PLDControlState.StopDetection : PLDControlState.StartDetection);
             }
@@ -1301,7 +1301,7 @@ namespace Teltetia.Gui.Controls
             {
                 if (NetworkService.IsSecurityVerified)
                 {
-                    if (ConfigServerService.State == ConfigState.InSync || ConfigServerService.State == ConfigState.Updated)
+                    if (ConfigServerService.State == ConfigState.Compiled || ConfigServerService.State == ConfigState.NeedsCompileForLiveControlChange)
                     {
                         // A dirty local config keeps the warning visible even when the server
                         // reports being in sync.
@@ -1337,7 +1337,7 @@ namespace Teltetia.Gui.Controls
                             UpdatePLDControlState(e.IsOnline ? PLDControlState.StartDetection : PLDControlState.DisableAll);
                 }
 
-                if (e.World == networkedAmplifierProcessor.World.Id && networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Chassis_2_to_2)
+                if (e.World == networkedAmplifierProcessor.World.Id && networkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Chassis)
                 {
                     if (e.Device == networkedAmplifierProcessor.GetDeviceTypeId())
                     {
@@ -1495,7 +1495,7 @@ namespace Teltetia.Gui.Controls
                     // handle metering for availble channels
                     if (simpleMeteringData != null)
                     {
-                        if (simpleMeteringData.DataType == MeteringDataTypes.ChannelsAvailable)
+                        if (simpleMeteringData.DataType == MeteringDataTypes.ChannelActive)
                         {
                             for (byte channel = 1; channel <= simpleMeteringData.MeterData.Count; channel++)
                             {
@@ -1513,7 +1513,7 @@ namespace Teltetia.Gui.Controls
                                             {
                                                 // no need to update if everything still off line, only process further if we are dealing with ELDs
                                                 if (outputChannelNode.UpdateChannelAvailability(simpleMeteringData.GetChannelIsOnline(channel), simpleMeteringData.GetChannelActive(channel), simpleMeteringData.GetChannelInFault(channel), simpleMeteringData.GetChannelIsInstalled(channel), simpleMeteringData.GetPLDStatus(channel))
-                                                    && outputChannelNode.ELDType == ELDType.Eld)
+                                                    && outputChannelNode.ELDType == ELDType.ELDs)
                                                 {
                                                     foreach (ELDNode eldNode in outputChannelNode.ELDs)
                                                     {
@@ -1580,7 +1580,7 @@ namespace Teltetia.Gui.Controls
                     {
                         // Wideband data belongs to step 1. When the test ends below 100 %
                         // convergence it counts as aborted; at 100 % the notch is searched.
-                        if (pldMeteringData.StimulsSource == ImpedanceMonitoringStimulusSource.WidebandMode)
+                        if (pldMeteringData.StimulsSource == ImpedanceMonitoringStimulusSource.Chirp)
                         {
                             if (pldMeteringData.TestInProgress == false)
                             {
@@ -1656,7 +1656,7 @@ namespace Teltetia.Gui.Controls
                                 }
                             }
                         }
-                        else if (pldMeteringData.StimulsSource == ImpedanceMonitoringStimulusSource.Tone)
+                        else if (pldMeteringData.StimulsSource == ImpedanceMonitoringStimulusSource.ToneGenerator)
                         {
                             // Tone data belongs to step 2. As in step 1, ending below 100 %
                             // convergence means the test was aborted.
@@ -1972,7 +1972,7 @@ namespace Teltetia.Gui.Controls
                     if (preventDuplicateELDInFailover) return false;
                     if (outputChannelNode.ChannelNumber != existingELDOutputChannelNode.ChannelNumber) return false; // assigning to a different channel number
                 }
-                else if (failoverMode == AmplifierFailoverMode.Chassis_1_to_1)
+                else if (failoverMode == AmplifierFailoverMode.One2One)
                 {
                     if (assignedELDNodes.Count >= 2) return false; // no room left to assign
                     // Both indexes are 0-based and point at the pair. Example: channel 3 gives
@@ -2268,7 +2268,7 @@ namespace Teltetia.Gui.Controls
             }
 
             // Any progress report that has the Sent flag set counts as one acknowledgement.
-            if ((status & NetworkActionStatus.Sent) > 0)
+            if ((status & NetworkActionStatus.Finished) > 0)
             {
                 waitForAckLiveConfigBlock--;
                 SendPLDStartRemoteAction();
@@ -2444,7 +2444,7 @@ namespace Teltetia.Gui.Controls
             OutputChannelNode outputChannelNode = eldAssignmentTreeList.GetDataRecordByNode(e.Node) as OutputChannelNode;
             if (outputChannelNode != null)
             {
-                if (failoverMode == AmplifierFailoverMode.Chassis_1_to_2)
+                if (failoverMode == AmplifierFailoverMode.Seven2One)
                 {
                     // In 1:2 mode channel 8 is hidden; in 3:1 mode channels 4 and 8 are hidden.
                     // Numbers are 1-based.
@@ -2454,7 +2454,7 @@ namespace Teltetia.Gui.Controls
                         e.Node.Visible = false;
                     }
                 }
-                else if (failoverMode == AmplifierFailoverMode.Channel_3_to_1)
+                else if (failoverMode == AmplifierFailoverMode.Three2One)
                 {
                     if (outputChannelNode.ChannelNumber == 4 || outputChannelNode.ChannelNumber == 8)
                     {
@@ -2537,7 +2537,7 @@ namespace Teltetia.Gui.Controls
                             // Only the Eld type keeps an ELD count. Any other type removes the
                             // assigned ELDs on this channel and on its linked channel on the other
                             // chassis, and forces the 1:1 partner to be cleared too.
-                            if (outpuChannel.ELDType == ELDType.Eld)
+                            if (outpuChannel.ELDType == ELDType.ELDs)
                             {
                                 outpuChannel.EldCount = (byte)eldPopUpEdit.ELDSettingsControl.ELDsCount;
                             }
@@ -2636,7 +2636,7 @@ namespace Teltetia.Gui.Controls
                         // Location is edited on the ELD nodes for the Eld type, and cannot be
                         // edited for None. For PLD types the channel must also be usable in the
                         // failover mode.
-                        e.Cancel = (node.ELDType == ELDType.None || node.ELDType == ELDType.Eld);
+                        e.Cancel = (node.ELDType == ELDType.None || node.ELDType == ELDType.ELDs);
                         // It the device is PLD then it also has to be in fail over mode to allow editing
                         if( (ELDDefaultAndLimits.IsPLD(node.ELDType)) && !e.Cancel)
                         {
@@ -2710,7 +2710,7 @@ namespace Teltetia.Gui.Controls
         {
             // A 1:1 pair channel of type Eld always gets the editor, even when it is not available
             // in failover mode.
-            if (outpuChannel.OneToOneChannelFailover != null && outpuChannel.ELDType == ELDType.Eld)
+            if (outpuChannel.OneToOneChannelFailover != null && outpuChannel.ELDType == ELDType.ELDs)
                 return true;
 
             if (outpuChannel.IsAvailableInFailoverMode == false)
@@ -2781,7 +2781,7 @@ namespace Teltetia.Gui.Controls
                 {
                     string macAddress = (eldAssignmentTreeList.GetDataRecordByNode(draggedNode) as ELDNode).MACAddress;
                     OutputChannelNode rcn = eldAssignmentTreeList.GetDataRecordByNode(targetNode) as OutputChannelNode;
-                    if (rcn != null && rcn.ELDType != ELDType.Eld)
+                    if (rcn != null && rcn.ELDType != ELDType.ELDs)
                     {
                         e.Effect = DragDropEffects.None;
                     }
@@ -2979,11 +2979,11 @@ namespace Teltetia.Gui.Controls
         {
             switch (node.ELDType)
             {
-                case ELDType.Eld:
+                case ELDType.ELDs:
                     return string.Format("{0} {1}", node.EldCount, Teltetia.Resource.Resources.IdEld1s);
-                case ELDType.LPD1:
+                case ELDType.PLD1:
                         return Teltetia.Resource.Resources.IdPLD1;
-                case ELDType.LPD2:
+                case ELDType.PLD2:
                         return Teltetia.Resource.Resources.IdPLD2;
                 case ELDType.Tone:
                     // Frequency is shown in kHz with one decimal: 1500 Hz shows as 1.5.
@@ -3064,7 +3064,7 @@ namespace Teltetia.Gui.Controls
                 OutputChannelNode outputChannelNode = e.Node as OutputChannelNode;
                 if (outputChannelNode != null)
                 {
-                    if (outputChannelNode.ELDType != ELDType.Eld)
+                    if (outputChannelNode.ELDType != ELDType.ELDs)
                     {
                         outputChannelNode.Location = e.NewCellData as string;
                         UpdateAndSendEOLLiveControlBlock(outputChannelNode);
@@ -3118,7 +3118,7 @@ namespace Teltetia.Gui.Controls
 
         public void NetworkSecurityVerified()
         {
-            bool configSynched = (ConfigServerService.State == ConfigState.InSync || ConfigServerService.State == ConfigState.Updated);
+            bool configSynched = (ConfigServerService.State == ConfigState.Compiled || ConfigServerService.State == ConfigState.NeedsCompileForLiveControlChange);
             configSynched = configSynched && zoneChanged == false;
             ShowConfigurationNotMatching(!configSynched);
         }
@@ -3145,7 +3145,7 @@ namespace Teltetia.Gui.Controls
                     // handle metering for availble channels
                     if (simpleMeteringData != null)
                     {
-                        if (simpleMeteringData.DataType == MeteringDataTypes.ChannelsAvailable)
+                        if (simpleMeteringData.DataType == MeteringDataTypes.ChannelActive)
                         {
                             for (byte channel = 1; channel <= simpleMeteringData.MeterData.Count; channel++)
                             {
@@ -3154,7 +3154,7 @@ namespace Teltetia.Gui.Controls
                                     // Nodes whose processor is in Chassis_2_to_2 mode and has no
                                     // Secondary are skipped. Only the first node accepted is
                                     // updated.
-                                    if (networkedAmplifierProcessorNode.NetworkedAmplifierProcessor.FailoverMode != AmplifierFailoverMode.Chassis_2_to_2 ||
+                                    if (networkedAmplifierProcessorNode.NetworkedAmplifierProcessor.FailoverMode != AmplifierFailoverMode.Chassis ||
                                         networkedAmplifierProcessorNode.NetworkedAmplifierProcessor.Secondary != null)
                                     {
                                         foreach (OutputChannelNode outputChannelNode in networkedAmplifierProcessorNode.OutputChannels)
@@ -3165,7 +3165,7 @@ namespace Teltetia.Gui.Controls
                                             {
                                                 // no need to update if everything still off line, only process further if we are dealing with ELDs
                                                 if (outputChannelNode.UpdateChannelAvailability(simpleMeteringData.GetChannelIsOnline(channel), simpleMeteringData.GetChannelActive(channel), simpleMeteringData.GetChannelInFault(channel), simpleMeteringData.GetChannelIsInstalled(channel), simpleMeteringData.GetPLDStatus(channel))
-                                                    && outputChannelNode.ELDType == ELDType.Eld)
+                                                    && outputChannelNode.ELDType == ELDType.ELDs)
                                                 {
                                                     foreach (ELDNode eldNode in outputChannelNode.ELDs)
                                                     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Teltetia.Core;
-using Teltetia.Gui.Infrastructure;
 using DevExpress.XtraEditors;
 
 namespace Teltetia.Gui.Controls

@@ -122,7 +122,7 @@ namespace Teltetia.Gui.Controls
             if (mWorld != null)
             {
                 // Initialize the audio panel, it will update all sound files, and remove ones that have been deleted.
-                uxpAudioPanel.SetControlDetail(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.Command), AudioFileTypes.Command);
+                uxpAudioPanel.SetControlDetail(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.EmergencyAnnouncements), AudioFileTypes.EmergencyAnnouncements);
 
                 // Create a model of emergency messages.
                 mEmergencyMessages = new List<UpdatableEmergencyMessage>();
@@ -375,7 +375,7 @@ namespace Teltetia.Gui.Controls
                 uxpMessageList.AddEmergencyMessage(uem);
 
                 if (EmergencyMessageAdded != null)
-                    EmergencyMessageAdded(this, new EmergencyMessageEventArgs(uem));
+                    EmergencyMessageAdded(this, new UpdatableEmergencyMessageEventArgs(uem));
 
                 OnAfterModified();
 
@@ -406,7 +406,7 @@ namespace Teltetia.Gui.Controls
                     uxpMessageList.Items.Remove(lvi);
 
                     if (EmergencyMessageDeleted != null)
-                        EmergencyMessageDeleted(this, new EmergencyMessageEventArgs(message));
+                        EmergencyMessageDeleted(this, new UpdatableEmergencyMessageEventArgs(message));
                 }
 
                 OnAfterModified();
@@ -464,7 +464,7 @@ namespace Teltetia.Gui.Controls
                     uxpMessageList.Items.Add(lvi);
 
                     if (EmergencyMessageAdded != null)
-                        EmergencyMessageAdded(this, new EmergencyMessageEventArgs(uem));
+                        EmergencyMessageAdded(this, new UpdatableEmergencyMessageEventArgs(uem));
                 }
 
                 OnAfterModified();

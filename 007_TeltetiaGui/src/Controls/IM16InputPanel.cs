@@ -106,7 +106,7 @@ namespace Teltetia.Gui.Controls
             if (lsi.OptionModule == null)
             {
                 lsi.OptionModule = new IM16();
-                lsi.OptionModule.OptionModuleType = LSIOptionModuleType.None;
+                lsi.OptionModule.OptionModuleType = LSIOptionModuleType.IM16;
             }
 
             IM16 im16 = lsi.OptionModule as IM16;
@@ -116,7 +116,7 @@ namespace Teltetia.Gui.Controls
             {
                 im16.Inputs[i].OptionModule = im16;
                 // Every input written back is tagged as a GPIO fault input, whatever its function.
-                im16.Inputs[i].InputType = LSIInputType.GpioFault;
+                im16.Inputs[i].InputType = LSIInputType.IM16;
                 im16.Inputs[i].Channel = om.Inputs[i].Channel;
                 im16.Inputs[i].Name = om.Inputs[i].Name;
                 im16.Inputs[i].Description = om.Inputs[i].Description;
@@ -127,8 +127,8 @@ namespace Teltetia.Gui.Controls
 
                 // Override push buttons keep their zone choice only as the AllSystemEmergencyZones
                 // flag. The two sentinel zones are never written back as a real zone for them.
-                if (om.Inputs[i].Function == LSIInputFunctions.MasterEmergencyOverridePushButton
-                    || om.Inputs[i].Function == LSIInputFunctions.SlaveEmergencyOverridePushButton)
+                if (om.Inputs[i].Function == LSIInputFunctions.ResetAll
+                    || om.Inputs[i].Function == LSIInputFunctions.SilenceAll)
                 {
                     // Sentinel zones are compared by reference, so only the second entry of
                     // masterSlaveEmergencyZones counts as "all zones in system". Any other value,
@@ -180,8 +180,8 @@ namespace Teltetia.Gui.Controls
 
             foreach (LSIInputHelper input in optionModule.Inputs)
             {
-                if (input.Function == LSIInputFunctions.MasterEmergencyPushButton
-                    || input.Function == LSIInputFunctions.SlaveEmergencyPushButton)
+                if (input.Function == LSIInputFunctions.Alarm
+                    || input.Function == LSIInputFunctions.Reset)
                 {
                     if (input.EmergencyZone == null)
                     {
@@ -190,8 +190,8 @@ namespace Teltetia.Gui.Controls
                     }
                 }
 
-                if (input.Function == LSIInputFunctions.MasterEmergencyOverridePushButton
-                    || input.Function == LSIInputFunctions.SlaveEmergencyOverridePushButton)
+                if (input.Function == LSIInputFunctions.ResetAll
+                    || input.Function == LSIInputFunctions.SilenceAll)
                 {
                     if (input.EmergencyZone == null)
                     {
@@ -233,8 +233,8 @@ namespace Teltetia.Gui.Controls
                     // Override push buttons get one of the two sentinel zones in place of their
                     // stored zone, chosen by AllSystemEmergencyZones. The zone combo can then show
                     // the choice, and SetEntityDetail can turn it back into the flag.
-                    if (im16.Inputs[i].Function == LSIInputFunctions.MasterEmergencyOverridePushButton ||
-                        im16.Inputs[i].Function == LSIInputFunctions.SlaveEmergencyOverridePushButton)
+                    if (im16.Inputs[i].Function == LSIInputFunctions.ResetAll ||
+                        im16.Inputs[i].Function == LSIInputFunctions.SilenceAll)
                     {
                         if (im16.Inputs[i].AllSystemEmergencyZones)
                         {
@@ -267,7 +267,7 @@ namespace Teltetia.Gui.Controls
         /// <param name="type"></param>
         private void CreateNewOptionModule(LSIOptionModuleType type)
         {
-            if (type == LSIOptionModuleType.None)
+            if (type == LSIOptionModuleType.IM16)
             {
                 LSIOptionModuleHelper helper = new LSIOptionModuleHelper();
 
@@ -356,7 +356,7 @@ namespace Teltetia.Gui.Controls
 
             if (e.Column.FieldName == "LogicLevel")
             {
-                if (input.Function == LSIInputFunctions.None)
+                if (input.Function == LSIInputFunctions.Disabled)
                 {
                     e.DisplayText = string.Empty;
                     return;
@@ -364,7 +364,7 @@ namespace Teltetia.Gui.Controls
             }
             else if (e.Column.FieldName == "ActiveState")
             {
-                if (input.Function == LSIInputFunctions.None)
+                if (input.Function == LSIInputFunctions.Disabled)
                 {
                     e.DisplayText = string.Empty;
                     return;
@@ -372,7 +372,7 @@ namespace Teltetia.Gui.Controls
             }
             else if (e.Column.FieldName == "Type")
             {
-                if (input.Function != LSIInputFunctions.GpioFault)
+                if (input.Function != LSIInputFunctions.Fault)
                 {
                     e.DisplayText = string.Empty;
                     return;
@@ -383,10 +383,10 @@ namespace Teltetia.Gui.Controls
                 // Zone text is cleared first. It is filled only for the four push-button
                 // functions, and shows the "none" resource when no zone is set.
                 e.DisplayText = string.Empty;
-                if (input.Function == LSIInputFunctions.MasterEmergencyPushButton
-                    || input.Function == LSIInputFunctions.SlaveEmergencyPushButton
-                    || input.Function == LSIInputFunctions.MasterEmergencyOverridePushButton
-                    || input.Function == LSIInputFunctions.SlaveEmergencyOverridePushButton)
+                if (input.Function == LSIInputFunctions.Alarm
+                    || input.Function == LSIInputFunctions.Reset
+                    || input.Function == LSIInputFunctions.ResetAll
+                    || input.Function == LSIInputFunctions.SilenceAll)
                 {
                     if (input.EmergencyZone != null)
                     {
@@ -403,7 +403,7 @@ namespace Teltetia.Gui.Controls
                 e.DisplayText = string.Empty;
                 // A message is shown only for master emergency push buttons, to match the editor
                 // chosen in CustomRowCellEdit.
-                if (input.Function == LSIInputFunctions.MasterEmergencyPushButton)
+                if (input.Function == LSIInputFunctions.Alarm)
                 {
                     if (input.EmergencyMessage != null)
                     {
@@ -436,7 +436,7 @@ namespace Teltetia.Gui.Controls
 
                 if (e.Column.FieldName == "LogicLevel")
                 {
-                    if (function == LSIInputFunctions.None)
+                    if (function == LSIInputFunctions.Disabled)
                     {
                         // make logic level disabled
                         e.RepositoryItem = disabledComboBox;
@@ -452,12 +452,12 @@ namespace Teltetia.Gui.Controls
                     // true because the logic-level handler unwraps the item.
                     var logicLevel = (DigitalControlInputThresholdLevels) viewIM16.GetRowCellValue(e.RowHandle, viewIM16.Columns["LogicLevel"]);
 
-                    if (function == LSIInputFunctions.None)
+                    if (function == LSIInputFunctions.Disabled)
                     {
                         // make active state disabled
                         e.RepositoryItem = disabledComboBox;
                     }
-                    else if (function != LSIInputFunctions.None && logicLevel == DigitalControlInputThresholdLevels.ContactClosure)
+                    else if (function != LSIInputFunctions.Disabled && logicLevel == DigitalControlInputThresholdLevels.ContactClosure)
                     {
                         viewIM16.SetRowCellValue(e.RowHandle, e.Column, LSIInputActiveLogicStates.High);
                         e.RepositoryItem = disabledActiveStateComboBox;
@@ -469,7 +469,7 @@ namespace Teltetia.Gui.Controls
                 }
                 else if (e.Column.FieldName == "Type")
                 {
-                    if (function != LSIInputFunctions.GpioFault)
+                    if (function != LSIInputFunctions.Fault)
                     {
                         e.RepositoryItem = disabledComboBox;
                     }
@@ -480,13 +480,13 @@ namespace Teltetia.Gui.Controls
                 }
                 else if (e.Column.FieldName == "EmergencyZone")
                 {
-                    if (function == LSIInputFunctions.MasterEmergencyPushButton
-                        || function == LSIInputFunctions.SlaveEmergencyPushButton)
+                    if (function == LSIInputFunctions.Alarm
+                        || function == LSIInputFunctions.Reset)
                     {
                         e.RepositoryItem = zoneComboBox;
                     }
-                    else if (function == LSIInputFunctions.MasterEmergencyOverridePushButton
-                        || function == LSIInputFunctions.SlaveEmergencyOverridePushButton)
+                    else if (function == LSIInputFunctions.ResetAll
+                        || function == LSIInputFunctions.SilenceAll)
                     {
                         e.RepositoryItem = masterSlaveZoneComboBox;
                     }
@@ -497,7 +497,7 @@ namespace Teltetia.Gui.Controls
                 }
                 else if (e.Column.FieldName == "EmergencyMessage")
                 {
-                    if (function == LSIInputFunctions.MasterEmergencyPushButton)
+                    if (function == LSIInputFunctions.Alarm)
                     {
                         e.RepositoryItem = messageComboBox;
                     }
@@ -529,8 +529,8 @@ namespace Teltetia.Gui.Controls
                 // Picking an override function always resets the zone to the first master/slave
                 // entry, which is "all LSI zones". That entry is always in the list, so the row
                 // never starts with no zone.
-                if ((LSIInputFunctions)e.NewValue == LSIInputFunctions.MasterEmergencyOverridePushButton 
-                    || (LSIInputFunctions)e.NewValue == LSIInputFunctions.SlaveEmergencyOverridePushButton)
+                if ((LSIInputFunctions)e.NewValue == LSIInputFunctions.ResetAll 
+                    || (LSIInputFunctions)e.NewValue == LSIInputFunctions.SilenceAll)
                 {
                     input.EmergencyZone = masterSlaveZoneComboBox.Items[0] as EmergencyZone;
                 }
@@ -1118,9 +1118,9 @@ namespace Teltetia.Gui.Controls
                 Channel = channel;
                 Name = Resources.IdChannel;
                 Description = string.Empty;
-                Function = LSIInputFunctions.None;
+                Function = LSIInputFunctions.Disabled;
                 LogicLevel = DigitalControlInputThresholdLevels.ContactClosure;
-                Type = EmergencyFaultTypes.Fire;
+                Type = EmergencyFaultTypes.None;
                 ActiveState = LSIInputActiveLogicStates.High;
                 EmergencyZone = null;
                 EmergencyMessage = null;

@@ -154,12 +154,12 @@ namespace Teltetia.Gui.Controls
         private void OnStimulusChanged(object sender, EventArgs e)
         {
             if ((ImpedanceMonitoringStimulusSource)stimulusTypeForScheduledTestingComboBox.SelectedValue ==
-                ImpedanceMonitoringStimulusSource.Toneless)
+                ImpedanceMonitoringStimulusSource.ProgramAudio)
             {
                 bool temp = ignoreEvents;
                 ignoreEvents = true; //Changing the background effect to meet the change of the stimulus.
                 backgroundEffectForScheduledTestingComboBox.SelectedValue =
-                    ImpedanceMonitoringBackgroundEffect.Silence;
+                    ImpedanceMonitoringBackgroundEffect.Mute;
                 ignoreEvents = temp;
             }
 
@@ -280,19 +280,19 @@ namespace Teltetia.Gui.Controls
 
             // There is no background sound at all, when the toneless stimulus is selected.
             backgroundEffectForScheduledTestingComboBox.Enabled =
-                (stimulusType != ImpedanceMonitoringStimulusSource.Toneless);
+                (stimulusType != ImpedanceMonitoringStimulusSource.ProgramAudio);
 
             // The level control is only shown when internal pink noise is selected.
             stimulusLevelForScheduledTestingSpinEdit.Visible =
-                (stimulusType == ImpedanceMonitoringStimulusSource.InternalPinkNoise);
+                (stimulusType == ImpedanceMonitoringStimulusSource.PinkNoiseGenerator);
             stimulusLevelForScheduledTestingLabel.Visible = (stimulusType ==
-                                                             ImpedanceMonitoringStimulusSource.InternalPinkNoise)
+                                                             ImpedanceMonitoringStimulusSource.PinkNoiseGenerator)
                                                              ||
                                                             (stimulusType ==
-                                                             ImpedanceMonitoringStimulusSource.ExternalTone);
+                                                             ImpedanceMonitoringStimulusSource.ToneGenerator);
 
             // Tone level is configured per band, when external tone mode is used.
-            if (stimulusType == ImpedanceMonitoringStimulusSource.ExternalTone)
+            if (stimulusType == ImpedanceMonitoringStimulusSource.ToneGenerator)
             {
                 stimulusLevelForScheduledTestingLabel.Text = Resources.IdToneLevelIsConfiguredPerBand;
                 var fontStyle = new Font(stimulusLevelForScheduledTestingLabel.Font, FontStyle.Italic);
@@ -320,28 +320,28 @@ namespace Teltetia.Gui.Controls
 
                 dbForScheduledTestingLabel.Visible =
                     (stimulusType ==
-                     ImpedanceMonitoringStimulusSource.InternalPinkNoise);
+                     ImpedanceMonitoringStimulusSource.PinkNoiseGenerator);
 
                 tryProgramAudioFirstCheckBox.Enabled = !enableScheduleTestingCheckBox.Checked &&
                                                        (stimulusType !=
-                                                        ImpedanceMonitoringStimulusSource.Toneless);
+                                                        ImpedanceMonitoringStimulusSource.ProgramAudio);
             }
 
             if (occurenceComboBox.SelectedValue != null)
             {
                 var occurence = (ImpedanceMonitoringOccurence)occurenceComboBox.SelectedValue;
-                hoursSpinEdit.Visible = (occurence == ImpedanceMonitoringOccurence.EveryXHours);
-                hoursLabel.Visible = (occurence == ImpedanceMonitoringOccurence.EveryXHours);
-                minutesSpinEdit.Visible = (occurence == ImpedanceMonitoringOccurence.EveryXHours);
-                minutesLabel.Visible = (occurence == ImpedanceMonitoringOccurence.EveryXHours);
-                daysCheckedListBox.Visible = (occurence != ImpedanceMonitoringOccurence.Once);
-                daysToPerformTestingLabel.Visible = (occurence != ImpedanceMonitoringOccurence.Once);
-                startDateTimePicker.Visible = (occurence != ImpedanceMonitoringOccurence.Once);
-                startingTimeLabel.Visible = (occurence != ImpedanceMonitoringOccurence.Once);
-                finishDateTimePicker.Visible = (occurence == ImpedanceMonitoringOccurence.EveryXHours);
-                finishingTimeLabel.Visible = (occurence == ImpedanceMonitoringOccurence.EveryXHours);
-                repeatingEveryLabel.Visible = (occurence == ImpedanceMonitoringOccurence.EveryXHours);
-                startScheduleButton.Visible = (occurence != ImpedanceMonitoringOccurence.Once);
+                hoursSpinEdit.Visible = (occurence == ImpedanceMonitoringOccurence.Interval);
+                hoursLabel.Visible = (occurence == ImpedanceMonitoringOccurence.Interval);
+                minutesSpinEdit.Visible = (occurence == ImpedanceMonitoringOccurence.Interval);
+                minutesLabel.Visible = (occurence == ImpedanceMonitoringOccurence.Interval);
+                daysCheckedListBox.Visible = (occurence != ImpedanceMonitoringOccurence.OnlyOnce);
+                daysToPerformTestingLabel.Visible = (occurence != ImpedanceMonitoringOccurence.OnlyOnce);
+                startDateTimePicker.Visible = (occurence != ImpedanceMonitoringOccurence.OnlyOnce);
+                startingTimeLabel.Visible = (occurence != ImpedanceMonitoringOccurence.OnlyOnce);
+                finishDateTimePicker.Visible = (occurence == ImpedanceMonitoringOccurence.Interval);
+                finishingTimeLabel.Visible = (occurence == ImpedanceMonitoringOccurence.Interval);
+                repeatingEveryLabel.Visible = (occurence == ImpedanceMonitoringOccurence.Interval);
+                startScheduleButton.Visible = (occurence != ImpedanceMonitoringOccurence.OnlyOnce);
             }
 
             hoursSpinEdit.Enabled = !enableScheduleTestingCheckBox.Checked;

@@ -35,25 +35,25 @@ namespace Teltetia.Gui.Controls
 
                 switch (ledState)
                 {
-                    case IM16LEDStates.AmplifierFault:
+                    case IM16LEDStates.Amber:
                         state = Resources.IdFault;
                         break;
 
-                    case IM16LEDStates.AudioMonitorFault:
+                    case IM16LEDStates.Amber_Flashing:
                         state = Resources.IdMonitorFault;
                         break;
 
-                    case IM16LEDStates.AudioMonitorAlarm:
+                    case IM16LEDStates.Red_Flashing:
                         state = Resources.IdAlarm;
                         break;
 
-                    case IM16LEDStates.AudioMonitorAlarmSilence:
+                    case IM16LEDStates.Red:
                         state = Resources.IdAlarmSilence;
                         break;
 
                     // When no monitor issue is reported, the LED is shown as inactive rather than
                     // getting a label of its own.
-                    case IM16LEDStates.AudioMonitorNoIssues:
+                    case IM16LEDStates.Off:
                         state = Resources.IdInactive;
                         break;
 

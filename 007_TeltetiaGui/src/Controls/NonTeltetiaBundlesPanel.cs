@@ -18,7 +18,6 @@ namespace Teltetia.Gui.Controls
     using Teltetia.BusinessLayer;
     using Teltetia.BusinessLayer.Clipboard;
     using Teltetia.BusinessLayer.Commands;
-    using Teltetia.BusinessLayer.Findings;
     using Teltetia.BusinessLayer.Managers;
     using Teltetia.Core;
     using Teltetia.Gui.Services;
@@ -222,7 +221,7 @@ namespace Teltetia.Gui.Controls
                 {
                     // LOCAL is left out of the choices, so a bundle cannot be set to LOCAL from
                     // this panel.
-                    if ((CobraNetBundleTypes)keyValuePair.Key != CobraNetBundleTypes.LOCAL)
+                    if ((CobraNetBundleTypes)keyValuePair.Key != CobraNetBundleTypes.Default)
                     {
                         this.bundleTypeComboBox.Items.Add(keyValuePair.Value);
                     }
@@ -266,7 +265,7 @@ namespace Teltetia.Gui.Controls
 
                         // Any type other than MULTICAST is taken from the unicast pool. This
                         // matches the rule used by CreateNewBundleNumber and ReleaseBundleNumber.
-                        if (nonTeltetiaBundle.Type == CobraNetBundleTypes.MULTICAST)
+                        if (nonTeltetiaBundle.Type == CobraNetBundleTypes.Multicast)
                         {
                             int index = this.multicastBundleNumbers.IndexOf(nonTeltetiaBundle.BundleNumber);
 
@@ -428,7 +427,7 @@ namespace Teltetia.Gui.Controls
             // allocated" and skip creating a bundle.
             int result = 0;
 
-            if (type == CobraNetBundleTypes.MULTICAST)
+            if (type == CobraNetBundleTypes.Multicast)
             {
                 int index = this.isMulticastBundleNumberInUse.IndexOf(false);
 
@@ -473,7 +472,7 @@ namespace Teltetia.Gui.Controls
             {
                 // The pool is chosen from the bundle's current Type. The number is released from
                 // the pool that matches the type at the moment of the call.
-                if (bundle.Type == CobraNetBundleTypes.MULTICAST)
+                if (bundle.Type == CobraNetBundleTypes.Multicast)
                 {
                     int index = this.multicastBundleNumbers.IndexOf(bundle.BundleNumber);
 
@@ -509,15 +508,15 @@ namespace Teltetia.Gui.Controls
             {
                 switch (bundle.Type)
                 {
-                    case CobraNetBundleTypes.MULTICAST:
+                    case CobraNetBundleTypes.Multicast:
                         // The spin range runs from the first pool entry to the last pool entry.
                         // Every number between them is accepted by the editor, including numbers
                         // that are not in the pool.
                         this.bundleNumberSpinEdit.MinValue = this.multicastBundleNumbers[0];
                         this.bundleNumberSpinEdit.MaxValue = this.multicastBundleNumbers[this.multicastBundleNumbers.Count - 1];
                         break;
-                    case CobraNetBundleTypes.UNICAST:
-                    case CobraNetBundleTypes.MULTIUNICAST:
+                    case CobraNetBundleTypes.Unicast:
+                    case CobraNetBundleTypes.MultiUnicast:
                         this.bundleNumberSpinEdit.MinValue = this.unicastBundleNumbers[0];
                         this.bundleNumberSpinEdit.MaxValue = this.unicastBundleNumbers[this.unicastBundleNumbers.Count - 1];
                         break;
@@ -601,11 +600,11 @@ namespace Teltetia.Gui.Controls
             // Closing the editor commits any pending cell edit before the new row is added.
             this.bundleGridView.CloseEditor();
 
-            CobraNetBundleTypes type = CobraNetBundleTypes.UNICAST;
+            CobraNetBundleTypes type = CobraNetBundleTypes.Unicast;
 
             if (sender == this.newMulticastButton)
             {
-                type = CobraNetBundleTypes.MULTICAST;
+                type = CobraNetBundleTypes.Multicast;
             }
 
             var bundleNumber = this.CreateNewBundleNumber(type);
@@ -719,12 +718,12 @@ namespace Teltetia.Gui.Controls
                     // The check is made again for each row because every duplicate uses up one
                     // number. Once a pool runs out, the remaining rows of that type are skipped
                     // without any message.
-                    if ((nonTeltetiaBundle.Type == CobraNetBundleTypes.UNICAST) ||
-                        (nonTeltetiaBundle.Type == CobraNetBundleTypes.MULTIUNICAST))
+                    if ((nonTeltetiaBundle.Type == CobraNetBundleTypes.Unicast) ||
+                        (nonTeltetiaBundle.Type == CobraNetBundleTypes.MultiUnicast))
                     {
                         duplicate = this.CanAddUnicastBundle;
                     }
-                    else if (nonTeltetiaBundle.Type == CobraNetBundleTypes.MULTICAST)
+                    else if (nonTeltetiaBundle.Type == CobraNetBundleTypes.Multicast)
                     {
                         duplicate = this.CanAddMulticastBundle;
                     }

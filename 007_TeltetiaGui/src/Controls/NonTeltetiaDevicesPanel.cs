@@ -20,7 +20,6 @@ using DevExpress.Utils.Win;
 using Teltetia.Core;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Clipboard;
-using Teltetia.BusinessLayer.Exceptions;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.Devices;
 using Teltetia.Network;
@@ -32,7 +31,7 @@ using Teltetia.Gui.Dialogs;
 using DevExpress.XtraEditors.Popup;
 using DevExpress.Skins;
 
-using Teltetia.BusinessLayer.Managers.Manager;
+using static Teltetia.BusinessLayer.Managers.Manager;
 using System.Linq;
 
 using CobraNetBackgroundInput = Teltetia.Core.CobraNetBackgroundInput;
@@ -310,7 +309,7 @@ namespace Teltetia.Gui.Controls
                 TransmitterForLocalCobraNetInput transmitterAssignment = new TransmitterForLocalCobraNetInput(masterInputTransmitter.Key);
                 CobraNetTransmitter compilerTransmitter = new CobraNetTransmitter();
                 compilerTransmitter.Enabled = true;
-                compilerTransmitter.Type = CobraNetTransmitterType.Local;
+                compilerTransmitter.Type = CobraNetTransmitterType.LocalCobraNetInput;
                 compilerTransmitter.Assignment = transmitterAssignment;
                 compilerTransmitter.ChannelCount = NonTeltetiaCobraNetDeviceManager.GetCobraNetTransmitterChannelCount(compilerTransmitter); 
                 transmitterList.Add(compilerTransmitter);
@@ -339,7 +338,7 @@ namespace Teltetia.Gui.Controls
                 // When no bundle index can be found for this bundle number, the candidate gets a
                 // null device. The count code skips any VI8 assignment whose Device is null, so
                 // such a candidate is never counted as assigned.
-                if (!VI8.GetCobraNetBundleIndexFromBundleNumber(pagingDevice, vi8CobraNetTransmitter.Key, out bundleIndex))
+                if (!Core.VI8.GetCobraNetBundleIndexFromBundleNumber(pagingDevice, vi8CobraNetTransmitter.Key, out bundleIndex))
                 {
                     // This shouldn't really occur ...
                     pagingDevice = null;
@@ -348,7 +347,7 @@ namespace Teltetia.Gui.Controls
                 TransmitterForVI8CobraNetInput transmitterAssignment = new TransmitterForVI8CobraNetInput(bundleIndex, pagingDevice); 
                 CobraNetTransmitter compilerTransmitter = new CobraNetTransmitter();
                 compilerTransmitter.Enabled = true;
-                compilerTransmitter.Type = CobraNetTransmitterType.CobraNetVI8Input;
+                compilerTransmitter.Type = CobraNetTransmitterType.VI8CobraNetInput;
                 compilerTransmitter.Assignment = transmitterAssignment;
                 compilerTransmitter.ChannelCount = NonTeltetiaCobraNetDeviceManager.GetCobraNetTransmitterChannelCount(compilerTransmitter);
                 transmitterList.Add(compilerTransmitter);
@@ -359,7 +358,7 @@ namespace Teltetia.Gui.Controls
                 TransmitterForNonTeltetiaBundle transmitterAssignment = new TransmitterForNonTeltetiaBundle(nonTeltetiaBundleTransmitter.Key);
                 CobraNetTransmitter compilerTransmitter = new CobraNetTransmitter();
                 compilerTransmitter.Enabled = true;
-                compilerTransmitter.Type = CobraNetTransmitterType.NonTeltetia;
+                compilerTransmitter.Type = CobraNetTransmitterType.NonTeltetiaBundle;
                 compilerTransmitter.Assignment = transmitterAssignment;
                 compilerTransmitter.ChannelCount = NonTeltetiaCobraNetDeviceManager.GetCobraNetTransmitterChannelCount(compilerTransmitter);
                 transmitterList.Add(compilerTransmitter);
@@ -383,7 +382,7 @@ namespace Teltetia.Gui.Controls
                 ReceiverForNonTeltetiaBundle receiverAssignment = new ReceiverForNonTeltetiaBundle(nonTeltetiaBundleReceiver.Key);
                 CobraNetReceiver compilerReceiver = new CobraNetReceiver();
                 compilerReceiver.Enabled = true;
-                compilerReceiver.Type = CobraNetReceiverType.NonTeltetia;
+                compilerReceiver.Type = CobraNetReceiverType.NonTeltetiaBundle;
                 compilerReceiver.Assignment = receiverAssignment;
                 compilerReceiver.ChannelCount = NonTeltetiaCobraNetDeviceManager.GetCobraNetReceiverChannelCount(compilerReceiver);
                 receiverList.Add(compilerReceiver);
@@ -422,7 +421,7 @@ namespace Teltetia.Gui.Controls
                     {
                         // Clear transmitter.
                         transmitter.Enabled = false;
-                        transmitter.Type = CobraNetTransmitterType.Disabled;
+                        transmitter.Type = CobraNetTransmitterType.None;
                         transmitter.Assignment = new TransmitterAssignmentBase();
                     }
                 }
@@ -443,7 +442,7 @@ namespace Teltetia.Gui.Controls
                     {
                         // Clear receiver.
                         receiver.Enabled = false;
-                        receiver.Type = CobraNetReceiverType.Disabled;
+                        receiver.Type = CobraNetReceiverType.None;
                         receiver.Assignment = new ReceiverAssignmentBase();
                     }
                 }
@@ -545,7 +544,7 @@ namespace Teltetia.Gui.Controls
             {
                 foreach (CobraNetTransmitter transmitter in device.Transmitters)
                 {
-                    if (transmitter.Type != CobraNetTransmitterType.Disabled)
+                    if (transmitter.Type != CobraNetTransmitterType.None)
                     {
                         return true;
                     }
@@ -553,7 +552,7 @@ namespace Teltetia.Gui.Controls
 
                 foreach (CobraNetReceiver receiver in device.Receivers)
                 {
-                    if (receiver.Type != CobraNetReceiverType.Disabled)
+                    if (receiver.Type != CobraNetReceiverType.None)
                     {
                         return true;
                     }
@@ -590,7 +589,7 @@ namespace Teltetia.Gui.Controls
                     }
                 }
             }
-            else if (receiver.Type == CobraNetReceiverType.NonTeltetia)
+            else if (receiver.Type == CobraNetReceiverType.NonTeltetiaBundle)
             {
                 ReceiverForNonTeltetiaBundle assignment = receiver.Assignment as ReceiverForNonTeltetiaBundle;
 
@@ -633,7 +632,7 @@ namespace Teltetia.Gui.Controls
                     cobraNetOutputDeviceAssignedCountDetails[assignment.Device] += 1;
                 }
             }
-            else if (type == CobraNetReceiverType.NonTeltetia)
+            else if (type == CobraNetReceiverType.NonTeltetiaBundle)
             {
                 ReceiverForNonTeltetiaBundle assignment = oldAssignment as ReceiverForNonTeltetiaBundle;
 
@@ -662,7 +661,7 @@ namespace Teltetia.Gui.Controls
         {
             switch (transmitter.Type)
             {
-                case CobraNetTransmitterType.Local:
+                case CobraNetTransmitterType.LocalCobraNetInput:
                     TransmitterForLocalCobraNetInput localAssignment = transmitter.Assignment as TransmitterForLocalCobraNetInput;
 
                     if (localAssignment != null && localAssignment.Device != null)
@@ -694,7 +693,7 @@ namespace Teltetia.Gui.Controls
                     }
                     break;
 
-                case CobraNetTransmitterType.CobraNetVI8Input:
+                case CobraNetTransmitterType.VI8CobraNetInput:
                     TransmitterForVI8CobraNetInput vi8Assignment = transmitter.Assignment as TransmitterForVI8CobraNetInput;
 
                     if (vi8Assignment != null && vi8Assignment.Device != null)
@@ -713,7 +712,7 @@ namespace Teltetia.Gui.Controls
                     }
                     break;
 
-                case CobraNetTransmitterType.NonTeltetia:
+                case CobraNetTransmitterType.NonTeltetiaBundle:
                     TransmitterForNonTeltetiaBundle bundleAssignment = transmitter.Assignment as TransmitterForNonTeltetiaBundle;
 
                     if (bundleAssignment != null && bundleAssignment.Bundle != null)
@@ -742,7 +741,7 @@ namespace Teltetia.Gui.Controls
         {
             switch (type)
             {
-                case CobraNetTransmitterType.Local:
+                case CobraNetTransmitterType.LocalCobraNetInput:
                     TransmitterForLocalCobraNetInput localAssignment = oldAssignment as TransmitterForLocalCobraNetInput;
 
                     if (localAssignment != null && localAssignment.Device != null)
@@ -774,7 +773,7 @@ namespace Teltetia.Gui.Controls
                     }
                     break;
 
-                case CobraNetTransmitterType.CobraNetVI8Input:
+                case CobraNetTransmitterType.VI8CobraNetInput:
                     TransmitterForVI8CobraNetInput vi8Assignment = oldAssignment as TransmitterForVI8CobraNetInput;
 
                     if (vi8Assignment != null && vi8Assignment.Device != null)
@@ -790,7 +789,7 @@ namespace Teltetia.Gui.Controls
                     }
                     break;
 
-                case CobraNetTransmitterType.NonTeltetia:
+                case CobraNetTransmitterType.NonTeltetiaBundle:
                     TransmitterForNonTeltetiaBundle bundleAssignment = oldAssignment as TransmitterForNonTeltetiaBundle;
 
                     if (bundleAssignment != null && bundleAssignment.Bundle != null)
@@ -825,7 +824,7 @@ namespace Teltetia.Gui.Controls
             {
                 foreach (CobraNetTransmitter transmitter in device.Transmitters)
                 {
-                    if (transmitter.Type == CobraNetTransmitterType.NonTeltetia)
+                    if (transmitter.Type == CobraNetTransmitterType.NonTeltetiaBundle)
                     {
                         TransmitterForNonTeltetiaBundle assignment = transmitter.Assignment as TransmitterForNonTeltetiaBundle;
 
@@ -843,7 +842,7 @@ namespace Teltetia.Gui.Controls
 
                 foreach (CobraNetReceiver receiver in device.Receivers)
                 {
-                    if (receiver.Type == CobraNetReceiverType.NonTeltetia)
+                    if (receiver.Type == CobraNetReceiverType.NonTeltetiaBundle)
                     {
                         ReceiverForNonTeltetiaBundle assignment = receiver.Assignment as ReceiverForNonTeltetiaBundle;
 
@@ -881,7 +880,7 @@ namespace Teltetia.Gui.Controls
 
                     switch (transmitter.Type)
                     {
-                        case CobraNetTransmitterType.Local:
+                        case CobraNetTransmitterType.LocalCobraNetInput:
                             TransmitterForLocalCobraNetInput localAssignment = transmitter.Assignment as TransmitterForLocalCobraNetInput;
 
                             if (localAssignment != null && localAssignment.Device != null)
@@ -899,7 +898,7 @@ namespace Teltetia.Gui.Controls
                             }
                             break;
 
-                        case CobraNetTransmitterType.CobraNetVI8Input:
+                        case CobraNetTransmitterType.VI8CobraNetInput:
                             TransmitterForVI8CobraNetInput vi8Assignment = transmitter.Assignment as TransmitterForVI8CobraNetInput;
 
                             if (vi8Assignment != null && vi8Assignment.Device != null)
@@ -908,7 +907,7 @@ namespace Teltetia.Gui.Controls
                             }
                             break;
 
-                        case CobraNetTransmitterType.NonTeltetia:
+                        case CobraNetTransmitterType.NonTeltetiaBundle:
                             TransmitterForNonTeltetiaBundle bundleAssignment = transmitter.Assignment as TransmitterForNonTeltetiaBundle;
 
                             if (bundleAssignment != null && bundleAssignment.Bundle != null)
@@ -935,7 +934,7 @@ namespace Teltetia.Gui.Controls
                             cobraNetOutputDeviceAssignedCountDetails[outputAssignment.Device] += 1;
                         }
                     }
-                    else if (receiver.Type == CobraNetReceiverType.NonTeltetia)
+                    else if (receiver.Type == CobraNetReceiverType.NonTeltetiaBundle)
                     {
                         ReceiverForNonTeltetiaBundle bundleAssignment = receiver.Assignment as ReceiverForNonTeltetiaBundle;
 
@@ -1045,7 +1044,7 @@ namespace Teltetia.Gui.Controls
             txTypeComboBox.Items.Clear();
             foreach (KeyValuePair<Enum, string> keyValuePair in transmitterTypeEnumList)
             {
-                if ((CobraNetTransmitterType)keyValuePair.Key != CobraNetTransmitterType.Teltetia)
+                if ((CobraNetTransmitterType)keyValuePair.Key != CobraNetTransmitterType.Dummy)
                 {
                     txTypeComboBox.Items.Add(keyValuePair.Value);
                 }
@@ -1055,7 +1054,7 @@ namespace Teltetia.Gui.Controls
             rxTypeComboBox.Items.Clear();
             foreach (KeyValuePair<Enum, string> keyValuePair in receiverTypeEnumList)
             {
-                if ((CobraNetReceiverType)keyValuePair.Key != CobraNetReceiverType.Teltetia)
+                if ((CobraNetReceiverType)keyValuePair.Key != CobraNetReceiverType.Dummy)
                 {
                     rxTypeComboBox.Items.Add(keyValuePair.Value);
                 }
@@ -1210,7 +1209,7 @@ namespace Teltetia.Gui.Controls
             // and the empty assignment, gives an empty string.
             switch (type)
             {
-                case CobraNetTransmitterType.Local:
+                case CobraNetTransmitterType.LocalCobraNetInput:
                     TransmitterForLocalCobraNetInput localAssignment = assignment as TransmitterForLocalCobraNetInput;
 
                     if (localAssignment != null && localAssignment.Device != null)
@@ -1230,7 +1229,7 @@ namespace Teltetia.Gui.Controls
                     }
                     break;
 
-                case CobraNetTransmitterType.CobraNetVI8Input:
+                case CobraNetTransmitterType.VI8CobraNetInput:
                     TransmitterForVI8CobraNetInput vi8Assignment = assignment as TransmitterForVI8CobraNetInput;
 
                     if (vi8Assignment != null && vi8Assignment.Device != null)
@@ -1649,7 +1648,7 @@ namespace Teltetia.Gui.Controls
 
             switch (type)
             {
-                case CobraNetTransmitterType.Local:
+                case CobraNetTransmitterType.LocalCobraNetInput:
                     foreach (KeyValuePair<HardwareDevice, int> details in localCobraNetInputDeviceAssignedCountDetails)
                     {
                         if (details.Value == 0)
@@ -1671,7 +1670,7 @@ namespace Teltetia.Gui.Controls
                     }
                     break;
 
-                case CobraNetTransmitterType.CobraNetVI8Input:
+                case CobraNetTransmitterType.VI8CobraNetInput:
                     foreach (KeyValuePair<ushort, int> details in vi8CobraNetBundleAssignedCountDetails)
                     {
                         if (details.Value == 0)
@@ -1681,7 +1680,7 @@ namespace Teltetia.Gui.Controls
                             byte bundleIndex = 0;
                             VI8 pagingDevice = vi8CobraNetBundleDeviceDetails[details.Key];
                             
-                            if (!VI8.GetCobraNetBundleIndexFromBundleNumber(pagingDevice, details.Key, out bundleIndex))
+                            if (!Core.VI8.GetCobraNetBundleIndexFromBundleNumber(pagingDevice, details.Key, out bundleIndex))
                             {
                                 // This shouldn't really occur ...
                                 pagingDevice = null;
@@ -1693,7 +1692,7 @@ namespace Teltetia.Gui.Controls
                     }
                     break;
 
-                case CobraNetTransmitterType.NonTeltetia:
+                case CobraNetTransmitterType.NonTeltetiaBundle:
                     foreach (KeyValuePair<NonTeltetiaBundle, int> details in nonTeltetiaBundleTransmitterAssignedCountDetails)
                     {
                         if (details.Value == 0)
@@ -1729,12 +1728,12 @@ namespace Teltetia.Gui.Controls
                     }
                     break;
 
-                case CobraNetReceiverType.NonTeltetia:
+                case CobraNetReceiverType.NonTeltetiaBundle:
                     foreach (KeyValuePair<NonTeltetiaBundle, int> details in nonTeltetiaBundleReceiverAssignedCountDetails)
                     {
                         // Music bundles are offered only while unused. Bundles of any other type
                         // are always listed, so they may be received by more than one slot.
-                        if (details.Key.Type == CobraNetBundleTypes.Music)
+                        if (details.Key.Type == CobraNetBundleTypes.Unicast)
                         {
                             if (details.Value == 0)
                             {
@@ -1974,7 +1973,7 @@ namespace Teltetia.Gui.Controls
 
                 if (transmitterGridView.FocusedColumn == txAssignmentColumn)
                 {
-                    e.Cancel = !transmitter.Enabled || transmitter.Type == CobraNetTransmitterType.Disabled;
+                    e.Cancel = !transmitter.Enabled || transmitter.Type == CobraNetTransmitterType.None;
                 }
             }
             else if (sender == receiverGridView)
@@ -1988,7 +1987,7 @@ namespace Teltetia.Gui.Controls
 
                 if (receiverGridView.FocusedColumn == rxAssignmentColumn)
                 {
-                    e.Cancel = !receiver.Enabled || receiver.Type == CobraNetReceiverType.Disabled;
+                    e.Cancel = !receiver.Enabled || receiver.Type == CobraNetReceiverType.None;
                 }
             }
         }

@@ -164,7 +164,7 @@ namespace Teltetia.Gui.Controls
         /// </summary>
         private void uxpNurseCallRuleTree_ActionTypeChanged(NurseCallActionType action, PageCode pageCode)
         {
-            if (action == NurseCallActionType.Page)
+            if (action == NurseCallActionType.PageCode)
             {
                 uxpNurseCallSequenceList.SetControlDetail(protocol, null);
                 uxpNurseCallRuleSettings.SetSelectedRule(null);

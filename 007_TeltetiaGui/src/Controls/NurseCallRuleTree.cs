@@ -499,7 +499,7 @@ namespace Teltetia.Gui.Controls
                                     }
 
                                     break;
-                                case NurseCallElementType.AudioFileFromField:
+                                case NurseCallElementType.AudioFromField:
                                     if (sequenceElement.FieldIndex < 0)
                                     {
                                         errorList.Add(string.Format(Resources.IdNurseCallAudioFileFromFieldSequenceElementHasNoField, group.Name, rule.Name, ruleSectionCount));
@@ -1374,12 +1374,12 @@ namespace Teltetia.Gui.Controls
                 if (e.Value == null || this.ruleActionList.Items.IndexOf(e.Value) == 0)
                 {
                     rule.PageCode = null;
-                    this.RaiseActionTypeChangedEvent(NurseCallActionType.Sequence, rule.PageCode);
+                    this.RaiseActionTypeChangedEvent(NurseCallActionType.Custom, rule.PageCode);
                 }
                 else
                 {
                     rule.PageCode = e.Value as PageCode;
-                    this.RaiseActionTypeChangedEvent(NurseCallActionType.Page, rule.PageCode);
+                    this.RaiseActionTypeChangedEvent(NurseCallActionType.PageCode, rule.PageCode);
                 }
 
                 this.RaiseRuleUpdatedEvent(rule);

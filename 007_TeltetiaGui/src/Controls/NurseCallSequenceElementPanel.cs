@@ -99,12 +99,12 @@ namespace Teltetia.Gui.Controls
         {
             switch (element.ElementType)
             {
-                case NurseCallElementType.CustomText:       return Teltetia.Resource.Resources.IdCustomText;
+                case NurseCallElementType.Text:       return Teltetia.Resource.Resources.IdCustomText;
                 case NurseCallElementType.TextFromField:    return Teltetia.Resource.Resources.IdTextFromField;
                 case NurseCallElementType.TextRange:        return Teltetia.Resource.Resources.IdRange;
                 case NurseCallElementType.AudioFile:        return Teltetia.Resource.Resources.IdAudioFile;
                 case NurseCallElementType.AudioFromField:       return Teltetia.Resource.Resources.IdAudioFromField;
-                case NurseCallElementType.AudioRange:       return Teltetia.Resource.Resources.IdRange;
+                case NurseCallElementType.AudioFileRange:       return Teltetia.Resource.Resources.IdRange;
                 default: throw new ApplicationException("Unexpected Nurse Call Element Type in NurseCallSequenceElementPanel");
             }
         }

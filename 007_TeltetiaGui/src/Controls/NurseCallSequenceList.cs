@@ -114,7 +114,7 @@ namespace Teltetia.Gui.Controls
             elementPanel.IgnoreChanges = false;
             this.sequenceElementList.Controls.Add(elementPanel);
           }
-          else if (element.ElementType == NurseCallElementType.FieldText)
+          else if (element.ElementType == NurseCallElementType.TextFromField)
           {
             FieldElementPanel elementPanel = new FieldElementPanel();
             elementPanel.IgnoreChanges = true;
@@ -152,7 +152,7 @@ namespace Teltetia.Gui.Controls
             elementPanel.IgnoreChanges = false;
             this.sequenceElementList.Controls.Add(elementPanel);
           }
-          else if (element.ElementType == NurseCallElementType.AudioFieldFile)
+          else if (element.ElementType == NurseCallElementType.AudioFromField)
           {
             FieldElementPanel elementPanel = new FieldElementPanel();
             elementPanel.IgnoreChanges = true;
@@ -164,7 +164,7 @@ namespace Teltetia.Gui.Controls
             elementPanel.IgnoreChanges = false;
             this.sequenceElementList.Controls.Add(elementPanel);
           }
-          else if (element.ElementType == NurseCallElementType.AudioRange)
+          else if (element.ElementType == NurseCallElementType.AudioFileRange)
           {
             RangeElementPanel elementPanel = new RangeElementPanel();
             elementPanel.IgnoreChanges = true;
@@ -365,7 +365,7 @@ namespace Teltetia.Gui.Controls
         }
         else if (sender == imageTextFromField || sender == labelTextFromField || sender == panelTextFromField)
         {
-          sequenceElement.ElementType = NurseCallElementType.FieldText;
+          sequenceElement.ElementType = NurseCallElementType.TextFromField;
           FieldElementPanel elementPanel = new FieldElementPanel() {IgnoreChanges = true, BackColor = imageTextFromField.BackColor};
           elementPanel.SetControlDetail(protocol, rule, sequenceElement);
           elementPanel.IgnoreChanges = false;
@@ -389,7 +389,7 @@ namespace Teltetia.Gui.Controls
         }
         else if (sender == imageAudioFileFromField || sender == labelAudioFileFromField || sender == panelAudioFileFromField)
         {
-          sequenceElement.ElementType = NurseCallElementType.AudioFieldFile;
+          sequenceElement.ElementType = NurseCallElementType.AudioFromField;
           FieldElementPanel elementPanel = new FieldElementPanel() { IgnoreChanges = true, BackColor = imageAudioFileFromField.BackColor };
           elementPanel.SetControlDetail(protocol, rule, sequenceElement);
           elementPanel.IgnoreChanges = false;
@@ -397,7 +397,7 @@ namespace Teltetia.Gui.Controls
         }
         else if (sender == imageAudioFileRange || sender == labelAudioFileRange || sender == panelAudioFileRange)
         {
-          sequenceElement.ElementType = NurseCallElementType.AudioRange;
+          sequenceElement.ElementType = NurseCallElementType.AudioFileRange;
           RangeElementPanel elementPanel = new RangeElementPanel() { IgnoreChanges = true, Width = PanelWidth, BackColor = imageAudioFileRange.BackColor };
           elementPanel.SetControlDetail(RangeElementPanel.Mode.Audio, protocol, rule, sequenceElement);
           elementPanel.IgnoreChanges = false;
@@ -430,7 +430,7 @@ namespace Teltetia.Gui.Controls
         }
         else if (sender == this.panelTextFromField)
         {
-          elementType.ElementType = NurseCallElementType.FieldText;
+          elementType.ElementType = NurseCallElementType.TextFromField;
         }
         else if (sender == this.panelTextRange)
         {
@@ -442,11 +442,11 @@ namespace Teltetia.Gui.Controls
         }
         else if (sender == this.panelAudioFileFromField)
         {
-          elementType.ElementType = NurseCallElementType.AudioFieldFile;
+          elementType.ElementType = NurseCallElementType.AudioFromField;
         }
         else if (sender == this.panelAudioFileRange)
         {
-          elementType.ElementType = NurseCallElementType.AudioRange;
+          elementType.ElementType = NurseCallElementType.AudioFileRange;
         }
 
         if (elementType != null)
@@ -528,7 +528,7 @@ namespace Teltetia.Gui.Controls
               elementPanel.IgnoreChanges = false;
               panel = elementPanel;
             }
-            else if (elementType == NurseCallElementType.FieldText)
+            else if (elementType == NurseCallElementType.TextFromField)
             {
               FieldElementPanel elementPanel = new FieldElementPanel() {IgnoreChanges = true, BackColor = imageTextFromField.BackColor};
               elementPanel.SetControlDetail(protocol, rule, newElement);
@@ -549,14 +549,14 @@ namespace Teltetia.Gui.Controls
               elementPanel.IgnoreChanges = false;
               panel = elementPanel;
             }
-            else if (elementType == NurseCallElementType.AudioFieldFile)
+            else if (elementType == NurseCallElementType.AudioFromField)
             {
               FieldElementPanel elementPanel = new FieldElementPanel() { IgnoreChanges = true, BackColor = imageAudioFileFromField.BackColor };
               elementPanel.SetControlDetail(protocol, rule, newElement);
               elementPanel.IgnoreChanges = false;
               panel = elementPanel;
             }
-            else if (elementType == NurseCallElementType.AudioRange)
+            else if (elementType == NurseCallElementType.AudioFileRange)
             {
               RangeElementPanel elementPanel = new RangeElementPanel() { IgnoreChanges = true, Width = PanelWidth, BackColor = imageAudioFileRange.BackColor };
               elementPanel.SetControlDetail(RangeElementPanel.Mode.Audio, protocol, rule, newElement);

@@ -178,7 +178,7 @@ namespace Teltetia.Gui.Controls
 
             pageCodeListView.PageCodes = updatablePageCodes;
 
-            recordedAnnouncementControl.SetControlDetail(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.PageMessage), AudioFileTypes.PageMessage);
+            recordedAnnouncementControl.SetControlDetail(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements), AudioFileTypes.RecordedAnnouncements);
             // These handlers are added on every call, so each further call adds another
             // subscription.
             recordedAnnouncementControl.Dirtied += OnAudioFileListDirtied;
@@ -2016,7 +2016,7 @@ namespace Teltetia.Gui.Controls
             if ((currentId < PageCode.MinPageCodeNumber)|| (currentId > PageCode.MaxPageCodeNumber))
             {
                 // select alternate starting point 
-                idx = PageCode.MinPageCodeNumber;
+                idx = (ushort)PageCode.MinPageCodeNumber;
             }
 
             if (ascending)

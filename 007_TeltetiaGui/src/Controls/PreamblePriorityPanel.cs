@@ -45,7 +45,7 @@ namespace Teltetia.Gui.Controls
 
             this.audioFileStatusNone = new AudioFileStatus
                 (
-                    Teltetia.Devices.AudioFileTypes.PageTone,
+                    Teltetia.Devices.AudioFileTypes.Preambles,
                     Resources.IdNone, 
                     AudioFileLocation.LocalAndRemote
                 );
@@ -294,7 +294,7 @@ namespace Teltetia.Gui.Controls
             // rebuild tones combo box every time to ensure full accuracy
             comboBox.Properties.Items.Clear();
 
-            List<AudioFileStatus> availableAudioFiles = AudioFileService.GetAvailableAudioFilesOfType(Teltetia.Devices.AudioFileTypes.PageTone);
+            List<AudioFileStatus> availableAudioFiles = AudioFileService.GetAvailableAudioFilesOfType(Teltetia.Devices.AudioFileTypes.Preambles);
             availableAudioFiles.Sort(new Comparison<AudioFileStatus>(AudioFileComparison));
             foreach (AudioFileStatus status in availableAudioFiles)
             {
@@ -380,7 +380,7 @@ namespace Teltetia.Gui.Controls
             }
             else
             {
-                AudioFileStatus status = AudioFileService.GetAudioFileStatus(Teltetia.Devices.AudioFileTypes.PageTone, value);
+                AudioFileStatus status = AudioFileService.GetAudioFileStatus(Teltetia.Devices.AudioFileTypes.Preambles, value);
                 e.NewValue = AudioFileService.GetAudioFile(status);
                 preamble.Length = status.LengthInMilliseconds;
             }

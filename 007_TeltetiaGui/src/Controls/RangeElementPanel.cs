@@ -131,7 +131,7 @@ namespace Teltetia.Gui.Controls
          }
 
          this.repositoryItemComboBox1.Items.Clear();
-         this.repositoryItemComboBox1.Items.AddRange(Services.AudioFileService.GetAvailableAudioFilesOfType(Devices.AudioFileTypes.Normal).ToArray());
+         this.repositoryItemComboBox1.Items.AddRange(Services.AudioFileService.GetAvailableAudioFilesOfType(Devices.AudioFileTypes.RecordedAnnouncements).ToArray());
 
          foreach (ItemData data in items)
          {
@@ -275,7 +275,7 @@ namespace Teltetia.Gui.Controls
 
             // Pages, paragraphs and bullets are used only when the page-screen match is empty;
             // otherwise keys come from the page-screen range alone.
-            if (field.GetMatchByIndex(NurseCallMatchElement.PageScreen).IsEmpty)
+            if (field.GetMatchByIndex(NurseCallMatchElement.Equals).IsEmpty)
             {
                bool foundData = false;
                // Keys are generated only if at least one of the first three matches has a
@@ -293,7 +293,7 @@ namespace Teltetia.Gui.Controls
                
                if (foundData)
                {
-                  match = field.GetMatchByIndex(NurseCallMatchElement.Page);
+                  match = field.GetMatchByIndex(NurseCallMatchElement.StartsWith);
                   
                   // An inverse or empty range still runs the loop once, so that level adds no
                   // digit but the other levels are still walked.
@@ -305,7 +305,7 @@ namespace Teltetia.Gui.Controls
                   // and 1 values give 3 * 2 * 1 = 6 keys.
                   for (int page = 0; page <= max; ++page)
                   {
-                     NurseCallFieldMatch match2 = field.GetMatchByIndex(NurseCallMatchElement.Paragraph);
+                     NurseCallFieldMatch match2 = field.GetMatchByIndex(NurseCallMatchElement.Contains);
 
                      int max2 = 0;
                      if (!match2.Inverse && match2.Range.Count > 0)
@@ -313,7 +313,7 @@ namespace Teltetia.Gui.Controls
 
                      for (int paragraph = 0; paragraph <= max2; ++paragraph)
                      {
-                        NurseCallFieldMatch match3 = field.GetMatchByIndex(NurseCallMatchElement.Bullet);
+                        NurseCallFieldMatch match3 = field.GetMatchByIndex(NurseCallMatchElement.EndsWith);
 
                         int max3 = 0;
                         if (!match3.Inverse && match3.Range.Count > 0)
@@ -372,7 +372,7 @@ namespace Teltetia.Gui.Controls
             }
             else
             {
-               match = field.GetMatchByIndex(NurseCallMatchElement.PageScreen);
+               match = field.GetMatchByIndex(NurseCallMatchElement.Equals);
 
                if (!match.Inverse)
                {

@@ -213,7 +213,7 @@ namespace Teltetia.Gui.Controls
                     int rangeSize = 0;
 
                     // A Remainder match counts only its own range toward the limit.
-                    if (this.Match.MatchElement == NurseCallMatchElement.Remainder)
+                    if (this.Match.MatchElement == NurseCallMatchElement.Equals)
                     {
                         rangeSize += range;
                     }
@@ -221,7 +221,7 @@ namespace Teltetia.Gui.Controls
                     {
                         foreach (NurseCallFieldMatch match in field.Matches)
                         {
-                            if (match.MatchElement != NurseCallMatchElement.Remainder)
+                            if (match.MatchElement != NurseCallMatchElement.Equals)
                             {
                                 // The edited element's stored count is replaced by the new range,
                                 // so each match contributes exactly once, e.g. others 10 + 20 and

@@ -68,7 +68,7 @@ namespace Teltetia.Gui.Controls
                 foreach (DeviceAudioInputChannel inputChannel in vi6.InputChannels)
                 {
                     bool add = false;
-                    if (inputChannel.InputChannelType == Teltetia.Devices.InputChannelType.UserInput)
+                    if (inputChannel.InputChannelType == Teltetia.Devices.InputChannelType.User)
                     {
                         add = true;
                     }
@@ -85,7 +85,7 @@ namespace Teltetia.Gui.Controls
                             // The pending name is written onto the channel object itself, not onto
                             // a copy.
                             inputChannel.Name = inputChannelItem.Name;
-                            add = inputChannelItem.InputChannelType == Teltetia.Devices.InputChannelType.UserInput;
+                            add = inputChannelItem.InputChannelType == Teltetia.Devices.InputChannelType.User;
                         }
                     }
                     if (add)

@@ -36,7 +36,7 @@ namespace Teltetia.Gui.Controls
                     backgroundSourceSelectionPanel.World = value;
                     // The announcement panel is filled with the available announcement audio files
                     // rather than with the world.
-                    audioFileListCreationPanel.SheduleAudioFileListCreationPanel.SetControlDetail(Gui.Services.AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.Announcement), AudioFileTypes.Announcement);
+                    audioFileListCreationPanel.SheduleAudioFileListCreationPanel.SetControlDetail(Gui.Services.AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements), AudioFileTypes.RecordedAnnouncements);
                     digitalSignagePanel.World = value;
                     
                     IgnoreChanges = false;
@@ -79,9 +79,9 @@ namespace Teltetia.Gui.Controls
 
         private void timingPanel_ScheduleEventRepeatModeChanged(object sender, EventArgs e)
         {
-            // In Duration repeat mode the audio list works out a length for each file. In every
-            // other mode that calculation is turned off.
-            this.audioFileListCreationPanel.CalculateLengthPerAudioFile = ((TimingPanel.ScheduleEventRepeatModeEventArgs)e).newRepeatMode == ScheduleEventRepeatMode.Duration;
+            // When one message is played every interval, the audio list works out a length for
+            // each file. In every other mode that calculation is turned off.
+            this.audioFileListCreationPanel.CalculateLengthPerAudioFile = ((TimingPanel.ScheduleEventRepeatModeEventArgs)e).newRepeatMode == ScheduleEventRepeatMode.PlayOneMessageEveryXMins;
         }
 
         private void HideAllTabs()

@@ -224,7 +224,7 @@ namespace Teltetia.Gui.Controls
             OnScheduleEventSelectionChanged();
         }
 
-        public void SelectScheduleEvent(ScheduleEvent scheduleEvent)
+        public void SelectScheduleEvent(Core.ScheduleEvent scheduleEvent)
         {
             foreach (DataGridViewRow dataGridViewRow in uxpScheduleEventList.Rows)
             {
@@ -243,13 +243,13 @@ namespace Teltetia.Gui.Controls
             {
                 case ScheduleEventType.Background:
                     return Resources.IdBackground;
-                case ScheduleEventType.DigitalOutput:
+                case ScheduleEventType.ControlHandle:
                     return Resources.IdControlOutput;
                 case ScheduleEventType.RecordedAnnouncement:
                     return Resources.IdRecordedAnnouncement;
-                case ScheduleEventType.UserAudio:
+                case ScheduleEventType.UserAudioInput:
                     return Resources.IdUserAudioInput;
-                case ScheduleEventType.IdDigitalSignageEvent:
+                case ScheduleEventType.DigitalSignage:
                     return Resources.IdDigitalSignageEvent;
                 default:
                     return Resources.IdInvalidScheduleEvent;
@@ -552,10 +552,10 @@ namespace Teltetia.Gui.Controls
         private void OnNewRecordedAnnouncementEventClicked(object sender, EventArgs e)
         {
             bool zonesAreAvailable = ZonesAvailable();
-            int countOfAudioFiles = AudioFileService.GetCountOfAvailableAudioFilesOfType(AudioFileTypes.AudioOnly);
+            int countOfAudioFiles = AudioFileService.GetCountOfAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements);
             bool hasRegularPageAvailable = true;
 
-            if (ConfigServerService.State == ConfigState.Running || ConfigServerService.State == ConfigState.Compiled)
+            if (ConfigServerService.State == ConfigState.ConfigUpdateInProgress || ConfigServerService.State == ConfigState.Compiled)
             {
                 if (World.NumberOfSimultaneousRegularPagesComputedAtLastCompile == 0)
                 {
@@ -611,7 +611,7 @@ namespace Teltetia.Gui.Controls
 
             bool hasRegularPageAvailable = true;
 
-            if (ConfigServerService.State == ConfigState.Running || ConfigServerService.State == ConfigState.Compiled)
+            if (ConfigServerService.State == ConfigState.ConfigUpdateInProgress || ConfigServerService.State == ConfigState.Compiled)
             {
                 if (World.NumberOfSimultaneousRegularPagesComputedAtLastCompile == 0)
                 {
@@ -764,11 +764,11 @@ namespace Teltetia.Gui.Controls
                             UpdatableBackgroundEvent updatableBackgroundEvent = (updatableScheduleEvent as UpdatableBackgroundEvent).CreateCopy();
                             AddNewEventToList(updatableBackgroundEvent, selectOnlyLastAdded);
                             break;
-                        case ScheduleEventType.DigitalOutput:
+                        case ScheduleEventType.ControlHandle:
                             UpdatableControlHandleEvent updatableControlHandleOutputEvent = (updatableScheduleEvent as UpdatableControlHandleEvent).CreateCopy();
                             AddNewEventToList(updatableControlHandleOutputEvent, selectOnlyLastAdded);
                             break;
-                        case ScheduleEventType.UserAudio:
+                        case ScheduleEventType.UserAudioInput:
                             UpdatableUserAudioInputEvent updatableUserAudioInputEvent = (updatableScheduleEvent as UpdatableUserAudioInputEvent).CreateCopy();
                             AddNewEventToList(updatableUserAudioInputEvent, selectOnlyLastAdded);
                             break;
@@ -797,7 +797,7 @@ namespace Teltetia.Gui.Controls
                         ScheduleEventXmlProxy xmlProxyBackgroundEvent = new BackgroundEventXmlProxy(updatebleScheduleEvent.ScheduleEvent as BackgroundEvent);
                         xmlProxies.Add(xmlProxyBackgroundEvent);
                         break;
-                    case ScheduleEventType.DigitalOutput:
+                    case ScheduleEventType.ControlHandle:
                         ScheduleEventXmlProxy xmlProxyControlOutputEvent = new ControlHandleEventXmlProxy(updatebleScheduleEvent.ScheduleEvent as ControlHandleEvent);
                         xmlProxies.Add(xmlProxyControlOutputEvent);
                         break;
@@ -805,11 +805,11 @@ namespace Teltetia.Gui.Controls
                         ScheduleEventXmlProxy xmlProxyRecordedAnnouncementEvent = new RecordedAnnouncementEventXmlProxy1Point6(updatebleScheduleEvent.ScheduleEvent as RecordedAnnouncementEvent);
                         xmlProxies.Add(xmlProxyRecordedAnnouncementEvent);
                         break;
-                    case ScheduleEventType.UserAudio:
+                    case ScheduleEventType.UserAudioInput:
                         ScheduleEventXmlProxy xmlProxyUserAudioInputEvent = new UserAudioInputEventXmlProxy1Point6(updatebleScheduleEvent.ScheduleEvent as UserAudioInputEvent);
                         xmlProxies.Add(xmlProxyUserAudioInputEvent);
                         break;
-                    case ScheduleEventType.IdDigitalSignageEvent:
+                    case ScheduleEventType.DigitalSignage:
                         ScheduleEventXmlProxy xmlProxyDigitalSignageEvent = new DigitalSignageEventXmlProxy(updatebleScheduleEvent.ScheduleEvent as DigitalSignageEvent);
                         xmlProxies.Add(xmlProxyDigitalSignageEvent);
                         break;
@@ -870,7 +870,7 @@ namespace Teltetia.Gui.Controls
 
         private void OnControlHandleInputSourceChanged(object sender, ControlHandleInputSourceEventArgs e)
         {
-            if (e.InputSource != ControlHandleInputSource.ScheduleEvent)
+            if (e.InputSource != ControlHandleInputSource.SchedulerVTP)
             {
                 OnControlHandleDeleted(this, new UniverseEntityEventArgs(e.ControlHandle));
             }

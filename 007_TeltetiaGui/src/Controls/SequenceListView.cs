@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Teltetia.Core;
-using Teltetia.Gui .Interfaces ;
-using Teltetia.Gui.Renderers;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Security;
 using Teltetia.Gui.Services;

@@ -71,7 +71,7 @@ namespace Teltetia.Gui.Controls
             this.dialogButtons1.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.dialogButtons1.Size = new System.Drawing.Size(409, 37);
             this.dialogButtons1.TabIndex = 4;
-            this.dialogButtons1.VisibleButtons = StandardButtons.OK | StandardButtons.Cancel;
+            this.dialogButtons1.VisibleButtons = StandardButtons.Ok | StandardButtons.Cancel;
             // 
             // macAddressTextBox
             // 

@@ -10,7 +10,6 @@ using Teltetia.Core;
 using Teltetia.Gui.Commands;
 using Teltetia.BusinessLayer;
 using Teltetia.Resource;
-using Teltetia.Gui.Controller;
 using Teltetia.Gui.AudioFiles;
 using Teltetia.Gui.Services;
 
@@ -206,7 +205,7 @@ namespace Teltetia.Gui.Controls
 
         protected override AudioFileElement RunCmdAddText(int i)
         {
-            TTSElementInputBox dlg = new TTSElementInputBox(Resources.IdTextElement, Resources.IdEnterTextElement, string.Empty, false, TextInputMode.NotDefined, false, TTSElement.MaximumMaxTextLength);
+            TTSElementInputBox dlg = new TTSElementInputBox(Resources.IdTextElement, Resources.IdEnterTextElement, string.Empty, false, TextInputMode.Normal, false, TTSElement.MaximumMaxTextLength);
             
             // Cancelling, or confirming with empty text, adds nothing and returns null.
             if ((dlg.ShowDialog(this) == DialogResult.OK) && (dlg.InputText.Length > 0))

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 
-using k = Teltetia.Core.Constants;
 using r = Teltetia.Resource.Resources;
 using Teltetia.Core;
 using Teltetia.Gui.Security;

@@ -91,7 +91,7 @@ namespace Teltetia.Gui.Controls
         }
     }
 
-    public class DialogPopupContainerEdit : PopupContainerEdit
+    public partial class DialogPopupContainerEdit : PopupContainerEdit
     {
 
     }

@@ -140,7 +140,7 @@ namespace Teltetia.Gui.Controls
             uxpNew.Image                                        = ImageService.GetBitmap( "new.bmp" );
             uxpDelete.Image                                     = ImageService.GetBitmap( "delete.bmp" );
             uxpDuplicate.Image                                  = ImageService.GetBitmap( "copy.bmp" );
-            uxpElementListCreationPanel.SetControlDetail(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.NormalAudioFile), AudioFileTypes.NormalAudioFile);
+            uxpElementListCreationPanel.SetControlDetail(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements), AudioFileTypes.RecordedAnnouncements);
             uxpElementListCreationPanel.AddTextVisible          = true;
             uxpElementListCreationPanel.AddPauseVisible         = false;
             uxpElementListCreationPanel.Dirtied                 += OnElementListDirtied;

@@ -35,7 +35,7 @@ namespace Teltetia.Gui.Controls
       private System.Windows.Forms.TextBox signageTextBox;
       private System.Windows.Forms.CheckBox signageEnabledCheckBox;
       private System.Windows.Forms.Label signageTextLabel;
-      private Teltetia.Gui.Gui.Controls.PopupEdit.ZoneTreeControl zoneTreeControl;
+      private Teltetia.Gui.Controls.PopupEdit.ZoneTreeControl zoneTreeControl;
       private DevExpress.XtraEditors.SpinEdit prioritySpinEdit;
 
       public UserInputControl()
@@ -107,9 +107,9 @@ namespace Teltetia.Gui.Controls
 
       private void LoadBackgroundEffects()
       {
-         backgroundEffectCombo.Properties.Items.Add(BackGroundMode.Speak);
-         backgroundEffectCombo.Properties.Items.Add(BackGroundMode.Chime);
-         backgroundEffectCombo.Properties.Items.Add(BackGroundMode.None);
+         backgroundEffectCombo.Properties.Items.Add(BackGroundMode.Vox);
+         backgroundEffectCombo.Properties.Items.Add(BackGroundMode.Duck);
+         backgroundEffectCombo.Properties.Items.Add(BackGroundMode.Mute);
       }
 
       private void UpdateControls()
@@ -222,7 +222,7 @@ namespace Teltetia.Gui.Controls
          this.label4 = new System.Windows.Forms.Label();
          this.inputChannelLookupEdit = new DevExpress.XtraEditors.LookUpEdit();
          this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
-         this.zoneTreeControl = new Teltetia.Gui.Gui.Controls.PopupEdit.ZoneTreeControl();
+         this.zoneTreeControl = new Teltetia.Gui.Controls.PopupEdit.ZoneTreeControl();
          this.panelControl2 = new DevExpress.XtraEditors.PanelControl();
          this.prioritySpinEdit = new DevExpress.XtraEditors.SpinEdit();
          this.signageTextBox = new System.Windows.Forms.TextBox();

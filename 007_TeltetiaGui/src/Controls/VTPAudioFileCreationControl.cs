@@ -171,7 +171,7 @@ namespace Teltetia.Gui.Controls
             // mWorld is still replaced.
             if (mWorld != null)
             {
-                this.uxpAudioFileSelectionPanel.SetControlDetail(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.Vtp), AudioFileTypes.Vtp);
+                this.uxpAudioFileSelectionPanel.SetControlDetail(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements), AudioFileTypes.RecordedAnnouncements);
                 // The panel receives its own list, so adding or removing entries there does not
                 // change mWorld.VTPAudioFiles.
                 this.uxpAudioFileSelectionPanel.VTPAudioFiles = new List<VTPAudioFile>(mWorld.VTPAudioFiles.ToArray());

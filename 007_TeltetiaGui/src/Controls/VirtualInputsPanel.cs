@@ -62,10 +62,10 @@ namespace Teltetia.Gui.Controls
                 this.Channel = channel;
                 this.Name = Resources.IdChannel;
                 this.Description = String.Empty;
-                this.Function = LSIInputFunctions.Disable;
-                this.LogicLevel = DigitalControlInputThresholdLevels.None;
-                this.Type = EmergencyFaultTypes.Cancel;
-                this.ActiveState = LSIInputActiveLogicStates.Active_low;
+                this.Function = LSIInputFunctions.Disabled;
+                this.LogicLevel = DigitalControlInputThresholdLevels.TTL;
+                this.Type = EmergencyFaultTypes.None;
+                this.ActiveState = LSIInputActiveLogicStates.Low;
                 this.EmergencyZone = null;
                 this.EmergencyMessage = null;
             }
@@ -232,8 +232,8 @@ namespace Teltetia.Gui.Controls
                 
                 // The stored flag becomes one of the two placeholder zones, so the editor and the
                 // write-back can match it by reference.
-                if ( lsiInput.Function == LSIInputFunctions.MasterSilenceEnable
-                  || lsiInput.Function == LSIInputFunctions.SlaveSilenceEnable)
+                if ( lsiInput.Function == LSIInputFunctions.ResetAll
+                  || lsiInput.Function == LSIInputFunctions.SilenceAll)
                 {
                     if(lsiInput.AllSystemEmergencyZones == true)
                     {
@@ -280,8 +280,8 @@ namespace Teltetia.Gui.Controls
                 // Master and slave silence inputs store no zone object. Only the placeholder at
                 // index 1 sets AllSystemEmergencyZones. Index 0, null and any other zone all write
                 // false.
-                if ( entity.Function == LSIInputFunctions.MasterSilenceEnable
-                  || entity.Function == LSIInputFunctions.SlaveSilenceEnable)
+                if ( entity.Function == LSIInputFunctions.ResetAll
+                  || entity.Function == LSIInputFunctions.SilenceAll)
                 {
                     // This is a reference comparison against the placeholder instance, not a
                     // comparison by name.
@@ -328,7 +328,7 @@ namespace Teltetia.Gui.Controls
         {
             foreach(LSIInputHelper entity in this.virtualInputs)
             {
-                if(entity.Function == LSIInputFunctions.FaultInput1 || entity.Function == LSIInputFunctions.FaultInput2)
+                if(entity.Function == LSIInputFunctions.Alarm || entity.Function == LSIInputFunctions.Reset)
                 {
                     if(entity.EmergencyZone == null)
                     {
@@ -336,7 +336,7 @@ namespace Teltetia.Gui.Controls
                         return false;
                     }
                 }
-                if(entity.Function == LSIInputFunctions.MasterSilenceEnable || entity.Function == LSIInputFunctions.SlaveSilenceEnable)
+                if(entity.Function == LSIInputFunctions.ResetAll || entity.Function == LSIInputFunctions.SilenceAll)
                 {
                     if(entity.EmergencyZone == null)
                     {
@@ -529,7 +529,7 @@ namespace Teltetia.Gui.Controls
                 {
                     if (e.Column.FieldName == "LogicLevel")
                     {
-                        if (lsiInput.Function == LSIInputFunctions.Disable)
+                        if (lsiInput.Function == LSIInputFunctions.Disabled)
                         {
                             e.DisplayText = String.Empty;
                             return;
@@ -537,7 +537,7 @@ namespace Teltetia.Gui.Controls
                     }
                     else if (e.Column.FieldName == "ActiveState")
                     {
-                        if (lsiInput.Function == LSIInputFunctions.Disable)
+                        if (lsiInput.Function == LSIInputFunctions.Disabled)
                         {
                             e.DisplayText = String.Empty;
                             return;
@@ -556,10 +556,10 @@ namespace Teltetia.Gui.Controls
                         // Zone-using rows show IdNone when no zone is set. All other rows show
                         // nothing.
                         e.DisplayText = String.Empty;
-                        if (lsiInput.Function == LSIInputFunctions.FaultInput1
-                            || lsiInput.Function == LSIInputFunctions.FaultInput2
-                            || lsiInput.Function == LSIInputFunctions.MasterSilenceEnable
-                            || lsiInput.Function == LSIInputFunctions.SlaveSilenceEnable)
+                        if (lsiInput.Function == LSIInputFunctions.Alarm
+                            || lsiInput.Function == LSIInputFunctions.Reset
+                            || lsiInput.Function == LSIInputFunctions.ResetAll
+                            || lsiInput.Function == LSIInputFunctions.SilenceAll)
                         {
                             if (lsiInput.EmergencyZone != null)
                             {
@@ -580,7 +580,7 @@ namespace Teltetia.Gui.Controls
                     else if (e.Column.FieldName == "EmergencyMessage")
                     {
                         e.DisplayText = String.Empty;
-                        if (lsiInput.Function == LSIInputFunctions.FaultInput1)
+                        if (lsiInput.Function == LSIInputFunctions.Alarm)
                         {
                             if (lsiInput.EmergencyMessage != null)
                             {
@@ -609,7 +609,7 @@ namespace Teltetia.Gui.Controls
                 LSIInputFunctions function = (LSIInputFunctions)value;
                 if (e.Column.FieldName == "LogicLevel")
                 {
-                    if(function ==  LSIInputFunctions.Disable)
+                    if(function ==  LSIInputFunctions.Disabled)
                     {
                         e.RepositoryItem = this.disabledComboBox;
                     }
@@ -631,12 +631,12 @@ namespace Teltetia.Gui.Controls
                 }
                 else if (e.Column.FieldName == "EmergencyZone")
                 {
-                    if (function == LSIInputFunctions.FaultInput1 || function == LSIInputFunctions.FaultInput2)
+                    if (function == LSIInputFunctions.Alarm || function == LSIInputFunctions.Reset)
                     {
                         e.RepositoryItem = this.zoneComboBox;
                     }
-                    else if (function == LSIInputFunctions.MasterSilenceEnable
-                            || function == LSIInputFunctions.SlaveSilenceEnable)
+                    else if (function == LSIInputFunctions.ResetAll
+                            || function == LSIInputFunctions.SilenceAll)
                     {
                         // Master and slave silence rows choose only among the placeholder zones,
                         // never among real zones.
@@ -649,7 +649,7 @@ namespace Teltetia.Gui.Controls
                 }
                 else if (e.Column.FieldName == "EmergencyMessage")
                 {
-                    if (function == LSIInputFunctions.FaultInput1)
+                    if (function == LSIInputFunctions.Alarm)
                     {
                         e.RepositoryItem = this.messageComboBox;
                     }
@@ -674,8 +674,8 @@ namespace Teltetia.Gui.Controls
 
             if (selectedLSIInput != null)
             {
-                if ((LSIInputFunctions)e.NewValue == LSIInputFunctions.MasterSilenceEnable
-                    || (LSIInputFunctions)e.NewValue == LSIInputFunctions.SlaveSilenceEnable)
+                if ((LSIInputFunctions)e.NewValue == LSIInputFunctions.ResetAll
+                    || (LSIInputFunctions)e.NewValue == LSIInputFunctions.SilenceAll)
                 {
                     // Entering a master or slave function defaults to the first master/slave
                     // choice, which is always the all-LSI placeholder.
@@ -706,10 +706,10 @@ namespace Teltetia.Gui.Controls
             e.NewValue = newValue;
 
             // A TTL low pull-up level forces the row's ActiveState to Active_low.
-            if (newValue == DigitalControlInputThresholdLevels.TTL_Low_Logic_Level_Pull_Up && this.viewVirtualInputs != null)
+            if (newValue == DigitalControlInputThresholdLevels.TTL && this.viewVirtualInputs != null)
             {
                 // if New Value is Low, flip the state
-                this.viewVirtualInputs.SetRowCellValue(this.viewVirtualInputs.FocusedRowHandle,this.viewVirtualInputs.Columns["ActiveState"], LSIInputActiveLogicStates.Active_low);
+                this.viewVirtualInputs.SetRowCellValue(this.viewVirtualInputs.FocusedRowHandle,this.viewVirtualInputs.Columns["ActiveState"], LSIInputActiveLogicStates.Low);
             }
 
             this.RaiseAfterModified();
@@ -800,7 +800,7 @@ namespace Teltetia.Gui.Controls
                 entity.Name = String.Format("{0} {1}", Resources.IdVirtualInputChannel, entity.Channel);
                 entity.Description = Resources.IdVirtualInputChannel;
                 entity.Function = LSIInputFunctions.Fault;
-                entity.Type = EmergencyFaultTypes.Cancel;
+                entity.Type = EmergencyFaultTypes.None;
                 entity.EmergencyMessage = this.world.EmergencyMessages.MuteMessage;
                 // Adding to the BindingList makes the grid show the new row.
                 this.virtualInputs.Add(entity);

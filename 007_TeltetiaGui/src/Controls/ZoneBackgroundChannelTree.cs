@@ -149,7 +149,7 @@ namespace Teltetia.Gui.Controls
             // create the nodes for each input channel
             foreach ( DeviceAudioInputChannel channel in device.InputChannels )
             {
-                if ( channel.InputChannelType == InputChannelType.Normal )
+                if ( channel.InputChannelType == InputChannelType.Background )
                 {
                     AddChannelNode( deviceNode, channel );
                 }
@@ -315,7 +315,7 @@ namespace Teltetia.Gui.Controls
             int numInputs = 0;
             foreach ( DeviceAudioInputChannel inputChannel in vi6.InputChannels )
             {
-                if ( inputChannel.InputChannelType == InputChannelType.Normal )
+                if ( inputChannel.InputChannelType == InputChannelType.Background )
                 {
                     numInputs++;
                 }
@@ -344,14 +344,14 @@ namespace Teltetia.Gui.Controls
                     if ( channelNode == null )
                     {
                         // add the channel node
-                        if ( inputChannel.InputChannelType == InputChannelType.Normal )
+                        if ( inputChannel.InputChannelType == InputChannelType.Background )
                         {
                             AddChannelNode( vi6Node , inputChannel );
                         }
                     }
                     else
                     {
-                        if ( inputChannel.InputChannelType == InputChannelType.Normal )
+                        if ( inputChannel.InputChannelType == InputChannelType.Background )
                         {
                             channelNode.SetValue( 0 , inputChannel.Name );
                         }
@@ -408,7 +408,7 @@ namespace Teltetia.Gui.Controls
             TreeListNode audiaNode = AppendNode( new object[] { displayText } , worldNode.Id , cobranetInput );
             foreach( UpdatableCobraNetAudioInputBundleChannel channel in cobranetInput.InputChannels.Values )
             {
-                if ( ( channel.InputChannelType == InputChannelType.Normal ) && ( channel.Active ) )
+                if ( ( channel.InputChannelType == InputChannelType.Background ) && ( channel.Active ) )
                 {
                     AddChannelNode( audiaNode, channel );
                 }
@@ -449,14 +449,14 @@ namespace Teltetia.Gui.Controls
                     if ( channelNode == null )
                     {
                         // add the channel node
-                        if ( ( channel.InputChannelType == InputChannelType.Normal ) && ( channel.Active ) )
+                        if ( ( channel.InputChannelType == InputChannelType.Background ) && ( channel.Active ) )
                         {
                             AddChannelNode( audiaNode , channel );
                         }
                     }
                     else
                     {
-                        if ( ( channel.InputChannelType == InputChannelType.Normal ) && ( channel.Active ) )
+                        if ( ( channel.InputChannelType == InputChannelType.Background ) && ( channel.Active ) )
                         {
                             channelNode.SetValue( 0 , channel.Name );
                         }

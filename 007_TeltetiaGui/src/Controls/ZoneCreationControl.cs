@@ -984,7 +984,7 @@ namespace Teltetia.Gui.Controls
                     while (i < zone.BackgroundChannels.Count)
                     {
                         DeviceAudioInputChannel di = zone.BackgroundChannels[i] as DeviceAudioInputChannel;
-                        if (di != null && di.HardwareDevice == vi6Device && di.InputChannelType != InputChannelType.Line)
+                        if (di != null && di.HardwareDevice == vi6Device && di.InputChannelType != InputChannelType.Paging)
                         {
                             zone.BackgroundChannels.Remove(di);
                             updateChannelSelections = true;
@@ -998,7 +998,7 @@ namespace Teltetia.Gui.Controls
                 {
                     // A Line input the tree does not yet list means a channel type changed, so the
                     // check states must be rebuilt after UpdateVI6.
-                    if (channel.InputChannelType == InputChannelType.Line)
+                    if (channel.InputChannelType == InputChannelType.Paging)
                     {
                         if (!uxpZoneBackgroundChannels.Channels.Contains(channel))
                         {

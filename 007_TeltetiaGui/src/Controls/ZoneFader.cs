@@ -129,7 +129,7 @@ using Teltetia.Gui.Zones;
         {
             // Only External changes are clamped and sent, so setting Value in here does not loop.
             // Example: with range 20 to 80, a drag to 95 sets 80.
-            if (world != null && zone != null && src == EventSource.External && GUIZoneService.ZoneIsLiveControllable(Zone))
+            if (world != null && zone != null && src == EventSource.User && GUIZoneService.ZoneIsLiveControllable(Zone))
             {
                 if (ignoreClamping)
                 {

@@ -423,7 +423,7 @@ namespace Teltetia.Gui.Controls
                 // Fader changes raise AfterModified only when they are tagged as coming from
                 // peers. The fader sends its value to the network itself, so nothing is sent from
                 // here.
-                if (src == EventSource.PeersInNetwork)    // operator change
+                if (src == EventSource.User)    // operator change
                 {
                     OnAfterModified();
                 }
@@ -628,7 +628,7 @@ namespace Teltetia.Gui.Controls
             if (GUIZoneService.ZoneIsLiveControllable(mSelectedUpdateableZone.Zone))
             {
                 // notify network
-                if (eventSource != EventSource.LocalControl)
+                if (eventSource != EventSource.Programmatic)
                 {
                     GUIZoneService.SetPagingInhibited(
                         this,
@@ -639,7 +639,7 @@ namespace Teltetia.Gui.Controls
             }
 
             // update control display
-            if ((eventSource == EventSource.LocalControl) && (inhibitPagingCheckBox != null))      // local changes
+            if ((eventSource == EventSource.Programmatic) && (inhibitPagingCheckBox != null))      // local changes
             {
                 if (inhibitPagingCheckBox.Checked != pagingInhibited)
                 {
@@ -655,7 +655,7 @@ namespace Teltetia.Gui.Controls
             if (GUIZoneService.ZoneIsLiveControllable(mSelectedUpdateableZone.Zone))
             {
                 // update network
-                if (eventSource != EventSource.LocalControl)
+                if (eventSource != EventSource.Programmatic)
                 {
                     GUIZoneService.SetBackgroundMuted(
                         this,
@@ -666,7 +666,7 @@ namespace Teltetia.Gui.Controls
             }
 
             // update control display
-            if ((eventSource == EventSource.LocalControl) && (backgroundMutedCheckBox != null))      // local changes
+            if ((eventSource == EventSource.Programmatic) && (backgroundMutedCheckBox != null))      // local changes
             {
                 if (backgroundMutedCheckBox.Checked != backgroundMute)
                 {
@@ -681,7 +681,7 @@ namespace Teltetia.Gui.Controls
         {
             if (GUIZoneService.ZoneIsLiveControllable(mSelectedUpdateableZone.Zone))
             {
-                if (eventSource != EventSource.LocalControl)
+                if (eventSource != EventSource.Programmatic)
                 {
                     GUIZoneService.SetZoneBackgroundChannel(
                         this,
@@ -691,7 +691,7 @@ namespace Teltetia.Gui.Controls
                 }
             }
 
-            if (eventSource == EventSource.LocalControl)
+            if (eventSource == EventSource.Programmatic)
             {
                 // BeginUpdate/EndUpdate only stop the list redrawing. SelectedIndexChanged can
                 // still fire here, and mProgrammaticallySet is not set, so a changed selection is

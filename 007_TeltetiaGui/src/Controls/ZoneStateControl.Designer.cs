@@ -49,7 +49,7 @@ namespace Teltetia.Gui.Controls {
             this.backgroundSourceComboBox = new DevExpress.XtraEditors.LookUpEdit();
             this.topPanel = new System.Windows.Forms.Panel();
             this.label4 = new System.Windows.Forms.Label();
-            this.zoneTreeControl = new Teltetia.Gui.Gui.Controls.PopupEdit.ZoneTreeControl();
+            this.zoneTreeControl = new Teltetia.Gui.Controls.PopupEdit.ZoneTreeControl();
             ((System.ComponentModel.ISupportInitialize)(this.zonesPanel)).BeginInit();
             this.zonesPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bottomPanel)).BeginInit();
@@ -427,6 +427,6 @@ namespace Teltetia.Gui.Controls {
         private System.Windows.Forms.Panel panel5;
         private System.Windows.Forms.Panel topPanel;
         private System.Windows.Forms.Label label4;
-        private Teltetia.Gui.Gui.Controls.PopupEdit.ZoneTreeControl zoneTreeControl;
+        private Teltetia.Gui.Controls.PopupEdit.ZoneTreeControl zoneTreeControl;
     }
 }

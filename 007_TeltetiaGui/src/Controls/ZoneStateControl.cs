@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Teltetia.Core;
-using Teltetia.Gui.Gui.Controls.PopupEdit;
+using Teltetia.Gui.Controls.PopupEdit;
 using System.Collections.Generic;
 using Teltetia.Gui.Services;
 using Teltetia.Resource;
@@ -110,7 +110,7 @@ namespace Teltetia.Gui.Controls {
                 // source is one of them, it is cleared too.
                 if (vi6InputChannels != null) {
                     foreach (VI6InputChannelData vi6InputChannel in vi6InputChannels) {
-                        if (vi6InputChannel.InputChannelType != InputChannelType.Local) {
+                        if (vi6InputChannel.InputChannelType != InputChannelType.Background) {
                             for (int i = 0; i < allBackgroundChannels.Count; i++) {
                                 IAudioInputChannel item1 = allBackgroundChannels[i];
                                 DeviceAudioInputChannel dAIP = item1 as DeviceAudioInputChannel;

@@ -9,7 +9,6 @@ using Teltetia.Devices;
 using Teltetia.Gui.Controls;
 using Teltetia.Resource;
 
-using Teltetia.Gui.Dialogs.BaseTypes;
 
 namespace Teltetia.Gui.Dialogs
 {
@@ -239,16 +238,16 @@ namespace Teltetia.Gui.Dialogs
         {
             switch (speakerType)
             {  
-            	case ImpedanceMonitoringSpeakerTypes.SubWoofer :
+            	case ImpedanceMonitoringSpeakerTypes.OneWayPortedEnclosure :
                     // Subwoofers ignore everything from the device's start frequency up to 3000.
                     this.impedanceFrequencyDiagram.SetInvalidFrequencyRange(ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType), 3000f, true);
                     break;
-                case ImpedanceMonitoringSpeakerTypes.Driver1:
-                case ImpedanceMonitoringSpeakerTypes.Driver2:
+                case ImpedanceMonitoringSpeakerTypes.OneWayOpenBaffle:
+                case ImpedanceMonitoringSpeakerTypes.TwoWayPortedEnclosure:
                 case ImpedanceMonitoringSpeakerTypes.Horn:
-                case ImpedanceMonitoringSpeakerTypes.Casing:
+                case ImpedanceMonitoringSpeakerTypes.TwoWayOpenBaffle:
                     // Driver, horn and casing types get an ignored range only on SBus100DAP.
-                    if (deviceType == DeviceType.SBus100DAP)
+                    if (deviceType == DeviceType.VA8600)
                     {
                         this.impedanceFrequencyDiagram.SetInvalidFrequencyRange(1000f, 2000f, false);
                     }

@@ -1,8 +1,5 @@
 using Teltetia.BusinessLayer;
 using Teltetia.Core;
-using Teltetia.Core.Definitions.Streams;
-using Teltetia.Core.Definitions.Versions;
-using Teltetia.DataStructures.Enums.Persistence;
 using Teltetia.Devices;
 using Teltetia.Devices.DspStructures;
 using Teltetia.Gui.Base;
@@ -11,7 +8,6 @@ using Teltetia.Gui.Controls.DevicePanels;
 using Teltetia.Gui.Controls.LiveControl;
 using Teltetia.Network;
 using Teltetia.Network.Config;
-using Teltetia.Network.Core;
 using Teltetia.Network.Metering;
 using Teltetia.Network.Services;
 using Teltetia.Resource;
@@ -60,7 +56,7 @@ namespace Teltetia.Gui.Dialogs
                     // the checkbox on the row before them is clear. In that mode a standby row is
                     // listed only when the channel above it has no failover assigned.
                     bool ignoreForFailover = configPanel.IsFailoverRow(i);
-                    if (ignoreForFailover && mode == AmplifierFailoverMode.AMPLIFIER_FAILOVER_ONE2ONE)
+                    if (ignoreForFailover && mode == AmplifierFailoverMode.One2One)
                     {
                         // DA is in 1:1 mode, ignore failover rows that are assigned
                         ignoreForFailover = configPanel.GetFailoverCheckBoxValue(i - 1);
@@ -96,7 +92,7 @@ namespace Teltetia.Gui.Dialogs
                             AudioOutputChannelTypes channelType = configPanel.GetOutputChannelType(i);
                             // The item text becomes "(name)" with a new line and the member
                             // channel names below it. UNUSED rows keep the plain channel name.
-                            if (channelType != AudioOutputChannelTypes.UNUSED)
+                            if (channelType != AudioOutputChannelTypes.Channel)
                             {
                                 string channelNamesForMultiwaySet = configPanel.GetChannelNamesForGroupOrMultiway(channelType);
                                 name = string.Format("({0}){1}{2}", name, Environment.NewLine, channelNamesForMultiwaySet);
@@ -244,8 +240,8 @@ namespace Teltetia.Gui.Dialogs
                 if (lcBlock.GUID.BlockId.BlockType == block.GUID.BlockId.BlockType
                     && lcBlock.GUID.BlockId.Id == block.GUID.BlockId.Id)
                 {
-                    if (block.GUID.BlockId.BlockType == ConfigBlockTypes.CONFIG_BLOCKTYPE_IMPEDANCE_MONITORING_BAND
-                        && lcBlock.GUID.BlockId.BlockType == ConfigBlockTypes.CONFIG_BLOCKTYPE_IMPEDANCE_MONITORING_BAND)
+                    if (block.GUID.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_BAND
+                        && lcBlock.GUID.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_BAND)
                     {
                         ConfigBlockImpedanceMonitoringBand requestedBlock = block as ConfigBlockImpedanceMonitoringBand;
                         ConfigBlockImpedanceMonitoringBand receivedBlock = lcBlock as ConfigBlockImpedanceMonitoringBand;
@@ -323,7 +319,7 @@ namespace Teltetia.Gui.Dialogs
 
                     // Each included channel adds eight blocks, in this order: fader, knob, ducker,
                     // delay, limiter, crossover, dynamics, room eq, and speaker eq.
-                    ConfigBlockDSPFeatureEnable limiterBlock = new ConfigBlockDSPFeatureEnable(Amplifier.OutputChannels[i].OutputLimiterEnabled, dsp_feature_t.TELTETIA_DSPFEATURE_OUTPUT_LIMITER,
+                    ConfigBlockDSPFeatureEnable limiterBlock = new ConfigBlockDSPFeatureEnable(Amplifier.OutputChannels[i].OutputLimiterEnabled, dsp_feature_t.DSP_OUTPUT_LIMITER,
                         devId.DeviceType, devId.DeviceId, channelNumber, Project.IsTeltetiaReleaseVersion);
                     list.Add(limiterBlock);
 
@@ -391,10 +387,10 @@ namespace Teltetia.Gui.Dialogs
         protected bool IsMultiwayChannel(AudioOutputChannelTypes channelType)
         {
             bool multiWay = false;
-            if (channelType == AudioOutputChannelTypes.MULTIWAY_PASSIVE_2WELVITEC ||
-                channelType == AudioOutputChannelTypes.MULTIWAY_PASSIVE_3WELVITEC ||
-                channelType == AudioOutputChannelTypes.MULTIWAY_ACTIVE_2WELVITEC ||
-                channelType == AudioOutputChannelTypes.MULTIWAY_ACTIVE_3WELVITEC)
+            if (channelType == AudioOutputChannelTypes.Multiway1 ||
+                channelType == AudioOutputChannelTypes.Multiway2 ||
+                channelType == AudioOutputChannelTypes.Multiway3 ||
+                channelType == AudioOutputChannelTypes.Multiway4)
             {
                 multiWay = true;
             }
@@ -443,7 +439,7 @@ namespace Teltetia.Gui.Dialogs
 
             // An N2 amplifier in N:1 failover hides the secondary control state group. Every other
             // setup shows it.
-            if (Amplifier.DeviceType == DeviceType.DEV_TYPE_TELTETIA_DSPAMP_N2 && configPanel.IsN2OneFailover())
+            if (Amplifier.DeviceType == DeviceType.VA2060 && configPanel.IsN2OneFailover())
             {
                 groupBoxControlStateSecondary.Visible = false;
             }
@@ -533,24 +529,24 @@ namespace Teltetia.Gui.Dialogs
         {
             if (chassisRadioButton.Checked)
             {
-                return AmplifierFailoverMode.AMPLIFIER_FAILOVER_CHASSIS;
+                return AmplifierFailoverMode.Chassis;
             }
             else if (one2OneRadioButton.Checked)
             {
-                return AmplifierFailoverMode.AMPLIFIER_FAILOVER_ONE2ONE;
+                return AmplifierFailoverMode.One2One;
             }
             else if (three2OneRadioButton.Checked)
             {
-                return AmplifierFailoverMode.AMPLIFIER_FAILOVER_3_TO_1;
+                return AmplifierFailoverMode.Three2One;
             }
             else if (sevenToOneRadioButton.Checked)
             {
-                return AmplifierFailoverMode.AMPLIFIER_FAILOVER_7_TO_1;
+                return AmplifierFailoverMode.Seven2One;
             }
             else
             {
                 // INVALID is returned when no failover radio button is checked.
-                return AmplifierFailoverMode.AMPLIFIER_FAILOVER_INVALID;
+                return AmplifierFailoverMode.Standalone;
             }
         }
         #endregion
@@ -575,7 +571,7 @@ namespace Teltetia.Gui.Dialogs
             if (ChassisFailoverSelected)
             {
                 DeviceTypeId secondDevId = FailoverAmpDeviceTypeId;
-                if (secondDevId.DeviceType != DeviceType.DEV_TYPE_INVALID)
+                if (secondDevId.DeviceType != DeviceType.NONE)
                 {
                     failoverMeteringSink = new MeteringSink(WorldId, secondDevId, GetMeteringMask(), "Failover Amplifier Dialog");
                     failoverMeteringSink.MeteringDataArrived += OnFailoverMeteringDataArrived;
@@ -645,16 +641,16 @@ namespace Teltetia.Gui.Dialogs
                 SimpleMeteringData simple = meterData as SimpleMeteringData;
                 if (simple != null)
                 {
-                    if (simple.DataType == MeteringDataTypes.METERING_DATA_AUDIO_OUTPUT)
+                    if (simple.DataType == MeteringDataTypes.AudioOutput)
                     {
                         outputLevelPanel.SetMeteringData(simple);
                     }
-                    else if (meterData.DataType == MeteringDataTypes.METERING_DATA_INPUT)
+                    else if (meterData.DataType == MeteringDataTypes.AudioInput)
                     {
                         analogInputPanel.SetMeteringData(simple);
                     }
                 }
-                else if (meterData.DataType == MeteringDataTypes.METERING_DATA_DIAGNOSTICS_1)
+                else if (meterData.DataType == MeteringDataTypes.DiagnosticData)
                 {
                     if (deviceDiagnosticPanel != null)
                     {

@@ -8,23 +8,17 @@ using DevExpress.XtraTab;
 
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.Objects;
 using Teltetia.Core;
-using Teltetia.Core.Settings;
 using Teltetia.Devices;
-using Teltetia.Framework.Objects;
 using Teltetia.Gui.Base;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.DevicePanels;
 using Teltetia.Gui.Controls.LiveControl;
 using Teltetia.Gui.Controls.Logging;
-using Teltetia.Gui.Controls.Mgmt;
-using Teltetia.Gui.Popup;
 using Teltetia.Gui.Services;
 using Teltetia.Network;
 using Teltetia.Network.Services;
 using Teltetia.Resource;
-using Teltetia.Gui.Controls.Base;
 
 using LiveFloatingPointCrossoverEqControl = Teltetia.Gui.Controls.LiveControl.LiveFloatingPointCrossoverEqControl;
 using LiveFloatingPointDynamicsControl = Teltetia.Gui.Controls.LiveControl.LiveFloatingPointDynamicsControl;
@@ -293,37 +287,37 @@ namespace Teltetia.Gui.Dialogs
       string errorTxt;
       // The multiway element checks stop at the first duplicate and show one message. The
       // remaining checks collect every problem into one list for the validation window.
-      if (!ConfigPanel.IsMultiwayElementValid(AudioOutputChannelTypes.BassMainMultiWayOutput))
+      if (!ConfigPanel.IsMultiwayElementValid(AudioOutputChannelTypes.Multiway1))
         {
-        errorTxt = EnumHelper.GetDescription(AudioOutputChannelTypes.BassMainMultiWayOutput);
+        errorTxt = EnumHelper.GetDescription(AudioOutputChannelTypes.Multiway1);
         MessageService.ShowInformation(String.Format(Resources.IdMultiwayElementMustBeUnique, errorTxt));
         return false;
         }
 
-      if (!ConfigPanel.IsMultiwayElementValid(AudioOutputChannelTypes.MidRangeMultiWayOutput))
+      if (!ConfigPanel.IsMultiwayElementValid(AudioOutputChannelTypes.Multiway2))
         {
-        errorTxt = EnumHelper.GetDescription(AudioOutputChannelTypes.MidRangeMultiWayOutput);
+        errorTxt = EnumHelper.GetDescription(AudioOutputChannelTypes.Multiway2);
         MessageService.ShowInformation(String.Format(Resources.IdMultiwayElementMustBeUnique, errorTxt));
         return false;
         }
 
-      if (!ConfigPanel.IsMultiwayElementValid(AudioOutputChannelTypes.TrebleMultiWayOutput))
+      if (!ConfigPanel.IsMultiwayElementValid(AudioOutputChannelTypes.Multiway3))
         {
-        errorTxt = EnumHelper.GetDescription(AudioOutputChannelTypes.TrebleMultiWayOutput);
+        errorTxt = EnumHelper.GetDescription(AudioOutputChannelTypes.Multiway3);
         MessageService.ShowInformation(String.Format(Resources.IdMultiwayElementMustBeUnique, errorTxt));
         return false;
         }
 
-      if (!ConfigPanel.IsMultiwayElementValid(AudioOutputChannelTypes.SuperTrebleMultiWayOutput))
+      if (!ConfigPanel.IsMultiwayElementValid(AudioOutputChannelTypes.Multiway4))
         {
-        errorTxt = EnumHelper.GetDescription(AudioOutputChannelTypes.SuperTrebleMultiWayOutput);
+        errorTxt = EnumHelper.GetDescription(AudioOutputChannelTypes.Multiway4);
         MessageService.ShowInformation(String.Format(Resources.IdMultiwayElementMustBeUnique, errorTxt));
         return false;
         }
 
       // Channel-to-channel failover, meaning any failover mode other than chassis or none, needs
       // at least one channel marked for failover.
-      if (ChassisFailoverSelected == false && GetSelectedFailoverMode() != AmplifierFailoverMode.NoFailover && configPanel.IsAnyFailoverChannelSelected() == false)
+      if (ChassisFailoverSelected == false && GetSelectedFailoverMode() != AmplifierFailoverMode.Standalone && configPanel.IsAnyFailoverChannelSelected() == false)
         {
         MessageService.ShowInformation(Resources.IdChannelToChannelFailoverRequiresAtLeastOneChannelConfiguredForFailover);
         return false;
@@ -660,7 +654,7 @@ namespace Teltetia.Gui.Dialogs
 
       // An N-2 amplifier in one-failover mode hides the primary control state group. Every other
       // case shows it.
-      if (deviceTypeId.DeviceType == DeviceType.AMPLIFIER_N_2 && ConfigPanel.IsN2OneFailover())
+      if (deviceTypeId.DeviceType == DeviceType.VA2060 && ConfigPanel.IsN2OneFailover())
         {
         groupBoxControlStatePrimary.Visible = false;
         }

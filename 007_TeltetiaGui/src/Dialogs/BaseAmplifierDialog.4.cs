@@ -3,15 +3,11 @@ using System;
 using System.Collections.Generic;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.Managers.Manager;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.DevicePanels;
 using Teltetia.Gui.Controls.LiveControl;
-using Teltetia.Gui.Controls.LiveControl.Biquads.MultipleInstance;
-using Teltetia.Gui.Controls.LiveControl.Dynamics;
-using Teltetia.Gui.Controls.LiveControl.TransmitLiveControlPanel;
 using Teltetia.Gui.Services;
 using Teltetia.Network.Config;
 using Teltetia.Network.Services;
@@ -53,7 +49,7 @@ namespace Teltetia.Gui.Dialogs
                 // row takes its value from the failover checkbox of the row above it, so its
                 // blocks are requested only when that row is not checked.
                 bool local = configPanel.IsFailoverRow(index);
-                if (local && failoverMode == AmplifierFailoverMode.Mirrored)
+                if (local && failoverMode == AmplifierFailoverMode.Chassis)
                 {
                     local = configPanel.GetFailoverCheckBoxValue(index - 1);
                 }
@@ -76,7 +72,7 @@ namespace Teltetia.Gui.Dialogs
                     blocksList.Add(new ConfigBlockDSPOutputLevel(devId, index + 1, Project.IsTeltetiaReleaseVersion));
                     // variable output chan mute control
                     blocksList.Add(new ConfigBlockDSPFeatureEnable(devId, index + 1,
-                      dsp_feature_t.DSP_FEATURE_OUTPUT_CHANNEL_MUTE_CONTROL, Project.IsTeltetiaReleaseVersion));
+                      dsp_feature_t.DSP_PROXIMITY_COMPENSATION, Project.IsTeltetiaReleaseVersion));
                     // teltetia amplifier gain
                     blocksList.Add(new ConfigBlockDSPTeltetiaAmplifierGain(devId, index + 1, Project.IsTeltetiaReleaseVersion));
                 }
@@ -157,28 +153,28 @@ namespace Teltetia.Gui.Dialogs
             // process each block depending on the type
             switch (liveControlBlock.GUID.BlockId.BlockType)
             {
-                case ConfigBlockTypes.MIC_PHANTOM_POWER:
+                case ConfigBlockTypes.BLOCK_MIC_PHANTOM:
                     // get the block data
                     ConfigBlockMicPhantomPower micPhantomPower = liveControlBlock as ConfigBlockMicPhantomPower;
                     // pass the info on to the analog input panel
                     analogInputPanel.SetLiveControlBlock(channelNumber, micPhantomPower);
                     break;
 
-                case ConfigBlockTypes.DSP_MIC_PRE_GAIN:
+                case ConfigBlockTypes.BLOCK_MICPRE_GAIN:
                     // get the block data
                     ConfigBlockDSPMicPreGain micPreGain = liveControlBlock as ConfigBlockDSPMicPreGain;
                     // pass the info on to the analog input panel
                     analogInputPanel.SetLiveControlBlock(channelNumber, micPreGain);
                     break;
 
-                case ConfigBlockTypes.DSP_LEVEL_TRIM:
+                case ConfigBlockTypes.BLOCK_DSP_LEVELTRIM:
                     // get the block data
                     ConfigBlockDSPLevelTrim levelTrim = liveControlBlock as ConfigBlockDSPLevelTrim;
                     // pass the info on to the analog input panel
                     analogInputPanel.SetLiveControlBlock(channelNumber, levelTrim);
                     break;
 
-                case ConfigBlockTypes.DSP_COMPRESSOR_LIMITER:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM:
                     // get the block data
                     ConfigBlockFloatingPointDSPCompressorLimiter compressorLimiter = liveControlBlock as ConfigBlockFloatingPointDSPCompressorLimiter;
                     // test for emergency amplifier and the channel
@@ -194,7 +190,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case ConfigBlockTypes.DSP_ROOM_EQ:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_ROOMEQ:
                     // get the block data
                     ConfigBlockFloatingPointDSPRoomEQ biquadEq = liveControlBlock as ConfigBlockFloatingPointDSPRoomEQ;
                     // test for emergency amplifier and the channel
@@ -232,16 +228,16 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case ConfigBlockTypes.DSP_DELAY:
+                case ConfigBlockTypes.BLOCK_DSP_DELAY:
                     delayPanel.SetLiveControlBlock((channelNumber - 1), liveControlBlock);
                     break;
 
-                case ConfigBlockTypes.DSP_DUCKER:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_DUCKER:
                     // pass the configuration on to the ducker
                     duckerPanel.SetLiveControlBlock((channelNumber - 1), liveControlBlock);
                     break;
 
-                case ConfigBlockTypes.DSP_OUTPUT_LEVEL:
+                case ConfigBlockTypes.BLOCK_DSP_OUTPUTLEVEL:
                     // pass the configuration on to the output level control
                     outputLevelPanel.SetFaderLiveControlBlock(channelNumber - 1, liveControlBlock);
                     // The same block goes to both the primary and the failover level panel, so
@@ -249,7 +245,7 @@ namespace Teltetia.Gui.Dialogs
                     outputFailoverLevelPanel.SetFaderLiveControlBlock(channelNumber - 1, liveControlBlock);
                     break;
 
-                case ConfigBlockTypes.DSP_TELTETIA_AMPLIFIER_GAIN:
+                case ConfigBlockTypes.BLOCK_DSP_VA_GAIN:
                     // pass the configuration on to the output level control
                     outputLevelPanel.SetGainLiveControlBlock(channelNumber - 1, liveControlBlock);
                     // The gain block is shared by both level panels in the same way as the fader
@@ -257,7 +253,7 @@ namespace Teltetia.Gui.Dialogs
                     outputFailoverLevelPanel.SetGainLiveControlBlock(channelNumber - 1, liveControlBlock);
                     break;
 
-                case ConfigBlockTypes.DSP_SPEAKER_EQ:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_SPEAKEREQ:
                     // get the block data
                     ConfigBlockFloatingPointDSPSpeakerEQ speakerEq = liveControlBlock as ConfigBlockFloatingPointDSPSpeakerEQ;
                     // save the configuration
@@ -276,7 +272,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case ConfigBlockTypes.DSP_CROSSOVER:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_CROSSOVER:
                     // pass the configuration on to the crossover eq control
                     crossoverEqControl.SetLiveControl(liveControlBlock);
                     break;
@@ -700,7 +696,7 @@ namespace Teltetia.Gui.Dialogs
             // Resolve the amplifier outputs
             NetworkedAmplifierProcessorManager.ResolveANCReferences(World, amplifier);
             // resolve the amplifier transmitter cobranet inputs
-            NonTeltetiaCobraNetDeviceManager.ResolveLocalCobraNetInputTransmitters(amplifier, false);
+            Manager.NonTeltetiaCobraNetDeviceManager.ResolveLocalCobraNetInputTransmitters(amplifier, false);
         }
 
         // user changed cobranet bundle algorithm
@@ -769,10 +765,10 @@ namespace Teltetia.Gui.Dialogs
                 // Parm priority is only turned off after the user has confirmed the change.
                 bool disableParmPriority = false;
                 // get the amplifier and check its a _8600emp
-                if (amplifier.DeviceType == DeviceType._8600emp)
+                if (amplifier.DeviceType == DeviceType.VA8600)
                 {
                     // if new failover mode
-                    if (newFailoverMode == AmplifierFailoverMode.RedDante || newFailoverMode == AmplifierFailoverMode.RedundantCobraNet)
+                    if (newFailoverMode == AmplifierFailoverMode.Chassis || newFailoverMode == AmplifierFailoverMode.One2One)
                     {
                         // get parm priority
                         if (AnyParmPrioritySelected())

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Teltetia.Gui.Services;
-using Teltetia.Gui.Utilities;
 using Teltetia.Network.Services;
 using Teltetia.Core;
 using Teltetia.Network.Metering;
@@ -249,7 +248,7 @@ namespace Teltetia.Gui.Dialogs
                     // retrying would not change the outcome. Unknown codes end silently.
                     switch ((VAXXXXFaultReturnCodes)action.ReturnValue)
                     {
-                        case VAXXXXFaultReturnCodes.DEVICE_BUSY:
+                        case VAXXXXFaultReturnCodes.Busy:
                             {
                                 if (MessageBox.Show(Resource.Resources.IdFailoverWasUnableToBeTriggeredAsTheDeviceWasBusy,
                                     Resource.Resources.IdUnableToTriggerFailover,
@@ -259,21 +258,21 @@ namespace Teltetia.Gui.Dialogs
                                 }
                                 break;
                             }
-                        case VAXXXXFaultReturnCodes.DEVICE_NOT_CONFIGURED_PROPERLY:
+                        case VAXXXXFaultReturnCodes.NotConfigured:
                             {
                                 MessageBox.Show(Resource.Resources.IdFailoverWasUnableToBeTriggeredAsTheDeviceIsNotCorrectlyConfigured,
                                     Resource.Resources.IdUnableToTriggerFailover,
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 break;
                             }
-                        case VAXXXXFaultReturnCodes.DEVICE_ALREADY_FAILED_OVER:
+                        case VAXXXXFaultReturnCodes.Again:
                             {
                                 MessageBox.Show(Resource.Resources.IdFailoverWasUnableToBeTriggeredAsTheDeviceHasAlreadyFailedOver,
                                     Resource.Resources.IdUnableToTriggerFailover,
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 break;
                             }
-                        case VAXXXXFaultReturnCodes.FAULT_TRIGGER_FAILED:
+                        case VAXXXXFaultReturnCodes.Failed:
                             {
                                 if (MessageBox.Show(Resource.Resources.IdFailoverWasUnableToBeTriggered,
                                     Resource.Resources.IdUnableToTriggerFailover,
@@ -313,7 +312,7 @@ namespace Teltetia.Gui.Dialogs
                 // In partial mode only the even channels can be failover sources, and each one is
                 // listed only if its failover box is checked. The list can therefore be empty, in
                 // which case nothing is selected below.
-                case AmplifierFailoverMode.Partial:
+                case AmplifierFailoverMode.Chassis:
                     if (ConfigPanel.GetFailoverCheckBoxValue(0))
                     {
                         testTabFailoverChannelList.Add(ConfigPanel.DataSource[0]);
@@ -331,7 +330,7 @@ namespace Teltetia.Gui.Dialogs
                         testTabFailoverChannelList.Add(ConfigPanel.DataSource[6]);
                     }
                     break;
-                case AmplifierFailoverMode.Standby:
+                case AmplifierFailoverMode.Three2One:
                     testTabFailoverChannelList.Add(ConfigPanel.DataSource[0]);
                     testTabFailoverChannelList.Add(ConfigPanel.DataSource[1]);
                     testTabFailoverChannelList.Add(ConfigPanel.DataSource[2]);
@@ -344,7 +343,7 @@ namespace Teltetia.Gui.Dialogs
                         testTabFailoverChannelList.Add(ConfigPanel.DataSource[6]);
                     }
                     break;
-                case AmplifierFailoverMode.Parallel:
+                case AmplifierFailoverMode.Seven2One:
                     testTabFailoverChannelList.Add(ConfigPanel.DataSource[0]);
                     testTabFailoverChannelList.Add(ConfigPanel.DataSource[1]);
                     testTabFailoverChannelList.Add(ConfigPanel.DataSource[2]);
@@ -381,7 +380,7 @@ namespace Teltetia.Gui.Dialogs
                     // by one.
                     RemoteAction action = new RemoteAction(WorldId,
                         amplifier.GetDeviceTypeId(), 9001u,
-                        selectedChannel.ChannelId - 1, true);
+                        (uint)(selectedChannel.ChannelId - 1), true);
                     action.ProgressChanged += OnSimulateFaultProgressChanged;
                     action.ExecuteAsync();
                 }
@@ -469,7 +468,7 @@ namespace Teltetia.Gui.Dialogs
             {
                 // A secondary reset needs chassis failover and a configured failover device. When
                 // either is missing, the click does nothing and shows no message.
-                if (liveCtrlAllowed && ChassisFailoverSelected && FailoverAmpDeviceTypeId.DeviceType != DeviceType.None)
+                if (liveCtrlAllowed && ChassisFailoverSelected && FailoverAmpDeviceTypeId.DeviceType != DeviceType.NONE)
                 {
                     RemoteAction action = new RemoteAction(WorldId, FailoverAmpDeviceTypeId, 1u, 0, true);
                     action.ProgressChanged += OnResetActionProgressChanged;
@@ -508,7 +507,7 @@ namespace Teltetia.Gui.Dialogs
 
                 if (NetworkedAmplifierProcessorManager.IsFailoverChannel(GetSelectedFailoverMode(), channelIndex))
                 {
-                    if (GetSelectedFailoverMode() == AmplifierFailoverMode.Partial)
+                    if (GetSelectedFailoverMode() == AmplifierFailoverMode.Chassis)
                     {
                         // In partial mode a failover-capable channel is locked only when the
                         // channel before it has failover enabled, since that channel then backs it
@@ -713,7 +712,7 @@ namespace Teltetia.Gui.Dialogs
                     var simpleData = data as SimpleMeteringData;
                     if (simpleData != null)
                     {
-                        if (simpleData.DataType == MeteringDataTypes.SingleFloatValue)
+                        if (simpleData.DataType == MeteringDataTypes.Temperature)
                         {
                             this.outputFailoverLevelPanel.SetMeteringData(simpleData);
                         }

@@ -2,7 +2,6 @@ namespace Teltetia.Gui.Dialogs
 {
     using Teltetia.Gui.Base;
     using Teltetia.Gui.Controls.DevicePanels;
-    using Teltetia.Gui.Controls.DspControls.BiquadEqGraph;
     partial class BaseAmplifierDialog
     {
         private void InitializeComponent()
@@ -289,7 +288,6 @@ namespace Teltetia.Gui.Dialogs
             this.navBarControl.Name = "navBarControl";
             this.navBarControl.OptionsNavPane.ExpandedWidth = 142;
             this.navBarControl.Size = new System.Drawing.Size(142, 474);
-            this.navBarControl.StoreDefaultPaintStyleName = true;
             this.navBarControl.TabIndex = 0;
             this.navBarControl.Text = "navBarControl1";
             this.navBarControl.SelectedLinkChanged += new DevExpress.XtraNavBar.ViewInfo.NavBarSelectedLinkChangedEventHandler(this.OnNavBarSelectedLinkChanged);
@@ -416,7 +414,7 @@ namespace Teltetia.Gui.Dialogs
             // 
             // biquadEqControl
             // 
-            this.biquadEqControl.DisplayMode = SumDisplayMode.Off;
+            this.biquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.Individual;
             this.biquadEqControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.biquadEqControl.IsDeviceLiveControlUpdated = true;
             this.biquadEqControl.LiveControlTxEnabled = false;
@@ -510,7 +508,7 @@ namespace Teltetia.Gui.Dialogs
             // 
             // speakerEqControl
             // 
-            this.speakerEqControl.DisplayMode = SumDisplayMode.Off;
+            this.speakerEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.Individual;
             this.speakerEqControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.speakerEqControl.IsDeviceLiveControlUpdated = true;
             this.speakerEqControl.LiveControlTxEnabled = false;

@@ -22,12 +22,7 @@ using Teltetia.Gui.Controls.DevicePanels;
 using Teltetia.Gui.Controls.IO_Monitoring;
 using Teltetia.Gui.Controls.LiveControl;
 using Teltetia.Gui.Controls.Logging;
-using Teltetia.Gui.Controls.Wireless;
-using Teltetia.Gui.Data;
-using Teltetia.Gui.Data.Commands;
-using Teltetia.Network.Alarms.Handling;
 using Teltetia.Network.LiveControl;
-using Teltetia.Network.Logging.Handling;
 using Teltetia.Network.Metering;
 using Teltetia.Network.Services;
 using Teltetia.Resource;
@@ -207,9 +202,9 @@ namespace Teltetia.Gui.Dialogs
 
             // The room EQ and speaker EQ controls both use the BiquadEQ live control type, each
             // with its own controller.
-            biquadEqController = new LiveMeterMultiChannelController(biquadEqControl, LiveControlType.BiquadEQ);
-            dynamicsController = new LiveMeterMultiChannelController(dynamicsControl, LiveControlType.CompressorLimiter);
-            speakerEqController = new LiveMeterMultiChannelController(speakerEqControl, LiveControlType.BiquadEQ);
+            biquadEqController = new LiveMeterMultiChannelController(biquadEqControl, LiveControlType.DSP_ROOMEQ);
+            dynamicsController = new LiveMeterMultiChannelController(dynamicsControl, LiveControlType.DSP_COMPLIM);
+            speakerEqController = new LiveMeterMultiChannelController(speakerEqControl, LiveControlType.DSP_ROOMEQ);
 
             liveControlUnavailableControlPanelList = new List<LiveControlUnavailableControlPanel>();
             deviceOrLocalLiveControlPanelList      = new List<DeviceOrLocalLiveControlPanel>();
@@ -314,8 +309,8 @@ namespace Teltetia.Gui.Dialogs
             // Disable the failover channel test when no failover channel is available
             testTabFailoverChannelButton.Enabled = (testTabFailoverComboBox.SelectedItem != null);
             testTabFailoverComboBox.Enabled = testTabFailoverChannelButton.Enabled;
-            triggerDeviceFailoverButton.Enabled = (selectedFailoverMode == AmplifierFailoverMode.FullChassis);
-            secondaryResetButton.Enabled = (selectedFailoverMode == AmplifierFailoverMode.FullChassis);
+            triggerDeviceFailoverButton.Enabled = (selectedFailoverMode == AmplifierFailoverMode.Chassis);
+            secondaryResetButton.Enabled = (selectedFailoverMode == AmplifierFailoverMode.Chassis);
 
             // The resource key is "Id" followed by the enum name, for example "IdOneToOne". Every
             // failover mode needs a matching resource string.
@@ -331,26 +326,26 @@ namespace Teltetia.Gui.Dialogs
 
             // The per-channel failover column applies only to the channel-pairing modes.
             // FullChassis uses a whole spare unit and standalone has no failover.
-            this.configPanel.FailoverColumn.Visible = (selectedFailoverMode != AmplifierFailoverMode.FullChassis &&
-                                                       selectedFailoverMode != AmplifierFailoverMode.StandAlone);
+            this.configPanel.FailoverColumn.Visible = (selectedFailoverMode != AmplifierFailoverMode.Chassis &&
+                                                       selectedFailoverMode != AmplifierFailoverMode.Standalone);
 
             // This reads the device's stored mode, not the UI selection. A device already in
             // full-chassis failover can only show the chassis option and cannot be switched to
             // standalone here.
-            bool deviceInFormalFailoverMode = (this.amplifier.FailoverMode == AmplifierFailoverMode.FullChassis);
-            standAloneRadioButton.Enabled = !(this.amplifier.FailoverMode == AmplifierFailoverMode.FullChassis);
+            bool deviceInFormalFailoverMode = (this.amplifier.FailoverMode == AmplifierFailoverMode.Chassis);
+            standAloneRadioButton.Enabled = !(this.amplifier.FailoverMode == AmplifierFailoverMode.Chassis);
             one2OneRadioButton.Visible = !deviceInFormalFailoverMode;
             // Three-to-one is offered only on 8- and 12-channel amplifiers, and seven-to-one only
             // on 12-channel amplifiers.
-            three2OneRadioButton.Visible = (deviceInFormalFailoverMode == false && (this.amplifier.DeviceType == Teltetia.Devices.DeviceType.TwelveChannelAmplifier || this.amplifier.DeviceType == Teltetia.Devices.DeviceType.EightChannelAmplifier));
-            sevenToOneRadioButton.Visible = (deviceInFormalFailoverMode == false && this.amplifier.DeviceType == Teltetia.Devices.DeviceType.TwelveChannelAmplifier);
+            three2OneRadioButton.Visible = (deviceInFormalFailoverMode == false && (this.amplifier.DeviceType == Teltetia.Devices.DeviceType.VA8600 || this.amplifier.DeviceType == Teltetia.Devices.DeviceType.VA8600));
+            sevenToOneRadioButton.Visible = (deviceInFormalFailoverMode == false && this.amplifier.DeviceType == Teltetia.Devices.DeviceType.VA8600);
             chassisRadioButton.Visible = deviceInFormalFailoverMode;
 
             // Records whether the checkbox was disabled before this pass. If the mode change
             // enables it, it is switched on by default. Leaving standalone therefore re-arms ELD
             // failover, while a box that was already enabled keeps the operator's choice.
             bool turnOnCheckBoxes = !this.eldTriggersFailoverFaultCheckbox.Enabled; // if enabled goes from false to true, 
-            this.eldTriggersFailoverFaultCheckbox.Enabled = (selectedFailoverMode != AmplifierFailoverMode.StandAlone);
+            this.eldTriggersFailoverFaultCheckbox.Enabled = (selectedFailoverMode != AmplifierFailoverMode.Standalone);
             // Standalone mode cannot fail over, so the option is cleared as well as disabled. A
             // stale checked value is then never written back to the device.
             if (!this.eldTriggersFailoverFaultCheckbox.Enabled)
@@ -364,7 +359,7 @@ namespace Teltetia.Gui.Dialogs
             // Impedance-fault failover is forced off in standalone and turned on when a failover
             // mode is first selected.
             turnOnCheckBoxes = !this.impedanceMonitoringFaultTriggersFailoverCheckBox.Enabled; // if enabled goes from false to true, 
-            this.impedanceMonitoringFaultTriggersFailoverCheckBox.Enabled = (selectedFailoverMode != AmplifierFailoverMode.StandAlone);
+            this.impedanceMonitoringFaultTriggersFailoverCheckBox.Enabled = (selectedFailoverMode != AmplifierFailoverMode.Standalone);
             if (!this.impedanceMonitoringFaultTriggersFailoverCheckBox.Enabled)
                 this.impedanceMonitoringFaultTriggersFailoverCheckBox.Checked = false;
             else
@@ -377,19 +372,19 @@ namespace Teltetia.Gui.Dialogs
             // only on the 8-channel amplifier.
             switch (selectedFailoverMode)
             {
-                case AmplifierFailoverMode.OneToOne:
+                case AmplifierFailoverMode.One2One:
                     chan2GroundFaultTriggersAlarmCheckBox.Visible = false;
                     chan4GroundFaultTriggersAlarmCheckBox.Visible = false;
                     break;
 
-                case AmplifierFailoverMode.ThreeToOne:
+                case AmplifierFailoverMode.Three2One:
                     chan2GroundFaultTriggersAlarmCheckBox.Visible = true;
                     chan4GroundFaultTriggersAlarmCheckBox.Visible = false;
                     break;
 
                 default:
                     chan2GroundFaultTriggersAlarmCheckBox.Visible = true;
-                    chan4GroundFaultTriggersAlarmCheckBox.Visible = (this.amplifier.DeviceType == Teltetia.Devices.DeviceType.EightChannelAmplifier);
+                    chan4GroundFaultTriggersAlarmCheckBox.Visible = (this.amplifier.DeviceType == Teltetia.Devices.DeviceType.VA8600);
                     break;
             }
         }
@@ -510,7 +505,7 @@ namespace Teltetia.Gui.Dialogs
             {
                 Amplifier.FailoverMode = GetSelectedFailoverMode();
 
-                if (Amplifier.FailoverMode == AmplifierFailoverMode.OneToOne)
+                if (Amplifier.FailoverMode == AmplifierFailoverMode.One2One)
                 {
                     for (Int32 i = 0; i < Amplifier.OutputChannels.Count; i++)
                     {
@@ -596,7 +591,7 @@ namespace Teltetia.Gui.Dialogs
                 // Only the first channel of each group or multiway type acts as the source. Every
                 // other channel of that type receives its zone, emergency zone and ANC flag.
                 // Channels of type None are never grouped.
-                if (channelType != AudioOutputChannelTypes.None && uniqueChannelList.Contains(channelType) == false)
+                if (channelType != AudioOutputChannelTypes.Channel && uniqueChannelList.Contains(channelType) == false)
                 {
                     uniqueChannelList.Add(channelType);
 
@@ -662,7 +657,7 @@ namespace Teltetia.Gui.Dialogs
             {
                 // Any channel whose PARM priority is not Constant makes this true. An empty list
                 // gives false.
-                if (outputChannel.ParmPriority != AmplifierParmPriority.Constant)
+                if (outputChannel.ParmPriority != 0)
                     return true;
             }
             return false;
@@ -735,16 +730,16 @@ namespace Teltetia.Gui.Dialogs
         {
             switch (failoverMode)
             {
-                case AmplifierFailoverMode.OneToOne:
+                case AmplifierFailoverMode.One2One:
                     this.one2OneRadioButton.Checked = true;
                     break;
-                case AmplifierFailoverMode.FullChassis:
+                case AmplifierFailoverMode.Chassis:
                     this.chassisRadioButton.Checked = true;
                     break;
-                case AmplifierFailoverMode.ThreeToOne:
+                case AmplifierFailoverMode.Three2One:
                     this.three2OneRadioButton.Checked = true;
                     break;
-                case AmplifierFailoverMode.SevenToOne:
+                case AmplifierFailoverMode.Seven2One:
                     this.sevenToOneRadioButton.Checked = true;
                     break;
                 // Any mode not listed here, including StandAlone, selects standalone.

@@ -275,8 +275,8 @@ namespace Teltetia.Gui.Dialogs
 
             // Every live control must have a controller here. Channel changes, setup, metering and
             // resets all loop over this list.
-            this.liveControllers.Add(new LiveMeterMultiChannelController(this.biquadEqControl, LiveControlType.BiquadEq));
-            this.liveControllers.Add(new LiveMeterMultiChannelController(this.dynamicsControl, LiveControlType.CompressorLimiter));
+            this.liveControllers.Add(new LiveMeterMultiChannelController(this.biquadEqControl, LiveControlType.DSP_ROOMEQ));
+            this.liveControllers.Add(new LiveMeterMultiChannelController(this.dynamicsControl, LiveControlType.DSP_COMPLIM));
             this.liveControllers.Add(new LiveMeterMultiChannelController(this.liveCtrlTelcoDspLevelPanel.InputMeterControl.Knob, liveCtrlTelcoDspLevelPanel.InputMeterControl.Knob.GetLiveControlType()));
             this.liveControllers.Add(new LiveMeterMultiChannelController(this.liveCtrlTelcoDspLevelPanel.PromptMeterControl.Knob, liveCtrlTelcoDspLevelPanel.PromptMeterControl.Knob.GetLiveControlType()));
             this.liveControllers.Add(new LiveMeterMultiChannelController(this.liveCtrlTelcoDspLevelPanel.PreambleKnob, this.liveCtrlTelcoDspLevelPanel.PreambleKnob.GetLiveControlType()));
@@ -982,7 +982,7 @@ namespace Teltetia.Gui.Dialogs
 
             switch (liveControlBlock.GUID.BlockId.BlockType)
             {
-                case ConfigBlockTypes.ConfigDSPIIRFilter:
+                case ConfigBlockTypes.BLOCK_DSP_FILTER_IIR_SS:
                     {
                         var liveControlBlockDSPIIRFilter = liveControlBlock as ConfigBlockDSPIIRFilter;
                         if (liveControlBlockDSPIIRFilter == null || liveControlBlockDSPIIRFilter.EqList == null || this.lineLiveControlDataSource[channel - 1].BiquadEqs == null)
@@ -1015,7 +1015,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case ConfigBlockTypes.ConfigFloatingPointCompressorLimiterTesira:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM_TESIRA:
                     {
                         var liveControlBlockDSPComp = liveControlBlock as ConfigBlockFloatingPointDSPCompressorLimiterTesira;
 
@@ -1035,7 +1035,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case ConfigBlockTypes.ConfigDSPMicPreGain:
+                case ConfigBlockTypes.BLOCK_MICPRE_GAIN:
                     {
                         var liveControlBlockDSPMicPreGain = liveControlBlock as ConfigBlockDSPMicPreGain;
                         // The gain arrives as a double and is stored as a float, the same as the
@@ -1049,7 +1049,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case ConfigBlockTypes.ConfigDSPLevelTrim:
+                case ConfigBlockTypes.BLOCK_DSP_LEVELTRIM:
                     {
                         var liveControlBlockDSPLevelTrim = liveControlBlock as ConfigBlockDSPLevelTrim;
                         this.lineLiveControlDataSource[channel - 1].OutputTrimLevel = (float)liveControlBlockDSPLevelTrim.Trim;
@@ -1061,7 +1061,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case ConfigBlockTypes.ConfigPreambleLevel:
+                case ConfigBlockTypes.BLOCK_PREAMBLE_LEVEL:
                     {
                         var liveControlBlockPreambleLevel = liveControlBlock as ConfigBlockFixedPointDSPPreambleLevel;
                         this.lineLiveControlDataSource[channel - 1].PreambleTrimLevel = (float)liveControlBlockPreambleLevel.Level;
@@ -1073,7 +1073,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case ConfigBlockTypes.ConfigDSPPromptTrim:
+                case ConfigBlockTypes.BLOCK_DSP_PROMPTTRIM:
                     {
                         var liveControlBlockDSPPromptTrim = liveControlBlock as ConfigBlockDSPPromptTrim;
                         this.lineLiveControlDataSource[channel - 1].PromptTrimLevel = (float)liveControlBlockDSPPromptTrim.Trim;
@@ -1547,7 +1547,6 @@ namespace Teltetia.Gui.Dialogs
             this.navBarControl.Name = "navBarControl";
             this.navBarControl.OptionsNavPane.ExpandedWidth = 142;
             this.navBarControl.Size = new System.Drawing.Size(142, 474);
-            this.navBarControl.StoreDefaultPaintStyleName = true;
             this.navBarControl.TabIndex = 1;
             this.navBarControl.Text = "navBarControl1";
             // 
@@ -1669,7 +1668,7 @@ namespace Teltetia.Gui.Dialogs
             // 
             // biquadEqControl
             // 
-            this.biquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.None;
+            this.biquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.Individual;
             this.biquadEqControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.biquadEqControl.IsDeviceLiveControlUpdated = true;
             this.biquadEqControl.LiveControlTxEnabled = false;

@@ -166,7 +166,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     // Only Backup failover mode redirects to the primary. Other modes keep showing
                     // the secondary's own dialog.
-                    if (amp.FailoverMode == AmplifierFailoverMode.Backup && amp.Secondary == ampSecondary)
+                    if (amp.FailoverMode == AmplifierFailoverMode.One2One && amp.Secondary == ampSecondary)
                     {
                         return amp;
                     }
@@ -600,8 +600,8 @@ namespace Teltetia.Gui.Dialogs
             // Id 0 on either side, or a Generic type on either side, never opens a dialog and is
             // not logged either.
             if (hardwareDevice.Id != 0
-                && actualDevice.DeviceType != DeviceType.Generic
-                && hardwareDevice.DeviceType != DeviceType.Generic)
+                && actualDevice.DeviceType != DeviceType.NONE
+                && hardwareDevice.DeviceType != DeviceType.NONE)
             {
                 // A mismatch dialog opens only when both sides have the same device type and
                 // different addresses. A type difference is written to the network console

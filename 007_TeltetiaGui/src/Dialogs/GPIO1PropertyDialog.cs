@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Compression;
 using Teltetia.Core;
-using Teltetia.Core.Event.LogicEvent;
 using Teltetia.Devices;
-using Teltetia.Devices.Message;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Config;
 using Teltetia.Gui.Controls;
@@ -314,7 +311,7 @@ namespace Teltetia.Gui.Dialogs
 					ValidationRuleControlOutput.ValidateControlOutput(this.gpio1, this.uxpDeviceControlOutputPanel.GetLogicEvent(i),
 					zone, emergencyZone, controlOutputMessages, i + 1,
 					this.uxpDeviceControlOutputPanel.ControlOutputs[i].Name, false,
-				    Universe.EmergencyPriorityThreshold, false);
+				    Project.Universe.EmergencyPriorityThreshold, false);
 				}
 	
 			}

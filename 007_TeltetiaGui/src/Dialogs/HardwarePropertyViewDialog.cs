@@ -27,16 +27,14 @@ using Teltetia.Devices;
 using Teltetia.Gui.Base;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.LiveControl;
-using Teltetia.Gui.Dialogs.Configuration;
 using Teltetia.Gui.Security;
 using Teltetia.Gui.Services;
-using Teltetia.Gui.Utils;
 using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.LiveControl;
 using Teltetia.Network.Metering;
 using Teltetia.Network.Services;
-using TrafficLightColors = Teltetia.Gui.Utils.TrafficLightColors;
+using TrafficLightColors = Teltetia.Gui.TrafficLightColors;
 using Resources = Teltetia.Resource.Resources;
 
 #endregion Using Directives

@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Teltetia.Core;
-using Teltetia.Core.Config;
 using Teltetia.Gui.Base;
-using Teltetia.Gui.Base.ConfigPanel;
 using Teltetia.Gui.Config;
 using Teltetia.Gui.Services;
 using Teltetia.Gui.Controls;
@@ -502,21 +500,21 @@ namespace Teltetia.Gui.Dialogs
                 {
                     if (this.lsi.TCPEnabled == true)
                     {
-                        this.vtpConnectionTypeDropDown.SelectedValue = LSI16VTPModes.LocalSerialAndTCPConnection;
+                        this.vtpConnectionTypeDropDown.SelectedValue = LSI16VTPModes.TCPAndRS232Local;
                     }
                     else
                     {
-                        this.vtpConnectionTypeDropDown.SelectedValue = LSI16VTPModes.LocalSerial;
+                        this.vtpConnectionTypeDropDown.SelectedValue = LSI16VTPModes.RS232Local;
                     } 
                 }
                 else
                 {
-                    this.vtpConnectionTypeDropDown.SelectedValue = LSI16VTPModes.RemoteSerial;   
+                    this.vtpConnectionTypeDropDown.SelectedValue = LSI16VTPModes.RS232RemoteControlViaLSI16;   
                 }
             }
             else if(this.lsi.TCPEnabled == true)
             {
-                this.vtpConnectionTypeDropDown.SelectedValue = LSI16VTPModes.Network;
+                this.vtpConnectionTypeDropDown.SelectedValue = LSI16VTPModes.TCPOnly;
             }
 
             //set up remote system fault
@@ -725,31 +723,31 @@ namespace Teltetia.Gui.Dialogs
             //set the vtp dropdown options
             switch ((LSI16VTPModes) this.vtpConnectionTypeDropDown.SelectedValue)
             {
-                case LSI16VTPModes.Offline:
+                case LSI16VTPModes.None:
                     lsi.RS232Enabled = false;
                     lsi.RS232IsLocal = false;
                     lsi.TCPEnabled = false;
                     break;
 
-                case LSI16VTPModes.LocalSerial:
+                case LSI16VTPModes.RS232Local:
                     lsi.RS232Enabled = true;
                     lsi.RS232IsLocal = true;
                     lsi.TCPEnabled = false;
                     break;
 
-                case LSI16VTPModes.RemoteSerial:
+                case LSI16VTPModes.RS232RemoteControlViaLSI16:
                     lsi.RS232Enabled = true;
                     lsi.RS232IsLocal = false;
                     lsi.TCPEnabled = false;
                     break;
 
-                case LSI16VTPModes.LocalSerialAndTCPConnection:
+                case LSI16VTPModes.TCPAndRS232Local:
                     lsi.RS232Enabled = true;
                     lsi.RS232IsLocal = true;
                     lsi.TCPEnabled = true;
                     break;
 
-                case LSI16VTPModes.Network:
+                case LSI16VTPModes.TCPOnly:
                     lsi.RS232Enabled = false;
                     lsi.RS232IsLocal = false;
                     lsi.TCPEnabled = true;
@@ -822,7 +820,7 @@ namespace Teltetia.Gui.Dialogs
             LSI16VTPModes connectionModes = (LSI16VTPModes)this.vtpConnectionTypeDropDown.SelectedValue;
 
             //check that there is a vtp connection if virtual inputs have been assigned
-            if (this.virtualInputsPanel.VirtualInputCount > 0 && connectionModes == LSI16VTPModes.Offline)
+            if (this.virtualInputsPanel.VirtualInputCount > 0 && connectionModes == LSI16VTPModes.None)
             {
                 MessageService.ShowWarning(Resources.IdVirtualInputRequireVTPConnection);
                 return false;
@@ -834,7 +832,7 @@ namespace Teltetia.Gui.Dialogs
 
             // Only these two modes use TCP. The IP, credential and connection name checks apply to
             // them alone.
-            if (connectionModes == LSI16VTPModes.LocalSerialAndTCPConnection || connectionModes == LSI16VTPModes.Network)
+            if (connectionModes == LSI16VTPModes.TCPAndRS232Local || connectionModes == LSI16VTPModes.TCPOnly)
             {
                 isTCPEnabled = true;
             }
@@ -948,7 +946,7 @@ namespace Teltetia.Gui.Dialogs
             {
                 foreach (LSIInput input in (this.lsi.OptionModule as IM16).Inputs)
                 {
-                    if (input.Function == LSIInputFunctions.EmergencyZoneTrigger || input.Function == LSIInputFunctions.SourceOnEmergencyZone)
+                    if (input.Function == LSIInputFunctions.Alarm || input.Function == LSIInputFunctions.Alarm)
                     {
                         if(input.EmergencyZone != null)
                         {
@@ -964,7 +962,7 @@ namespace Teltetia.Gui.Dialogs
             //unassign emergencu zones from virtual inputs
             foreach (LSIInput input in this.lsi.VirtualInputs)
             {
-                if (input.Function == LSIInputFunctions.EmergencyZoneTrigger || input.Function == LSIInputFunctions.SourceOnEmergencyZone)
+                if (input.Function == LSIInputFunctions.Alarm || input.Function == LSIInputFunctions.Alarm)
                 {
                     if (input.EmergencyZone != null)
                     {
@@ -1380,7 +1378,7 @@ namespace Teltetia.Gui.Dialogs
             bool isTCPEnabled = false;
 
 
-            if (vtpMode == LSI16VTPModes.LocalSerialAndTCPConnection || vtpMode == LSI16VTPModes.Network)
+            if (vtpMode == LSI16VTPModes.TCPAndRS232Local || vtpMode == LSI16VTPModes.TCPOnly)
             {
                 isTCPEnabled = true;
             }
@@ -1590,9 +1588,9 @@ namespace Teltetia.Gui.Dialogs
                    {
                       switch ((LSIFaultReturnCodes)action.ReturnValue)
                       {
-                          case LSIFaultReturnCodes.Success:
+                          case LSIFaultReturnCodes.AllOK:
                               break;
-                          case LSIFaultReturnCodes.FaultResetNotConfigured:
+                          case LSIFaultReturnCodes.Failed:
                               {
                                   if (MessageBox.Show(Teltetia.Resource.Resources.IdResettingSystemFaultFailedNotConfiguredToSupportRemoteSystemFault,
                                                       Teltetia.Resource.Resources.IdUnableToResetSystemFault,

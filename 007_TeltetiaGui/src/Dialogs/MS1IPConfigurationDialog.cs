@@ -215,7 +215,7 @@ namespace Teltetia.Gui.Dialogs
 			{
 				// A running config server with VoIP on asks the user first; declining leaves the
 				// form unchanged and sends nothing.
-				if (ConfigServerService.State == Network.Services.ConfigState.Running && MS1.VoipEnabled)
+				if (ConfigServerService.State == Network.Services.ConfigState.ConfigUpdateInProgress && MS1.VoipEnabled)
 				{
 					if (!MessageService.AskQuestion(Resource.Resources.IdMS1IPConfigurationChangeWarning, Resource.Resources.IdMS1IPConfigurationChangeWarningCaption, System.Windows.Forms.MessageBoxIcon.Exclamation))
 					{

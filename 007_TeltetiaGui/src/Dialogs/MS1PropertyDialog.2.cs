@@ -501,8 +501,8 @@ namespace Teltetia.Gui.Dialogs
             // the combo box but stay in the enum.
             foreach (System.Collections.Generic.KeyValuePair<Enum, string> entry in insecureSource)
             {
-                // Insecure.MWIAdvertise and Insecure.NoPass are hidden from this GUI.
-                if ((Insecure)entry.Key != Insecure.MWIAdvertise && (Insecure)entry.Key != Insecure.NoPass)
+                // Insecure.Port and Insecure.No are hidden from this GUI.
+                if ((Insecure)entry.Key != Insecure.Port && (Insecure)entry.Key != Insecure.No)
                 {
                     filteredInsecureSource.Add(entry);
                 }

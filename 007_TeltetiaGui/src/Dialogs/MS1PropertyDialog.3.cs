@@ -6,31 +6,19 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using AccessControl = Teltetia.Gui.Security.AccessControl;
-using Permission = Teltetia.Gui.Security.Permission;
 
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.Files;
 using Teltetia.Firmware;
 using Teltetia.Firmware.Package;
-using Teltetia.Firmware.Meta;
 
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.PreRecordedAnnouncements;
-using Teltetia.Gui.Snapins.MS1.Wizard.Extension;
 
 using Teltetia.Gui.Base;
-using Teltetia.Gui.Scenery;
-using Teltetia.Gui.Utility;
-using Teltetia.Gui.Helpers;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Security;
-using Teltetia.Gui.Audio.Devices;
-using Teltetia.Gui.PreRecordedAnnouncements.Controls;
 
-using AudioMediaItem = Teltetia.Gui.Scenery.AudioMediaItem;
 
 using Teltetia.Resource;
 
@@ -387,7 +375,7 @@ namespace Teltetia.Gui.Dialogs
 			{
 				// Keeps recorded announcements and live pages that are not limited by microphone
 				// length. Of those, any page that auto-repeats with infinite playback is left out.
-				if (pageCode.IsRecordedAnnouncement || pageCode.LivePageLengthType != LivePageLengthType.MicroPhoneLength)
+				if (pageCode.IsRecordedAnnouncement || pageCode.LivePageLengthType != LivePageLengthType.Infinite)
 				{
 					// Do not include repeat until stopped page codes, as these are stopped by not-programmable buttons (Pin 19 for example, eliminating the need for this functionality)
 					if (!pageCode.AutoRepeat.Enabled || !pageCode.AutoRepeat.IsInfinitePlayback)
@@ -532,8 +520,8 @@ namespace Teltetia.Gui.Dialogs
 		/// </summary>
 		private void RefreshJitterBufferRelatedControls(JitterBufferMode jitterBufferMode)
 		{
-			maxBufferSizeSpinEdit.Enabled = jitterBufferMode != JitterBufferMode.Off;
-			resyncThresholdSpinEdit.Enabled = jitterBufferMode != JitterBufferMode.Off;
+			maxBufferSizeSpinEdit.Enabled = jitterBufferMode != JitterBufferMode.Disabled;
+			resyncThresholdSpinEdit.Enabled = jitterBufferMode != JitterBufferMode.Disabled;
 			targetExtraSpinEdit.Enabled = jitterBufferMode == JitterBufferMode.Fixed;
 		}
 

@@ -563,11 +563,11 @@ namespace Teltetia.Gui.Dialogs
             {
                 // Direct send is chosen only by its radio button; any other state, including
                 // neither button checked, falls back to relaying through the SMTP server.
-                ms1.Email.EmailTransmissionMethod = EmailTransmissionMethods.Direct;
+                ms1.Email.EmailTransmissionMethod = EmailTransmissionMethods.DirectSend;
             }
             else
             {
-                ms1.Email.EmailTransmissionMethod = EmailTransmissionMethods.RelayViaSMTPServer;
+                ms1.Email.EmailTransmissionMethod = EmailTransmissionMethods.RelayViaSMTP;
             }
 
             // SMTP Settings
@@ -576,7 +576,7 @@ namespace Teltetia.Gui.Dialogs
             ms1.Email.SMTPUsername = this.smtpUsernameTextBox.Text;
             ms1.Email.SMTPPassword = this.smtpPasswordTextBox.Text;
             // The authentication type is always AUTO regardless of the other SMTP options.
-            ms1.Email.SMTPAuthenticationType = SMTPAuthenticationTypes.AUTO;
+            ms1.Email.SMTPAuthenticationType = SMTPAuthenticationTypes.ToBeDefined;
             ms1.Email.UseNonStandardSMTPPort = this.useNonStandardSMTPPortCheckBox.Checked;
             // The port is saved even when the non-standard port box is unchecked; the flag, not
             // the number, decides whether it is used.
@@ -622,7 +622,7 @@ namespace Teltetia.Gui.Dialogs
             {
                 // Device and world modes are checked in turn; if neither radio button is set the
                 // mode falls back to zone.
-                ms1.PreambleMode = PreambleMode.Device;
+                ms1.PreambleMode = PreambleMode.Custom;
             }
             else if (preamblePanel.WorldRadioButton.Checked)
             {
@@ -630,7 +630,7 @@ namespace Teltetia.Gui.Dialogs
             }
             else
             {
-                ms1.PreambleMode = PreambleMode.Zone;
+                ms1.PreambleMode = PreambleMode.Universe;
             }
 
             // Copy the entire preamble list over

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Teltetia.Core;
 using Teltetia.Network.Config;
 using Teltetia.Network.LiveControl;
-using Teltetia.Network.Communications;
 using Teltetia.Resource;
 using Teltetia.Gui.Services;
 
@@ -79,7 +78,7 @@ namespace Teltetia.Gui.Dialogs
 
             // Registers the general-line panel as a live meter controller for the POTS1GeneralLine
             // control type.
-            liveControllers.Add(new Teltetia.Gui.Controls.LiveControl.LiveMeterMultiChannelController(liveCtrlPOTSGeneralPanel, LiveControlType.POTS1GeneralLine));
+            liveControllers.Add(new Teltetia.Gui.Controls.LiveControl.LiveMeterMultiChannelController(liveCtrlPOTSGeneralPanel, LiveControlType.POTS_LINE_CONTROL));
 
             potS1LineConfigPanel.ShowAdvancedSettings( showAdvancedSettings );
             potS1LineConfigPanel.LayoutControl();
@@ -280,7 +279,7 @@ namespace Teltetia.Gui.Dialogs
         protected override void OnLiveControlBlockRequestReceived(ConfigBlockLiveControl liveControlBlock)
         {
             ConfigBlockTypes blockType = liveControlBlock.GUID.BlockId.BlockType;
-            if (blockType == ConfigBlockTypes.POTS1GeneralLine)
+            if (blockType == ConfigBlockTypes.BLOCK_POTS1_GENERAL_LINE)
             {
                 ConfigBlockPOTS1GeneralLine configBlock = liveControlBlock as ConfigBlockPOTS1GeneralLine;
 

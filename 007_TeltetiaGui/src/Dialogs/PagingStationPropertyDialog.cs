@@ -4,7 +4,6 @@ using Teltetia.Core;
 using Teltetia.Gui.Base;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.LiveControl;
-using Teltetia.Gui.Forms;
 using Teltetia.Gui.Security;
 using Teltetia.Gui.Services;
 using Teltetia.Network;
@@ -376,7 +375,7 @@ namespace Teltetia.Gui.Dialogs
 
                     propertyTabControl1.AddPage(ptpEmergencyPageCodes);
 
-                    if (pagingStationNoPresets.PageCodeAssignmentMode == PageCodeAssignmentModes.Buttons)
+                    if (pagingStationNoPresets.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
                     {
                         uxpPresetEmergencyPageCodes.EmergencyPageCode1 = pagingStationNoPresets.ButtonBasedEmergencyPageCodeAssignments[0].EmergencyPageCode;
                         uxpPresetEmergencyPageCodes.EmergencyPageCode2 = pagingStationNoPresets.ButtonBasedEmergencyPageCodeAssignments[1].EmergencyPageCode;
@@ -409,7 +408,7 @@ namespace Teltetia.Gui.Dialogs
                     uxpAllowedPageCodes.Device = pagingStationNoPresets;
                     propertyTabControl1.AddPage(ptpPageCodes);
 
-                    if (pagingStationNoPresets.PageCodeAssignmentMode == PageCodeAssignmentModes.Buttons)
+                    if (pagingStationNoPresets.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
                     {
                         uxpPresetPageCodes.PageCode1 = pagingStationNoPresets.ButtonBasedPageCodeAssignments[0].PageCode;
                         uxpPresetPageCodes.PageCode2 = pagingStationNoPresets.ButtonBasedPageCodeAssignments[1].PageCode;
@@ -505,7 +504,7 @@ namespace Teltetia.Gui.Dialogs
 
             // Only Device mode leaves preamble editing enabled; World and Universe modes show
             // shared preambles read-only.
-            if (pagingStation.PreambleMode == PreambleMode.Device)
+            if (pagingStation.PreambleMode == PreambleMode.Custom)
             {
                 preamblePanel.DeviceRadioButton.Checked = true;
             }
@@ -641,14 +640,14 @@ namespace Teltetia.Gui.Dialogs
                     // truth when saving.
                     if (emergencyPageCodeBasedAssignmentRadioButton.Checked)
                     {
-                        presetStation.PageCodeAssignmentMode = PageCodeAssignmentModes.PageCodes;
+                        presetStation.PageCodeAssignmentMode = PageCodeAssignmentModes.PageCodeBasedAssignment;
                         // In page-code mode the allowed-codes panel writes its own changes into
                         // the device; the button assignments are left as they were.
                         uxpAllowedEmergencyPageCodes.ApplyChanges();
                     }
                     else
                     {
-                        presetStation.PageCodeAssignmentMode = PageCodeAssignmentModes.Buttons;
+                        presetStation.PageCodeAssignmentMode = PageCodeAssignmentModes.ButtonBasedAssignment;
                         presetStation.ButtonBasedEmergencyPageCodeAssignments[0].EmergencyPageCode = this.uxpPresetEmergencyPageCodes.EmergencyPageCode1;
                         presetStation.ButtonBasedEmergencyPageCodeAssignments[1].EmergencyPageCode = this.uxpPresetEmergencyPageCodes.EmergencyPageCode2;
                         presetStation.ButtonBasedEmergencyPageCodeAssignments[2].EmergencyPageCode = this.uxpPresetEmergencyPageCodes.EmergencyPageCode3;
@@ -680,12 +679,12 @@ namespace Teltetia.Gui.Dialogs
                 {
                     if (pageCodeBasedAssignmentRadioButton.Checked)
                     {
-                        presetStation.PageCodeAssignmentMode = PageCodeAssignmentModes.PageCodes;
+                        presetStation.PageCodeAssignmentMode = PageCodeAssignmentModes.PageCodeBasedAssignment;
                         uxpAllowedPageCodes.ApplyChanges();
                     }
                     else
                     {
-                        presetStation.PageCodeAssignmentMode = PageCodeAssignmentModes.Buttons;
+                        presetStation.PageCodeAssignmentMode = PageCodeAssignmentModes.ButtonBasedAssignment;
                         presetStation.ButtonBasedPageCodeAssignments[0].PageCode = this.uxpPresetPageCodes.PageCode1;
                         presetStation.ButtonBasedPageCodeAssignments[1].PageCode = this.uxpPresetPageCodes.PageCode2;
                         presetStation.ButtonBasedPageCodeAssignments[2].PageCode = this.uxpPresetPageCodes.PageCode3;
@@ -739,7 +738,7 @@ namespace Teltetia.Gui.Dialogs
             
             if (preamblePanel.DeviceRadioButton.Checked)
             {
-                pagingStation.PreambleMode = PreambleMode.Device;
+                pagingStation.PreambleMode = PreambleMode.Custom;
             }
             else if (preamblePanel.WorldRadioButton.Checked)
             {
@@ -797,33 +796,33 @@ namespace Teltetia.Gui.Dialogs
             pagingStation.AuxPortMode = uxpAuxPortPanel.AuxPortMode;
 
             // Show diagnostic page but disable all other controls.
-            if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.Diagnostic))
+            if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.Disabled))
             {
                 // In diagnostic mode every aux source and the VAM1 code are switched off, whatever
                 // the panel shows.
-                pagingStation.PTTSource = PagingStationPTTSources.Off;
-                pagingStation.AudioSource = PagingStationAudioSources.Off;
+                pagingStation.PTTSource = PagingStationPTTSources.None;
+                pagingStation.AudioSource = PagingStationAudioSources.None;
 
-                pagingStation.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.NotUsed;
+                pagingStation.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.None;
                 pagingStation.VAM1PageCode = null;
 
                 pagingStation.SecurityLockingMethod = PagingStationSecurityLockingMethods.None;
             }
             // Configure Page code bus bar control.
-            else if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.PageCodeBusBarControl) || 
-                pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.NirosoftSecurityPageCodeBusBarControl))
+            else if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.RemoteControl) || 
+                pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.SecurityAccess))
             {
                 pagingStation.PTTSource = uxpAuxPortPanel.PTTSource;
                 pagingStation.AudioSource = uxpAuxPortPanel.AudioSource;
 
                 // Clear the following items for this mode.
-                pagingStation.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.NotUsed ;
+                pagingStation.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.None ;
                 pagingStation.VAM1PageCode = null;
 
                 pagingStation.SecurityLockingMethod = uxpAuxPortPanel.SecurityLockingMethod;
             }
             // Configure VAM1 control via 3-W/ohm input.
-            else if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.Vam1ControlVia3WohmInput))
+            else if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.AuxiliaryMicrophone))
             {
                 // Clear for this mode.
                 pagingStation.PTTSource = PagingStationPTTSources.None;
@@ -832,8 +831,8 @@ namespace Teltetia.Gui.Dialogs
                 pagingStation.VAM1PageCodeOption = uxpAuxPortPanel.VAM1PageCodeOption;
 
                 // Clear page code if not using a specific page code.
-                if (pagingStation.VAM1PageCodeOption.Equals(PagingStationVAM1PageCodeOptions.NotUsed) || 
-                    pagingStation.VAM1PageCodeOption.Equals(PagingStationVAM1PageCodeOptions.TransmitWhileHard))
+                if (pagingStation.VAM1PageCodeOption.Equals(PagingStationVAM1PageCodeOptions.None) || 
+                    pagingStation.VAM1PageCodeOption.Equals(PagingStationVAM1PageCodeOptions.FollowPagingStation))
                 {
                     pagingStation.VAM1PageCode = null;
                 }
@@ -846,13 +845,13 @@ namespace Teltetia.Gui.Dialogs
                 pagingStation.SecurityLockingMethod = PagingStationSecurityLockingMethods.None;
             }
             // Configure VAM1 control via 3-W contact input.
-            else if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.Vam1ControlVia3WContactInput))
+            else if (pagingStation.AuxPortMode.Equals(PagingStationAuxPortModes.RemoteControlViaLSI))
             {
                 // Clear for this mode.
                 pagingStation.PTTSource = PagingStationPTTSources.None;
                 pagingStation.AudioSource = PagingStationAudioSources.None;
 
-                pagingStation.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.NotUsed; 
+                pagingStation.VAM1PageCodeOption = PagingStationVAM1PageCodeOptions.None; 
                 pagingStation.VAM1PageCode = null;
 
                 pagingStation.SecurityLockingMethod = uxpAuxPortPanel.SecurityLockingMethod;
@@ -1125,10 +1124,10 @@ namespace Teltetia.Gui.Dialogs
             // Place each live control vaue in the control.
             switch(liveControlBlock.GUID.BlockId.BlockType)
             {
-                case ConfigBlockTypes.DSPCompLimiter:
+                case ConfigBlockTypes.BLOCK_DSP_COMPLIM:
                     this.uxpDynamicsControl.SetLiveControl(liveControlBlock);
                     break;
-                case ConfigBlockTypes.FixedPointDSPRoomEQ:
+                case ConfigBlockTypes.BLOCK_DSP_ROOMEQ:
                     // The cast is not null-checked; a block reporting this type is taken to be a
                     // ConfigBlockFixedPointDSPRoomEQ.
                     ConfigBlockFixedPointDSPRoomEQ roomEQ = liveControlBlock as ConfigBlockFixedPointDSPRoomEQ;
@@ -1145,13 +1144,13 @@ namespace Teltetia.Gui.Dialogs
                     }
                     this.uxpBiquadEqControl.SetLiveControl(liveControlBlock);
                     break;
-                case ConfigBlockTypes.DSPLevelTrim:
+                case ConfigBlockTypes.BLOCK_DSP_LEVELTRIM:
                     this.uxpFinalTrim.SetLiveControl(liveControlBlock);
                     break;
-                case ConfigBlockTypes.MicPreGain:
+                case ConfigBlockTypes.BLOCK_MICPRE_GAIN:
                     this.uxpLiveCtrlMeterKnob.GetLiveCtrlKnob().SetLiveControl(liveControlBlock);
                     break;
-                case ConfigBlockTypes.FixedPointDSPPreambleLevel:
+                case ConfigBlockTypes.BLOCK_PREAMBLE_LEVEL:
                     this.uxpPreambleLevelLiveCtrlHandleKnob.SetLiveControl(liveControlBlock);
                     break;
             }
@@ -1202,7 +1201,7 @@ namespace Teltetia.Gui.Dialogs
 
                 // Find the input level meter data
                 if (meter != null &&
-                    meter.DataType == MeteringDataTypes.Level &&
+                    meter.DataType == MeteringDataTypes.AudioInput &&
                     this.uxpLiveCtrlMeterKnob != null)
                 {
                     // Update the meter with the new value in decibels.
@@ -1243,17 +1242,17 @@ namespace Teltetia.Gui.Dialogs
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PagingStationPropertyDialog));
             this.propertyTabButton3 = new PropertyTabButton();
             this.ptpQuadEQ = new PropertyTabPage();
-            this.uxpBiquadEqControl = new Controls.LiveControl.LiveFixedPointRoomEqControl();
+            this.uxpBiquadEqControl = new Teltetia.Gui.Controls.LiveControl.LiveFixedPointRoomEqControl();
             this.propertyTabButton4 = new PropertyTabButton();
             this.ptpCompLimiter = new PropertyTabPage();
             this.gbFinalTrim = new System.Windows.Forms.GroupBox();
-            this.uxpFinalTrim = new Controls.LiveControl.LiveCtrlHandleKnob();
-            this.uxpDynamicsControl = new Controls.LiveControl.LiveFixedPointDynamicsControl();
+            this.uxpFinalTrim = new Teltetia.Gui.Controls.LiveControl.LiveCtrlHandleKnob();
+            this.uxpDynamicsControl = new Teltetia.Gui.Controls.LiveControl.LiveFixedPointDynamicsControl();
             this.propertyTabButton5 = new PropertyTabButton();
             this.propertyTabButton2 = new PropertyTabButton();
             this.ptpPageCodes = new PropertyTabPage();
-            this.uxpPresetPageCodes = new Controls.DevicePanels.DevicePageCodePanel();
-            this.uxpAllowedPageCodes = new Controls.DevicePanels.DeviceAllowedPageCodePanel();
+            this.uxpPresetPageCodes = new Teltetia.Gui.Controls.DevicePanels.DevicePageCodePanel();
+            this.uxpAllowedPageCodes = new Teltetia.Gui.Controls.DevicePanels.DeviceAllowedPageCodePanel();
             this.pageCodeAssignmentMenu = new System.Windows.Forms.MenuStrip();
             this._pageCodesLabel = new System.Windows.Forms.ToolStripLabel();
             this._seperator = new System.Windows.Forms.ToolStripSeparator();
@@ -1261,24 +1260,24 @@ namespace Teltetia.Gui.Dialogs
             this.pageCodeButtonBasedAssignmentRadioButton = new ToolStripRadioButton();
             this.propertyTabButton6 = new PropertyTabButton();
             this.ptpEmergencyPageCodes = new PropertyTabPage();
-            this.uxpPresetEmergencyPageCodes = new Controls.DevicePanels.DeviceEmergencyPageCodePanel();
-            this.uxpAllowedEmergencyPageCodes = new Controls.DevicePanels.DeviceAllowedEmergencyPageCodePanel();
+            this.uxpPresetEmergencyPageCodes = new Teltetia.Gui.Controls.DevicePanels.DeviceEmergencyPageCodePanel();
+            this.uxpAllowedEmergencyPageCodes = new Teltetia.Gui.Controls.DevicePanels.DeviceAllowedEmergencyPageCodePanel();
             this.emergencyPageCodeAssignmentMenuStrip = new System.Windows.Forms.MenuStrip();
             this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.emergencyPageCodeBasedAssignmentRadioButton = new ToolStripRadioButton();
             this.emergencyPageCodeButtonBasedAssignmentRadioButton = new ToolStripRadioButton();
-            this.uxpPreambleLevelLiveCtrlHandleKnob = new Controls.LiveControl.LiveCtrlHandleKnob();
+            this.uxpPreambleLevelLiveCtrlHandleKnob = new Teltetia.Gui.Controls.LiveControl.LiveCtrlHandleKnob();
             this.propertyTabButton7 = new PropertyTabButton();
             this.ptpAuxPort = new PropertyTabPage();
-            this.uxpAuxPortPanel = new Controls.DevicePanels.DevicePagingStationAuxPortPanel();
+            this.uxpAuxPortPanel = new Teltetia.Gui.Controls.DevicePanels.DevicePagingStationAuxPortPanel();
             this.propertyTabButton8 = new PropertyTabButton();
             this.ptpOptions = new PropertyTabPage();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.uxpSpinEdit = new DevExpress.XtraEditors.SpinEdit();
             this.uxpSeconds = new System.Windows.Forms.Label();
             this.uxpRepeatScreenSwitchTimeout = new System.Windows.Forms.Label();
-            this.uxpLiveCtrlMeterKnob = new Controls.LiveControl.LiveCtrlMeterKnobMultiChannel();
+            this.uxpLiveCtrlMeterKnob = new Teltetia.Gui.Controls.LiveControl.LiveCtrlMeterKnobMultiChannel();
             this.preamblePanel = new PreamblePriorityPanel();
             this.propertyTabButton9 = new PropertyTabButton();
             this.securityTabPage = new PropertyTabPage();
@@ -1435,7 +1434,7 @@ namespace Teltetia.Gui.Dialogs
             // uxpBiquadEqControl
             // 
             this.uxpBiquadEqControl.BackColor = System.Drawing.Color.WhiteSmoke;
-            this.uxpBiquadEqControl.DisplayMode = Controls.DspControls.BiquadEqGraph.SumDisplayMode.LogLinearDb;
+            this.uxpBiquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.Both;
             this.uxpBiquadEqControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.uxpBiquadEqControl.LiveControlTxEnabled = false;
             this.uxpBiquadEqControl.Location = new System.Drawing.Point(0, 0);
@@ -1499,7 +1498,7 @@ namespace Teltetia.Gui.Dialogs
             this.uxpFinalTrim.DecimalPlaces = 2;
             this.uxpFinalTrim.IdWorld = 1;
             this.uxpFinalTrim.Increment = 0.25F;
-            this.uxpFinalTrim.LiveControlMode = Controls.LiveControl.LiveCtrlHandleKnob.LiveTypes.LevelTrim;
+            this.uxpFinalTrim.LiveControlMode = Teltetia.Gui.Controls.LiveControl.LiveCtrlHandleKnob.LiveTypes.LevelTrim;
             this.uxpFinalTrim.LiveControlTxEnabled = false;
             this.uxpFinalTrim.Location = new System.Drawing.Point(19, 15);
             this.uxpFinalTrim.MaxValue = 12D;
@@ -1589,7 +1588,7 @@ namespace Teltetia.Gui.Dialogs
             this.uxpPresetPageCodes.Dock = System.Windows.Forms.DockStyle.Fill;
             this.uxpPresetPageCodes.Location = new System.Drawing.Point(8, 35);
             this.uxpPresetPageCodes.Name = "uxpPresetPageCodes";
-            this.uxpPresetPageCodes.PanelType = Controls.DevicePanels.DevicePageCodePanel.DevicePageCodePanelTypes.FourButton;
+            this.uxpPresetPageCodes.PanelType = Teltetia.Gui.Controls.DevicePanels.DevicePageCodePanel.DevicePageCodePanelTypes.FourButton;
             this.uxpPresetPageCodes.ShowGroupBox = true;
             this.uxpPresetPageCodes.Size = new System.Drawing.Size(671, 412);
             this.uxpPresetPageCodes.TabIndex = 2;
@@ -1686,7 +1685,7 @@ namespace Teltetia.Gui.Dialogs
             this.uxpPresetEmergencyPageCodes.Dock = System.Windows.Forms.DockStyle.Fill;
             this.uxpPresetEmergencyPageCodes.Location = new System.Drawing.Point(8, 35);
             this.uxpPresetEmergencyPageCodes.Name = "uxpPresetEmergencyPageCodes";
-            this.uxpPresetEmergencyPageCodes.PanelType = Controls.DevicePanels.DeviceEmergencyPageCodePanel.DeviceEmergencyPageCodePanelTypes.FourButton;
+            this.uxpPresetEmergencyPageCodes.PanelType = Teltetia.Gui.Controls.DevicePanels.DeviceEmergencyPageCodePanel.DeviceEmergencyPageCodePanelTypes.FourButton;
             this.uxpPresetEmergencyPageCodes.ShowGroupBox = true;
             this.uxpPresetEmergencyPageCodes.Size = new System.Drawing.Size(671, 412);
             this.uxpPresetEmergencyPageCodes.TabIndex = 0;
@@ -1754,7 +1753,7 @@ namespace Teltetia.Gui.Dialogs
             this.uxpPreambleLevelLiveCtrlHandleKnob.DecimalPlaces = 0;
             this.uxpPreambleLevelLiveCtrlHandleKnob.IdWorld = 1;
             this.uxpPreambleLevelLiveCtrlHandleKnob.Increment = 1F;
-            this.uxpPreambleLevelLiveCtrlHandleKnob.LiveControlMode = Controls.LiveControl.LiveCtrlHandleKnob.LiveTypes.PreambleLevel;
+            this.uxpPreambleLevelLiveCtrlHandleKnob.LiveControlMode = Teltetia.Gui.Controls.LiveControl.LiveCtrlHandleKnob.LiveTypes.PreambleLevel;
             this.uxpPreambleLevelLiveCtrlHandleKnob.LiveControlTxEnabled = false;
             this.uxpPreambleLevelLiveCtrlHandleKnob.Location = new System.Drawing.Point(7, 397);
             this.uxpPreambleLevelLiveCtrlHandleKnob.MaxValue = 12D;
@@ -1801,16 +1800,16 @@ namespace Teltetia.Gui.Dialogs
             // 
             // uxpAuxPortPanel
             // 
-            this.uxpAuxPortPanel.AudioSource = Teltetia.Devices.PagingStationAudioSources.Off;
-            this.uxpAuxPortPanel.AuxPortMode = Teltetia.Devices.PagingStationAuxPortModes.Diagnostic;
+            this.uxpAuxPortPanel.AudioSource = Teltetia.Devices.PagingStationAudioSources.None;
+            this.uxpAuxPortPanel.AuxPortMode = Teltetia.Devices.PagingStationAuxPortModes.Disabled;
             this.uxpAuxPortPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.uxpAuxPortPanel.Location = new System.Drawing.Point(8, 8);
             this.uxpAuxPortPanel.Name = "uxpAuxPortPanel";
-            this.uxpAuxPortPanel.PTTSource = Teltetia.Devices.PagingStationPTTSources.Off;
-            this.uxpAuxPortPanel.SecurityLockingMethod = Teltetia.Devices.PagingStationSecurityLockingMethods.TransmitWhileLocked;
+            this.uxpAuxPortPanel.PTTSource = Teltetia.Devices.PagingStationPTTSources.None;
+            this.uxpAuxPortPanel.SecurityLockingMethod = Teltetia.Devices.PagingStationSecurityLockingMethods.None;
             this.uxpAuxPortPanel.Size = new System.Drawing.Size(671, 439);
             this.uxpAuxPortPanel.TabIndex = 0;
-            this.uxpAuxPortPanel.VAM1PageCodeOption = Teltetia.Devices.PagingStationVAM1PageCodeOptions.TransmitWhileHard;
+            this.uxpAuxPortPanel.VAM1PageCodeOption = Teltetia.Devices.PagingStationVAM1PageCodeOptions.FollowPagingStation;
             this.uxpAuxPortPanel.VAM1SpecificPageCode = null;
             // 
             // propertyTabButton8

@@ -167,7 +167,7 @@ namespace Teltetia.Gui.Dialogs
             
             // When no master information is found, the text boxes stay empty and ConfigId stays
             // null.
-            if (TimesyncService.GetTimeSyncMasterInformationForWorld(world.Id, out timeSyncMaster, out timeInWorld, out configIdOfMaster))
+            if (TimesyncService.GetTimeSyncMasterInformationForWorld(world.Id, ref timeSyncMaster, ref timeInWorld, ref configIdOfMaster))
             {
                 TimeInWorld = timeInWorld;
                 

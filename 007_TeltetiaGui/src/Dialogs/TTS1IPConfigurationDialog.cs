@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer.Commands;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Core;
 using Teltetia.Gui.Config;
 using Teltetia.Gui.Services;
@@ -193,7 +192,7 @@ namespace Teltetia.Gui.Dialogs
                 new UpdateCoreCommand(this._tts1, true).Execute();
 
                 ConfigServerService.ConfigChangeMade();
-                Universe.ConfigChangeMade = true;
+                Teltetia.BusinessLayer.Project.Universe.ConfigChangeMade = true;
             }
         }
 

@@ -9,9 +9,7 @@ using Teltetia.Core.Xml;
 using Teltetia.Devices;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.LiveControl;
-using Teltetia.Gui.Converters;
-using Teltetia.Gui.Gui.Controls.NurseCall;
-using Teltetia.Gui.Interfaces;
+using Teltetia.Gui.Controls.NurseCall;
 using Teltetia.Gui.Services;
 using Teltetia.Network.Services;
 using Teltetia.Win32Controls;
@@ -56,7 +54,7 @@ namespace Teltetia.Gui.Dialogs
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.CheckBox uxpDtrEnable;
         private System.Windows.Forms.CheckBox uxpRtsEnable;
-        private Teltetia.Gui.Gui.Controls.NurseCall.NurseCallTroubleShootingInterface uxpNurseCallTroubleShootingInterface;
+        private Teltetia.Gui.Controls.NurseCall.NurseCallTroubleShootingInterface uxpNurseCallTroubleShootingInterface;
         private System.Windows.Forms.ComboBox uxpDefaultVoice;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.CheckBox uxpTapLegacyMode;
@@ -367,12 +365,12 @@ namespace Teltetia.Gui.Dialogs
                 var rec = new NurseCallRuleSettings.TTSVoiceRecord(voice);
                 // Pholderry models only list Vovika voices, and every other model only lists the
                 // other voices.
-                if (tts.Model == Teltetia.Core.TTSModel.Pholderry && voice.IsVovikaVoice)
+                if (tts.Model == Teltetia.Core.TTSModel.TTS1 && voice.IsVovikaVoice)
                 {
                     // A Vovika voice and a Pholderry model, so just add the voice
                     uxpDefaultVoice.Items.Add(rec);
                 }
-                else if (tts.Model != Teltetia.Core.TTSModel.Pholderry && !voice.IsVovikaVoice)
+                else if (tts.Model != Teltetia.Core.TTSModel.TTS1 && !voice.IsVovikaVoice)
                 {
                     // A Microsoft voice and another model, so just add the voice
                     uxpDefaultVoice.Items.Add(rec);
@@ -392,7 +390,7 @@ namespace Teltetia.Gui.Dialogs
                 World, 
                 tts.NurseCallGroups, 
                 uxpNurseCallProtocol.SelectedItem as NurseCallProtocolDefinition,
-                tts.Model == Teltetia.Core.TTSModel.Pholderry);
+                tts.Model == Teltetia.Core.TTSModel.TTS1);
 
 
             // The troubleshooting interface is given the dialog's own TTS1, not the tts parameter.
@@ -525,7 +523,7 @@ namespace Teltetia.Gui.Dialogs
                 uxpNurseCallSerialPortOptions.Enabled = true;
 
                 // Check the heart beat if this is a pholderry type
-                if (tts1.Model == Core.TTSModel.Pholderry)
+                if (tts1.Model == Core.TTSModel.TTS1)
                 {
                     // For Pholderry models, enabling nurse call also turns heart-beat monitoring
                     // on, and disabling it turns monitoring off. This also fires the heart-beat
@@ -547,7 +545,7 @@ namespace Teltetia.Gui.Dialogs
                 uxpNurseCallSerialPortOptions.Enabled = false;
 
                 // Uncheck the heart beat if this is a pholderry type
-                if (tts1.Model == Core.TTSModel.Pholderry)
+                if (tts1.Model == Core.TTSModel.TTS1)
                 {
                     uxpHeartBeatEnabled.Checked = false;
                 }
@@ -697,7 +695,7 @@ namespace Teltetia.Gui.Dialogs
             this.labelNurseCallDisabled = new System.Windows.Forms.Label();
             this.uxpNurseCallControl = new Teltetia.Gui.Controls.NurseCallControl();
             this.tabNursecallTroubleShootingInterface = new DevExpress.XtraTab.XtraTabPage();
-            this.uxpNurseCallTroubleShootingInterface = new Teltetia.Gui.Gui.Controls.NurseCall.NurseCallTroubleShootingInterface();
+            this.uxpNurseCallTroubleShootingInterface = new Teltetia.Gui.Controls.NurseCall.NurseCallTroubleShootingInterface();
             this.uxpNurseCallOptions = new System.Windows.Forms.GroupBox();
             this.uxpNurseCallEnabled = new System.Windows.Forms.CheckBox();
             this.uxpDefaultVoice = new System.Windows.Forms.ComboBox();

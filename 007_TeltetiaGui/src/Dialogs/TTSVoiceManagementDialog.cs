@@ -163,8 +163,8 @@ namespace Teltetia.Gui.Dialogs
         private HardwareDeviceTreeNodeData AddDeviceNodeData(int parentId, TTS1 tts1, World world)
         {
             HardwareDeviceTreeNodeData nodeData = new HardwareDeviceTreeNodeData(world, tts1.GetDeviceTypeId());
-            nodeData.UpdateHardwareDeviceInformation(tts1.Name, tts1.GetDeviceTypeString(), false, tts1.Model == TTSModel.TTSM4x4,
-                            false, tts1.Model == TTSModel.TTSG4U);
+            nodeData.UpdateHardwareDeviceInformation(tts1.Name, tts1.GetDeviceTypeString(), false, tts1.Model == TTSModel.TTS1e,
+                            false, tts1.Model == TTSModel.TTS2);
             nodeData.ID = ++nodeDataId;
             nodeData.ParentID = parentId;
             nodeData.ImageIndex = tts1ImageIndex;
@@ -193,7 +193,7 @@ namespace Teltetia.Gui.Dialogs
         private void LayoutForm()
         {
             worldImageIndex = ImageService.GetWorldImageIndex();
-            tts1ImageIndex = ImageService.GetImageIndex(DeviceType.TTS);
+            tts1ImageIndex = ImageService.GetImageIndex(DeviceType.TTS1);
             voiceNodeImageIndex = ImageService.GetImageIndex("TTSTemplates_16.bmp");
             treeControl.TreeList.SelectImageList = ImageService.ImageList16x16;
             treeControl.FirmwareVersionColumn.Visible = false;
@@ -244,7 +244,7 @@ namespace Teltetia.Gui.Dialogs
                     foreach (TTS1 tts1 in world.TTS1s)
                     {
                         // TTSG4U devices are never listed, so no voice action can target them.
-                        if (tts1.Model != TTSModel.TTSG4U) // Don't add this device type.
+                        if (tts1.Model != TTSModel.TTS2) // Don't add this device type.
                         {
                             AddDeviceNodeData(worldNodeData.ID, tts1, world);
                             // Installed voices are requested only for devices online at load time.

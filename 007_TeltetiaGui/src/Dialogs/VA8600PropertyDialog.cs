@@ -94,7 +94,7 @@ namespace Teltetia.Gui.Dialogs
             {
                 // Count failover rows only in channel mode when the previous row is not set to fail over
                 if (this.ConfigPanel.IsFailoverRow(index) == false
-                    || (mode == AmplifierFailoverMode.Channel && !this.ConfigPanel.GetFailoverCheckBoxValue(index - 1)))
+                    || (mode == AmplifierFailoverMode.Chassis && !this.ConfigPanel.GetFailoverCheckBoxValue(index - 1)))
                 {
                     if ((this.ConfigPanel.DataSource[index].Zone != null) ||
                         (this.ConfigPanel.DataSource[index].EmergencyZone != null))

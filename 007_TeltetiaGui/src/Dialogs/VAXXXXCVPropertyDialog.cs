@@ -85,9 +85,9 @@ namespace Teltetia.Gui.Dialogs
             // shown.
             AmplifierFailoverMode fo = GetSelectedFailoverMode();
             
-            configPanel.FailoverColumn.Visible = fo != AmplifierFailoverMode.FD && fo != AmplifierFailoverMode.FF;
-            bool isChassisType = amplifier.FailoverMode == AmplifierFailoverMode.FD ? true : false;
-            standAloneRadioButton.Enabled = amplifier.FailoverMode != AmplifierFailoverMode.FD;
+            configPanel.FailoverColumn.Visible = fo != AmplifierFailoverMode.Chassis && fo != AmplifierFailoverMode.Standalone;
+            bool isChassisType = amplifier.FailoverMode == AmplifierFailoverMode.Chassis ? true : false;
+            standAloneRadioButton.Enabled = amplifier.FailoverMode != AmplifierFailoverMode.Chassis;
             one2OneRadioButton.Visible = !isChassisType ? true : false;
             three2OneRadioButton.Visible = !isChassisType ? true : false;
             sevenToOneRadioButton.Visible = !isChassisType && amplifier.DeviceType == DeviceType.VA8150CV ? true : false;
@@ -97,7 +97,7 @@ namespace Teltetia.Gui.Dialogs
             // calls.
             bool changed = !eldTriggersFailoverFaultCheckbox.Enabled;
             //# When in "None" failover mode ELD faults cannot trigger failover
-            eldTriggersFailoverFaultCheckbox.Enabled = fo != AmplifierFailoverMode.FF;
+            eldTriggersFailoverFaultCheckbox.Enabled = fo != AmplifierFailoverMode.Standalone;
             if (eldTriggersFailoverFaultCheckbox.Enabled == false)
             {
                 eldTriggersFailoverFaultCheckbox.Checked = false;
@@ -110,7 +110,7 @@ namespace Teltetia.Gui.Dialogs
             // Impedance monitoring follows the same rule as ELD: cleared and locked under FF,
             // checked again when re-enabled.
             changed = !impedanceMonitoringFaultTriggersFailoverCheckBox.Enabled;
-            impedanceMonitoringFaultTriggersFailoverCheckBox.Enabled = fo != AmplifierFailoverMode.FF;
+            impedanceMonitoringFaultTriggersFailoverCheckBox.Enabled = fo != AmplifierFailoverMode.Standalone;
             if (impedanceMonitoringFaultTriggersFailoverCheckBox.Enabled == false)
             {
                 impedanceMonitoringFaultTriggersFailoverCheckBox.Checked = false;
@@ -170,7 +170,7 @@ namespace Teltetia.Gui.Dialogs
             {
                 //# Failover check boxes don't increment the index
                 //# Failover channels will use the same power as the primary channels
-                if (!ConfigPanel.IsFailoverRow(index) || (fo == AmplifierFailoverMode.FP && ConfigPanel.GetFailoverCheckBoxValue(index-1) == false ))
+                if (!ConfigPanel.IsFailoverRow(index) || (fo == AmplifierFailoverMode.Chassis && ConfigPanel.GetFailoverCheckBoxValue(index-1) == false ))
                 {
                     if (ConfigPanel.DataSource[index].Zone != null || ConfigPanel.DataSource[index].EmergencyZone != null)
                     {

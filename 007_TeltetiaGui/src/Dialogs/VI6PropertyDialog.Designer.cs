@@ -1,15 +1,12 @@
 using Teltetia.Gui.Base;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.DevicePanels;
-using Teltetia.Gui.Controls.DspControls.BiquadEqGraph;
 using Teltetia.Gui.Controls.LiveControl;
 using Teltetia.Gui.Controls.IO_Monitoring;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Teltetia.Gui.Controls.OutputZoneView;
 using Teltetia.Resource;
-using GradientUserControl = Teltetia.Gui.Controls.GradientUserControl;
 
 namespace Teltetia.Gui.Dialogs
 {
@@ -224,7 +221,7 @@ namespace Teltetia.Gui.Dialogs
             // 
             // biquadEqControl
             // 
-            this.biquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.Nominal;
+            this.biquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.Both;
             this.biquadEqControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.biquadEqControl.LiveControlTxEnabled = false;
             this.biquadEqControl.Location = new System.Drawing.Point(8, 57);

@@ -4,26 +4,20 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Linq;
 using Teltetia.BusinessLayer;
-using Teltetia.BusinessLayer.World.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Devices.DspStructures;
-using Teltetia.Framework.Utilities;
 using Teltetia.Gui.Base;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Config;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.DevicePanels;
 using Teltetia.Gui.Controls.LiveControl;
-using Teltetia.Gui.Controls.OutputZoneView;
-using Teltetia.Gui.DSP;
 using Teltetia.Gui.Services;
 using Teltetia.Network.Config;
 using Teltetia.Resource;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.Network.BusinessLayer;
 using Teltetia.Network.Services;
-using GradientUserControl = Teltetia.Gui.Controls.GradientUserControl;
 using Teltetia.Network;
 using System.Collections.Concurrent;
 using Teltetia.Network.Metering;
@@ -451,10 +445,10 @@ namespace Teltetia.Gui.Dialogs
 
                 // Editing is only allowed in Device mode. World shows its list read-only. Any
                 // other mode is treated as Universe and is also read-only.
-                if (vi6.PreambleMode == PreambleMode.Device ||
+                if (vi6.PreambleMode == PreambleMode.Custom ||
                     vi6.PreambleMode == PreambleMode.World)
                 {
-                    if(vi6.PreambleMode == PreambleMode.Device)
+                    if(vi6.PreambleMode == PreambleMode.Custom)
                         preamblePanel.DeviceRadioButton.Checked = true;
                     else
                     {
@@ -654,12 +648,12 @@ namespace Teltetia.Gui.Dialogs
 
             var mic5 = vi6.InputChannels[4];
             // Channels 5 and 6 are always stored as Microphone level.
-            mic5.InputLevelType = InputLevelType.Microphone;
+            mic5.InputLevelType = InputLevelType.MicLine;
             mic5.InputGainTrim = deviceMeterKnob5.KnobValue;
             mic5.PhantomPower = cbPhantom5.Checked;
 
             var mic6 = vi6.InputChannels[5];
-            mic6.InputLevelType = InputLevelType.Microphone;
+            mic6.InputLevelType = InputLevelType.MicLine;
             mic6.InputGainTrim = deviceMeterKnob6.KnobValue;
             mic6.PhantomPower = cbPhantom6.Checked;
 
@@ -696,7 +690,7 @@ namespace Teltetia.Gui.Dialogs
             // Neither Device nor World means Universe, which matches the mapping used when
             // loading.
             if (preamblePanel.DeviceRadioButton.Checked)
-                vi6.PreambleMode = PreambleMode.Device;
+                vi6.PreambleMode = PreambleMode.Custom;
             else if (preamblePanel.WorldRadioButton.Checked)
                 vi6.PreambleMode = PreambleMode.World;
             else
@@ -741,7 +735,7 @@ namespace Teltetia.Gui.Dialogs
 
         private InputLevelType GetInputLineType(bool p)
         {
-            return p ? InputLevelType.Line : InputLevelType.Microphone;
+            return p ? InputLevelType.Line : InputLevelType.MicLine;
         }
 
         #region Private methods
@@ -1054,7 +1048,7 @@ namespace Teltetia.Gui.Dialogs
 
             switch (liveControlBlock.GUID.BlockId.BlockType)
             {
-                case Teltetia.Network.Config.ConfigBlockTypes.FixedPointDSPCompressorLimiter:
+                case Teltetia.Network.Config.ConfigBlockTypes.BLOCK_DSP_COMPLIM:
 
                     ConfigBlockFixedPointDSPCompressorLimiter compBlock =
                         liveControlBlock as ConfigBlockFixedPointDSPCompressorLimiter;
@@ -1070,7 +1064,7 @@ namespace Teltetia.Gui.Dialogs
                         dynamicsControl1.SetLiveControl(liveControlBlock);
 
                     break;
-                case Teltetia.Network.Config.ConfigBlockTypes.FixedPointDSPRoomEQ:
+                case Teltetia.Network.Config.ConfigBlockTypes.BLOCK_DSP_ROOMEQ:
                     var eqBlock = liveControlBlock as ConfigBlockFixedPointDSPRoomEQ;
 
                     // ReSharper disable once PossibleNullReferenceException
@@ -1085,14 +1079,14 @@ namespace Teltetia.Gui.Dialogs
                         biquadEqControl.SetLiveControl(liveControlBlock);
 
                     break;
-                case Teltetia.Network.Config.ConfigBlockTypes.DSPLevelTrim:
+                case Teltetia.Network.Config.ConfigBlockTypes.BLOCK_DSP_LEVELTRIM:
                     var ldBlock = liveControlBlock as ConfigBlockDSPLevelTrim;
                     channels[channel - 1].FinalTrim = ldBlock.Trim;
 
                     if (channel == kFinalTrim.GetLiveControlChannel())
                         kFinalTrim.SetLiveControl(liveControlBlock);
                     break;
-                case Teltetia.Network.Config.ConfigBlockTypes.DSPMicPreGain:
+                case Teltetia.Network.Config.ConfigBlockTypes.BLOCK_MICPRE_GAIN:
                     switch (channel)
                     {
                         case 1:
@@ -1115,7 +1109,7 @@ namespace Teltetia.Gui.Dialogs
                             break;
                     }
                     break;
-                case Teltetia.Network.Config.ConfigBlockTypes.MicPhantomPower:
+                case Teltetia.Network.Config.ConfigBlockTypes.BLOCK_MIC_PHANTOM:
                     // Phantom power blocks are handled only for channels 5 and 6. Others are
                     // ignored.
                     switch (channel)
@@ -1212,7 +1206,7 @@ namespace Teltetia.Gui.Dialogs
 
                     // Only VI6 metering data updates the six input meters. Meter channels are
                     // 1-based.
-                    if (entityData != null && entityData.DataType == MeteringDataTypes.VI6)
+                    if (entityData != null && entityData.DataType == MeteringDataTypes.AudioInput)
                     {
                         if (deviceMeterKnob1 != null)
                             deviceMeterKnob1.MeterValue =

@@ -123,7 +123,7 @@ namespace Teltetia.Gui.Dialogs
                 this.liveControlPropertyTabPage.NavTextId = Teltetia.Resource.Resources.IdControl;
                 this.liveControlPropertyTabPage.NavIconId = Teltetia.Gui.Services.ImageService.GetBitmap24x24("ctrlState_24.png");
 
-                this.liveCtrlMeterKnobMultiChannel.GetLiveCtrlKnob().LiveControlMode = Controls.LiveControl.LiveCtrlHandleKnob.LiveTypes.MicPreGain;
+                this.liveCtrlMeterKnobMultiChannel.GetLiveCtrlKnob().LiveControlMode = Teltetia.Gui.Controls.LiveControl.LiveCtrlHandleKnob.LiveTypes.MicPreGain;
                 this.liveCtrlMeterKnobMultiChannel.TopText = Teltetia.Resource.Resources.IdCh1;
                 this.liveCtrlMeterKnobMultiChannel.KnobShowInfinity = false;
                 this.liveCtrlMeterKnobMultiChannel.Knob.MinValue = Teltetia.Devices.VI8Limits.InputGainTrimMinValue;
@@ -148,22 +148,22 @@ namespace Teltetia.Gui.Dialogs
 
                 this.liveVoxControl.VoxControl.LayoutControl(Devices.VI8Limits.Vox);
 
-                this.dynamicsControl.LiveControlType = Controls.LiveControl.LiveFloatingPointDynamicsControl.LiveTypes.TesiraCompatible;
+                this.dynamicsControl.LiveControlType = Teltetia.Gui.Controls.LiveControl.LiveFloatingPointDynamicsControl.LiveTypes.TesiraCompatible;
                 
-                this.biquadEqControl.LiveControlType = Controls.LiveControl.LiveFloatingPointRoomEqControl.LiveTypes.IIR;
+                this.biquadEqControl.LiveControlType = Teltetia.Gui.Controls.LiveControl.LiveFloatingPointRoomEqControl.LiveTypes.IIR;
 
                 // Dictionary.Add throws on a duplicate key. These registrations must therefore run
                 // once per dialog instance.
-                this.multichannelControllers.Add(VI8LiveMeterControlType.AgcDynamics, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.liveAgcDynamicsControl, Network.LiveControl.LiveControlType.AGCDynamicsBlock));
-                this.multichannelControllers.Add(VI8LiveMeterControlType.Vox, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.liveVoxControl, Network.LiveControl.LiveControlType.VoxBlock));
+                this.multichannelControllers.Add(VI8LiveMeterControlType.AgcDynamics, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.liveAgcDynamicsControl, Network.LiveControl.LiveControlType.DSP_AGCDYNAMICS));
+                this.multichannelControllers.Add(VI8LiveMeterControlType.Vox, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.liveVoxControl, Network.LiveControl.LiveControlType.DSP_VOX));
                 // The knob and the meter of the same composite control are registered separately.
                 // One controller drives live control and the other drives metering.
                 this.multichannelControllers.Add(VI8LiveMeterControlType.MeterMultiKnobChannel, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.liveCtrlMeterKnobMultiChannel.Knob, this.liveCtrlMeterKnobMultiChannel.Knob.GetLiveControlType()));
                 this.multichannelControllers.Add(VI8LiveMeterControlType.MeterMultiChannel, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.liveCtrlMeterKnobMultiChannel));
-                this.multichannelControllers.Add(VI8LiveMeterControlType.BiquadEq, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.biquadEqControl, Network.LiveControl.LiveControlType.CvFilterIirBlock));
-                this.multichannelControllers.Add(VI8LiveMeterControlType.Dynamics, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.dynamicsControl, Network.LiveControl.LiveControlType.CompressorLimiterBlock));
+                this.multichannelControllers.Add(VI8LiveMeterControlType.BiquadEq, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.biquadEqControl, Network.LiveControl.LiveControlType.DSP_ROOMEQ));
+                this.multichannelControllers.Add(VI8LiveMeterControlType.Dynamics, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.dynamicsControl, Network.LiveControl.LiveControlType.DSP_COMPLIM));
                 this.multichannelControllers.Add(VI8LiveMeterControlType.KnobFinalTrim, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.liveCtrlKnobFinalTrim, this.liveCtrlKnobFinalTrim.GetLiveControlType()));
-                this.multichannelControllers.Add(VI8LiveMeterControlType.PhantomPower, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.livePhantomPowerControl, Network.LiveControl.LiveControlType.MicPhantomPowerBlock));
+                this.multichannelControllers.Add(VI8LiveMeterControlType.PhantomPower, new Gui.Controls.LiveControl.LiveMeterMultiChannelController(this.livePhantomPowerControl, Network.LiveControl.LiveControlType.PHANTOM_POWER));
             }
         }
 
@@ -265,7 +265,7 @@ namespace Teltetia.Gui.Dialogs
 
                 // Only non-mic/line inputs are checked for background-source conflicts. Mic/line
                 // channels skip these checks.
-                if  ( audioInputChannel.InputChannelType != Devices.InputChannelType.MicLine)
+                if  ( audioInputChannel.InputChannelType != Devices.InputChannelType.User)
                 {
                     foreach (Gui.Controls.DevicePanels.DigitalControlInputLogicEventProxy logicEventProxy in this.deviceVI8ControlPanel.ControlInputs)
                     {
@@ -529,7 +529,7 @@ namespace Teltetia.Gui.Dialogs
             this.OnLiveControlGeneralChanged(sender, EventArgs.Empty);
         }
 
-        private string OnPhantomPowerCustomText(Controls.LiveControl.LivePhantomPowerControl phantomPowerControl)
+        private string OnPhantomPowerCustomText(Teltetia.Gui.Controls.LiveControl.LivePhantomPowerControl phantomPowerControl)
         {
             return Resource.Resources.IdPhantom;
         }
@@ -540,14 +540,14 @@ namespace Teltetia.Gui.Dialogs
 
             if(!e.Cancel)
             {
-                Devices.DeviceTypeId deviceTypeId = new Devices.DeviceTypeId(Devices.DeviceType.VI8Device, e.NewValue);
+                Devices.DeviceTypeId deviceTypeId = new Devices.DeviceTypeId(Devices.DeviceType.VI8, e.NewValue);
                 this.deviceVI8GeneralPanel.ResetBundleChannels(deviceTypeId);
             }
         }
 
         private void OnCobraNetBundleAllocationAlgorithmChanged(object sender, EventArgs e)
         {
-            Devices.DeviceTypeId deviceTypeId = new Devices.DeviceTypeId(Devices.DeviceType.VI8Device, this.cbId.HexID);
+            Devices.DeviceTypeId deviceTypeId = new Devices.DeviceTypeId(Devices.DeviceType.VI8, this.cbId.HexID);
             this.deviceVI8GeneralPanel.ResetBundleChannels(deviceTypeId);
         }
 
@@ -560,7 +560,7 @@ namespace Teltetia.Gui.Dialogs
             if (selectedDSPChannelIndex < InputChannelDataSource.Count)
             {
                 byte channelNumber = InputChannelDataSource[selectedDSPChannelIndex].ChannelNumber;
-                Devices.DeviceTypeId deviceTypeId = new Devices.DeviceTypeId(Devices.DeviceType.VI8Device, this.vi8.Id);
+                Devices.DeviceTypeId deviceTypeId = new Devices.DeviceTypeId(Devices.DeviceType.VI8, this.vi8.Id);
 
                 foreach (KeyValuePair<VI8LiveMeterControlType, Gui.Controls.LiveControl.LiveMeterMultiChannelController> pair in this.multichannelControllers)
                 {
@@ -590,7 +590,7 @@ namespace Teltetia.Gui.Dialogs
         protected override List<Network.Config.ConfigBlockLiveControl> GetLiveControlBlocksToRequest(ref Devices.DeviceTypeId devId)
         {
             devId.DeviceId = this.vi8.Id;
-            devId.DeviceType = Devices.DeviceType.VI8Device;
+            devId.DeviceType = Devices.DeviceType.VI8;
             List<Network.Config.ConfigBlockLiveControl> requests = new List<Network.Config.ConfigBlockLiveControl>();
 
             for (int i = 0; i < InputChannelDataSource.Count; i++)
@@ -652,7 +652,7 @@ namespace Teltetia.Gui.Dialogs
 
             switch (liveControlBlock.GUID.BlockId.BlockType)
             {
-                case Network.Config.ConfigBlockTypes.MicPhantomPowerBlock:
+                case Network.Config.ConfigBlockTypes.BLOCK_MIC_PHANTOM:
                     {
                         Network.Config.ConfigBlockMicPhantomPower receivedBlock = liveControlBlock as Network.Config.ConfigBlockMicPhantomPower;
                         // Phantom power is compared with the selected index, while the other
@@ -664,7 +664,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case Network.Config.ConfigBlockTypes.MicPreGainBlock:
+                case Network.Config.ConfigBlockTypes.BLOCK_MICPRE_GAIN:
                     {
                         Network.Config.ConfigBlockDSPMicPreGain receivedBlock = liveControlBlock as Network.Config.ConfigBlockDSPMicPreGain;
                         InputChannelDataSource[channelNumber - 1].InputGainTrim = receivedBlock.Gain;
@@ -675,7 +675,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case Network.Config.ConfigBlockTypes.LevelTrimBlock:
+                case Network.Config.ConfigBlockTypes.BLOCK_DSP_LEVELTRIM:
                     {
                         Network.Config.ConfigBlockDSPLevelTrim receivedBlock = liveControlBlock as Network.Config.ConfigBlockDSPLevelTrim;
                         InputChannelDataSource[channelNumber - 1].FinalLevelTrim = receivedBlock.Trim;
@@ -687,7 +687,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case Network.Config.ConfigBlockTypes.CvFilterIirBlock:
+                case Network.Config.ConfigBlockTypes.BLOCK_DSP_FILTER_IIR_SS:
                     {
                         Network.Config.ConfigBlockDSPIIRFilter receivedBlock = liveControlBlock as Network.Config.ConfigBlockDSPIIRFilter;
 
@@ -710,7 +710,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case Network.Config.ConfigBlockTypes.CompressorLimiterBlock:
+                case Network.Config.ConfigBlockTypes.BLOCK_DSP_COMPLIM:
                     {
                         Network.Config.ConfigBlockFloatingPointDSPCompressorLimiterTesira receivedBlock = liveControlBlock as Network.Config.ConfigBlockFloatingPointDSPCompressorLimiterTesira;
                         InputChannelDataSource[channelNumber - 1].CompLimiterAttack = receivedBlock.Attack;
@@ -727,7 +727,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case Network.Config.ConfigBlockTypes.VoxBlock:
+                case Network.Config.ConfigBlockTypes.BLOCK_DSP_VOX:
                     {
                         Network.Config.ConfigBlockVox receivedBlock = liveControlBlock as Network.Config.ConfigBlockVox;
 
@@ -747,7 +747,7 @@ namespace Teltetia.Gui.Dialogs
                     }
                     break;
 
-                case Network.Config.ConfigBlockTypes.AGCDynamicsBlock:
+                case Network.Config.ConfigBlockTypes.BLOCK_DSP_AGC:
                     {
                         Network.Config.ConfigBlockAGCDynamics receivedBlock = liveControlBlock as Network.Config.ConfigBlockAGCDynamics;
 
@@ -1273,7 +1273,7 @@ namespace Teltetia.Gui.Dialogs
             // 
             // biquadEqControl
             // 
-            this.biquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.Output;
+            this.biquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.Summation;
             this.biquadEqControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.biquadEqControl.IsDeviceLiveControlUpdated = true;
             this.biquadEqControl.LiveControlTxEnabled = false;
@@ -1284,7 +1284,7 @@ namespace Teltetia.Gui.Dialogs
             this.biquadEqControl.Size = new System.Drawing.Size(538, 392);
             this.biquadEqControl.TabIndex = 8;
             this.biquadEqControl.VisibleFilters = 5;
-            this.biquadEqControl.World = (ushort)1;
+            this.biquadEqControl.World = (byte)1;
             // 
             // propertyTabButton5
             // 
@@ -1333,7 +1333,7 @@ namespace Teltetia.Gui.Dialogs
             this.liveCtrlKnobFinalTrim.Acceleration = 20;
             this.liveCtrlKnobFinalTrim.BackColor = System.Drawing.SystemColors.Control;
             this.liveCtrlKnobFinalTrim.DecimalPlaces = 2;
-            this.liveCtrlKnobFinalTrim.IdWorld = (ushort)1;
+            this.liveCtrlKnobFinalTrim.IdWorld = (byte)1;
             this.liveCtrlKnobFinalTrim.Increment = 0.25F;
             this.liveCtrlKnobFinalTrim.IsDeviceLiveControlUpdated = true;
             this.liveCtrlKnobFinalTrim.LiveControlMode = Teltetia.Gui.Controls.LiveControl.LiveCtrlHandleKnob.LiveTypes.LevelTrim;
@@ -1509,7 +1509,6 @@ namespace Teltetia.Gui.Dialogs
             this.liveChannelNavBarControl.Name = "liveChannelNavBarControl";
             this.liveChannelNavBarControl.OptionsNavPane.ExpandedWidth = 128;
             this.liveChannelNavBarControl.Size = new System.Drawing.Size(128, 474);
-            this.liveChannelNavBarControl.StoreDefaultPaintStyleName = true;
             this.liveChannelNavBarControl.TabIndex = 1;
             this.liveChannelNavBarControl.Text = "liveChannelNavBarControl";
             this.liveChannelNavBarControl.SelectedLinkChanged += new DevExpress.XtraNavBar.ViewInfo.NavBarSelectedLinkChangedEventHandler(this.OnLiveChannelNavBarSelectedLinkChanged);
@@ -1595,7 +1594,7 @@ namespace Teltetia.Gui.Dialogs
             this.livePhantomPowerControl.ChannelNumber = ((byte)(0));
             this.livePhantomPowerControl.FlatAppearance.CheckedBackColor = System.Drawing.Color.Firebrick;
             this.livePhantomPowerControl.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.livePhantomPowerControl.IdWorld = ((ushort)(1));
+            this.livePhantomPowerControl.IdWorld = ((byte)(1));
             this.livePhantomPowerControl.IsDeviceLiveControlUpdated = true;
             this.livePhantomPowerControl.LiveControlTxEnabled = false;
             this.livePhantomPowerControl.Location = new System.Drawing.Point(137, 436);
@@ -1733,10 +1732,10 @@ namespace Teltetia.Gui.Dialogs
         private Gui.Base.PropertyTabPage optionsPropertyTabPage;
         private System.Windows.Forms.Splitter channelNavBarMeterSplitter;
         private System.ComponentModel.IContainer components;
-        private Controls.DevicePanels.DeviceVI8LiveControlPanel deviceVI8LiveControlPanel;
-        private Controls.LiveControl.LiveCtrlAGCDynamics liveAgcDynamicsControl;
+        private Teltetia.Gui.Controls.DevicePanels.DeviceVI8LiveControlPanel deviceVI8LiveControlPanel;
+        private Teltetia.Gui.Controls.LiveControl.LiveCtrlAGCDynamics liveAgcDynamicsControl;
         private Gui.Base.PropertyTabPage liveAgcDynamicsPropertyTabPage;
         private System.Windows.Forms.GroupBox gbFinalTrim;
-        private Controls.LiveControl.LiveCtrlHandleKnob liveCtrlKnobFinalTrim;
+        private Teltetia.Gui.Controls.LiveControl.LiveCtrlHandleKnob liveCtrlKnobFinalTrim;
     }
 }

@@ -17,7 +17,6 @@ using Teltetia.Gui.Config;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.DevicePanels;
 using Teltetia.Gui.Controls.DspControls;
-using Teltetia.Gui.Controls.DspControls.BiquadEqGraph;
 using Teltetia.Gui.Controls.LiveControl;
 using Teltetia.Gui.Controls.IO_Monitoring;
 using Teltetia.Gui.Services;
@@ -422,14 +421,14 @@ namespace Teltetia.Gui.Dialogs
                 LPF.Phase180 = channel.CrossOverLow.CrossoverPhaseReverse;
                 LPF.Frequency = channel.CrossOverLow.CrossoverFrequency;
                 LPF.Type = channel.CrossOverLow.CrossoverType;
-                LPF.SubType = CrossoverEqSubTypes.LPF;
+                LPF.SubType = CrossoverEqSubTypes.LowPass;
 
                 Teltetia.Devices.DspStructures.CrossoverEq HPF = new CrossoverEq();
                 HPF.IsActive = channel.CrossOverHigh.CrossoverEnabled;
                 HPF.Phase180 = channel.CrossOverHigh.CrossoverPhaseReverse;
                 HPF.Frequency = channel.CrossOverHigh.CrossoverFrequency;
                 HPF.Type = channel.CrossOverHigh.CrossoverType;
-                HPF.SubType = CrossoverEqSubTypes.HPF;
+                HPF.SubType = CrossoverEqSubTypes.HighPass;
 
                 // The crossover control uses 1-based channel numbers.
                 crossoverEqControl.AddEqPair(LPF, HPF, i + 1);
@@ -1356,7 +1355,7 @@ namespace Teltetia.Gui.Dialogs
 
             switch (liveControlBlock.GUID.BlockId.BlockType )
             {
-                case ConfigBlockTypes.FixedPointDSPCompressorLimiter:
+                case ConfigBlockTypes.BLOCK_DSP_COMPLIM:
                     ConfigBlockFixedPointDSPCompressorLimiter compression = liveControlBlock as ConfigBlockFixedPointDSPCompressorLimiter;
 
                     this.channels[channelNumber - 1].CompLimit_Attack = compression.Attack;
@@ -1369,7 +1368,7 @@ namespace Teltetia.Gui.Dialogs
                     if (channelNumber == dynamicsControl.GetLiveControlChannel())
                         dynamicsControl.SetLiveControl(liveControlBlock);
                     break;
-                case ConfigBlockTypes.FixedPointDSPSpeakerEQ:
+                case ConfigBlockTypes.BLOCK_DSP_SPEAKEREQ:
                     ConfigBlockFixedPointDSPSpeakerEQ speakerEQBlock = liveControlBlock as ConfigBlockFixedPointDSPSpeakerEQ;
 
                     // Speaker EQ blocks carry 8 filters and room EQ blocks carry 5, matching the
@@ -1384,7 +1383,7 @@ namespace Teltetia.Gui.Dialogs
                     if (channelNumber == speakerEqControl.GetLiveControlChannel())
                         speakerEqControl.SetLiveControl(liveControlBlock);
                     break;
-                case ConfigBlockTypes.FixedPointDSPRoomEQ:
+                case ConfigBlockTypes.BLOCK_DSP_ROOMEQ:
                     ConfigBlockFixedPointDSPRoomEQ roomeqBlock = liveControlBlock as ConfigBlockFixedPointDSPRoomEQ;
 
                     for (int j = 0; j < 5; j++)
@@ -1397,10 +1396,10 @@ namespace Teltetia.Gui.Dialogs
                     break;
                 // The crossover control holds all four channels at once, so the block goes to it
                 // regardless of which channel is current.
-                case ConfigBlockTypes.FixedPointDSPCrossover:
+                case ConfigBlockTypes.BLOCK_DSP_CROSSOVER:
                     crossoverEqControl.SetLiveControl(liveControlBlock);
                     break;
-                case ConfigBlockTypes.DSPLevelTrim:
+                case ConfigBlockTypes.BLOCK_DSP_LEVELTRIM:
                     ConfigBlockDSPLevelTrim postDynamicsTrim = liveControlBlock as ConfigBlockDSPLevelTrim;
 
                     this.channels[channelNumber - 1].PostDynamicsTrim = postDynamicsTrim.Trim;
@@ -1409,7 +1408,7 @@ namespace Teltetia.Gui.Dialogs
                         this.kFinalTrim.SetLiveControl(liveControlBlock);
                     break;
 
-                case ConfigBlockTypes.DSPOutputLevel:
+                case ConfigBlockTypes.BLOCK_DSP_OUTPUTLEVEL:
                     switch (channelNumber)
                     {
                         case 1:
@@ -1426,7 +1425,7 @@ namespace Teltetia.Gui.Dialogs
                             break;
                     }
                     break;
-                case ConfigBlockTypes.DuckerAttenuation:
+                case ConfigBlockTypes.BLOCK_DSP_DUCKER:
                     switch (channelNumber)
                     {
                         case 1:
@@ -1443,7 +1442,7 @@ namespace Teltetia.Gui.Dialogs
                             break;
                     }
                     break;
-                case ConfigBlockTypes.DSPDelay:
+                case ConfigBlockTypes.BLOCK_DSP_DELAY:
                     switch (channelNumber)
                     {
                         case 1:
@@ -1559,7 +1558,7 @@ namespace Teltetia.Gui.Dialogs
                 {
                     SimpleMeteringData md = baseMeteringData as SimpleMeteringData;
 
-                    if (null != md && md.DataType == MeteringDataTypes.Analog)
+                    if (null != md && md.DataType == MeteringDataTypes.AnalogOutput)
                     {
                         if (null != this.deviceMeterFader1)
                         {
@@ -2383,7 +2382,7 @@ namespace Teltetia.Gui.Dialogs
             this.postDelayTable4.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.postDelayTable4.DelayEnabled = false;
             this.postDelayTable4.DelayTime = 0;
-            this.postDelayTable4.DelayUnit = Teltetia.Devices.DelayTableUnit.inFeet;
+            this.postDelayTable4.DelayUnit = Teltetia.Devices.DelayTableUnit.Feet;
             this.postDelayTable4.IsDeviceLiveControlUpdated = true;
             this.postDelayTable4.LiveControlTxEnabled = false;
             this.postDelayTable4.Location = new System.Drawing.Point(206, 142);
@@ -2401,7 +2400,7 @@ namespace Teltetia.Gui.Dialogs
             this.postDelayTable3.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.postDelayTable3.DelayEnabled = false;
             this.postDelayTable3.DelayTime = 0;
-            this.postDelayTable3.DelayUnit = Teltetia.Devices.DelayTableUnit.inFeet;
+            this.postDelayTable3.DelayUnit = Teltetia.Devices.DelayTableUnit.Feet;
             this.postDelayTable3.IsDeviceLiveControlUpdated = true;
             this.postDelayTable3.LiveControlTxEnabled = false;
             this.postDelayTable3.Location = new System.Drawing.Point(9, 142);
@@ -2419,7 +2418,7 @@ namespace Teltetia.Gui.Dialogs
             this.postDelayTable2.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.postDelayTable2.DelayEnabled = false;
             this.postDelayTable2.DelayTime = 0;
-            this.postDelayTable2.DelayUnit = Teltetia.Devices.DelayTableUnit.inFeet;
+            this.postDelayTable2.DelayUnit = Teltetia.Devices.DelayTableUnit.Feet;
             this.postDelayTable2.IsDeviceLiveControlUpdated = true;
             this.postDelayTable2.LiveControlTxEnabled = false;
             this.postDelayTable2.Location = new System.Drawing.Point(206, 8);
@@ -2437,7 +2436,7 @@ namespace Teltetia.Gui.Dialogs
             this.postDelayTable1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.postDelayTable1.DelayEnabled = false;
             this.postDelayTable1.DelayTime = 0;
-            this.postDelayTable1.DelayUnit = Teltetia.Devices.DelayTableUnit.inFeet;
+            this.postDelayTable1.DelayUnit = Teltetia.Devices.DelayTableUnit.Feet;
             this.postDelayTable1.IsDeviceLiveControlUpdated = true;
             this.postDelayTable1.LiveControlTxEnabled = false;
             this.postDelayTable1.Location = new System.Drawing.Point(9, 8);

@@ -197,10 +197,10 @@ namespace Teltetia.Gui.Dialogs
             controlMonitorPrimary.Channels.Add(new MeteredAnalogChannel(2, true));
             controlMonitorPrimary.Channels.Add(new MeteredAnalogChannel(3, true));
             controlMonitorPrimary.Channels.Add(new MeteredAnalogChannel(4, true));
-            controlMonitorPrimary.Channels.Add(new MeteredDigitalChannel("1", 5));
-            controlMonitorPrimary.Channels.Add(new MeteredDigitalChannel("2", 6));
-            controlMonitorPrimary.Channels.Add(new MeteredDigitalChannel("3", 7));
-            controlMonitorPrimary.Channels.Add(new MeteredDigitalChannel("4", 8));
+            controlMonitorPrimary.Channels.Add(new MeteredDigitalChannel("1", 5, true));
+            controlMonitorPrimary.Channels.Add(new MeteredDigitalChannel("2", 6, true));
+            controlMonitorPrimary.Channels.Add(new MeteredDigitalChannel("3", 7, true));
+            controlMonitorPrimary.Channels.Add(new MeteredDigitalChannel("4", 8, true));
 
             // Add secondary controls
             if (device.FailoverMode == AmplifierFailoverMode.Chassis)
@@ -213,10 +213,10 @@ namespace Teltetia.Gui.Dialogs
                 controlMonitorSecondary.Channels.Add(new MeteredAnalogChannel(2, true));
                 controlMonitorSecondary.Channels.Add(new MeteredAnalogChannel(3, true));
                 controlMonitorSecondary.Channels.Add(new MeteredAnalogChannel(4, true));
-                controlMonitorSecondary.Channels.Add(new MeteredDigitalChannel("1", 5));
-                controlMonitorSecondary.Channels.Add(new MeteredDigitalChannel("2", 6));
-                controlMonitorSecondary.Channels.Add(new MeteredDigitalChannel("3", 7));
-                controlMonitorSecondary.Channels.Add(new MeteredDigitalChannel("4", 8));
+                controlMonitorSecondary.Channels.Add(new MeteredDigitalChannel("1", 5, true));
+                controlMonitorSecondary.Channels.Add(new MeteredDigitalChannel("2", 6, true));
+                controlMonitorSecondary.Channels.Add(new MeteredDigitalChannel("3", 7, true));
+                controlMonitorSecondary.Channels.Add(new MeteredDigitalChannel("4", 8, true));
 
                 groupBoxChannelFaultInputsSecondary.Visible = true;
                 faultInputMonitorSecondary.Device = device.Secondary;
@@ -244,7 +244,7 @@ namespace Teltetia.Gui.Dialogs
             {
                 // Channel enabled
 
-                case AmplifierFailoverMode.StandAlone:
+                case AmplifierFailoverMode.Standalone:
                     this.panelChannelFaultOptions.Chan1ActiveWhenFaultInputClears.Enabled = true;
                     this.panelChannelFaultOptions.Chan2ActiveWhenFaultInputClears.Enabled = true;
                     this.panelChannelFaultOptions.Chan3ActiveWhenFaultInputClears.Enabled = true;
@@ -283,7 +283,7 @@ namespace Teltetia.Gui.Dialogs
                 // One-to-one failover works in pairs. The failover checkbox at index 0 locks
                 // channel 1, and the one at index 2 locks channel 3. Channels 2 and 4 are always
                 // re-enabled.
-                case AmplifierFailoverMode.OneToOneFailover:
+                case AmplifierFailoverMode.One2One:
                     if (this.configPanel.GetFailoverCheckBoxValue(0))
                     {
                         this.panelChannelFaultOptions.Chan1ActiveWhenFaultInputClears.Checked = false;
@@ -331,13 +331,13 @@ namespace Teltetia.Gui.Dialogs
         /// </summary>
         private AmplifierFailoverMode GetCurrentFailoverMode()
         {
-            if (standAloneRadioButton.Checked) return AmplifierFailoverMode.StandAlone;
-            if (one2OneRadioButton.Checked) return AmplifierFailoverMode.OneToOneFailover;
-            if (three2OneRadioButton.Checked) return AmplifierFailoverMode.ThreeToOneFailover;
-            if (sevenToOneRadioButton.Checked) return AmplifierFailoverMode.SevenToOneFailover;
+            if (standAloneRadioButton.Checked) return AmplifierFailoverMode.Standalone;
+            if (one2OneRadioButton.Checked) return AmplifierFailoverMode.One2One;
+            if (three2OneRadioButton.Checked) return AmplifierFailoverMode.Three2One;
+            if (sevenToOneRadioButton.Checked) return AmplifierFailoverMode.Seven2One;
             if (chassisRadioButton.Checked) return AmplifierFailoverMode.Chassis;
 
-            return AmplifierFailoverMode.StandAlone;
+            return AmplifierFailoverMode.Standalone;
         }
 
 
@@ -647,8 +647,8 @@ namespace Teltetia.Gui.Dialogs
         private System.ComponentModel.IContainer components;
         private PropertyTabButton propertyTabButton2;
         private PropertyTabPage propertyTabPage2;
-        private Controls.DevicePanels.DeviceControlOutputPanel uxpDeviceControlOutputPanel;
-        private Controls.DevicePanels.DeviceControlInputPanel uxpDeviceControlInputPanel;
+        private Teltetia.Gui.Controls.DevicePanels.DeviceControlOutputPanel uxpDeviceControlOutputPanel;
+        private Teltetia.Gui.Controls.DevicePanels.DeviceControlInputPanel uxpDeviceControlInputPanel;
         private DevExpress.XtraTab.XtraTabPage tabFaultMonitoring;
         private Teltetia.Gui.Controls.IO_Monitoring.MeteredIOGridControl faultInputMonitor;
         private System.Windows.Forms.GroupBox groupBox1;

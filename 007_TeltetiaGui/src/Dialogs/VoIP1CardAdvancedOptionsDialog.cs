@@ -132,8 +132,8 @@ namespace Teltetia.Gui.Dialogs
             if (!dhcpEnable)
             {
                 List<KeyValuePair<Enum, string>> list = new List<KeyValuePair<Enum, string>>();
-                list.Add(new KeyValuePair<Enum, string>(TFTPServerMode.TftpDisabled, TFTPServerMode.TftpDisabled.GetDescription()));
-                list.Add(new KeyValuePair<Enum, string>(TFTPServerMode.TftpAddress, TFTPServerMode.TftpAddress.GetDescription()));
+                list.Add(new KeyValuePair<Enum, string>(TFTPServerMode.None, Teltetia.Core.EnumHelper.GetDescription(TFTPServerMode.None)));
+                list.Add(new KeyValuePair<Enum, string>(TFTPServerMode.Static, Teltetia.Core.EnumHelper.GetDescription(TFTPServerMode.Static)));
                 tftpServerModeComboBox.DataSource = list;
             }
             tftpServerModeComboBox.SelectedValue = options.TftpServerMode;
@@ -164,7 +164,7 @@ namespace Teltetia.Gui.Dialogs
 
             // Duplex can be edited only when a fixed speed is chosen. Under auto-negotiation the
             // link decides duplex itself.
-            duplexComboBox.Enabled = options.EthernetSpeed != EthernetSpeed.EthernetAutoNegotiation;
+            duplexComboBox.Enabled = options.EthernetSpeed != EthernetSpeed.SpeedAuto;
             // User priority is editable only when VLAN is enabled. The value applies only to
             // VLAN-tagged traffic.
             l2OtherUserPrioritySpinEdit.Enabled = vlanEnable;
@@ -226,16 +226,16 @@ namespace Teltetia.Gui.Dialogs
             // The address field applies only to TftpAddress, and the custom option number only to
             // TftpCustomOptions. Prefer-host-configuration applies to every mode except
             // TftpDisabled.
-            tftpServerAddressTextBox.Enabled = tftpServerMode == TFTPServerMode.TftpAddress ? true : false;
-            dhcpCustomOptionSpinEdit.Enabled = tftpServerMode == TFTPServerMode.TftpCustomOptions ? true : false;
-            preferHostConfigComboBox.Enabled = tftpServerMode == TFTPServerMode.TftpDisabled ? false : true;
+            tftpServerAddressTextBox.Enabled = tftpServerMode == TFTPServerMode.Static ? true : false;
+            dhcpCustomOptionSpinEdit.Enabled = tftpServerMode == TFTPServerMode.Custom ? true : false;
+            preferHostConfigComboBox.Enabled = tftpServerMode == TFTPServerMode.None ? false : true;
         }
 
         private void RefreshSipsRelatedControls(SIPTransport sipTransport)
         {
             // The certificate preference and the four file names apply only to SIPS over TLS. Any
             // other transport disables them but keeps their values.
-            Boolean isEnableTcpSip = sipTransport == SIPTransport.LocalSipsOverTls;
+            Boolean isEnableTcpSip = sipTransport == SIPTransport.TLS;
 
             certPreferenceComboBox.Enabled = isEnableTcpSip;
             rootCertFileTextBox.Enabled = isEnableTcpSip;
@@ -248,8 +248,8 @@ namespace Teltetia.Gui.Dialogs
         {
             // Precedence and the four ToS flags are for FullTos, and the DiffServ mode is for
             // FullDiffServ. Any other QoS mode disables all of them.
-            Boolean isEnableL3Tos = qosMode == QoS.FullTos;
-            Boolean isEnableL3DiffServ = qosMode == QoS.FullDiffServ;
+            Boolean isEnableL3Tos = qosMode == QoS.ToS;
+            Boolean isEnableL3DiffServ = qosMode == QoS.DiffServ;
 
             l3OtherPrecedenceSpinEdit.Enabled = isEnableL3Tos;
             l3OtherMinDelayComboBox.Enabled = isEnableL3Tos;
@@ -281,7 +281,7 @@ namespace Teltetia.Gui.Dialogs
 
                 // This mirrors the rule applied on load: Duplex is disabled only for
                 // auto-negotiation.
-                duplexComboBox.Enabled = ethernetSpeedMode == EthernetSpeed.EthernetAutoNegotiation ? false : true;
+                duplexComboBox.Enabled = ethernetSpeedMode == EthernetSpeed.SpeedAuto ? false : true;
                 OnChanging(sender, e);
             }
         }

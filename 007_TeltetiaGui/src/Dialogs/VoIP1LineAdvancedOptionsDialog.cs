@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Teltetia.Core;
 using Teltetia.Core.Xml;
 using Teltetia.Devices;
-using Teltetia.Gui.Context;
 using Teltetia.Resource;
 using Teltetia.Win32Controls;
 
@@ -218,10 +217,10 @@ namespace Teltetia.Gui.Dialogs
             // These only gray out controls whose settings do not apply under the current
             // transport, VLAN or QoS mode. SetEntityDetail still writes their values back
             // unchanged.
-            srtpComboBox.Enabled = sipTransport != SIPTransport.Tls;
+            srtpComboBox.Enabled = sipTransport != SIPTransport.TLS;
             layer2GroupBox.Enabled = vlanEnable;
-            layer3DiffServGroupBox.Enabled = qosMode == QoS.Diffser;
-            layer3TosGroupBox.Enabled = qosMode == QoS.Tos;
+            layer3DiffServGroupBox.Enabled = qosMode == QoS.DiffServ;
+            layer3TosGroupBox.Enabled = qosMode == QoS.ToS;
 
             ignoreEvents = false;
         }

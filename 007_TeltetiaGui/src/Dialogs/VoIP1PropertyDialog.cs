@@ -122,12 +122,12 @@ namespace Teltetia.Gui.Dialogs
             Text = string.Format( "{0} - {1}", device.Name, Resources.IdVoIP1Properties );
 
             // set up the live controls
-            liveControllers.Add( new LiveMeterMultiChannelController( liveCtrlVoIPGeneralPanel.ToneLiveController, LiveControlType.VoIP1LineTones ) );
+            liveControllers.Add( new LiveMeterMultiChannelController( liveCtrlVoIPGeneralPanel.ToneLiveController, LiveControlType.VOIP_TONES ) );
             // One live controller per live control type (tones, call features, voice features) is
             // bound to the matching sub-controller of the general panel, so each block type is
             // tracked on its own channel.
-            liveControllers.Add( new LiveMeterMultiChannelController( liveCtrlVoIPGeneralPanel.CallLiveController, LiveControlType.VoIP1LineCallFeatures ) );
-            liveControllers.Add( new LiveMeterMultiChannelController( liveCtrlVoIPGeneralPanel.VoiceLiveController, LiveControlType.VoIP1LineVoiceFeatures ) );
+            liveControllers.Add( new LiveMeterMultiChannelController( liveCtrlVoIPGeneralPanel.CallLiveController, LiveControlType.VOIP_CALL_FEATURES ) );
+            liveControllers.Add( new LiveMeterMultiChannelController( liveCtrlVoIPGeneralPanel.VoiceLiveController, LiveControlType.VOIP_VOICE_FEATURES ) );
             // The general panel and the network metering panel also get controllers, so line
             // selection reaches them as well.
             liveControllers.Add( new LiveMeterMultiChannelController( liveCtrlVoIPGeneralPanel ) );
@@ -766,7 +766,7 @@ namespace Teltetia.Gui.Dialogs
             for ( int cardIndex = 0; cardIndex < voipCards.Count; cardIndex++ )
             {
                 // if the card is configured for preferred SIPS...
-                if ( voipCards[ cardIndex ].AdvancedOptions.CertificatePreference == VoIP1Certificate.PreferredSips )
+                if ( voipCards[ cardIndex ].AdvancedOptions.CertificatePreference == VoIP1Certificate.FullyVerify )
                 {
                     // Line indices card * 2 and card * 2 + 1 are the card's two lines.
                     for ( int portIndex = 0; portIndex < portQty; portIndex++ )
@@ -1043,7 +1043,7 @@ namespace Teltetia.Gui.Dialogs
                 // 1, while controller channels are compared with deviceId itself.
                 switch ( blockType )
                 {
-                    case ConfigBlockTypes.VoIP1LineVoiceChannel:
+                    case ConfigBlockTypes.BLOCK_VOIP1_LINE_VOICE:
                         {
                             // typecast the liveControlBlock to a voice features config block
                             ConfigBlockVoIP1LineVoiceFeatures voiceBlock = liveControlBlock as ConfigBlockVoIP1LineVoiceFeatures;
@@ -1060,7 +1060,7 @@ namespace Teltetia.Gui.Dialogs
                             }
                         }
                         break;
-                    case ConfigBlockTypes.VoIP1LineTones:
+                    case ConfigBlockTypes.BLOCK_VOIP1_LINE_TONES:
                         {
                             // typecast the liveControlBlock to a tones config block
                             ConfigBlockVoIP1LineTones tonesBlock = liveControlBlock as ConfigBlockVoIP1LineTones;
@@ -1075,7 +1075,7 @@ namespace Teltetia.Gui.Dialogs
                             }
                         }
                         break;
-                    case ConfigBlockTypes.VoIP1LineCall:
+                    case ConfigBlockTypes.BLOCK_VOIP1_LINE_CALL:
                         {
                             // typecast the liveControlBlock to a call features config block
                             ConfigBlockVoIP1LineCallFeatures callBlock = liveControlBlock as ConfigBlockVoIP1LineCallFeatures;

@@ -562,7 +562,7 @@ namespace Teltetia.Gui.Dialogs
         {        
             // Only fader changes reported as coming from the hardware mark the zone modified.
             // Programmatic reloads and other sources do not.
-            if (!programmaticallySet && src == EventSource.Hardware)
+            if (!programmaticallySet && src == EventSource.User)
             {                
                 ZoneModified = true;
             }

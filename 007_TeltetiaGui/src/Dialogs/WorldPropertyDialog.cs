@@ -15,13 +15,11 @@ using Teltetia.Network.Config;
 using Teltetia.Resource;
 using Teltetia.Gui.Controls.LiveControl;
 using Teltetia.Network.Services;
-using Teltetia.Network.Devices;
 using Teltetia.Devices;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Network.TimeZones;
 using Teltetia.BinaryUtils;
 using Teltetia.Network;
-using Teltetia.Network.BasicServices;
 
 namespace Teltetia.Gui.Dialogs
 {
@@ -1157,7 +1155,7 @@ namespace Teltetia.Gui.Dialogs
 
             if (TimesyncService.GetTimeSyncMasterInformationForWorld(mWorld.Id, ref deviceTypeId, ref lastCommunicated, ref controllerConfigId))
             {
-                if (deviceTypeId.DeviceType == DeviceType.MB1)
+                if (deviceTypeId.DeviceType == DeviceType.MS1)
                 {
                     // Sets mustBeReleaseAll when the controller's configuration build kind and
                     // this build's kind differ, in either direction.
@@ -1779,7 +1777,7 @@ namespace Teltetia.Gui.Dialogs
 
                     switch (scheduleEvent.EventType)
                     {
-                        case ScheduleEventType.Auto:
+                        case ScheduleEventType.Background:
                             {
                                 UpdatableBackgroundEvent backgroundEvent = scheduleEvent as UpdatableBackgroundEvent;
                                 if (backgroundEvent == null)
@@ -1860,7 +1858,7 @@ namespace Teltetia.Gui.Dialogs
                                 // Infinitely repeating events skip the length check. Otherwise the
                                 // summed length of the files must not exceed 1800 seconds (30
                                 // minutes).
-                                if (recordedAnnouncementEvent.RepeatMode != ScheduleEventRepeatMode.Infinite)
+                                if (recordedAnnouncementEvent.RepeatMode != ScheduleEventRepeatMode.RepeatEveryXMins)
                                 {
                                     float totalAudioLength = 0;
                                     foreach (RecordedAnnouncementAudioFile audioFile in recordedAnnouncementEvent.AudioFileList)
@@ -2472,7 +2470,7 @@ namespace Teltetia.Gui.Dialogs
         {
             // Any state other than NotSet or CannotLoadConfigFile counts as usable, including a
             // stale configuration.
-            return ConfigServerService.State != ConfigState.NotSet && ConfigServerService.State != ConfigState.CannotLoadConfigFile;
+            return ConfigServerService.State != ConfigState.NoConfigPresent && ConfigServerService.State != ConfigState.ConfigUpdateInProgress;
         }
 
         /// <summary>
@@ -2551,7 +2549,7 @@ namespace Teltetia.Gui.Dialogs
             // configured" overlay covers it.
             if (NetworkService.IsSecurityVerified)
             {
-                if (ConfigServerService.State == ConfigState.Valid || ConfigServerService.State == ConfigState.ConfigIsStale)
+                if (ConfigServerService.State == ConfigState.Compiled || ConfigServerService.State == ConfigState.NeedsCompileForLiveControlChange)
                 {
                     if (!ConfigModified)
                     {
@@ -3049,13 +3047,13 @@ namespace Teltetia.Gui.Dialogs
 
             switch (ConfigServerService.State)
             {
-                case ConfigState.NotSet:
-                case ConfigState.CannotLoadConfigFile:
+                case ConfigState.NoConfigPresent:
+                case ConfigState.ConfigUpdateInProgress:
                     uxpScheduleEventControl.ShowSchedulerRequiresRecompileLabel();
                     WorkOutWhetherToShowZoneControlDisabledPanel();
 
                     break;
-                case ConfigState.Valid:
+                case ConfigState.Compiled:
 
                     uxpScheduleEventControl.HideScheduleRequiresRecompileLabel();
                     WorkOutWhetherToShowZoneControlDisabledPanel();
@@ -3122,7 +3120,7 @@ namespace Teltetia.Gui.Dialogs
 
         private void OnDeviceStatusUpdated(DeviceStatusEventArgs e)
         {
-            if (mWorld.Id == e.World && e.Device.DeviceType == DeviceType.MB1)
+            if (mWorld.Id == e.World && e.Device.DeviceType == DeviceType.MS1)
             {
 
                 if (this.InvokeRequired)

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Teltetia.Framework.Views;
 using Teltetia.Gui.Models;
 using Teltetia.Gui.Services;
 

@@ -442,12 +442,12 @@ namespace Teltetia.Gui.Firmware
                 }
 
                 var opMode = DeviceService.GetDevicesLastKnownOpMode(nodeData.World.Id, nodeData.HardwareDevice.GetDeviceTypeId());
-                isInTestMode = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.IsInTestMode);
+                isInTestMode = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.Testing);
             }
             else
             {
                 var opMode = DeviceService.GetDevicesLastKnownOpMode(nodeData.WorldId, nodeData.MACAddress);
-                isInTestMode = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.IsInTestMode);
+                isInTestMode = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.Testing);
             }
 
             // A device in test mode accepts a downgrade only when the target primary image is
@@ -1098,8 +1098,8 @@ namespace Teltetia.Gui.Firmware
             this.firmwareUpdateModel.FirmwareUpdateTreeDataSource.Add(nodeData);
 
             var opMode = DeviceService.GetDevicesLastKnownOpMode(world.Id, macAddress);
-            bool isCodeUpdating = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.IsCodeUpdating);
-            bool isWaitingForCodeUpdate = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.WaitingForCodeUpdate);
+            bool isCodeUpdating = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.CodeUpdating);
+            bool isWaitingForCodeUpdate = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.WaitingForFirmwareUpdate);
             UpdateNodeDataStatus(nodeData, firmwareVersion, isCodeUpdating, true, isWaitingForCodeUpdate);
         }
 
@@ -1124,8 +1124,8 @@ namespace Teltetia.Gui.Firmware
             this.firmwareUpdateModel.FirmwareUpdateTreeDataSource.Add(nodeData);
 
             var opMode = DeviceService.GetDevicesLastKnownOpMode(device.World.Id, deviceId);
-            bool isCodeUpdating = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.IsCodeUpdating);
-            bool isWaitingForCodeUpdate = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.WaitingForCodeUpdate);
+            bool isCodeUpdating = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.CodeUpdating);
+            bool isWaitingForCodeUpdate = OperatingMode.IsOperatingModeBitSet(opMode, OperatingModes.WaitingForFirmwareUpdate);
             UpdateNodeDataStatus(nodeData, firmwareVersion, isCodeUpdating, true, isWaitingForCodeUpdate);
         }
 
@@ -1540,9 +1540,9 @@ namespace Teltetia.Gui.Firmware
 
                             if (nodeData.SelectedFirmwareData.FirmwareFile != null)
                             {
-                                if (nodeData.SelectedFirmwareData.FirmwareFile.FirmwareFileType == FirmwareFileTypes.EmbeddedFirmware)
+                                if (nodeData.SelectedFirmwareData.FirmwareFile.FirmwareFileType == FirmwareFileTypes.EmbeddedDevice)
                                 {
-                                    var firmwareUpdateType = EmbeddedHostFirmwareUpdateTypes.Firmware;
+                                    var firmwareUpdateType = EmbeddedHostFirmwareUpdateTypes.ForceMainOnly;
                                     // CobraNet firmware is included only when the model's
                                     // AlwaysUpdateCobraNet option is set and the device type
                                     // carries CobraNet.
@@ -1551,7 +1551,7 @@ namespace Teltetia.Gui.Firmware
                                     // Bootloader instead of Firmware.
                                     if (this.firmwareUpdateModel.AlwaysUpdateBootloader)
                                     {
-                                        firmwareUpdateType = EmbeddedHostFirmwareUpdateTypes.Bootloader;
+                                        firmwareUpdateType = EmbeddedHostFirmwareUpdateTypes.ForceBootloaderAndMain;
                                     }
 
                                     if (nodeData.HardwareDevice != null)
@@ -1574,7 +1574,7 @@ namespace Teltetia.Gui.Firmware
                                         firmwareDownloader.ExecuteAsync();
                                     }
                                 }
-                                else if (nodeData.SelectedFirmwareData.FirmwareFile.FirmwareFileType == FirmwareFileTypes.FirmwarePackage)
+                                else if (nodeData.SelectedFirmwareData.FirmwareFile.FirmwareFileType == FirmwareFileTypes.PCBasedDevice)
                                 {
                                     // A package upgrade must target an MS1 or a TTS1; any other
                                     // hardware type throws NotImplementedException. Only a TTS1

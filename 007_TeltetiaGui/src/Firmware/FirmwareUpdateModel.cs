@@ -1,9 +1,6 @@
 using System.ComponentModel;
 using Teltetia.Core;
-using Teltetia.Core.Services;
-using Teltetia.Gui.FirmwarePackage;
 using Teltetia.Gui.Models;
-using Teltetia.Network.FirmwarePackage;
 using Teltetia.Resource;
 
 namespace Teltetia.Gui.Firmware

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Teltetia.Core;
-using Teltetia.Core.BusinessLayer;
 using Teltetia.Network;
 using Teltetia.Resource;
 

@@ -14,7 +14,6 @@ namespace Teltetia.Gui.Logging
     using Teltetia.BusinessLayer;
     using Teltetia.BusinessLayer.Managers;
     using Teltetia.Core;
-    using Teltetia.Core.Firmware;
     using Teltetia.Devices;
     using Teltetia.Framework.Logging;
     using Teltetia.Gui.Services;
@@ -177,7 +176,7 @@ namespace Teltetia.Gui.Logging
                         // The filter mode decides which timestamp is tested against the range:
                         // event mode tests the time the entry was made, and any other mode tests
                         // the time it arrived. Rows outside the range are dropped silently.
-                        if (range.Evaluate(logViewer.FilterMode == FilterMode.Event ? liveRow.EventTime : liveRow.ArrivalTime) == DateRange.Level.InRange)
+                        if (range.Evaluate(logViewer.FilterMode == FilterMode.EventDate ? liveRow.EventTime : liveRow.ArrivalTime) == DateRange.Level.Within)
                             {
                             dataSource.Rows.Add(liveRow.ItemArray);
                             // The grid keeps at most 100000 rows. The oldest rows are removed
@@ -300,8 +299,8 @@ namespace Teltetia.Gui.Logging
             {
             switch (window)
                 {
-                case TimeWindow.Week:
-                    // Week starts on the Sunday before the current week and spans 7 days. For
+                case TimeWindow.LastWeek:
+                    // LastWeek starts on the Sunday before the current week and spans 7 days. For
                     // example, on a Wednesday (DayOfWeek 3) it starts 10 days back and ends 6 days
                     // after that start.
                     logViewer.StartDateTimePicker.Value = System.DateTime.Today.AddDays(((int)System.DateTime.Today.DayOfWeek + 7) * -1);
@@ -309,8 +308,8 @@ namespace Teltetia.Gui.Logging
                     logViewer.DateRangePanel.Enabled = false;
                     break;
 
-                case TimeWindow.WorkWeek:
-                    // WorkWeek starts on this week's Sunday (DayOfWeek 0) and also spans 7 days,
+                case TimeWindow.ThisWeek:
+                    // ThisWeek starts on this week's Sunday (DayOfWeek 0) and also spans 7 days,
                     // so on a Wednesday it starts 3 days back.
                     logViewer.StartDateTimePicker.Value = System.DateTime.Today.AddDays((int)System.DateTime.Today.DayOfWeek * -1);
                     logViewer.EndDateTimePicker.Value = logViewer.StartDateTimePicker.Value.AddDays(6);
@@ -360,7 +359,7 @@ namespace Teltetia.Gui.Logging
                 DeviceLogManager.BeginRead(this.progressProvider, this.dataSource.Clone(), 0,
                     logViewer.StartDateTimePicker.Value, logViewer.EndDateTimePicker.Value,
                     SettingsService.ApplicationSettings.Log.LogViewerDefaultViewAscending,
-                    logViewer.FilterMode == FilterMode.Arrival);
+                    logViewer.FilterMode == FilterMode.ArrivalDate);
                 }
             }
 

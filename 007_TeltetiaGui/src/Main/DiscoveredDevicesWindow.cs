@@ -972,7 +972,7 @@ namespace Teltetia.Gui.Main
             if (world == null)
             {
                 // World doesn't exist but we have space to create it
-                if (Manager.World.CanAdd() == WorldManager.WorldLimit.Added)
+                if (Manager.World.CanAdd(hardwareDevice.World) == WorldManager.WorldLimit.None)
                 {
                     Manager.World.AddExistingWorldToUniverse(hardwareDevice.World);
                     world = hardwareDevice.World;
@@ -1001,8 +1001,8 @@ namespace Teltetia.Gui.Main
                             }
                             break;
                         }
-                        case DeviceType.TouchVoIP:
-                        case DeviceType.Cucstation:
+                        case DeviceType.VoIP1:
+                        case DeviceType.POTS1:
                         {
                             var telcodevice = hardwareDevice as TelcoDevice;
                             if (telcodevice != null)
@@ -1017,9 +1017,9 @@ namespace Teltetia.Gui.Main
             }
             else
             {
-                // When the add is refused, a warning is shown only for an ECMS in a world that
+                // When the add is refused, a warning is shown only for an LSI in a world that
                 // already holds 5 LSIs. Every other refusal gives no message.
-                if (hardwareDevice.DeviceType == DeviceType.ECMS && world.LSIs.Count == 5)
+                if (hardwareDevice.DeviceType == DeviceType.LSI && world.LSIs.Count == 5)
                 {
                     MessageService.ShowWarning(Resources.IdSupportForLargeEmergencySystemsMustBeExplicitlyEnabled);
                 }

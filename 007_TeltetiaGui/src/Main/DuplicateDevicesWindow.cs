@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.Core;
-using Teltetia.Core.Extensions;
 using Teltetia.Devices;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Models;
@@ -139,7 +138,7 @@ namespace Teltetia.Gui.Main
             // Shared by original and duplicate nodes. It takes the next ID and appends the node to
             // the bound list, which shows it in the tree at once.
             var imageIndex = ImageService.GetImageIndex(deviceTypeId.DeviceType);
-            var macString = NetworkInterface.MACAddress.ToString(macAddress);
+            var macString = Network.NetworkInterface.MACAddress.ToString(macAddress);
             var deviceString = ResourceService.LocaliseDeviceType(
                 deviceTypeId.DeviceType,
                 isEmergencyDevice,
@@ -439,7 +438,7 @@ namespace Teltetia.Gui.Main
                         {
                             // Searches every device node except the original, across all worlds. A
                             // MAC address already listed anywhere is not added again.
-                            if (NetworkInterface.MACAddress.IsTheSameMACAddress(deviceNode.MACAddress, macAddress))
+                            if (Network.NetworkInterface.MACAddress.IsTheSameMACAddress(deviceNode.MACAddress, macAddress))
                             {
                                 return deviceNode;
                             }
@@ -525,13 +524,13 @@ namespace Teltetia.Gui.Main
                                 // original's state.
                                 var deviceIsEmergencyDevice =
                                     OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode,
-                                                                        OperatingModes.EmergencyDeviceModeBit);
-                                var configIsValid = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.ConfigValidBit);
-                                var deviceIsDisabled = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.DeviceDisabledBit);
-                                var deviceIsAnEVariant = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.EvariantBit);
-                                var deviceIsNewHardware = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.NewHardwareBit);
+                                                                        OperatingModes.EmergencyDevice);
+                                var configIsValid = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.Configured);
+                                var deviceIsDisabled = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.Disabled);
+                                var deviceIsAnEVariant = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.IsAnEVariant);
+                                var deviceIsNewHardware = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.IsNewHardware);
 
-                                var deviceIsTTS2 = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.TTS2Bit);
+                                var deviceIsTTS2 = OperatingMode.IsOperatingModeBitSet(e.DuplicateOpMode, OperatingModes.IsTTS2Device);
 
                                 AddDuplicateDeviceNode(originalDeviceNode, e.DuplicateMACAddress,
                                                        e.DuplicateConfigId,

@@ -10,21 +10,13 @@ using Teltetia.BusinessLayer.Clipboard;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Framework;
-using Teltetia.Gui.About;
 using Teltetia.Gui.Commands;
-using Teltetia.Gui.Controls.TreeListViewControlsEx.Controls;
-using Teltetia.Gui.DialogResult;
 using Teltetia.Gui.Menu;
 using Teltetia.Gui.Services;
-using Teltetia.Gui.TTSVoice;
-using Teltetia.Gui.Xml;
-using Teltetia.Network.Devices;
 using Teltetia.Resource;
 using Teltetia.TTS.NurseCall;
 using Teltetia.TTS.VoicePackage;
 using Teltetia.Win32Controls;
-using Teltetia.Gui.Gps;
-using Teltetia.Gui.Controls.ControlEx;
 using System.Drawing;
 
 namespace Teltetia.Gui.Main

@@ -25,40 +25,19 @@ using Teltetia.Devices;
 using Teltetia.Firmware.Package;
 using Teltetia.Gui.Config;
 using Teltetia.Gui.Controls;
-using Teltetia.Gui.Controls.TreeList;
-using Teltetia.Gui.Debugging;
 using Teltetia.Gui.Dialogs;
-using Teltetia.Gui.Documentation;
-using Teltetia.Gui.Events;
-using Teltetia.Gui.Meter;
-using Teltetia.Gui.Enumerations;
 using Teltetia.Gui.Menu;
-using Teltetia.Gui.Workspace;
-using Teltetia.Gui.Resources;
-using Teltetia.Gui.DeviceView;
-using Teltetia.Gui.Theme;
-using Teltetia.Gui.WicWizard;
-using Teltetia.Gui.WicWizard.ConfigurationBuilder.Messages;
-using Teltetia.Gui.Wizard;
 using Teltetia.Core;
-using Teltetia.Core.Configuration;
 using Teltetia.Core.Xml;
-using Teltetia.Core.Xml.Reports;
 
 using Teltetia.Framework;
-using Teltetia.Framework.Management;
 using Teltetia.Framework.Configuration;
-using Teltetia.Framework.Workspace;
 
 using Teltetia.Network;
-using Teltetia.Network.Messages;
-using Teltetia.Network.Messages.Base;
 
-using Teltetia.BusinessLayer.Workspace;
 using Teltetia.TTS.VoicePackage;
 using Teltetia.TTS.NurseCall;
 
-using DeviceController = Teltetia.BusinessLayer.Workspace.DeviceController;
 #endregion
 
 namespace Teltetia.Gui.Main

@@ -1,9 +1,7 @@
-using Teltetia.Client.Services;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Models;
 using Teltetia.Gui.Services;
 using System.Windows.Forms;
-using Teltetia.Gui.Utils.Commands.ContextMenu;
 
 namespace Teltetia.Gui.Models
 {

@@ -28,7 +28,7 @@ namespace Teltetia.Gui.Models
                 if (hardwareDevice != null)
                 {
                     // first get the type using the standard EnumHelper function
-                    typeString = hardwareDevice.DeviceType.GetDescription();
+                    typeString = Teltetia.Core.EnumHelper.GetDescription(hardwareDevice.DeviceType);
 
                     // If the device is an LSI specifically, then refine it
                     // based upon W or E variant

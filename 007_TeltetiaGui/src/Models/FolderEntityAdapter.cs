@@ -252,10 +252,10 @@ namespace Teltetia.Gui.Models
             {
                 // Any state other than NotInAlarm counts as an alarm; only Bad also sets the bad
                 // flag.
-                if (deviceEntityAdapter.CurrentAlarmState != AlarmStates.NotInAlarm)
+                if (deviceEntityAdapter.CurrentAlarmState != AlarmStates.ALARM_GOOD)
                 {
                     alarmCount++;
-                    if (deviceEntityAdapter.CurrentAlarmState == AlarmStates.Bad)
+                    if (deviceEntityAdapter.CurrentAlarmState == AlarmStates.ALARM_BAD)
                     {
                         badDevice = true;
                     }
@@ -420,7 +420,7 @@ namespace Teltetia.Gui.Models
         {
             // Bad can only raise the flags, so no poll is needed; any other state may have cleared
             // an alarm, so everything is recomputed.
-            if (deviceState == AlarmStates.Bad)
+            if (deviceState == AlarmStates.ALARM_BAD)
             {
                 badAlarmPresent = true;
                 alarmPresent = true;

@@ -1,18 +1,14 @@
 using System;
 using System.Linq;
-using Teltetia.Gui.ViewModels;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer.Clipboard;
 using Teltetia.Core;
-using Teltetia.Gui.Behaviors;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Services;
 using Teltetia.Resource;
 using Teltetia.Network.Services;
-using Teltetia.Network.Core;
 using Teltetia.Network.Config;
-using Teltetia.Network.Discovery;
 using Teltetia.Network.Firmware;
 using Teltetia.Devices;
 using Teltetia.Gui.Menu;
@@ -253,7 +249,7 @@ namespace Teltetia.Gui.Models
             {
                 // A Configured server state marks the device as older without comparing compile
                 // times.
-                if (ConfigServerService.State == ConfigState.Configured)
+                if (ConfigServerService.State == ConfigState.Compiled)
                 {
                     ConfigStatus = DefaultTreeDisplayStrings.DeviceConfigurationIsOlder;
                 }
@@ -396,16 +392,16 @@ namespace Teltetia.Gui.Models
         {
             System.Drawing.Color itemColumnColor = columnColors.Get(DefaultTreeDisplayStrings.ItemColumn);
 
-            if (currentAlarmState == AlarmStates.Error)
+            if (currentAlarmState == AlarmStates.ALARM_BAD)
             {
                 itemColumnColor = TrafficLightColors.RedColor;
             }
-            else if (currentAlarmState == AlarmStates.Warning ||
+            else if (currentAlarmState == AlarmStates.ALARM_UNKNOWN ||
                         currentAlarmState == (AlarmStates)254 || currentAlarmState == (AlarmStates)253)
             {
                 itemColumnColor = TrafficLightColors.YellowColor;
             }
-            else if (currentAlarmState == AlarmStates.Normal)
+            else if (currentAlarmState == AlarmStates.ALARM_GOOD)
             {
 
                 if (online == true)
@@ -580,7 +576,7 @@ namespace Teltetia.Gui.Models
                     NetworkedAmplifierProcessor device = Device as NetworkedAmplifierProcessor;
                     // Four-wire failover amplifiers with a primary but no secondary are the
                     // answer-back units and get no move menu.
-                    if (device != null && device.FailoverMode == AmplifierFailoverMode.FourWireFailover && device.Primary != null && device.Secondary == null)
+                    if (device != null && device.FailoverMode == AmplifierFailoverMode.One2One && device.Primary != null && device.Secondary == null)
                     {
                         return menu; // this is the four wire answer backs, we want to get back out here.
                     }
@@ -693,7 +689,7 @@ namespace Teltetia.Gui.Models
             {
                 if (list.ContextMenuCommands[i] != null && list.ContextMenuCommands[i].Name == Teltetia.Resource.Resources.IdResetInitalise)
                 {
-                    list.ContextMenuCommands[i].Visible = System.Windows.Input.Keyboard.IsKeyDown(System.Windows.Input.Key.LeftCtrl);
+                    list.ContextMenuCommands[i].Visible = (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Control) == System.Windows.Forms.Keys.Control;
                     return;
                 }
             }

@@ -1,16 +1,12 @@
 using Teltetia.Core;
 using Teltetia.Gui.Services;
-using Teltetia.Gui.Behaviors;
 using System.Windows.Forms;
 using System.Windows;
-using Teltetia.Gui.ViewModels;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.BusinessLayer.Clipboard;
 using Teltetia.Gui.Commands;
 using Teltetia.Resource;
-using Teltetia.Gui.Constants;
 using Teltetia.Network.Services;
-using Teltetia.Network.Discovery;
 using Teltetia.Network.Config;
 using Teltetia.Devices;
 
@@ -84,17 +80,17 @@ namespace Teltetia.Gui.Models
                     case DeviceType.VI6:
                         commandList = CommandLists.vi6commandList;
                         break;
-                    case DeviceType.IPVI8:
+                    case DeviceType.VI8:
                         commandList = CommandLists.vi8CommandList;
                         // These types carry a reset-initialise command whose visibility is
                         // refreshed on each read.
                         UpdateResetInitializeMenuItem(commandList);
                         break;
-                    case DeviceType.IPTEL2:
+                    case DeviceType.VoIP1:
                         commandList = CommandLists.voip1CommandList;
                         UpdateResetInitializeMenuItem(commandList);
                         break;
-                    case DeviceType.POTS2:
+                    case DeviceType.POTS1:
                         commandList = CommandLists.pots1CommandList;
                         UpdateResetInitializeMenuItem(commandList);
                         break;

@@ -17,7 +17,7 @@ namespace Teltetia.Gui.Models
     /// </summary>
     public abstract class MainTreeEntityAdapter : TreeListEntityAdapter
     {
-        protected AlarmStates currentAlarmState = AlarmStates.NotInAlarm;
+        protected AlarmStates currentAlarmState = AlarmStates.ALARM_GOOD;
         public AlarmStates CurrentAlarmState 
         {
             get { return currentAlarmState; }

@@ -75,7 +75,7 @@ namespace Teltetia.Gui.Models
                         commandList = CommandLists.va4300cvcommandList;
                         UpdateResetInitializeMenuItem(commandList);
                         break;
-                    case DeviceType.VO4E:
+                    case DeviceType.VO4e:
                         commandList = CommandLists.vo4ecommandList;
                         break;
                 }

@@ -1,16 +1,12 @@
 using Teltetia.Core;
 using Teltetia.Gui.Services;
-using Teltetia.Gui.Behaviors;
 using System.Windows.Forms;
 using System.Windows;
-using Teltetia.Gui.ViewModels;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.BusinessLayer.Clipboard;
 using Teltetia.Gui.Commands;
 using Teltetia.Resource;
-using Teltetia.Gui.Constants;
 using Teltetia.Network.Services;
-using Teltetia.Network.Discovery;
 using Teltetia.Network.Config;
 using Teltetia.Devices;
 

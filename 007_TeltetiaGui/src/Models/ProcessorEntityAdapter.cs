@@ -72,7 +72,7 @@ namespace Teltetia.Gui.Models
             // Anything that is not a HardwareDevice yields an empty type string.
             if (UniverseEntity is HardwareDevice)
             {
-               type = (UniverseEntity as HardwareDevice).DeviceType.GetDescription();
+               type = Teltetia.Core.EnumHelper.GetDescription((UniverseEntity as HardwareDevice).DeviceType);
 
                switch ((UniverseEntity as HardwareDevice).DeviceType)
                {
@@ -87,15 +87,15 @@ namespace Teltetia.Gui.Models
                      }
 
                      break;
-                  case DeviceType.TTS:
+                  case DeviceType.TTS1:
                      // A TTS-typed device is assumed to be a TTS1; otherwise tts is null and the
                      // next line throws.
                      var tts = UniverseEntity as TTS1;
-                     if (tts.Model == TTSModel.HN)
+                     if (tts.Model == TTSModel.TTS1e)
                      {
                         type += "e";
                      }
-                     else if (tts.Model == TTSModel.Audio2020)
+                     else if (tts.Model == TTSModel.TTS2)
                      {
                         // The Audio2020 model replaces the whole description with its own resource
                         // name instead of adding a suffix.
@@ -126,13 +126,13 @@ namespace Teltetia.Gui.Models
                   else
                      commandList = CommandLists.ms1commandList;
                   break;
-               case DeviceType.TTS:
+               case DeviceType.TTS1:
                   TTS1 tts1Device = hardwareDevice as TTS1;
-                  if (tts1Device.Model == TTSModel.HN)
+                  if (tts1Device.Model == TTSModel.TTS1e)
                   {
                      commandList = CommandLists.tts1ecommandList;
                   }
-                  else if (tts1Device.Model == TTSModel.Audio2020)
+                  else if (tts1Device.Model == TTSModel.TTS2)
                   {
                      commandList = CommandLists.tts2commandList;
                   }
@@ -190,16 +190,16 @@ namespace Teltetia.Gui.Models
                   
                   // The model the device reports online takes priority over the one stored, and
                   // the stored model is corrected to match.
-                  if (devicestatusEventArgs.IsTTS2Device && tts.Model != TTSModel.Audio2020)
+                  if (devicestatusEventArgs.IsTTS2Device && tts.Model != TTSModel.TTS2)
                   {
-                     tts.Model = TTSModel.Audio2020;
+                     tts.Model = TTSModel.TTS2;
                      tts1ResolverNeeded = true;
                   }
-                  else if (tts.Model == TTSModel.Audio2020 && devicestatusEventArgs.IsTTS2Device == false)
+                  else if (tts.Model == TTSModel.TTS2 && devicestatusEventArgs.IsTTS2Device == false)
                   {
                      // When the device is not TTS2, the new-hardware flag chooses between HN and
                      // Classic.
-                     tts.Model = devicestatusEventArgs.IsNewHardware ? TTSModel.HN : TTSModel.Classic;
+                     tts.Model = devicestatusEventArgs.IsNewHardware ? TTSModel.TTS1e : TTSModel.TTS1;
                      tts1ResolverNeeded = true;
                   }
 

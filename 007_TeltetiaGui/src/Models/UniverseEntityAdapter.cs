@@ -136,7 +136,7 @@ namespace Teltetia.Gui.Models
       /// </summary>
       private void UpdateConfigState()
       {
-         if (configState == ConfigState.Modified)
+         if (configState == ConfigState.NeedsCompileForConfigChange)
          {
             ConfigStatus = DefaultTreeDisplayStrings.CompilationRequired;
             // The version is shown with a "CC | " prefix in the non-stable states.
@@ -144,14 +144,14 @@ namespace Teltetia.Gui.Models
             columnColors.Set(DefaultTreeDisplayStrings.ConfigStatusColumn, TrafficLightColors.RedColor);
             columnColors.Set(DefaultTreeDisplayStrings.ConfigIdColumn, TrafficLightColors.RedColor);
          }
-         else if (configState == ConfigState.NoValidConfig)
+         else if (configState == ConfigState.NoConfigPresent)
          {
             ConfigStatus = DefaultTreeDisplayStrings.NoCompiledConfigExists;
             ConfigId = "CC | " + DefaultTreeDisplayStrings.NoCompiledConfigExists;
             columnColors.Set(DefaultTreeDisplayStrings.ConfigStatusColumn, TrafficLightColors.NeutralColor);
             columnColors.Set(DefaultTreeDisplayStrings.ConfigIdColumn, TrafficLightColors.NeutralColor);
          }
-         else if (configState == ConfigState.NeedsAcceptChangeForLiveControl)
+         else if (configState == ConfigState.NeedsCompileForLiveControlChange)
          {
             ConfigStatus = DefaultTreeDisplayStrings.NeedsCompileForLiveControlChange;
             // This branch reads the service's live version, not the cached currentConfigVersion.
@@ -159,7 +159,7 @@ namespace Teltetia.Gui.Models
             columnColors.Set(DefaultTreeDisplayStrings.ConfigStatusColumn, TrafficLightColors.YellowColor);
             columnColors.Set(DefaultTreeDisplayStrings.ConfigIdColumn, TrafficLightColors.YellowColor);
          }
-         else if (configState == ConfigState.Stable)
+         else if (configState == ConfigState.Compiled)
          {
             // If the version is null, the status text and ID keep their previous values, but the
             // columns still turn green.

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Teltetia.Core;
-using Teltetia.Core.Extensions;
-using Teltetia.Framework.Formatting;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Wizards;

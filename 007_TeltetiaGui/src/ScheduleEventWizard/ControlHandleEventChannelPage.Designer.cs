@@ -56,7 +56,7 @@ namespace Teltetia.Gui.ScheduleEventWizard
       // 
       // deviceControlHandleSelectionPanel
       // 
-      this.deviceControlHandleSelectionPanel.ControlHandleType = Teltetia.Devices.ControlHandleInputSource.Digital;
+      this.deviceControlHandleSelectionPanel.ControlHandleType = Teltetia.Devices.ControlHandleInputSource.ControlInput;
       this.deviceControlHandleSelectionPanel.Location = new System.Drawing.Point(45, 90);
       this.deviceControlHandleSelectionPanel.Name = "deviceControlHandleSelectionPanel";
       this.deviceControlHandleSelectionPanel.OptionsView.ShowCheckBoxes = true;

@@ -3,12 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Teltetia.Core;
-using Teltetia.Core.Extensions;
-using Teltetia.Core.Interfaces;
 using Teltetia.Devices;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Wizards;
-using Teltetia.Framework.Formatting;
 using Teltetia.Resource;
 
 namespace Teltetia.Gui.ScheduleEventWizard

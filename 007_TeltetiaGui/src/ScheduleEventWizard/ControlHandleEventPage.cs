@@ -30,7 +30,7 @@ namespace Teltetia.Gui.ScheduleEventWizard
         void SetDefaults( )
         {
             // Preset so the page starts with a type selected.
-            controlHandleEventTypeSelector1.ControlHandleEventType = ControlHandleEventType.GpioCloseContact;
+            controlHandleEventTypeSelector1.ControlHandleEventType = ControlHandleEventType.Low;
         }
 
         void SetHandlers( )

@@ -77,14 +77,14 @@ namespace Teltetia.Gui.ScheduleEventWizard
                     _repeatType.Items.Add(Resources.IdOccurOnce);
                     _repeatType.Enabled = false;
                     break;
-                case ScheduleEventType.DigitalOutput:
+                case ScheduleEventType.ControlHandle:
                     occurDescLabel.Text = Resources.IdSelectOccurenceDescDigitalOutputEvent;
                     _repeatType.Items.Clear();
                     _repeatType.Items.Add(Resources.IdOccurOnce);
                     _repeatType.Items.Add(Resources.IdRepeatEvery);
                     _repeatType.Enabled = true;
                     break;
-                case ScheduleEventType.Recorded:
+                case ScheduleEventType.RecordedAnnouncement:
                     occurDescLabel.Text = Resources.IdSelectOccurenceDescRecordedEvent;
                     _repeatType.Items.Clear();
                     _repeatType.Items.Add(Resources.IdOccurOnce);
@@ -196,8 +196,8 @@ namespace Teltetia.Gui.ScheduleEventWizard
                 {
                     default:
                     case 0: return ScheduleEventRepeatMode.Once;
-                    case 1: return ScheduleEventRepeatMode.Repeat;
-                    case 2: return ScheduleEventRepeatMode.RepeatOneMessage;
+                    case 1: return ScheduleEventRepeatMode.RepeatEveryXMins;
+                    case 2: return ScheduleEventRepeatMode.PlayOneMessageEveryXMins;
                 }
             }
             set
@@ -213,10 +213,10 @@ namespace Teltetia.Gui.ScheduleEventWizard
                         case ScheduleEventRepeatMode.Once:
                             _repeatType.SelectedIndex = 0;
                             break;
-                        case ScheduleEventRepeatMode.Repeat:
+                        case ScheduleEventRepeatMode.RepeatEveryXMins:
                             _repeatType.SelectedIndex = 1;
                             break;
-                        case ScheduleEventRepeatMode.RepeatOneMessage:
+                        case ScheduleEventRepeatMode.PlayOneMessageEveryXMins:
                             _repeatType.SelectedIndex = 2;
                             break;
                     }

@@ -110,7 +110,7 @@ namespace Teltetia.Gui.ScheduleEventWizard
                 _userAudioInputChannelPage.World = mWorld;
                 // Fills the audio list from the files available when World is set; files added
                 // later are not listed.
-                _waveListPage.ScheduleAudioListCreationPanel.SetControlDetail(Teltetia.Gui.Services.AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.Audio), AudioFileTypes.Audio);
+                _waveListPage.ScheduleAudioListCreationPanel.SetControlDetail(Teltetia.Gui.Services.AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements), AudioFileTypes.RecordedAnnouncements);
             }
         }
 
@@ -241,7 +241,7 @@ namespace Teltetia.Gui.ScheduleEventWizard
                     }
                     break;
 
-                case ScheduleEventType.UserInput:
+                case ScheduleEventType.UserAudioInput:
                     UpdatableUserAudioInputEvent uiEvent = mUpdatableScheduleEvent as UpdatableUserAudioInputEvent;
                     if (uiEvent != null)
                     {
@@ -355,7 +355,7 @@ namespace Teltetia.Gui.ScheduleEventWizard
 
                     break;
 
-                case ScheduleEventType.UserInput:
+                case ScheduleEventType.UserAudioInput:
                     // Create a new scheduled event
                     mUpdatableScheduleEvent = new Teltetia.Gui.Commands.UpdatableUserAudioInputEvent(mWorld);
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Teltetia.Core;
-using Teltetia.Framework.Formatting;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Wizards;
 using Teltetia.Resource;

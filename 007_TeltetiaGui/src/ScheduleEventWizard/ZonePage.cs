@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Teltetia.Core;
 using Teltetia.Gui.Wizards;
-using Teltetia.Framework.Formatting;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Dialogs;

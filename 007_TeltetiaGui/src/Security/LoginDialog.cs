@@ -163,7 +163,7 @@ namespace Teltetia.Gui.Security
             this.dialogButtons1.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.dialogButtons1.Size = new System.Drawing.Size(350, 37);
             this.dialogButtons1.TabIndex = 4;
-            this.dialogButtons1.VisibleButtons = Teltetia.Gui.Controls.StandardButtons.OK_Cancel;
+            this.dialogButtons1.VisibleButtons = Teltetia.Gui.Controls.StandardButtons.OkCancel;
             // 
             // LoginDialog
             // 

@@ -107,7 +107,7 @@ namespace Teltetia.Gui.Security
             this.dialogButtons.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.dialogButtons.Size = new System.Drawing.Size(525, 37);
             this.dialogButtons.TabIndex = 3;
-            this.dialogButtons.VisibleButtons = Teltetia.Gui.Controls.StandardButtons.ButtonOk | Teltetia.Gui.Controls.StandardButtons.ButtonCancel;
+            this.dialogButtons.VisibleButtons = Teltetia.Gui.Controls.StandardButtons.Ok | Teltetia.Gui.Controls.StandardButtons.Cancel;
             // 
             // RoleDialog
             // 

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.Core;
-using Teltetia.Core.Interfaces;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Controls;
 using Teltetia.Resource;

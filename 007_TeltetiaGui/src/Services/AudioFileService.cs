@@ -1399,14 +1399,14 @@ namespace Teltetia.Gui.Services
                         {
                             switch (sequenceElement.ElementType)
                             {
-                                case NurseCallElementType.Audio:
+                                case NurseCallElementType.AudioFile:
                                     if (sequenceElement.AudioFile == audioFile)
                                     {
                                         return true;
                                     }
                                     break;
 
-                                case NurseCallElementType.RecordedAnnouncement:
+                                case NurseCallElementType.AudioFileRange:
                                     foreach (AudioFile elementAudioFile in sequenceElement.AudioFiles.Values)
                                     {
                                         if (elementAudioFile == audioFile)
@@ -2304,14 +2304,14 @@ namespace Teltetia.Gui.Services
                         {
                             switch (element.ElementType)
                             {
-                                case NurseCallElementType.Audio:
+                                case NurseCallElementType.AudioFile:
                                     if (!list.Contains(element.AudioFile))
                                     {
                                         list.Add(element.AudioFile);
                                     }
                                     break;
 
-                                case NurseCallElementType.RecordedAnnouncement:
+                                case NurseCallElementType.AudioFileRange:
                                     foreach (AudioFile elementAudioFile in element.AudioFiles.Values)
                                     {
                                         if (!list.Contains(elementAudioFile))

@@ -153,14 +153,14 @@ namespace Teltetia.Gui.Services
         public static ToggleMS1ExtendedHardwareModeCommand ConvertToMS1 = new ToggleMS1ExtendedHardwareModeCommand(true);
 
         /// <summary>
-        /// TTS variants are chosen by TTSModel rather than a flag: Legacy is the TTS1, R1 the TTS1e
-        /// and R2 the TTS2, all sharing the TTS1 command classes. The delete command takes no
+        /// TTS variants are chosen by TTSModel rather than a flag: the TTS1, the TTS1e and the TTS2
+        /// all share the TTS1 command classes. The delete command takes no
         /// model, so DeleteTTS1, DeleteTTS1e and DeleteTTS2 are built the same way.
         /// </summary>
-        public static AddTTS1Command AddTTS1 = new AddTTS1Command(Core.TTSModel.Legacy);
-        public static EditTTS1Command EditTTS1 = new EditTTS1Command(Core.TTSModel.Legacy);
+        public static AddTTS1Command AddTTS1 = new AddTTS1Command(Core.TTSModel.TTS1);
+        public static EditTTS1Command EditTTS1 = new EditTTS1Command(Core.TTSModel.TTS1);
         public static DeleteTTS1Command DeleteTTS1 = new DeleteTTS1Command();
-        public static OpenTTS1WebInterface OpenTTS1WebInterface = new OpenTTS1WebInterface(Core.TTSModel.Legacy);
+        public static OpenTTS1WebInterface OpenTTS1WebInterface = new OpenTTS1WebInterface(Core.TTSModel.TTS1);
         /// <summary>
         /// TTS1 and TTS1e each get their own PasteSpecialCommand instance, yet both wrap a
         /// PasteTTS1 handler. The TTS2 group declares no paste-special or extended-mode toggle.
@@ -171,21 +171,21 @@ namespace Teltetia.Gui.Services
         /// TTS1e and true converts back.
         /// </summary>
         public static ToggleTTS1ExtendedHardwareModeCommand ConvertToTTS1e = new ToggleTTS1ExtendedHardwareModeCommand(false);
-        public static RetrieveTTS1LogFileCommand RetrieveTTS1LogFile = new RetrieveTTS1LogFileCommand(Core.TTSModel.Legacy);
+        public static RetrieveTTS1LogFileCommand RetrieveTTS1LogFile = new RetrieveTTS1LogFileCommand(Core.TTSModel.TTS1);
 
-        public static AddTTS1Command AddTTS1e = new AddTTS1Command(Core.TTSModel.R1);
-        public static EditTTS1Command EditTTS1e = new EditTTS1Command(Core.TTSModel.R1);
+        public static AddTTS1Command AddTTS1e = new AddTTS1Command(Core.TTSModel.TTS1e);
+        public static EditTTS1Command EditTTS1e = new EditTTS1Command(Core.TTSModel.TTS1e);
         public static DeleteTTS1Command DeleteTTS1e = new DeleteTTS1Command();
-        public static OpenTTS1WebInterface OpenTTS1eWebInterface = new OpenTTS1WebInterface(Core.TTSModel.R1);
+        public static OpenTTS1WebInterface OpenTTS1eWebInterface = new OpenTTS1WebInterface(Core.TTSModel.TTS1e);
         public static PasteSpecialCommand TTS1ePasteSpecial = new PasteSpecialCommand(new BusinessLayer.Clipboard.PasteTTS1());
         public static ToggleTTS1ExtendedHardwareModeCommand ConvertToTTS1 = new ToggleTTS1ExtendedHardwareModeCommand(true);
-        public static RetrieveTTS1LogFileCommand RetrieveTTS1eLogFile = new RetrieveTTS1LogFileCommand(Core.TTSModel.R1);
+        public static RetrieveTTS1LogFileCommand RetrieveTTS1eLogFile = new RetrieveTTS1LogFileCommand(Core.TTSModel.TTS1e);
 
-        public static AddTTS1Command AddTTS2 = new AddTTS1Command(Core.TTSModel.R2);
-        public static EditTTS1Command EditTTS2 = new EditTTS1Command(Core.TTSModel.R2);
+        public static AddTTS1Command AddTTS2 = new AddTTS1Command(Core.TTSModel.TTS2);
+        public static EditTTS1Command EditTTS2 = new EditTTS1Command(Core.TTSModel.TTS2);
         public static DeleteTTS1Command DeleteTTS2 = new DeleteTTS1Command();
-        public static OpenTTS1WebInterface OpenTTS2WebInterface = new OpenTTS1WebInterface(Core.TTSModel.R2);
-        public static RetrieveTTS1LogFileCommand RetrieveTTS2LogFile = new RetrieveTTS1LogFileCommand(Core.TTSModel.R2);
+        public static OpenTTS1WebInterface OpenTTS2WebInterface = new OpenTTS1WebInterface(Core.TTSModel.TTS2);
+        public static RetrieveTTS1LogFileCommand RetrieveTTS2LogFile = new RetrieveTTS1LogFileCommand(Core.TTSModel.TTS2);
 
         public static AddDS4Command AddDS4 = new AddDS4Command();
         public static EditDS4Command EditDS4 = new EditDS4Command();

@@ -24,12 +24,6 @@ using Teltetia.Network.Settings;
 
 namespace Teltetia.Gui.Services
 {
-    public delegate void LogFileUpdateCompletedHandler();
-    public delegate void MS1LogRequestStatusHandler(DeviceTypeId device);
-    public delegate void MS1LogRetrievalBeginHandler();
-
-    public delegate void MS1LogRetrievalEndHandler();
-
     /// <summary>
     /// This class provides support for the application to query logging information from the devices via the
     /// network.  To request a device log use the RequestDeviceLog method, or it will happen automatically when
@@ -607,13 +601,13 @@ namespace Teltetia.Gui.Services
 
         /// <summary>
         /// Queues at most one download per device until that device's status is reset, unless
-        /// forceRequest is set. Requests are skipped entirely on the TeltetiaApi network path. The
+        /// forceRequest is set. Requests are skipped entirely on the InterworldTunnelling network path. The
         /// world lock is released before the queue lock is taken, so the two are never held in that
         /// order here.
         /// </summary>
         private static void RequestDeviceLog(byte world, DeviceTypeId device, bool forceRequest)
         {
-            if (NetworkService.ActiveNetworkPath == TeltetiaNetworkPaths.TeltetiaApi)
+            if (NetworkService.ActiveNetworkPath == TeltetiaNetworkPaths.InterworldTunnelling)
             {
                 return;
             }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using Teltetia.BusinessLayer;
 using Teltetia.Gui.Main;
-using Teltetia.Gui.Main.Filenames;
 using Microsoft.Win32;
 using Teltetia.Gui;
 
@@ -116,8 +115,8 @@ namespace Teltetia.Gui.Services
                     Registry.ClassesRoot.CreateSubKey(FileExtension, RegistryKeyPermissionCheck.ReadWriteSubTree).SetValue(string.Empty, TeltetiaKey, RegistryValueKind.String);
                     RegistryKey root = Registry.ClassesRoot.CreateSubKey(TeltetiaKey, RegistryKeyPermissionCheck.ReadWriteSubTree);
                     root.SetValue(string.Empty, ConfigFileDescription, RegistryValueKind.String);
-                    // The open command passes the file as %1 and adds /nosplash.
-                    string openGuiForKeysLine = string.Format("\"{0}\" \"%1\" /nosplash", Assembly.GetEntryAssembly().Location);
+                    // The open command passes the file as %1 and adds /ns, the no-splash switch.
+                    string openGuiForKeysLine = string.Format("\"{0}\" \"%1\" /ns", Assembly.GetEntryAssembly().Location);
                     root.CreateSubKey(@"shell\open\command", RegistryKeyPermissionCheck.ReadWriteSubTree).SetValue(string.Empty, openGuiForKeysLine, RegistryValueKind.String);
                 }
 

@@ -4,10 +4,7 @@ using System.Windows.Forms;
 using System.IO;
 using Teltetia.Devices;
 using Teltetia.Framework.Xml;
-using Teltetia.Gui.Instances;
-using Teltetia.Core.Module;
 
-using Teltetia.Gui.Infrastructure.Framework;
 
 using Teltetia.Network.Firmware;
 
@@ -101,7 +98,7 @@ namespace Teltetia.Gui.Services
                     {
                         if (xmlContainingFirmwareDataObject.ValidatePackageAuthenticity())
                         {
-                            DeviceType deviceType = DeviceType.kFirmwareDeviceType_NotSet;
+                            DeviceType deviceType = DeviceType.NONE;
                             if (ExtractDeviceTypeFromString(xmlContainingFirmwareDataObject.DeviceType, out deviceType))
                             {
                                 FirmwarePackageDetails packageDetails = new FirmwarePackageDetails(fileName, xmlContainingFirmwareDataObject.Description, xmlContainingFirmwareDataObject.MajorVersion, xmlContainingFirmwareDataObject.MinorVersion);
@@ -117,6 +114,14 @@ namespace Teltetia.Gui.Services
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Reads the device type a package names, e.g. "MS1"; false if it names no known type.
+        /// </summary>
+        static bool ExtractDeviceTypeFromString(string deviceTypeName, out DeviceType deviceType)
+        {
+            return Enum.TryParse(deviceTypeName, true, out deviceType) && Enum.IsDefined(typeof(DeviceType), deviceType);
         }
 
         /// <summary>

@@ -172,7 +172,7 @@ namespace Teltetia.Gui.Services
                 if (Path.GetExtension(filename) == EmbeddedDeviceFirmwareFileExtension)
                 {
                     // Read the header information of the file and add it to the device dictionary
-                    if (!XBinFile.ReadXBinHeader(file.Filename, out file.Description, out file.AllowedDevices, out file.BootloaderVersion, out file.PrimaryImageVersion, out file.SecondaryImageVersion, out file.CobraNetBootloaderCRC32, out file.CobraNetDSPACRC32, out file.CobraNetDSPBCRC32, out file.SoftRebootJumpLocation))
+                    if (!XBinFile.ReadXBinHeader(file.Filename, ref file.Description, ref file.AllowedDevices, ref file.BootloaderVersion, ref file.PrimaryImageVersion, ref file.SecondaryImageVersion, ref file.CobraNetBootloaderCRC32, ref file.CobraNetDSPACRC32, ref file.CobraNetDSPBCRC32, ref file.SoftRebootJumpLocation))
                     {
                         // Error parsing firmware file
                         Console.WriteLine(@"Error parsing firmware file: " + filename);
@@ -182,7 +182,7 @@ namespace Teltetia.Gui.Services
                     else
                     {
                         // Working fine
-                        file.FirmwareFileType = FirmwareFileTypes.DeviceRawBinFile;
+                        file.FirmwareFileType = FirmwareFileTypes.EmbeddedDevice;
                     }
                 }
                 else if (Path.GetExtension(filename) == PCBasedDeviceFirmwareFileExtension)
@@ -195,7 +195,7 @@ namespace Teltetia.Gui.Services
                     }
                     else
                     {
-                        file.FirmwareFileType = FirmwareFileTypes.HostApplicationBinFile;
+                        file.FirmwareFileType = FirmwareFileTypes.PCBasedDevice;
                     }
                 }
                 else

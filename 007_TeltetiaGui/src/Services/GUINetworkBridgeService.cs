@@ -1,9 +1,7 @@
 using System;
 using dc = Teltetia.Devices;
 using Teltetia.BusinessLayer;
-using Teltetia.BusinessLayer.ProgramSettings;
 using uc = Teltetia.Core;
-using Teltetia.Core.Xml.Serialisation;
 using Teltetia.Network.Services;
 using Teltetia.Network;
 using Teltetia.Network.Config;
@@ -74,12 +72,12 @@ namespace Teltetia.Gui.Services
             lock (_guiNetworkBridgeServiceLock)
             {
                 // Specify appropriate allocation algorithm;
-                BundleAllocation.AllocationAlgorithms allocationAlgorithm = BundleAllocation.AllocationAlgorithms.PrePopulate;
-                // Large master/slave emergency projects switch bundle allocation from PrePopulate
-                // to Oscillate; this must be set before any network service starts allocating.
+                BundleAllocation.AllocationAlgorithms allocationAlgorithm = BundleAllocation.AllocationAlgorithms.LegacyTeltetia1p6;
+                // Large master/slave emergency projects switch bundle allocation from LegacyTeltetia1p6
+                // to MasterSlave; this must be set before any network service starts allocating.
                 if (BusinessLayer.Project.Universe.ProjectInfo.SupportLargeMasterSlaveEmergencySystems)
                 {
-                    allocationAlgorithm = BundleAllocation.AllocationAlgorithms.Oscillate;
+                    allocationAlgorithm = BundleAllocation.AllocationAlgorithms.MasterSlave;
                 }
 
                 BundleAllocation.ChangeAllocationAlgorithm(allocationAlgorithm);
@@ -142,7 +140,7 @@ namespace Teltetia.Gui.Services
                     }
 
                     // Check if the audio file contents need to be refreshed
-                    if (ConfigServerService.State == ConfigState.ConfigChangePending || ConfigServerService.State == ConfigState.ConfigChangeAccepted)
+                    if (ConfigServerService.State == ConfigState.NeedsCompileForLiveControlChange || ConfigServerService.State == ConfigState.Compiled)
                     {
                         // Only a pending or accepted config needs the audio check; if raw audio
                         // blocks can no longer be generated, the project is marked changed and

@@ -91,7 +91,7 @@ namespace Teltetia.Gui.Services
                     return Resources.IdVA8150CV;
                 case DeviceType.VA4300CV:
                     return Resources.IdVA4300CV;
-                case DeviceType.ANC1:
+                case DeviceType.ANC:
                     return Resources.IdANC1;
                 case DeviceType.GPIO1:
                     return Resources.IdGPIO1;

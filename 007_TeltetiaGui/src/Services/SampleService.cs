@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using Teltetia.Core.Module;
 
 namespace Teltetia.Gui.Services
 {

@@ -6,7 +6,6 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using Teltetia.BusinessLayer;
 using Teltetia.Core;
-using Teltetia.Core.Xml.Serialisation;
 using Teltetia.Framework.ExceptionManagement;
 using Teltetia.Gui.Security;
 using res = Teltetia.Resource;
@@ -184,6 +183,11 @@ namespace Teltetia.Gui.Services
                 // Only IOException is caught. A missing file yields false here and opens the
                 // workgroup read-only.
                 ExceptionManager.LogException(ex);
+            }
+            catch (PlatformNotSupportedException)
+            {
+                // Mono keeps no access control lists: the file's own write permission decides.
+                allowWrite = File.Exists(path) && !new FileInfo(path).IsReadOnly;
             }
 
             // Return whether the current user has permission to write

@@ -53,7 +53,7 @@ namespace Teltetia.Gui.Settings
             this.dialogButtons1.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.dialogButtons1.Size = new System.Drawing.Size(537, 37);
             this.dialogButtons1.TabIndex = 0;
-            this.dialogButtons1.VisibleButtons = ((Teltetia.Gui.Controls.StandardButtons)((Teltetia.Gui.Controls.StandardButtons.OK | Teltetia.Gui.Controls.StandardButtons.Cancel)));
+            this.dialogButtons1.VisibleButtons = ((Teltetia.Gui.Controls.StandardButtons)((Teltetia.Gui.Controls.StandardButtons.Ok | Teltetia.Gui.Controls.StandardButtons.Cancel)));
             this.ctlNetworkAdapter.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ctlNetworkAdapter.Location = new System.Drawing.Point(8, 8);
             this.ctlNetworkAdapter.Name = "ctlNetworkAdapter";

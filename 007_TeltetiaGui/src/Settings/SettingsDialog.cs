@@ -129,11 +129,11 @@ namespace Teltetia.Gui.Settings
                     {
                         // The algorithm is switched before bundle numbers are reassigned, so the
                         // reassignment uses the newly chosen algorithm.
-                        Teltetia.Network.BundleAllocation.ChangeAllocationAlgorithm(Teltetia.Network.BundleAllocation.AllocationAlgorithms.LargeMasterSlave);
+                        Teltetia.Network.BundleAllocation.ChangeAllocationAlgorithm(Teltetia.Network.BundleAllocation.AllocationAlgorithms.MasterSlave);
                     }
                     else
                     {
-                        Teltetia.Network.BundleAllocation.ChangeAllocationAlgorithm(Teltetia.Network.BundleAllocation.AllocationAlgorithms.Standard);
+                        Teltetia.Network.BundleAllocation.ChangeAllocationAlgorithm(Teltetia.Network.BundleAllocation.AllocationAlgorithms.LegacyTeltetia1p6);
 
                     }
 
@@ -344,7 +344,7 @@ namespace Teltetia.Gui.Settings
             this.dialogButtons1.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.dialogButtons1.Size = new System.Drawing.Size(736, 37);
             this.dialogButtons1.TabIndex = 1;
-            this.dialogButtons1.VisibleButtons = Teltetia.Gui.Controls.StandardButtons.OK | Teltetia.Gui.Controls.StandardButtons.Cancel;
+            this.dialogButtons1.VisibleButtons = Teltetia.Gui.Controls.StandardButtons.Ok | Teltetia.Gui.Controls.StandardButtons.Cancel;
             // 
             // SettingsDialog
             // 

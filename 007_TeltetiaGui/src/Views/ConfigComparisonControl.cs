@@ -9,7 +9,6 @@ namespace Teltetia.Gui.Views
     using System.Windows.Forms;
     using Teltetia.Gui.Config.Comparison;
     using Teltetia.Gui.Config.Extraction;
-    using Teltetia.Gui.Globalization;
     using Teltetia.Gui.Models;
     using Teltetia.Gui.Services;
     using Teltetia.Resource;

@@ -7,8 +7,6 @@ using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
-using Teltetia.Core.Framework;
-using Teltetia.Core.TypeUtils.Extensions;
 using Teltetia.Devices;
 using Teltetia.Framework.Xml;
 using Teltetia.Gui.AudioFiles;
@@ -30,7 +28,7 @@ namespace Teltetia.Gui.Wizards
         public ProjectTemplateWizard()
         {
             InitializeComponent();
-            this.audioFiles = AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncement);
+            this.audioFiles = AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements);
             LoadDeviceTypes();
             LoadTemplates();
         }
@@ -142,7 +140,7 @@ namespace Teltetia.Gui.Wizards
                     break;
                 }
                 pagingStation.PageCodes[assignedCodes].PageCode = world.PageCodes[pageCodeIndex];
-                UpdateCoreCommand.Execute(pagingStation, skipFirmwareDownload: true);
+                UpdateCoreCommand.Execute(pagingStation);
                 assignedCodes++;
             }
             return pageCodeIndex;
@@ -151,7 +149,7 @@ namespace Teltetia.Gui.Wizards
         private void AssignPageCodesToPagingStation(World world, PagingStationNoPresets pagingStation)
         {
             pagingStation.PageCodes.AddRange(world.PageCodes);
-            UpdateCoreCommand.Execute(pagingStation, skipFirmwareDownload: true);
+            UpdateCoreCommand.Execute(pagingStation);
         }
 
         /// <summary>
@@ -172,23 +170,23 @@ namespace Teltetia.Gui.Wizards
                     foreach (DS4 ds in world.DS4s)
                     {
                         ds.PageCodes[counter - 1].PageCode = code;
-                        UpdateCoreCommand.Execute(ds, skipFirmwareDownload: true);
+                        UpdateCoreCommand.Execute(ds);
                     }
                     foreach (WS4 ws in world.WS4s)
                     {
                         ws.PageCodes[counter - 1].PageCode = code;
-                        UpdateCoreCommand.Execute(ws, skipFirmwareDownload: true);
+                        UpdateCoreCommand.Execute(ws);
                     }
                 }
                 foreach (DS10 ds in world.DS10s)
                 {
                     ds.PageCodes.Add(code);
-                    UpdateCoreCommand.Execute(ds, skipFirmwareDownload: true);
+                    UpdateCoreCommand.Execute(ds);
                 }
                 foreach (WS10 ws in world.WS10s)
                 {
                     ws.PageCodes.Add(code);
-                    UpdateCoreCommand.Execute(ws, skipFirmwareDownload: true);
+                    UpdateCoreCommand.Execute(ws);
                 }
             }
         }
@@ -217,7 +215,7 @@ namespace Teltetia.Gui.Wizards
                     if (ws.IsEmergencyPagingStation)
                     {
                         ws.EmergencyPageCodes[counter - 1].EmergencyPageCode = code;
-                        UpdateCoreCommand.Execute(ws, skipFirmwareDownload: true);
+                        UpdateCoreCommand.Execute(ws);
                     }
                 }
                 foreach (WS10 ws in world.WS10s)
@@ -225,7 +223,7 @@ namespace Teltetia.Gui.Wizards
                     if (ws.IsEmergencyPagingStation)
                     {
                         ws.EmergencyPageCodes.Add(code);
-                        UpdateCoreCommand.Execute(ws, skipFirmwareDownload: true);
+                        UpdateCoreCommand.Execute(ws);
                     }
                 }
             }
@@ -283,13 +281,13 @@ namespace Teltetia.Gui.Wizards
                     deviceCommand = new AddLSI16Command();
                     break;
                 case WizardTemplateType.LSI16e:
-                    deviceCommand = new AddLSI16Command(customBackup: true);
+                    deviceCommand = new AddLSI16Command(isEVariant: true);
                     break;
                 case WizardTemplateType.MS1:
-                    deviceCommand = new AddMS1Command(customBackup: false);
+                    deviceCommand = new AddMS1Command(isExtendedHardware: false);
                     break;
                 case WizardTemplateType.MS1e:
-                    deviceCommand = new AddMS1Command(customBackup: true);
+                    deviceCommand = new AddMS1Command(isExtendedHardware: true);
                     break;
                 case WizardTemplateType.WR1:
                     deviceCommand = new AddWR1Command();
@@ -313,16 +311,16 @@ namespace Teltetia.Gui.Wizards
                     deviceCommand = new AddTTS1Command(TTSModel.TTS2);
                     break;
                 case WizardTemplateType.VA4030:
-                    deviceCommand = new AddVA4030Command(enhanced: false);
+                    deviceCommand = new AddVA4030Command(isEVariant: false);
                     break;
                 case WizardTemplateType.VA4030e:
-                    deviceCommand = new AddVA4030Command(enhanced: true);
+                    deviceCommand = new AddVA4030Command(isEVariant: true);
                     break;
                 case WizardTemplateType.VA2060:
-                    deviceCommand = new AddVA2060Command(enhanced: false);
+                    deviceCommand = new AddVA2060Command(isEVariant: false);
                     break;
                 case WizardTemplateType.VA2060e:
-                    deviceCommand = new AddVA2060Command(enhanced: true);
+                    deviceCommand = new AddVA2060Command(isEVariant: true);
                     break;
                 case WizardTemplateType.PageCodes:
                     AddPageCode(world);
@@ -385,7 +383,7 @@ namespace Teltetia.Gui.Wizards
             RecordedAnnouncementEvent evnt = new RecordedAnnouncementEvent();
 
             evnt.Enabled = true;
-            evnt.RepeatMode = ScheduleEventRepeatMode.TimeOfDay;
+            evnt.RepeatMode = ScheduleEventRepeatMode.Once;
             evnt.RepetitionRate = 60;
             evnt.ActiveDaysOfMonth[0] = true;
             evnt.ActiveDaysOfWeek[0] = true;
@@ -536,7 +534,7 @@ namespace Teltetia.Gui.Wizards
             ushort newId = currentId;
             if (currentId < PageCode.MinPageCodeNumber || currentId > PageCode.MaxPageCodeNumber)
             {
-                newId = PageCode.MinPageCodeNumber;
+                newId = (ushort)PageCode.MinPageCodeNumber;
             }
             while (newId <= PageCode.MaxPageCodeNumber)
             {
@@ -564,7 +562,7 @@ namespace Teltetia.Gui.Wizards
             ushort newId = currentId;
             if (currentId < PageCode.MinPageCodeNumber || currentId > PageCode.MaxPageCodeNumber)
             {
-                newId = PageCode.MinPageCodeNumber;
+                newId = (ushort)PageCode.MinPageCodeNumber;
             }
             while (newId <= PageCode.MaxPageCodeNumber)
             {
@@ -612,7 +610,7 @@ namespace Teltetia.Gui.Wizards
                 }
 
                 //update the world with the devices
-                UpdateCoreCommand.Execute(world, skipFirmwareDownload: true);
+                UpdateCoreCommand.Execute(world);
 
                 if (assignPageCodesToPagingStationsCheckEdit.Checked)
                 {
@@ -687,7 +685,7 @@ namespace Teltetia.Gui.Wizards
                         foreach (NetworkedAmplifierProcessor amplifier in world.GetNetworkedAmplifierProcessors())
                         {
                             AssignZonesToOutputChannels(world, amplifier.OutputChannels);
-                            UpdateCoreCommand.Execute(amplifier, skipFirmwareDownload: true);
+                            UpdateCoreCommand.Execute(amplifier);
                         }
 
                         // zoneIndex is not reset between the amplifiers and the VO4s. In
@@ -695,7 +693,7 @@ namespace Teltetia.Gui.Wizards
                         foreach (VO4 vo4s in world.VO4s)
                         {
                             AssignZonesToOutputChannels(world, vo4s.OutputChannels);
-                            UpdateCoreCommand.Execute(vo4s, skipFirmwareDownload: true);
+                            UpdateCoreCommand.Execute(vo4s);
                         }
                     }
                 }
@@ -709,7 +707,7 @@ namespace Teltetia.Gui.Wizards
                         foreach (NetworkedAmplifierProcessor amplifier in world.GetNetworkedAmplifierProcessors())
                         {
                             AssignEmergencyZonesToOutputChannels(world, amplifier.OutputChannels);
-                            UpdateCoreCommand.Execute(amplifier, skipFirmwareDownload: true);
+                            UpdateCoreCommand.Execute(amplifier);
                         }
                     }
                 }
@@ -721,7 +719,7 @@ namespace Teltetia.Gui.Wizards
                         foreach (WR1 wr1 in world.WR1s)
                         {
                             wr1.Zone = world.Zones[0];
-                            UpdateCoreCommand.Execute(wr1, skipFirmwareDownload: true);
+                            UpdateCoreCommand.Execute(wr1);
                         }
                     }
                 }
@@ -756,7 +754,7 @@ namespace Teltetia.Gui.Wizards
                             {
                                 outputChannel.FinalLevelTrim = Convert.ToDouble(defaultOutputLevel.Value);
                             }
-                            UpdateCoreCommand.Execute(amplifier, skipFirmwareDownload: true);
+                            UpdateCoreCommand.Execute(amplifier);
                         }
 
                         foreach (VO4 vo4s in world.VO4s)
@@ -765,7 +763,7 @@ namespace Teltetia.Gui.Wizards
                             {
                                 outputChannel.FinalLevelTrim = Convert.ToDouble(defaultOutputLevel.Value);
                             }
-                            UpdateCoreCommand.Execute(vo4s, skipFirmwareDownload: true);
+                            UpdateCoreCommand.Execute(vo4s);
                         }
                     }
                 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Teltetia.Core;
-using Teltetia.Core.Interfaces;
 using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Resource;

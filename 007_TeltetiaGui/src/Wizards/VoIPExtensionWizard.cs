@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Teltetia.Core;
-using Teltetia.Core.Configuration;
 using Teltetia.Framework;
-using Teltetia.Gui.Constants;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Services;
 using Teltetia.Resource;
 using Teltetia.Win32Controls;
-using Teltetia.Win32Controls.Constants;
 
 namespace Teltetia.Gui.Wizards 
 {
@@ -147,7 +144,7 @@ namespace Teltetia.Gui.Wizards
             // Any extensions added will be recorded and if incremental extensions then will increase
             long extensionNumberCounter = this.baseExtensionNumber;
 
-            foreach (var item in pageCodeTreeControl.SelectedPageCodes) 
+            foreach (PageCode item in pageCodeTreeControl.SelectedPageCodes) 
             {
                 VoIPExtension ext = new VoIPExtension(item)
                 {

@@ -165,6 +165,8 @@ namespace Teltetia.Network.Config
         /// </summary>
         BLOCK_TYPES_COUNT,
         BLOCK_CONTROL_INPUT_ZONES,
+        BLOCK_IMPEDANCE_MONITORING_CLIPBOARD,
+        BLOCK_IMPEDANCE_MONITORINGV2_METERING,
 		/// <summary>
 		/// Set explicitly, so it stays 255 however many block types come before it.
 		/// </summary>

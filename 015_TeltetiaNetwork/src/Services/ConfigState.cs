@@ -9,6 +9,8 @@ namespace Teltetia.Network.Services
         NeedsCompileForConfigChange,
         NeedsCompileForLiveControlChange,
         ConfigUpdateInProgress,
-        Compiled
+        Compiled,
+        ADMISSIONPENDING,
+        LOGOFF
     }
 }

@@ -454,6 +454,24 @@ namespace Teltetia.BusinessLayer.Managers
             }
         }
 
+        /// <summary>
+        /// The series drawn on the chart of a chart type: the two bit types for the Abletec limit
+        /// and thermal charts, and the type itself for every other chart (the reverse of
+        /// GetChartType).
+        /// </summary>
+        public static DiagnosticType[] GetChartSeriesDiagnosticType(DiagnosticType chartType)
+        {
+            switch (chartType)
+            {
+                case DiagnosticType.AbletecLimit:
+                    return new DiagnosticType[] { DiagnosticType.AbletecLimit_Bit0, DiagnosticType.AbletecLimit_Bit1 };
+                case DiagnosticType.AbletecThermal:
+                    return new DiagnosticType[] { DiagnosticType.AbletecThermal_Bit0, DiagnosticType.AbletecThermal_Bit1 };
+                default:
+                    return new DiagnosticType[] { chartType };
+            }
+        }
+
         public static String GetChannelText(int channel)
         {
             // The channel number is used exactly as given, with no +1 offset, unlike

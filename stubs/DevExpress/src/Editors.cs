@@ -75,6 +75,9 @@ namespace DevExpress.XtraEditors
 
         public virtual string EditorTypeName { get { return "BaseEdit"; } }
 
+        /// <summary>False keeps the tooltip controller from showing tooltips over this editor.</summary>
+        public bool ShowToolTips { get; set; } = true;
+
         public RepositoryItem Properties { get { return _properties; } }
 
         protected Control InnerControl { get { return _inner; } }

@@ -203,7 +203,7 @@ namespace DevExpress.Utils
         private void OnControlMouseMove(object sender, MouseEventArgs e)
         {
             Control control = (Control)sender;
-            if (GetActiveObjectInfo == null)
+            if (GetActiveObjectInfo == null || (control is XtraEditors.BaseEdit && !((XtraEditors.BaseEdit)control).ShowToolTips))
                 return;
             ToolTipControllerGetActiveObjectInfoEventArgs args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, e.Location);
             GetActiveObjectInfo(this, args);

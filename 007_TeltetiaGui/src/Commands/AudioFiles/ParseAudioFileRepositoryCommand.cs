@@ -70,13 +70,13 @@ namespace Teltetia.Gui.Commands.AudioFiles
         {
             switch (audioFileType)
             {
-                case AudioFileTypes.Announcement:
+                case AudioFileTypes.RecordedAnnouncement:
                     return Resources.IdRecordedAnnouncements;
                 case AudioFileTypes.Preamble:
                     return Resources.IdPreambles;
-                case AudioFileTypes.Emergency:
+                case AudioFileTypes.EmergencyAnnouncement:
                     return Resources.IdEmergencyAnnouncements;
-                case AudioFileTypes.VoIP:
+                case AudioFileTypes.VOIPPrompt:
                     return Resources.IdVoIPPrompts;
                 default:
                     return audioFileType.ToString();

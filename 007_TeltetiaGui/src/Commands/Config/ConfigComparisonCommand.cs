@@ -600,7 +600,7 @@ namespace Teltetia.Gui.Commands.Config
             List<ConfigBlockVersionInfo> audioFileConfigBlockVersions = new List<ConfigBlockVersionInfo>();
             foreach (ConfigBlockVersionInfo versions in this.UniverseConfigBlockVersions.Values)
             {
-                if (versions.ConfigBlockId.BlockType == ConfigBlockTypes.ID_UNIVERSE_CONFIG_BLOCK_RAW_AUDIO_PGM)
+                if (versions.ConfigBlockId.BlockType == ConfigBlockTypes.BLOCK_AUDIOFILE)
                 {
                     audioFileConfigBlockVersions.Add(versions);
                 }
@@ -651,7 +651,7 @@ namespace Teltetia.Gui.Commands.Config
                     // list block, with the same release marker and id as the audio block.
                     // blockString keeps whichever key matched, and the lookup below relies on
                     // that.
-                    String blockString = new ConfigBlockIdStructure(ConfigBlockTypes.ID_UNIVERSE_CONFIG_BLOCK_RAW_AUDIO_SETTINGS,
+                    String blockString = new ConfigBlockIdStructure(ConfigBlockTypes.BLOCK_RAWAUDIO,
                         networkBlockAudioFile.GUID.BlockId.ReleaseTypeMarker, networkBlockAudioFile.GUID.BlockId.Id).ToString();
 
                     if (this.UniverseConfigBlockVersions.ContainsKey(blockString))
@@ -660,7 +660,7 @@ namespace Teltetia.Gui.Commands.Config
                     }
                     else
                     {
-                        blockString = new ConfigBlockIdStructure(ConfigBlockTypes.ID_UNIVERSE_CONFIG_BLOCK_RAW_AUDIO_LIST,
+                        blockString = new ConfigBlockIdStructure(ConfigBlockTypes.BLOCK_ACTIVE_AUDIOFILES,
                         networkBlockAudioFile.GUID.BlockId.ReleaseTypeMarker, networkBlockAudioFile.GUID.BlockId.Id).ToString();
 
                         if (this.UniverseConfigBlockVersions.ContainsKey(blockString))
@@ -853,7 +853,7 @@ namespace Teltetia.Gui.Commands.Config
             int count = 0;
             foreach (ConfigBlockVersionInfo versions in this.UniverseConfigBlockVersions.Values)
             {
-                if (versions.ConfigBlockId.BlockType == ConfigBlockTypes.ID_UNIVERSE_CONFIG_BLOCK_TIMEOUT)
+                if (versions.ConfigBlockId.BlockType == ConfigBlockTypes.BLOCK_TIMEOUT)
                 {
 
 
@@ -863,9 +863,9 @@ namespace Teltetia.Gui.Commands.Config
                    
                     switch (sequenceType)
                     {
-                        case TimeoutTypes.CHIME:
-                        case TimeoutTypes.SEND:
-                        case TimeoutTypes.HOLD:
+                        case TimeoutTypes.CancelDelay:
+                        case TimeoutTypes.PageDuration:
+                        case TimeoutTypes.StoreDuration:
                             VersionOfConfigBlock latestVersion = versions.GetLatestVersion();
                             ConfigBlockBase pagingTimeoutConfigBlock = this.FindConfigBlockWithConfigBlockId(universeConfigBlocks, latestVersion.GUID.BlockId.ToString());
 
@@ -913,13 +913,13 @@ namespace Teltetia.Gui.Commands.Config
 
             foreach (ConfigBlockVersionInfo versions in this.UniverseConfigBlockVersions.Values)
             {
-                if (versions.ConfigBlockId.BlockType == ConfigBlockTypes.ID_UNIVERSE_CONFIG_BLOCK_TIMEOUT)
+                if (versions.ConfigBlockId.BlockType == ConfigBlockTypes.BLOCK_TIMEOUT)
                 {
                     TimeoutTypes sequenceType = (TimeoutTypes)(byte)versions.ConfigBlockId.Id;
 
                     switch (sequenceType)
                     {
-                        case TimeoutTypes.TIMEOUT:
+                        case TimeoutTypes.PacketRetry:
                             VersionOfConfigBlock latestVersion = versions.GetLatestVersion();
                             ConfigBlockBase pagingTimeoutConfigBlock = this.FindConfigBlockWithConfigBlockId(universeConfigBlocks, latestVersion.GUID.BlockId.ToString());
 

@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using Teltetia.Core;
-using Teltetia.Core.Services;
 using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Network.Alarms;
@@ -88,7 +87,7 @@ namespace Teltetia.Gui.Controls.Alarms
 
             // A new listing is fetched only for a known device type once security is verified.
             // Otherwise the previous listing, if any, is kept and bound again below.
-            if ((this.Device.DeviceType != DeviceType.Unknown) && (NetworkService.IsSecurityVerified))
+            if ((this.Device.DeviceType != DeviceType.NONE) && (NetworkService.IsSecurityVerified))
             {
                 this.alarmListing = AlarmService.GetCurrentAlarmStateForDevice(this.World, this.Device);
             }
@@ -116,7 +115,7 @@ namespace Teltetia.Gui.Controls.Alarms
                 // cannot throw on the UI thread.
                 try
                 {
-                    if (alarmListing.Alarms[e.OldIndex].State == AlarmStates.ON)
+                    if (alarmListing.Alarms[e.OldIndex].State == AlarmStates.ALARM_BAD)
                     {
                         // When an alarm turns ON, focus jumps to whichever end of the grid the
                         // state sort places first. With no state sort, focus stays put.
@@ -158,27 +157,27 @@ namespace Teltetia.Gui.Controls.Alarms
                 {
                     // ON alarms colour every cell of the row by severity. Any other severity value
                     // leaves the row unstyled.
-                    if (alarm.State == AlarmStates.ON)
+                    if (alarm.State == AlarmStates.ALARM_BAD)
                     {
                         switch (alarm.Severity)
                         {
-                            case AlarmSeverities.Critical:
+                            case AlarmSeverities.ALARM_TYPE_CRITICAL:
                                 e.Appearance.ForeColor = severityGridColumn.AppearanceCell.ForeColor;
                                 e.Appearance.BackColor = Gui.TrafficLightColors.RedColor;
                                 break;
 
-                            case AlarmSeverities.Error:
+                            case AlarmSeverities.ALARM_TYPE_MAJOR:
                                 e.Appearance.ForeColor = severityGridColumn.AppearanceCell.ForeColor;
                                 e.Appearance.BackColor = Gui.TrafficLightColors.OrangeColor;
                                 break;
 
-                            case AlarmSeverities.Warning:
+                            case AlarmSeverities.ALARM_TYPE_MINOR:
                                 e.Appearance.ForeColor = severityGridColumn.AppearanceCell.ForeColor;
                                 e.Appearance.BackColor = Gui.TrafficLightColors.YellowColor;
                                 break;
                         }
                     }
-                    else if (alarm.State == AlarmStates.OFF)
+                    else if (alarm.State == AlarmStates.ALARM_GOOD)
                     {
                         // For OFF alarms only the state cell turns green and the rest of the row
                         // is neutral. States other than ON and OFF get no styling.

@@ -483,10 +483,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // shows.
             switch (sourceChannel.OutputChannelType)
             {
-                case AudioOutputChannelTypes.Low:
-                case AudioOutputChannelTypes.Mid:
-                case AudioOutputChannelTypes.High:
-                case AudioOutputChannelTypes.Full:
+                case AudioOutputChannelTypes.Multiway1:
+                case AudioOutputChannelTypes.Multiway2:
+                case AudioOutputChannelTypes.Multiway3:
+                case AudioOutputChannelTypes.Multiway4:
                     destinationChannel.CrossOverLow.CrossoverEnabled = sourceChannel.CrossoverEqLow.IsActive;
                     destinationChannel.CrossOverHigh.CrossoverEnabled = sourceChannel.CrossoverEqHigh.IsActive;
                     break;

@@ -306,10 +306,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
             #region Active States
             // Cleared first so a second load does not add the four modes twice.
             activeStateComboBox.Items.Clear();
-            activeStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.OpenHigh));
-            activeStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.ClosedLow));
-            activeStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.Momentary));
-            activeStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.Toggle));
+            activeStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.BistableActiveHigh));
+            activeStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.BistableActiveLow));
+            activeStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.ToggleActiveHigh));
+            activeStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.ToggleActiveLow));
             #endregion
 
         }
@@ -514,7 +514,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             // Once a handle is taken by any input source it can no longer be used here, so it is
             // removed from this grid. A change back to None leaves the grid as it is.
-            if (e.InputSource != ControlHandleInputSource.None)
+            if (e.InputSource != ControlHandleInputSource.ControlInput)
             {
                 // see if the control handle is already assigned somewhere else, if so then we need to remove it
                 RemoveDuplicateControlHandleFromGrid(e.ControlHandle);
@@ -768,7 +768,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             // First check to see if this input channel is still of type local user input. It could have been changed, in which case we need to delete 
             // any references
-            if (inputChannel.InputChannelType != InputChannelType.LocalUserInput)
+            if (inputChannel.InputChannelType != InputChannelType.User)
             {
                 // A channel that is no longer a LocalUserInput cannot stay assigned, so this is
                 // handled as a delete and no refresh is done.
@@ -1017,21 +1017,21 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 case LogicInputEventType.ControlHandle:
                     // Every type change produces a fresh blank value, so any earlier assignment on
                     // the row is discarded, even when the new type matches the old one.
-                    proxy.InputEventValue = new ControlHandleLogicEvent();
+                    proxy.InputEventValue = new ControlHandleLogicEvent(null);
                     break;
 
                 case LogicInputEventType.PageCode:
-                    proxy.InputEventValue = new PageCodeLogicEvent();
+                    proxy.InputEventValue = new PageCodeLogicEvent(null);
                     break;
 
                 // Preview shares the PageCodeLogicEvent value type and the page code editor with
                 // PageCode.
-                case LogicInputEventType.PageCodePreview:
-                    proxy.InputEventValue = new PageCodeLogicEvent();
+                case LogicInputEventType.PreRecordedPageCode:
+                    proxy.InputEventValue = new PageCodeLogicEvent(null);
                     break;
 
                 case LogicInputEventType.EmergencyPageCode:
-                    proxy.InputEventValue = new EmergencyPageCodeLogicEvent();
+                    proxy.InputEventValue = new EmergencyPageCodeLogicEvent(null);
                     break;
 
                 // This type and SystemMute carry no value, so GetLogicEvents leaves these rows
@@ -1041,10 +1041,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     break;
 
                 case LogicInputEventType.UserInput:
-                    proxy.InputEventValue = new UserInputLogicEvent();
+                    proxy.InputEventValue = new UserInputLogicEvent(null);
                     break;
 
-                case LogicInputEventType.Unassigned:
+                case LogicInputEventType.None:
                     proxy.InputEventValue = new UnassignedLogicEvent();
                     break;
 
@@ -1196,7 +1196,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     e.RepositoryItem = pageCodeComboBox;
                     break;
 
-                case LogicInputEventType.PageCodePreview:
+                case LogicInputEventType.PreRecordedPageCode:
                     e.RepositoryItem = pageCodeComboBox;
                     break;
 
@@ -1212,7 +1212,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     e.RepositoryItem = zoneStatePopupEdit;
                     break;
 
-                case LogicInputEventType.Unassigned:
+                case LogicInputEventType.None:
                     e.RepositoryItem = emptyEditor;
                     break;
 
@@ -1246,7 +1246,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             comboBox.Properties.Items.Clear();
 
             // Add blank first
-            PageCodeLogicEvent pageCodeEvent = new PageCodeLogicEvent();
+            PageCodeLogicEvent pageCodeEvent = new PageCodeLogicEvent(null);
             comboBox.Properties.Items.Add(pageCodeEvent);
 
             // Add Pagecodes
@@ -1293,14 +1293,14 @@ namespace Teltetia.Gui.Controls.DevicePanels
             comboBox.Properties.Items.Clear();
 
             // Add blank first
-            ControlHandleLogicEvent controlHandleEvent = new ControlHandleLogicEvent();
+            ControlHandleLogicEvent controlHandleEvent = new ControlHandleLogicEvent(null);
             comboBox.Properties.Items.Add(controlHandleEvent);
 
             foreach (ControlHandle controlHandle in world.ControlHandles)
             {
                 // Handles already taken by an input source are left out, matching
                 // OnControlHandleInputSourceChanged.
-                if (controlHandle.InputSource == ControlHandleInputSource.None)
+                if (controlHandle.InputSource == ControlHandleInputSource.ControlInput)
                 {
                     controlHandleEvent = new ControlHandleLogicEvent(controlHandle);
                     comboBox.Properties.Items.Add(controlHandleEvent);
@@ -1363,7 +1363,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             comboBox.Properties.Items.Clear();
 
             // Add blank first
-            comboBox.Properties.Items.Add(new EmergencyZoneResetLogicEvent());
+            comboBox.Properties.Items.Add(new EmergencyZoneResetLogicEvent(null));
 
             foreach (Teltetia.Core.EmergencyZone emergencyZone in world.EmergencyZones)
             {
@@ -1485,7 +1485,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // Matches on channel number, not reference, and clears only when the new type is
                 // not LocalUserInput; switching a channel to LocalUserInput leaves every row as it
                 // is.
-                if (logicEvent != null && logicEvent.InputChannel != null && logicEvent.InputChannel.ChannelNumber == channelId && channelType != InputChannelType.LocalUserInput)
+                if (logicEvent != null && logicEvent.InputChannel != null && logicEvent.InputChannel.ChannelNumber == channelId && channelType != InputChannelType.User)
                 {
                     logicEvent.InputChannel = null;
                     mainGridView.RefreshRowCell(i, inputEventValueGridColumn);
@@ -1497,7 +1497,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 if (bufferedInputLogicEventSettings.Count > i)
                 {
                     logicEvent = bufferedInputLogicEventSettings[i] as UserInputLogicEvent;
-                    if (logicEvent != null && logicEvent.InputChannel != null && logicEvent.InputChannel.ChannelNumber == channelId && channelType != InputChannelType.LocalUserInput)
+                    if (logicEvent != null && logicEvent.InputChannel != null && logicEvent.InputChannel.ChannelNumber == channelId && channelType != InputChannelType.User)
                     {
                         logicEvent.InputChannel = null;
                     }

@@ -2,7 +2,6 @@ using System;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.Framework.Interface;
 using Teltetia.Resource;
 
 namespace Teltetia.Gui.Controls.DevicePanels
@@ -200,8 +199,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
                     break;
 
-                case LogicInputEventType.Mute:
-                    baseControlInput.AssignEvent(LogicInputEventType.Mute, null);
+                case LogicInputEventType.EmergencyZoneReset:
+                    baseControlInput.AssignEvent(LogicInputEventType.EmergencyZoneReset, null);
                     break;
 
                 case LogicInputEventType.SystemMute:

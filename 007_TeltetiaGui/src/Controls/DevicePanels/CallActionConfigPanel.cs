@@ -41,7 +41,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             // Tab icons depend on deviceType, so this runs after the base layout. VoIP call
             // actions get the VoIP line icon and every other type gets the phone line icon.
-            if (deviceType == global::Teltetia.Devices.DeviceType.VoIPCallActions)
+            if (deviceType == global::Teltetia.Devices.DeviceType.VoIP1)
             {
                 callActionTabPage1.NavIconId = ImageService.GetBitmap24x24("Single_Voip_Line.png");
                 callActionTabPage2.NavIconId = ImageService.GetBitmap24x24("Single_Voip_Line.png");

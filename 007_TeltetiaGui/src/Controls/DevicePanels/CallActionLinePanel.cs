@@ -25,11 +25,9 @@ using System.Text;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Services;
-using Teltetia.Gui.Utilities;
 using Teltetia.Gui.Wizards;
 using Teltetia.Resource;
 
@@ -764,7 +762,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             if (e.Value is LogicInputEventType)
             {
-                if ((LogicInputEventType)e.Value == LogicInputEventType.Prompt)
+                if ((LogicInputEventType)e.Value == LogicInputEventType.PageCode)
                 {
                     // for prompts, the description comes up as "Page Code" which inadvertently creates the connection to paging codes
                     e.DisplayText = Resources.IdPageCode;
@@ -953,7 +951,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
                 switch (eventType)
                 {
-                    case LogicInputEventType.EndlessTone:
+                    case LogicInputEventType.UserInput:
                         UserInputLogicEvent userInputEvent = actionProxy.InputEventValue as UserInputLogicEvent;
                         if (userInputEvent != null)
                         {
@@ -1012,7 +1010,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         }
                         break;
 
-                    case LogicInputEventType.PagingCode:
+                    case LogicInputEventType.PageCode:
                         if (!LogicEventManager.IsUserSuppliedPagingEvent(actionProxy.InputEventValue))
                         {
                             PageCodeLogicEvent pageCodeEvent = actionProxy.InputEventValue as PageCodeLogicEvent;
@@ -1034,12 +1032,12 @@ namespace Teltetia.Gui.Controls.DevicePanels
                                 // Streaming to remote worlds shows as enabled only when the
                                 // universe allows inter-world live streaming and the page code
                                 // requests it.
-                                builder.AppendFormat("{0}: {1}\n", Resources.IdStreamLiveToRemoteWorlds, Universe.EnabledLiveStreamInterWorldPaging && pageCode.StreamLiveToRemoteWorlds ? Resources.IdEnabled : Resources.IdDisabled);
+                                builder.AppendFormat("{0}: {1}\n", Resources.IdStreamLiveToRemoteWorlds, Teltetia.BusinessLayer.Project.Universe.EnabledLiveStreamInterWorldPaging && pageCode.StreamLiveToRemoteWorlds ? Resources.IdEnabled : Resources.IdDisabled);
                             }
                         }
                         break;
 
-                    case LogicInputEventType.EmergencyPagingCode:
+                    case LogicInputEventType.EmergencyPageCode:
                         if (!LogicEventManager.IsUserSuppliedPagingEvent(actionProxy.InputEventValue))
                         {
                             EmergencyPageCodeLogicEvent emergencyPageCodeEvent = actionProxy.InputEventValue as EmergencyPageCodeLogicEvent;
@@ -1374,7 +1372,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     LogicInputEventType eventType = actionProxy.ControlInputProxy.InputEventType;
                     LogicEventBase eventValue = actionProxy.ControlInputProxy.InputEventValue;
-                    CallActionManager.CheckLivePageOptionsEditable(world, eventType, eventValue, out isPageNowEditable, out isPageEndingEditable);
+                    CallActionManager.CheckLivePageOptionsEditable(world, eventType, eventValue, ref isPageNowEditable, ref isPageEndingEditable);
                 }
             }
             else

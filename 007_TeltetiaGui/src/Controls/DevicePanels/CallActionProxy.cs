@@ -44,7 +44,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         /// </summary>
         public LogicInputEventType InputEventType
         {
-            get { return (controlInputProxy == null) ? LogicInputEventType.VirtualState : controlInputProxy.InputEventType; }
+            get { return (controlInputProxy == null) ? LogicInputEventType.None : controlInputProxy.InputEventType; }
         }
 
         public LogicEventBase InputEventValue

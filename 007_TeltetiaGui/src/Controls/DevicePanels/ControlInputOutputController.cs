@@ -65,7 +65,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         ZoneStateLogicEvent ZoneStateLogicEvent = LogicEvent as ZoneStateLogicEvent;
         if (ZoneStateLogicEvent != null && ZoneStateLogicEvent.BackgroundSourceEnabled)
         {
-          if (ZoneStateLogicEvent.BackgroundSource != null && ZoneStateLogicEvent.BackgroundSource.InputChannelType != InputChannelType.OneWayPaging)
+          if (ZoneStateLogicEvent.BackgroundSource != null && ZoneStateLogicEvent.BackgroundSource.InputChannelType != InputChannelType.Paging)
           {
             ZoneStateLogicEvent.BackgroundSource = null;
 

@@ -84,7 +84,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             get
             {
-                return failoverMode == AmplifierFailoverMode.ChassisFailover;
+                return failoverMode == AmplifierFailoverMode.Chassis;
             }
         }
 
@@ -179,7 +179,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
         public bool IsN2OneFailover()
         {
-            return (failoverMode == AmplifierFailoverMode.Parallel_N_With_Failover || failoverMode == AmplifierFailoverMode.Parallel_N_To_One) ? true : false;
+            return (failoverMode == AmplifierFailoverMode.Seven2One || failoverMode == AmplifierFailoverMode.Three2One) ? true : false;
         }
 
         public bool IsMultiwayChannel(AudioOutputChannelTypes channelType)
@@ -476,7 +476,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     // Channel numbers are 1-based, so channel 3 maps to list index 2.
                     int index = number - 1;
-                    if (!IsFailoverRow(index) || (failoverMode == AmplifierFailoverMode.ParallelWithFailover && !GetFailoverCheckBoxValue(index - 1)))
+                    if (!IsFailoverRow(index) || (failoverMode == AmplifierFailoverMode.One2One && !GetFailoverCheckBoxValue(index - 1)))
                     {
                         if (elements.Contains(dataSource[index].ClusterElement))
                         {
@@ -490,7 +490,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     }
                 }
 
-                if (elements.Contains(ClusterElements.LFR))
+                if (elements.Contains(ClusterElements.LF))
                 {
                     if (elements.Contains(ClusterElements.MF) || elements.Contains(ClusterElements.MF1))
                     {
@@ -563,7 +563,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         private bool IsParmAllowed()
         {
             bool result=false;
-            if (deviceType == DeviceType.ClassicAmplifier)
+            if (deviceType == DeviceType.VA8600)
             {
                 result = IsN2OneFailover();
             }
@@ -642,7 +642,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             if (IsFailoverRowSupported(e.RowHandle))
             {
-                if (failoverMode == AmplifierFailoverMode.ParallelWithFailover)
+                if (failoverMode == AmplifierFailoverMode.One2One)
                 {
                     if (dataSource[e.RowHandle - 1].Failover)
                     {
@@ -658,7 +658,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             }
             if (e.Column == failoverColumn)
             {
-                if (failoverMode == AmplifierFailoverMode.ParallelWithFailover)
+                if (failoverMode == AmplifierFailoverMode.One2One)
                 {
                     if (amplifierOutputChannel.ChannelId % 2 == 1)
                     {
@@ -835,7 +835,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // box ticked.
                 if (IsFailoverRowSupported(e.ListSourceRow))
                 {
-                    if (failoverMode == AmplifierFailoverMode.ParallelWithFailover)
+                    if (failoverMode == AmplifierFailoverMode.One2One)
                     {
                         if (dataSource[e.ListSourceRow - 1].Failover)
                         {
@@ -940,7 +940,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 if (IsFailoverRowSupported(rowIndex))
                 {
-                    if (!(failoverMode == AmplifierFailoverMode.ParallelWithFailover &&
+                    if (!(failoverMode == AmplifierFailoverMode.One2One &&
                           !dataSource[rowIndex - 1].Failover && GetOutputChannelType(rowIndex) == channelType))
                     {
                         continue;
@@ -1144,17 +1144,17 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 // Cleared first so a mode with no rule of its own ends with no failover flags.
                 dataSource[i].Failover = false;
-                if (failoverMode == AmplifierFailoverMode.Parallel_N_To_One)
+                if (failoverMode == AmplifierFailoverMode.Three2One)
                 {
                     if ((i + 1) % 4 != 0)
                         dataSource[i].Failover = true;
                 }
-                else if (failoverMode == AmplifierFailoverMode.Parallel_N_With_Failover)
+                else if (failoverMode == AmplifierFailoverMode.Seven2One)
                 {
                     if (i + 1 < dataSource.Count)
                         dataSource[i].Failover = true;
                 }
-                else if(failoverMode == AmplifierFailoverMode.ParallelWithFailover && (i%2==0))
+                else if(failoverMode == AmplifierFailoverMode.One2One && (i%2==0))
                 {
                     dataSource[i].Failover = true;
                 }
@@ -1177,13 +1177,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             for (int i = 0; i < dataSource.Count; i++)
             {
-                if (failoverMode == AmplifierFailoverMode.Parallel_N_To_One)
+                if (failoverMode == AmplifierFailoverMode.Three2One)
                 {
                     // For eight rows this gives true, true, true, false, true, true, true, false.
                     bool isFailoverRow = (i + 1) % 4 != 0;
                     dataSource[i].Failover = isFailoverRow;
                 }
-                else if (failoverMode == AmplifierFailoverMode.Parallel_N_With_Failover)
+                else if (failoverMode == AmplifierFailoverMode.Seven2One)
                 {
                     if (i + 1 < dataSource.Count)
                         dataSource[i].Failover = true;
@@ -1214,11 +1214,11 @@ namespace Teltetia.Gui.Controls.DevicePanels
             elementComboBox.Items.Clear();
             elementComboBox.Items.AddRange(new object[]
                                                {
-                                                   ClusterElements.Full,
-                                                   ClusterElements.LFR,
+                                                   ClusterElements.MF2,
+                                                   ClusterElements.LF,
                                                    ClusterElements.MF,
                                                    ClusterElements.MF1,
-                                                   ClusterElements.HFR
+                                                   ClusterElements.HF
                                                });
 
             typeComboBox.Items.Clear();
@@ -1297,14 +1297,14 @@ namespace Teltetia.Gui.Controls.DevicePanels
             validOutputChannelTypes.Add(new EnumComboBoxItem<AudioOutputChannelTypes>(AudioOutputChannelTypes.Channel));
             validOutputChannelTypes.Add(new EnumComboBoxItem<AudioOutputChannelTypes>(AudioOutputChannelTypes.Group1));
 
-            if (deviceType == DeviceType.NetworkedAmplifierProcessor || deviceType == DeviceType.SmallAmplifier || deviceType == DeviceType.SmallAmplifierEVariant)
+            if (deviceType == DeviceType.VO4e || deviceType == DeviceType.VA4030 || deviceType == DeviceType.VA4300CV)
             {
-                if (failoverMode != AmplifierFailoverMode.Parallel_N_To_One)
+                if (failoverMode != AmplifierFailoverMode.Three2One)
                 {
                     validOutputChannelTypes.Add(new EnumComboBoxItem<AudioOutputChannelTypes>(AudioOutputChannelTypes.Group2));
                 }
             }
-            else if (deviceType == DeviceType.ClassicAmplifier || deviceType == DeviceType.OptimisedAmplifier)
+            else if (deviceType == DeviceType.VA8600 || deviceType == DeviceType.VA8150CV)
             {
                 validOutputChannelTypes.Add(new EnumComboBoxItem<AudioOutputChannelTypes>(AudioOutputChannelTypes.Group2));
 
@@ -1321,14 +1321,14 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             validOutputChannelTypes.Add(new EnumComboBoxItem<AudioOutputChannelTypes>(AudioOutputChannelTypes.Multiway1));
 
-            if (deviceType == DeviceType.NetworkedAmplifierProcessor || deviceType == DeviceType.SmallAmplifier || deviceType == DeviceType.SmallAmplifierEVariant)
+            if (deviceType == DeviceType.VO4e || deviceType == DeviceType.VA4030 || deviceType == DeviceType.VA4300CV)
             {
-                if (failoverMode != AmplifierFailoverMode.Parallel_N_To_One)
+                if (failoverMode != AmplifierFailoverMode.Three2One)
                 {
                     validOutputChannelTypes.Add(new EnumComboBoxItem<AudioOutputChannelTypes>(AudioOutputChannelTypes.Multiway2));
                 }
             }
-            else if (deviceType == DeviceType.ClassicAmplifier || deviceType == DeviceType.OptimisedAmplifier)
+            else if (deviceType == DeviceType.VA8600 || deviceType == DeviceType.VA8150CV)
             {
                 validOutputChannelTypes.Add(new EnumComboBoxItem<AudioOutputChannelTypes>(AudioOutputChannelTypes.Multiway2));
                 if (IsN2OneFailover())
@@ -1351,24 +1351,24 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             switch (deviceType)
             {
-                case DeviceType.ClassicAmplifier:
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.Four));
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.Six));
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.Eight));
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.SeventyV));
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.HundredV));
+                case DeviceType.VA8600:
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.FourOhms));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.SixOhms));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.EightOhms));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.SeventyVolts));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.OneHundredVolts));
                     break;
-                case DeviceType.OptimisedAmplifier:
-                case DeviceType.SmallAmplifierEVariant:
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.SeventyV));
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.HundredV));
+                case DeviceType.VA8150CV:
+                case DeviceType.VA4300CV:
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.SeventyVolts));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.OneHundredVolts));
                     break;
                 default:
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.Four));
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.Eight));
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.Sixteen));
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.SeventyV));
-                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.HundredV));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.FourOhms));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.EightOhms));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.SixteenOhms));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.SeventyVolts));
+                    impedances.Add(new EnumComboBoxItem<AmplifierImpedances>(AmplifierImpedances.OneHundredVolts));
                     break;
             }
 
@@ -1379,9 +1379,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
         private static EnumComboBoxItem<OutputSensitivityType>[] GenerateListOfValidGainLevels()
         {
             return new EnumComboBoxItem<OutputSensitivityType>[]{
-                new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.High),
-                new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.Standard),
-                new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.Low)
+                new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.Plus4),
+                new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.Unity),
+                new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.Minus10)
                 };
         }
 

@@ -224,7 +224,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // 
             // biquadEqControl
             // 
-            this.biquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.ShowSumAndRemoveVerticalOffset;
+            this.biquadEqControl.DisplayMode = Teltetia.Gui.Controls.DspControls.BiquadEqGraph.SumDisplayMode.Summation;
             this.biquadEqControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.biquadEqControl.LiveControlTxEnabled = false;
             this.biquadEqControl.Location = new System.Drawing.Point(4, 56);

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.Devices;
-using Teltetia.Gui.Controls.DspControls.BiquadEqGraph;
 using Teltetia.Gui.Controls.LiveControl;
 using Teltetia.Gui.Services;
 using Teltetia.Network;

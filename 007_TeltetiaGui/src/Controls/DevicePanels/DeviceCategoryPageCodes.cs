@@ -122,7 +122,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // Clearing first means codes that were unticked are dropped rather than kept alongside
             // the new selection.
             device.PageCodes.Clear();
-            foreach (var pageCode in SelectedPageCodes)
+            foreach (PageCode pageCode in SelectedPageCodes)
                 device.PageCodes.Add(pageCode);
         }
 

@@ -97,8 +97,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
             inputSourceComboBox.Items.Clear();
             // Only these two sources are offered. Each is wrapped in an item so the list shows
             // readable text.
-            inputSourceComboBox.Items.Add(new EnumComboBoxItem<ControlHandleInputSource>(ControlHandleInputSource.PhysicalInput));
-            inputSourceComboBox.Items.Add(new EnumComboBoxItem<ControlHandleInputSource>(ControlHandleInputSource.EventHandler));
+            inputSourceComboBox.Items.Add(new EnumComboBoxItem<ControlHandleInputSource>(ControlHandleInputSource.ControlInput));
+            inputSourceComboBox.Items.Add(new EnumComboBoxItem<ControlHandleInputSource>(ControlHandleInputSource.SchedulerVTP));
             // This handler is attached in code rather than in InitializeComponent; it lets an
             // in-use source change be vetoed before the value is stored.
             this.inputSourceComboBox.EditValueChanging += new ChangingEventHandler(OnInputSourceChanging);
@@ -192,7 +192,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             }
             else
             {
-                newControlHandle.InputSource = ControlHandleInputSource.EventHandler;
+                newControlHandle.InputSource = ControlHandleInputSource.SchedulerVTP;
             }
             this.controlHandles.Add(newControlHandle);
 
@@ -420,7 +420,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // GetOwnerText casts the owner to HardwareDevice for a physical input and to
             // ControlHandleEvent otherwise. It is only called once IsControlHandleUsed has
             // reported the handle as used, which is when an owner is expected to exist.
-            if (handle.InputSource == ControlHandleInputSource.PhysicalInput)
+            if (handle.InputSource == ControlHandleInputSource.ControlInput)
             {
                 HardwareDevice device = ControlHandleManager.GetCurrentControlHandleOwner(handle) as HardwareDevice;
                 ownerText = string.Format("\"{0} - {1}\"", device.GetDeviceTypeId(), device.Name);

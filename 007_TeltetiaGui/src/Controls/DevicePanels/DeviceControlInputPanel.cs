@@ -70,7 +70,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             this.inputEventTypeComboBox.Items.Clear();
             List<EnumComboBoxItem<LogicInputEventType>> typeEnumList = new List<EnumComboBoxItem<LogicInputEventType>>();
 
-            typeEnumList.Add(new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.ZoneFault));
+            typeEnumList.Add(new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.None));
 
             // if ControlHandleEvent is disabled, don't show it in the selection
             if (this.useControlHandleEvent)
@@ -81,9 +81,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             typeEnumList.Add(new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.PageCode, Resources.IdPageCode));
 
-            typeEnumList.Add(new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.EmergencyEvent));
+            typeEnumList.Add(new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.UserInput));
             typeEnumList.Add(new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.SystemMute));
-            typeEnumList.Add(new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.LinkMonitor));
+            typeEnumList.Add(new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.ZoneState));
             this.inputEventTypeComboBox.Items.AddRange(typeEnumList);
             // Sizing the drop-down to the item count shows every event type without scrolling, for
             // example six rows with control handle or five without.

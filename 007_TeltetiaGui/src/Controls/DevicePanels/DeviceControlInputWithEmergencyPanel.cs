@@ -9,10 +9,8 @@ using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.Framework.Interface;
 using Teltetia.Gui.Config;
 using Teltetia.Resource;
-using Teltetia.Gui.Controls.Grid;
 
 namespace Teltetia.Gui.Controls.DevicePanels
 {
@@ -99,23 +97,23 @@ namespace Teltetia.Gui.Controls.DevicePanels
             this.emergencyFaultsComboBox.Items.AddRange(EnumComboBoxItem<EmergencyFaultTypes>.GetComboBoxArray());
 
             this.logicLevelComboBox.Items.Clear();
-            this.logicLevelComboBox.Items.Add(new DigitalControlInputLogicLevelTypeItem(DigitalControlInputThresholdLevels.HighLevel));
-            this.logicLevelComboBox.Items.Add(new DigitalControlInputLogicLevelTypeItem(DigitalControlInputThresholdLevels.StateChange));
-            this.logicLevelComboBox.Items.Add(new DigitalControlInputLogicLevelTypeItem(DigitalControlInputThresholdLevels.StateToggle));
-            this.logicLevelComboBox.Items.Add(new DigitalControlInputLogicLevelTypeItem(DigitalControlInputThresholdLevels.Toggle));
+            this.logicLevelComboBox.Items.Add(new DigitalControlInputLogicLevelTypeItem(DigitalControlInputThresholdLevels.HighRange));
+            this.logicLevelComboBox.Items.Add(new DigitalControlInputLogicLevelTypeItem(DigitalControlInputThresholdLevels.ContactClosure));
+            this.logicLevelComboBox.Items.Add(new DigitalControlInputLogicLevelTypeItem(DigitalControlInputThresholdLevels.HighRangeMonitored));
+            this.logicLevelComboBox.Items.Add(new DigitalControlInputLogicLevelTypeItem(DigitalControlInputThresholdLevels.TTL));
 
             // For StateToggle rows with toggle support, only NormallyClosed and Toggle are valid;
             // NormallyOpen is left out on purpose.
             this.monitoredLogicLevelActiveStateComboBox.Items.Clear();
-            this.monitoredLogicLevelActiveStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.NormallyClosed));
-            this.monitoredLogicLevelActiveStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.Toggle));
+            this.monitoredLogicLevelActiveStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.BistableActiveLow));
+            this.monitoredLogicLevelActiveStateComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.ToggleActiveLow));
 
             this.monitoredLogicLevelActiveStateNoneToggleComboBox.Items.Clear();
-            this.monitoredLogicLevelActiveStateNoneToggleComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.NormallyClosed));
+            this.monitoredLogicLevelActiveStateNoneToggleComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.BistableActiveLow));
 
             this.activeStateNoneToggleComboBox.Items.Clear();
-            this.activeStateNoneToggleComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.NormallyClosed));
-            this.activeStateNoneToggleComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.NormallyOpen));
+            this.activeStateNoneToggleComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.BistableActiveLow));
+            this.activeStateNoneToggleComboBox.Items.Add(new ControlInputTypeItem(ControlInputModes.BistableActiveHigh));
 
 
             this.inputEventTypeComboBox.Items.Clear();
@@ -124,9 +122,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.None),
                 new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.ControlHandle),
                 new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.PageCode, Resources.IdPageCode),
-                new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.Message),
+                new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.UserInput),
                 new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.SystemMute),
-                new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.AlarmReset),
+                new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.ZoneState),
                 new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.EmergencyFault),
                 new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.EmergencyZoneAlarm),
                 new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.EmergencyZoneReset)
@@ -211,7 +209,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 // Validate the control input settings
                 validationMessages.AddRange(ValidationRuleControlInputs.ValidateControlInputLogicEvent(device, 
-                    controlLogicInput.InputEventType, controlLogicInput.InputEventValue, index, allowNoneControlHandleActiveState:true));
+                    controlLogicInput.InputEventType, controlLogicInput.InputEventValue, index, allowUnassignedControlInput: true));
                 index++;
             }
 
@@ -481,7 +479,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             DigitalControlInputLogicLevelTypeItem oldItem = e.OldValue as DigitalControlInputLogicLevelTypeItem;
             // Both casts assume the values are DigitalControlInputLogicLevelTypeItem; any other
             // type, or null, throws here.
-            if (newItem.ItemType == DigitalControlInputThresholdLevels.StateToggle)
+            if (newItem.ItemType == DigitalControlInputThresholdLevels.HighRangeMonitored)
             {
                 if (oldItem.ItemType != newItem.ItemType)
                 {
@@ -498,7 +496,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
                     }
 
-                    this.mainGridView.SetRowCellValue(this.mainGridView.FocusedRowHandle, this.activeStateGridColumn, new ControlInputTypeItem(ControlInputModes.NormallyClosed));
+                    this.mainGridView.SetRowCellValue(this.mainGridView.FocusedRowHandle, this.activeStateGridColumn, new ControlInputTypeItem(ControlInputModes.BistableActiveLow));
                 }
             }
         }
@@ -526,7 +524,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     LogicInputEventType controlInputEventType = (LogicInputEventType)_controlInputEventType;
                     switch (item.ItemType)
                     {
-                        case DigitalControlInputThresholdLevels.StateToggle:
+                        case DigitalControlInputThresholdLevels.HighRangeMonitored:
                             if (!LogicEventManager.IsToggleSupported(controlInputEventType))
                             {
                                 e.RepositoryItem = this.monitoredLogicLevelActiveStateNoneToggleComboBox;
@@ -536,9 +534,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
                                 e.RepositoryItem = this.monitoredLogicLevelActiveStateComboBox;
                             }
                             break;
-                        case DigitalControlInputThresholdLevels.HighLevel:
-                        case DigitalControlInputThresholdLevels.StateChange:
-                        case DigitalControlInputThresholdLevels.Toggle:
+                        case DigitalControlInputThresholdLevels.HighRange:
+                        case DigitalControlInputThresholdLevels.ContactClosure:
+                        case DigitalControlInputThresholdLevels.TTL:
                             if (!LogicEventManager.IsToggleSupported(controlInputEventType))
                             {
                                 e.RepositoryItem = this.activeStateNoneToggleComboBox;
@@ -584,7 +582,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
 
                 case LogicInputEventType.EmergencyFault:
-                    proxy.InputEventValue = new EmergencyFaultLogicEvent(EmergencyFaultTypes.Unknown);
+                    proxy.InputEventValue = new EmergencyFaultLogicEvent(EmergencyFaultTypes.None);
                     break;
 
                 case LogicInputEventType.EmergencyZoneAlarm:
@@ -610,7 +608,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     ControlInputTypeItem controlInputEventTypeItem = (ControlInputTypeItem)_controlInputEventType;
                     DigitalControlInputLogicLevelTypeItem logicLevelItem = (DigitalControlInputLogicLevelTypeItem)logicLevel;
 
-                    RepositoryItemComboBox comboBox = logicLevelItem.ItemType == DigitalControlInputThresholdLevels.StateToggle ?
+                    RepositoryItemComboBox comboBox = logicLevelItem.ItemType == DigitalControlInputThresholdLevels.HighRangeMonitored ?
                         this.monitoredLogicLevelActiveStateNoneToggleComboBox : this.activeStateNoneToggleComboBox;
 
                     foreach (ControlInputTypeItem item in comboBox.Items)

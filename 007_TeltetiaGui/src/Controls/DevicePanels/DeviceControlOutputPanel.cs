@@ -11,7 +11,6 @@ using Teltetia.BusinessLayer;
 using Teltetia.Core;
 using Teltetia.Gui.Services;
 using Teltetia.Gui.Models;
-using Teltetia.Gui.Utilities;
 using DevExpress.Skins;
 using Teltetia.Network.Emergency;
 using Teltetia.Devices;
@@ -138,10 +137,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // State Column
             //--------------
             this.activeStateComboBox.Items.Clear();
-            this.activeStateComboBox.Items.Add(new ControlOutputTypeItem(ControlOutputActionType.Off));
-            this.activeStateComboBox.Items.Add(new ControlOutputTypeItem(ControlOutputActionType.OnHigh));
-            this.activeStateComboBox.Items.Add(new ControlOutputTypeItem(ControlOutputActionType.OnHighToLow));
-            this.activeStateComboBox.Items.Add(new ControlOutputTypeItem(ControlOutputActionType.OnLowToHigh));
+            this.activeStateComboBox.Items.Add(new ControlOutputTypeItem(ControlOutputActionType.StaticLow));
+            this.activeStateComboBox.Items.Add(new ControlOutputTypeItem(ControlOutputActionType.StaticHigh));
+            this.activeStateComboBox.Items.Add(new ControlOutputTypeItem(ControlOutputActionType.PulseLow));
+            this.activeStateComboBox.Items.Add(new ControlOutputTypeItem(ControlOutputActionType.PulseHigh));
             // The new state is posted on every change, so the pulse time cell's colour and editor
             // follow the active state before the user leaves the cell.
             this.activeStateComboBox.EditValueChanged += new EventHandler(OnActiveStateComboBoxEditValueChanged);
@@ -153,12 +152,12 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // Cells hold either a LogicOutputEventType or a combo item, and this handler formats
             // both.
             this.outputEventTypeComboBox.CustomDisplayText += new CustomDisplayTextEventHandler(OnOutputEventTypeComboBoxCustomDisplayText);
-            this.outputEventTypeComboBox.Items.Add(new EnumComboBoxItem<LogicOutputEventType>(LogicOutputEventType.Unassigned));
+            this.outputEventTypeComboBox.Items.Add(new EnumComboBoxItem<LogicOutputEventType>(LogicOutputEventType.None));
             this.outputEventTypeComboBox.Items.Add(new EnumComboBoxItem<LogicOutputEventType>(LogicOutputEventType.PagingActivity));
             this.outputEventTypeComboBox.Items.Add(new EnumComboBoxItem<LogicOutputEventType>(LogicOutputEventType.ControlHandle));
             this.outputEventTypeComboBox.Items.Add(new EnumComboBoxItem<LogicOutputEventType>(LogicOutputEventType.EmergencyMessage));
             this.outputEventTypeComboBox.Items.Add(new EnumComboBoxItem<LogicOutputEventType>(LogicOutputEventType.EmergencyIndicator));
-            this.outputEventTypeComboBox.Items.Add(new EnumComboBoxItem<LogicOutputEventType>(LogicOutputEventType.PageCodeZone));
+            this.outputEventTypeComboBox.Items.Add(new EnumComboBoxItem<LogicOutputEventType>(LogicOutputEventType.PageCode));
             // Turns the chosen combo item into its enum value, so the OutputEventType property
             // always receives a LogicOutputEventType.
             this.outputEventTypeComboBox.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(OnOutputEventTypeComboBoxEditValueChanging);
@@ -270,7 +269,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 						{
 							// This writes to the output's own logic event, so the change is made
 							// before the user edits anything.
-							emergencyIndicatorLogicEvent.LSI = Managers.LSI16Manager.GetMaster(device.World);
+							emergencyIndicatorLogicEvent.LSI = BusinessLayer.Managers.LSI16Manager.GetMaster(device.World);
                         }
 					}
                 }
@@ -404,7 +403,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // active state column.
                 ControlOutputTypeItem selectedActiveStateComboBoxItem = (ControlOutputTypeItem)this.mainGridView.GetRowCellValue(e.RowHandle, this.activeStateGridColumn);
 
-                if (selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.OnLowToHigh || selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.OnHighToLow)
+                if (selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.PulseHigh || selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.PulseLow)
                 {
                  
                     e.Appearance.ForeColor = currentSkin.Colors.GetColor(DevExpress.Skins.CommonColors.ControlText);
@@ -439,7 +438,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             ControlOutputTypeItem selectedActiveStateComboBoxItem = this.mainGridView.GetRowCellValue(this.mainGridView.FocusedRowHandle, this.activeStateGridColumn) as ControlOutputTypeItem;
             if (selectedActiveStateComboBoxItem != null)
             {
-                if (selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.OnLowToHigh || selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.OnHighToLow)
+                if (selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.PulseHigh || selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.PulseLow)
                 {
                     showPulseTimeDropDown = true;
                 }
@@ -476,10 +475,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         LSI selectedLSI = this.world.EmergencySystemConfiguration.GetLSI16ForDevice(this.hardwareDevice);
                         if (selectedLSI == null)
                         {
-                            selectedLSI = Managers.LSI16Manager.GetMaster(this.hardwareDevice.World);
+                            selectedLSI = BusinessLayer.Managers.LSI16Manager.GetMaster(this.hardwareDevice.World);
                         }
 
-                        selectedDeviceControlOutput.OutputEventValue = new EmergencyIndicatorLogicEvent(EmergencyStatus.Off, selectedLSI);
+                        selectedDeviceControlOutput.OutputEventValue = new EmergencyIndicatorLogicEvent(EmergencyStatus.None, selectedLSI);
                         break;
                     case LogicOutputEventType.PagingActivity:
                         // New paging activity starts at 1. On a VO4 the source is switched to VO4
@@ -487,14 +486,14 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         var activityLogicEvent = new PagingActivityLogicEvent((byte)1);
                         if (hardwareDevice is VO4)
                         {
-                            activityLogicEvent.PagingActivitySource = PagingActivitySource.VO4Activity;
+                            activityLogicEvent.PagingActivitySource = PagingActivitySource.AudioOutput;
                         }
                         selectedDeviceControlOutput.OutputEventValue = activityLogicEvent;
                         break;
-                    case LogicOutputEventType.PageCodeZone:
+                    case LogicOutputEventType.PageCode:
                         selectedDeviceControlOutput.OutputEventValue = new PageCodeZoneLogicEvent(null, null);
                         break;
-                    case LogicOutputEventType.Unassigned:
+                    case LogicOutputEventType.None:
                     // ChannelActive carries no value of its own, so it shares the unassigned
                     // event.
                     case LogicOutputEventType.ChannelActive:
@@ -555,7 +554,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         e.RepositoryItem = this.pagingActivityPopupEdit as RepositoryItem;
                         break;
 
-                    case LogicOutputEventType.PageCodeZone:
+                    case LogicOutputEventType.PageCode:
                         e.RepositoryItem = this.pageCodeZonePopupEdit as RepositoryItem;
                         break;
 
@@ -572,7 +571,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // stays in place.
                 if (selectedActiveStateComboBoxItem != null)
                 {
-                    if (selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.OnLowToHigh || selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.OnHighToLow)
+                    if (selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.PulseHigh || selectedActiveStateComboBoxItem.ItemType == ControlOutputActionType.PulseLow)
                     {
                         e.RepositoryItem = this.pulseTimeSpinner;
                     }

@@ -81,10 +81,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
             InitializeComponent();
 
             LinkControls(new DiagnosticType[] { DiagnosticType.InputLevel, DiagnosticType.OutputLevel }, inuptOutputLevelDiagnosticChartControl, inputOutputLevelTabPage);
-            LinkControls(new DiagnosticType[] { DiagnosticType.BrownOutFlag, DiagnosticType.ClipLimiterGainReduction, DiagnosticType.CompressorGainReduction, DiagnosticType.ExpanderGainReduction }, d2DiagnosticChartControl, d2TabPage);
-            LinkControls(new DiagnosticType[] { DiagnosticType.AmplifierTemperature, DiagnosticType.DspTemperature, DiagnosticType.ApsTemperature }, tempDiagnosticChartControl, thermalTabPage);
-            LinkControls(new DiagnosticType[] { DiagnosticType.NetworkPower, DiagnosticType.BatteryVoltage, DiagnosticType.ThirtyFiveVoltVoltage, DiagnosticType.SevenVoltVoltage }, powerDiagnosticChartControl, powerTabPage);
-            LinkControls(new DiagnosticType[] { DiagnosticType.AbletecVoltageL, DiagnosticType.AbletecVoltageR }, abletecDiagnosticChartControl, abletecTabPage);
+            LinkControls(new DiagnosticType[] { DiagnosticType.D2ProtectChannel, DiagnosticType.D2CompressionLevel, DiagnosticType.TotalChannelDerating, DiagnosticType.ChassisDerating }, d2DiagnosticChartControl, d2TabPage);
+            LinkControls(new DiagnosticType[] { DiagnosticType.ChannelTemperature, DiagnosticType.ZynqTemperature, DiagnosticType.FanSpeed }, tempDiagnosticChartControl, thermalTabPage);
+            LinkControls(new DiagnosticType[] { DiagnosticType.ChannelPower, DiagnosticType.ChassisPower, DiagnosticType.EnergyReserveChassis, DiagnosticType.EnergyReserveChannel }, powerDiagnosticChartControl, powerTabPage);
+            LinkControls(new DiagnosticType[] { DiagnosticType.AbletecLimit, DiagnosticType.AbletecThermal }, abletecDiagnosticChartControl, abletecTabPage);
 
             // All channel and data check boxes start checked; handlers are attached after setting
             // Checked so construction does not trigger chart updates or mark the configuration as

@@ -42,23 +42,23 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			this.recordingDisplayTimeLabel = new System.Windows.Forms.Label();
 			this.browseFileButton = new System.Windows.Forms.Button();
 			this.recordingButton = new System.Windows.Forms.Button();
-			this.diagnosticChartSeriesControl = new Teltetia.Gui.Controls.DevicePanels.DiagnosticChartSeriesControl();
+			this.diagnosticChartSeriesControl = new Teltetia.Gui.Controls.DiagnosticChartSeriesControl();
 			this.xtraTabControl = new DevExpress.XtraTab.XtraTabControl();
 			this.inputOutputLevelTabPage = new DevExpress.XtraTab.XtraTabPage();
-			this.inuptOutputLevelDiagnosticChartControl = new Teltetia.Gui.Controls.DevicePanels.DiagnosticChartControl();
+			this.inuptOutputLevelDiagnosticChartControl = new Teltetia.Gui.Controls.DiagnosticChartControl();
 			this.d2TabPage = new DevExpress.XtraTab.XtraTabPage();
-			this.d2DiagnosticChartControl = new Teltetia.Gui.Controls.DevicePanels.DiagnosticChartControl();
+			this.d2DiagnosticChartControl = new Teltetia.Gui.Controls.DiagnosticChartControl();
 			this.thermalTabPage = new DevExpress.XtraTab.XtraTabPage();
-			this.tempDiagnosticChartControl = new Teltetia.Gui.Controls.DevicePanels.DiagnosticChartControl();
+			this.tempDiagnosticChartControl = new Teltetia.Gui.Controls.DiagnosticChartControl();
 			this.powerTabPage = new DevExpress.XtraTab.XtraTabPage();
-			this.powerDiagnosticChartControl = new Teltetia.Gui.Controls.DevicePanels.DiagnosticChartControl();
+			this.powerDiagnosticChartControl = new Teltetia.Gui.Controls.DiagnosticChartControl();
 			this.abletecTabPage = new DevExpress.XtraTab.XtraTabPage();
-			this.abletecDiagnosticChartControl = new Teltetia.Gui.Controls.DevicePanels.DiagnosticChartControl();
+			this.abletecDiagnosticChartControl = new Teltetia.Gui.Controls.DiagnosticChartControl();
 			this.testHandleTabPage = new DevExpress.XtraTab.XtraTabPage();
-			this.diagnosticRemoteHandle4Control = new Teltetia.Gui.Controls.DevicePanels.DiagnosticRemoteHandleControl();
-			this.diagnosticRemoteHandle3Control = new Teltetia.Gui.Controls.DevicePanels.DiagnosticRemoteHandleControl();
-			this.diagnosticRemoteHandle2Control = new Teltetia.Gui.Controls.DevicePanels.DiagnosticRemoteHandleControl();
-			this.diagnosticRemoteHandle1Control = new Teltetia.Gui.Controls.DevicePanels.DiagnosticRemoteHandleControl();
+			this.diagnosticRemoteHandle4Control = new Teltetia.Gui.Controls.DiagnosticRemoteHandleControl();
+			this.diagnosticRemoteHandle3Control = new Teltetia.Gui.Controls.DiagnosticRemoteHandleControl();
+			this.diagnosticRemoteHandle2Control = new Teltetia.Gui.Controls.DiagnosticRemoteHandleControl();
+			this.diagnosticRemoteHandle1Control = new Teltetia.Gui.Controls.DiagnosticRemoteHandleControl();
 			this.testHandleHistoryGroupBox = new System.Windows.Forms.GroupBox();
 			this.testHandlesHistoryListBox = new System.Windows.Forms.ListBox();
 			this.remoteHandleHistoryContextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -384,7 +384,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			this.diagnosticRemoteHandle4Control.Name = "diagnosticRemoteHandle4Control";
 			this.diagnosticRemoteHandle4Control.Size = new System.Drawing.Size(287, 83);
 			this.diagnosticRemoteHandle4Control.TabIndex = 31;
-			this.diagnosticRemoteHandle4Control.Clicked += new System.EventHandler<Teltetia.Gui.Controls.DevicePanels.DiagnosticRemoteHandleEventArg>(this.OnTestRemoteHandleClicked);
+			this.diagnosticRemoteHandle4Control.Clicked += new System.EventHandler<Teltetia.Gui.Controls.DiagnosticRemoteHandleEventArg>(this.OnTestRemoteHandleClicked);
 			// 
 			// diagnosticRemoteHandle3Control
 			// 
@@ -392,7 +392,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			this.diagnosticRemoteHandle3Control.Name = "diagnosticRemoteHandle3Control";
 			this.diagnosticRemoteHandle3Control.Size = new System.Drawing.Size(287, 83);
 			this.diagnosticRemoteHandle3Control.TabIndex = 30;
-			this.diagnosticRemoteHandle3Control.Clicked += new System.EventHandler<Teltetia.Gui.Controls.DevicePanels.DiagnosticRemoteHandleEventArg>(this.OnTestRemoteHandleClicked);
+			this.diagnosticRemoteHandle3Control.Clicked += new System.EventHandler<Teltetia.Gui.Controls.DiagnosticRemoteHandleEventArg>(this.OnTestRemoteHandleClicked);
 			// 
 			// diagnosticRemoteHandle2Control
 			// 
@@ -400,7 +400,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			this.diagnosticRemoteHandle2Control.Name = "diagnosticRemoteHandle2Control";
 			this.diagnosticRemoteHandle2Control.Size = new System.Drawing.Size(287, 83);
 			this.diagnosticRemoteHandle2Control.TabIndex = 29;
-			this.diagnosticRemoteHandle2Control.Clicked += new System.EventHandler<Teltetia.Gui.Controls.DevicePanels.DiagnosticRemoteHandleEventArg>(this.OnTestRemoteHandleClicked);
+			this.diagnosticRemoteHandle2Control.Clicked += new System.EventHandler<Teltetia.Gui.Controls.DiagnosticRemoteHandleEventArg>(this.OnTestRemoteHandleClicked);
 			// 
 			// diagnosticRemoteHandle1Control
 			// 
@@ -408,7 +408,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			this.diagnosticRemoteHandle1Control.Name = "diagnosticRemoteHandle1Control";
 			this.diagnosticRemoteHandle1Control.Size = new System.Drawing.Size(287, 83);
 			this.diagnosticRemoteHandle1Control.TabIndex = 28;
-			this.diagnosticRemoteHandle1Control.Clicked += new System.EventHandler<Teltetia.Gui.Controls.DevicePanels.DiagnosticRemoteHandleEventArg>(this.OnTestRemoteHandleClicked);
+			this.diagnosticRemoteHandle1Control.Clicked += new System.EventHandler<Teltetia.Gui.Controls.DiagnosticRemoteHandleEventArg>(this.OnTestRemoteHandleClicked);
 			// 
 			// testHandleHistoryGroupBox
 			// 

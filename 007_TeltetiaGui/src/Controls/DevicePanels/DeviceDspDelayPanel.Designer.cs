@@ -59,7 +59,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			postDelayTable1.BackColor = System.Drawing.Color.WhiteSmoke;
 			postDelayTable1.DelayEnabled = false;
 			postDelayTable1.DelayTime = 0D;
-			postDelayTable1.DelayUnit = Devices.DelayTableUnit.Meters;
+			postDelayTable1.DelayUnit = Devices.DelayTableUnit.Metres;
 			postDelayTable1.LiveControlTxEnabled = false;
 			postDelayTable1.Location = new System.Drawing.Point(3, 3);
 			postDelayTable1.Name = "postDelayTable1";
@@ -75,7 +75,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			postDelayTable2.BackColor = System.Drawing.Color.WhiteSmoke;
 			postDelayTable2.DelayEnabled = false;
 			postDelayTable2.DelayTime = 0D;
-			postDelayTable2.DelayUnit = Devices.DelayTableUnit.Meters;
+			postDelayTable2.DelayUnit = Devices.DelayTableUnit.Metres;
 			postDelayTable2.LiveControlTxEnabled = false;
 			postDelayTable2.Location = new System.Drawing.Point(187, 3);
 			postDelayTable2.Name = "postDelayTable2";
@@ -91,7 +91,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			postDelayTable3.BackColor = System.Drawing.Color.WhiteSmoke;
 			postDelayTable3.DelayEnabled = false;
 			postDelayTable3.DelayTime = 0D;
-			postDelayTable3.DelayUnit = Devices.DelayTableUnit.Meters;
+			postDelayTable3.DelayUnit = Devices.DelayTableUnit.Metres;
 			postDelayTable3.LiveControlTxEnabled = false;
 			postDelayTable3.Location = new System.Drawing.Point(371, 3);
 			postDelayTable3.Name = "postDelayTable3";
@@ -107,7 +107,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			postDelayTable4.BackColor = System.Drawing.Color.WhiteSmoke;
 			postDelayTable4.DelayEnabled = false;
 			postDelayTable4.DelayTime = 0D;
-			postDelayTable4.DelayUnit = Devices.DelayTableUnit.Meters;
+			postDelayTable4.DelayUnit = Devices.DelayTableUnit.Metres;
 			postDelayTable4.LiveControlTxEnabled = false;
 			postDelayTable4.Location = new System.Drawing.Point(3, 135);
 			postDelayTable4.Name = "postDelayTable4";
@@ -123,7 +123,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			postDelayTable5.BackColor = System.Drawing.Color.WhiteSmoke;
 			postDelayTable5.DelayEnabled = false;
 			postDelayTable5.DelayTime = 0D;
-			postDelayTable5.DelayUnit = Devices.DelayTableUnit.Meters;
+			postDelayTable5.DelayUnit = Devices.DelayTableUnit.Metres;
 			postDelayTable5.LiveControlTxEnabled = false;
 			postDelayTable5.Location = new System.Drawing.Point(187, 135);
 			postDelayTable5.Name = "postDelayTable5";
@@ -139,7 +139,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			postDelayTable6.BackColor = System.Drawing.Color.WhiteSmoke;
 			postDelayTable6.DelayEnabled = false;
 			postDelayTable6.DelayTime = 0D;
-			postDelayTable6.DelayUnit = Devices.DelayTableUnit.Meters;
+			postDelayTable6.DelayUnit = Devices.DelayTableUnit.Metres;
 			postDelayTable6.LiveControlTxEnabled = false;
 			postDelayTable6.Location = new System.Drawing.Point(371, 135);
 			postDelayTable6.Name = "postDelayTable6";
@@ -155,7 +155,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			postDelayTable7.BackColor = System.Drawing.Color.WhiteSmoke;
 			postDelayTable7.DelayEnabled = false;
 			postDelayTable7.DelayTime = 0D;
-			postDelayTable7.DelayUnit = Devices.DelayTableUnit.Meters;
+			postDelayTable7.DelayUnit = Devices.DelayTableUnit.Metres;
 			postDelayTable7.LiveControlTxEnabled = false;
 			postDelayTable7.Location = new System.Drawing.Point(3, 267);
 			postDelayTable7.Name = "postDelayTable7";
@@ -171,7 +171,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			postDelayTable8.BackColor = System.Drawing.Color.WhiteSmoke;
 			postDelayTable8.DelayEnabled = false;
 			postDelayTable8.DelayTime = 0D;
-			postDelayTable8.DelayUnit = Devices.DelayTableUnit.Meters;
+			postDelayTable8.DelayUnit = Devices.DelayTableUnit.Metres;
 			postDelayTable8.LiveControlTxEnabled = false;
 			postDelayTable8.Location = new System.Drawing.Point(187, 267);
 			postDelayTable8.Name = "postDelayTable8";

@@ -32,7 +32,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             this.leftPanel = new System.Windows.Forms.Panel();
             this.liveImpedanceMonitoringControl = new Teltetia.Gui.Controls.LiveControl.LiveCtrlImpedanceMonitoring();
             this.chartPanel = new System.Windows.Forms.Panel();
-            this.impedanceFrequencyDiagram = new Teltetia.Gui.Controls.DevicePanels.ImpedanceFrequencyDiagram();
+            this.impedanceFrequencyDiagram = new Teltetia.Gui.Controls.ImpedanceFrequencyDiagram();
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.splitter = new System.Windows.Forms.Splitter();
             this.leftPanel.SuspendLayout();

@@ -8,7 +8,6 @@ using System.Drawing;
 using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Core;
-using Teltetia.Gui.Controls.ChassisCards;
 using Teltetia.Network.Config;
 using Teltetia.Network.Metering;
 using Teltetia.Network.Services;
@@ -145,7 +144,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             impedanceFrequencyDiagram.BandChanged += OnImpedanceFrequencyDiagramBandChanged;
             impedanceMeasurementDialog = null;
-            failoverMode = AmplifierFailoverMode.PrimaryOnly;
+            failoverMode = AmplifierFailoverMode.Standalone;
             amplifierOutputChannels = new List<AmplifierOutputChannel>();
             lowImpedanceScaling = false;
             stimulusIsPlaying = false;
@@ -383,7 +382,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                             data.ScheduleFinishTime, data.ScheduleRepeatHours, data.ScheduleRepeatMinutes, data.SchedulePinkNoiseLevel,
                             levels[0], levels[1], levels[2],
                             0, 0x12c, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
-                            data.ProgramAudioFirst, 150, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringSchedule_V103));
+                            data.ProgramAudioFirst, 150, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST));
                         break;
                     case 4:
                         configBlockLiveControls.Add(new ConfigBlockImpedanceMonitoringV2ScheduledTest(deviceId.DeviceType, deviceId.DeviceId,
@@ -441,7 +440,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                             data.ScheduleFinishTime, data.ScheduleRepeatHours, data.ScheduleRepeatMinutes, data.SchedulePinkNoiseLevel,
                             levels[0], levels[1], levels[2],
                             0, 0x12c, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
-                            data.ProgramAudioFirst, 150, Project.IsTeltetiaReleaseVersion,ConfigBlockTypes.ImpedanceMonitoringSchedule_V103));
+                            data.ProgramAudioFirst, 150, Project.IsTeltetiaReleaseVersion,ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST));
                         break;
                     case 4:
                         controlBlocks.Add(new ConfigBlockImpedanceMonitoringV2ScheduledTest(deviceId.DeviceType, deviceId.DeviceId,
@@ -471,14 +470,14 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // liveMultiChannelControllers by band index and depend on this order.
             for (int i = 0; i < liveBandControls.Count; i++)
             {
-                liveMultiChannelControllers.Add(new LiveMeterMultiChannelController(liveBandControls[i], LiveControlType.ImpedanceMonitoringClipboard_V101));
+                liveMultiChannelControllers.Add(new LiveMeterMultiChannelController(liveBandControls[i], LiveControlType.DSP_BANDDATA));
             }
             // The card and schedule controllers come right after the bands. With 3 bands the card
             // is at index 3 and the schedule at index 4.
             liveImpedanceMonitoringCardControlIndex = liveMultiChannelControllers.Count;
-            liveMultiChannelControllers.Add( new LiveMeterMultiChannelController( liveImpedanceMonitoringControl.ImpedanceMonitoringLiveController,LiveControlType.ImpedanceMonitoringCard_V102 ));
+            liveMultiChannelControllers.Add( new LiveMeterMultiChannelController( liveImpedanceMonitoringControl.ImpedanceMonitoringLiveController,LiveControlType.DSP_IMPEDANCE_MONITORING ));
             liveImpedanceMonitoringScheduleControlIndex = liveMultiChannelControllers.Count;
-            liveMultiChannelControllers.Add(new LiveMeterMultiChannelController(liveImpedanceMonitoringControl.ScheduleLiveController, LiveControlType.ImpedanceMonitoringSchedule_V103));
+            liveMultiChannelControllers.Add(new LiveMeterMultiChannelController(liveImpedanceMonitoringControl.ScheduleLiveController, LiveControlType.DSP_IMPEDANCE_MONITORING_SCHEDULEDTEST));
 
             // The panel registers itself as the metering target. OnChannelChanged therefore also
             // stops, resets and resumes metering for this panel.
@@ -521,9 +520,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
             SetupLiveUserControl(amplifier.World.Id, amplifier.GetDeviceTypeId(), 1);
             // Lowest, Low and Mid count as low impedance here. IsSelectedChannelLowImpedance uses
             // NetworkedAmplifierProcessorManager.IsLowImpedance instead.
-            bool lowImpedance = outputChannels[0].Impedance == AmplifierImpedances.Lowest ||
-                              outputChannels[0].Impedance == AmplifierImpedances.Low ||
-                              outputChannels[0].Impedance == AmplifierImpedances.Mid;
+            bool lowImpedance = outputChannels[0].Impedance == AmplifierImpedances.FourOhms ||
+                              outputChannels[0].Impedance == AmplifierImpedances.SixOhms ||
+                              outputChannels[0].Impedance == AmplifierImpedances.EightOhms;
             SetImpedanceScaling(lowImpedance);
             // Pushes the first channel's stimulus to the band controls so they start in agreement
             // with the data.
@@ -590,9 +589,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
             AmplifierOutputChannel selChannel = liveImpedanceMonitoringControl.SelectedOutputChannel;
             if ( selChannel != null )
             {
-                bool lowImpedance = selChannel.Impedance == AmplifierImpedances.Lowest ||
-                                    selChannel.Impedance == AmplifierImpedances.Low ||
-                                    selChannel.Impedance == AmplifierImpedances.Mid;
+                bool lowImpedance = selChannel.Impedance == AmplifierImpedances.FourOhms ||
+                                    selChannel.Impedance == AmplifierImpedances.SixOhms ||
+                                    selChannel.Impedance == AmplifierImpedances.EightOhms;
                 SetImpedanceScaling(lowImpedance);
             }
         }
@@ -612,7 +611,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             bool controlUpdated = false;
             switch (liveControlBlock.GUID.BlockId.BlockType)
             {
-                case ConfigBlockTypes.ImpedanceMonitoringCard_V102:
+                case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING:
                     {
                         ConfigBlockImpedanceMonitoring configBlockImpedanceMonitoring = liveControlBlock as ConfigBlockImpedanceMonitoring;
                         // The zone check clears monitoring for channels without a zone, just as
@@ -640,9 +639,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     break;
                 // Clipboard and V125 metering blocks are accepted but change nothing, so the
                 // method returns false for them.
-                case ConfigBlockTypes.ImpedanceMonitoringClipboard_V101:
+                case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_CLIPBOARD:
                     break;
-                case ConfigBlockTypes.ImpedanceMonitoringBand_V104:
+                case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_BAND:
                     {
                         ConfigBlockImpedanceMonitoringBand configBlockImpedanceMonitoringBand = liveControlBlock as ConfigBlockImpedanceMonitoringBand;
                         // Band blocks whose index is beyond the channel's band list are dropped.
@@ -659,8 +658,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         controlUpdated = true;
                     }
                     break;
-                case ConfigBlockTypes.ImpedanceMonitoringSchedule_V103:
-                case ConfigBlockTypes.ImpedanceMonitoringScheduleEx_V127:
+                case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST:
+                case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST:
                     {
                         ConfigBlockImpedanceMonitoringScheduledTest configBlockSchedule = liveControlBlock as ConfigBlockImpedanceMonitoringScheduledTest;
                         amplifierOutputChannels[channelNumber - 1].ImpedanceMonitoringData.ScheduleEnable = configBlockSchedule.ScheduleEnable;
@@ -687,7 +686,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         }
                         // A V127 block is also a V2 scheduled-test block, so the cast gives access
                         // to the fourth tone level.
-                        if (liveControlBlock.GUID.BlockId.BlockType == ConfigBlockTypes.ImpedanceMonitoringScheduleEx_V127)
+                        if (liveControlBlock.GUID.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST)
                         {
                             ConfigBlockImpedanceMonitoringV2ScheduledTest configBlockScheduleV2 = configBlockSchedule as ConfigBlockImpedanceMonitoringV2ScheduledTest;
                             amplifierOutputChannels[channelNumber - 1].ImpedanceMonitoringData.Bands[3].ToneGeneratorLevel = configBlockScheduleV2.UIScheduleTone4Level;
@@ -697,7 +696,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         controlUpdated = true;
                     }
                     break;
-                case ConfigBlockTypes.ImpedanceMonitoringMeteringV2_V125:
+                case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_METERING:
                     break;
             }
             // Controls are refreshed only when the block is for the channel on screen. Updates for
@@ -742,7 +741,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         public void NetworkSecurityVerified()
         {
             // Only the Receiving and Synchronised states count as matching.
-            bool isMatch = ConfigServerService.State == ConfigState.Receiving || ConfigServerService.State == ConfigState.Synchronised;
+            bool isMatch = ConfigServerService.State == ConfigState.ConfigUpdateInProgress || ConfigServerService.State == ConfigState.Compiled;
             // Any zone change made since loading counts as a mismatch, even while the
             // configuration server is synchronised.
             isMatch = isMatch && !zoneChanged;
@@ -893,7 +892,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     amplifierOutputChannels[channelIndex].EmergencyZone == null)
                 {
                     result = false;
-                    if( amplifierOutputChannels[channelIndex].OutputChannelType != AudioOutputChannelTypes.None )
+                    if( amplifierOutputChannels[channelIndex].OutputChannelType != AudioOutputChannelTypes.Channel )
                     {
                         for( int i = 0; i < amplifierOutputChannels.Count; i++ )
                         {
@@ -947,13 +946,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 switch (impedanceMonitoringData.StimulsSource)
                 {
-                    case ImpedanceMonitoringStimulusSource.PinkNoise:
+                    case ImpedanceMonitoringStimulusSource.PinkNoiseGenerator:
                         testIndicationText = Teltetia.Resource.Resources.IdPinkNoiseTestInProgress + "...";
                         break;
                     case ImpedanceMonitoringStimulusSource.ToneGenerator:
                         testIndicationText = Teltetia.Resource.Resources.IdToneGeneratorTestInProgress + "...";
                         break;
-                    case ImpedanceMonitoringStimulusSource.ProgramAudio_3dot5V:
+                    case ImpedanceMonitoringStimulusSource.ProgramAudio:
                         testIndicationText = Teltetia.Resource.Resources.IdProgramAudioTestInProgress + "...";
                         break;
                 }
@@ -1104,13 +1103,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 impedanceMeasurementDialog.PinNoiseLevel = channelSelected.ImpedanceMonitoringData.SchedulePinkNoiseLevel;
                 // Program audio cannot drive characterisation, so the dialog uses pink noise in
                 // its place.
-                if (channelSelected.ImpedanceMonitoringData.StimulusSource != ImpedanceMonitoringStimulusSource.ProgramAudio_3dot5V)
+                if (channelSelected.ImpedanceMonitoringData.StimulusSource != ImpedanceMonitoringStimulusSource.ProgramAudio)
                 {
                     impedanceMeasurementDialog.StimulusSource = channelSelected.ImpedanceMonitoringData.StimulusSource;
                 }
                 else
                 {
-                    impedanceMeasurementDialog.StimulusSource = ImpedanceMonitoringStimulusSource.PinkNoise;
+                    impedanceMeasurementDialog.StimulusSource = ImpedanceMonitoringStimulusSource.PinkNoiseGenerator;
                 }
                 impedanceMeasurementDialog.BackgroundEffect = channelSelected.ImpedanceMonitoringData.BackgroundEffect;
                 impedanceMeasurementDialog.DataSource = impedanceFrequencyDiagram.DataSource;
@@ -1260,10 +1259,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     switch (ImpedanceMonitoringDefaultAndLimits.GetBandCount(amplifier.DeviceType))
                     {
                         case 3:
-                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.Stop, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127);
+                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                             break;
                         case 4:
-                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.Stop, -100f, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion);
+                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion);
                             break;
                     }
                     // Any other band count leaves the block null, which is still handed to the
@@ -1275,10 +1274,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     switch (ImpedanceMonitoringDefaultAndLimits.GetBandCount(amplifier.DeviceType))
                     {
                         case 3:
-                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.Stop, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127);
+                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                             break;
                         case 4:
-                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.Stop, -100f, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion);
+                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion);
                             break;
                     }
                     new LiveControlSetAction(amplifier.World.Id, deviceTypeId, configBlockImpedanceMonitoringManualTest).ExecuteAsync();
@@ -1294,17 +1293,17 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // itself is the test signal.
             switch (backgroundEffect)
             {
-                case ImpedanceMonitoringBackgroundEffect.Background:
+                case ImpedanceMonitoringBackgroundEffect.Duck:
                     programmBackgroundAudioLevel = -30.0f;
                     break;
-                case ImpedanceMonitoringBackgroundEffect.Overlay:
+                case ImpedanceMonitoringBackgroundEffect.Mix:
                     programmBackgroundAudioLevel = 0.0f;
                     break;
-                case ImpedanceMonitoringBackgroundEffect.None:
+                case ImpedanceMonitoringBackgroundEffect.Mute:
                     programmBackgroundAudioLevel = -100.0f;
                     break;
             }
-            if (stimulusSource == ImpedanceMonitoringStimulusSource.ProgramAudio_3dot5V)
+            if (stimulusSource == ImpedanceMonitoringStimulusSource.ProgramAudio)
             {
                 programmBackgroundAudioLevel = 0.0f;
             }
@@ -1350,11 +1349,11 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     case 3:
                         switch (e.StimulusSource)
                         {
-                            case ImpedanceMonitoringStimulusSource.PinkNoise:
-                                configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoise, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127));
+                            case ImpedanceMonitoringStimulusSource.PinkNoiseGenerator:
+                                configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                 if (amplifier.Secondary != null)
                                 {
-                                    configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoise, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127));
+                                    configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                 }
                                 break;
                             case ImpedanceMonitoringStimulusSource.ToneGenerator:
@@ -1363,23 +1362,23 @@ namespace Teltetia.Gui.Controls.DevicePanels
                                 // only the card and band blocks go out.
                                 if (e.ToneGeneratorlevels.Count >= 3)
                                 {
-                                    configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127));
+                                    configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                     if (amplifier.Secondary != null)
                                     {
-                                        configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127));
+                                        configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                     }
                                 }
                                 break;
-                            case ImpedanceMonitoringStimulusSource.ProgramAudio_3dot5V:
+                            case ImpedanceMonitoringStimulusSource.ProgramAudio:
                                 {
-                                    configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform,
+                                    configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                         programmBackgroundAudioLevel, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                        0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio_3dot5V, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127));
+                                        0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                     if (amplifier.Secondary != null)
                                     {
-                                        configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform,
+                                        configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                         programmBackgroundAudioLevel, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                        0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio_3dot5V, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127));
+                                        0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
 
                                     }
                                     break;
@@ -1390,16 +1389,16 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         {
                             switch (e.StimulusSource)
                             {
-                                case ImpedanceMonitoringStimulusSource.PinkNoise:
+                                case ImpedanceMonitoringStimulusSource.PinkNoiseGenerator:
                                     {
-                                        configBlockDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform,
+                                        configBlockDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                             programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoise, Project.IsTeltetiaReleaseVersion));
+                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion));
                                         if (amplifier.Secondary != null)
                                         {
-                                            configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform,
+                                            configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                              programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                             0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoise, Project.IsTeltetiaReleaseVersion));
+                                             0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion));
                                         }
                                         break;
                                     }
@@ -1408,28 +1407,28 @@ namespace Teltetia.Gui.Controls.DevicePanels
                                     {
                                         if (e.ToneGeneratorlevels.Count >= 4)
                                         {
-                                            configBlockDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform,
+                                            configBlockDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                             programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], e.ToneGeneratorlevels[3], sequenceMeteringNumber,
                                             0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion));
                                             if (amplifier.Secondary != null)
                                             {
-                                                configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform,
+                                                configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                                 programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], e.ToneGeneratorlevels[3], sequenceMeteringNumber,
                                                 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion));
                                             }
                                         }
                                         break;
                                     }
-                                case ImpedanceMonitoringStimulusSource.ProgramAudio_3dot5V:
+                                case ImpedanceMonitoringStimulusSource.ProgramAudio:
                                     {
-                                        configBlockDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform,
+                                        configBlockDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                             programmBackgroundAudioLevel, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio_3dot5V, Project.IsTeltetiaReleaseVersion));
+                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion));
                                         if (amplifier.Secondary != null)
                                         {
-                                            configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform,
+                                            configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                             programmBackgroundAudioLevel, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio_3dot5V, Project.IsTeltetiaReleaseVersion));
+                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion));
 
                                         }
                                         break;
@@ -1478,22 +1477,22 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
                 switch (e.Stimulus)
                 {
-                    case ImpedanceMonitoringStimulusSource.PinkNoise:
+                    case ImpedanceMonitoringStimulusSource.PinkNoiseGenerator:
                         {
                             if (ImpedanceMonitoringDefaultAndLimits.GetBandCount(amplifier.DeviceType) == 3)
                             {
-                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoise, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127);
+                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                                 if (amplifier.Secondary != null)
                                 {
-                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoise, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127);
+                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                                 }
                             }
                             else
                             {
-                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoise, Project.IsTeltetiaReleaseVersion);
+                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion);
                                 if (amplifier.Secondary != null)
                                 {
-                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoise, Project.IsTeltetiaReleaseVersion);
+                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion);
                                 }
                             }
                             break;
@@ -1504,18 +1503,18 @@ namespace Teltetia.Gui.Controls.DevicePanels
                             {
                                 // For tone tests the single level from the dialog is applied to
                                 // every tone: three on 3-band devices and four otherwise.
-                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127);
+                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                                 if (amplifier.Secondary != null)
                                 {
-                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.ImpedanceMonitoringManualTest_V127);
+                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                                 }
                             }
                             else
                             {
-                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion);
+                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion);
                                 if (amplifier.Secondary != null)
                                 {
-                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartWaveform, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion);
+                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion);
                                 }
                             }
                             break;
@@ -1804,8 +1803,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 // V1 and V126 frames share the full-frame handler. V128 frames are partial
                 // updates.
-                case MeteringDataTypes.ImpedanceMonitoringMeteringV1:
-                case MeteringDataTypes.ImpedanceMonitoringV2Metering_V126:
+                case MeteringDataTypes.ImpedanceMonitoringData:
+                case MeteringDataTypes.ImpedanceMonitoringDataV2:
                     {
                         ImpedanceMonitoringBaseMeteringData impedanceMonitoringData = data as ImpedanceMonitoringBaseMeteringData;
                         if (impedanceMonitoringData != null)
@@ -1814,7 +1813,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         }
                         break;
                     }
-                case MeteringDataTypes.ImpedanceMonitoringV3Metering_V128:
+                case MeteringDataTypes.ImpedanceMonitoringPartialDataV2:
                     {
                         ImpedanceMonitoringPartialMeteringDataV2 impedancePartialMonitoringData = data as ImpedanceMonitoringPartialMeteringDataV2;
                         if (impedancePartialMonitoringData != null)
@@ -1877,7 +1876,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     {
                         // Progress counts only if the reply's stimulus matches the phase the
                         // dialog is in. A pink-noise reply during the tone phase is ignored.
-                        if ((impedanceMonitoringData.StimulsSource == ImpedanceMonitoringStimulusSource.PinkNoise && impedanceMeasurementDialog.TestStatus == ImpedanceMeasurementDialog.Status.PerformPinkNoise) ||
+                        if ((impedanceMonitoringData.StimulsSource == ImpedanceMonitoringStimulusSource.PinkNoiseGenerator && impedanceMeasurementDialog.TestStatus == ImpedanceMeasurementDialog.Status.PerformPinkNoise) ||
                             (impedanceMonitoringData.StimulsSource == ImpedanceMonitoringStimulusSource.ToneGenerator && impedanceMeasurementDialog.TestStatus == ImpedanceMeasurementDialog.Status.PerformToneGenerator))
                         {
                             impedanceMeasurementDialog.SetProgress(impedanceMonitoringData.DataConvergeProgress);
@@ -1945,7 +1944,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             // Only V126 frames arrive split into parts. Other types report their own flag
             // directly.
-            if (impedanceMonitoringData.DataType == MeteringDataTypes.ImpedanceMonitoringV2Metering_V126)
+            if (impedanceMonitoringData.DataType == MeteringDataTypes.ImpedanceMonitoringDataV2)
             {
                 if (impedanceMonitoringData.TestInProgress)
                 {

@@ -314,9 +314,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
         private EnumComboBoxItem<OutputSensitivityType>[] GenerateListOfValidGainLevels()
         {
             return new EnumComboBoxItem<OutputSensitivityType>[] { 
-                                    new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.OutputSensitivity_Line), 
-                                    new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.OutputSensitivity_Mic), 
-                                    new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.OutputSensitivity_ULine) };
+                                    new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.Unity), 
+                                    new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.Minus10), 
+                                    new EnumComboBoxItem<OutputSensitivityType>(OutputSensitivityType.Minus6) };
         }
         
         private void OnGainComboBoxEditValueChanging(object sender, ChangingEventArgs e)

@@ -135,7 +135,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         0.5F,
         1F};
             this.meter8.MeterColourBlend = colorBlend1;
-            this.meter8.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Vertical;
+            this.meter8.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter8.Name = "meter8";
             this.meter8.PeakLevelDecrement = 1;
             this.meter8.PeakLevelSenseTime = 1000;
@@ -186,7 +186,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         0.5F,
         1F};
             this.meter7.MeterColourBlend = colorBlend2;
-            this.meter7.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Vertical;
+            this.meter7.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter7.Name = "meter7";
             this.meter7.PeakLevelDecrement = 1;
             this.meter7.PeakLevelSenseTime = 1000;
@@ -237,7 +237,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         0.5F,
         1F};
             this.meter6.MeterColourBlend = colorBlend3;
-            this.meter6.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Vertical;
+            this.meter6.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter6.Name = "meter6";
             this.meter6.PeakLevelDecrement = 1;
             this.meter6.PeakLevelSenseTime = 1000;
@@ -288,7 +288,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         0.5F,
         1F};
             this.meter5.MeterColourBlend = colorBlend4;
-            this.meter5.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Vertical;
+            this.meter5.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter5.Name = "meter5";
             this.meter5.PeakLevelDecrement = 1;
             this.meter5.PeakLevelSenseTime = 1000;
@@ -339,7 +339,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         0.5F,
         1F};
             this.meter4.MeterColourBlend = colorBlend5;
-            this.meter4.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Vertical;
+            this.meter4.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter4.Name = "meter4";
             this.meter4.PeakLevelDecrement = 1;
             this.meter4.PeakLevelSenseTime = 1000;
@@ -390,7 +390,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         0.5F,
         1F};
             this.meter3.MeterColourBlend = colorBlend6;
-            this.meter3.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Vertical;
+            this.meter3.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter3.Name = "meter3";
             this.meter3.PeakLevelDecrement = 1;
             this.meter3.PeakLevelSenseTime = 1000;
@@ -441,7 +441,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         0.5F,
         1F};
             this.meter2.MeterColourBlend = colorBlend7;
-            this.meter2.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Vertical;
+            this.meter2.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter2.Name = "meter2";
             this.meter2.PeakLevelDecrement = 1;
             this.meter2.PeakLevelSenseTime = 1000;
@@ -492,7 +492,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         0.5F,
         1F};
             this.meter1.MeterColourBlend = colorBlend8;
-            this.meter1.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Vertical;
+            this.meter1.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter1.Name = "meter1";
             this.meter1.PeakLevelDecrement = 1;
             this.meter1.PeakLevelSenseTime = 1000;

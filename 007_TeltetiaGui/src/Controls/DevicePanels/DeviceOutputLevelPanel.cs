@@ -179,11 +179,11 @@ namespace Teltetia.Gui.Controls.DevicePanels
         /// </summary>
         private void EnsureN21FailoverChannelsAreSetToNominal()
         {
-            if (ConfigPanel.FailoverMode == AmplifierFailoverMode.FailoverSevenToOne)
+            if (ConfigPanel.FailoverMode == AmplifierFailoverMode.Seven2One)
             {
                 fader8.Value = 0d;
             }
-            else if (ConfigPanel.FailoverMode == AmplifierFailoverMode.FailoverThreeToOne)
+            else if (ConfigPanel.FailoverMode == AmplifierFailoverMode.Three2One)
             {
                 fader4.Value = 0d;
                 fader8.Value = 0d;
@@ -217,7 +217,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 dspLabelArray[index].ForeColor = Color.Black;
                 AudioOutputChannelTypes channelType = ConfigPanel.GetOutputChannelType(index);
 
-                if (channelType == AudioOutputChannelTypes.Normal)
+                if (channelType == AudioOutputChannelTypes.Channel)
                 {
                     // A Normal row that is a failover row with its primary's checkbox ticked takes
                     // the current colourIndex without advancing it, so it shares the primary's
@@ -293,7 +293,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 visible = false;
             }
-            else if (ConfigPanel.GetOutputChannelType(index) == AudioOutputChannelTypes.Normal
+            else if (ConfigPanel.GetOutputChannelType(index) == AudioOutputChannelTypes.Channel
                      && ConfigPanel.IsFailoverRow(index)
                      && ConfigPanel.GetFailoverCheckBoxValue(index - 1)
                      && ConfigPanel.IsN2OneFailover())
@@ -405,7 +405,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // faders EnsureN21FailoverChannelsAreSetToNominal holds at 0.
                 int channelNumber = other + 1;
                 AudioOutputChannelTypes otherType = ConfigPanel.GetOutputChannelType(other, false);
-                if (ConfigPanel.FailoverMode == AmplifierFailoverMode.FailoverThreeToOne)
+                if (ConfigPanel.FailoverMode == AmplifierFailoverMode.Three2One)
                 {
                     // In three-to-one mode channels 4 and 8 are skipped so a group move never
                     // shifts them from 0; in seven-to-one only channel 8 is skipped.
@@ -418,7 +418,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         faderControlArray[other].Value = fader.Value;
                     }
                 }
-                else if (ConfigPanel.FailoverMode == AmplifierFailoverMode.FailoverSevenToOne && channelNumber != 8 && otherType == channelType)
+                else if (ConfigPanel.FailoverMode == AmplifierFailoverMode.Seven2One && channelNumber != 8 && otherType == channelType)
                 {
                     faderControlArray[other].Value = fader.Value;
                 }
@@ -441,7 +441,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // In channel-select mode the orange dashed top-and-bottom border is drawn between a
             // pair's knobs and names only while that pair's primary checkbox (rows 0, 2, 4, 6) is
             // ticked.
-            if (!this.DesignMode && ConfigPanel.FailoverMode == AmplifierFailoverMode.FailoverChannelSelect)
+            if (!this.DesignMode && ConfigPanel.FailoverMode == AmplifierFailoverMode.One2One)
             {
                 bool borderVisible =
                     ((sender == knobPanel12 || sender == namePanel12) && ConfigPanel.GetFailoverCheckBoxValue(0))
@@ -475,15 +475,15 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             switch (ConfigPanel.FailoverMode)
             {
-                case AmplifierFailoverMode.None:
-                    if (channelType != AudioOutputChannelTypes.Normal)
+                case AmplifierFailoverMode.Standalone:
+                    if (channelType != AudioOutputChannelTypes.Channel)
                     {
                         SynchroniseGroupsAndMultiways(index, fader, channelType, false);
                     }
                     break;
-                case AmplifierFailoverMode.FailoverChannelSelect:
+                case AmplifierFailoverMode.One2One:
                     channelType = ConfigPanel.GetOutputChannelType(index, true);
-                    if (channelType == AudioOutputChannelTypes.Normal)
+                    if (channelType == AudioOutputChannelTypes.Channel)
                     {
                         SynchroniseChannelToChannelFailoverFaders(index, fader);
                     }
@@ -495,19 +495,19 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // In chassis failover the change is passed to FaderChanged listeners before any
                 // group sync, and only for the fader the user moved; mirrored faders return early
                 // at the flag check.
-                case AmplifierFailoverMode.FailoverChassis:
+                case AmplifierFailoverMode.Chassis:
                     if (FaderChanged != null)
                     {
                         FaderChanged(index, fader.Value);
                     }
-                    if (channelType != AudioOutputChannelTypes.Normal)
+                    if (channelType != AudioOutputChannelTypes.Channel)
                     {
                         SynchroniseGroupsAndMultiways(index, fader, channelType, false);
                     }
                     break;
-                case AmplifierFailoverMode.FailoverThreeToOne:
-                case AmplifierFailoverMode.FailoverSevenToOne:
-                    if (channelType != AudioOutputChannelTypes.Normal)
+                case AmplifierFailoverMode.Three2One:
+                case AmplifierFailoverMode.Seven2One:
+                    if (channelType != AudioOutputChannelTypes.Channel)
                     {
                         SynchroniseGroupsAndMultiwaysForN21(index, fader, channelType);
                     }
@@ -534,7 +534,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // in other modes a knob change only marks the panel modified.
             if (!ConfigPanel.IsChassisFailover)
             {
-                if (ConfigPanel.FailoverMode == AmplifierFailoverMode.FailoverChannelSelect)
+                if (ConfigPanel.FailoverMode == AmplifierFailoverMode.One2One)
                 {
                     bool isFailoverRow = ConfigPanel.IsFailoverRow(index);
                     bool failoverChecked = ConfigPanel.GetFailoverCheckBoxValue(index);

@@ -30,7 +30,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 }
                 else
                 {
-                    return PagingStationAuxPortModes.None;
+                    return PagingStationAuxPortModes.Disabled;
                 }
             }
             set
@@ -49,9 +49,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             get
             {
-                if (radioBtn_PTTLocal.Checked)    { return PagingStationPTTSources.LocalPTT; }
-                else if(radioBtn_PTTDiscrete.Checked) { return PagingStationPTTSources.DiscreteInput;}
-                else if(radioBtn_PTTSerial.Checked) { return PagingStationPTTSources.RS485; }
+                if (radioBtn_PTTLocal.Checked)    { return PagingStationPTTSources.Local; }
+                else if(radioBtn_PTTDiscrete.Checked) { return PagingStationPTTSources.Discrete;}
+                else if(radioBtn_PTTSerial.Checked) { return PagingStationPTTSources.Serial; }
                 // No button checked reads as None; the setter never produces this, because any
                 // value other than DiscreteInput or RS485 selects local.
                 return PagingStationPTTSources.None;
@@ -60,8 +60,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 switch (value)
                 {
-                    case PagingStationPTTSources.DiscreteInput:    radioBtn_PTTDiscrete.Checked = true; break;
-                    case PagingStationPTTSources.RS485:         radioBtn_PTTSerial.Checked = true; break;
+                    case PagingStationPTTSources.Discrete:    radioBtn_PTTDiscrete.Checked = true; break;
+                    case PagingStationPTTSources.Serial:         radioBtn_PTTSerial.Checked = true; break;
                     // None and any value not listed fall back to local push-to-talk, so reading
                     // the property back may not return the value that was set.
                     default:                                    radioBtn_PTTLocal.Checked = true; break;
@@ -73,13 +73,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             get
             {
-                if (radioBtn_AudioLocal.Checked)    { return PagingStationAudioSources.LocalAudio; }
-                else if(radioBtn_AudioRemote.Checked) { return PagingStationAudioSources.RS485;}
+                if (radioBtn_AudioLocal.Checked)    { return PagingStationAudioSources.Local; }
+                else if(radioBtn_AudioRemote.Checked) { return PagingStationAudioSources.Remote;}
                 return PagingStationAudioSources.None;
             }
             set
             {
-                if (value == PagingStationAudioSources.RS485)
+                if (value == PagingStationAudioSources.Remote)
                 {
                     radioBtn_AudioRemote.Checked = true;
                 }
@@ -95,7 +95,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             get
             {
-                if (radioBtn_DefaultPageCode.Checked) { return PagingStationVAM1PageCodeOptions.FollowDevicePageCode; }
+                if (radioBtn_DefaultPageCode.Checked) { return PagingStationVAM1PageCodeOptions.FollowPagingStation; }
                 else if(radioBtn_SpecificPageCode.Checked) { return PagingStationVAM1PageCodeOptions.UseSpecificPageCode; }
                 return PagingStationVAM1PageCodeOptions.None;
             }
@@ -132,13 +132,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             get
             {
-                if (radioBtn_SecurityDiscrete.Checked)  { return PagingStationSecurityLockingMethods.DiscreteInput; }
-                else if(radioBtn_SecuritySerial.Checked) { return PagingStationSecurityLockingMethods.RS485; }
+                if (radioBtn_SecurityDiscrete.Checked)  { return PagingStationSecurityLockingMethods.Discrete; }
+                else if(radioBtn_SecuritySerial.Checked) { return PagingStationSecurityLockingMethods.Serial; }
                 return PagingStationSecurityLockingMethods.None;
             }
             set
             {
-                if (value == PagingStationSecurityLockingMethods.DiscreteInput)
+                if (value == PagingStationSecurityLockingMethods.Discrete)
                 {
                     radioBtn_SecurityDiscrete.Checked = true;
                 }
@@ -196,19 +196,19 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // BindEnumDescriptionToComboBox must run before the selection can change.
             PagingStationAuxPortModes selectedAuxPortMode = ((PagingStationAuxPortModes)(cbBox_AuxPortMode.SelectedValue));
 
-            if (selectedAuxPortMode.Equals(PagingStationAuxPortModes.None))
+            if (selectedAuxPortMode.Equals(PagingStationAuxPortModes.Disabled))
             {
                 grpBox_RmtCtrl.Enabled = false;
                 grpBox_Jetway.Enabled = false;
                 grpBox_Security.Enabled = false;
             }
-            else if (selectedAuxPortMode.Equals(PagingStationAuxPortModes.RemoteControlConnection) || selectedAuxPortMode.Equals(PagingStationAuxPortModes.RemoteControlandSecurityConnection))
+            else if (selectedAuxPortMode.Equals(PagingStationAuxPortModes.RemoteControl) || selectedAuxPortMode.Equals(PagingStationAuxPortModes.RemoteControlViaLSI))
             {
                 grpBox_RmtCtrl.Enabled = true;
                 grpBox_Jetway.Enabled = false;
                 grpBox_Security.Enabled = true;
             }
-            else if (selectedAuxPortMode.Equals(PagingStationAuxPortModes.AuxiliaryMicrophoneConnection))
+            else if (selectedAuxPortMode.Equals(PagingStationAuxPortModes.AuxiliaryMicrophone))
             {
                 grpBox_RmtCtrl.Enabled = false;
                 grpBox_Jetway.Enabled = true;
@@ -218,7 +218,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 uxpVM1PageCodeDropDown.Enabled = radioBtn_SpecificPageCode.Checked; 
 
             }
-            else if (selectedAuxPortMode.Equals(PagingStationAuxPortModes.SecurityConnection))
+            else if (selectedAuxPortMode.Equals(PagingStationAuxPortModes.SecurityAccess))
             {
                 grpBox_RmtCtrl.Enabled = false;
                 grpBox_Jetway.Enabled = false;
@@ -242,16 +242,16 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
         private bool ValidateSecurityLockingMethod()
         {
-            if (AuxPortMode.Equals(PagingStationAuxPortModes.RemoteControlConnection) || AuxPortMode.Equals(PagingStationAuxPortModes.RemoteControlandSecurityConnection))
+            if (AuxPortMode.Equals(PagingStationAuxPortModes.RemoteControl) || AuxPortMode.Equals(PagingStationAuxPortModes.RemoteControlViaLSI))
             {
-                if (PTTSource.Equals(PagingStationPTTSources.DiscreteInput))
+                if (PTTSource.Equals(PagingStationPTTSources.Discrete))
                 {
-                    if (SecurityLockingMethod.Equals(PagingStationSecurityLockingMethods.DiscreteInput))
+                    if (SecurityLockingMethod.Equals(PagingStationSecurityLockingMethods.Discrete))
                     {
                         // Discrete input cannot serve both push-to-talk and security locking in
                         // the remote control modes, so the locking method is switched to RS485 and
                         // false reports that a correction was made.
-                        SecurityLockingMethod = PagingStationSecurityLockingMethods.RS485;
+                        SecurityLockingMethod = PagingStationSecurityLockingMethods.Serial;
                         return false;
                     }
                 }
@@ -282,21 +282,21 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // Keys are the enum descriptions, so two modes with the same description would
                 // throw ArgumentException here; calling this method a second time also throws,
                 // because the keys are already present.
-                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.None)
-                    , PagingStationAuxPortModes.None);
-                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.RemoteControlConnection)
-                    , PagingStationAuxPortModes.RemoteControlConnection);
-                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.RemoteControlandSecurityConnection)
-                    , PagingStationAuxPortModes.RemoteControlandSecurityConnection);
+                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.Disabled)
+                    , PagingStationAuxPortModes.Disabled);
+                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.RemoteControl)
+                    , PagingStationAuxPortModes.RemoteControl);
+                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.RemoteControlViaLSI)
+                    , PagingStationAuxPortModes.RemoteControlViaLSI);
             }
             else
             {
-                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.None)
-                        , PagingStationAuxPortModes.None);
-                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.RemoteControlConnection)
-                        , PagingStationAuxPortModes.RemoteControlConnection);
-                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.AuxiliaryMicrophoneConnection)
-                        , PagingStationAuxPortModes.AuxiliaryMicrophoneConnection);
+                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.Disabled)
+                        , PagingStationAuxPortModes.Disabled);
+                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.RemoteControl)
+                        , PagingStationAuxPortModes.RemoteControl);
+                auxPortModeList.Add(EnumHelper.GetDescription(PagingStationAuxPortModes.AuxiliaryMicrophone)
+                        , PagingStationAuxPortModes.AuxiliaryMicrophone);
             }
 
             cbBox_AuxPortMode.DisplayMember = "Key";
@@ -306,7 +306,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             cbBox_AuxPortMode.DataSource = new BindingSource(auxPortModeList, null);
             // Every mode list starts with None, so this selection always succeeds and the panel
             // opens with all option groups disabled.
-            AuxPortMode = PagingStationAuxPortModes.None;
+            AuxPortMode = PagingStationAuxPortModes.Disabled;
         }
 
         public void ReleaseEventHandlers()

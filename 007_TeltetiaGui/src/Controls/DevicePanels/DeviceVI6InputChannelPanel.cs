@@ -116,15 +116,15 @@ namespace Teltetia.Gui.Controls.DevicePanels
             mainGridView.CellValueChanged += OnMainGridViewCellValueChanged;
             
             // The full type list, Line included, for paging-capable rows.
-            inputTypeComboBox.Items.Add(InputChannelType.Offstage);
-            inputTypeComboBox.Items.Add(InputChannelType.Microphone);
-            inputTypeComboBox.Items.Add(InputChannelType.Line);
-            inputTypeComboBox.Items.Add(InputChannelType.MediaFile);
+            inputTypeComboBox.Items.Add(InputChannelType.Disabled);
+            inputTypeComboBox.Items.Add(InputChannelType.User);
+            inputTypeComboBox.Items.Add(InputChannelType.Paging);
+            inputTypeComboBox.Items.Add(InputChannelType.Background);
 
             // Same as the full list without Line, for rows that can't page.
-            reducedInputTypeComboBox.Items.Add(InputChannelType.Offstage);
-            reducedInputTypeComboBox.Items.Add(InputChannelType.Microphone);
-            reducedInputTypeComboBox.Items.Add(InputChannelType.MediaFile);
+            reducedInputTypeComboBox.Items.Add(InputChannelType.Disabled);
+            reducedInputTypeComboBox.Items.Add(InputChannelType.User);
+            reducedInputTypeComboBox.Items.Add(InputChannelType.Background);
 
             // Created once per panel, so every row without a page code shares this one instance,
             // and reference checks against it stay valid for the panel's lifetime.
@@ -313,7 +313,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 if (data.SupportsPagingMode)
                 {
-                    if (data.InputChannelType == InputChannelType.Line)
+                    if (data.InputChannelType == InputChannelType.Paging)
                     {
                         e.RepositoryItem = pageCodeComboBox;
                     }
@@ -622,7 +622,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         private byte id;
         private string name = "";
         private string description = "";
-        private InputChannelType inputChannelType = InputChannelType.Offstage;
+        private InputChannelType inputChannelType = InputChannelType.Disabled;
         private DeviceTypeId deviceTypeId;
 
         /// <summary>

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Teltetia.BusinessLayer.Project;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Commands;
@@ -48,7 +47,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         public DeviceVI8ControlPanel()
         {
             InitializeComponent();
-            monitoredActiveLow = new ControlOutputTypeItem(ControlOutputActionType.MonitoredActiveLow);
+            monitoredActiveLow = new ControlOutputTypeItem(ControlOutputActionType.MonitoredStaticLow);
             // The disabled colours are taken from the current skin, so greyed cells match the look
             // of disabled editors.
             Skin skin = CommonSkins.GetSkin(deviceControlInputPanel.GridView.GridControl.LookAndFeel);
@@ -88,13 +87,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // input, so only a leftover SignalPresent event is cleared there.
                 if (inputChannels[i].SourceType != InputChannelSourceTypes.EmergencyPagingMicAGC)
                 {
-                    if (inputChannels[i].SignalPresent == SignalPresentMode.NotPresent)
+                    if (inputChannels[i].SignalPresent == SignalPresentMode.ControlInput)
                     {
                         ResetControlInputLogicEvent(i);
                     }
                     // When signal presence comes back on, the event saved when it went off is put
                     // back, but only if one was saved.
-                    if (inputChannels[i].SignalPresent == SignalPresentMode.IsPresent &&
+                    if (inputChannels[i].SignalPresent == SignalPresentMode.Vox &&
                         deviceControlInputPanel.BufferedInputLogicTypeSettings[i] != LogicInputEventType.None)
                     {
                         deviceControlInputPanel.UnBufferEventData(i);
@@ -222,7 +221,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 && (LogicOutputEventType)e.Value >= LogicOutputEventType.MonitoredActiveOnly
                 && (LogicOutputEventType)e.Value <= LogicOutputEventType.MonitoredNeonFlicker)
             {
-                var newControlOutputActionType = new ControlOutputTypeItem(ControlOutputActionType.Pulsing);
+                var newControlOutputActionType = new ControlOutputTypeItem(ControlOutputActionType.PulseHigh);
                 deviceControlOutputPanel.GridView.SetRowCellValue(e.RowHandle, deviceControlOutputPanel.ActiveStateColumn, newControlOutputActionType);
             }
         }
@@ -412,7 +411,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             for (int i = 0; i < vi8.InputChannels.Count; i++)
             {
                 if (vi8.InputChannels[i].SourceType != InputChannelSourceTypes.EmergencyPagingMicAGC &&
-                    vi8.InputChannels[i].SignalPresent == SignalPresentMode.NotPresent)
+                    vi8.InputChannels[i].SignalPresent == SignalPresentMode.ControlInput)
                 {
                     ResetControlInputLogicEvent(i);
                 }
@@ -465,7 +464,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 if (deviceControlInputPanel.ControlInputs[i].InputEventType == LogicInputEventType.SignalPresent
                     && inputChannels[i].SourceType != InputChannelSourceTypes.EmergencyPagingMicAGC
-                    && inputChannels[i].SignalPresent == SignalPresentMode.IsPresent)
+                    && inputChannels[i].SignalPresent == SignalPresentMode.Vox)
                 {
                     if (deviceControlInputPanel.BufferedInputLogicTypeSettings[i] != LogicInputEventType.None)
                     {
@@ -575,7 +574,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // The output number passed to the validator is one-based. Row 0 is reported as
                 // output 1.
                 ValidationRuleControlOutput.ValidateControlOutput(device, deviceControlOutputPanel.GetLogicEvent(i), zone, emergencyZone, validationMessages,
-                    i + 1, deviceControlOutputPanel.ControlOutputs[i].Name, false, Universe.EmergencyPriorityThreshold, true);
+                    i + 1, deviceControlOutputPanel.ControlOutputs[i].Name, false, Teltetia.BusinessLayer.Project.Universe.EmergencyPriorityThreshold, true);
             }
 
             return validationMessages;
@@ -667,7 +666,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     SignalPresentMode signalPresent = inputChannels[rowIndex].SignalPresent;
                     InputChannelSourceTypes sourceType = inputChannels[rowIndex].SourceType;
-                    if (signalPresent == SignalPresentMode.NotPresent
+                    if (signalPresent == SignalPresentMode.ControlInput
                       && sourceType != InputChannelSourceTypes.EmergencyPagingMicAGC)
                     {
                         return true;
@@ -691,7 +690,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // setting is StatusMonitoring.
             if (rowIndex == controlInput9RowIndex
                 && statusMonitoring
-                && siDaisyChainingConfiguration == VI8SIDaisyChainingConfiguraton.StatusMonitoring)
+                && siDaisyChainingConfiguration == VI8SIDaisyChainingConfiguraton.SIConnectedToAnotherSO)
             {
                 return true;
             }

@@ -67,9 +67,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
             this.inputSourceGridColumn.Width = 100;
 
             // Setup Pulse Triggered
-            EnumComboBoxItem<SignalPresentMode> untriggeredItem = new EnumComboBoxItem<SignalPresentMode>(SignalPresentMode.Untriggered);
+            EnumComboBoxItem<SignalPresentMode> untriggeredItem = new EnumComboBoxItem<SignalPresentMode>(SignalPresentMode.Vox);
             this.signalPresentComboBox.Items.Add(untriggeredItem);
-            EnumComboBoxItem<SignalPresentMode> pulseTriggerItem = new EnumComboBoxItem<SignalPresentMode>(SignalPresentMode.PulseTriggered);
+            EnumComboBoxItem<SignalPresentMode> pulseTriggerItem = new EnumComboBoxItem<SignalPresentMode>(SignalPresentMode.ControlInput);
             this.signalPresentComboBox.Items.Add(pulseTriggerItem);
 
             // Instantiate an new empty editor
@@ -235,7 +235,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             switch (inputChannel.SourceType)
             {
                 case InputChannelSourceTypes.Analog:
-                case InputChannelSourceTypes.Null:
+                case InputChannelSourceTypes.Disabled:
                     return inputChannel.SourceType.ToString();
 
                 case InputChannelSourceTypes.CobraNet:
@@ -380,7 +380,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // If column is Page Code then show the popup editor
             if (e.Column == this.pageCodeGridColumn)
             {
-                if (inputChannel.SourceType == InputChannelSourceTypes.Null)
+                if (inputChannel.SourceType == InputChannelSourceTypes.Disabled)
                 {
                     e.RepositoryItem = this.emptyEditor;
                 }
@@ -393,7 +393,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // Otherwise if Signal Present then show the Signal Present editor (combo box)
             else if (e.Column == this.signalPresentGridColumn)
             {
-                if (inputChannel.SourceType == InputChannelSourceTypes.Null)
+                if (inputChannel.SourceType == InputChannelSourceTypes.Disabled)
                 {
                     e.RepositoryItem = this.emptyEditor;
                 }
@@ -500,12 +500,12 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     // signal-present, because the grid shows only an empty editor for those
                     // columns once the source is Null and they could not be cleared there
                     // afterwards.
-                    editorInputChannel.SourceType = InputChannelSourceTypes.Null;
+                    editorInputChannel.SourceType = InputChannelSourceTypes.Disabled;
                     editorInputChannel.BundleIndex = 0;
                     editorInputChannel.BundleChannel = editorInputChannel.ChannelNumber;
                     editorInputChannel.PageCode = null;
                     editorInputChannel.EmergencyPageCode = null;
-                    editorInputChannel.SignalPresent = SignalPresentMode.Untriggered;
+                    editorInputChannel.SignalPresent = SignalPresentMode.Vox;
                 }
 
                 // Deal with CobraNet mode
@@ -546,7 +546,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     this.inputChannelSourceEditor.InputChannelSourceControl.IsAnalog = true;
                     break;
 
-                case InputChannelSourceTypes.Null:
+                case InputChannelSourceTypes.Disabled:
                     this.inputChannelSourceEditor.InputChannelSourceControl.IsDisabled = true;
                     break;
 

@@ -87,7 +87,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             get
             {
-                var value = VI8SODaisyChainingConfiguraton.DaisyChainingNotUsed;
+                var value = VI8SODaisyChainingConfiguraton.FirePanel;
                 if (this.soConnectionComboBox.SelectedValue != null)
                 {
                     value = (VI8SODaisyChainingConfiguraton)this.soConnectionComboBox.SelectedValue;
@@ -104,7 +104,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             get
             {
-                var value = VI8SIDaisyChainingConfiguraton.NetworkWatchdogFault;
+                var value = VI8SIDaisyChainingConfiguraton.SIConnectedToCIorUnused;
                 if (this.siConnectionComboBox.SelectedValue != null)
                 {
                     value = (VI8SIDaisyChainingConfiguraton)this.siConnectionComboBox.SelectedValue;

@@ -238,11 +238,11 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.None),
                     new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.PageCode),
                     new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.EmergencyPageCode),
-                    new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.SystemVoiceEvent),                    
+                    new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.UserInput),                    
                     new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.ControlHandle),                    
-                    new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.LogicState),
-                    new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.ActiveLow),
-                    new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.ActiveHigh)                                                                                                
+                    new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.ZoneState),
+                    new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.SystemMute),
+                    new EnumComboBoxItem<LogicInputEventType>(LogicInputEventType.EmergencyPageCodeAllZones)                                                                                                
                 });
             // Shows every event type at once without a scroll bar.
             this.inputEventTypeComboBox.DropDownRows = this.inputEventTypeComboBox.Items.Count;
@@ -667,7 +667,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             foreach (VirtualControlInputLogicEventProxy proxy in this.dataSource)
             {
-                if (proxy.InputEventType == LogicInputEventType.ActiveLow)
+                if (proxy.InputEventType == LogicInputEventType.SystemMute)
                 {
                     systemMuteCount++;
                 }

@@ -79,17 +79,17 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             switch (controlInputType.ItemType)
             {
-                case ControlInputModes.Momentary:
-                    return DigitalControlInputActiveLogicStates.Level;
+                case ControlInputModes.ToggleActiveHigh:
+                    return DigitalControlInputActiveLogicStates.High;
 
                 case ControlInputModes.Inhibit:
-                    return DigitalControlInputActiveLogicStates.Edge;
+                    return DigitalControlInputActiveLogicStates.ToggleHigh;
 
-                case ControlInputModes.Latch:
-                    return DigitalControlInputActiveLogicStates.EdgePlusLevel;
+                case ControlInputModes.ToggleActiveLow:
+                    return DigitalControlInputActiveLogicStates.ToggleLow;
 
                 default:
-                    return DigitalControlInputActiveLogicStates.Undefined;
+                    return DigitalControlInputActiveLogicStates.Low;
             }
         }
 
@@ -101,13 +101,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             switch (activeState)
             {
-                case DigitalControlInputActiveLogicStates.Undefined:
+                case DigitalControlInputActiveLogicStates.Low:
                     return new ControlInputTypeItem(ControlInputModes.Inactive);
-                case DigitalControlInputActiveLogicStates.Level:
-                    return new ControlInputTypeItem(ControlInputModes.Momentary);
-                case DigitalControlInputActiveLogicStates.EdgePlusLevel:
-                    return new ControlInputTypeItem(ControlInputModes.Latch);
-                case DigitalControlInputActiveLogicStates.Edge:
+                case DigitalControlInputActiveLogicStates.High:
+                    return new ControlInputTypeItem(ControlInputModes.ToggleActiveHigh);
+                case DigitalControlInputActiveLogicStates.ToggleLow:
+                    return new ControlInputTypeItem(ControlInputModes.ToggleActiveLow);
+                case DigitalControlInputActiveLogicStates.ToggleHigh:
                     return new ControlInputTypeItem(ControlInputModes.Inhibit);
             }
 

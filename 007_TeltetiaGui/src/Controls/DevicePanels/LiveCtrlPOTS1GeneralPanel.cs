@@ -203,7 +203,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // send.
             if (liveControlTxEnabled && (LiveControlService.CanControlSendLiveControl(this)))
             {
-                LiveControlService.UpdateLiveControlValue(worldId, deviceTypeId, this, LiveControlType.LineControl, lineNumber);
+                LiveControlService.UpdateLiveControlValue(worldId, deviceTypeId, this, LiveControlType.POTS_LINE_CONTROL, lineNumber);
             }
         }
 
@@ -247,7 +247,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 // With auto answer on the first ring the caller ID warning is shown; for other
                 // ring counts it is hidden.
-                if ((POTS1RingCount)autoAnswerRingCountComboBox.SelectedValue == POTS1RingCount.OneRing)
+                if ((POTS1RingCount)autoAnswerRingCountComboBox.SelectedValue == POTS1RingCount.Ring1)
                 {
                     callerIDWillNotWorkLabel.Visible = true;
                 }

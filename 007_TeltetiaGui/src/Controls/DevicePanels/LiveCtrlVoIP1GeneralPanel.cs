@@ -1,4 +1,5 @@
 using Teltetia.BusinessLayer;
+using Teltetia.Network.LiveControl;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
@@ -193,7 +194,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             switch (liveControlConfigBlock.GUID.BlockId.BlockType)
             {
-                case ConfigBlockTypes.VoIP1LineVoiceFeatures:
+                case ConfigBlockTypes.BLOCK_VOIP1_LINE_VOICE:
                     {
                         var liveControlData = liveControlConfigBlock as ConfigBlockVoIP1LineVoiceFeatures;
                         if (liveControlData != null)
@@ -220,7 +221,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         }
                         break;
                     }
-                case ConfigBlockTypes.VoIP1LineTones:
+                case ConfigBlockTypes.BLOCK_VOIP1_LINE_TONES:
                     {
                         var liveControlData = liveControlConfigBlock as ConfigBlockVoIP1LineTones;
                         if (liveControlData != null)
@@ -230,7 +231,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         }
                         break;
                     }
-                case ConfigBlockTypes.VoIP1LineCallFeatures:
+                case ConfigBlockTypes.BLOCK_VOIP1_LINE_CALL:
                     {
                         var liveControlData = liveControlConfigBlock as ConfigBlockVoIP1LineCallFeatures;
                         if (liveControlData != null)
@@ -465,16 +466,16 @@ namespace Teltetia.Gui.Controls.DevicePanels
             uint value = 0;
             switch (data.DataType)
             {
-                case MeteringDataTypes.VoIP1LineReady:
+                case MeteringDataTypes.TelcoLineReady:
                     lineReadyTextBox.Text = ((SimpleMeteringData)data).GetChannelActive(lineNumber) ? Resources.IdYes : Resources.IdNo;
                     break;
-                case MeteringDataTypes.VoIP1Ringing:
+                case MeteringDataTypes.TelcoLineRinging:
                     ringingTextBox.Text = ((SimpleMeteringData)data).GetChannelActive(lineNumber) ? Resources.IdYes : Resources.IdNo;
                     break;
-                case MeteringDataTypes.VoIP1LineInUse:
+                case MeteringDataTypes.TelcoLineInUse:
                     lineInUseTextBox.Text = ((SimpleMeteringData)data).GetChannelActive(lineNumber) ? Resources.IdYes : Resources.IdNo;
                     break;
-                case MeteringDataTypes.VoIP1SIPRegistrationStatus:
+                case MeteringDataTypes.SipRegistrationStatus:
                     value = ((SimpleMeteringData)data).Get32BitChannelValue(lineNumber);
                     // Only codes 0 to 255 pass, so the byte cast below keeps the value. For
                     // example, 0x105 is ignored rather than being read as 5.
@@ -489,11 +490,11 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         {
                             var status = (SIPRegistrationStatus)((byte)value);
                             sipRegTextBox.Text = status.GetDescription();
-                            sipRegTextBox.BackColor = (status == SIPRegistrationStatus.Valid) ? sipRegTextBoxBackColor : Color.Salmon;
+                            sipRegTextBox.BackColor = (status == SIPRegistrationStatus.Registered) ? sipRegTextBoxBackColor : Color.Salmon;
                         }
                     }
                     break;
-                case MeteringDataTypes.VoIP1CodecUsed:
+                case MeteringDataTypes.VoIP1Codec:
                     value = ((SimpleMeteringData)data).Get32BitChannelValue(lineNumber);
                     if (value >= 0 && value <= 0xFF)
                     {
@@ -507,10 +508,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     // gives its unit.
                     packetSizeTextBox.Text = ((SimpleMeteringData)data).Get32BitChannelValue(lineNumber).ToString();
                     break;
-                case MeteringDataTypes.VoIP1RtpStatisticsReceived:
+                case MeteringDataTypes.VoIP1RtpPacketsReceived:
                     receivedRtpPacketTextBox.Text = ((SimpleMeteringData)data).Get32BitChannelValue(lineNumber).ToString();
                     break;
-                case MeteringDataTypes.VoIP1RtpStatisticsSent:
+                case MeteringDataTypes.VoIP1RtpPacketsSent:
                     sentRtpPacketsTextBox.Text = ((SimpleMeteringData)data).Get32BitChannelValue(lineNumber).ToString();
                     break;
                 default:

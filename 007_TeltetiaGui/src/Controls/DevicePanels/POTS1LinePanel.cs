@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Teltetia.Core;
-using Teltetia.Gui.Resource;
 
 namespace Teltetia.Gui.Controls.DevicePanels
 {

@@ -63,7 +63,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             // Only VoipLine gets the VoIP icon. Every other device type falls back to the phone
             // line icon.
-            if (this.deviceType == DeviceType.VoipLine)
+            if (this.deviceType == DeviceType.VoIP1)
             {
                 this.preambleTabPage1.NavIconId = ImageService.GetBitmap24x24("Single_Voip_Line.png");
                 this.preambleTabPage2.NavIconId = ImageService.GetBitmap24x24("Single_Voip_Line.png");

@@ -93,7 +93,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         worldRadioButton.Checked = true;
                         preamblePriorityPanel.AllowEditing = false;
                         break;
-                    case PreambleMode.Device:
+                    case PreambleMode.Custom:
                         deviceRadioButton.Checked = true;
                         break;
                 }
@@ -120,7 +120,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 if (deviceRadioButton.Checked)
                 {
-                    dstLine.PreambleMode = PreambleMode.Device; ;
+                    dstLine.PreambleMode = PreambleMode.Custom; ;
                 }
                 else if (worldRadioButton.Checked)
                 {

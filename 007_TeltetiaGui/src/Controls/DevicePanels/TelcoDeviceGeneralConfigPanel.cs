@@ -12,7 +12,6 @@ using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Clipboard;
 using Teltetia.Core;
 using Teltetia.Devices;
-using Teltetia.Gui.Core;
 
 namespace Teltetia.Gui.Controls.DevicePanels
 {
@@ -279,7 +278,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     VoIP1CountryCode countryCode = (VoIP1CountryCode)keyValuePair.Key;
 
-                    if (countryCode == VoIP1CountryCode.Undefined || countryCode == VoIP1CountryCode.AgencyDependent)
+                    if (countryCode == VoIP1CountryCode.Invalid_CountryCode || countryCode == VoIP1CountryCode.AgencyDependent)
                     {
                         enumList.RemoveAt(i);
                     }
@@ -288,7 +287,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     POTS1CountryCode countryCode = (POTS1CountryCode)keyValuePair.Key;
 
-                    if (countryCode == POTS1CountryCode.Undefined || countryCode == POTS1CountryCode.AgencyDependent)
+                    if (countryCode == POTS1CountryCode.Invalid_CountryCode || countryCode == POTS1CountryCode.AgencyDependent)
                     {
                         enumList.RemoveAt(i);
                     }

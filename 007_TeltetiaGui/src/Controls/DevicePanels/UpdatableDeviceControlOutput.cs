@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using DevExpress.XtraEditors.Repository;
 using Teltetia.Gui.Base;
-using Teltetia.Gui.Propertygrid;
 using Teltetia.Core;
-using Teltetia.Core.Comparers;
 using Teltetia.Resource;
 using DevExpress.XtraEditors.Controls;
-using Teltetia.Core.Comparers.EditorSorting;
 
 namespace Teltetia.Gui.Controls.DevicePanels {
     /// <summary>
@@ -176,31 +173,31 @@ namespace Teltetia.Gui.Controls.DevicePanels {
             // Both the device type and the runtime class must match; a mismatch falls through to
             // the exception below rather than returning null.
             switch ( this.deviceControlOutput.HardwareDevice.DeviceType ) {
-                case Devices.DeviceType.Vi6:
+                case Devices.DeviceType.VI6:
                     VI6 vi6 = this.deviceControlOutput.HardwareDevice as VI6;
                     if ( vi6 != null ) {
                         return ( vi6.ControlOutputs );
                     }
                     break;
-                case Devices.DeviceType.Vi8:
+                case Devices.DeviceType.VI8:
                     VI8 vi8 = this.deviceControlOutput.HardwareDevice as VI8;
                     if ( vi8 != null ) {
                         return ( vi8.ControlOutputs );
                     }
                     break;
-                case Devices.DeviceType.Vo4:
+                case Devices.DeviceType.VO4:
                     VO4 vo4 = this.deviceControlOutput.HardwareDevice as VO4;
                     if ( vo4 != null ) {
                         return ( vo4.ControlOutputs );
                     }
                     break;
-                case Devices.DeviceType.Vo4e:
+                case Devices.DeviceType.VO4e:
                     VO4e vo4e = this.deviceControlOutput.HardwareDevice as VO4e;
                     if ( vo4e != null ) {
                         return ( vo4e.ControlOutputs );
                     }
                     break;
-                case Devices.DeviceType.Gpio1:
+                case Devices.DeviceType.GPIO1:
                     GPIO1 gpio = this.deviceControlOutput.HardwareDevice as GPIO1;
                     if ( gpio != null ) {
                         return ( gpio.ControlOutputs );
@@ -265,13 +262,13 @@ namespace Teltetia.Gui.Controls.DevicePanels {
                 else if ( this.outputEventType == Devices.LogicOutputEventType.EmergencyMessage ) {
                     this.AssignEmergencyMessageToDeviceOutput();
                 }
-                else if ( this.outputEventType == Devices.LogicOutputEventType.EmergencyStatus ) {
+                else if ( this.outputEventType == Devices.LogicOutputEventType.EmergencyIndicator ) {
                     this.AssignEmergencyIndicatorToDeviceOutput();
                 }
-                else if ( this.outputEventType == Devices.LogicOutputEventType.PANotification ) {
+                else if ( this.outputEventType == Devices.LogicOutputEventType.PagingActivity ) {
                     this.AssignPagingActivityToDeviceOutput();
                 }
-                else if ( this.outputEventType == Devices.LogicOutputEventType.PagingNotificationWithCode ) {
+                else if ( this.outputEventType == Devices.LogicOutputEventType.PageCode ) {
                     this.AssignPageCodeToDeviceOutput();
                 }
             }
@@ -400,17 +397,17 @@ namespace Teltetia.Gui.Controls.DevicePanels {
                     EmergencyMessageLogicEvent eventEmergencyMessage = ( EmergencyMessageLogicEvent )this.outputEventValue;
                     this.deviceControlOutput.AssignEvent( Devices.LogicOutputEventType.EmergencyMessage, eventEmergencyMessage );
                     break;
-                case Devices.LogicOutputEventType.EmergencyStatus:
+                case Devices.LogicOutputEventType.EmergencyIndicator:
                     EmergencyIndicatorLogicEvent eventEmergencyIndicator = ( EmergencyIndicatorLogicEvent )this.outputEventValue;
-                    this.deviceControlOutput.AssignEvent( Devices.LogicOutputEventType.EmergencyStatus, eventEmergencyIndicator );
+                    this.deviceControlOutput.AssignEvent( Devices.LogicOutputEventType.EmergencyIndicator, eventEmergencyIndicator );
                     break;
-                case Devices.LogicOutputEventType.PANotification:
+                case Devices.LogicOutputEventType.PagingActivity:
                     PagingActivityLogicEvent eventPANotification = ( PagingActivityLogicEvent )this.outputEventValue;
-                    this.deviceControlOutput.AssignEvent( Devices.LogicOutputEventType.PANotification, eventPANotification );
+                    this.deviceControlOutput.AssignEvent( Devices.LogicOutputEventType.PagingActivity, eventPANotification );
                     break;
-                case Devices.LogicOutputEventType.PagingNotificationWithCode:
+                case Devices.LogicOutputEventType.PageCode:
                     PageCodeZoneLogicEvent eventPageCodeZoneWithCode = ( PageCodeZoneLogicEvent )this.outputEventValue;
-                    this.deviceControlOutput.AssignEvent( Devices.LogicOutputEventType.PagingNotificationWithCode, eventPageCodeZoneWithCode );
+                    this.deviceControlOutput.AssignEvent( Devices.LogicOutputEventType.PageCode, eventPageCodeZoneWithCode );
                     break;
                 case Devices.LogicOutputEventType.SIPRegistered:
                     // These types carry no data, so the event is assigned with a null value.

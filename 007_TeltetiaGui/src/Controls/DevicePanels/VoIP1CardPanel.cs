@@ -272,7 +272,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
                 // Only a centralised TFTP server needs an address; unlike SNTP, an empty entry is
                 // passed to the validator even with DHCP.
-                if (advancedCardOptions.TftpServerMode == TFTPServerMode.Centralised)
+                if (advancedCardOptions.TftpServerMode == TFTPServerMode.Static)
                 {
                     string tftpAddress = advancedCardOptions.TftpServerAddress;
 
@@ -297,8 +297,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     }
                 }
 
-                if (advancedCardOptions.CertificatePreference == VoIP1Certificate.CustomisedRootCertificate || 
-                    advancedCardOptions.CertificatePreference == VoIP1Certificate.SelectedCertificate)
+                if (advancedCardOptions.CertificatePreference == VoIP1Certificate.FullyVerify || 
+                    advancedCardOptions.CertificatePreference == VoIP1Certificate.Trust)
                 {
                     // Either certificate file satisfies both certificate preferences; only having
                     // neither is reported.
@@ -317,7 +317,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     !String.IsNullOrEmpty(advancedCardOptions.CertificateFile) ||
                     !String.IsNullOrEmpty(advancedCardOptions.PrivateKeyFile))
                 {
-                    if (advancedCardOptions.TftpServerMode == TFTPServerMode.Disabled)
+                    if (advancedCardOptions.TftpServerMode == TFTPServerMode.None)
                     {
                         message = String.Format(Resources.IdVoIPCardTFTPServerMustBeEnabledForCertificateDownload, card.CardNumber);
                         messages.Add(message);

@@ -47,7 +47,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 // The line number is passed again so the service can address the same line that
                 // GetLiveControlConfigBlock encodes.
-                LiveControlService.UpdateLiveControlValue(this.worldId, this.deviceTypeId, this, LiveControlType.VoIPVoiceFeatures, (int)this.lineNumber);
+                LiveControlService.UpdateLiveControlValue(this.worldId, this.deviceTypeId, this, LiveControlType.VOIP_VOICE_FEATURES, (int)this.lineNumber);
             }
         }
     }

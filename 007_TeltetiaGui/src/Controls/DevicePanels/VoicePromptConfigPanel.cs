@@ -36,7 +36,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             base.LayoutControl();
 
             // Set the tab picture for each panel.
-            if (deviceType == DeviceType.VoIPPagingDevice)
+            if (deviceType == DeviceType.VoIP1)
             {
                 // Every device type other than VoIP paging gets the phone-line icon.
                 this.voicePromptTabPage1.NavIconId = ImageService.GetBitmap24x24("Single_Voip_Line.png");

@@ -127,7 +127,7 @@ namespace Teltetia.Gui.Controls.ELDControl {
 		/// returns false and the status is untouched.
 		/// </summary>
 		public bool UpdateAmplifierStatus(bool isOnline, bool chassisIsActive) {
-			if (networkedAmplifierProcessor.FailoverMode != AmplifierFailoverMode.FailoverGroupIn) {
+			if (networkedAmplifierProcessor.FailoverMode != AmplifierFailoverMode.Chassis) {
 				return false;
 			}
 			// The offline red state is the default; online picks green for an active chassis or

@@ -29,7 +29,7 @@ namespace Teltetia.Gui.Controls.ELDControl {
 
 		public OutputChannelNode OutputChannelNode { get { return parent; } }
 
-		public override int StateImageIndex { get { return ImageService.GetImageIndex(DeviceType.ExpansionUnit); } }
+		public override int StateImageIndex { get { return ImageService.GetImageIndex(DeviceType.ELD); } }
 
 		#endregion // Public Properties
 
@@ -64,8 +64,8 @@ namespace Teltetia.Gui.Controls.ELDControl {
 			NetworkedAmplifierProcessorNode secondaryAmpNode = OutputChannelNode.NetworkedAmplifierProcessorNode.PrimaryNetworkedAmplifierProcessor;
 
 			// If amplifier is online, calculate the isConnected status
-			if ((secondaryAmpNode == null && primaryAmpliferProcessor.FailoverMode == AmplifierFailoverMode.FailoverGroupIn)
-					|| (secondaryAmpNode != null && secondaryAmpNode.NetworkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.FailoverGroupIn
+			if ((secondaryAmpNode == null && primaryAmpliferProcessor.FailoverMode == AmplifierFailoverMode.Chassis)
+					|| (secondaryAmpNode != null && secondaryAmpNode.NetworkedAmplifierProcessor.FailoverMode == AmplifierFailoverMode.Chassis
 					)) { // 2+1
 
 				// A failover node's processor may have no Secondary of its own; the primary node's
@@ -76,7 +76,7 @@ namespace Teltetia.Gui.Controls.ELDControl {
 				}
 				// An Unknown device type means there is no usable connection, so it is treated as
 				// a fault.
-				if (inFault || deviceELDIsConnectedTo.DeviceType == DeviceType.Unknown) {
+				if (inFault || deviceELDIsConnectedTo.DeviceType == DeviceType.NONE) {
 					if (inFault) {
 						// A fault is red only on an active chassis. An online but inactive chassis
 						// shows yellow, since it is standby, not broken.
@@ -150,8 +150,8 @@ namespace Teltetia.Gui.Controls.ELDControl {
 					newHighlightColor = TrafficLightColors.RedColor;
 				}
 			}
-			else if (primaryAmpliferProcessor.FailoverMode == AmplifierFailoverMode.NextInLine) { //"ONE + ONE"
-				if (inFault || deviceELDIsConnectedTo.DeviceType == DeviceType.Unknown) {
+			else if (primaryAmpliferProcessor.FailoverMode == AmplifierFailoverMode.One2One) { //"ONE + ONE"
+				if (inFault || deviceELDIsConnectedTo.DeviceType == DeviceType.NONE) {
 					// An inactive channel on an installed, online card explains a missing link, so
 					// it shows a yellow warning rather than a fault.
 					if (OutputChannelNode.CardIsInstalledAndOnline && !OutputChannelNode.ChannelIsActive) {
@@ -179,7 +179,7 @@ namespace Teltetia.Gui.Controls.ELDControl {
 				}
 			}
 			else { //"STANDALONE"
-				if (inFault || deviceELDIsConnectedTo.DeviceType == DeviceType.Unknown) {
+				if (inFault || deviceELDIsConnectedTo.DeviceType == DeviceType.NONE) {
 					newStatus = Resources.IdFaultDetected;
 					newHighlightColor = TrafficLightColors.RedColor;
 				}

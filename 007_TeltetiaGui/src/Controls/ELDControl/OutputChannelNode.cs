@@ -221,7 +221,7 @@ namespace Teltetia.Gui.Controls.ELDControl
                     {
                         if (oneToOneChannelFailover != null)
                         {
-                            oneToOneChannelFailover.ELDType = ELDType.Unused;
+                            oneToOneChannelFailover.ELDType = ELDType.None;
                         }
                     }
 
@@ -310,7 +310,7 @@ namespace Teltetia.Gui.Controls.ELDControl
         {
             get
             {
-                if (dataSourceChannel.ELDType != ELDType.Unused)
+                if (dataSourceChannel.ELDType != ELDType.None)
                 {
                     return dataSourceChannel.Pld.Location;
                 }
@@ -323,7 +323,7 @@ namespace Teltetia.Gui.Controls.ELDControl
             {
                 if (!linkedChassisUpdating)
                 {
-                    if (dataSourceChannel.ELDType != ELDType.Unused)
+                    if (dataSourceChannel.ELDType != ELDType.None)
                     {
                         if (dataSourceChannel.Pld.Location != value)
                         {
@@ -486,7 +486,7 @@ namespace Teltetia.Gui.Controls.ELDControl
                 newStatus = status;
                 GetPLDStatusLogic(ref newStatus, ref newHighlighColor);
             }
-            else if (dataSourceChannel.ELDType == ELDType.Unused)
+            else if (dataSourceChannel.ELDType == ELDType.None)
             {
                 // An Unused channel whose discovered ELD list does not match the configured count
                 // is shown red, for example 2 found against 3 configured.
@@ -527,8 +527,8 @@ namespace Teltetia.Gui.Controls.ELDControl
             {
                 switch (dataSourceChannel.ELDType)
                 {
-                    case ELDType.PLD700_G1:
-                    case ELDType.PLD700_G2:
+                    case ELDType.PLD1:
+                    case ELDType.PLD2:
                         {
                             if ((pldStatusValue & 0x80) > 0)
                             {
@@ -558,7 +558,7 @@ namespace Teltetia.Gui.Controls.ELDControl
                             break;
                         }
                     // An offline channel counts as a fault. Fault takes precedence over inactive.
-                    case ELDType.Unused:
+                    case ELDType.None:
                         {
                             if (channelIsOnline)
                             {

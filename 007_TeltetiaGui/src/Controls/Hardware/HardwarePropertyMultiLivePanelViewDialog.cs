@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using Teltetia.Core;
 using Teltetia.Gui.Controls.LiveControl;
+using Teltetia.Gui.Dialogs;
 using Teltetia.Gui.Services;
 using Teltetia.Network.Config;
 using Teltetia.Resource;

@@ -13,7 +13,7 @@ namespace Teltetia.Gui.Controls.LiveControl
 	{
 		#region Private Members
 		protected byte _worldId = 1;
-		protected Teltetia.Devices.DeviceTypeId _deviceId = null;
+		protected Teltetia.Devices.DeviceTypeId _deviceId = Teltetia.Devices.DeviceTypeId.Empty;
 		protected int _channel = 0;
 		/// <summary>
 		/// Off by default, so nothing is sent until the host sets LiveControlTxEnabled.
@@ -58,11 +58,11 @@ namespace Teltetia.Gui.Controls.LiveControl
 			{
 				// The primary device is updated first, then the backups in list order. A device
 				// listed twice, or the primary listed again, gets the value twice.
-				LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.Biquad_EQ, _channel );
+				LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.DSP_ROOMEQ, _channel );
 
 				foreach( Teltetia.Devices.DeviceTypeId id in _redundantDevices )
 				{
-					LiveControlService.UpdateLiveControlValue( _worldId, id, this, LiveControlType.Biquad_EQ, _channel );
+					LiveControlService.UpdateLiveControlValue( _worldId, id, this, LiveControlType.DSP_ROOMEQ, _channel );
 				}
 			}
 

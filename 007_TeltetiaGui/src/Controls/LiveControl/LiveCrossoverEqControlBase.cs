@@ -13,7 +13,7 @@ namespace Teltetia.Gui.Controls.LiveControl
 	{
 		#region Private Members
 		protected byte _worldId = 1;
-		protected DeviceTypeId _devId = null;
+		protected DeviceTypeId _devId = Teltetia.Devices.DeviceTypeId.Empty;
 		protected int _channel = 0;
 		protected bool _txEnabled = false;
 		protected bool _isDeviceUpdated = true;
@@ -60,11 +60,11 @@ namespace Teltetia.Gui.Controls.LiveControl
 				// For each channel the primary device is updated before its backups.
 				foreach( int chan in this.ChangedChannels )
 				{
-					LiveControlService.UpdateLiveControlValue( _worldId, _devId, this, LiveControlType.Crossover, chan );
+					LiveControlService.UpdateLiveControlValue( _worldId, _devId, this, LiveControlType.DSP_CROSSOVER, chan );
 
 					foreach( DeviceTypeId id in _redundantDevices )
 					{
-						LiveControlService.UpdateLiveControlValue( _worldId, id, this, LiveControlType.Crossover, chan );
+						LiveControlService.UpdateLiveControlValue( _worldId, id, this, LiveControlType.DSP_CROSSOVER, chan );
 					}
 				}
 			}

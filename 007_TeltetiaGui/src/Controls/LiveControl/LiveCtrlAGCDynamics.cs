@@ -83,7 +83,7 @@ namespace Teltetia.Gui.Controls.LiveControl
         {
             switch (data.DataType)
             {
-                case MeteringDataTypes.AGCDynamicsAGCActive:
+                case MeteringDataTypes.AGCActive:
                     if (this.agcControl.AGCDynamicsEnabled)
                     {
                         this.AGCDynamicsControl.AGCActive = ((SimpleMeteringData)data).GetChannelActive(channel);
@@ -93,7 +93,7 @@ namespace Teltetia.Gui.Controls.LiveControl
                         this.AGCDynamicsControl.AGCActive = false;
                     }
                     return true;
-                case MeteringDataTypes.AGCDynamicsLimiterActive:
+                case MeteringDataTypes.AGCLimiterActive:
                     if (this.agcControl.AGCDynamicsEnabled)
                     {
                         this.AGCDynamicsControl.LimiterActive = ((SimpleMeteringData)data).GetChannelActive(channel);
@@ -104,9 +104,9 @@ namespace Teltetia.Gui.Controls.LiveControl
                     }
                     return true;
                 // This metering data type is not displayed
-                case MeteringDataTypes.AGCDynamicsInput:
+                case MeteringDataTypes.AGCInputMeteringOut:
                     return true;
-                case MeteringDataTypes.AGCDynamicsGain:
+                case MeteringDataTypes.AGCSmoothedLinearGain:
                     if (this.agcControl.AGCDynamicsEnabled)
                     {
                         this.AGCDynamicsControl.GainMeter.Value = ((SimpleMeteringData)data).GetFloatingPointMeterChannelValueAsDecibelsRelativeToNominal(channel, 0d);
@@ -116,7 +116,7 @@ namespace Teltetia.Gui.Controls.LiveControl
                         this.AGCDynamicsControl.GainMeter.Value = this.minTickGainValue;
                     }
                     return true;
-                case MeteringDataTypes.AGCDynamicsNoiseFloor:
+                case MeteringDataTypes.AGCNoiseFloorIdle:
                     if (this.agcControl.AGCDynamicsEnabled)
                     {
                         this.AGCDynamicsControl.NoiseFloorMeter.Value = ((SimpleMeteringData)data).GetFloatingPointMeterChannelValueAsDecibelsRelativeToNominal(channel, 0d);
@@ -126,7 +126,7 @@ namespace Teltetia.Gui.Controls.LiveControl
                         this.AGCDynamicsControl.NoiseFloorMeter.Value = this.minTickNoiseFloorValue;
                     }
                     return true;
-                case MeteringDataTypes.AGCDynamicsSnr:
+                case MeteringDataTypes.AGCSideChainMeterOut:
                     if (this.agcControl.AGCDynamicsEnabled)
                     {
                         // No nominal offset is passed here, unlike the gain and noise-floor cases.
@@ -175,11 +175,11 @@ namespace Teltetia.Gui.Controls.LiveControl
             if (LiveControlService.CanControlSendLiveControl(this))
             {
                 LiveControlService.UpdateLiveControlValue((byte)this.worldId, this.deviceId, this, 
-                    LiveControlType.AGCDynamics, this.channel);
+                    LiveControlType.DSP_AGCDYNAMICS, this.channel);
                 foreach (DeviceTypeId redundantDeviceId in redundantDevices)
                 {
                     LiveControlService.UpdateLiveControlValue((byte)this.worldId, redundantDeviceId, this,
-                        LiveControlType.AGCDynamics, this.channel);
+                        LiveControlType.DSP_AGCDYNAMICS, this.channel);
                 }
             }
         }

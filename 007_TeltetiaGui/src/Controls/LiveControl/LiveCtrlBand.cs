@@ -83,7 +83,7 @@ namespace Teltetia.Gui.Controls.LiveControl
             this.UpdateCaptureButtonState();
             this.isDeviceUpdated = true;
             this.redundantDevices = new List<DeviceTypeId>();
-            this.stimulsSource = ImpedanceMonitoringStimulusSource.Noise;
+            this.stimulsSource = ImpedanceMonitoringStimulusSource.PinkNoiseGenerator;
 
             this.Modified += this.OnChanged;
         }
@@ -385,7 +385,7 @@ namespace Teltetia.Gui.Controls.LiveControl
         {
             // The step used by the centre-frequency spin editor is half the band width, so one
             // step moves the band by half its own width.
-            if (this.stimulsSource == ImpedanceMonitoringStimulusSource.Tone)
+            if (this.stimulsSource == ImpedanceMonitoringStimulusSource.ToneGenerator)
             {
                 // If we have a tone stimulus instead of noise, then allow more fine tuning on the center frequency by adjusting the
                 // float value coming in.
@@ -508,11 +508,11 @@ namespace Teltetia.Gui.Controls.LiveControl
                 && this.channel > 0)
             {
                 ImpedanceMonitoringBandData val = this.dataSource[this.channel - 1];
-                if (this.stimulsSource == ImpedanceMonitoringStimulusSource.Tone)
+                if (this.stimulsSource == ImpedanceMonitoringStimulusSource.ToneGenerator)
                 {
                     // Tone generator has a shorter range.
-                    this.CentreFrequencyMaximumValue = ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceId.DeviceType);
-                    this.CentreFrequencyMinimumValue = ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceId.DeviceType);
+                    this.CentreFrequencyMaximumValue = (decimal)(ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceId.DeviceType));
+                    this.CentreFrequencyMinimumValue = (decimal)(ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceId.DeviceType));
                 }
                 else
                 {
@@ -533,8 +533,8 @@ namespace Teltetia.Gui.Controls.LiveControl
                         
                     // Noise generator has much larger range available, we need to clip the ends of the
                     // allowable ranges so we don't exceed the capabilities of the DSP.
-                    this.CentreFrequencyMaximumValue = ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceId.DeviceType) - halfBandWidth;
-                    this.CentreFrequencyMinimumValue = ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceId.DeviceType) + halfBandWidth;
+                    this.CentreFrequencyMaximumValue = (decimal)(ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceId.DeviceType) - halfBandWidth);
+                    this.CentreFrequencyMinimumValue = (decimal)(ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceId.DeviceType) + halfBandWidth);
                 }
             }
         }
@@ -553,11 +553,11 @@ namespace Teltetia.Gui.Controls.LiveControl
             // in step with the primary.
             if (LiveControlService.CanControlSendLiveControl(this))
             {
-                LiveControlService.UpdateLiveControlValue((byte)this.worldId, this.deviceId, this, LiveControlType.ImpedanceMonitoring, this.channel);
+                LiveControlService.UpdateLiveControlValue((byte)this.worldId, this.deviceId, this, LiveControlType.DSP_BANDDATA, this.channel);
 
                 foreach (var device in this.redundantDevices)
                 {
-                    LiveControlService.UpdateLiveControlValue((byte)this.worldId, device, this, LiveControlType.ImpedanceMonitoring, this.channel);
+                    LiveControlService.UpdateLiveControlValue((byte)this.worldId, device, this, LiveControlType.DSP_BANDDATA, this.channel);
                 }
             }
         }
@@ -567,7 +567,7 @@ namespace Teltetia.Gui.Controls.LiveControl
         /// </summary>
         private void UpdateBandwidthForStimulus()
         {
-            if (this.stimulsSource == ImpedanceMonitoringStimulusSource.Tone)
+            if (this.stimulsSource == ImpedanceMonitoringStimulusSource.ToneGenerator)
             {
                 this.bandWidthSpinEdit.Value = ImpedanceMonitoringDefaultAndLimits.GetBandWidthForToneGenerator(this.deviceId.DeviceType, this.CenterFrequency);
             }
@@ -594,8 +594,8 @@ namespace Teltetia.Gui.Controls.LiveControl
             {
                 // Only one of tone level and bandwidth can be edited at a time: tone level for
                 // tone stimulus, bandwidth for noise.
-                this.toneLevelSpinEdit.Enabled = this.stimulsSource == ImpedanceMonitoringStimulusSource.Tone;
-                this.bandWidthSpinEdit.Enabled = this.stimulsSource != ImpedanceMonitoringStimulusSource.Tone;
+                this.toneLevelSpinEdit.Enabled = this.stimulsSource == ImpedanceMonitoringStimulusSource.ToneGenerator;
+                this.bandWidthSpinEdit.Enabled = this.stimulsSource != ImpedanceMonitoringStimulusSource.ToneGenerator;
             }
             else
             {
@@ -708,8 +708,8 @@ namespace Teltetia.Gui.Controls.LiveControl
         /// <returns>True if the chart data has been captured.</returns>
         public bool SetMeteringData(BaseMeteringData data, int channel)
         {
-            if (data.DataType == MeteringDataTypes.MT_MIL2_IMB_VSWR_BASE
-                || data.DataType == MeteringDataTypes.MT_MIL2_IMB_TEST_STATUS)
+            if (data.DataType == MeteringDataTypes.ImpedanceMonitoringData
+                || data.DataType == MeteringDataTypes.ImpedanceMonitoringDataV2)
             {
                 ImpedanceMonitoringBaseMeteringData val = data as ImpedanceMonitoringBaseMeteringData;
                 // The whole chart is rebuilt from each packet. The point count is BandDataCount,

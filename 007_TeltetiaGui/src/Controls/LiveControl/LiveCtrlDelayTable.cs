@@ -61,11 +61,11 @@ namespace Teltetia.Gui.Controls.LiveControl
             // and channel.
             if (LiveControlService.CanControlSendLiveControl(this))
             {
-                LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.Delay, _channel);
+                LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.DSP_DELAY, _channel);
 
                 foreach (DeviceTypeId d in _redundantDevices)
                 {
-                    LiveControlService.UpdateLiveControlValue(_worldId, d, this, LiveControlType.Delay, _channel);
+                    LiveControlService.UpdateLiveControlValue(_worldId, d, this, LiveControlType.DSP_DELAY, _channel);
                 }
             }
         }

@@ -35,13 +35,13 @@ namespace Teltetia.Gui.Controls.LiveControl
         {
             if (LiveControlService.CanControlSendLiveControl(this))
             {
-                LiveControlService.UpdateLiveControlValue(IdWorld, _deviceId, fader, LiveControlType.OutputLevel, _channel);
+                LiveControlService.UpdateLiveControlValue(IdWorld, _deviceId, fader, LiveControlType.DSP_OUTPUTLEVEL, _channel);
 
                 // Every redundant device gets the same level and channel as the primary; nothing
                 // is sent to them if the primary is not allowed to send.
                 foreach (DeviceTypeId dev in _redundantDevices)
                 {
-                    LiveControlService.UpdateLiveControlValue(IdWorld, dev, fader, LiveControlType.OutputLevel, _channel);
+                    LiveControlService.UpdateLiveControlValue(IdWorld, dev, fader, LiveControlType.DSP_OUTPUTLEVEL, _channel);
                 }
             }
         }

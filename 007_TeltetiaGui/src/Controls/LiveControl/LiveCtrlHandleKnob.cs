@@ -46,27 +46,27 @@ namespace Teltetia.Gui.Controls.LiveControl
             {
                 case LiveTypes.MicPreGain:
                     {
-                        controlType = LiveControlType.MicPreGain;
+                        controlType = LiveControlType.MICPRE_GAIN;
                         break;
                     }
                 case LiveTypes.AM600Gain:
                     {
-                        controlType = LiveControlType.AmplifierGain;
+                        controlType = LiveControlType.DSP_AM600_GAIN;
                         break;
                     }
                 case LiveTypes.PreambleLevel:
                     {
-                        controlType = LiveControlType.PreambleLevel;
+                        controlType = LiveControlType.PREAMBLE_LEVEL;
                         break;
                     }
                 case LiveTypes.PromptTrim:
                     {
-                        controlType = LiveControlType.PromptTrim;
+                        controlType = LiveControlType.DSP_PROMPTTRIM;
                         break;
                     }
                 default:
                     {
-                        controlType = LiveControlType.LevelTrim;
+                        controlType = LiveControlType.DSP_LEVELTRIM;
                         break;
                     }
             }

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Controls.DevicePanels;
-using Teltetia.Gui.Controls.Overlay;
 using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.LiveControl;
-using ChannelCommissioningState = Teltetia.BusinessLayer.ChannelCommissioningState;
 using System.Drawing;
 using System.ComponentModel;
 using Teltetia.Resource;
@@ -132,8 +130,8 @@ namespace Teltetia.Gui.Controls.LiveControl
 
             // Two controllers, one per config block kind. OnChanged chooses which one to refresh
             // from the control that raised the change.
-            impendanceMonitoringLiveController = new ImpedanceMonitoringLiveController(LiveControlType.IMPENDANCE_MONITORING_STATUS, this);
-            scheduleLiveController = new ImpedanceMonitoringLiveController(LiveControlType.IMPENDANCE_MONITORING_SCHEDULE_TEST, this);
+            impendanceMonitoringLiveController = new ImpedanceMonitoringLiveController(LiveControlType.DSP_IMPEDANCE_MONITORING, this);
+            scheduleLiveController = new ImpedanceMonitoringLiveController(LiveControlType.DSP_IMPEDANCE_MONITORING_SCHEDULEDTEST, this);
 
             // Schedule times are kept as seconds after midnight, shown as a time of day on this
             // fixed base date. Only the time part of these pickers is ever read.
@@ -473,7 +471,7 @@ namespace Teltetia.Gui.Controls.LiveControl
         {
             // Only the impedance-check manual mode counts as commissioning. Other stimulus modes
             // leave the channel combo box as it is.
-            if (Commissioning != null && e.ManualTestMode == StartStimulusEventArgs.ManualTestModeType.IMPEDANCE_CHECK)
+            if (Commissioning != null && e.ManualTestMode == StartStimulusEventArgs.Mode.ManualQuickStart)
             {
                 Commissioning(sender, true);
             }
@@ -619,7 +617,7 @@ namespace Teltetia.Gui.Controls.LiveControl
                 }
                 else
                 {
-                    ChannelStimulusChanged(this, new ChannelStimulusEventArgs(ImpedanceMonitoringStimulusSource.PINK_NOISE));
+                    ChannelStimulusChanged(this, new ChannelStimulusEventArgs(ImpedanceMonitoringStimulusSource.PinkNoiseGenerator));
                 }
             }
         }
@@ -710,7 +708,7 @@ namespace Teltetia.Gui.Controls.LiveControl
 
           switch (type)
           {
-            case LiveControlType.IMPENDANCE_MONITORING_STATUS:
+            case LiveControlType.DSP_IMPEDANCE_MONITORING:
               retVal = new Teltetia.Network.Config.ConfigBlockImpedanceMonitoring(
                   deviceId.DeviceType, deviceId.DeviceId, (byte)chanReq,
                   channelData.EnableMonitoring,
@@ -722,7 +720,7 @@ namespace Teltetia.Gui.Controls.LiveControl
                   channelData.CommissioningEnable,
                 Project.IsTeltetiaReleaseVersion);
               break;
-            case LiveControlType.IMPENDANCE_MONITORING_SCHEDULE_TEST:
+            case LiveControlType.DSP_IMPEDANCE_MONITORING_SCHEDULEDTEST:
               // The number of bands picks the block format: 3 bands give the original scheduled
               // test block, 4 bands give the V2 block. Any other count returns null.
               List<float> levels = new List<float>();
@@ -745,7 +743,7 @@ namespace Teltetia.Gui.Controls.LiveControl
                     channelData.SuspendForHighPriorityAudio, channelData.ProgramAudioFirst,
                     150,
                     Project.IsTeltetiaReleaseVersion,
-                    ConfigBlockTypes.IMPEDANCE_MONITORING_SCHEDULED_TEST);
+                    ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST);
                   break;
                 case 4:
                   retVal = new Teltetia.Network.Config.ConfigBlockImpedanceMonitoringV2ScheduledTest(
@@ -785,7 +783,7 @@ namespace Teltetia.Gui.Controls.LiveControl
 
         switch (liveControlConfigBlock.GUID.BlockId.BlockType)
         {
-          case ConfigBlockTypes.IMPEDANCE_MONITORING_STATUS:
+          case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING:
             Teltetia.Network.Config.ConfigBlockImpedanceMonitoring data1 = liveControlConfigBlock as Teltetia.Network.Config.ConfigBlockImpedanceMonitoring;
             if (data1 != null)
             {
@@ -797,8 +795,8 @@ namespace Teltetia.Gui.Controls.LiveControl
               outputChannel.ImpedanceMonitoringData.CommissioningEnable = data1.CommissioningEnabled;
             }
             break;
-          case ConfigBlockTypes.IMPEDANCE_MONITORING_SCHEDULED_TEST:
-          case ConfigBlockTypes.IMPEDANCE_MONITORING_V2_SCHEDULED_TEST:
+          case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST:
+          case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST:
             Teltetia.Network.Config.ConfigBlockImpedanceMonitoringScheduledTest scheadsledTest1 = liveControlConfigBlock as Teltetia.Network.Config.ConfigBlockImpedanceMonitoringScheduledTest;
             if (scheadsledTest1 != null)
             {
@@ -826,7 +824,7 @@ namespace Teltetia.Gui.Controls.LiveControl
                 outputChannel.ImpedanceMonitoringData.Bands[1].ToneGeneratorLevel = scheadsledTest1.UIScheduleTone2Level;
                 outputChannel.ImpedanceMonitoringData.Bands[2].ToneGeneratorLevel = scheadsledTest1.UIScheduleTone3Level;
               }
-              if (liveControlConfigBlock.GUID.BlockId.BlockType == ConfigBlockTypes.IMPEDANCE_MONITORING_V2_SCHEDULED_TEST)
+              if (liveControlConfigBlock.GUID.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST)
               {
                 Teltetia.Network.Config.ConfigBlockImpedanceMonitoringV2ScheduledTest scheadsledTest2 = scheadsledTest1 as Teltetia.Network.Config.ConfigBlockImpedanceMonitoringV2ScheduledTest;
                 outputChannel.ImpedanceMonitoringData.Bands[3].ToneGeneratorLevel = scheadsledTest2.UIScheduleTone4Level;

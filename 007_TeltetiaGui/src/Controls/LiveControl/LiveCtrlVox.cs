@@ -76,10 +76,10 @@ namespace Teltetia.Gui.Controls.LiveControl
             {
                 // The world id is narrowed to a byte, matching the byte taken by
                 // SetControlDeviceTypeForLiveControl.
-                LiveControlService.UpdateLiveControlValue((byte)worldId, deviceId, this, LiveControlType.vox, channel);
+                LiveControlService.UpdateLiveControlValue((byte)worldId, deviceId, this, LiveControlType.DSP_VOX, channel);
                 foreach (DeviceTypeId moreDevices in redundantDevices)
                 {
-                    LiveControlService.UpdateLiveControlValue((byte)worldId, moreDevices, this, LiveControlType.vox, channel);                    
+                    LiveControlService.UpdateLiveControlValue((byte)worldId, moreDevices, this, LiveControlType.DSP_VOX, channel);                    
                 }
 
             }
@@ -138,7 +138,7 @@ namespace Teltetia.Gui.Controls.LiveControl
             // data.
             switch (type)
             {
-                case MeteringDataTypes.VoxState:
+                case MeteringDataTypes.VoxActive:
                     SimpleMeteringData typedData = data as SimpleMeteringData;
                     VoxControl.SignalOn = typedData.GetChannelActive(channel);
                     return true;

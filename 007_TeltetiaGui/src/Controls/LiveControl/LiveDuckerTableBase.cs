@@ -13,7 +13,7 @@ namespace Teltetia.Gui.Controls.LiveControl
 	{
 		#region Private Members
 		protected byte _worldId = 1;
-		protected Teltetia.Devices.DeviceTypeId _deviceId = null;
+		protected Teltetia.Devices.DeviceTypeId _deviceId = Teltetia.Devices.DeviceTypeId.Empty;
 		protected int _channel = 0;
 		/// <summary>
 		/// Off by default, so changes stay local until LiveControlTxEnabled is set.
@@ -58,11 +58,11 @@ namespace Teltetia.Gui.Controls.LiveControl
 			{
 				// The primary device is updated first, then each backup. Duplicates in the list
 				// receive the value again.
-				LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.Ducker, _channel );
+				LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.DSP_DUCKER, _channel );
 
 				foreach( Teltetia.Devices.DeviceTypeId id in _redundantDevices )
 				{
-					LiveControlService.UpdateLiveControlValue( _worldId, id, this, LiveControlType.Ducker, _channel );
+					LiveControlService.UpdateLiveControlValue( _worldId, id, this, LiveControlType.DSP_DUCKER, _channel );
 				}
 			}
 		}

@@ -16,7 +16,7 @@ namespace Teltetia.Gui.Controls.LiveControl
 	{
 		#region Private Members
 		protected byte _worldId = 1;
-		protected DeviceTypeId _deviceId = null;
+		protected DeviceTypeId _deviceId = Teltetia.Devices.DeviceTypeId.Empty;
 		protected int _channel = 0;
 		protected bool _txEnabled = false;
 		protected bool _isDeviceUpdated = true;
@@ -63,11 +63,11 @@ namespace Teltetia.Gui.Controls.LiveControl
 			{
 				// The primary device comes before the backups. A device listed twice gets the
 				// value twice.
-				LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.Dynamics, _channel );
+				LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.DSP_COMPLIM, _channel );
 
 				foreach( DeviceTypeId id in _redundantDevices )
 				{
-					LiveControlService.UpdateLiveControlValue( _worldId, id, this, LiveControlType.Dynamics, _channel );
+					LiveControlService.UpdateLiveControlValue( _worldId, id, this, LiveControlType.DSP_COMPLIM, _channel );
 				}
 			}
 

@@ -7,6 +7,7 @@ using Teltetia.Network;
 using Teltetia.Network.Metering;
 using Teltetia.Network.Services;
 using Teltetia.Network.LiveControl;
+using Teltetia.Network.Config;
 
 
 namespace Teltetia.Gui.Controls.LiveControl

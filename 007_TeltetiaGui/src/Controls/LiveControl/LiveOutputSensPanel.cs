@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
-using Teltetia.Config;
 using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Network.Config;
@@ -152,10 +151,10 @@ namespace Teltetia.Gui.Controls.LiveControl {
       // channel, so backups get the value the primary got.
       if (_txEnabled) {
         if (LiveControlService.CanControlSendLiveControl(this)) {
-          LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.OutputSens, _channel);
+          LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.OUTPUT_SENS, _channel);
           // update redundant devices
           foreach (DeviceTypeId deviceId in _redundantDevices) {
-            LiveControlService.UpdateLiveControlValue(_worldId, deviceId, this, LiveControlType.OutputSens, _channel);
+            LiveControlService.UpdateLiveControlValue(_worldId, deviceId, this, LiveControlType.OUTPUT_SENS, _channel);
           }
         }
       }

@@ -104,10 +104,10 @@ namespace Teltetia.Gui.Controls.LiveControl
 
             if (LiveControlService.CanControlSendLiveControl(this))
             {
-                LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.PhantomPower, _channel);
+                LiveControlService.UpdateLiveControlValue(_worldId, _deviceId, this, LiveControlType.PHANTOM_POWER, _channel);
                 foreach (DeviceTypeId redundantDeviceId in _redundantDevices)
                 {
-                    LiveControlService.UpdateLiveControlValue(_worldId, redundantDeviceId, this, LiveControlType.PhantomPower, _channel);
+                    LiveControlService.UpdateLiveControlValue(_worldId, redundantDeviceId, this, LiveControlType.PHANTOM_POWER, _channel);
                 }
             }
         }

@@ -141,135 +141,135 @@ namespace Teltetia.Gui.Controls.LiveControl
             string blockDesc = string.Empty;
             switch (blkType)
             {
-                case ConfigBlockTypes.LiveANC:
+                case ConfigBlockTypes.BLOCK_ANC:
                     blkImage = ImageService.GetBitmap24x24("amblevel24.bmp");
                     blockDesc = Resource.Resources.IdANC;
                     break;
 
-                case ConfigBlockTypes.LiveCompLim:
-                case ConfigBlockTypes.DSPCompLim:
-                case ConfigBlockTypes.DSPCompLimTesira:
+                case ConfigBlockTypes.BLOCK_DSP_COMPLIM:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_COMPLIM_TESIRA:
                     blkImage = ImageService.GetBitmap24x24("compressor24.bmp");
                     blockDesc = Resource.Resources.IdCompressorLimiter;
                     break;
 
-                case ConfigBlockTypes.LiveCrossover:
-                case ConfigBlockTypes.DSPCrossover:
+                case ConfigBlockTypes.BLOCK_DSP_CROSSOVER:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_CROSSOVER:
                     blkImage = ImageService.GetBitmap24x24("xover24.bmp");
                     blockDesc = Resource.Resources.IdCrossOver;
                     break;
 
-                case ConfigBlockTypes.LiveDelay:
+                case ConfigBlockTypes.BLOCK_DSP_DELAY:
                     blkImage = ImageService.GetBitmap24x24("delay24.bmp");
                     blockDesc = Resource.Resources.IdDelay;
                     break;
 
-                case ConfigBlockTypes.LiveDucker:
-                case ConfigBlockTypes.DSPDucker:
+                case ConfigBlockTypes.BLOCK_DSP_DUCKER:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_DUCKER:
                     blkImage = ImageService.GetBitmap24x24("ducker24.bmp");
                     blockDesc = Resource.Resources.IdDucker;
                     break;
 
-                case ConfigBlockTypes.LiveLevelLimit:
+                case ConfigBlockTypes.BLOCK_DSP_VA_GAIN:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdOutputLimiter;
                     break;
 
-                case ConfigBlockTypes.LiveLevelTrim:
+                case ConfigBlockTypes.BLOCK_DSP_LEVELTRIM:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdLevelTrim;
                     break;
 
-                case ConfigBlockTypes.LiveLevelDsp:
+                case ConfigBlockTypes.BLOCK_DSP_OUTPUTLEVEL:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdOutputLevel;
                     break;     
 
-                case ConfigBlockTypes.LiveSpeakerEQ:
-                case ConfigBlockTypes.DSPRoomEQ:
-                case ConfigBlockTypes.DSPIIRFilter:
+                case ConfigBlockTypes.BLOCK_DSP_ROOMEQ:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_ROOMEQ:
+                case ConfigBlockTypes.BLOCK_DSP_FILTER_IIR_SS:
                     blkImage = ImageService.GetBitmap24x24("eq24.bmp");
                     blockDesc = Resource.Resources.IdEqFilters;
                     break;
 
-                case ConfigBlockTypes.LiveMetering:
-                case ConfigBlockTypes.DSPMetering:
+                case ConfigBlockTypes.BLOCK_DSP_SPEAKEREQ:
+                case ConfigBlockTypes.BLOCK_DSP_FLOAT_SPEAKEREQ:
                     blkImage = ImageService.GetBitmap24x24("spkreq24.bmp");
                     blockDesc = Resource.Resources.IdSpeakerEq;
                     break;
 
-                case ConfigBlockTypes.LiveMicGain:
+                case ConfigBlockTypes.BLOCK_MICPRE_GAIN:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdMicPreGain;
                     break;
 
-                case ConfigBlockTypes.LiveMicBias:
+                case ConfigBlockTypes.BLOCK_MIC_PHANTOM:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdPhantomPower;
                     break;
 
-                case ConfigBlockTypes.DSPOutputTrim:
+                case ConfigBlockTypes.BLOCK_OUTPUT_SENSITIVITY:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdOutputSensitivity;
                     break;
 
-                case ConfigBlockTypes.LiveSource:
+                case ConfigBlockTypes.BLOCK_PREAMBLE_LEVEL:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdPreambleLevel;
                     break;
 
 
-                case ConfigBlockTypes.LiveInputVoxAgcToneGenControl:
+                case ConfigBlockTypes.BLOCK_DSP_AGC:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdAGC;
                     break;
 
-                case ConfigBlockTypes.LiveVoxSensitivity:
+                case ConfigBlockTypes.BLOCK_DSP_VOX:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdVox;
                     break;
 
-                case ConfigBlockTypes.LiveVoicePrompt:
+                case ConfigBlockTypes.BLOCK_DSP_PROMPTTRIM:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdVoicePromptLevel;
                     break;
                 
-                case ConfigBlockTypes.LiveVoIPVoiceFeatures:
+                case ConfigBlockTypes.BLOCK_VOIP1_LINE_VOICE:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdVoIPVoiceFeatures;
                     break;
 
-                case ConfigBlockTypes.LiveVoIPTones:
+                case ConfigBlockTypes.BLOCK_VOIP1_LINE_TONES:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdVoIPTones;
                     break;
 
-                case ConfigBlockTypes.LiveVoIPCallFeatures:
+                case ConfigBlockTypes.BLOCK_VOIP1_LINE_CALL:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdVoIPCallFeatures;
                     break;
 
-                case ConfigBlockTypes.LivePOTSLineControl:
+                case ConfigBlockTypes.BLOCK_POTS1_GENERAL_LINE:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdPOTSLineControl;
                     break;
 
-                case ConfigBlockTypes.LiveImpedanceMonitoring:
+                case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdImpedanceMonitoring;
                     break;
 
-                case ConfigBlockTypes.LiveImpedanceMonitoringBands:
+                case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_BAND:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdImpedanceMonitoringBands;
                     break;
 
-                case ConfigBlockTypes.LiveImpedanceMonitoringSchedule:
+                case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdImpedanceMonitoringSchedule;
                     break;
 
-                case ConfigBlockTypes.ELDSCanStatus:
+                case ConfigBlockTypes.BLOCK_EOL:
                     blkImage = ImageService.GetBitmap24x24("general24.bmp");
                     blockDesc = Resource.Resources.IdElds;
                     break;               

@@ -21,7 +21,7 @@ namespace Teltetia.Gui.Controls.LiveControl
 
         public bool SetMeteringData(BaseMeteringData data, int channel)
         {
-            if (data.DataType == MeteringDataTypes.OutputLevel)
+            if (data.DataType == MeteringDataTypes.AudioOutput)
             {
                 // The 18 dB passed here is the nominal reference; the meter shows decibels
                 // relative to it.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Menu;
-using Teltetia.Gui.Menu.Builder;
 using Teltetia.Gui.Services;
 using Teltetia.Gui.Views;
 using Teltetia.Resource;
@@ -47,7 +46,7 @@ namespace Teltetia.Gui.Models.Adapters
                         // keep them.
                         if (folderEntityAdapter.World.LSIs.Count > 1)
                         {
-                            if ((folderEntityAdapter.FolderType == FolderType.Root) || (folderEntityAdapter.FolderType == FolderType.Controllers))
+                            if ((folderEntityAdapter.FolderType == FolderType.None) || (folderEntityAdapter.FolderType == FolderType.Controllers))
                             {
                                 addControllerCommandsEnabled = true;
                             }

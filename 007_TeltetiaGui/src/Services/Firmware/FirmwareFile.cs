@@ -66,10 +66,10 @@ namespace Teltetia.Gui.Services.Firmware
             // primary | CobraNet: a:b:c"; other types show only the primary version.
             switch (FirmwareFileType)
             {
-                case FirmwareFileTypes.HostFirmware:
+                case FirmwareFileTypes.EmbeddedDevice:
                     versions = versions + BootloaderVersion + " | ";
                     break;
-                case FirmwareFileTypes.CobraNetFirmware:
+                case FirmwareFileTypes.PCBasedDevice:
                     break;
                 default:
                     break;
@@ -80,10 +80,10 @@ namespace Teltetia.Gui.Services.Firmware
 
             switch (FirmwareFileType)
             {
-                case FirmwareFileTypes.HostFirmware:
+                case FirmwareFileTypes.EmbeddedDevice:
                     versions = versions + " | CobraNet: " + CobraNetBootloaderCRC32 + ":" + CobraNetDSPACRC32 + ":" + CobraNetDSPBCRC32;
                     break;
-                case FirmwareFileTypes.CobraNetFirmware:
+                case FirmwareFileTypes.PCBasedDevice:
                     break;
                 default:
                     break;
@@ -104,13 +104,13 @@ namespace Teltetia.Gui.Services.Firmware
 
             switch (FirmwareFileType)
             {
-                case FirmwareFileTypes.CobraNetFirmware:
+                case FirmwareFileTypes.PCBasedDevice:
                     if (primaryImageTime > firmwareVersionTime)
                     {
                         return true;
                     }
                     break;
-                case FirmwareFileTypes.HostFirmware:
+                case FirmwareFileTypes.EmbeddedDevice:
                     DateTime bootloaderVersionTime = FirmwareVersion.ConvertVersionStringToDateTime(BootloaderVersion);
                     DateTime deviceBootloaderTime = FirmwareVersion.ConvertVersionStringToDateTime(firmwareVersion.Bootloader);
 
@@ -144,13 +144,13 @@ namespace Teltetia.Gui.Services.Firmware
 
             switch (FirmwareFileType)
             {
-                case FirmwareFileTypes.CobraNetFirmware:
+                case FirmwareFileTypes.PCBasedDevice:
                     if (myPrimary > otherPrimary)
                     {
                         return true;
                     }
                     break;
-                case FirmwareFileTypes.HostFirmware:
+                case FirmwareFileTypes.EmbeddedDevice:
                     DateTime myBootloader = FirmwareVersion.ConvertVersionStringToDateTime(BootloaderVersion);
                     DateTime mySecondary = FirmwareVersion.ConvertVersionStringToDateTime(SecondaryImageVersion);
 

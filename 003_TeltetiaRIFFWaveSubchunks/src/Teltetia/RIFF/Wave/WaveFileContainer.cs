@@ -31,7 +31,8 @@ namespace Teltetia.RIFF.Wave
                         LittleEndian.ExtractString(header, 0, 4, false) != Teltetia.RIFF.RIFFChunk.ChunkIdString ||
                         LittleEndian.ExtractString(header, 8, 4, false) != WaveFileRIFFChunk.FormatString)
                     {
-                        throw new InvalidDataException(fileName + " is not a RIFF WAVE file");
+                        // An ArgumentException, which the callers catch as a bad audio file.
+                        throw new ArgumentException(fileName + " is not a RIFF WAVE file");
                     }
 
                     RIFFChunk = new WaveFileRIFFChunk(reader, LittleEndian.ExtractUInt32(header, 4), loadDataChunk);

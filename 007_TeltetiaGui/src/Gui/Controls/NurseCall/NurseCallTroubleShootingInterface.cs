@@ -12,7 +12,7 @@ using Teltetia.Resource;
 using Teltetia.TTS.NurseCall;
 using Teltetia.Gui.Controls.LiveControl;
 
-namespace Teltetia.Gui.Gui.Controls.NurseCall
+namespace Teltetia.Gui.Controls.NurseCall
 {
     public class NurseCallTroubleShootingInterface : UserControl
     {
@@ -99,10 +99,10 @@ namespace Teltetia.Gui.Gui.Controls.NurseCall
                     // columns in that order. No action value is given for field rows.
                     tree.AppendNode(new object[] {
                         field.Name, 
-                        field.GetMatchByIndex(NurseCallMatchElement.Start), 
-                        field.GetMatchByIndex(NurseCallMatchElement.In), 
-                        field.GetMatchByIndex(NurseCallMatchElement.End), 
-                        field.GetMatchByIndex(NurseCallMatchElement.Equal)
+                        field.GetMatchByIndex(NurseCallMatchElement.StartsWith), 
+                        field.GetMatchByIndex(NurseCallMatchElement.Contains), 
+                        field.GetMatchByIndex(NurseCallMatchElement.EndsWith), 
+                        field.GetMatchByIndex(NurseCallMatchElement.Equals)
                     }, ruleNode, field);
                 }
             }

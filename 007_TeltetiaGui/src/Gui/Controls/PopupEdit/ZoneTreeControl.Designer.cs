@@ -1,4 +1,4 @@
-namespace Teltetia.Gui.Gui.Controls.PopupEdit
+namespace Teltetia.Gui.Controls.PopupEdit
 {
     using DevExpress.XtraTreeList.Nodes;
     using Teltetia.Gui.Controls;

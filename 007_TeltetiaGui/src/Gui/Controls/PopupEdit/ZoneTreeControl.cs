@@ -1,8 +1,9 @@
-namespace Teltetia.Gui.Gui.Controls.PopupEdit
+namespace Teltetia.Gui.Controls.PopupEdit
 {
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
+    using DevExpress.XtraTreeList;
     using DevExpress.XtraTreeList.Nodes;
     using Teltetia.Core;
     using Teltetia.Gui.Controls;

@@ -103,7 +103,7 @@ namespace Teltetia.Network.LiveControl
             // service allows it; otherwise the change stays local.
             if (liveControlTxEnabled && LiveControlService.CanControlSendLiveControl(this))
             {
-                LiveControlService.UpdateLiveControlValue(worldId, deviceTypeId, this, LiveControlType.VoIP1LineTone, lineNumber);
+                LiveControlService.UpdateLiveControlValue(worldId, deviceTypeId, this, LiveControlType.VOIP_TONES, lineNumber);
             }
         }
     }
@@ -121,7 +121,7 @@ namespace Teltetia.Network.LiveControl
         {
             if (liveControlTxEnabled && LiveControlService.CanControlSendLiveControl(this))
             {
-                LiveControlService.UpdateLiveControlValue(worldId, deviceTypeId, this, LiveControlType.VoIP1LineCallFeature, lineNumber);
+                LiveControlService.UpdateLiveControlValue(worldId, deviceTypeId, this, LiveControlType.VOIP_CALL_FEATURES, lineNumber);
             }
         }
     }

@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Teltetia.BusinessLayer;
+using Teltetia.Core;
+using Teltetia.Gui.Config;
+using Teltetia.Network.Config;
+using Teltetia.Network.Protocols.Sections;
+using Xunit;
+
+namespace Teltetia.Gui.Config.Tests
+{
+    public class ConfigTests : IDisposable
+    {
+        private static readonly DateTime CompileTime = new DateTime(2026, 12, 14, 12, 0, 0);
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Config.Tests", Guid.NewGuid().ToString("N"));
+        private readonly World world;
+        private readonly Zone hall;
+        private readonly Zone lobby;
+        private readonly PageCode allCall;
+
+        public ConfigTests()
+        {
+            Directory.CreateDirectory(folder);
+            Project.NewProject(1, Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+
+            // An MS1 world with two zones and a page code that calls both.
+            world = Project.Universe.Worlds[0];
+            hall = new Zone { Name = "Hall", Id = 1, World = world };
+            lobby = new Zone { Name = "Lobby", Id = 2, World = world };
+            world.Zones.Add(hall);
+            world.Zones.Add(lobby);
+            allCall = new PageCode { Name = "All call", PageNo = 100, World = world };
+            allCall.Zones.Add(hall);
+            allCall.Zones.Add(lobby);
+            world.PageCodes.Add(allCall);
+            world.MS1s.Add(new MS1 { Id = 1, Name = "MS1", World = world });
+        }
+
+        public void Dispose()
+        {
+            Project.CloseProject();
+            Directory.Delete(folder, true);
+        }
+
+        private WorldCompilation Compile()
+        {
+            Dictionary<World, ResultsOfNetworkAudioResourceCompilation> networkAudio = new Dictionary<World, ResultsOfNetworkAudioResourceCompilation>();
+            networkAudio.Add(world, new NetworkAudioResourceCompiler().CompileNetworkAudioResourcesForWorld(world, false));
+            ConfigurationCompiler compiler = new ConfigurationCompiler();
+            compiler.CompileConfig(Project.Universe, 1, CompileTime, folder, networkAudio);
+            return compiler.WorldCompilations[world.Id];
+        }
+
+        [Fact]
+        public void CompiledBlocksTravelThroughTheConfigProtocol()
+        {
+            WorldCompilation compilation = Compile();
+
+            ConfigBlockPageCodeWorldZoneList zones = Assert.Single(compilation.PageCodeWorldZoneListConfigBlocks[100]);
+            Assert.Equal(0, zones.World);
+            Assert.Equal(new List<byte> { 1, 2 }, zones.Zonelist);
+            Assert.True(compilation.PageCodeConfigBlocks.ContainsKey(100));
+            ConfigBlockZoneDefinitionList ms1Zones = Assert.Single(compilation.WorldConfigBlocks.OfType<ConfigBlockZoneDefinitionList>());
+            Assert.Equal(new[] { "Hall", "Lobby" }, ms1Zones.Zones.Select(z => z.Name));
+
+            // Each block is sent in a config block section and read back from its bytes.
+            foreach (ConfigBlockBase block in compilation.WorldConfigBlocks)
+            {
+                ConfigBlockSection section = new ConfigBlockSection(block);
+                byte[] bytes = new byte[section.SectionLength * 2];
+                section.ConvertSectionToBytes(bytes, 0);
+
+                ConfigBlockBase received = Assert.IsAssignableFrom<ConfigBlockBase>(new ConfigBlockSection(bytes, 0).ConfigBlock);
+                Assert.Equal(block.GetType(), received.GetType());
+                Assert.Equal(block.GUID.BlockId.BlockType, received.GUID.BlockId.BlockType);
+                Assert.Equal(block.GUID.CRC, received.GUID.CRC);
+            }
+        }
+
+        [Fact]
+        public void PageCodeWithoutZonesFailsValidationUntilAZoneIsGiven()
+        {
+            allCall.Zones.Clear();
+            ValidationMessage error = Assert.Single(ValidationRulePageCodeZoneAllocation.Validate(world));
+            Assert.Equal(ValidationMessageType.Error, error.MessageType);
+            Assert.Same(allCall, error.Entity);
+
+            allCall.Zones.Add(lobby);
+            Assert.Empty(ValidationRulePageCodeZoneAllocation.Validate(world));
+        }
+
+        [Fact]
+        public void ComparisonFindsTheBlocksOfTheOneZoneThatDiffers()
+        {
+            // Two configurations compare block by block: the same block id with another CRC
+            // holds other contents.
+            Dictionary<string, uint> before = Compile().WorldConfigBlocks.ToDictionary(b => b.GUID.BlockId.ToString(), b => b.GUID.CRC);
+            lobby.Name = "Reception";
+            List<ConfigBlockBase> after = Compile().WorldConfigBlocks;
+
+            Assert.Equal(before.Keys.OrderBy(k => k), after.Select(b => b.GUID.BlockId.ToString()).OrderBy(k => k));
+            List<ConfigBlockTypes> different = after.Where(b => before[b.GUID.BlockId.ToString()] != b.GUID.CRC).Select(b => b.GUID.BlockId.BlockType).ToList();
+            // The MS1's zone definitions, and its root block that lists them.
+            Assert.Equal(new[] { ConfigBlockTypes.BLOCK_ROOTCONFIG, ConfigBlockTypes.BLOCK_ZONEDEF_LIST }, different.OrderBy(t => t).ToArray());
+        }
+    }
+}

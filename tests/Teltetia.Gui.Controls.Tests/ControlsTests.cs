@@ -1,0 +1,116 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Teltetia.Core;
+using Teltetia.Devices;
+using Teltetia.Gui.Controls;
+using Teltetia.Gui.Controls.DevicePanels;
+using Teltetia.Gui.Wizards;
+using Teltetia.Network.Config;
+using Teltetia.Network.LiveControl;
+using Teltetia.Network.Metering;
+using Xunit;
+
+namespace Teltetia.Gui.Controls.Tests
+{
+    public class ControlsTests
+    {
+        [Fact]
+        public void AmplifierInputChannelCarriesTheModelValuesThereAndBack()
+        {
+            DeviceAudioInputChannel model = new DeviceAudioInputChannel
+            {
+                ChannelNumber = 3,
+                Name = "Lectern",
+                InputGainTrim = -4.5,
+                PhantomPower = true,
+                FinalLevelTrim = 2,
+                CompLimiterEnabled = true
+            };
+            model.BiquadEqs.Add(new DeviceBiquadEq { Frequency = 1000, Gain = -3, Q = 0.7, IsActive = true });
+
+            AmplifierInputChannel screen = AmplifierInputChannel.ConvertFrom(model);
+            Assert.Equal(3, screen.ChannelId);
+            Assert.Equal(-4.5, screen.InputGainTrim);
+            Assert.True(screen.PhantomPower);
+            Assert.Single(screen.BiquadEqs);
+
+            // An edit on the screen reaches the model only through CopyTo, onto the model's own EQ objects.
+            screen.InputGainTrim = 6;
+            screen.BiquadEqs[0].Gain = 4;
+            Assert.Equal(-3, model.BiquadEqs[0].Gain);
+
+            DeviceBiquadEq eq = model.BiquadEqs[0];
+            AmplifierInputChannel.CopyTo(screen, model);
+            Assert.Equal(6, model.InputGainTrim);
+            Assert.Same(eq, model.BiquadEqs[0]);
+            Assert.Equal(4, model.BiquadEqs[0].Gain);
+            Assert.Equal(1000, model.BiquadEqs[0].Frequency);
+            Assert.Equal("Lectern", model.Name);
+            Assert.True(model.CompLimiterEnabled);
+        }
+
+        [Fact]
+        public void VoIPToneControllerSendsTheLineToneSettingsForTheLineAsked()
+        {
+            VoIP1TonesLiveController controller = new VoIP1TonesLiveController();
+            controller.LiveControl = new VoIP1LineLiveControl
+            {
+                CallProgressToneLevel = -12.5f,
+                DtmfOnTime = 80,
+                DtmfOffTime = 60,
+                LocalDtmfLevel = -6f,
+                LocalDtmfMute = true,
+                OutOfBandDtmfEnable = true,
+                OutOfBandDtmfPayload = 101
+            };
+            controller.SetControlDeviceTypeForLiveControl(1, new DeviceTypeId(DeviceType.VI6, 4), 2);
+
+            Assert.Equal(2, controller.GetLiveControlChannel());
+            Assert.False(controller.MultiChannelControl);
+
+            ConfigBlockVoIP1LineTones block = Assert.IsType<ConfigBlockVoIP1LineTones>(controller.GetLiveControlConfigBlock(1));
+            Assert.Equal(-12.5f, block.CallProgressToneLevel);
+            Assert.Equal(80u, block.DtmfOnTime);
+            Assert.Equal(60u, block.DtmfOffTime);
+            Assert.Equal(-6f, block.LocalDtmfLevel);
+            Assert.True(block.LocalDtmfMute);
+            Assert.True(block.OutOfBandDtmfEnable);
+            Assert.Equal(101u, block.OutOfBandDtmfPayloadType);
+        }
+
+        [Fact]
+        public void CallActionWizardKeepsTheIdOfAnInputsCallActionAndNumbersNewOnesFrom1001()
+        {
+            DeviceControlInput served = new DeviceControlInput();
+            CallActionProxy existing = new CallActionProxy(new CallAction { ActionId = 1007, ControlInput = served },
+                new VirtualControlInputLogicEventProxy(served, false), false);
+            List<CallActionProxy> existingActions = new List<CallActionProxy> { existing };
+
+            Assert.Equal(1007, CallActionWizard.ComputeActionId(served, new[] { 1007 }, existingActions));
+            Assert.Equal(1001, CallActionWizard.ComputeActionId(new DeviceControlInput(), new[] { 1007 }, existingActions));
+            Assert.Equal(1003, CallActionWizard.ComputeActionId(new DeviceControlInput(), new[] { 1001, 1002, 1007 }, existingActions));
+        }
+
+        [Fact]
+        public void ViewSorterOrdersNumbersByValueAndTextWithoutCase()
+        {
+            ListViewItem two = new ListViewItem(new[] { "2", "beta" });
+            ListViewItem ten = new ListViewItem(new[] { "10", "Alpha" });
+            ViewSorter sorter = new ViewSorter();
+
+            Assert.True(sorter.Compare(two, ten) < 0);
+            sorter.Order = SortOrder.Descending;
+            Assert.True(sorter.Compare(two, ten) > 0);
+            sorter.Order = SortOrder.Ascending;
+            sorter.SortColumn = 1;
+            Assert.True(sorter.Compare(ten, two) < 0);
+        }
+
+        [Fact]
+        public void POTSLineMeteringArrivesAsTheTelcoLineTypes()
+        {
+            Assert.Equal(MeteringDataTypes.TelcoLineReady, (MeteringDataTypes)POTS1MeteringDataTypes.POTS1LineReady);
+            Assert.Equal(MeteringDataTypes.POTSLineCurrent, (MeteringDataTypes)POTS1MeteringDataTypes.POTS1LineCurrent);
+        }
+    }
+}

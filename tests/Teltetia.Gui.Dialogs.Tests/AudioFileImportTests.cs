@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Teltetia.AudioFiles;
+using Teltetia.Devices;
+using Teltetia.Gui.AudioFiles;
+using Teltetia.Gui.Commands;
+using Teltetia.Gui.Commands.AudioFiles;
+using Teltetia.Gui.Services;
+using Xunit;
+
+// The services and the open project are static state.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Teltetia.Gui.Dialogs.Tests
+{
+    public class AudioFileImportTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Dialogs.Tests", Guid.NewGuid().ToString("N"));
+
+        public AudioFileImportTests()
+        {
+            Directory.CreateDirectory(folder);
+            EnvironmentService.TeltetiaDocumentsRootDirectory = Path.Combine(folder, "Documents");
+            AudioFileService.FinaliseService();
+            AudioFileService.InitialiseService();
+            AudioFileService.ParseLocalAudioFileRepository();
+        }
+
+        public void Dispose()
+        {
+            AudioFileService.FinaliseService();
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>
+        /// A 16-bit PCM file holding a 1 kHz tone on every channel.
+        /// </summary>
+        private string WriteTone(string name, int rate, short channels, double seconds)
+        {
+            string path = Path.Combine(folder, name);
+            int frames = (int)(rate * seconds);
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                int dataSize = frames * channels * 2;
+                w.Write("RIFF".ToCharArray()); w.Write(36 + dataSize); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write(channels); w.Write(rate); w.Write(rate * channels * 2); w.Write((short)(channels * 2)); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(dataSize);
+                for (int i = 0; i < frames; i++)
+                    for (int c = 0; c < channels; c++)
+                        w.Write((short)(8000 * Math.Sin(2 * Math.PI * 1000 * i / rate)));
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Runs the command as the audio file manager does and waits for it to finish.
+        /// </summary>
+        private static AddLocalFilesToAudioFileRepositoryCommand Import(params string[] files)
+        {
+            AddLocalFilesToAudioFileRepositoryCommand command = new AddLocalFilesToAudioFileRepositoryCommand(
+                AudioFileTypes.RecordedAnnouncements, null, string.Empty, new List<string>(files));
+            using (ManualResetEvent finished = new ManualResetEvent(false))
+            {
+                command.OverallProgressChanged += (sender, progress, message, state) =>
+                {
+                    if (state == CommandStates.Finished || state == CommandStates.Failed) finished.Set();
+                };
+                command.Execute();
+                Assert.True(finished.WaitOne(TimeSpan.FromMinutes(2)));
+            }
+            return command;
+        }
+
+        [Fact]
+        public void StereoFileIsStoredAsMonoAtTheSystemRate()
+        {
+            string source = WriteTone("chime.wav", 44100, 2, 0.5);
+
+            AddLocalFilesToAudioFileRepositoryCommand command = Import(source);
+
+            Assert.Empty(command.InvalidFiles);
+            AudioFileStatus stored = Assert.Single(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements));
+            TeltetiaWaveFile wave = new TeltetiaWaveFile(stored.FullPath);
+            Assert.Equal(AudioFileService.GetSampleRateForAudioFileType(AudioFileTypes.RecordedAnnouncements), wave.FormatSubchunk.SampleRate);
+            Assert.Equal(1, wave.FormatSubchunk.NumChannels);
+            Assert.InRange(wave.LengthInMilliseconds, 480, 520);
+            Assert.Equal((uint)AudioFileTypes.RecordedAnnouncements, wave.SgpsSubchunk.AudioFileType);
+            // The source file is left as it was.
+            Assert.Equal(44100u, new TeltetiaWaveFile(source).FormatSubchunk.SampleRate);
+        }
+
+        [Fact]
+        public void FileThatIsNotAWaveFileIsRejectedAndNothingIsStored()
+        {
+            string source = Path.Combine(folder, "notes.wav");
+            File.WriteAllText(source, "not a wave file");
+
+            AddLocalFilesToAudioFileRepositoryCommand command = Import(source);
+
+            InvalidAudioFile invalid = Assert.Single(command.InvalidFiles);
+            Assert.Equal(source, invalid.FilenameAndPath);
+            Assert.Empty(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements));
+        }
+    }
+}
