@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using ICSharpCode.SharpZipLib.Zip;
+using Teltetia.BusinessLayer;
+using Teltetia.BusinessLayer.Commands;
+using Teltetia.Core;
+using Teltetia.Gui.Config;
+using Teltetia.Network.Services;
+using Xunit;
+
+namespace Teltetia.Gui.Commands.Tests
+{
+    public class CommandTests
+    {
+        static CommandTests()
+        {
+            // The program's start without the splash (the /ns switch), once for the class.
+            typeof(Program).GetMethod("InitialiseServicesWithNoSplash", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        private static object Call(object target, string method, params object[] arguments)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments);
+        }
+
+        [Fact]
+        public void ValidationReportsAPageCodeWithoutZonesUntilItHasOne()
+        {
+            using (SmallUniverse universe = new SmallUniverse())
+            {
+                PageCode empty = new PageCode { Name = "Empty", PageNo = 8, PagingPriority = 3 };
+                new AddPageCodeCommand(universe.World, empty).Execute();
+                ConfigValidateCommand validate = new ConfigValidateCommand();
+                validate.Execute();
+
+                Assert.True(validate.ErrorsDetectedDuringValidation);
+                Assert.Contains(validate.ValidationMessageList, m => m.MessageType == ValidationMessageType.Error && m.Entity == empty);
+
+                empty.Zones.Add(universe.World.Zones[0]);
+                validate = new ConfigValidateCommand();
+                validate.Execute();
+                Assert.DoesNotContain(validate.ValidationMessageList, m => m.MessageType == ValidationMessageType.Error && m.Entity == empty);
+            }
+        }
+
+        [Fact]
+        public void CompiledConfigurationIsCachedForTheWorld()
+        {
+            using (SmallUniverse universe = new SmallUniverse())
+            {
+                NetworkAudioResourceCompileCommand allocate = new NetworkAudioResourceCompileCommand();
+                allocate.Execute();
+                ConfigCompileCommand compile = new ConfigCompileCommand(allocate.ResultsOfNetworkAudioResourceCompilation);
+                compile.ProjectShouldBeSavedAfterCompilation = true;
+                ManualResetEvent done = new ManualResetEvent(false);
+                compile.CompileProgressChanged += (sender, world, progress) => { if (world == 0 && progress == 100) done.Set(); };
+                compile.Execute();
+
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(60)));
+                // One root config block per device of the world.
+                Assert.Equal(universe.World.GetListOfAllDevices().Count, ConfigServerService.GetCachedRootConfigBlocks(universe.World.Id).Count);
+                Assert.False(Project.Universe.ConfigChangeMade);
+            }
+        }
+
+        [Fact]
+        public void ExportedBundleIsRecognisedAndImportedBack()
+        {
+            using (SmallUniverse universe = new SmallUniverse())
+            {
+                new Teltetia.BusinessLayer.Commands.SaveProjectCommand(Project.CurrentFileName, Project.Universe).Execute();
+                string bundle = Path.Combine(universe.Folder, "site.zip");
+                ExportBundleCommand export = new ExportBundleCommand { IncludeConfigurationData = true };
+                Assert.True((bool)Call(export, "CreateBundleZipFile", bundle));
+
+                string imported = Path.Combine(universe.Folder, "imported.vop");
+                ImportBundleCommand import = new ImportBundleCommand(bundle);
+                import.GetType().GetProperty("ConfigurationFileName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(import, imported);
+                Assert.True((bool)Call(import, "IsTeltetiaZipFile", bundle));
+                Assert.True((bool)Call(import, "OpenAndParseBundle", bundle));
+                Assert.Equal(File.ReadAllBytes(Project.CurrentFileName), File.ReadAllBytes(imported));
+
+                // A zip without the bundle comment is not a bundle.
+                string plain = Path.Combine(universe.Folder, "plain.zip");
+                using (ZipOutputStream zip = new ZipOutputStream(File.Create(plain)))
+                {
+                    zip.PutNextEntry(new ZipEntry("readme.txt"));
+                    zip.Write(new byte[] { 65 }, 0, 1);
+                }
+                Assert.False((bool)Call(import, "IsTeltetiaZipFile", plain));
+            }
+        }
+    }
+}
