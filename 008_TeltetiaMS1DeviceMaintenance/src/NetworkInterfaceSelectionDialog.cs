@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Teltetia.Gui.Util;
 using Teltetia.Network;
 using Teltetia.Resource;
 

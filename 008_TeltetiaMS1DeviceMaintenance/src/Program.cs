@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
-using Teltetia.Gui.Contracts;
 using Teltetia.Gui.Services;
 using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.Services;
 using Teltetia.Network.Time;
 using Teltetia.Resource;
-using Teltetia.Skidl;
 using System.Threading;
 
 namespace Teltetia.MS1.DeviceMaintenance

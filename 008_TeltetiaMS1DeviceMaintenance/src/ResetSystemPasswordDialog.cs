@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Teltetia.Devices;
 using Teltetia.Network.Config;
 using Teltetia.Network.Security;
 using Teltetia.Network.Services;
@@ -66,8 +67,8 @@ namespace Teltetia.MS1.DeviceMaintenance
             ConfigId systemConfigId = null;
 
             // On failure the text boxes stay empty and ConfigId stays null.
-            if (TimesyncService.GetTimeSyncMasterInformationForWorld(NetworkService.LocalWorldID, out timeSyncDeviceType,
-                out timeInWorld, out systemConfigId))
+            if (TimesyncService.GetTimeSyncMasterInformationForWorld(NetworkService.LocalWorldID, ref timeSyncDeviceType,
+                ref timeInWorld, ref systemConfigId))
             {
                 TimeInWorld = timeInWorld;
                 currentTimeSourceTextBox.Text = timeSyncDeviceType.ToString();

@@ -204,7 +204,7 @@ namespace Teltetia.Win32Controls
             if (e.KeyChar == '.')
             {
                 e.Handled = true;
-                if (field.TextLength > 0 && index < FieldCount - 1)
+                if (field.TextLength > 0 && field.SelectionLength < field.TextLength && index < FieldCount - 1)
                 {
                     fields[index + 1].Focus();
                     fields[index + 1].SelectAll();
