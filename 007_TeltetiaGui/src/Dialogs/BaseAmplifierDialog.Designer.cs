@@ -288,6 +288,7 @@ namespace Teltetia.Gui.Dialogs
             this.navBarControl.Name = "navBarControl";
             this.navBarControl.OptionsNavPane.ExpandedWidth = 142;
             this.navBarControl.Size = new System.Drawing.Size(142, 474);
+            this.navBarControl.StoreDefaultPaintStyleName = true;
             this.navBarControl.TabIndex = 0;
             this.navBarControl.Text = "navBarControl1";
             this.navBarControl.SelectedLinkChanged += new DevExpress.XtraNavBar.ViewInfo.NavBarSelectedLinkChangedEventHandler(this.OnNavBarSelectedLinkChanged);

@@ -1547,6 +1547,7 @@ namespace Teltetia.Gui.Dialogs
             this.navBarControl.Name = "navBarControl";
             this.navBarControl.OptionsNavPane.ExpandedWidth = 142;
             this.navBarControl.Size = new System.Drawing.Size(142, 474);
+            this.navBarControl.StoreDefaultPaintStyleName = true;
             this.navBarControl.TabIndex = 1;
             this.navBarControl.Text = "navBarControl1";
             // 

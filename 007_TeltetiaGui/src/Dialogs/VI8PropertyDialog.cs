@@ -1509,6 +1509,7 @@ namespace Teltetia.Gui.Dialogs
             this.liveChannelNavBarControl.Name = "liveChannelNavBarControl";
             this.liveChannelNavBarControl.OptionsNavPane.ExpandedWidth = 128;
             this.liveChannelNavBarControl.Size = new System.Drawing.Size(128, 474);
+            this.liveChannelNavBarControl.StoreDefaultPaintStyleName = true;
             this.liveChannelNavBarControl.TabIndex = 1;
             this.liveChannelNavBarControl.Text = "liveChannelNavBarControl";
             this.liveChannelNavBarControl.SelectedLinkChanged += new DevExpress.XtraNavBar.ViewInfo.NavBarSelectedLinkChangedEventHandler(this.OnLiveChannelNavBarSelectedLinkChanged);
