@@ -4,26 +4,19 @@ using System.Text;
 using System.Windows.Forms;
 using Teltetia.AudioFiles;
 
-using Teltetia.Analysis;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.Meters;
-using Teltetia.Gui.Controls.VIP;
 using Teltetia.RIFF;
 using Teltetia.TTS;
-using Teltetia.TTS.Paging;
-using Teltetia.Network.Annotations.Reports;
 using Teltetia.Network.Config;
 using Teltetia.Network.Metering;
 using Teltetia.Network.NetworkActions;
 using Teltetia.Network.Protocols;
-using Teltetia.Network.Protocols.FirmwareDownload;
-using Teltetia.Network.Protocols.FirmwareDownload.TrueShareFirmware;
 using Teltetia.Network.Protocols.LoggingProtocol;
-using Teltetia.Network.Protocols.VTP;
 using Teltetia.Network.Services;
 using Teltetia.Network.Services.Paging;
 using Teltetia.Network.VTP;
@@ -34,48 +27,16 @@ using Teltetia.BinaryUtils;
 
 using Teltetia.Network.Protocols.Sections;
 using Teltetia.Network.Threading;
-using Teltetia.Network.VTP.Flow;
 using System.Security.Cryptography;
 
 #region Project Usings
-using Teltetia.Resource.TTS;
-using Teltetia.TTS.Peripherals;
 using Teltetia.TTS.NurseCall;
-using Teltetia.TTS.TTSOptions;
 using DevExpress.XtraCharts;
-using Teltetia.AudioFiles.SAN;
-using Teltetia.Resource.Properties;
 
 #endregion
 
-using Teltetia.Framework.Security.Cryptography;
 using Teltetia.Compression;
-using Teltetia.Network.Protocols.FileTransfer;
-using Teltetia.EventAction.Actions;
-using Teltetia.Gui.Controls.VIP.Properties;
-using Teltetia.Gui.Controls.VIP.EventDialogs;
-using Teltetia.BusinessLayer.Projects;
-using Teltetia.Gui.Controls.VIP.Event;
-using Teltetia.BusinessLayer.Addins.Extensions;
-using Teltetia.EventAction.DataTypes;
-using Teltetia.Gui.Controls.VIP.Zones;
-using Teltetia.Gui.Controls.VIP.EventDialogs.Lighting;
-using Teltetia.Network.Protocols.MacReportingProtocol;
-using Teltetia.Gui.Controls.DeviceTreeView;
-using Teltetia.Threading;
-using Teltetia.Gui.Controls.VIP.EventDialogs.Amps;
-using Teltetia.Network.Protocols.VerificationProtocol;
-using Teltetia.Network.Protocols.PackageTransferProtocol;
-using Teltetia.Network.Protocols.PackageTransferProtocol.TTS;
-using Teltetia.Network.Protocols.PackageTransferProtocol.Firmware;
 using Teltetia.Firmware.Package;
-using Teltetia.Gui.Controls.VIP.Window.Tabs;
-using Teltetia.Gui.Controls.VIP.Window.Tabs.PropertyEditors;
-using Teltetia.Network.Protocols.VOLAudioStorageProtocol;
-using Teltetia.Network.Config.ConfigBlocks;
-using Teltetia.Framework.Helpers;
-using Teltetia.Core.Utility;
-using Teltetia.Network.Services.Compare;
 
 namespace Teltetia.Gui
 {
@@ -83,11 +44,11 @@ namespace Teltetia.Gui
     {
         private void OnTestButtonCClicked( object sender, EventArgs e )
         {
-            ConfigBlockRetrievalAction action1 = new ConfigBlockRetrievalAction( 1, new DeviceTypeId( DeviceType.VIC8, 1 ) );
+            ConfigBlockRetrievalAction action1 = new ConfigBlockRetrievalAction( 1, new DeviceTypeId( DeviceType.VI8, 1 ) );
             action1.Execute();
             Console.WriteLine( action1.ConfigBlock.ToString() );
 
-            ConfigBlockRetrievalAction action2 = new ConfigBlockRetrievalAction( 1, new DeviceTypeId( DeviceType.VIC8, 2 ) );
+            ConfigBlockRetrievalAction action2 = new ConfigBlockRetrievalAction( 1, new DeviceTypeId( DeviceType.VI8, 2 ) );
             action2.Execute();
             Console.WriteLine( action2.ConfigBlock.ToString() );
         }
@@ -389,7 +350,7 @@ namespace Teltetia.Gui
         #region MeteringUITestMode
         public DeviceTypeId GetMeteringTargetDevice()
         {
-            return new DeviceTypeId( DeviceType.Server, 1 );
+            return new DeviceTypeId( DeviceType.ELD, 1 );
         }
 
         public byte[] GetMeteringTargetMACAddress()
@@ -399,7 +360,7 @@ namespace Teltetia.Gui
 
         public uint GetMeteringMask()
         {
-            // A mask of 0 is returned, and the device is always Server 1, whatever device is
+            // A mask of 0 is returned, and the device is always ELD 1, whatever device is
             // chosen.
             return 0;
         }
@@ -510,7 +471,7 @@ namespace Teltetia.Gui
             {
                 // look for the low sum meter packet before we process the other meters
                 SimpleMeteringData packet = m as SimpleMeteringData;
-                if ( packet != null && packet.DataType == MeteringDataTypes.ExclusiveChanSum )
+                if ( packet != null && packet.DataType == MeteringDataTypes.ELDFFTSummaryData )
                 {
                     // The ExclusiveChanSum packet holds both bands in one array. Indices 0 to 4
                     // are the low band's sum, min, max, sum of squares and sample count. Indices 5
@@ -560,7 +521,7 @@ namespace Teltetia.Gui
                 SimpleMeteringData packet = m as SimpleMeteringData;
                 if ( packet != null )
                 {
-                    if ( packet.DataType == MeteringDataTypes.ExclusiveChan )
+                    if ( packet.DataType == MeteringDataTypes.ELDLowRangeFFTMagnitude )
                     {
                         int maxIndex = 0;
 
@@ -573,11 +534,11 @@ namespace Teltetia.Gui
 
                             if ( this.lowMeters[i].Value > lowest && this.lowMeters[i].Value < highest )
                             {
-                                this.lowMeters[i].MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.Bright1 );
+                                this.lowMeters[i].MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.SolidDeepSkyBlue );
                             }
                             else
                             {
-                                this.lowMeters[i].MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.BrightRed );
+                                this.lowMeters[i].MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.Red );
                             }
 
                             if ( packet.MeterData[i] > packet.MeterData[maxIndex] )
@@ -605,14 +566,14 @@ namespace Teltetia.Gui
                         // strictly between the believable bounds.
                         if ( combined > ( lowSumTotal / 2 ) && packet.MeterData[maxIndex] > lowest && packet.MeterData[maxIndex] < highest )
                         {
-                            this.lowSumMeter.MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.Bright1 );
+                            this.lowSumMeter.MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.SolidDeepSkyBlue );
                         }
                         else
                         {
-                            this.lowSumMeter.MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.BrightRed );
+                            this.lowSumMeter.MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.Red );
                         }
                     }
-                    else if ( packet.DataType == MeteringDataTypes.InclusiveChan )
+                    else if ( packet.DataType == MeteringDataTypes.ELDHighRangeFFTMagnitude )
                     {
                         int maxIndex = 0;
 
@@ -625,11 +586,11 @@ namespace Teltetia.Gui
 
                             if ( this.highMeters[i].Value > lowest && this.highMeters[i].Value < highest )
                             {
-                                this.highMeters[i].MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.Bright1 );
+                                this.highMeters[i].MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.SolidDeepSkyBlue );
                             }
                             else
                             {
-                                this.highMeters[i].MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.BrightRed );
+                                this.highMeters[i].MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.Red );
                             }
 
                             if ( packet.MeterData[i] > packet.MeterData[maxIndex] )
@@ -652,14 +613,14 @@ namespace Teltetia.Gui
 
                         if ( combined > ( highSumTotal / 2 ) && packet.MeterData[maxIndex] > lowest && packet.MeterData[maxIndex] < highest )
                         {
-                            this.highSumMeter.MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.Bright1 );
+                            this.highSumMeter.MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.SolidDeepSkyBlue );
                         }
                         else
                         {
-                            this.highSumMeter.MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.BrightRed );
+                            this.highSumMeter.MeterColourBlend = Meter.GetMeterColorBlend( Meter.DefaultMeterColorBlend.Red );
                         }
                     }
-                    else if ( packet.DataType == MeteringDataTypes.Symbols )
+                    else if ( packet.DataType == MeteringDataTypes.ELDSymbolDecodeData )
                     {
                         DanTestForm.SymbolDecodeResults lowResults = new DanTestForm.SymbolDecodeResults( true, packet.MeterData );
                         // Each Symbols packet writes one slot of a ring buffer. historicalIndex
@@ -687,7 +648,7 @@ namespace Teltetia.Gui
                             this.historicalIndex = 0;
                         }
                     }
-                    else if ( packet.DataType == MeteringDataTypes.SymbolFilter )
+                    else if ( packet.DataType == MeteringDataTypes.ELDSymbolFilterData )
                     {
                         this.symbolFilterResults = new DanTestForm.SymbolFilteringResults( packet.MeterData );
 
@@ -825,7 +786,7 @@ namespace Teltetia.Gui
 
                 // This action is sent to the device at the given MAC address before registering as
                 // a sink, so that metering data starts arriving.
-                RemoteAction action = new RemoteAction( this.macAddress, new DeviceTypeId( DeviceType.Server, 1 ), 666666, 0 );
+                RemoteAction action = new RemoteAction( this.macAddress, new DeviceTypeId( DeviceType.ELD, 1 ), 666666, 0 );
                 action.ExecuteAsync();
 
                 MeteringService.RegisterMeteringSink( this as IMACLevelMeteringSink );

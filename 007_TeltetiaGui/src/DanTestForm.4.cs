@@ -6,17 +6,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Teltetia.Devices;
-using Teltetia.Dsp;
 using Teltetia.Network;
 using Teltetia.Network.Metering;
-using Teltetia.Network.NetworkHardware;
-using Teltetia.Network.PDU;
 using Teltetia.Network.Utilities;
-using Teltetia.Signals;
-using Teltetia.Signals.Streaming;
-using Teltetia.Signals.SpectralAnalysis;
-using Teltetia.Signals.Filters;
-using Teltetia.Signals.Detection;
 
 namespace Teltetia.Gui
 {
@@ -764,7 +756,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.highADCRMSMeter.MeterColourBlend = colorBlend8;
-            this.highADCRMSMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.highADCRMSMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.highADCRMSMeter.Name = "highADCRMSMeter";
             this.highADCRMSMeter.PeakLevelDecrement = 1;
             this.highADCRMSMeter.PeakLevelSenseTime = 1000;
@@ -793,7 +785,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.lowADCRMSMeter.MeterColourBlend = colorBlend12;
-            this.lowADCRMSMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.lowADCRMSMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.lowADCRMSMeter.Name = "lowADCRMSMeter";
             this.lowADCRMSMeter.PeakLevelDecrement = 1;
             this.lowADCRMSMeter.PeakLevelSenseTime = 1000;
@@ -874,7 +866,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.highSumMeter.MeterColourBlend = colorBlend16;
-            this.highSumMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.highSumMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.highSumMeter.Name = "highSumMeter";
             this.highSumMeter.PeakLevelDecrement = 1;
             this.highSumMeter.PeakLevelSenseTime = 1000;
@@ -903,7 +895,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.lowSumMeter.MeterColourBlend = colorBlend20;
-            this.lowSumMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.lowSumMeter.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.lowSumMeter.Name = "lowSumMeter";
             this.lowSumMeter.PeakLevelDecrement = 1;
             this.lowSumMeter.PeakLevelSenseTime = 1000;
@@ -932,7 +924,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.meter40.MeterColourBlend = colorBlend24;
-            this.meter40.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.meter40.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter40.Name = "meter40";
             this.meter40.PeakLevelDecrement = 1;
             this.meter40.PeakLevelSenseTime = 1000;
@@ -961,7 +953,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.meter41.MeterColourBlend = colorBlend28;
-            this.meter41.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.meter41.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter41.Name = "meter41";
             this.meter41.PeakLevelDecrement = 1;
             this.meter41.PeakLevelSenseTime = 1000;
@@ -990,7 +982,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.meter42.MeterColourBlend = colorBlend32;
-            this.meter42.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.meter42.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter42.Name = "meter42";
             this.meter42.PeakLevelDecrement = 1;
             this.meter42.PeakLevelSenseTime = 1000;
@@ -1019,7 +1011,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.meter22.MeterColourBlend = colorBlend36;
-            this.meter22.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.meter22.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter22.Name = "meter22";
             this.meter22.PeakLevelDecrement = 1;
             this.meter22.PeakLevelSenseTime = 1000;
@@ -1048,7 +1040,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.meter23.MeterColourBlend = colorBlend40;
-            this.meter23.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.meter23.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter23.Name = "meter23";
             this.meter23.PeakLevelDecrement = 1;
             this.meter23.PeakLevelSenseTime = 1000;
@@ -1077,7 +1069,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.meter24.MeterColourBlend = colorBlend44;
-            this.meter24.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.meter24.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter24.Name = "meter24";
             this.meter24.PeakLevelDecrement = 1;
             this.meter24.PeakLevelSenseTime = 1000;
@@ -1106,7 +1098,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.meter25.MeterColourBlend = colorBlend48;
-            this.meter25.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.meter25.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter25.Name = "meter25";
             this.meter25.PeakLevelDecrement = 1;
             this.meter25.PeakLevelSenseTime = 1000;
@@ -1135,7 +1127,7 @@ namespace Teltetia.Gui
         0.5F,
         1F};
             this.meter26.MeterColourBlend = colorBlend52;
-            this.meter26.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Discrete;
+            this.meter26.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter26.Name = "meter26";
             this.meter26.PeakLevelDecrement = 1;
             this.meter26.PeakLevelSenseTime = 1000;

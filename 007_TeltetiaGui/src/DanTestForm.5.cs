@@ -83,7 +83,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter27.MeterColourBlend = colourBlend1;
-            this.meter27.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter27.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter27.Name = "meter27";
             this.meter27.PeakLevelDecrement = 1;
             this.meter27.PeakLevelSenseTime = 1000;
@@ -112,7 +112,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter28.MeterColourBlend = colourBlend2;
-            this.meter28.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter28.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter28.Name = "meter28";
             this.meter28.PeakLevelDecrement = 1;
             this.meter28.PeakLevelSenseTime = 1000;
@@ -141,7 +141,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter29.MeterColourBlend = colourBlend3;
-            this.meter29.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter29.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter29.Name = "meter29";
             this.meter29.PeakLevelDecrement = 1;
             this.meter29.PeakLevelSenseTime = 1000;
@@ -170,7 +170,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter30.MeterColourBlend = colourBlend4;
-            this.meter30.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter30.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter30.Name = "meter30";
             this.meter30.PeakLevelDecrement = 1;
             this.meter30.PeakLevelSenseTime = 1000;
@@ -199,7 +199,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter31.MeterColourBlend = colourBlend5;
-            this.meter31.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter31.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter31.Name = "meter31";
             this.meter31.PeakLevelDecrement = 1;
             this.meter31.PeakLevelSenseTime = 1000;
@@ -228,7 +228,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter32.MeterColourBlend = colourBlend6;
-            this.meter32.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter32.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter32.Name = "meter32";
             this.meter32.PeakLevelDecrement = 1;
             this.meter32.PeakLevelSenseTime = 1000;
@@ -257,7 +257,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter33.MeterColourBlend = colourBlend7;
-            this.meter33.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter33.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter33.Name = "meter33";
             this.meter33.PeakLevelDecrement = 1;
             this.meter33.PeakLevelSenseTime = 1000;
@@ -286,7 +286,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter34.MeterColourBlend = colourBlend8;
-            this.meter34.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter34.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter34.Name = "meter34";
             this.meter34.PeakLevelDecrement = 1;
             this.meter34.PeakLevelSenseTime = 1000;
@@ -315,7 +315,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter35.MeterColourBlend = colourBlend9;
-            this.meter35.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter35.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter35.Name = "meter35";
             this.meter35.PeakLevelDecrement = 1;
             this.meter35.PeakLevelSenseTime = 1000;
@@ -344,7 +344,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter36.MeterColourBlend = colourBlend10;
-            this.meter36.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter36.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter36.Name = "meter36";
             this.meter36.PeakLevelDecrement = 1;
             this.meter36.PeakLevelSenseTime = 1000;
@@ -373,7 +373,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter37.MeterColourBlend = colourBlend11;
-            this.meter37.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter37.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter37.Name = "meter37";
             this.meter37.PeakLevelDecrement = 1;
             this.meter37.PeakLevelSenseTime = 1000;
@@ -402,7 +402,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter38.MeterColourBlend = colourBlend12;
-            this.meter38.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter38.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter38.Name = "meter38";
             this.meter38.PeakLevelDecrement = 1;
             this.meter38.PeakLevelSenseTime = 1000;
@@ -431,7 +431,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter39.MeterColourBlend = colourBlend13;
-            this.meter39.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter39.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter39.Name = "meter39";
             this.meter39.PeakLevelDecrement = 1;
             this.meter39.PeakLevelSenseTime = 1000;
@@ -460,7 +460,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter21.MeterColourBlend = colourBlend14;
-            this.meter21.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter21.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter21.Name = "meter21";
             this.meter21.PeakLevelDecrement = 1;
             this.meter21.PeakLevelSenseTime = 1000;
@@ -489,7 +489,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter20.MeterColourBlend = colourBlend15;
-            this.meter20.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter20.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter20.Name = "meter20";
             this.meter20.PeakLevelDecrement = 1;
             this.meter20.PeakLevelSenseTime = 1000;
@@ -518,7 +518,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter19.MeterColourBlend = colourBlend16;
-            this.meter19.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter19.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter19.Name = "meter19";
             this.meter19.PeakLevelDecrement = 1;
             this.meter19.PeakLevelSenseTime = 1000;
@@ -547,7 +547,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter18.MeterColourBlend = colourBlend17;
-            this.meter18.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter18.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter18.Name = "meter18";
             this.meter18.PeakLevelDecrement = 1;
             this.meter18.PeakLevelSenseTime = 1000;
@@ -576,7 +576,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter17.MeterColourBlend = colourBlend18;
-            this.meter17.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter17.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter17.Name = "meter17";
             this.meter17.PeakLevelDecrement = 1;
             this.meter17.PeakLevelSenseTime = 1000;
@@ -605,7 +605,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter16.MeterColourBlend = colourBlend19;
-            this.meter16.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter16.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter16.Name = "meter16";
             this.meter16.PeakLevelDecrement = 1;
             this.meter16.PeakLevelSenseTime = 1000;
@@ -634,7 +634,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter15.MeterColourBlend = colourBlend20;
-            this.meter15.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter15.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter15.Name = "meter15";
             this.meter15.PeakLevelDecrement = 1;
             this.meter15.PeakLevelSenseTime = 1000;
@@ -663,7 +663,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter14.MeterColourBlend = colourBlend21;
-            this.meter14.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter14.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter14.Name = "meter14";
             this.meter14.PeakLevelDecrement = 1;
             this.meter14.PeakLevelSenseTime = 1000;
@@ -692,7 +692,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter13.MeterColourBlend = colourBlend22;
-            this.meter13.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter13.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter13.Name = "meter13";
             this.meter13.PeakLevelDecrement = 1;
             this.meter13.PeakLevelSenseTime = 1000;
@@ -721,7 +721,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter12.MeterColourBlend = colourBlend23;
-            this.meter12.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter12.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter12.Name = "meter12";
             this.meter12.PeakLevelDecrement = 1;
             this.meter12.PeakLevelSenseTime = 1000;
@@ -750,7 +750,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter11.MeterColourBlend = colourBlend24;
-            this.meter11.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter11.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter11.Name = "meter11";
             this.meter11.PeakLevelDecrement = 1;
             this.meter11.PeakLevelSenseTime = 1000;
@@ -779,7 +779,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter10.MeterColourBlend = colourBlend25;
-            this.meter10.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter10.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter10.Name = "meter10";
             this.meter10.PeakLevelDecrement = 1;
             this.meter10.PeakLevelSenseTime = 1000;
@@ -808,7 +808,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter9.MeterColourBlend = colourBlend26;
-            this.meter9.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter9.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter9.Name = "meter9";
             this.meter9.PeakLevelDecrement = 1;
             this.meter9.PeakLevelSenseTime = 1000;
@@ -837,7 +837,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter8.MeterColourBlend = colourBlend27;
-            this.meter8.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter8.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter8.Name = "meter8";
             this.meter8.PeakLevelDecrement = 1;
             this.meter8.PeakLevelSenseTime = 1000;
@@ -866,7 +866,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter6.MeterColourBlend = colourBlend28;
-            this.meter6.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter6.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter6.Name = "meter6";
             this.meter6.PeakLevelDecrement = 1;
             this.meter6.PeakLevelSenseTime = 1000;
@@ -895,7 +895,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter7.MeterColourBlend = colourBlend29;
-            this.meter7.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter7.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter7.Name = "meter7";
             this.meter7.PeakLevelDecrement = 1;
             this.meter7.PeakLevelSenseTime = 1000;
@@ -924,7 +924,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter5.MeterColourBlend = colourBlend30;
-            this.meter5.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter5.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter5.Name = "meter5";
             this.meter5.PeakLevelDecrement = 1;
             this.meter5.PeakLevelSenseTime = 1000;
@@ -953,7 +953,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter4.MeterColourBlend = colourBlend31;
-            this.meter4.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter4.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter4.Name = "meter4";
             this.meter4.PeakLevelDecrement = 1;
             this.meter4.PeakLevelSenseTime = 1000;
@@ -982,7 +982,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter3.MeterColourBlend = colourBlend32;
-            this.meter3.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter3.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter3.Name = "meter3";
             this.meter3.PeakLevelDecrement = 1;
             this.meter3.PeakLevelSenseTime = 1000;
@@ -1011,7 +1011,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter2.MeterColourBlend = colourBlend33;
-            this.meter2.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter2.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter2.Name = "meter2";
             this.meter2.PeakLevelDecrement = 1;
             this.meter2.PeakLevelSenseTime = 1000;
@@ -1040,7 +1040,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.meter1.MeterColourBlend = colourBlend34;
-            this.meter1.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.meter1.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.meter1.Name = "meter1";
             this.meter1.PeakLevelDecrement = 1;
             this.meter1.PeakLevelSenseTime = 1000;
@@ -1111,7 +1111,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.willsMeter4.MeterColourBlend = colourBlend35;
-            this.willsMeter4.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.willsMeter4.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.willsMeter4.Name = "willsMeter4";
             this.willsMeter4.PeakLevelDecrement = 1;
             this.willsMeter4.PeakLevelSenseTime = 1000;
@@ -1140,7 +1140,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.willsMeter3.MeterColourBlend = colourBlend36;
-            this.willsMeter3.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.willsMeter3.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.willsMeter3.Name = "willsMeter3";
             this.willsMeter3.PeakLevelDecrement = 1;
             this.willsMeter3.PeakLevelSenseTime = 1000;
@@ -1169,7 +1169,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.willsMeter2.MeterColourBlend = colourBlend37;
-            this.willsMeter2.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.willsMeter2.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.willsMeter2.Name = "willsMeter2";
             this.willsMeter2.PeakLevelDecrement = 1;
             this.willsMeter2.PeakLevelSenseTime = 1000;
@@ -1240,7 +1240,7 @@ namespace Teltetia.Gui
                 0.5F,
                 1F};
             this.willsMeter1.MeterColourBlend = colourBlend38;
-            this.willsMeter1.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.VerticalMeter;
+            this.willsMeter1.MeterStyle = Teltetia.Gui.Controls.Meters.Meter.MeterType.Level;
             this.willsMeter1.Name = "willsMeter1";
             this.willsMeter1.PeakLevelDecrement = 1;
             this.willsMeter1.PeakLevelSenseTime = 1000;

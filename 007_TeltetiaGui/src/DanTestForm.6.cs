@@ -5,18 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 
-using Teltetia.Core.Resources;
 using Teltetia.Core.Xml;
 using Teltetia.BusinessLayer;
-using Teltetia.EmergencyReplay;
 using Teltetia.Gui.Controls;
-using Teltetia.Gui.Errors;
-using Teltetia.Gui.Network;
 using Teltetia.Gui.Views;
 using Teltetia.Network.Metering;
-using Teltetia.Network.PageServiceProvider;
-using Teltetia.Network.PortLabels;
-using Teltetia.Utility;
 
 namespace Teltetia.Gui
 {

@@ -15,17 +15,14 @@ using Teltetia.BinaryUtils;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
-using Teltetia.Core.Devices;
 using Teltetia.Devices;
 using Teltetia.Gui.AudioFiles;
-using Teltetia.Gui.AudioPools;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.IO_Monitoring;
 using Teltetia.Gui.Controls.Meters;
 using Teltetia.Gui.Controls.SecuredControls;
 using Teltetia.Gui.Services;
 using Teltetia.Network;
-using Teltetia.Network.Abstractions;
 using Teltetia.Network.AudioFiles;
 using Teltetia.Network.Config;
 using Teltetia.Network.FTP;
@@ -38,7 +35,6 @@ using Teltetia.Network.Threading;
 using Teltetia.Network.VTP;
 using Teltetia.Network.Protocols.LoggingProtocol;
 using Teltetia.Network.Protocols.Sections;
-using WaveFormatPCM = Teltetia.RIFF.Subchunks.SubchunkFmt.WaveFormatPCM;
                         
 
 namespace Teltetia.Gui
@@ -79,11 +75,11 @@ namespace Teltetia.Gui
         private List<SymbolDecodeResults> decodeResults = new List<SymbolDecodeResults>();
         private List<SymbolFilteringResults> dataSourceForFilteringResults = new List<SymbolFilteringResults>();
         /// <summary>
-        /// Both sinks use the same SystemManager device id, 239, and differ only in their third
+        /// Both sinks use the same GUI device id, 239, and differ only in their third
         /// argument, 1 and 170.
         /// </summary>
-        private MeteringSink sink1 = new MeteringSink(NetworkService.LocalWorldID, new DeviceTypeId(DeviceType.SystemManager, 239), 1u, "Developer Test Form");
-        private MeteringSink sink2 = new MeteringSink(NetworkService.LocalWorldID, new DeviceTypeId(DeviceType.SystemManager, 239), 170u, "Developer Test Form");
+        private MeteringSink sink1 = new MeteringSink(NetworkService.LocalWorldID, new DeviceTypeId(DeviceType.GUI, 239), 1u, "Developer Test Form");
+        private MeteringSink sink2 = new MeteringSink(NetworkService.LocalWorldID, new DeviceTypeId(DeviceType.GUI, 239), 170u, "Developer Test Form");
 
         private IContainer components;
         private TextBox textBox;
@@ -562,7 +558,7 @@ namespace Teltetia.Gui
                 // Files are fetched from the device at mb1w1, not from whichever device answered
                 // the listing, so the listing and the retrieval only line up while both point at
                 // the same unit.
-                RetrieveAudioFilesAction retrieveAudioFilesAction = new RetrieveAudioFilesAction(1, new DeviceTypeId(DeviceType.MB1, 1), IPAddress.Parse(mb1w1), port, username, password, true, files);
+                RetrieveAudioFilesAction retrieveAudioFilesAction = new RetrieveAudioFilesAction(1, new DeviceTypeId(DeviceType.MS1, 1), IPAddress.Parse(mb1w1), port, username, password, true, files);
                 // The progress handler is attached before ExecuteAsync, so no early progress event
                 // is missed.
                 retrieveAudioFilesAction.ProgressChanged += OnGetFilesProgressChanged;

@@ -104,5 +104,8 @@ namespace Teltetia.Devices
         CiNet = 247,
         VIP = 248,
         VI3 = 249,
+        Hum = 237,
+        DL104 = 238,
+        DL108 = 239,
     }
 }

@@ -65,6 +65,7 @@ namespace Teltetia.Network.Metering
         ImpedanceMonitoringDataV2,
         DiagnosticData,
         ImpedanceMonitoringPartialDataV2,
-        QuantumPLDData
+        QuantumPLDData,
+        RMSData4Chan
     }
 }
