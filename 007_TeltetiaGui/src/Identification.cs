@@ -20,8 +20,8 @@ namespace Teltetia.Gui
 
         public int NextAvailableId
         {
-            // Post-increment: the first read after Reset returns 0, then 1, 2 and so on.
-            get { return id++;}
+            // Pre-increment: the first read after Reset returns 0, then 1, 2 and so on.
+            get { return ++id;}
         }
         #endregion
 

@@ -260,10 +260,11 @@ namespace Teltetia.Gui
                 }
                 else
                 {
-                    // Standard way to dispose of a form that was launched with ShowDialog
+                    // Standard way to end a form that was launched with ShowDialog: setting
+                    // DialogResult ends its modal loop, which lets Initialise return. It is not
+                    // disposed here: this runs inside the progress handler's DoEvents, and a form
+                    // disposed there leaves Mono's modal loop waiting for good.
                     splash.DialogResult = DialogResult.OK;
-                    // Disposing the form ends its modal loop, which lets Initialise return.
-                    splash.Dispose();
 
                     // This should not strictly be required, but added here just to be safe.
                     splash = null;

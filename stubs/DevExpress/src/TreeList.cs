@@ -834,7 +834,8 @@ namespace DevExpress.XtraTreeList
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged) { _grid.Invalidate(); return; }
+            // A changed value is redrawn in place; a changed parent moves the node, so the tree is rebuilt.
+            if (e.ListChangedType == ListChangedType.ItemChanged && (e.PropertyDescriptor == null || e.PropertyDescriptor.Name != ParentFieldName)) { _grid.Invalidate(); return; }
             if (InvokeRequired) BeginInvoke(new MethodInvoker(RefreshDataSource)); else RefreshDataSource();
         }
 
@@ -923,6 +924,8 @@ namespace DevExpress.XtraTreeList
             PropertyDescriptor parent = props.Find(ParentFieldName ?? string.Empty, true);
             Dictionary<object, TreeListNode> byKey = new Dictionary<object, TreeListNode>();
             List<KeyValuePair<TreeListNode, object>> pending = new List<KeyValuePair<TreeListNode, object>>();
+            // A bound node's Id is the index of its record in the list, on every rebuild.
+            _nextId = 0;
             foreach (object row in list) {
                 TreeListNode node = NewNode(Nodes);
                 node.Record = row;
@@ -932,7 +935,9 @@ namespace DevExpress.XtraTreeList
             }
             foreach (KeyValuePair<TreeListNode, object> p in pending) {
                 TreeListNode owner;
-                if (p.Value != null && !Equals(p.Value, RootValue) && byKey.TryGetValue(p.Value, out owner) && owner != p.Key)
+                // A record whose parent key is in the list is that record's child, whatever RootValue
+                // is (the program's trees use key 0 for a parent); any other record is a root.
+                if (p.Value != null && byKey.TryGetValue(p.Value, out owner) && owner != p.Key)
                     owner.Nodes.AddNode(p.Key);
                 else
                     Nodes.AddNode(p.Key);

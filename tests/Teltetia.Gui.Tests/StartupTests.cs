@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Reflection;
+using DevExpress.XtraTreeList.Nodes;
+using Teltetia.BusinessLayer;
+using Teltetia.BusinessLayer.Managers;
+using Teltetia.Core;
+using Teltetia.Gui;
+using Teltetia.Gui.Main;
+using Teltetia.Gui.Models;
+using Teltetia.Gui.Services;
+using Teltetia.Network;
+using Xunit;
+
+namespace Teltetia.Gui.Tests
+{
+    public class StartupTests
+    {
+        // The account that workgroup.dat (part 001's security template) holds.
+        private const string UserName = "Admin";
+        private const string Password = "admin";
+
+        static StartupTests()
+        {
+            // Program's start without the splash, as with the /ns switch, once for the class.
+            typeof(Program).GetMethod("InitialiseServicesWithNoSplash", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        private static void LogIn()
+        {
+            Program.CommandLineArguments.UserName = UserName;
+            Program.CommandLineArguments.Password = Password;
+            CommandCacheService.ApplicationLogin.Execute();
+        }
+
+        [Fact]
+        public void ServicesStartAndTheCommandLineAccountLogsIn()
+        {
+            LogIn();
+
+            Assert.True(CommandCacheService.ApplicationLogin.LoginSuccessfull);
+            Assert.Equal(UserName, SecurityService.CurrentUser.UserName);
+            Assert.Equal(UserName, SettingsService.ApplicationSettings.Environment.LastUser);
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            Assert.False(SecurityService.AuthenticateUserCredentials(UserName, "wrong"));
+            Assert.Null(SecurityService.CurrentUser);
+        }
+
+        [Fact]
+        public void MainWindowShowsTheOpenedProjectAsATree()
+        {
+            LogIn();
+            MainWindowView window = new MainWindowView();
+            NetworkInterfaces.RefreshList();
+            string path = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Tests", Guid.NewGuid().ToString("N"), "site.vop");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+
+            // A project on this machine's first network card, so that opening it asks for no card.
+            Project.NewProject(AssemblyInfoService.VersionNumber, path, "Site", "Main", NetworkInterfaces.DeviceList[0].MACAddress, false);
+            Manager.VI6.Add(Project.Universe.Worlds[0]).Name = "Lobby inputs";
+            try
+            {
+                TreeListNode site = Assert.Single(window.MainTreeView.Nodes);
+                TreeListNode main = Assert.Single(site.Nodes);
+                Assert.Equal("Site", Item(window, site));
+                Assert.Equal("Main", Item(window, main));
+                Assert.Equal(4, main.Nodes.Count);
+                Assert.Equal("Lobby inputs", Item(window, Assert.Single(main.Nodes[0].Nodes)));
+            }
+            finally
+            {
+                Project.CloseProject();
+                window.Dispose();
+            }
+        }
+
+        private static string Item(MainWindowView window, TreeListNode node)
+        {
+            return ((MainTreeEntityAdapter)window.MainTreeView.GetDataRecordByNode(node)).GetValue("ItemColumn");
+        }
+    }
+}
