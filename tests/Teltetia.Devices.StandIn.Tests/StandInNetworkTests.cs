@@ -26,7 +26,7 @@ namespace Teltetia.DeviceStandIn.Tests
         public const string DeviceEnd = "vstB";
 
         /// <summary>The MS1's control address: an address of this machine, on the devices' end.</summary>
-        public static readonly IPAddress MS1Address = IPAddress.Parse("127.0.0.2");
+        public static readonly IPAddress MS1Address = IPAddress.Parse("127.0.0.3");
 
         public VethNetwork()
         {
