@@ -265,7 +265,7 @@ namespace Teltetia.Core
         }
         public override DeviceFamily GetDeviceFamily()
         {
-            return DeviceFamily.Output;
+            return DeviceFamily.Processor;
         }
 
         public SortedPreambleList Preambles

@@ -318,6 +318,7 @@ namespace Teltetia.Gui.Commands
         private void OnValidationDialogFormClosed(object sender, FormClosedEventArgs e)
         {
             showDialog = true;
+            DialogController.OpenConfigurationWindow = false;
         }
 
         private void OnTreeViewRefreshView(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.Core;
@@ -13,6 +14,121 @@ namespace Teltetia.Gui.Dialogs
     /// </summary>
     public partial class MS1PropertyDialog : HardwarePropertyViewDialog
     {
+        /// <summary>
+        /// Copies the device into the form, the reverse of SetEntityDetail. The grids get copies
+        /// of the device's lists, so nothing reaches the device before Apply.
+        /// </summary>
+        public override void SetFormDetail()
+        {
+            base.SetFormDetail();
+
+            ipAddressIPAddressControl.SetAddress(ms1.ControlIPAddress);
+            txtVoipAddress.SetAddress(ms1.Voip.IPAddress);
+            txtVoipNetMask.SetAddress(ms1.Voip.NetMask);
+            txtVoipGateway.SetAddress(ms1.Voip.Gateway);
+            radioBtnUseVoIPPort.Checked = ms1.Voip.UseDedicatedVoIPPort;
+            radioBtnUseControlPort.Checked = !ms1.Voip.UseDedicatedVoIPPort;
+
+            defaultPageCode = new PageCode();
+            voipExtensionDataSource = new List<VoIPExtension>();
+            foreach (VoIPExtension extension in ms1.VoIPExtensions)
+            {
+                VoIPExtension copy = new VoIPExtension(extension);
+                copy.MappedPageCode = extension.MappedPageCode ?? defaultPageCode;
+                voipExtensionDataSource.Add(copy);
+            }
+            voipExtensionGrid.DataSource = voipExtensionDataSource;
+            voicePromptPanel.SetControlDetail(ms1.VoIPPrompts, ms1.DeviceType);
+
+            cbxVoipEnabled.Checked = ms1.VoipEnabled;
+            cbxQualify.Checked = ms1.Voip.Qualify;
+            cboInsecure.SelectedValue = ms1.Voip.Insecure;
+            if (cboInsecure.SelectedIndex < 0)
+            {
+                // Port and No are not offered (a new MS1 starts with Port): the first offered value shows.
+                cboInsecure.SelectedIndex = 0;
+            }
+            cbxCanInvite.Checked = ms1.Voip.CanInvite;
+            txtUserName.Text = ms1.Voip.UserName;
+            txtPassword.Text = ms1.Voip.Password;
+            spinCallLimit.Value = ms1.Voip.CallLimit;
+            cbxAllowAllUsers.Checked = ms1.Voip.AllowCallFromAnyUser;
+            txtMaxReg.Value = ms1.Voip.MaxRegistrationTime;
+            txtMinReg.Value = ms1.Voip.MinRegistrationTime;
+            txtDefaultReg.Value = ms1.Voip.DefaultRegistrationTime;
+            txtSipT1Timer.Value = ms1.Voip.SipT1Timer;
+            txtRtpTimeout.Value = ms1.Voip.RtpTimeout;
+            cboDtmfMode.SelectedValue = ms1.Voip.DtmfMode;
+            txtMaxJitter.Value = ms1.Voip.MaxJitterBuffer;
+            cbxSendCompactSIPHeaders.Checked = ms1.Voip.SendCompactS1Headers;
+            cboQos.Text = ms1.Voip.Qos.ToString();
+            cboPrecedence.Text = ms1.Voip.IpPrecedence.ToString();
+            cbxLowDelay.Checked = ms1.Voip.LowDelay;
+            cbxThroughput.Checked = ms1.Voip.MaxThroughput;
+            cbxReliability.Checked = ms1.Voip.Reliability;
+            cbxMinCost.Checked = ms1.Voip.MinCost;
+            cboDscpForSignalling.Text = ms1.Voip.DscpForSignaling.ToString();
+            cboDscpForRtp.Text = ms1.Voip.DscpForRtp.ToString();
+            LoadCodecs(ms1);
+            allowNonStandardG726CheckBox.Checked = ms1.Voip.AllowNonStandardG726;
+            txtDtmfTones.Text = ms1.Voip.DtmfTones;
+            spinDtmfTonesWaitPeriod.Value = ms1.Voip.DtmfTonesWaitTimeout;
+
+            enableEmailNotificationCheckBox.Checked = ms1.Email.EmailNotificationEnabled;
+            directSendRadioButton.Checked = ms1.Email.EmailTransmissionMethod == EmailTransmissionMethods.DirectSend;
+            relayViaSMTPRadioButton.Checked = !directSendRadioButton.Checked;
+            smtpServerTextBox.Text = ms1.Email.SMTPServer;
+            useSMTPAuthenticationCheckBox.Checked = ms1.Email.UseSMTPAuthentication;
+            smtpUsernameTextBox.Text = ms1.Email.SMTPUsername;
+            smtpPasswordTextBox.Text = ms1.Email.SMTPPassword;
+            useNonStandardSMTPPortCheckBox.Checked = ms1.Email.UseNonStandardSMTPPort;
+            smtpPortNumericUpDown.Value = ms1.Email.SMTPPort;
+            emailNotificationDataSource = new List<EmailNotification>();
+            foreach (EmailNotification notification in ms1.Email.EmailNotifications)
+            {
+                emailNotificationDataSource.Add(new EmailNotification(notification.SourceEmail, notification.DestinationEmail,
+                    notification.Frequency, notification.GetSources(), notification.Attachment));
+            }
+            emailNotificationGrid.DataSource = emailNotificationDataSource;
+
+            voipRouteDataSource = new List<VoIPRoute>();
+            foreach (VoIPRoute route in ms1.VoIPRoutes)
+            {
+                voipRouteDataSource.Add(new VoIPRoute(route.Network, route.SubnetMask, route.Gateway));
+            }
+            voipRouteGrid.DataSource = voipRouteDataSource;
+
+            enableRS232CheckBox.Checked = ms1.RS232Enabled;
+            baudRateComboBox.SelectedValue = ms1.RS232Settings.BaudRate;
+            stopBitsComboBox.SelectedValue = ms1.RS232Settings.StopBits;
+            parityComboBox.SelectedValue = ms1.RS232Settings.Parity;
+            dataBitsComboBox.SelectedValue = ms1.RS232Settings.DataBits;
+            flowControlComboBox.SelectedValue = ms1.RS232Settings.FlowControl;
+
+            preamblePanel.DeviceRadioButton.Checked = ms1.PreambleMode == PreambleMode.Custom;
+            preamblePanel.WorldRadioButton.Checked = ms1.PreambleMode == PreambleMode.World;
+            preamblePanel.UniverseRadioButton.Checked = ms1.PreambleMode == PreambleMode.Universe;
+            preamblePanel.SetPreambleList(ms1.Preambles);
+
+            radioBtnUseLiwpPort.Checked = ms1.UseDedicatedLiveInterworldPagingPort;
+            radioBtnUseControlPortForLiwp.Checked = !ms1.UseDedicatedLiveInterworldPagingPort;
+            ipLan4GatewayAddressControl.SetAddress(ms1.Lan4GatewayIPAddress);
+            ipLan4AddressControl.SetAddress(ms1.Lan4IPAddress);
+            ipLan4SubNetMaskAddressControl.SetAddress(ms1.Lan4SubNetMaskIPAddress);
+            jitterBufferComboBox.SelectedValue = ms1.AdvancedLiveInterworldPagingConfig.JitterBufferMode;
+            maxBufferSizeSpinEdit.Value = ms1.AdvancedLiveInterworldPagingConfig.JitterBufferMaxSize;
+            resyncThresholdSpinEdit.Value = ms1.AdvancedLiveInterworldPagingConfig.JitterBufferResyncThreshold;
+            targetExtraSpinEdit.Value = ms1.AdvancedLiveInterworldPagingConfig.JitterBufferTargetExtra;
+            sipCoSPrioritySpinEdit.Value = ms1.AdvancedLiveInterworldPagingConfig.SipL2CoSPriority;
+            sipQoSDiffServComboBox.SelectedValue = ms1.AdvancedLiveInterworldPagingConfig.SipL3QoSDiffserv;
+            rtpCoSPrioritySpinEdit.Value = ms1.AdvancedLiveInterworldPagingConfig.RtpL2CoSPriority;
+            rtpQoSDiffServComboBox.SelectedValue = ms1.AdvancedLiveInterworldPagingConfig.RtpL3QoSDiffserv;
+
+            LoadPinGroups(ms1);
+            // Filling the controls fires their changed handlers; a freshly loaded form is not edited.
+            ConfigModified = false;
+        }
+
         /// <summary>
         /// Orders VoIP extension numbers by value (so "9" comes before "10"); text that is not a
         /// number sorts as text, after the numbers.

@@ -178,7 +178,7 @@ namespace Teltetia.Gui.Views
                 }
                 else
                 {
-                    menu.Items.Add(ToolStripService.BuildToolStripItem(command));
+                    menu.Items.Add(ToolStripService.BuildToolStripItem(command, null));
                 }
             }
             ToolStripService.SanitizeSeparators(menu);

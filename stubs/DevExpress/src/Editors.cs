@@ -1027,8 +1027,10 @@ namespace DevExpress.XtraEditors
         public void Increment(int value) { Position = Position + value; }
     }
 
-    public class TrackBarControl : BaseEdit
+    public class TrackBarControl : BaseEdit, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public event EventHandler ValueChanged;
         public event EventHandler Scroll;
 
@@ -1150,8 +1152,10 @@ namespace DevExpress.XtraEditors
 
 
     /// <summary>A panel with an optional border.</summary>
-    public class PanelControl : Panel
+    public class PanelControl : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private BorderStyles _borderStyle = BorderStyles.Default;
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -1205,8 +1209,10 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A list of check boxes on CheckedListBoxItem items.</summary>
-    public class CheckedListBoxControl : BaseControl
+    public class CheckedListBoxControl : BaseControl, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly CheckedListBox _list = new CheckedListBox();
         private bool _filling;
 

@@ -25,6 +25,7 @@ namespace Teltetia.DeviceStandIn
         private readonly FrameLink _link;
         private readonly List<StandInDevice> _devices = new List<StandInDevice>();
         private Timer _timer;
+        private InterworldTunnel _tunnel;
 
         public StandIn(string interfaceName)
         {
@@ -52,6 +53,13 @@ namespace Teltetia.DeviceStandIn
                 d.StartControlLines();
                 d.StartFileServer(21);
             }
+            // The first MS1 with a control address is the program's interworld gateway.
+            var gateway = _devices.FirstOrDefault(d => d.Id.DeviceType == DeviceType.MS1 && d.ControlIPAddress != null);
+            if (gateway != null)
+            {
+                _tunnel = new InterworldTunnel(this, gateway);
+                _tunnel.Start();
+            }
             // Resends what a device is still waiting on (config block requests, large block transfers).
             _timer = new Timer(o => { foreach (var d in _devices) d.Tick(); }, null, 500, 500);
         }
@@ -60,6 +68,8 @@ namespace Teltetia.DeviceStandIn
         {
             if (_timer != null)
                 _timer.Dispose();
+            if (_tunnel != null)
+                _tunnel.Stop();
             foreach (var d in _devices)
             {
                 d.StopControlLines();
@@ -81,9 +91,11 @@ namespace Teltetia.DeviceStandIn
             if (Trace)
                 Console.WriteLine("{0} sends {1}", from.Id, BaseKermitPacket.GetKermitProtocolSubType(frame));
             _link.Send(frame);
+            if (_tunnel != null)
+                _tunnel.Forward(frame);
         }
 
-        private void OnFrame(byte[] frame)
+        internal void OnFrame(byte[] frame)
         {
             if (!BaseKermitPacket.IsKermitPacket(frame) || frame.Length < 18)
                 return;

@@ -183,6 +183,20 @@ namespace Teltetia.DeviceStandIn
                     return "OK";
                 case "UCB":
                     return TakeFtpConfiguration(tokens.Length > 1 ? tokens[1] : string.Empty) ? "OK" : "FAILED";
+                case "UAF":
+                case "UTTS":
+                case "UNC":
+                case "UVP":
+                case "UEN":
+                case "UEU":
+                case "USP":
+                case "UDS":
+                case "UIWC":
+                case "ULP":
+                case "UNVD":
+                    // The file the program has just put on the file server is now in force.
+                    WriteLog("Updated: " + tokens[0]);
+                    return "OK";
                 default:
                     return "BAD";
             }
@@ -190,6 +204,9 @@ namespace Teltetia.DeviceStandIn
 
         private string HandleSchedulerCommand(string command)
         {
+            // "U": the schedule sent to the file server is now in force.
+            if (command.ToUpperInvariant() == "U")
+                return "OK";
             if (command.ToUpperInvariant() != "Q")
                 return "BAD";
             // date, config id, creation, compilation, enabled flag, date enabled changed, release flag, build.

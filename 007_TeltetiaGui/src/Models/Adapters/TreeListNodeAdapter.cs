@@ -69,17 +69,17 @@ namespace Teltetia.Gui.Models.Adapters
                             if (pasteSpecialCommand != null && pasteSpecialCommand.HasChildren)
                             {
                                 // Add a header menu item, and then add a drop down item inside it 
-                                var headerMenuItem = ToolStripService.BuildToolStripItem(command);
+                                var headerMenuItem = ToolStripService.BuildToolStripItem(command, null);
                                 foreach (PasteSpecialCommand command2 in pasteSpecialCommand.ChildCommands)
                                 {
-                                    var commandMenuItem = ToolStripService.BuildToolStripItem(command2);
+                                    var commandMenuItem = ToolStripService.BuildToolStripItem(command2, null);
                                     headerMenuItem.DropDownItems.Add(commandMenuItem);
                                 }
                                 contextMenuStrip.Items.Add(headerMenuItem);
                             }
                             else
                             {
-                                var menuItem = ToolStripService.BuildToolStripItem(command);
+                                var menuItem = ToolStripService.BuildToolStripItem(command, null);
                                 contextMenuStrip.Items.Add(menuItem);
                             }
                         }
@@ -120,7 +120,7 @@ namespace Teltetia.Gui.Models.Adapters
                                 {
                                     foreach (PasteSpecialCommand command2 in pasteSpecialCommand.ChildCommands)
                                     {
-                                        var menuItem = ToolStripService.BuildToolStripItem(command2);
+                                        var menuItem = ToolStripService.BuildToolStripItem(command2, null);
                                         items.Add(menuItem);
                                     }
                                 }
