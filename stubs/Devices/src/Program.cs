@@ -2,7 +2,7 @@
 // command line on one network card of this machine (the far end of a veth pair), until stopped.
 //
 //   mono bin/Teltetia.DeviceStandIn.exe --nic vsB --device MS1:01 [--device VI8:02 ...]
-//        [--world 1] [--firmware "1.0*1.0.0"] [--ip 127.0.0.2] [--trace on]
+//        [--world 1] [--firmware "1.0*1.0.0"] [--ip 10.99.0.2] [--trace on]
 namespace Teltetia.DeviceStandIn
 {
     using System;
