@@ -16,6 +16,14 @@ namespace Teltetia.Core
 		/// <summary>Explanation not available</summary>
 		Yes = 4,
 		/// <summary>Explanation not available</summary>
-		Very = 5
+		Very = 5,
+		/// <summary>Value of a later scheme that ConvertVoIPInsecureSettingCommand converts to</summary>
+		Secure = 6,
+		/// <summary>Value of a later scheme that ConvertVoIPInsecureSettingCommand converts to</summary>
+		RecommendedSecure = 7,
+		/// <summary>Value of a later scheme that ConvertVoIPInsecureSettingCommand converts to</summary>
+		RecommendedSecureAccepted = 8,
+		/// <summary>Value of a later scheme that ConvertVoIPInsecureSettingCommand converts to</summary>
+		MandatorySecure = 9
 	}
 }

@@ -497,12 +497,13 @@ namespace Teltetia.Gui.Dialogs
             cboInsecure.ValueMember = "Key";
             ArrayList insecureSource = Teltetia.Core.EnumHelper.ToList(typeof(Teltetia.Core.Insecure)) as ArrayList;
             ArrayList filteredInsecureSource = new ArrayList();
-            // Filtering works on a copy of the list, so the two hidden Insecure values never reach
+            // Filtering works on a copy of the list, so the hidden Insecure values never reach
             // the combo box but stay in the enum.
             foreach (System.Collections.Generic.KeyValuePair<Enum, string> entry in insecureSource)
             {
-                // Insecure.Port and Insecure.No are hidden from this GUI.
-                if ((Insecure)entry.Key != Insecure.Port && (Insecure)entry.Key != Insecure.No)
+                // Insecure.Port and Insecure.No are hidden from this GUI, as are the values of the later
+                // scheme after Insecure.Very.
+                if ((Insecure)entry.Key != Insecure.Port && (Insecure)entry.Key != Insecure.No && (Insecure)entry.Key <= Insecure.Very)
                 {
                     filteredInsecureSource.Add(entry);
                 }
