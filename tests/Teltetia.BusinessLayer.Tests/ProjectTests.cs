@@ -6,6 +6,8 @@ using Teltetia.BusinessLayer.Commands;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.DataLayer.Database;
+using Teltetia.Devices;
+using Teltetia.Network;
 using Xunit;
 
 // Project, the clipboard and the managers keep the open project as static state.
@@ -114,6 +116,24 @@ namespace Teltetia.BusinessLayer.Tests
 
             Project.CloseProject();
             Assert.Null(ClipboardManager.Copy);
+        }
+
+        [Fact]
+        public void NonTeltetiaTransmitterToALocalInputSendsOnTheBundleThatInputReceives()
+        {
+            Project.NewProject(1234, TempFile("cobranet.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            World world = Project.Universe.Worlds[0];
+            VA2060 amplifier = Manager.VA2060.Add(world);
+            VO4 vo4 = Manager.VO4.Add(world);
+
+            Assert.Equal(BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA2060, amplifier.Id, BundleAllocation.VA2060LocalInputIndex), TransmitterBundle(amplifier));
+            Assert.Equal(BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4, vo4.Id, BundleAllocation.VO4LocalInputIndex), TransmitterBundle(vo4));
+        }
+
+        private static ushort TransmitterBundle(HardwareDevice device)
+        {
+            CobraNetTransmitter transmitter = new CobraNetTransmitter { Type = CobraNetTransmitterType.LocalCobraNetInput, Assignment = new TransmitterForLocalCobraNetInput(device) };
+            return Manager.NonTeltetiaCobraNetDeviceManager.GetCobraNetTransmitterBundleNumber(transmitter);
         }
     }
 }

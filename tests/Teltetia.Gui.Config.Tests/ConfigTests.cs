@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Teltetia.BusinessLayer;
+using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Gui.Config;
+using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.Protocols.Sections;
 using Xunit;
@@ -104,6 +106,32 @@ namespace Teltetia.Gui.Config.Tests
             List<ConfigBlockTypes> different = after.Where(b => before[b.GUID.BlockId.ToString()] != b.GUID.CRC).Select(b => b.GUID.BlockId.BlockType).ToList();
             // The MS1's zone definitions, and its root block that lists them.
             Assert.Equal(new[] { ConfigBlockTypes.BLOCK_ROOTCONFIG, ConfigBlockTypes.BLOCK_ZONEDEF_LIST }, different.OrderBy(t => t).ToArray());
+        }
+    
+        [Fact]
+        public void AmplifiersCompileWithTheirLocalInputsOnTheBundleTheyTransmitTheirInputsOn()
+        {
+            VA2060 va2060 = Manager.VA2060.Add(world);
+            VA4030 va4030 = Manager.VA4030.Add(world);
+            Compile();
+
+            Assert.Equal(LocalInputBundle(va2060), va2060.InputChannels[0].Bundle);
+            Assert.Equal(LocalInputBundle(va4030), va4030.InputChannels[0].Bundle);
+        }
+
+        private static ushort LocalInputBundle(NetworkedAmplifierProcessor amplifier)
+        {
+            return BundleAllocation.GetAllocatedBundleNumber(amplifier.DeviceType, amplifier.Id, NetworkedAmplifierProcessorManager.GetBundleIndexForLocalCobraNetInput(amplifier));
+        }
+
+        [Fact]
+        public void InstantOnPagesOfAVI8TakeTheirShareOfTheSimultaneousPages()
+        {
+            Manager.VI8.Add(world);
+            ResultsOfNetworkAudioResourceCompilation results = new NetworkAudioResourceCompiler().CompileNetworkAudioResourcesForWorld(world, false);
+
+            Assert.Equal(TeltetiaCobraNetNetworkUsage.MaximumAllowedSimultaneousPages - 1, results.NumberOfSimultaneousRegularPagesForWorld);
+            Assert.Equal(ValidationMessageType.Message, ValidationRuleSimultaneousPagingCapability.Validate(results).Single().MessageType);
         }
     }
 }

@@ -83,13 +83,15 @@ namespace Teltetia.Gui.Config
                 }
             }
 
-            // The busiest device decides how many pages can be received at once.
+            // The busiest device decides how many pages can be received at once; the InstantOn
+            // pages of the VI8s take their share first.
             int worstCaseClockCycles = 0;
             foreach (CobraNetNodeUtilisation node in utilisation.CobraNetDevicesInWorld.Values)
             {
                 worstCaseClockCycles = Math.Max(worstCaseClockCycles, ComputeTotalClockCyclesForCobraNetDeviceWithoutAnyReceiveCyclesForPagingOrMulticastTraffic(node.CobraNetDSPUtilisation, node.AudioResourceUtilisation));
             }
-            int numberOfSimultaneousPages = TeltetiaCobraNetNetworkUsage.ComputeSimultaneousPagesPossibleBasedOnWorstCaseCobraNetDSPClockCycles(worstCaseClockCycles, SimultaneousPageBundle);
+            int numberOfSimultaneousPages = TeltetiaCobraNetNetworkUsage.ComputeSimultaneousPagesPossibleBasedOnWorstCaseCobraNetDSPClockCycles(worstCaseClockCycles, SimultaneousPageBundle)
+                - ComputeNumberOfSimultaneousInstantOnPagesConfiguredForWorld(world);
 
             bool transmitterLimitExceeded = !TeltetiaCobraNetNetworkUsage.WillTheDetailsOfTheActiveCobraNetTransmittersFitInBeatPacket(
                 utilisation.CobraNetAudioResourceUtilisationForDevicesInWorld.Values, Math.Max(numberOfSimultaneousPages, 0));

@@ -132,15 +132,15 @@ namespace Teltetia.BusinessLayer.Managers
 			switch (device.DeviceType)
 			{
 				case DeviceType.VA4030:
-					return 1;
-				case DeviceType.VO4e:
 					return 2;
+				case DeviceType.VO4e:
+					return 3;
 				case DeviceType.VA4300CV:
 					return 2;
 				case DeviceType.VA8150CV:
 					return 4;
 				case DeviceType.VA2060:
-					return 3;
+					return 1;
 				case DeviceType.VA8600:
 				default:
 					return 4;

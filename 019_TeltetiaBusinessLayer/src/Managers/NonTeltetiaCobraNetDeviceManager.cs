@@ -193,19 +193,19 @@ namespace Teltetia.BusinessLayer.Managers
                             switch (localInput.Device.DeviceType)
                             {
                                 case DeviceType.VA8150CV:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA8150CV, localInput.Device.Id, 0x01);
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA8150CV, localInput.Device.Id, 0x04);
                                     break;
                                 case DeviceType.VA2060:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA2060, localInput.Device.Id, 0x03);
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA2060, localInput.Device.Id, 0x01);
                                     break;
                                 case DeviceType.VA4030:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA4030, localInput.Device.Id, 0x01);
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA4030, localInput.Device.Id, 0x02);
                                     break;
                                 case DeviceType.VO4:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4, localInput.Device.Id, 0x02);
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4, localInput.Device.Id, 0x01);
                                     break;
                                 case DeviceType.VO4e:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4e, localInput.Device.Id, 0x04);
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4e, localInput.Device.Id, 0x03);
                                     break;
                                 case DeviceType.VA8600:
                                     bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA8600, localInput.Device.Id, 0x04);
