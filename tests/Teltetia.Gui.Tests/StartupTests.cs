@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
@@ -33,6 +35,15 @@ namespace Teltetia.Gui.Tests
             CommandCacheService.ApplicationLogin.Execute();
         }
 
+        // One main window for the class: its tree follows every project opened after it.
+        private static MainWindowView mainWindow;
+
+        private static MainWindowView OpenMainWindow()
+        {
+            LogIn();
+            return mainWindow ?? (mainWindow = new MainWindowView());
+        }
+
         [Fact]
         public void ServicesStartAndTheCommandLineAccountLogsIn()
         {
@@ -53,8 +64,7 @@ namespace Teltetia.Gui.Tests
         [Fact]
         public void MainWindowShowsTheOpenedProjectAsATree()
         {
-            LogIn();
-            MainWindowView window = new MainWindowView();
+            MainWindowView window = OpenMainWindow();
             NetworkInterfaces.RefreshList();
             string path = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Tests", Guid.NewGuid().ToString("N"), "site.vop");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -74,7 +84,42 @@ namespace Teltetia.Gui.Tests
             finally
             {
                 Project.CloseProject();
-                window.Dispose();
+            }
+        }
+
+        [Fact]
+        public void EveryDevicePropertyDialogOpens()
+        {
+            MainWindowView window = OpenMainWindow();
+            NetworkInterfaces.RefreshList();
+            string path = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Tests", Guid.NewGuid().ToString("N"), "site.vop");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            Project.NewProject(AssemblyInfoService.VersionNumber, path, "Site", "Main", NetworkInterfaces.DeviceList[0].MACAddress, false);
+            Type dialogController = typeof(MainWindowView).Assembly.GetType("Teltetia.Gui.Dialogs.DialogController");
+            MethodInfo show = dialogController.GetMethod("ShowPropertyDialogFor", BindingFlags.NonPublic | BindingFlags.Static);
+            MethodInfo isOpen = dialogController.GetMethod("IsPropertyDialogOpenFor", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(UniverseEntity) }, null);
+            try
+            {
+                // Each device as the main window's Add menu creates it.
+                foreach (PropertyInfo manager in typeof(Manager).GetProperties(BindingFlags.Public | BindingFlags.Static))
+                {
+                    MethodInfo add = manager.PropertyType.GetMethods().FirstOrDefault(m => m.Name == "Add" && m.GetParameters().Select(p => p.ParameterType).SequenceEqual(new[] { typeof(World) }));
+                    if (add == null || !typeof(HardwareDevice).IsAssignableFrom(add.ReturnType))
+                    {
+                        continue;
+                    }
+                    object device = add.Invoke(manager.GetValue(null), new object[] { Project.Universe.Worlds[0] });
+                    show.Invoke(null, new[] { device });
+                    Assert.True((bool)isOpen.Invoke(null, new[] { device }), manager.Name);
+                }
+            }
+            finally
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != window).ToArray())
+                {
+                    form.Close();
+                }
+                Project.CloseProject();
             }
         }
 

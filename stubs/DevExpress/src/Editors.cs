@@ -1245,7 +1245,9 @@ namespace DevExpress.XtraEditors
         public int CheckedItemsCount { get { return _list.CheckedItems.Count; } }
         internal bool HotTrackItems { get; set; }
         public BorderStyles BorderStyle { get; set; }
-        public SelectionMode SelectionMode { get { return _list.SelectionMode; } set { _list.SelectionMode = value; } }
+        // A WinForms CheckedListBox selects one item at most; a multiple selection mode is kept but selects one.
+        private SelectionMode _selectionMode = SelectionMode.One;
+        public SelectionMode SelectionMode { get { return _selectionMode; } set { _selectionMode = value; _list.SelectionMode = value == SelectionMode.None ? value : SelectionMode.One; } }
         public void SelectAll() { for (int i = 0; i < _list.Items.Count; i++) _list.SetSelected(i, true); }
         public void UnSelectAll() { _list.ClearSelected(); }
 

@@ -123,7 +123,7 @@ namespace DevExpress.Utils
             if (value == null)
                 return string.Empty;
             if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString) && value is IFormattable)
-                return string.Format("{0:" + FormatString + "}", value);
+                return string.Format(FormatString.Contains("{") ? FormatString : "{0:" + FormatString + "}", value);
             return value.ToString();
         }
     }
