@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using Teltetia.BusinessLayer;
@@ -98,6 +100,10 @@ namespace Teltetia.Gui.Tests
             Type dialogController = typeof(MainWindowView).Assembly.GetType("Teltetia.Gui.Dialogs.DialogController");
             MethodInfo show = dialogController.GetMethod("ShowPropertyDialogFor", BindingFlags.NonPublic | BindingFlags.Static);
             MethodInfo isOpen = dialogController.GetMethod("IsPropertyDialogOpenFor", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(UniverseEntity) }, null);
+            // A dialog's Load runs under the window's exception handler, which would hide its faults.
+            List<Exception> loadFaults = new List<Exception>();
+            ThreadExceptionEventHandler onFault = (sender, e) => loadFaults.Add(e.Exception);
+            Application.ThreadException += onFault;
             try
             {
                 // Each device as the main window's Add menu creates it.
@@ -111,10 +117,12 @@ namespace Teltetia.Gui.Tests
                     object device = add.Invoke(manager.GetValue(null), new object[] { Project.Universe.Worlds[0] });
                     show.Invoke(null, new[] { device });
                     Assert.True((bool)isOpen.Invoke(null, new[] { device }), manager.Name);
+                    Assert.Empty(loadFaults);
                 }
             }
             finally
             {
+                Application.ThreadException -= onFault;
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != window).ToArray())
                 {
                     form.Close();
