@@ -57,6 +57,17 @@ namespace Teltetia.Gui.Tests
         }
 
         [Fact]
+        public void TheFirstAccountHoldsEverySecuredFeature()
+        {
+            LogIn();
+            Type securedFeature = typeof(Program).Assembly.GetType("Teltetia.Gui.Security.ISecuredFeature");
+            foreach (Type feature in typeof(Program).Assembly.GetTypes().Where(t => securedFeature.IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface))
+            {
+                Assert.True(SecurityService.CurrentUserHasPermissionForFeature(feature), feature.ToString());
+            }
+        }
+
+        [Fact]
         public void WrongPasswordIsRefused()
         {
             Assert.False(SecurityService.AuthenticateUserCredentials(UserName, "wrong"));

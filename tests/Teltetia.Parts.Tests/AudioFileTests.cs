@@ -35,6 +35,26 @@ namespace Teltetia.Parts.Tests
         }
 
         [Fact]
+        public void WaveFileIsPlayedPausedAndStopped()
+        {
+            string fileName = Path.Combine(TestFiles.NewFolder(), "preview.wav");
+            File.WriteAllBytes(fileName, TeltetiaWaveFile.GenerateWaveFileFromRawData(TestFiles.Bytes(16000), true, 16000, 3, "Preview"));
+            var player = new WaveFilePlayer();
+
+            Assert.True(player.Open(fileName));
+            Assert.Equal(500, player.Length);
+            Assert.True(player.Play());
+            Assert.True(player.IsPlaying);
+            Assert.True(player.Pause());
+            Assert.True(player.IsPaused);
+            Assert.True(player.Stop());
+            Assert.True(player.IsStopped);
+            Assert.True(player.Close());
+            Assert.False(player.IsOpen);
+            Assert.False(player.Open(Path.Combine(TestFiles.NewFolder(), "missing.wav")));
+        }
+
+        [Fact]
         public void WaveImagesHoldTheFileAndFolderIcons()
         {
             var images = new WaveImages().Images;

@@ -139,6 +139,14 @@ INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.PasteComman
 INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.PasteSpecialCommand');
 INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ProjectDeleteWS4');
 INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.RediscoverAllDevicesCommand');
+INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ReportEmergencyPageCodeZonesCommand');
+INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ReportEmergencySystemsCommand');
+INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ReportEmergencyZonesCommand');
+INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ReportNonTeltetiaDevicesCommand');
+INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ReportPageCodeZonesCommand');
+INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ReportPagingPriorityCommand');
+INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ReportWorldDevicesCommand');
+INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ReportZoneOutputChannelsCommand');
 INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ResetInitialiseDeviceCommand');
 INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ResetInitialiseMS1Command');
 INSERT INTO [Command] ([CommandType]) VALUES ('Teltetia.Gui.Commands.ResetInitialiseTTS1Command');
