@@ -588,7 +588,7 @@ namespace Teltetia.DataLayer.Database
                 // Call our generic function for filling paging stations.
                 ProcessPagingStation(rval, world, pagingStation);
 
-                if (pagingStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
+                if (pagingStation.PageCodeAssignmentMode == PageCodeAssignmentModes.PageCodeBasedAssignment)
                 {
                     //Color button based page code assignments were loaded earlier than they were in earlier builds.
                     //This was done so that if a specific button were assigned to a specific pagecode that requires text entry,
@@ -699,7 +699,7 @@ namespace Teltetia.DataLayer.Database
                 // Call our generic function for filling paging stations.
                 ProcessPagingStation(rval, world, pagingStation);
 
-                if (pagingStation.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
+                if (pagingStation.PageCodeAssignmentMode == PageCodeAssignmentModes.PageCodeBasedAssignment)
                 {
                     //Color button based page code assignments were loaded earlier than they were in earlier builds.
                     //This was done so that if a specific button were assigned to a specific pagecode that requires text entry,

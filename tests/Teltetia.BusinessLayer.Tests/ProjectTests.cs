@@ -58,6 +58,35 @@ namespace Teltetia.BusinessLayer.Tests
         }
 
         [Fact]
+        public void PagingStationsKeepTheirPageCodeAssignmentModeWhenSavedAndLoaded()
+        {
+            string path = TempFile("stations.vop");
+            Project.NewProject(1234, path, "Site", "Main", "00:11:22:33:44:55", false);
+            World world = Project.Universe.Worlds[0];
+            PageCode allCall = new PageCode { Name = "All call", PageNo = 100, World = world };
+            world.PageCodes.Add(allCall);
+            DS10 buttons = Manager.DS10.Add(world);
+            buttons.PageCodeAssignmentMode = PageCodeAssignmentModes.ButtonBasedAssignment;
+            buttons.ButtonBasedPageCodeAssignments[0].PageCode = allCall;
+            WS10 pageCodes = Manager.WS10.Add(world);
+            pageCodes.PageCodeAssignmentMode = PageCodeAssignmentModes.PageCodeBasedAssignment;
+            pageCodes.PageCodes.Add(allCall);
+            new SaveProjectCommand(path, Project.Universe).Execute();
+            Project.CloseProject();
+
+            new LoadProjectCommand(path).Execute();
+
+            world = Project.Universe.Worlds[0];
+            buttons = Assert.Single(world.DS10s);
+            Assert.Equal(PageCodeAssignmentModes.ButtonBasedAssignment, buttons.PageCodeAssignmentMode);
+            Assert.Equal(100, buttons.ButtonBasedPageCodeAssignments.Single(b => b.PageCode != null).PageCode.PageNo);
+            pageCodes = Assert.Single(world.WS10s);
+            Assert.Equal(PageCodeAssignmentModes.PageCodeBasedAssignment, pageCodes.PageCodeAssignmentMode);
+            Assert.Equal(100, Assert.Single(pageCodes.PageCodes).PageNo);
+            Assert.Equal(10, pageCodes.ButtonBasedPageCodeAssignments.Count);
+        }
+
+        [Fact]
         public void OlderProjectFileIsRefusedThenConverted()
         {
             string path = TempFile("old.vop");

@@ -592,7 +592,7 @@ namespace Teltetia.Gui.Config
                     ConfigBlockxS10 xs10 = GetConfigBlock(worldConfigExtraction, blockPointer) as ConfigBlockxS10;
                     if (xs10 != null)
                     {
-                        xs10Device.PageCodeAssignmentMode = PageCodeAssignmentModes.PageCodeBasedAssignment;  // To support released software version
+                        xs10Device.PageCodeAssignmentMode = PageCodeAssignmentModes.ButtonBasedAssignment;  // To support released software version
 
                         //
                         // If an XS10 is an emergency paging station, it requires emergency page codes
