@@ -176,10 +176,9 @@ namespace Teltetia.DataLayer.Database
 
                 // Create the SQL
                 string sqlCmd = "SELECT [DeviceBiquadEqId],  [DeviceKeyId],  [DeviceTypeId],  [BiquadEqOrderId],  [BiquadEqTypeId],  [Frequency],  [Gain],  [IsActive],  [Id],  [Q],  [DeviceAudioInputChannelId], [DeviceAudioOutputChannelId] FROM [Device_BiquadEq] ";
-                // None and Telco match on the input-channel column. Input and Output both match on
-                // the output-channel column, while Insert writes input filters to the input
-                // column.
-                if (channelType == ChannelType.None || channelType == ChannelType.Telco)
+                // Input, None and Telco match on the input-channel column, where Insert writes
+                // them; Output matches on the output-channel column.
+                if (channelType != ChannelType.Output)
                 {
                     sqlCmd +=
                         "WHERE [DeviceAudioInputChannelId] = @DeviceAudioChannelId  AND [DeviceTypeId] = @DeviceTypeId AND [DeviceKeyId] = @DeviceKeyId   ";

@@ -41,6 +41,7 @@ namespace Teltetia.BusinessLayer.Tests
             Assert.Equal(Project.DatabaseVersion, Project.Universe.ProjectInfo.DatabaseVersion);
             VI6 vi6 = Manager.VI6.Add(world);
             vi6.Name = "Lobby inputs";
+            vi6.InputChannels[0].BiquadEqs[0].Gain = 6;
 
             new SaveProjectCommand(path, Project.Universe).Execute();
             Assert.False(Project.IsDirty);
@@ -54,7 +55,9 @@ namespace Teltetia.BusinessLayer.Tests
             Assert.Equal(1234u, Project.CreationGUIBuildNumber);
             world = Assert.Single(Project.Universe.Worlds);
             Assert.Equal("Main", world.Name);
-            Assert.Equal("Lobby inputs", Assert.Single(world.VI6s).Name);
+            vi6 = Assert.Single(world.VI6s);
+            Assert.Equal("Lobby inputs", vi6.Name);
+            Assert.Equal(6, vi6.InputChannels[0].BiquadEqs[0].Gain);
         }
 
         [Fact]
