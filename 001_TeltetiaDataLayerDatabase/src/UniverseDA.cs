@@ -53,7 +53,6 @@ namespace Teltetia.DataLayer.Database
                     command.Parameters.AddWithValue("@EmergencyInteruption", universe.EmergencyInteruption);
                     command.Parameters.AddWithValue("@EngagedArbitration", universe.EngagedArbitration);
                     command.Parameters.AddWithValue("@SecondAccurateSchedulingEnabled", universe.SecondAccurateSchedulingEnabled);
-                    // The weekend days are written here but Fill never reads them back.
                     command.Parameters.AddWithValue("@WeekendDay1", universe.WeekendDay1);
                     command.Parameters.AddWithValue("@WeekendDay2", universe.WeekendDay2);
                     command.Parameters.AddWithValue("@CreationDate", universe.ProjectCreationTime);
@@ -128,6 +127,8 @@ namespace Teltetia.DataLayer.Database
                         universe.CancelDelay = reader.IsDBNull(reader.GetOrdinal("CancelDelay")) ? 0 : reader.GetInt32(reader.GetOrdinal("CancelDelay"));
                         universe.StoreDuration = reader.IsDBNull(reader.GetOrdinal("StoreDuration")) ? 0 : reader.GetInt32(reader.GetOrdinal("StoreDuration"));
                         universe.SecondAccurateSchedulingEnabled = reader.GetBoolean(reader.GetOrdinal("SecondAccurateSchedulingEnabled"));
+                        universe.WeekendDay1 = reader.GetInt32(reader.GetOrdinal("WeekendDay1"));
+                        universe.WeekendDay2 = reader.GetInt32(reader.GetOrdinal("WeekendDay2"));
                         universe.ProjectCreationTime = reader.GetDateTime(reader.GetOrdinal("CreationDate"));
                         // SourceMachine is read as a double and converted, which rounds to the
                         // nearest whole number; negative or over-large values throw

@@ -42,6 +42,7 @@ namespace Teltetia.BusinessLayer.Tests
             VI6 vi6 = Manager.VI6.Add(world);
             vi6.Name = "Lobby inputs";
             vi6.InputChannels[0].BiquadEqs[0].Gain = 6;
+            Project.Universe.WeekendDay1 = 5;
 
             new SaveProjectCommand(path, Project.Universe).Execute();
             Assert.False(Project.IsDirty);
@@ -52,6 +53,7 @@ namespace Teltetia.BusinessLayer.Tests
 
             Assert.Equal(path, Project.CurrentFileName);
             Assert.Equal("Site", Project.Universe.Name);
+            Assert.Equal(5, Project.Universe.WeekendDay1);
             Assert.Equal(1234u, Project.CreationGUIBuildNumber);
             world = Assert.Single(Project.Universe.Worlds);
             Assert.Equal("Main", world.Name);
