@@ -70,8 +70,7 @@ namespace Teltetia.DataLayer.Database
                     outputChannel.ImpedanceMonitoringData.AssistedCommissioning = (bool)reader.GetBoolean(reader.GetOrdinal("AssistedCommissioning"));
                     outputChannel.ImpedanceMonitoringData.SuspendForHighPriorityAudio = (bool)reader.GetBoolean(reader.GetOrdinal("SuspendForHighPriorityAudio"));
                     outputChannel.ImpedanceMonitoringData.ProgramAudioFirst = (bool)reader.GetBoolean(reader.GetOrdinal("ProgramAudioFirst"));
-                    // SpeakerType is selected by List but not copied here, so it does not reach
-                    // the object on Fill.
+                    outputChannel.ImpedanceMonitoringData.SpeakerType = (ImpedanceMonitoringSpeakerTypes)((int)reader.GetByte(reader.GetOrdinal("SpeakerType")));
                     outputChannel.ImpedanceMonitoringData.CommissioningEnable = (bool)reader.GetBoolean(reader.GetOrdinal("CommissioningEnable"));
                 }
             }

@@ -43,6 +43,7 @@ namespace Teltetia.BusinessLayer.Tests
             vi6.Name = "Lobby inputs";
             vi6.InputChannels[0].BiquadEqs[0].Gain = 6;
             Project.Universe.WeekendDay1 = 5;
+            Manager.VA8600.Add(world).OutputChannels[0].ImpedanceMonitoringData.SpeakerType = ImpedanceMonitoringSpeakerTypes.Horn;
 
             new SaveProjectCommand(path, Project.Universe).Execute();
             Assert.False(Project.IsDirty);
@@ -60,6 +61,7 @@ namespace Teltetia.BusinessLayer.Tests
             vi6 = Assert.Single(world.VI6s);
             Assert.Equal("Lobby inputs", vi6.Name);
             Assert.Equal(6, vi6.InputChannels[0].BiquadEqs[0].Gain);
+            Assert.Equal(ImpedanceMonitoringSpeakerTypes.Horn, Assert.Single(world.VA8600s).OutputChannels[0].ImpedanceMonitoringData.SpeakerType);
         }
 
         [Fact]
