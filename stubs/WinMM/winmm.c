@@ -96,6 +96,9 @@ unsigned int mciSendString(const char *command, char *ret, int retSize, void *ca
             return MCIERR_UNRECOGNIZED_COMMAND;
         memcpy(path, start, end - start);
         path[end - start] = '\0';
+        for (char *c = path; *c; c++)   /* Windows takes either separator */
+            if (*c == '\\')
+                *c = '/';
         long length = wave_length(path);
         if (length < 0)
             return MCIERR_FILE_NOT_FOUND;

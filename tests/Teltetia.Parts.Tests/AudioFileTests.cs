@@ -38,11 +38,11 @@ namespace Teltetia.Parts.Tests
         public void WaveFileIsPlayedPausedAndStopped()
         {
             string fileName = Path.Combine(TestFiles.NewFolder(), "preview.wav");
-            File.WriteAllBytes(fileName, TeltetiaWaveFile.GenerateWaveFileFromRawData(TestFiles.Bytes(16000), true, 16000, 3, "Preview"));
+            File.WriteAllBytes(fileName, TeltetiaWaveFile.GenerateWaveFileFromRawData(TestFiles.Bytes(160000), true, 16000, 3, "Preview"));
             var player = new WaveFilePlayer();
 
             Assert.True(player.Open(fileName));
-            Assert.Equal(500, player.Length);
+            Assert.Equal(5000, player.Length);
             Assert.True(player.Play());
             Assert.True(player.IsPlaying);
             Assert.True(player.Pause());

@@ -587,7 +587,8 @@ namespace DevExpress.XtraEditors.Repository
     {
         public override string EditorTypeName { get { return "TrackBarControl"; } }
         public int Minimum { get; set; }
-        public int Maximum { get; set; } = 10;
+        public int Maximum { get { return _maximum; } set { _maximum = value; OnPropertiesChanged(); } }
+        private int _maximum = 10;
         internal int TickFrequency { get; set; } = 1;
         internal int SmallChange { get; set; } = 1;
         public int LargeChange { get; set; } = 5;
