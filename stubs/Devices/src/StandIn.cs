@@ -52,6 +52,7 @@ namespace Teltetia.DeviceStandIn
             {
                 d.StartControlLines();
                 d.StartFileServer(21);
+                d.StartNurseCallService();
             }
             // The first MS1 with a control address is the program's interworld gateway.
             var gateway = _devices.FirstOrDefault(d => d.Id.DeviceType == DeviceType.MS1 && d.ControlIPAddress != null);
@@ -74,6 +75,7 @@ namespace Teltetia.DeviceStandIn
             {
                 d.StopControlLines();
                 d.StopFileServer();
+                d.StopNurseCallService();
             }
             _link.Stop();
         }

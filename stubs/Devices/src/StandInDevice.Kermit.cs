@@ -42,6 +42,7 @@ namespace Teltetia.DeviceStandIn
                     _dns1 = ip.DNS1.Take(4).ToArray();
                     _dns2 = ip.DNS2.Take(4).ToArray();
                     WriteLog("IP settings changed to " + ControlIPAddress);
+                    StartNurseCallService();
                 }
 
                 byte[] control = ControlIPAddress == null ? new byte[4] : ControlIPAddress.GetAddressBytes();

@@ -32,11 +32,10 @@ namespace Teltetia.TTS.NurseCall
 
             this.endpointAddress = new EndpointAddress(uri);
             this.useKeepAlives = useKeepAlives;
-            this.netTcpBinding = new NetTcpBinding();
+            this.netTcpBinding = new NetTcpBinding(SecurityMode.None, true);
 
             netTcpBinding.SendTimeout = TimeSpan.FromSeconds(5);
             netTcpBinding.Security.Mode = SecurityMode.None;
-            netTcpBinding.ReliableSession.Enabled = true;
 
             instanceContext = new InstanceContext(this);
 
@@ -85,6 +84,11 @@ namespace Teltetia.TTS.NurseCall
                     OnError(string.Format("Failed to open nurse call client: {0}", ex.Message));
                 }
                 catch (CommunicationException ex)
+                {
+                    OnError(string.Format("Failed to open nurse call client: {0}", ex.Message));
+                }
+                // Mono's channel connects as it is created.
+                catch (System.Net.Sockets.SocketException ex)
                 {
                     OnError(string.Format("Failed to open nurse call client: {0}", ex.Message));
                 }
@@ -207,6 +211,17 @@ namespace Teltetia.TTS.NurseCall
 
         private void OpenChannelCallback(IAsyncResult asyncResult)
         {
+            // Under Mono the channel is only Opened once EndOpen has been called.
+            try
+            {
+                ((ICommunicationObject)asyncResult.AsyncState).EndOpen(asyncResult);
+            }
+            catch (Exception ex)
+            {
+                OnError(string.Format("Failed to open nurse call client: {0}", ex.Message));
+                return;
+            }
+
             if (asyncResult.IsCompleted && Connected)
             {
                 teltetiaNurseCallService.BeginTeltetiaEvents();
