@@ -9,7 +9,6 @@ namespace Teltetia.DeviceStandIn
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
     using System.Net;
     using System.ServiceModel;
     using System.Threading;
