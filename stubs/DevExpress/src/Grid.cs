@@ -1288,7 +1288,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             _grid.CellFormatting += OnCellFormatting;
             _grid.CellPainting += OnCellPainting;
             _grid.CurrentCellChanged += OnCurrentCellChanged;
-            _grid.SelectionChanged += (s, e) => { if (!_syncing) _view.RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); };
+            _grid.SelectionChanged += (s, e) => { if (!_syncing && !_control.Disposing && !_grid.Disposing) _view.RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); };
             _grid.CellMouseClick += OnCellMouseClick;
             _grid.CellMouseDown += OnCellMouseDown;
             _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0 && _view.OptionsBehavior.EditorShowMode != EditorShowMode.MouseDown) ShowEditor(e.RowIndex, ColumnAt(e.ColumnIndex)); };
@@ -1351,6 +1351,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 _grid.Columns.Add(col);
             }
             if (_columns.Count > 0) {
+                SetRowCount(_view.RowCount);
                 _grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                 for (int i = 0; i < _columns.Count; i++) {
                     _grid.Columns[i].FillWeight = Math.Max(1, _columns[i].Width);

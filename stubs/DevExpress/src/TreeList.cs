@@ -1210,7 +1210,7 @@ namespace DevExpress.XtraTreeList
             foreach (TreeListColumn c in Columns) if (c.SortOrder != SortOrder.None) sorted.Add(c);
             sorted.Sort((a, b) => a.SortIndex.CompareTo(b.SortIndex));
             if (sorted.Count > 0) SortNodes(Nodes, sorted);
-            if (FilterNode != null)
+            if (FilterNode != null && OptionsBehavior.EnableFiltering)
                 ForEach(Nodes, n => { FilterNodeEventArgs e = new FilterNodeEventArgs(n); FilterNode(this, e); });
             _rows.Clear();
             AddRows(Nodes);
