@@ -2,11 +2,12 @@
 // command line on one network card of this machine (the far end of a veth pair), until stopped.
 //
 //   mono bin/Teltetia.DeviceStandIn.exe --nic vsB --device MS1:01 [--device VI8:02 ...]
-//        [--world 1] [--firmware "1.0*1.0.0"] [--ip 10.99.0.2] [--trace on]
+//        [--world 1] [--firmware "1.0*1.0.0"] [--ip 10.99.0.2] [--alarm VO4:01:TELTETIA_ALARM_PSU] [--trace on]
 namespace Teltetia.DeviceStandIn
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Net;
     using System.Threading;
     using Teltetia.Devices;
@@ -21,6 +22,7 @@ namespace Teltetia.DeviceStandIn
             IPAddress ip = null;
             bool trace = false;
             var devices = new List<DeviceTypeId>();
+            var alarms = new List<string[]>();
 
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
@@ -31,6 +33,7 @@ namespace Teltetia.DeviceStandIn
                     case "--firmware": firmware = args[i + 1]; break;
                     case "--ip": ip = IPAddress.Parse(args[i + 1]); break;
                     case "--trace": trace = args[i + 1] == "on"; break;
+                    case "--alarm": alarms.Add(args[i + 1].Split(':')); break;
                     case "--device":
                         DeviceTypeId id = DeviceTypeId.Parse(args[i + 1]);
                         if (id == DeviceTypeId.Empty)
@@ -48,7 +51,7 @@ namespace Teltetia.DeviceStandIn
 
             if (nic == null)
             {
-                Console.Error.WriteLine("usage: Teltetia.DeviceStandIn.exe --nic NAME --device TYPE:ID [--device ...] [--world N] [--firmware BOOT*FIRMWARE] [--ip A.B.C.D] [--trace on]");
+                Console.Error.WriteLine("usage: Teltetia.DeviceStandIn.exe --nic NAME --device TYPE:ID [--device ...] [--world N] [--firmware BOOT*FIRMWARE] [--ip A.B.C.D] [--alarm TYPE:ID:CODE[:SUB]] [--trace on]");
                 return 2;
             }
             if (devices.Count == 0)
@@ -61,6 +64,19 @@ namespace Teltetia.DeviceStandIn
                 if (ip != null)
                     device.ControlIPAddress = ip;
                 Console.WriteLine("Stand-in {0} on {1}, MAC {2}", id, nic, BitConverter.ToString(device.MACAddress));
+            }
+            // --alarm TYPE:ID:CODE[:SUB]: the device(s) with that id have that alarm (an AlarmCodes name).
+            foreach (string[] alarm in alarms)
+            {
+                AlarmCodes code;
+                if (alarm.Length < 3 || !Enum.TryParse(alarm[2], out code))
+                {
+                    Console.Error.WriteLine("Not an alarm (TYPE:ID:CODE[:SUB], CODE an AlarmCodes name): " + string.Join(":", alarm));
+                    return 2;
+                }
+                DeviceTypeId id = DeviceTypeId.Parse(alarm[0] + ":" + alarm[1]);
+                foreach (StandInDevice device in standIn.Devices.Where(d => d.Id == id))
+                    device.RaiseAlarm(code, alarm.Length > 3 ? byte.Parse(alarm[3]) : (byte)0);
             }
 
             standIn.Start();

@@ -8,11 +8,13 @@ namespace Teltetia.DeviceStandIn
     using System.Threading;
     using Teltetia.Devices;
     using Teltetia.Network.Protocols;
+    using Teltetia.Network.Protocols.AlarmProtocol;
     using Teltetia.Network.Protocols.CodeUpdateProtocol;
     using Teltetia.Network.Protocols.ConfigProtocol;
     using Teltetia.Network.Protocols.DeviceInterrogationProtocol;
     using Teltetia.Network.Protocols.DiscoveryProtocol;
     using Teltetia.Network.Protocols.IPConfigProtocol;
+    using Teltetia.Network.Protocols.LiveControlProtocol;
     using Teltetia.Network.Protocols.LoggingProtocol;
     using Teltetia.Network.Protocols.MeteringProtocol;
     using Teltetia.Network.Protocols.TimesyncProtocol;
@@ -52,6 +54,7 @@ namespace Teltetia.DeviceStandIn
             {
                 d.StartControlLines();
                 d.StartFileServer(21);
+                d.StartAlarmLine();
             }
             // The first MS1 with a control address is the program's interworld gateway.
             var gateway = _devices.FirstOrDefault(d => d.Id.DeviceType == DeviceType.MS1 && d.ControlIPAddress != null);
@@ -74,6 +77,7 @@ namespace Teltetia.DeviceStandIn
             {
                 d.StopControlLines();
                 d.StopFileServer();
+                d.StopAlarmLine();
             }
             _link.Stop();
         }
@@ -187,11 +191,22 @@ namespace Teltetia.DeviceStandIn
                     break;
 
                 case KermitProtocolSubtypeNumbers.AlarmQuery:
-                    foreach (var d in AddressedTo(destination)) d.OnAlarmQuery();
+                    var alarmQuery = new AlarmRequestPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnAlarmQuery(alarmQuery);
                     break;
 
                 case KermitProtocolSubtypeNumbers.MeteringEnd:
                     foreach (var d in AddressedTo(destination)) d.OnMeteringEnd();
+                    break;
+
+                case KermitProtocolSubtypeNumbers.LiveControlRequest:
+                    var liveRequest = new LiveControlRequestPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnLiveControlRequest(liveRequest);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.LiveControlValues:
+                    var liveValues = new LiveControlValuesPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnLiveControlValues(liveValues);
                     break;
             }
         }

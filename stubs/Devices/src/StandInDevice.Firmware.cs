@@ -1,14 +1,11 @@
 // Stand-in for the hardware: not part of the product. The device's side of the firmware upgrade
-// (code update protocol) and of the alarm query: it reports its firmware, takes an image in
-// numbered parts and acknowledges each, and reports the alarms it has (a stand-in has none).
+// (code update protocol): it reports its firmware, takes an image in numbered parts and
+// acknowledges each.
 namespace Teltetia.DeviceStandIn
 {
     using System;
-    using System.Collections.Generic;
     using Teltetia.Devices;
-    using Teltetia.Network.Alarms;
     using Teltetia.Network.Protocols;
-    using Teltetia.Network.Protocols.AlarmProtocol;
     using Teltetia.Network.Protocols.CodeUpdateProtocol;
 
     public partial class StandInDevice
@@ -87,13 +84,6 @@ namespace Teltetia.DeviceStandIn
                 }
                 Reply(KermitProtocolSubtypeNumbers.CodeUpdateDone, complete, 0, source);
             }
-        }
-
-        /// <summary>Answers an alarm query, to the alarm group, with the alarms it has: none.</summary>
-        internal void OnAlarmQuery()
-        {
-            lock (_lock)
-                Send(new AlarmQueryReplyPacket(Id, new List<AlarmRecord>()), KermitMACAddress.LoggingAndAlarmsMulticastMACAddress);
         }
     }
 }

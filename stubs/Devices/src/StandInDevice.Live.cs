@@ -1,0 +1,87 @@
+// Stand-in for the hardware: not part of the product. The device's live control values: a request
+// is answered with the value the device holds for each block asked for (the one last written,
+// else the one in its configuration, else the one asked about, which it then keeps); a write is
+// kept and acknowledged block by block.
+namespace Teltetia.DeviceStandIn
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using Teltetia.Network.Config;
+    using Teltetia.Network.Protocols;
+    using Teltetia.Network.Protocols.LiveControlProtocol;
+    using Teltetia.Network.Protocols.Sections;
+
+    public partial class StandInDevice
+    {
+        /// <summary>The live values written to the device, by block type and id.</summary>
+        private readonly Dictionary<string, ConfigBlockLiveControl> _live = new Dictionary<string, ConfigBlockLiveControl>();
+
+        private static string LiveKey(ConfigBlockGUIDStructure guid)
+        {
+            return String.Format("{0:x2}{1:x8}", (byte)guid.BlockId.BlockType, guid.BlockId.Id);
+        }
+
+        internal void OnLiveControlRequest(LiveControlRequestPacket request)
+        {
+            lock (_lock)
+            {
+                var values = new List<ConfigBlockLiveControl>();
+                foreach (LiveControlSection section in request.LiveControlReqSection.Where(s => s.LiveControlBlock != null))
+                {
+                    string key = LiveKey(section.LiveControlBlock.GUID);
+                    ConfigBlockLiveControl value;
+                    if (!_live.TryGetValue(key, out value))
+                    {
+                        value = _blocks.Values.Concat(_ftpConfigBlocks.Values).OfType<ConfigBlockLiveControl>().FirstOrDefault(b => LiveKey(b.GUID) == key)
+                            ?? section.LiveControlBlock;
+                        _live[key] = value;
+                    }
+                    values.Add(value);
+                }
+                SendFromDevice(new LiveControlValuesPacket(_peer, values), request.Source, bytes => new LiveControlValuesPacket(bytes));
+            }
+        }
+
+        internal void OnLiveControlValues(LiveControlValuesPacket packet)
+        {
+            lock (_lock)
+            {
+                if (packet.DeviceSection != null)
+                    _peer = packet.DeviceSection.DeviceTypeId;
+                var taken = packet.LiveControlSections.Where(s => s.LiveControlBlock != null).Select(s => s.LiveControlBlock).ToList();
+                foreach (ConfigBlockLiveControl block in taken)
+                {
+                    _live[LiveKey(block.GUID)] = block;
+                    WriteLog("Live control value set: " + block.GUID);
+                }
+                SendFromDevice(new LiveControlAckPacket(_peer, taken), packet.Source, bytes => new LiveControlAckPacket(bytes));
+            }
+        }
+
+        /// <summary>
+        /// 015 builds these packets as the program sends them, naming the program in their source
+        /// device section; the device names itself there before the frame goes out.
+        /// </summary>
+        private void SendFromDevice(BaseKermitPacket packet, byte[] destination, Func<byte[], BaseKermitPacket> parse)
+        {
+            packet.Source = MACAddress;
+            packet.Destination = destination;
+            byte[] frame = packet.Bytes;
+            for (int i = 18; i + 4 <= frame.Length; )
+            {
+                var tag = (KermitSectionTags)BaseSection.ExtractSectionTag(frame, i);
+                ushort length = BaseSection.ExtractSectionLength(frame, i);
+                if (tag == KermitSectionTags.EndMarkSection || length == 0)
+                    break;
+                if (tag == KermitSectionTags.SourceDeviceSection)
+                {
+                    new SourceDeviceSection(Id).ConvertSectionToBytes(frame, i);
+                    break;
+                }
+                i += 2 * length;
+            }
+            Send(parse(frame), destination);
+        }
+    }
+}
