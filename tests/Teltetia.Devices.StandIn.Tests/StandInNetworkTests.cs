@@ -182,6 +182,22 @@ namespace Teltetia.DeviceStandIn.Tests
             Assert.Equal(block.GetBytes(), retrieval.RetreivedConfigBlocks[block.GUID.ToString()].GetBytes());
         }
 
+        [Fact]
+        public void LiveControlValueWrittenToTheDeviceIsReadBack()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId vi8 = _network.VI8.Id;
+            Assert.NotNull(_network.Discover(vi8));
+
+            var written = new ConfigBlockDSPLevelTrim(-6, vi8.DeviceType, vi8.DeviceId, 1, false);
+            Assert.True(Run(new LiveControlSetAction(world, vi8, written)));
+
+            // Asked about the same block with another value, the device answers with the one it holds.
+            var request = new LiveControlRequestAction(world, vi8, new List<ConfigBlockLiveControl> { new ConfigBlockDSPLevelTrim(0, vi8.DeviceType, vi8.DeviceId, 1, false) });
+            Assert.True(Run(request));
+            Assert.Equal(written.GetBytes(), request.ReceivedLiveControlBlocks.Single().GetBytes());
+        }
+
         /// <summary>Runs an action to its end; true when it succeeded.</summary>
         private static bool Run(NetworkAction action)
         {
