@@ -39,6 +39,8 @@ namespace Teltetia.DeviceStandIn.Tests
             MS1 = StandIn.AddDevice(new DeviceTypeId(DeviceType.MS1, 1), 1, "2.0*4.1.7");
             MS1.ControlIPAddress = MS1Address;
             VI8 = StandIn.AddDevice(new DeviceTypeId(DeviceType.VI8, 2), 1, "2.0*3.0.1");
+            Amplifier = StandIn.AddDevice(new DeviceTypeId(DeviceType.VA8600, 3), 1, "2.0*3.0.1");
+            ELD = StandIn.AddDevice(new DeviceTypeId(DeviceType.ELD, 1), 1, "2.0*1.0.0");
             StandIn.Trace = Environment.GetEnvironmentVariable("STANDIN_TRACE") != null;
             if (StandIn.Trace)
                 NetworkServiceConsole.NewConsoleOutput += Console.WriteLine;
@@ -74,6 +76,8 @@ namespace Teltetia.DeviceStandIn.Tests
         public Teltetia.DeviceStandIn.StandIn StandIn { get; private set; }
         public StandInDevice MS1 { get; private set; }
         public StandInDevice VI8 { get; private set; }
+        public StandInDevice Amplifier { get; private set; }
+        public StandInDevice ELD { get; private set; }
 
         public void Dispose()
         {
@@ -196,6 +200,29 @@ namespace Teltetia.DeviceStandIn.Tests
             var request = new LiveControlRequestAction(world, vi8, new List<ConfigBlockLiveControl> { new ConfigBlockDSPLevelTrim(0, vi8.DeviceType, vi8.DeviceId, 1, false) });
             Assert.True(Run(request));
             Assert.Equal(written.GetBytes(), request.ReceivedLiveControlBlocks.Single().GetBytes());
+        }
+
+        [Fact]
+        public void ELDStatusNamesTheAmplifierChannelItIsAssignedTo()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId amplifier = _network.Amplifier.Id;
+            Assert.NotNull(_network.Discover(amplifier));
+
+            var unassigned = new ELDStatusRequestAction(world, _network.ELD.MACAddress);
+            Assert.True(Run(unassigned));
+            Assert.False(unassigned.Known);
+
+            // As the ELD assignment does: the channel's end-of-line block, listing the ELD, is written live.
+            var eol = new ConfigBlockEOL(amplifier.DeviceType, amplifier.DeviceId, 2, 20000, 100, 20, ELDType.ELDs, "Hall", true, 0, 1,
+                                         new List<ConfigStructureELDLocation> { new ConfigStructureELDLocation(_network.ELD.MACAddress, "Hall") }, false);
+            Assert.True(Run(new LiveControlSetAction(world, amplifier, eol)));
+
+            var assigned = new ELDStatusRequestAction(world, _network.ELD.MACAddress);
+            Assert.True(Run(assigned));
+            Assert.True(assigned.Known);
+            Assert.Equal(amplifier, assigned.Device);
+            Assert.Equal(2, assigned.Channel);
         }
 
         /// <summary>Runs an action to its end; true when it succeeded.</summary>

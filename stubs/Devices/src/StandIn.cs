@@ -13,6 +13,7 @@ namespace Teltetia.DeviceStandIn
     using Teltetia.Network.Protocols.ConfigProtocol;
     using Teltetia.Network.Protocols.DeviceInterrogationProtocol;
     using Teltetia.Network.Protocols.DiscoveryProtocol;
+    using Teltetia.Network.Protocols.ELDProtocol;
     using Teltetia.Network.Protocols.IPConfigProtocol;
     using Teltetia.Network.Protocols.LiveControlProtocol;
     using Teltetia.Network.Protocols.LoggingProtocol;
@@ -207,6 +208,11 @@ namespace Teltetia.DeviceStandIn
                 case KermitProtocolSubtypeNumbers.LiveControlValues:
                     var liveValues = new LiveControlValuesPacket(frame);
                     foreach (var d in AddressedTo(destination)) d.OnLiveControlValues(liveValues);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.ELDStatusRequest:
+                    var eldStatus = new ELDStatusRequestPacket(frame);
+                    foreach (var d in AddressedTo(destination).Where(d => d.Id.DeviceType == DeviceType.ELD)) d.OnELDStatusRequest(eldStatus);
                     break;
             }
         }

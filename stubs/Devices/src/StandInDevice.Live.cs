@@ -60,26 +60,24 @@ namespace Teltetia.DeviceStandIn
         }
 
         /// <summary>
-        /// 015 builds these packets as the program sends them, naming the program in their source
-        /// device section; the device names itself there before the frame goes out.
+        /// 015 builds these packets as the program sends them: its own id as their source, the
+        /// present time as their sequence. The device names itself there instead, and puts in any
+        /// other sections given (such as the sequence it answers) in place of those of their tag.
         /// </summary>
-        private void SendFromDevice(BaseKermitPacket packet, byte[] destination, Func<byte[], BaseKermitPacket> parse)
+        private void SendFromDevice(BaseKermitPacket packet, byte[] destination, Func<byte[], BaseKermitPacket> parse, params BaseSection[] sections)
         {
             packet.Source = MACAddress;
             packet.Destination = destination;
             byte[] frame = packet.Bytes;
-            for (int i = 18; i + 4 <= frame.Length; )
+            var replacements = sections.Concat(new[] { new SourceDeviceSection(Id) }).ToList();
+            for (int i = 18; i + 4 <= frame.Length; i += 2 * BaseSection.ExtractSectionLength(frame, i))
             {
-                var tag = (KermitSectionTags)BaseSection.ExtractSectionTag(frame, i);
-                ushort length = BaseSection.ExtractSectionLength(frame, i);
-                if (tag == KermitSectionTags.EndMarkSection || length == 0)
+                byte tag = BaseSection.ExtractSectionTag(frame, i);
+                if (tag == (byte)KermitSectionTags.EndMarkSection)
                     break;
-                if (tag == KermitSectionTags.SourceDeviceSection)
-                {
-                    new SourceDeviceSection(Id).ConvertSectionToBytes(frame, i);
-                    break;
-                }
-                i += 2 * length;
+                BaseSection replacement = replacements.FirstOrDefault(r => r.SectionTag == tag);
+                if (replacement != null)
+                    replacement.ConvertSectionToBytes(frame, i);
             }
             Send(parse(frame), destination);
         }
