@@ -33,9 +33,9 @@ namespace Teltetia.DeviceStandIn
                     ConfigBlockLiveControl value;
                     if (!_live.TryGetValue(key, out value))
                     {
-                        value = _blocks.Values.Concat(_ftpConfigBlocks.Values).OfType<ConfigBlockLiveControl>().FirstOrDefault(b => LiveKey(b.GUID) == key)
-                            ?? section.LiveControlBlock;
-                        _live[key] = value;
+                        value = _blocks.Values.Concat(_ftpConfigBlocks.Values).OfType<ConfigBlockLiveControl>().FirstOrDefault(b => LiveKey(b.GUID) == key);
+                        if (value == null)
+                            _live[key] = value = section.LiveControlBlock;
                     }
                     values.Add(value);
                 }
