@@ -8,11 +8,14 @@ namespace Teltetia.DeviceStandIn
     using System.Threading;
     using Teltetia.Devices;
     using Teltetia.Network.Protocols;
+    using Teltetia.Network.Protocols.AlarmProtocol;
     using Teltetia.Network.Protocols.CodeUpdateProtocol;
     using Teltetia.Network.Protocols.ConfigProtocol;
     using Teltetia.Network.Protocols.DeviceInterrogationProtocol;
     using Teltetia.Network.Protocols.DiscoveryProtocol;
+    using Teltetia.Network.Protocols.ELDProtocol;
     using Teltetia.Network.Protocols.IPConfigProtocol;
+    using Teltetia.Network.Protocols.LiveControlProtocol;
     using Teltetia.Network.Protocols.LoggingProtocol;
     using Teltetia.Network.Protocols.MeteringProtocol;
     using Teltetia.Network.Protocols.TimesyncProtocol;
@@ -53,6 +56,7 @@ namespace Teltetia.DeviceStandIn
                 d.StartControlLines();
                 d.StartFileServer(21);
                 d.StartNurseCallService();
+                d.StartAlarmLine();
             }
             // The first MS1 with a control address is the program's interworld gateway.
             var gateway = _devices.FirstOrDefault(d => d.Id.DeviceType == DeviceType.MS1 && d.ControlIPAddress != null);
@@ -76,6 +80,7 @@ namespace Teltetia.DeviceStandIn
                 d.StopControlLines();
                 d.StopFileServer();
                 d.StopNurseCallService();
+                d.StopAlarmLine();
             }
             _link.Stop();
         }
@@ -189,11 +194,27 @@ namespace Teltetia.DeviceStandIn
                     break;
 
                 case KermitProtocolSubtypeNumbers.AlarmQuery:
-                    foreach (var d in AddressedTo(destination)) d.OnAlarmQuery();
+                    var alarmQuery = new AlarmRequestPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnAlarmQuery(alarmQuery);
                     break;
 
                 case KermitProtocolSubtypeNumbers.MeteringEnd:
                     foreach (var d in AddressedTo(destination)) d.OnMeteringEnd();
+                    break;
+
+                case KermitProtocolSubtypeNumbers.LiveControlRequest:
+                    var liveRequest = new LiveControlRequestPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnLiveControlRequest(liveRequest);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.LiveControlValues:
+                    var liveValues = new LiveControlValuesPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnLiveControlValues(liveValues);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.ELDStatusRequest:
+                    var eldStatus = new ELDStatusRequestPacket(frame);
+                    foreach (var d in AddressedTo(destination).Where(d => d.Id.DeviceType == DeviceType.ELD)) d.OnELDStatusRequest(eldStatus);
                     break;
             }
         }
