@@ -66,7 +66,7 @@ namespace Teltetia.Resource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to VI-8 CobraNet Paging Input {0}&lt;&gt;.
+        ///   Looks up a localized string similar to VI-8 CobraNet Paging Input.
         /// </summary>
         public static string IdVI8CobraNetPagingInput {
             get {

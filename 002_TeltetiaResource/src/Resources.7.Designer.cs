@@ -696,7 +696,7 @@ namespace Teltetia.Resource {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to EQ Order {0}.
+        ///   Looks up a localized string similar to EQ Order.
         /// </summary>
         public static string IdEqOrder {
             get {

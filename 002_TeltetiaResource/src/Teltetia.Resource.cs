@@ -528,7 +528,7 @@ namespace Teltetia.Resource {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Interrogating device {0} of {1}.
+        ///   Looks up a localized string similar to Interrogating devices.
         /// </summary>
         public static string IdInterrogatingDevices {
             get {

@@ -24,6 +24,7 @@ namespace Teltetia.MS1.DeviceMaintenance
             Text = Resources.IdResetSystemPassword;
             systemInformationGroupBox.Text = Resources.IdSystemInformation;
             currentConfigurationIdLabel.Text = Resources.IdCurrentConfigurationId;
+            currentTimeSourceLabel.Text = Resources.IdCurrentTimeSource;
             systemIdentificationLabel.Text = Resources.IdSystemIdentificationNumber;
             systemPasswordResetGroupBox.Text = Resources.IdSystemPasswordReset;
             systemPasswordUnlockCodeLabel.Text = Resources.IdSystemPasswordUnlockCode;

@@ -119,6 +119,19 @@ namespace Teltetia.Gui.Config.Tests
             Assert.Equal(LocalInputBundle(va4030), va4030.InputChannels[0].Bundle);
         }
 
+        [Fact]
+        public void PastedWorldKeepsItsVA2060eAndValidatesAsItsSource()
+        {
+            World source = Manager.World.CreateAndAssignId();
+            Manager.World.AddExistingWorldToUniverse(source);
+            Manager.VA2060.Add(source, true);
+            CopyManager.Copy(source);
+            World pasted = PasteManager.PasteWorld();
+
+            Assert.True(Assert.Single(pasted.VA2060s).IsAnEVariant);
+            Assert.Equal(ValidationRuleELD.Validate(source).Select(m => m.Message), ValidationRuleELD.Validate(pasted).Select(m => m.Message));
+        }
+
         private static ushort LocalInputBundle(NetworkedAmplifierProcessor amplifier)
         {
             return BundleAllocation.GetAllocatedBundleNumber(amplifier.DeviceType, amplifier.Id, NetworkedAmplifierProcessorManager.GetBundleIndexForLocalCobraNetInput(amplifier));

@@ -283,6 +283,7 @@ namespace Teltetia.Gui.Controls
             zone.World = world;
             zone.Id = (byte)(HighestZoneId + 1);
             zone.Name = String.Format("{0} {1}", Resources.IdEmergencyZone, zone.Id);
+            zone.EmergencyZoneCategory = (categoryComboBox.SelectedItem as UpdatableEmergencyZoneCategory) ?? zoneCategories.Find(c => c.IsDefaultCategory);
             zones.Add(zone);
 
             uxpZoneList.SelectedItems.Clear();

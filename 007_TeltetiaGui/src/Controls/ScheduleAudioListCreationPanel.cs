@@ -16,7 +16,7 @@ namespace Teltetia.Gui.Controls
     {
         public event EventHandler AudioListChanged;
 
-        private List<RecordedAnnouncementAudioFile> audioFiles;
+        private List<RecordedAnnouncementAudioFile> audioFiles = new List<RecordedAnnouncementAudioFile>();
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -39,6 +39,7 @@ namespace Teltetia.Gui.Controls
 			KeyUp += ZoneList_KeyUp;
 			
 			InitialiseZoneListDisplay();
+			SetContextMenu();
 
 			lvwColumnSorter = new ViewSorter();
 			ListViewItemSorter = lvwColumnSorter;

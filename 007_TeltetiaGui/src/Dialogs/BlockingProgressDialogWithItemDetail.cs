@@ -216,6 +216,19 @@ namespace Teltetia.Gui.Dialogs
 
             OperationWasSuccessful = operationWasSuccessful;
 
+            // Factor in the amount of time elapsed since the dialog was shown before closing.
+            int remainingShowTime = (int)(DialogMinimumShowTime - (DateTime.Now.Subtract(DateTimeShown).TotalSeconds));
+           
+            // A positive remainder defers the close to a timer before any DialogResult is set, as
+            // setting one ends the modal loop. For example, a minimum of 2 seconds with 0.5
+            // elapsed casts 1.5 down to 1 and waits one more second; 1.9 elapsed gives 0 and
+            // closes at once.
+            if (remainingShowTime > 0)
+            {
+                StartCallbackToCloseDialogAfterMinimumShowTime(remainingShowTime);
+                return;
+            }
+
             if (OperationWasSuccessful)
             {
                 DialogResult = DialogResult.OK;
@@ -224,21 +237,6 @@ namespace Teltetia.Gui.Dialogs
             {
                 DialogResult = DialogResult.Cancel;
             }
-
-            // Factor in the amount of time elapsed since the dialog was shown before closing.
-            int remainingShowTime = (int)(DialogMinimumShowTime - (DateTime.Now.Subtract(DateTimeShown).TotalSeconds));
-           
-            // A positive remainder defers the close to a timer and resets DialogResult to None, so
-            // the modal loop keeps the form open. For example, a minimum of 2 seconds with 0.5
-            // elapsed casts 1.5 down to 1 and waits one more second; 1.9 elapsed gives 0 and
-            // closes at once.
-            if (remainingShowTime > 0)
-            {
-                StartCallbackToCloseDialogAfterMinimumShowTime(remainingShowTime);
-
-                DialogResult = DialogResult.None;
-            }
-            
         }
 
         public new DialogResult ShowDialog()

@@ -186,7 +186,7 @@ namespace Teltetia.Gui.Wizards
             cancelButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             cancelButton.DialogResult = DialogResult.Cancel;
             buttonPanel.Dock = DockStyle.Bottom;
-            buttonPanel.Height = 47;
+            buttonPanel.Size = new Size(694, 47);
             buttonPanel.Controls.Add(backButton);
             buttonPanel.Controls.Add(nextButton);
             buttonPanel.Controls.Add(cancelButton);

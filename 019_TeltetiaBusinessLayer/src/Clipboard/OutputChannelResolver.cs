@@ -49,12 +49,12 @@ namespace Teltetia.BusinessLayer.Clipboard
         }
 
         /// <summary>
-        /// Returns the channel to ELD_2x2 with no ELDs, and keeps EldCount at 0 so it matches the
-        /// empty list.
+        /// Returns the channel to no ELD monitoring, as SetELDDefault starts a new amplifier
+        /// channel, and keeps EldCount at 0 so it matches the empty list.
         /// </summary>
         void SetBackELD(DeviceAudioOutputChannel channel)
         {
-            channel.ELDType = ELDType.PLD2;
+            channel.ELDType = ELDType.None;
             channel.EldCount = 0;
             channel.ELDs.Clear();
         }

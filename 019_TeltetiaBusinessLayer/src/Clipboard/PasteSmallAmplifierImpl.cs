@@ -9,11 +9,15 @@ namespace Teltetia.BusinessLayer.Clipboard
     public class PasteVA2060 : PasteSmallAmplifier<VA2060>
     {
         /// <summary>
-        /// Each subclass only binds the generic paste to its own device manager; all behaviour
-        /// lives in PasteSmallAmplifier.
+        /// Binds the generic paste to the VA2060 manager; the source is copied with CopyVA2060.
         /// </summary>
         public PasteVA2060() : base(Manager.VA2060)
         {
+        }
+
+        protected override VA2060 CopySource(VA2060 sourceItem)
+        {
+            return (VA2060)new CopyVA2060(sourceItem).Copy();
         }
     }
     
@@ -27,6 +31,11 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// </summary>
         public PasteVA4030() : base(Manager.VA4030)
         {
+        }
+
+        protected override VA4030 CopySource(VA4030 sourceItem)
+        {
+            return (VA4030)new CopyVA4030(sourceItem).Copy();
         }
     }
     

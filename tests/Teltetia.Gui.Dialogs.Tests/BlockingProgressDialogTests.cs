@@ -1,0 +1,21 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Teltetia.Gui.Dialogs.Tests
+{
+    public class BlockingProgressDialogTests
+    {
+        [Fact]
+        public void WorkDoneBeforeTheMinimumShowTimeStillReturnsItsOutcome()
+        {
+            // As Import Zip runs it: the worker starts as the dialog shows and closes it when done.
+            BackgroundWorker worker = new BackgroundWorker();
+            using (BlockingProgressDialogWithItemDetail dialog = new BlockingProgressDialogWithItemDetail("Importing", new MethodInvoker(worker.RunWorkerAsync)))
+            {
+                worker.RunWorkerCompleted += (sender, e) => dialog.CloseDialog(true);
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+            }
+        }
+    }
+}
