@@ -495,6 +495,7 @@ namespace Teltetia.Gui.Commands
         {
             UpdatableZone updatableZone = this.MemberwiseClone() as UpdatableZone;
             updatableZone.id = 0;
+            updatableZone.world = targetWorld;
 
             updatableZone.zone = new Zone();
             updatableZone.backgroundChannels = new List<IAudioInputChannel>(this.backgroundChannels.ToArray());

@@ -7,6 +7,7 @@ using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Dialogs;
+using Teltetia.Gui.Services;
 using Teltetia.Resource;
 
 namespace Teltetia.Gui.Controls
@@ -316,6 +317,72 @@ namespace Teltetia.Gui.Controls
             OnAfterModified();
         }
 
+        private void OnCopyZone(object sender, EventArgs e)
+        {
+            List<UpdatableEmergencyZone> copies = new List<UpdatableEmergencyZone>();
+            foreach (ListViewItem item in uxpZoneList.SelectedItems)
+            {
+                copies.Add(((UpdatableEmergencyZone)item.Tag).CreateCopy(world));
+            }
+            ClipboardService.SetData(copies);
+        }
+
+        private void OnCutZone(object sender, EventArgs e)
+        {
+            OnCopyZone(sender, e);
+            OnDeleteZone(sender, e);
+        }
+
+        /// <summary>
+        /// A pasted zone takes the next free id, this world, and this world's category of the same
+        /// name, as a new zone does.
+        /// </summary>
+        private void OnPasteZone(object sender, EventArgs e)
+        {
+            foreach (UpdatableEmergencyZone copied in ((EmergencyZoneListEditEventArgs)e).Zones)
+            {
+                if (securityMode != SecurityModes.FullFunctionality || HighestZoneId >= byte.MaxValue)
+                {
+                    break;
+                }
+                UpdatableEmergencyZone zone = copied.CreateCopy(world);
+                zone.World = world;
+                zone.Id = (byte)(HighestZoneId + 1);
+                zone.EmergencyZoneCategory = GetCategory(copied.EmergencyZoneCategory != null ? copied.EmergencyZoneCategory.Name : null) ?? zoneCategories.Find(c => c.IsDefaultCategory);
+                zones.Add(zone);
+                uxpZoneList.AddZoneToList(zone);
+                if (worldDialog != null)
+                {
+                    worldDialog.RaiseEmergencyZoneAddedEvent(zone);
+                }
+            }
+            OnAfterModified();
+        }
+
+        /// <summary>
+        /// The selected zone's category goes; its zones take the default category.
+        /// </summary>
+        private void OnDeleteCategory(object sender, EventArgs e)
+        {
+            UpdatableEmergencyZoneCategory category = (SelectedZone != null) ? SelectedZone.EmergencyZoneCategory : null;
+            if (category == null || category.IsDefaultCategory)
+            {
+                return;
+            }
+            foreach (UpdatableEmergencyZone zone in zones)
+            {
+                if (zone.EmergencyZoneCategory == category)
+                {
+                    zone.EmergencyZoneCategory = zoneCategories.Find(c => c.IsDefaultCategory);
+                }
+            }
+            category.IsDeleted = true;
+            LoadCategories();
+            uxpZoneList.Zones = zones;
+            ShowSelectedZone();
+            OnAfterModified();
+        }
+
         #endregion
 
         #region Component Designer generated code
@@ -354,6 +421,10 @@ namespace Teltetia.Gui.Controls
             this.uxpZoneList.View = View.Details;
             this.uxpZoneList.ZoneSelected += OnZoneSelected;
             this.uxpZoneList.DeleteZone += OnDeleteZone;
+            this.uxpZoneList.CutZone += OnCutZone;
+            this.uxpZoneList.CopyZone += OnCopyZone;
+            this.uxpZoneList.PasteZone += OnPasteZone;
+            this.uxpZoneList.DeleteCategory += OnDeleteCategory;
 
             this.editPanel.ColumnCount = 2;
             this.editPanel.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));

@@ -622,6 +622,7 @@ namespace Teltetia.Gui.Controls
         {
             List<UpdatableZone> zoneList = (e as ZoneListEditEventArgs).Zones;
             PasteZone(zoneList);
+            RaiseAfterModifiedEvent();
         }
 
         private void PasteZone(List<UpdatableZone> zoneList)
@@ -636,6 +637,8 @@ namespace Teltetia.Gui.Controls
                 UpdatableZone copy = zone.CreateCopy(world);
                 // Each copy gets a fresh lowest free id and never keeps the id of its source.
                 copy.Id = GetLowestAvailableZoneId();
+                if (!uxpZoneCategory.Items.Contains(copy.ZoneCategory))
+                    copy.ZoneCategory = defaultCategory;
 
                 if (copy.Id > 0)
                 {
