@@ -118,12 +118,16 @@ namespace Teltetia.Network.TimeZones
             var mappingNodes = doc.GetElementsByTagName("timezone");
             foreach (XmlNode mappingNode in mappingNodes)
             {
+                // the zone is taken by its Windows id, or by its tz name on a host whose system
+                // zones carry tz names (Mono on Linux)
+                string id = systemTimeZones.Contains(mappingNode.Attributes["win"].Value) ? mappingNode.Attributes["win"].Value : mappingNode.Attributes["linux"].Value;
+
                 // only add the entry in the mapping if the zone string is found in the system zones
-                if (systemTimeZones.Contains(mappingNode.Attributes["win"].Value))
+                if (systemTimeZones.Contains(id))
                 {
                     // since a tz match was found in the system, we can add it to our list.
                     TimeZoneMapping timeZoneInfo =
-                        new TimeZoneMapping(TimeZoneInfo.FindSystemTimeZoneById(mappingNode.Attributes["win"].Value),
+                        new TimeZoneMapping(TimeZoneInfo.FindSystemTimeZoneById(id),
                             mappingNode.Attributes["linux"].Value);
                     _timeZoneMappings.Add(timeZoneInfo);
                 }
