@@ -112,7 +112,9 @@ namespace Teltetia.Gui
 
             // Because the Aurora diagnostic tool is also based on the network stack, 
             // Teltetia can only share one application of this bootstrapper.
-            if (AcquireTeltetiaNetworkStackSemaphore())
+            // Under Mono a named semaphore is per process, so there a running instance is found
+            // by its pipe, which takes the project path.
+            if (AcquireTeltetiaNetworkStackSemaphore() && (Environment.OSVersion.Platform == PlatformID.Win32NT || !InstanceTookMessage()))
             {
                 // The pipe server runs on a pool thread for the whole life of the process so that
                 // later launches can hand over their project file.
@@ -607,13 +609,26 @@ namespace Teltetia.Gui
             }
         }
 
-        private static void ConnectAndSendMessage()
+        private static bool InstanceTookMessage()
+        {
+            try
+            {
+                ConnectAndSendMessage(0);
+                return true;
+            }
+            catch (TimeoutException)
+            {
+                return false;
+            }
+        }
+
+        private static void ConnectAndSendMessage(int timeout = 5000)
         {      
             using (NamedPipeClientStream client = new NamedPipeClientStream(Resources.IdTeltetiaSingleInstanceComm))
             {
-                // Waits up to 5000 ms for the primary instance and throws a TimeoutException if it
-                // does not answer.
-                client.Connect(5000);
+                // Waits up to timeout ms (5000 by default) for the primary instance and throws a
+                // TimeoutException if it does not answer.
+                client.Connect(timeout);
                 WriteMessage(client, CommandLineArguments.ProjectFile);
                 client.Close();
             }

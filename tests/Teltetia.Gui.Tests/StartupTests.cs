@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Pipes;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
 using Teltetia.BusinessLayer;
@@ -13,7 +15,9 @@ using Teltetia.Gui;
 using Teltetia.Gui.Main;
 using Teltetia.Gui.Models;
 using Teltetia.Gui.Services;
+using Teltetia.Gui.Services.Settings;
 using Teltetia.Network;
+using Teltetia.Resource;
 using Xunit;
 
 namespace Teltetia.Gui.Tests
@@ -139,6 +143,40 @@ namespace Teltetia.Gui.Tests
                     form.Close();
                 }
                 Project.CloseProject();
+            }
+        }
+
+        [Fact]
+        public void RecentProjectsKeepThePathAsGivenAndIgnoreCaseOnlyOnWindows()
+        {
+            EnvironmentSettings settings = new EnvironmentSettings();
+            settings.AddRecentProject("/Projects/Site.vop");
+            settings.AddRecentProject("/projects/site.vop");
+            settings.AddRecentProject("/Projects/Site.vop");
+
+            Assert.Equal(Environment.OSVersion.Platform == PlatformID.Win32NT ? new[] { "/Projects/Site.vop" } : new[] { "/Projects/Site.vop", "/projects/site.vop" }, settings.RecentProjects);
+        }
+
+        [Fact]
+        public void ALaterStartHandsItsProjectToTheRunningInstanceThroughThePipe()
+        {
+            MethodInfo handOver = typeof(Program).GetMethod("InstanceTookMessage", BindingFlags.NonPublic | BindingFlags.Static);
+            Program.CommandLineArguments.ProjectFile = "/Projects/Site.vop";
+            try
+            {
+                // With no instance running, the start goes on by itself.
+                Assert.False((bool)handOver.Invoke(null, null));
+                using (NamedPipeServerStream running = new NamedPipeServerStream(Resources.IdTeltetiaSingleInstanceComm))
+                {
+                    Task<string> received = Task.Run(() => { running.WaitForConnection(); return new StreamReader(running).ReadLine(); });
+                    Assert.True((bool)handOver.Invoke(null, null));
+                    Assert.Equal("/Projects/Site.vop", received.Result);
+                }
+            }
+            finally
+            {
+                // The main window would open the command line's project.
+                Program.CommandLineArguments.ProjectFile = string.Empty;
             }
         }
 

@@ -84,9 +84,7 @@ namespace Teltetia.Gui.Commands
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    // The chosen path is lower-cased, so recent-list entries and later messages
-                    // use the lower-case form.
-                    this.path = dlg.FileName.ToLower();
+                    this.path = dlg.FileName;
                 }
             }
 

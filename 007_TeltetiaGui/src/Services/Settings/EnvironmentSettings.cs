@@ -183,17 +183,13 @@ namespace Teltetia.Gui.Services.Settings
         }
 
         /// <summary>
-        /// Paths are lowercased first, so entries differing only in case count as duplicates;
-        /// project must not be null.
+        /// Paths are kept as given; on Windows, whose file system ignores case, entries differing
+        /// only in case count as duplicates. project must not be null.
         /// </summary>
         public void AddRecentProject(string project)
         {
-            // Lowercasing uses the current UI culture, so the same path can be stored differently
-            // under another culture.
-            project = project.ToLower(CultureInfo.CurrentUICulture);
-
             // remove the project if it is already there
-            recentProjects.Remove(project);
+            recentProjects.RemoveAll(p => string.Equals(p, project, Environment.OSVersion.Platform == PlatformID.Win32NT ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal));
 
             // insert it at the beginning
             recentProjects.Insert(0, project);
