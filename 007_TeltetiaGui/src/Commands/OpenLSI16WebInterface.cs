@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using Teltetia.Core;
 using Teltetia.Resource;
@@ -41,7 +42,12 @@ namespace Teltetia.Gui.Commands
 
       LSI lsi = GetSelectedEntity<LSI>();
       // Opens the unit's root page over plain HTTP in the default browser.
-      Process.Start("http://" + lsi.IpAddress.ToString() + "/");
+      string url = "http://" + lsi.IpAddress.ToString() + "/";
+      // Mono on Linux hands a URL to no opener itself, so there it goes to xdg-open.
+      if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+        Process.Start(url);
+      else
+        Process.Start("xdg-open", url);
     }
   }
 }

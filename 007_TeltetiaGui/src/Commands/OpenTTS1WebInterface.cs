@@ -57,7 +57,12 @@ namespace Teltetia.Gui.Commands
             }
 
             var tts = GetSelectedEntity<TTS1>();
-            Process.Start("http://" + tts.PrimaryIPAddress + "/");
+            string url = "http://" + tts.PrimaryIPAddress + "/";
+            // Mono on Linux hands a URL to no opener itself, so there it goes to xdg-open.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                Process.Start(url);
+            else
+                Process.Start("xdg-open", url);
         }
 
         private void Initialise()

@@ -64,7 +64,7 @@ namespace Teltetia.Network.TimeZones
 
         /// <summary>
         /// Returns string with time.h timezone value based on a windows TZ mapping
-        /// Preconditions: Passed TimeZoneInfo.StandardName is found in the resource file.
+        /// Preconditions: Passed TimeZoneInfo.Id is among the mapped zones.
         /// Returns:
         ///     Sting formatted for the Linux timezone file.  E.g. "America/New_York"
         ///     Null if string is empty or could not be mapped.
@@ -81,7 +81,7 @@ namespace Teltetia.Network.TimeZones
             if (timeZoneInfo != null)
             {
                 TimeZoneMapping mapping = _timeZoneMappings.Find(x =>
-                    x.WindowsTimeZone.StandardName.Equals(timeZoneInfo.StandardName) == true);
+                    x.WindowsTimeZone.Id.Equals(timeZoneInfo.Id) == true);
 
                 if (mapping != null)
                 {
