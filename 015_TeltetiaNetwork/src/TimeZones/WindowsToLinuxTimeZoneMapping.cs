@@ -64,7 +64,7 @@ namespace Teltetia.Network.TimeZones
 
         /// <summary>
         /// Returns string with time.h timezone value based on a windows TZ mapping
-        /// Preconditions: Passed TimeZoneInfo.StandardName is found in the resource file.
+        /// Preconditions: Passed TimeZoneInfo.Id is among the mapped zones.
         /// Returns:
         ///     Sting formatted for the Linux timezone file.  E.g. "America/New_York"
         ///     Null if string is empty or could not be mapped.
@@ -81,7 +81,7 @@ namespace Teltetia.Network.TimeZones
             if (timeZoneInfo != null)
             {
                 TimeZoneMapping mapping = _timeZoneMappings.Find(x =>
-                    x.WindowsTimeZone.StandardName.Equals(timeZoneInfo.StandardName) == true);
+                    x.WindowsTimeZone.Id.Equals(timeZoneInfo.Id) == true);
 
                 if (mapping != null)
                 {
@@ -118,12 +118,16 @@ namespace Teltetia.Network.TimeZones
             var mappingNodes = doc.GetElementsByTagName("timezone");
             foreach (XmlNode mappingNode in mappingNodes)
             {
+                // the zone is taken by its Windows id, or by its tz name on a host whose system
+                // zones carry tz names (Mono on Linux)
+                string id = systemTimeZones.Contains(mappingNode.Attributes["win"].Value) ? mappingNode.Attributes["win"].Value : mappingNode.Attributes["linux"].Value;
+
                 // only add the entry in the mapping if the zone string is found in the system zones
-                if (systemTimeZones.Contains(mappingNode.Attributes["win"].Value))
+                if (systemTimeZones.Contains(id))
                 {
                     // since a tz match was found in the system, we can add it to our list.
                     TimeZoneMapping timeZoneInfo =
-                        new TimeZoneMapping(TimeZoneInfo.FindSystemTimeZoneById(mappingNode.Attributes["win"].Value),
+                        new TimeZoneMapping(TimeZoneInfo.FindSystemTimeZoneById(id),
                             mappingNode.Attributes["linux"].Value);
                     _timeZoneMappings.Add(timeZoneInfo);
                 }
