@@ -110,11 +110,14 @@ namespace Teltetia.Gui
             ParseCommandLine(args);
             #endregion
 
-            // Because the Aurora diagnostic tool is also based on the network stack, 
-            // Teltetia can only share one application of this bootstrapper.
             // Under Mono a named semaphore is per process, so there a running instance is found
             // by its pipe, which takes the project path.
-            if (AcquireTeltetiaNetworkStackSemaphore() && (Environment.OSVersion.Platform == PlatformID.Win32NT || !InstanceTookMessage()))
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT && InstanceTookMessage())
+                return;
+
+            // Because the Aurora diagnostic tool is also based on the network stack, 
+            // Teltetia can only share one application of this bootstrapper.
+            if (AcquireTeltetiaNetworkStackSemaphore())
             {
                 // The pipe server runs on a pool thread for the whole life of the process so that
                 // later launches can hand over their project file.
