@@ -545,7 +545,9 @@ namespace DevExpress.XtraTreeList
         public bool AllowExpandOnDblClick { get; set; } = true;
         public bool ResizeNodes { get; set; } = true;
         public bool AutoPopulateColumns { get; set; } = true;
-        public bool EnableFiltering { get; set; }
+        public bool EnableFiltering { get { return _enableFiltering; } set { if (_enableFiltering == value) return; _enableFiltering = value; if (FilteringChanged != null) FilteringChanged(); } }
+        private bool _enableFiltering;
+        internal Action FilteringChanged;
         public bool FocusLeaveOnTab { get; set; }
         public bool AllowAddRows { get; set; }
         public bool AllowDeleteRows { get; set; }
@@ -659,6 +661,8 @@ namespace DevExpress.XtraTreeList
             Nodes = new TreeListNodes(this);
             Columns = new TreeListColumnCollection(this);
             Selection = new TreeListMultiSelection(this);
+            // Switching filtering refilters at once; switched off, every node shows again.
+            OptionsBehavior.FilteringChanged = () => { if (!OptionsBehavior.EnableFiltering) ForEach(Nodes, n => n.Visible = true); FilterNodes(); };
             scrollInfo = new Scrolling.ScrollInfo(() => _grid.VScroll);
             _grid.Dock = DockStyle.Fill;
             _grid.VirtualMode = true;
