@@ -247,9 +247,9 @@ namespace Teltetia.Gui.Models
             }
             else if (ConfigServerService.CurrentConfigVersion != null)
             {
-                // A Configured server state marks the device as older without comparing compile
-                // times.
-                if (ConfigServerService.State == ConfigState.Compiled)
+                // A configuration changed since the last compile marks the device as older without
+                // comparing compile times.
+                if (ConfigServerService.State == ConfigState.NeedsCompileForConfigChange)
                 {
                     ConfigStatus = DefaultTreeDisplayStrings.DeviceConfigurationIsOlder;
                 }

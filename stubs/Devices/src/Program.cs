@@ -2,7 +2,7 @@
 // command line on one network card of this machine (the far end of a veth pair), until stopped.
 //
 //   mono bin/Teltetia.DeviceStandIn.exe --nic vsB --device MS1:01 [--device VI8:02 ...]
-//        [--world 1] [--firmware "1.0*1.0.0"] [--ip 10.99.0.2] [--trace on]
+//        [--world 1] [--firmware "1.0*1.0.0"] [--ip 10.99.0.2] [--tts1-ip 10.99.0.3] [--trace on]
 namespace Teltetia.DeviceStandIn
 {
     using System;
@@ -19,6 +19,7 @@ namespace Teltetia.DeviceStandIn
             byte world = 1;
             string firmware = "1.0*1.0.0";
             IPAddress ip = null;
+            IPAddress tts1Ip = null;
             bool trace = false;
             var devices = new List<DeviceTypeId>();
 
@@ -30,6 +31,7 @@ namespace Teltetia.DeviceStandIn
                     case "--world": world = byte.Parse(args[i + 1]); break;
                     case "--firmware": firmware = args[i + 1]; break;
                     case "--ip": ip = IPAddress.Parse(args[i + 1]); break;
+                    case "--tts1-ip": tts1Ip = IPAddress.Parse(args[i + 1]); break;
                     case "--trace": trace = args[i + 1] == "on"; break;
                     case "--device":
                         DeviceTypeId id = DeviceTypeId.Parse(args[i + 1]);
@@ -48,7 +50,7 @@ namespace Teltetia.DeviceStandIn
 
             if (nic == null)
             {
-                Console.Error.WriteLine("usage: Teltetia.DeviceStandIn.exe --nic NAME --device TYPE:ID [--device ...] [--world N] [--firmware BOOT*FIRMWARE] [--ip A.B.C.D] [--trace on]");
+                Console.Error.WriteLine("usage: Teltetia.DeviceStandIn.exe --nic NAME --device TYPE:ID [--device ...] [--world N] [--firmware BOOT*FIRMWARE] [--ip A.B.C.D] [--tts1-ip A.B.C.D] [--trace on]");
                 return 2;
             }
             if (devices.Count == 0)
@@ -58,7 +60,10 @@ namespace Teltetia.DeviceStandIn
             foreach (DeviceTypeId id in devices)
             {
                 StandInDevice device = standIn.AddDevice(id, world, firmware);
-                if (ip != null)
+                // A TTS1 has an address of its own (its file server listens there).
+                if (id.DeviceType == DeviceType.TTS1)
+                    device.ControlIPAddress = tts1Ip;
+                else if (ip != null)
                     device.ControlIPAddress = ip;
                 Console.WriteLine("Stand-in {0} on {1}, MAC {2}", id, nic, BitConverter.ToString(device.MACAddress));
             }

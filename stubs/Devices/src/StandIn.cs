@@ -30,10 +30,16 @@ namespace Teltetia.DeviceStandIn
         public StandIn(string interfaceName)
         {
             _link = new FrameLink(interfaceName);
-            _link.FrameReceived += OnFrame;
+            _link.FrameReceived += frame => OnFrame(frame);
         }
 
         public IList<StandInDevice> Devices { get { return _devices; } }
+
+        /// <summary>The MS1, else the first device: it keeps the world time and judges the system password.</summary>
+        internal StandInDevice TimeSyncMaster
+        {
+            get { return _devices.FirstOrDefault(d => d.Id.DeviceType == DeviceType.MS1) ?? _devices.FirstOrDefault(); }
+        }
 
         /// <summary>When set, every Kermit frame received and sent is written to the console.</summary>
         public bool Trace { get; set; }
@@ -90,12 +96,19 @@ namespace Teltetia.DeviceStandIn
             }
             if (Trace)
                 Console.WriteLine("{0} sends {1}", from.Id, BaseKermitPacket.GetKermitProtocolSubType(frame));
+            // What one stand-in device sends another (the MS1 configuring the others) stays on this
+            // host; the log server MS1 hears every new log entry.
+            bool toDevice = _devices.Any(d => d.MACAddress.SequenceEqual(destination));
+            if (toDevice || packet is NewLogEntryPacket)
+                ThreadPool.QueueUserWorkItem(o => OnFrame(frame, true));
+            if (toDevice)
+                return;
             _link.Send(frame);
             if (_tunnel != null)
                 _tunnel.Forward(frame);
         }
 
-        internal void OnFrame(byte[] frame)
+        internal void OnFrame(byte[] frame, bool local = false)
         {
             if (!BaseKermitPacket.IsKermitPacket(frame) || frame.Length < 18)
                 return;
@@ -104,7 +117,7 @@ namespace Teltetia.DeviceStandIn
             byte[] destination = frame.Take(6).ToArray();
 
             // Frames the stand-in sent itself come back through the capture.
-            if (_devices.Any(d => d.MACAddress.SequenceEqual(source)))
+            if (!local && _devices.Any(d => d.MACAddress.SequenceEqual(source)))
                 return;
 
             if (Trace)
@@ -131,14 +144,15 @@ namespace Teltetia.DeviceStandIn
                     break;
 
                 case KermitProtocolSubtypeNumbers.DeviceConfigRequest:
-                    // The program names the device it asks in the packet's device section.
+                    // The program names the device it asks in the packet's device section; a device
+                    // asks the MS1 that configures it by its MAC.
                     var request = new ConfigRequestPacket(frame);
-                    foreach (var d in BySection(request.DeviceSection)) d.OnConfigRequest(request);
+                    foreach (var d in AddressedOr(destination, BySection(request.DeviceSection))) d.OnConfigRequest(request);
                     break;
 
                 case KermitProtocolSubtypeNumbers.ConfigAck:
                     var ack = new ConfigSequenceAckPacket(frame);
-                    foreach (var d in BySection(ack.DeviceSection)) d.OnConfigAck(ack);
+                    foreach (var d in AddressedOr(destination, BySection(ack.DeviceSection))) d.OnConfigAck(ack);
                     break;
 
                 case KermitProtocolSubtypeNumbers.ConfigIPAddress:
@@ -190,6 +204,16 @@ namespace Teltetia.DeviceStandIn
                     foreach (var d in AddressedTo(destination)) d.OnAlarmQuery();
                     break;
 
+                case KermitProtocolSubtypeNumbers.SystemPasswordRequest:
+                    var password = new SystemPasswordRequestPacket(frame);
+                    foreach (var d in AddressedTo(destination)) d.OnSystemPasswordRequest(password, d == TimeSyncMaster);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.LogNewEntry:
+                    var entry = new NewLogEntryPacket(frame);
+                    foreach (var d in _devices) d.OnNewLogEntry(entry);
+                    break;
+
                 case KermitProtocolSubtypeNumbers.MeteringEnd:
                     foreach (var d in AddressedTo(destination)) d.OnMeteringEnd();
                     break;
@@ -199,6 +223,12 @@ namespace Teltetia.DeviceStandIn
         private IEnumerable<StandInDevice> AddressedTo(byte[] destination)
         {
             return _devices.Where(d => d.MACAddress.SequenceEqual(destination)).ToList();
+        }
+
+        private IEnumerable<StandInDevice> AddressedOr(byte[] destination, IEnumerable<StandInDevice> others)
+        {
+            var receivers = AddressedTo(destination).ToList();
+            return receivers.Count > 0 ? receivers : others;
         }
 
         private IEnumerable<StandInDevice> AddressedOrListed(byte[] destination, Teltetia.Network.Protocols.Sections.DeviceListSection list)

@@ -181,12 +181,16 @@ namespace Teltetia.DeviceStandIn
                     _dns2 = IPAddress.Parse(tokens[4]).GetAddressBytes();
                     WriteLog("IP settings changed to " + tokens[1]);
                     return "OK";
+                case "P":
+                    return CheckSystemPassword(tokens);
+                case "UVP":
+                    WriteVoIPLog();
+                    return "OK";
                 case "UCB":
                     return TakeFtpConfiguration(tokens.Length > 1 ? tokens[1] : string.Empty) ? "OK" : "FAILED";
                 case "UAF":
                 case "UTTS":
                 case "UNC":
-                case "UVP":
                 case "UEN":
                 case "UEU":
                 case "USP":

@@ -1,6 +1,9 @@
 // Stand-in for the hardware: not part of the product. The MS1's files: its configuration arrives as a
 // tar of blocks in the download folder and, on "UCB", becomes its current configuration, which the
-// program reads back block by block. Its log records what was done to it.
+// program reads back block by block and which the MS1 hands on to the other devices. A device's log
+// records what was done to it; each entry goes to the logging group, and the MS1 keeps what it hears
+// there as its system log (in the PC log file format of 015). A TTS1 given an address keeps its own
+// log on its file server.
 namespace Teltetia.DeviceStandIn
 {
     using System;
@@ -9,21 +12,25 @@ namespace Teltetia.DeviceStandIn
     using System.Linq;
     using System.Text;
     using ICSharpCode.SharpZipLib.Tar;
+    using Teltetia.Devices;
     using Teltetia.Network.Config;
+    using Teltetia.Network.Logging;
+    using Teltetia.Network.Protocols;
+    using Teltetia.Network.Protocols.LoggingProtocol;
 
     public partial class StandInDevice
     {
         private readonly Dictionary<string, ConfigBlockBase> _ftpConfigBlocks = new Dictionary<string, ConfigBlockBase>();
         private readonly List<LogLine> _log = new List<LogLine>();
 
-        /// <summary>The MS1's file server (null for other devices).</summary>
+        /// <summary>The file server of an MS1 or TTS1 with an address (null for other devices).</summary>
         public FtpStandIn Files { get; private set; }
 
         private static IMS1ConfigurationSetttings Paths { get { return MS1ConfigurationSettings.CurrentSettings; } }
 
         internal void StartFileServer(int port)
         {
-            if (Id.DeviceType != Teltetia.Devices.DeviceType.MS1 || ControlIPAddress == null)
+            if ((Id.DeviceType != DeviceType.MS1 && Id.DeviceType != DeviceType.TTS1) || ControlIPAddress == null)
                 return;
             Files = new FtpStandIn(ControlIPAddress, port);
             Files.Start();
@@ -52,6 +59,7 @@ namespace Teltetia.DeviceStandIn
                 return false;
             }
 
+            var roots = new List<ConfigBlockRoot>();
             using (var input = new TarInputStream(new MemoryStream(tar)))
             {
                 TarEntry entry;
@@ -68,28 +76,79 @@ namespace Teltetia.DeviceStandIn
                         ConfigBlockBase block = ConfigBlockFactory.GenerateConfigBlock(bytes, 0);
                         _ftpConfigBlocks[Key(block.GUID)] = block;
                         var root = block as ConfigBlockRoot;
+                        if (root != null)
+                            roots.Add(root);
                         if (root != null && root.Device.DeviceTypeId == Id)
+                        {
                             _rootBlock = root;
+                            _configId = root.ConfigIdStructure.ConfigId;
+                        }
                     }
                 }
             }
 
             WriteLog("Configuration updated: " + _ftpConfigBlocks.Count + " blocks held");
+            HandOnConfiguration(roots);
+            // The time sync master tells the world its time with the new configuration version.
+            if (_host.TimeSyncMaster == this)
+                SendWorldTime();
             return true;
         }
 
         /// <summary>
-        /// Appends a line to the device's log; the MS1 keeps it as its system log file.
+        /// Sends each other device of its world the root block the configuration holds for it; the
+        /// device then asks the MS1 for the blocks the root lists.
+        /// </summary>
+        private void HandOnConfiguration(List<ConfigBlockRoot> roots)
+        {
+            foreach (ConfigBlockRoot root in roots)
+            {
+                foreach (StandInDevice device in _host.Devices.Where(d => d != this && d.World == World && d.Id == root.Device.DeviceTypeId))
+                {
+                    WriteLog("Configuration handed on to " + device.Id);
+                    SendBlock(root, device.Id, device.MACAddress);
+                }
+            }
+        }
+
+        /// <summary>The log server MS1 keeps each new log entry it hears in its system log.</summary>
+        internal void OnNewLogEntry(NewLogEntryPacket packet)
+        {
+            lock (_lock)
+            {
+                if (Files == null || Id.DeviceType != DeviceType.MS1)
+                    return;
+                LogFileEntry entry = packet.ToLogFileEntry();
+                AppendLine(Paths.RemoteLogFolder + "/" + Paths.RemoteLogFileName, PCLogFile.GeneratePCLogEntry(entry.TimeOfEntry, entry.Device, entry.SequenceNumber, entry.Category, entry.Severity, entry.Message));
+            }
+        }
+
+        /// <summary>The VoIP configuration sent to the download folder is in force: the VoIP log says what it holds.</summary>
+        private void WriteVoIPLog()
+        {
+            IList<string> files = Files == null ? new List<string>() : Files.List(Paths.RemoteDownloadVoIPFolder);
+            string message = "VoIP configuration in force: " + files.Count + " files, " + files.Sum(f => Files.Read(f).Length) + " bytes";
+            if (Files != null)
+                AppendLine(Paths.RemoteVoIPLogFolder + "/" + Paths.RemoteVoIPLogFileName, PCLogFile.GeneratePCLogEntry(WorldTime, Id, (uint)_log.Count + 1, LogEventCategory.Config, LogEventSeverity.Normal, message));
+            WriteLog(message);
+        }
+
+        private void AppendLine(string path, string line)
+        {
+            byte[] old = Files.Read(path) ?? new byte[0];
+            Files.Write(path, old.Concat(Encoding.ASCII.GetBytes(line + "\n")).ToArray());
+        }
+
+        /// <summary>
+        /// Appends a line to the device's log and sends it to the logging group as a new entry.
         /// </summary>
         private void WriteLog(string message)
         {
             var line = new LogLine { Time = WorldTime, Sequence = (uint)_log.Count + 1, Message = message };
             _log.Add(line);
-            if (Files != null)
-            {
-                string text = string.Join("\n", _log.Select(l => l.Time.ToString("yyyy-MM-dd HH:mm:ss") + " " + Id + " " + l.Message)) + "\n";
-                Files.Write(Paths.RemoteLogFolder + "/" + Paths.RemoteLogFileName, Encoding.ASCII.GetBytes(text));
-            }
+            Send(new NewLogEntryPacket(Id, line.Time, 0, line.Sequence, LogEventSeverity.Normal, 0, message), KermitMACAddress.LoggingAndAlarmsMulticastMACAddress);
+            if (Files != null && Id.DeviceType == DeviceType.TTS1)
+                AppendLine(TTS1Config.RemoteLogFolder + "/" + TTS1Config.RemoteLogFileName, PCLogFile.GeneratePCLogEntry(line.Time, Id, line.Sequence, 0, LogEventSeverity.Normal, message));
         }
 
         private class LogLine

@@ -71,10 +71,16 @@ namespace Teltetia.DeviceStandIn
                     return;
                 }
 
-                bool configured = _rootBlock != null || _ftpConfigBlocks.Count > 0;
-                var reply = new TimesyncTimestampPacket(World, Id, WorldTime, _configId ?? new Teltetia.Network.Config.ConfigId(), configured);
-                Send(reply, KermitMACAddress.ControlMulticastMACAddress);
+                SendWorldTime();
             }
+        }
+
+        /// <summary>The world time, with the configuration version held, to all.</summary>
+        private void SendWorldTime()
+        {
+            bool configured = _rootBlock != null || _ftpConfigBlocks.Count > 0;
+            var reply = new TimesyncTimestampPacket(World, Id, WorldTime, _configId ?? new Teltetia.Network.Config.ConfigId(), configured);
+            Send(reply, KermitMACAddress.ControlMulticastMACAddress);
         }
 
         /// <summary>

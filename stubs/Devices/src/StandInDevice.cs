@@ -36,7 +36,8 @@ namespace Teltetia.DeviceStandIn
         private byte[] _peerMAC;
 
         private IncomingTransfer _incoming;
-        private OutgoingTransfer _outgoing;
+        /// <summary>Large blocks being sent, by the MAC they go to (the program, or a device the MS1 configures).</summary>
+        private readonly Dictionary<string, OutgoingTransfer> _outgoing = new Dictionary<string, OutgoingTransfer>();
         private readonly Dictionary<string, PendingRequest> _requested = new Dictionary<string, PendingRequest>();
 
         internal StandInDevice(StandIn host, DeviceTypeId id, byte world, string firmware, byte number)
@@ -279,7 +280,9 @@ namespace Teltetia.DeviceStandIn
                     var guid = request.ConfigBlockSection.ConfigBlock as ConfigBlockGUIDStructure;
                     if (guid == null)
                         return;
-                    _blocks.TryGetValue(Key(guid), out block);
+                    // The MS1 also serves the blocks of the configuration sent to its file server.
+                    if (!_blocks.TryGetValue(Key(guid), out block))
+                        _ftpConfigBlocks.TryGetValue(Key(guid), out block);
                 }
 
                 if (block == null)
@@ -288,34 +291,43 @@ namespace Teltetia.DeviceStandIn
                     return;
                 }
 
-                byte[] bytes = block.GetBytes();
-                if (bytes.Length <= NetworkSettingsProvider.Settings.ConfigBlockDownloadImageDataPerPacketSizeInBytes)
-                {
-                    Send(new DeviceConfigPacket(World, Id, _configId ?? new ConfigId(), _peer, block), request.Source);
-                }
-                else
-                {
-                    // Handshake first (the block's header), then numbered data from byte 14 on.
-                    _outgoing = new OutgoingTransfer
-                    {
-                        Block = block,
-                        Image = bytes,
-                        Handle = (ushort)(DateTime.Now.Ticks & 0xFFFF | 1),
-                        Count = 0,
-                        Sequence = 0,
-                        Destination = request.Source
-                    };
-                    SendOutgoing();
-                }
+                SendBlock(block, _peer, request.Source);
             }
+        }
+
+        /// <summary>
+        /// A block small enough goes in one packet; a larger one is announced by a handshake (its
+        /// header), then sent in numbered parts from byte 14 on, each waiting for its acknowledgement.
+        /// </summary>
+        private void SendBlock(ConfigBlockBase block, DeviceTypeId to, byte[] destination)
+        {
+            byte[] bytes = block.GetBytes();
+            if (bytes.Length <= NetworkSettingsProvider.Settings.ConfigBlockDownloadImageDataPerPacketSizeInBytes)
+            {
+                Send(new DeviceConfigPacket(World, Id, _configId ?? new ConfigId(), to, block), destination);
+                return;
+            }
+
+            var transfer = new OutgoingTransfer
+            {
+                Block = block,
+                Image = bytes,
+                Handle = (ushort)(DateTime.Now.Ticks & 0xFFFF | 1),
+                Count = 0,
+                Sequence = 0,
+                Destination = destination,
+                To = to
+            };
+            _outgoing[BitConverter.ToString(destination)] = transfer;
+            SendOutgoing(transfer);
         }
 
         internal void OnConfigAck(ConfigSequenceAckPacket ack)
         {
             lock (_lock)
             {
-                var transfer = _outgoing;
-                if (transfer == null)
+                OutgoingTransfer transfer;
+                if (!_outgoing.TryGetValue(BitConverter.ToString(ack.Source), out transfer))
                     return;
 
                 if (transfer.Count == 0)
@@ -325,7 +337,7 @@ namespace Teltetia.DeviceStandIn
                     {
                         transfer.Count = 14;
                         transfer.Tries = 0;
-                        SendOutgoing();
+                        SendOutgoing(transfer);
                     }
                 }
                 else if (ack.SequenceNumberSection != null && ack.SequenceNumberSection.Index == transfer.Sequence)
@@ -333,18 +345,17 @@ namespace Teltetia.DeviceStandIn
                     transfer.Count += transfer.LastLength;
                     transfer.Sequence++;
                     transfer.Tries = 0;
-                    SendOutgoing();
+                    SendOutgoing(transfer);
                 }
             }
         }
 
-        private void SendOutgoing()
+        private void SendOutgoing(OutgoingTransfer t)
         {
-            var t = _outgoing;
             t.SentAt = DateTime.Now;
             if (t.Count == 0)
             {
-                Send(new DeviceConfigPacket(World, Id, 0, (uint)t.Image.Length, t.Handle, _configId ?? new ConfigId(), _peer, t.Block), t.Destination);
+                Send(new DeviceConfigPacket(World, Id, 0, (uint)t.Image.Length, t.Handle, _configId ?? new ConfigId(), t.To, t.Block), t.Destination);
                 return;
             }
 
@@ -353,12 +364,12 @@ namespace Teltetia.DeviceStandIn
             if (t.LastLength == 0)
             {
                 // The program takes the zero-length packet as the end and does not acknowledge it.
-                Send(new DeviceConfigPacket(World, Id, t.Handle, t.Sequence, 0, new byte[1], 0, _configId ?? new ConfigId(), _peer), t.Destination);
-                _outgoing = null;
+                Send(new DeviceConfigPacket(World, Id, t.Handle, t.Sequence, 0, new byte[1], 0, _configId ?? new ConfigId(), t.To), t.Destination);
+                _outgoing.Remove(BitConverter.ToString(t.Destination));
                 return;
             }
 
-            Send(new DeviceConfigPacket(World, Id, t.Handle, t.Sequence, t.LastLength, t.Image, (uint)t.Count, _configId ?? new ConfigId(), _peer), t.Destination);
+            Send(new DeviceConfigPacket(World, Id, t.Handle, t.Sequence, t.LastLength, t.Image, (uint)t.Count, _configId ?? new ConfigId(), t.To), t.Destination);
         }
 
         #endregion
@@ -375,13 +386,12 @@ namespace Teltetia.DeviceStandIn
 
                 TickMetering();
 
-                var t = _outgoing;
-                if (t != null && (DateTime.Now - t.SentAt).TotalMilliseconds > 1000)
+                foreach (var t in _outgoing.Values.Where(o => (DateTime.Now - o.SentAt).TotalMilliseconds > 1000).ToList())
                 {
                     if (t.Tries++ > RetryLimit)
-                        _outgoing = null;
+                        _outgoing.Remove(BitConverter.ToString(t.Destination));
                     else
-                        SendOutgoing();
+                        SendOutgoing(t);
                 }
             }
         }
@@ -404,6 +414,7 @@ namespace Teltetia.DeviceStandIn
             public ushort Sequence;
             public ushort LastLength;
             public byte[] Destination;
+            public DeviceTypeId To;
             public DateTime SentAt;
             public int Tries;
         }
