@@ -137,6 +137,12 @@ namespace Teltetia.DeviceStandIn
                     return World.ToString("X2") + " " + Hex(id.SourceMachineId) + " " + Hex(id.ProjectCreationTime) + " " + Hex(id.ProjectCompilationTime)
                         + " " + (_rootBlock != null || _ftpConfigBlocks.Count > 0 ? "V" : "I")
                         + " " + (id.WasCreatedWithAReleaseVersion ? "Y" : "N") + " " + Hex(id.GUIBuildNumber);
+                case "QS":
+                    // world, config id, creation and compilation time, time sync master flag, world time (decimal time_t), release flag, build.
+                    var master = _configId ?? new Teltetia.Network.Config.ConfigId();
+                    return World.ToString("X2") + " " + Hex(master.SourceMachineId) + " " + Hex(master.ProjectCreationTime) + " " + Hex(master.ProjectCompilationTime)
+                        + " " + (_host.TimeSyncMaster == this ? "Y" : "N") + " " + KermitTime.ConvertToTimeTFromDateTime(WorldTime)
+                        + " " + (master.WasCreatedWithAReleaseVersion ? "Y" : "N") + " " + Hex(master.GUIBuildNumber);
                 case "QE":
                 case "QT":
                 case "QN":
