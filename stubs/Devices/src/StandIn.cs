@@ -66,6 +66,8 @@ namespace Teltetia.DeviceStandIn
                 _tunnel = new InterworldTunnel(this, gateway);
                 _tunnel.Start();
             }
+            foreach (var d in _devices)
+                d.LogStart();
             // Resends what a device is still waiting on (config block requests, large block transfers).
             _timer = new Timer(o => { foreach (var d in _devices) d.Tick(); }, null, 500, 500);
         }

@@ -111,6 +111,13 @@ namespace Teltetia.DeviceStandIn
             }
         }
 
+        /// <summary>A device's log begins with its start.</summary>
+        internal void LogStart()
+        {
+            lock (_lock)
+                WriteLog("Started, firmware " + Firmware);
+        }
+
         /// <summary>The log server MS1 keeps each new log entry it hears in its system log.</summary>
         internal void OnNewLogEntry(NewLogEntryPacket packet)
         {
