@@ -10,6 +10,7 @@ using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.FTP;
+using Teltetia.Network.Logging;
 using Teltetia.Network.NetworkActions;
 using Teltetia.Network.Services;
 using Xunit;
@@ -180,6 +181,78 @@ namespace Teltetia.DeviceStandIn.Tests
             var retrieval = new ConfigServerRetrieveConfigurationAction(world, ms1, VethNetwork.MS1Address, port, user, password, false, new List<string> { block.GUID.ToString() });
             Assert.True(Run(retrieval));
             Assert.Equal(block.GetBytes(), retrieval.RetreivedConfigBlocks[block.GUID.ToString()].GetBytes());
+        }
+
+        [Fact]
+        public void MS1ChecksTheSystemPasswordOfTheConfigurationItHolds()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId ms1 = _network.MS1.Id;
+            var configId = new ConfigId(0x1234, new DateTime(2026, 1, 2, 3, 4, 5), new DateTime(2026, 1, 2, 3, 4, 7), false, 17);
+            ConfigServerService.SpecifySystemPassword("secret");
+            byte[] hash = ConfigServerService.SystemPassword;
+
+            // A configuration without a password leaves the system unsecured.
+            var description = new ConfigBlockDescription("MS1 by the tests", ms1.DeviceType, ms1.DeviceId, false);
+            SendToMS1(new ConfigBlockRoot(new ConfigStructureConfigID(world, configId), "MS1", ms1.DeviceType, ms1.DeviceId, new List<ConfigBlockBase> { description }, false), description);
+            var unsecured = new MS1ValidateSystemPasswordAction(world, ms1, VethNetwork.MS1Address, hash);
+            Assert.True(Run(unsecured));
+            Assert.True(unsecured.SystemPasswordVerified);
+            Assert.False(unsecured.SystemIsSecured);
+
+            var password = new ConfigBlockSystemPassword(hash, false);
+            SendToMS1(new ConfigBlockRoot(new ConfigStructureConfigID(world, configId), "MS1", ms1.DeviceType, ms1.DeviceId, new List<ConfigBlockBase> { password }, false), password);
+            var right = new MS1ValidateSystemPasswordAction(world, ms1, VethNetwork.MS1Address, hash);
+            Assert.True(Run(right));
+            Assert.True(right.SystemPasswordVerified && right.SystemIsSecured);
+            var wrong = new MS1ValidateSystemPasswordAction(world, ms1, VethNetwork.MS1Address, new byte[16]);
+            Assert.True(Run(wrong));
+            Assert.False(wrong.SystemPasswordVerified);
+        }
+
+        [Fact]
+        public void MS1HandsTheConfigurationSentToItOnToTheOtherDevices()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId vi8 = _network.VI8.Id;
+            var configId = new ConfigId(0x1234, new DateTime(2026, 1, 2, 3, 4, 5), new DateTime(2026, 1, 2, 3, 4, 8), false, 17);
+            var description = new ConfigBlockDescription(new string('h', 1500), vi8.DeviceType, vi8.DeviceId, false);
+            var root = new ConfigBlockRoot(new ConfigStructureConfigID(world, configId), "VI8 by the MS1", vi8.DeviceType, vi8.DeviceId,
+                                           new List<ConfigBlockBase> { description }, false);
+
+            SendToMS1(root, description);
+            for (int wait = 0; wait < 100 && !_network.VI8.Blocks.Any(b => b.GetBytes().SequenceEqual(description.GetBytes())); wait++)
+                Thread.Sleep(100);
+
+            Assert.Equal(root.GetBytes(), _network.VI8.RootBlock.GetBytes());
+            Assert.Contains(_network.VI8.Blocks, b => b.GetBytes().SequenceEqual(description.GetBytes()));
+        }
+
+        [Fact]
+        public void MS1SystemLogHoldsTheDevicesLogEntries()
+        {
+            string user, password;
+            int port;
+            FTPConnection.GetCredentials(false, out user, out password, out port);
+            var request = new MS1SystemLogRequestAction(NetworkService.LocalWorldID, _network.MS1.Id, VethNetwork.MS1Address, port, user, password, false);
+            Assert.True(Run(request));
+
+            var entries = PCLogFile.ExtractPCLogFileEntries(new System.IO.MemoryStream(request.RetrievedSystemLogFile));
+            Assert.Contains(entries, e => e.Device == _network.VI8.Id);
+            Assert.Contains(entries, e => e.Device == _network.MS1.Id);
+        }
+
+        /// <summary>As the program sends an MS1 its configuration blocks: a tar over FTP, then "update complete".</summary>
+        private static void SendToMS1(params ConfigBlockBase[] blocks)
+        {
+            byte world = NetworkService.LocalWorldID;
+            var ms1 = new DeviceTypeId(DeviceType.MS1, 1);
+            string user, password;
+            int port;
+            FTPConnection.GetCredentials(false, out user, out password, out port);
+            var connection = new FTPConnection(VethNetwork.MS1Address, port, user, password, MS1ConfigurationSettings.CurrentSettings.RemoteDownloadConfigBlocksFolder, false);
+            Assert.True(Run(new ConfigServerUpgradeConfigurationAction(world, ms1, connection, blocks.ToList(), Encoding.ASCII.GetBytes("<versions/>"))));
+            Assert.True(Run(new ConfigServerFTPUpdateCompleteAction(world, ms1, VethNetwork.MS1Address)));
         }
 
         /// <summary>Runs an action to its end; true when it succeeded.</summary>
