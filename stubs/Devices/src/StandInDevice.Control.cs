@@ -139,10 +139,10 @@ namespace Teltetia.DeviceStandIn
                         + " " + (id.WasCreatedWithAReleaseVersion ? "Y" : "N") + " " + Hex(id.GUIBuildNumber);
                 case "QS":
                     // world, config id, creation and compilation time, time sync master flag, world time (decimal time_t), release flag, build.
-                    var master = _configId ?? new Teltetia.Network.Config.ConfigId();
-                    return World.ToString("X2") + " " + Hex(master.SourceMachineId) + " " + Hex(master.ProjectCreationTime) + " " + Hex(master.ProjectCompilationTime)
+                    var version = _configId ?? new Teltetia.Network.Config.ConfigId();
+                    return World.ToString("X2") + " " + Hex(version.SourceMachineId) + " " + Hex(version.ProjectCreationTime) + " " + Hex(version.ProjectCompilationTime)
                         + " " + (_host.TimeSyncMaster == this ? "Y" : "N") + " " + KermitTime.ConvertToTimeTFromDateTime(WorldTime)
-                        + " " + (master.WasCreatedWithAReleaseVersion ? "Y" : "N") + " " + Hex(master.GUIBuildNumber);
+                        + " " + (version.WasCreatedWithAReleaseVersion ? "Y" : "N") + " " + Hex(version.GUIBuildNumber);
                 case "QE":
                 case "QT":
                 case "QN":

@@ -133,10 +133,9 @@ namespace Teltetia.DeviceStandIn
         /// <summary>The VoIP configuration sent to the download folder is in force: the VoIP log says what it holds.</summary>
         private void WriteVoIPLog()
         {
-            IList<string> files = Files == null ? new List<string>() : Files.List(Paths.RemoteDownloadVoIPFolder);
+            IList<string> files = Files.List(Paths.RemoteDownloadVoIPFolder);
             string message = "VoIP configuration in force: " + files.Count + " files, " + files.Sum(f => Files.Read(f).Length) + " bytes";
-            if (Files != null)
-                AppendLine(Paths.RemoteVoIPLogFolder + "/" + Paths.RemoteVoIPLogFileName, PCLogFile.GeneratePCLogEntry(WorldTime, Id, (uint)_log.Count + 1, LogEventCategory.Config, LogEventSeverity.Normal, message));
+            AppendLine(Paths.RemoteVoIPLogFolder + "/" + Paths.RemoteVoIPLogFileName, PCLogFile.GeneratePCLogEntry(WorldTime, Id, (uint)_log.Count + 1, LogEventCategory.Config, LogEventSeverity.Normal, message));
             WriteLog(message);
         }
 
