@@ -137,6 +137,12 @@ namespace Teltetia.DeviceStandIn
                     return World.ToString("X2") + " " + Hex(id.SourceMachineId) + " " + Hex(id.ProjectCreationTime) + " " + Hex(id.ProjectCompilationTime)
                         + " " + (_rootBlock != null || _ftpConfigBlocks.Count > 0 ? "V" : "I")
                         + " " + (id.WasCreatedWithAReleaseVersion ? "Y" : "N") + " " + Hex(id.GUIBuildNumber);
+                case "QS":
+                    // world, config id, creation and compilation time, time sync master flag, world time (decimal time_t), release flag, build.
+                    var version = _configId ?? new Teltetia.Network.Config.ConfigId();
+                    return World.ToString("X2") + " " + Hex(version.SourceMachineId) + " " + Hex(version.ProjectCreationTime) + " " + Hex(version.ProjectCompilationTime)
+                        + " " + (_host.TimeSyncMaster == this ? "Y" : "N") + " " + KermitTime.ConvertToTimeTFromDateTime(WorldTime)
+                        + " " + (version.WasCreatedWithAReleaseVersion ? "Y" : "N") + " " + Hex(version.GUIBuildNumber);
                 case "QE":
                 case "QT":
                 case "QN":
@@ -181,12 +187,16 @@ namespace Teltetia.DeviceStandIn
                     _dns2 = IPAddress.Parse(tokens[4]).GetAddressBytes();
                     WriteLog("IP settings changed to " + tokens[1]);
                     return "OK";
+                case "P":
+                    return CheckSystemPassword(tokens);
+                case "UVP":
+                    WriteVoIPLog();
+                    return "OK";
                 case "UCB":
                     return TakeFtpConfiguration(tokens.Length > 1 ? tokens[1] : string.Empty) ? "OK" : "FAILED";
                 case "UAF":
                 case "UTTS":
                 case "UNC":
-                case "UVP":
                 case "UEN":
                 case "UEU":
                 case "USP":
