@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Security;
 using System.Security.Cryptography;
 
 namespace Teltetia.Cryptography
@@ -25,8 +26,15 @@ namespace Teltetia.Cryptography
         {
             using (var rsaProvider = new RSACryptoServiceProvider())
             {
-                // Import your public key
-                rsaProvider.FromXmlString(publicKey);
+                // Import your public key; a key that can't be read verifies nothing
+                try
+                {
+                    rsaProvider.FromXmlString(publicKey);
+                }
+                catch (XmlSyntaxException)
+                {
+                    return false;
+                }
                 // Verify signature using SHA1
                 SHA1 sha = SHA1.Create();
                 var signedBytes = Convert.FromBase64String(signature);

@@ -125,6 +125,18 @@ namespace Teltetia.Gui.Config.Tests
         }
 
         [Fact]
+        public void AVI8WhoseControlInputsTriggerItsChannelsCompiles()
+        {
+            // A channel whose signal present mode is its control input gives that input the
+            // SignalPresent event, as the VI8's properties do.
+            VI8 vi8 = Manager.VI8.Add(world);
+            vi8.ControlInputs[0].AssignEvent(Devices.LogicInputEventType.SignalPresent, new UnassignedLogicEvent());
+
+            ConfigBlockVI8Inputs inputs = Assert.Single(Compile().WorldConfigBlocks.OfType<ConfigBlockVI8Inputs>());
+            Assert.Equal(vi8.ControlInputs.Count, inputs.Inputs.Count);
+        }
+
+        [Fact]
         public void InstantOnPagesOfAVI8TakeTheirShareOfTheSimultaneousPages()
         {
             Manager.VI8.Add(world);

@@ -70,6 +70,14 @@ namespace Teltetia.Parts.Tests
         }
 
         [Fact]
+        public void FirmwarePackageIsRefusedWhileThePublicKeyIsEmpty()
+        {
+            // The public key the program is built with is left empty, so no package verifies.
+            var package = new FirmwarePackage { MajorVersion = 1, MinorVersion = 0, DeviceType = "MS1", Data = TestFiles.Bytes(100), DataSignature = "c2ln", PackageInfoSignature = "c2ln" };
+            Assert.False(package.ValidatePackageAuthenticity());
+        }
+
+        [Fact]
         public void FirmwarePackageInfoCoversBothVersionNumbers()
         {
             var package = new FirmwarePackage { MajorVersion = 2, MinorVersion = 5, DeviceType = "VA", DataSignature = "sig" };

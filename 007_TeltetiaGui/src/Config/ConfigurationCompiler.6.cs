@@ -422,7 +422,7 @@ namespace Teltetia.Gui.Config
                         //
                         lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, 0, EmergencyZoneStates.Off);
                         break;
-                    case LogicInputEventType.CancelRepeatingPage:
+                    case LogicInputEventType.SignalPresent:
                         lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, 0, EmergencyZoneStates.Off);
                         // The paging button only refers to the paging input block id for this
                         // device and channel. That block is not created here.

@@ -817,8 +817,10 @@ namespace Teltetia.Gui.Config
 		/// </summary>
 		private void ConfigurationExtractionDialog_Resize(object sender, EventArgs e)
 		{
-			// ReSharper disable once PossibleNullReferenceException
-			this.extractionResultsListView.Columns[0].Width = this.extractionResultsListView.Width - 4;
+			if (this.extractionResultsListView.Columns.Count > 0)
+			{
+				this.extractionResultsListView.Columns[0].Width = this.extractionResultsListView.Width - 4;
+			}
 		}
 		#endregion
 

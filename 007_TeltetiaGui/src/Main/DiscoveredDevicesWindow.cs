@@ -137,7 +137,7 @@ namespace Teltetia.Gui.Main
         {
             // Network events can arrive off the UI thread, so they are re-posted to it before any
             // control is touched.
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 BeginInvoke(new EventHandler(OnNetworkRestricted), sender, e);
                 return;
@@ -156,7 +156,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnNetworkSecurityVerified(object sender, EventArgs e)
         {
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 BeginInvoke(new EventHandler(OnNetworkSecurityVerified), sender, e);
                 return;
@@ -175,7 +175,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnDeviceStatusUpdated(DeviceStatusEventArgs e)
         {
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 BeginInvoke(new DeviceStatusUpdatedHandler(OnDeviceStatusUpdated), e);
                 return;
@@ -345,7 +345,7 @@ namespace Teltetia.Gui.Main
             // reports are dropped on the calling thread.
             if (NetworkAction.IsActionFinished(status) && NetworkAction.WasActionSuccessful(status))
             {
-                if (InvokeRequired)
+                if (InvokeRequired && IsHandleCreated)
                 {
                     BeginInvoke(new ProgressChangedHandler(OnRequestTTS1IPAddressChanged), sender, status, percentComplete, text);
                     return;
@@ -376,7 +376,7 @@ namespace Teltetia.Gui.Main
             // As with the TTS1 handler, only a finished and successful request updates the row.
             if (NetworkAction.IsActionFinished(status) && NetworkAction.WasActionSuccessful(status))
             {
-                if (InvokeRequired)
+                if (InvokeRequired && IsHandleCreated)
                 {
                     BeginInvoke(new ProgressChangedHandler(OnRequestMS1IPAddressChanged), sender, status, percentComplete, text);
                     return;
@@ -650,7 +650,7 @@ namespace Teltetia.Gui.Main
         {
             // Callers on other threads are re-posted to the UI thread, so the button state is
             // always set there.
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 BeginInvoke(new MethodInvoker(UpdateButtonState));
                 return;

@@ -457,7 +457,7 @@ namespace Teltetia.Gui.Main
         /// <param name="e">The event args.</param>
         private void OnRediscoveringUniverse(object sender, EventArgs e)
         {
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 // BeginInvoke queues the call without blocking the discovery thread. The same
                 // handler then runs again on the UI thread.
@@ -474,7 +474,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnDuplicateDevicesDiscovered(DuplicateDeviceEventArgs e)
         {
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 BeginInvoke(new DuplicateDeviceDetectedHandler(OnDuplicateDevicesDiscovered), new object[] { e });
             }
@@ -554,7 +554,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnDeviceReplacementDetected(byte world, DeviceTypeId device)
         {
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 BeginInvoke(new DeviceEventHandler(OnDeviceReplacementDetected), new object[] { world, device });
             }
@@ -578,7 +578,7 @@ namespace Teltetia.Gui.Main
         /// <param name="e">An instance of <see cref="DeviceStatusEventArgs" /> .</param>
         private void OnDeviceStatusUpdated(DeviceStatusEventArgs e)
         {
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 BeginInvoke(new DeviceStatusUpdatedHandler(OnDeviceStatusUpdated), new object[] { e });
             }
@@ -664,7 +664,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnNetworkRestricted(object sender, EventArgs e)
         {
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 BeginInvoke(new EventHandler(OnNetworkRestricted), new object[] { sender, e });
             }
@@ -681,11 +681,11 @@ namespace Teltetia.Gui.Main
         }
 
         /// <summary>
-        ///   Enable rediscovery and clear duplicate devices when network security is verified.
+        ///   Enable rediscovery when network security is verified.
         /// </summary>
         private void OnNetworkSecurityVerified(object sender, EventArgs e)
         {
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 BeginInvoke(new EventHandler(OnNetworkSecurityVerified), new object[] { sender, e });
             }
@@ -694,9 +694,7 @@ namespace Teltetia.Gui.Main
                 lock (deviceListLock)
                 {
                     rediscoverDevicesButton.Enabled = true;
-                    // Verification also clears the list, so only devices found on the verified
-                    // network are shown.
-                    ResetDuplicateDevicesWindow();
+                    UpdateSummaryString();
                 }
             }
         }
