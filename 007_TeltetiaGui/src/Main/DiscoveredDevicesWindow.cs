@@ -131,13 +131,21 @@ namespace Teltetia.Gui.Main
 
 
         /// <summary>
+        /// Mono destroys a closed dialog's handle, so calls for it are then posted through the main window.
+        /// </summary>
+        private new IAsyncResult BeginInvoke(Delegate method, params object[] args)
+        {
+            return IsHandleCreated ? base.BeginInvoke(method, args) : MainWindowView.MainWindow.BeginInvoke(method, args);
+        }
+
+        /// <summary>
         /// Called when Network security is restricted
         /// </summary>
         private void OnNetworkRestricted(object sender, EventArgs e)
         {
             // Network events can arrive off the UI thread, so they are re-posted to it before any
             // control is touched.
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 BeginInvoke(new EventHandler(OnNetworkRestricted), sender, e);
                 return;
@@ -156,7 +164,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnNetworkSecurityVerified(object sender, EventArgs e)
         {
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 BeginInvoke(new EventHandler(OnNetworkSecurityVerified), sender, e);
                 return;
@@ -175,7 +183,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnDeviceStatusUpdated(DeviceStatusEventArgs e)
         {
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 BeginInvoke(new DeviceStatusUpdatedHandler(OnDeviceStatusUpdated), e);
                 return;
@@ -345,7 +353,7 @@ namespace Teltetia.Gui.Main
             // reports are dropped on the calling thread.
             if (NetworkAction.IsActionFinished(status) && NetworkAction.WasActionSuccessful(status))
             {
-                if (InvokeRequired && IsHandleCreated)
+                if (InvokeRequired)
                 {
                     BeginInvoke(new ProgressChangedHandler(OnRequestTTS1IPAddressChanged), sender, status, percentComplete, text);
                     return;
@@ -376,7 +384,7 @@ namespace Teltetia.Gui.Main
             // As with the TTS1 handler, only a finished and successful request updates the row.
             if (NetworkAction.IsActionFinished(status) && NetworkAction.WasActionSuccessful(status))
             {
-                if (InvokeRequired && IsHandleCreated)
+                if (InvokeRequired)
                 {
                     BeginInvoke(new ProgressChangedHandler(OnRequestMS1IPAddressChanged), sender, status, percentComplete, text);
                     return;
@@ -650,7 +658,7 @@ namespace Teltetia.Gui.Main
         {
             // Callers on other threads are re-posted to the UI thread, so the button state is
             // always set there.
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 BeginInvoke(new MethodInvoker(UpdateButtonState));
                 return;

@@ -457,7 +457,7 @@ namespace Teltetia.Gui.Main
         /// <param name="e">The event args.</param>
         private void OnRediscoveringUniverse(object sender, EventArgs e)
         {
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 // BeginInvoke queues the call without blocking the discovery thread. The same
                 // handler then runs again on the UI thread.
@@ -474,7 +474,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnDuplicateDevicesDiscovered(DuplicateDeviceEventArgs e)
         {
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 BeginInvoke(new DuplicateDeviceDetectedHandler(OnDuplicateDevicesDiscovered), new object[] { e });
             }
@@ -554,7 +554,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnDeviceReplacementDetected(byte world, DeviceTypeId device)
         {
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 BeginInvoke(new DeviceEventHandler(OnDeviceReplacementDetected), new object[] { world, device });
             }
@@ -578,7 +578,7 @@ namespace Teltetia.Gui.Main
         /// <param name="e">An instance of <see cref="DeviceStatusEventArgs" /> .</param>
         private void OnDeviceStatusUpdated(DeviceStatusEventArgs e)
         {
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 BeginInvoke(new DeviceStatusUpdatedHandler(OnDeviceStatusUpdated), new object[] { e });
             }
@@ -642,6 +642,14 @@ namespace Teltetia.Gui.Main
         }
 
         /// <summary>
+        /// Mono destroys a closed dialog's handle, so calls for it are then posted through the main window.
+        /// </summary>
+        private new IAsyncResult BeginInvoke(Delegate method, params object[] args)
+        {
+            return IsHandleCreated ? base.BeginInvoke(method, args) : MainWindowView.MainWindow.BeginInvoke(method, args);
+        }
+
+        /// <summary>
         ///   Clear duplicate devices when a new project is opened.
         /// </summary>
         private void OnProjectOpened(object sender, EventArgs e)
@@ -664,7 +672,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnNetworkRestricted(object sender, EventArgs e)
         {
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 BeginInvoke(new EventHandler(OnNetworkRestricted), new object[] { sender, e });
             }
@@ -685,7 +693,7 @@ namespace Teltetia.Gui.Main
         /// </summary>
         private void OnNetworkSecurityVerified(object sender, EventArgs e)
         {
-            if (InvokeRequired && IsHandleCreated)
+            if (InvokeRequired)
             {
                 BeginInvoke(new EventHandler(OnNetworkSecurityVerified), new object[] { sender, e });
             }
