@@ -1822,7 +1822,7 @@ namespace Teltetia.Gui.Commands
 
                 if (NetworkAction.WasActionSuccessful(status))
                 {
-                    world.RetrievedIWCompressionProxyList = GenericXmlStreamer.RunDeSerialization<InterworldCompressionXmlProxyList>(networkAction.RetrievedIWCompressionConfig);
+                    world.RetrievedIWCompressionProxyList = networkAction.RetrievedIWCompressionConfig == null ? null : GenericXmlStreamer.RunDeSerialization<InterworldCompressionXmlProxyList>(networkAction.RetrievedIWCompressionConfig);
 
                     if (world.RetrievedIWCompressionProxyList == null)
                     {
