@@ -1082,6 +1082,9 @@ namespace Teltetia.Gui.Dialogs
         /// <param name="e">RunWorkerCompletedEventArgs</param>
         private void OnBackgroundWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A package whose check ended in an error is not taken, as one that failed it.
+            if (e.Error != null)
+                voicePackageInfo = null;
             // Closing the blocking dialog is what releases ShowDialog in VerifyPackage.
             blockingProgressDialog.CloseDialog(true);
         }
