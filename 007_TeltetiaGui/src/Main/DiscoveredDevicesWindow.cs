@@ -131,6 +131,14 @@ namespace Teltetia.Gui.Main
 
 
         /// <summary>
+        /// Mono destroys a closed dialog's handle, so calls for it are then posted through the main window.
+        /// </summary>
+        private new IAsyncResult BeginInvoke(Delegate method, params object[] args)
+        {
+            return IsHandleCreated ? base.BeginInvoke(method, args) : MainWindowView.MainWindow.BeginInvoke(method, args);
+        }
+
+        /// <summary>
         /// Called when Network security is restricted
         /// </summary>
         private void OnNetworkRestricted(object sender, EventArgs e)

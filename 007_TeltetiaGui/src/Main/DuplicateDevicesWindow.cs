@@ -642,6 +642,14 @@ namespace Teltetia.Gui.Main
         }
 
         /// <summary>
+        /// Mono destroys a closed dialog's handle, so calls for it are then posted through the main window.
+        /// </summary>
+        private new IAsyncResult BeginInvoke(Delegate method, params object[] args)
+        {
+            return IsHandleCreated ? base.BeginInvoke(method, args) : MainWindowView.MainWindow.BeginInvoke(method, args);
+        }
+
+        /// <summary>
         ///   Clear duplicate devices when a new project is opened.
         /// </summary>
         private void OnProjectOpened(object sender, EventArgs e)
@@ -681,7 +689,7 @@ namespace Teltetia.Gui.Main
         }
 
         /// <summary>
-        ///   Enable rediscovery and clear duplicate devices when network security is verified.
+        ///   Enable rediscovery when network security is verified.
         /// </summary>
         private void OnNetworkSecurityVerified(object sender, EventArgs e)
         {
@@ -694,9 +702,7 @@ namespace Teltetia.Gui.Main
                 lock (deviceListLock)
                 {
                     rediscoverDevicesButton.Enabled = true;
-                    // Verification also clears the list, so only devices found on the verified
-                    // network are shown.
-                    ResetDuplicateDevicesWindow();
+                    UpdateSummaryString();
                 }
             }
         }
