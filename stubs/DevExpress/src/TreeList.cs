@@ -58,7 +58,12 @@ namespace DevExpress.XtraTreeList.Nodes
         public bool Selected
         {
             get { return TreeList != null && TreeList.Selection.Contains(this); }
-            set { if (TreeList == null) return; if (value) TreeList.Selection.Add(this); else TreeList.Selection.Remove(this); }
+            set {
+                if (TreeList == null) return;
+                // Without multiple selection the selected node is the focused one: selecting a node focuses it.
+                if (value && !TreeList.OptionsSelection.MultiSelect) TreeList.FocusedNode = this;
+                else if (value) TreeList.Selection.Add(this); else TreeList.Selection.Remove(this);
+            }
         }
 
         public bool Expanded
