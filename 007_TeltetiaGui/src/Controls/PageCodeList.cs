@@ -106,6 +106,9 @@ namespace Teltetia.Gui.Controls
          this.SelectedIndexChanged += new EventHandler(OnSelectedIndexChanged);
          this.ColumnClick += new ColumnClickEventHandler(OnColumnClick);
          KeyUp += new KeyEventHandler(PageCodeList_KeyUp);
+         // Under Mono a list whose columns are sized while its page is hidden keeps its rows over
+         // the column headers; laying it out again once shown brings the headers back.
+         VisibleChanged += (s, e) => { if (Visible) { BeginUpdate(); EndUpdate(); } };
 
          InitialiseColumns();
 
