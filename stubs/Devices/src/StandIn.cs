@@ -18,6 +18,7 @@ namespace Teltetia.DeviceStandIn
     using Teltetia.Network.Protocols.LiveControlProtocol;
     using Teltetia.Network.Protocols.LoggingProtocol;
     using Teltetia.Network.Protocols.MeteringProtocol;
+    using Teltetia.Network.Protocols.RemoteProtocol;
     using Teltetia.Network.Protocols.TimesyncProtocol;
 
     /// <summary>
@@ -241,6 +242,11 @@ namespace Teltetia.DeviceStandIn
                 case KermitProtocolSubtypeNumbers.ELDStatusRequest:
                     var eldStatus = new ELDStatusRequestPacket(frame);
                     foreach (var d in AddressedTo(destination).Where(d => d.Id.DeviceType == DeviceType.ELD)) d.OnELDStatusRequest(eldStatus);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.RemoteSet:
+                    var remote = new RemoteSetPacket(frame);
+                    foreach (var d in AddressedOrListed(destination, remote.DeviceListSection)) d.OnRemoteSet(remote);
                     break;
             }
         }

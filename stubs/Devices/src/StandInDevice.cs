@@ -385,6 +385,7 @@ namespace Teltetia.DeviceStandIn
                     SendPendingRequests();
 
                 TickMetering();
+                TickPld();
 
                 foreach (var t in _outgoing.Values.Where(o => (DateTime.Now - o.SentAt).TotalMilliseconds > 1000).ToList())
                 {
