@@ -11,7 +11,10 @@ using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.FTP;
 using Teltetia.Network.Logging;
+using Teltetia.Network.Metering;
 using Teltetia.Network.NetworkActions;
+using Teltetia.Network.Protocols;
+using Teltetia.Network.Protocols.MeteringProtocol;
 using Teltetia.Network.Services;
 using Xunit;
 
@@ -224,6 +227,62 @@ namespace Teltetia.DeviceStandIn.Tests
             Assert.True(assigned.Known);
             Assert.Equal(amplifier, assigned.Device);
             Assert.Equal(2, assigned.Channel);
+        }
+
+        [Fact]
+        public void PLDDetectionAnswersWithItsSequenceAndTheLineMeasuredByChirpThenTone()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId amplifier = _network.Amplifier.Id;
+            Assert.NotNull(_network.Discover(amplifier));
+
+            // The amplifier's configuration (channel 1 a 100 V line of 100 W), then its PLD written live.
+            var configId = new ConfigId(0x1234, new DateTime(2026, 1, 2, 3, 4, 5), new DateTime(2026, 1, 2, 3, 4, 8), false, 17);
+            var powerAmp = new ConfigBlockPowerAmplifier(amplifier.DeviceType, amplifier.DeviceId, 1, AmplifierImpedances.OneHundredVolts, AmplifierPowerLevels.OneHundredWatts, 0, 0, false);
+            var root = new ConfigBlockRoot(new ConfigStructureConfigID(world, configId), "VA8600", amplifier.DeviceType, amplifier.DeviceId, new List<ConfigBlockBase> { powerAmp }, false);
+            ConfigServerService.InitialiseService();
+            ConfigServerService.BeginConfigUpdate();
+            ConfigServerService.CreateUniversalConfigCache(new List<ConfigBlockBase>(), configId, new ConfigId());
+            ConfigServerService.CreateWorldConfigCache(world, new List<ConfigBlockBase> { powerAmp, root }, new ConfigId());
+            ConfigServerService.EndConfigUpdate();
+            Assert.True(Run(new ConfigBlockUpgradeAction(world, amplifier, root.GUID)));
+            for (int wait = 0; wait < 100 && _network.Amplifier.Blocks.Count < 2; wait++)
+                Thread.Sleep(100);
+            var pld = new ConfigBlockEOL(amplifier.DeviceType, amplifier.DeviceId, 1, 19000, 0, 20, ELDType.PLD1, "Hall", false, -55, 0, new List<ConfigStructureELDLocation>(), false);
+            Assert.True(Run(new LiveControlSetAction(world, amplifier, pld)));
+
+            var results = new List<PLDMeteringData>();
+            KermitPacketArrivedHandler metering = (sender, w, packet, subType) =>
+            {
+                lock (results) results.AddRange(((MeteringDataPacket)packet).GetMeteringData().OfType<PLDMeteringData>().Where(d => !d.TestInProgress));
+            };
+            MeteringProtocolHandler.MeteringDataPacketArrived += metering;
+
+            var start = new RemoteAction(world, amplifier, (uint)NetworkAmplifierRemoteHandles.detectPLD, 1, false);
+            Assert.True(Run(start));
+            Assert.NotEqual(0u, start.ReturnValue);
+            Func<uint, PLDMeteringData> result = sequence =>
+            {
+                for (int wait = 0; wait < 50; wait++, Thread.Sleep(100))
+                    lock (results)
+                        if (results.Any(r => r.AutocharacterisationSequenceNumber == sequence))
+                            return results.First(r => r.AutocharacterisationSequenceNumber == sequence);
+                return null;
+            };
+
+            // The chirp: the line's lowest impedance lies at the PLD's centre frequency.
+            PLDMeteringData chirp = result(start.ReturnValue);
+            Assert.Equal(ImpedanceMonitoringStimulusSource.Chirp, chirp.StimulsSource);
+            Assert.Equal(100, chirp.DataConvergeProgress);
+            float notch = chirp.Frequencies[chirp.Impedance.IndexOf(chirp.Impedance.Min())];
+            Assert.True(Math.Abs(notch - 19000) < 400);
+
+            // The tone at the notch, under the next sequence, as the program writes it.
+            Assert.True(Run(new LiveControlSetAction(world, amplifier, new ConfigBlockPLDChirp(amplifier.DeviceType, amplifier.DeviceId, 1, notch, start.ReturnValue + 1, false))));
+            PLDMeteringData tone = result(start.ReturnValue + 1);
+            Assert.Equal(ImpedanceMonitoringStimulusSource.ToneGenerator, tone.StimulsSource);
+            Assert.Equal(chirp.Impedance.Min(), tone.Impedance.Single(), 0);
+            MeteringProtocolHandler.MeteringDataPacketArrived -= metering;
         }
 
         [Fact]

@@ -186,8 +186,8 @@ namespace Teltetia.DeviceStandIn
 
         /// <summary>
         /// 015 reads PLD metering but builds none: the section is laid out as its reader reads it
-        /// (the PLD2 types send the impedances only), after the header and device section of a
-        /// metering packet 015 builds, and the frame read back with 015's packet class.
+        /// (the PLD2 types send the impedances only), after the header of a metering packet 015
+        /// builds and the device's own section, and the frame read back with 015's packet class.
         /// </summary>
         private void SendPldMetering(byte channel, PldMeasurement m, int progress, bool inProgress, List<float> frequencies, List<float> impedances = null)
         {
@@ -210,7 +210,7 @@ namespace Teltetia.DeviceStandIn
             offset += BigEndian.InsertBytes(inProgress, section, offset);
             BigEndian.InsertBytes((byte)m.Stimulus, section, offset);
 
-            var packet = new MeteringDataPacket(_peer, new List<BaseMeteringData>());
+            var packet = new MeteringDataPacket(_peer, new List<BaseMeteringData> { new SimpleMeteringData(MeteringDataTypes.PLDData, new List<uint>()) });
             packet.Source = MACAddress;
             packet.Destination = _pldDestination;
             var device = new SourceDeviceSection(Id);
