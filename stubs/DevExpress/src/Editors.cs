@@ -751,6 +751,9 @@ namespace DevExpress.XtraEditors
     /// <summary>The control a PopupContainerEdit shows in its drop-down.</summary>
     public class PopupContainerControl : PanelControl
     {
+        /// <summary>Hidden but while its drop-down shows it.</summary>
+        public PopupContainerControl() { Visible = false; }
+
         public PopupContainerEdit OwnerEdit { get; internal set; }
     }
 
@@ -1434,7 +1437,7 @@ namespace DevExpress.XtraEditors.Popup
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             // The popup control belongs to its owner and is shown again next time.
-            if (_control != null) Controls.Remove(_control);
+            if (_control != null) { Controls.Remove(_control); _control.Visible = false; }
             base.OnFormClosed(e);
         }
 
