@@ -434,23 +434,27 @@ namespace DevExpress.XtraEditors
 
         protected override void OnButtonClick(EditorButton button)
         {
-            if (button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.DropDown) {
+            if (button.Kind == ButtonPredefines.Combo || button.Kind == ButtonPredefines.DropDown || Properties.Buttons.IndexOf(button) == 0) {
                 if (IsPopupOpen) ClosePopup(); else ShowPopup();
             }
         }
 
         public virtual void ShowPopup()
         {
-            if (Properties.ReadOnly || IsPopupOpen) return;
-            CancelEventArgs q = new CancelEventArgs();
-            if (QueryPopUp != null) QueryPopUp(this, q);
-            if (q.Cancel || !Properties.RaiseQueryPopUp(this)) return;
-
+            if (Properties.ReadOnly || IsPopupOpen || !RaiseQueryPopUp()) return;
             _popupForm = CreatePopupForm();
             if (_popupForm == null) return;
             _popupForm.ShowPopup(this);
             if (Popup != null) Popup(this, EventArgs.Empty);
             Properties.RaisePopup(this);
+        }
+
+        /// <summary>Raises QueryPopUp of the editor and of its settings; false when a handler cancels the drop-down.</summary>
+        internal bool RaiseQueryPopUp()
+        {
+            CancelEventArgs q = new CancelEventArgs();
+            if (QueryPopUp != null) QueryPopUp(this, q);
+            return !q.Cancel && Properties.RaiseQueryPopUp(this);
         }
 
         internal virtual void ClosePopup() { ClosePopup(PopupCloseMode.Normal); }
@@ -493,7 +497,7 @@ namespace DevExpress.XtraEditors
 
         protected override Control CreateInnerControl()
         {
-            ComboBox box = new ComboBox();
+            ComboBox box = new PopupComboBox(this);
             box.DropDownStyle = ComboBoxStyle.DropDown;
             box.FormattingEnabled = true;
             box.Format += (s, e) => e.Value = Properties.GetDisplayText(e.ListItem);
@@ -579,8 +583,16 @@ namespace DevExpress.XtraEditors
             set { SelectedIndex = IndexOf(value); }
         }
 
-        public override void ShowPopup() { if (!Properties.ReadOnly) ComboBox.DroppedDown = true; }
+        public override void ShowPopup() { if (!Properties.ReadOnly && RaiseQueryPopUp()) ComboBox.DroppedDown = true; }
         internal override void ClosePopup() { ComboBox.DroppedDown = false; }
+
+        /// <summary>Raises QueryPopUp before a click on its arrow drops the list down, so the handler can fill it.</summary>
+        private class PopupComboBox : ComboBox
+        {
+            private readonly ComboBoxEdit _edit;
+            public PopupComboBox(ComboBoxEdit edit) { _edit = edit; }
+            protected override void OnMouseDown(MouseEventArgs e) { if (DroppedDown || e.Button != MouseButtons.Left || _edit.RaiseQueryPopUp()) base.OnMouseDown(e); }
+        }
     }
 
     /// <summary>A combo box on the rows of a data source: it shows the display member and keeps the value member.</summary>
@@ -653,7 +665,6 @@ namespace DevExpress.XtraEditors
 
         public CheckedComboBoxEdit()
         {
-            Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
             Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
         }
 
@@ -720,11 +731,6 @@ namespace DevExpress.XtraEditors
     /// <summary>An editor whose drop-down shows the repository item's PopupControl; QueryResultValue gives the value it closes with.</summary>
     public class PopupContainerEdit : PopupBaseEdit
     {
-        public PopupContainerEdit()
-        {
-            if (Properties.Buttons.Count == 0) Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
-        }
-
         public event QueryResultValueEventHandler QueryResultValue;
 
         public override string EditorTypeName { get { return "PopupContainerEdit"; } }

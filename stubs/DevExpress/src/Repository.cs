@@ -348,6 +348,10 @@ namespace DevExpress.XtraEditors.Repository
         public event ClosedEventHandler Closed;
         internal event CancelEventHandler QueryCloseUp;
 
+        /// <summary>Has a Combo button by default; the buttons a designer lists between BeginInit and EndInit replace it.</summary>
+        public RepositoryItemPopupBase() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
+        public override void BeginInit() { Buttons.Clear(); }
+
         public bool CloseOnOuterMouseClick { get; set; } = true;
         public bool ShowPopupCloseButton { get; set; }
         public bool PopupSizeable { get; set; }
