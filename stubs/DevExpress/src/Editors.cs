@@ -177,7 +177,7 @@ namespace DevExpress.XtraEditors
                     CustomDisplayText(this, e);
                     text = e.DisplayText;
                 }
-                return text;
+                return text ?? string.Empty;
             }
         }
 
@@ -720,11 +720,6 @@ namespace DevExpress.XtraEditors
     /// <summary>An editor whose drop-down shows the repository item's PopupControl; QueryResultValue gives the value it closes with.</summary>
     public class PopupContainerEdit : PopupBaseEdit
     {
-        public PopupContainerEdit()
-        {
-            if (Properties.Buttons.Count == 0) Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
-        }
-
         public event QueryResultValueEventHandler QueryResultValue;
 
         public override string EditorTypeName { get { return "PopupContainerEdit"; } }
