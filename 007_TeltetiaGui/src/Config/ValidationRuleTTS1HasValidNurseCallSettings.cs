@@ -57,7 +57,7 @@ namespace Teltetia.Gui.Config
                             switch (tts1.Model)
                             {
                                 case TTSModel.TTS1:
-                                case TTSModel.TTS2:
+                                case TTSModel.TTS1e:
                                     if (rule.Voice.IsVovikaVoice == true)
                                     {
                                         // A wrong-model voice reports the same "voice missing"
@@ -68,7 +68,7 @@ namespace Teltetia.Gui.Config
                                         results.Add(validationMessage);
                                     }
                                     break;
-                                case TTSModel.TTS1e:  // Vovika must be selected
+                                case TTSModel.TTS2:  // Vovika must be selected
                                     if(rule.Voice.IsVovikaVoice == false)
                                     {
                                         ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1,
@@ -104,7 +104,7 @@ namespace Teltetia.Gui.Config
                     switch (tts1.Model)
                     {
                         case TTSModel.TTS1:
-                        case TTSModel.TTS2:
+                        case TTSModel.TTS1e:
                             if (tts1.DefaultNurseCallVoice.IsVovikaVoice == true)
                             {
                                 ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1, Resources.IdNurseCallDefaultVoiceMissing, null,
@@ -112,7 +112,7 @@ namespace Teltetia.Gui.Config
                                 results.Add(validationMessage);
                             }
                             break;
-                        case TTSModel.TTS1e:  // Vovika must be selected
+                        case TTSModel.TTS2:  // Vovika must be selected
                             if (tts1.DefaultNurseCallVoice.IsVovikaVoice == false)
                             {
                                 ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1, Resources.IdNurseCallDefaultVoiceMissing, null,

@@ -365,12 +365,12 @@ namespace Teltetia.Gui.Dialogs
                 var rec = new NurseCallRuleSettings.TTSVoiceRecord(voice);
                 // Pholderry models only list Vovika voices, and every other model only lists the
                 // other voices.
-                if (tts.Model == Teltetia.Core.TTSModel.TTS1 && voice.IsVovikaVoice)
+                if (tts.Model == Teltetia.Core.TTSModel.TTS2 && voice.IsVovikaVoice)
                 {
                     // A Vovika voice and a Pholderry model, so just add the voice
                     uxpDefaultVoice.Items.Add(rec);
                 }
-                else if (tts.Model != Teltetia.Core.TTSModel.TTS1 && !voice.IsVovikaVoice)
+                else if (tts.Model != Teltetia.Core.TTSModel.TTS2 && !voice.IsVovikaVoice)
                 {
                     // A Microsoft voice and another model, so just add the voice
                     uxpDefaultVoice.Items.Add(rec);
@@ -390,7 +390,7 @@ namespace Teltetia.Gui.Dialogs
                 World, 
                 tts.NurseCallGroups, 
                 uxpNurseCallProtocol.SelectedItem as NurseCallProtocolDefinition,
-                tts.Model == Teltetia.Core.TTSModel.TTS1);
+                tts.Model == Teltetia.Core.TTSModel.TTS2);
 
 
             // The troubleshooting interface is given the dialog's own TTS1, not the tts parameter.
@@ -523,7 +523,7 @@ namespace Teltetia.Gui.Dialogs
                 uxpNurseCallSerialPortOptions.Enabled = true;
 
                 // Check the heart beat if this is a pholderry type
-                if (tts1.Model == Core.TTSModel.TTS1)
+                if (tts1.Model == Core.TTSModel.TTS2)
                 {
                     // For Pholderry models, enabling nurse call also turns heart-beat monitoring
                     // on, and disabling it turns monitoring off. This also fires the heart-beat
@@ -545,7 +545,7 @@ namespace Teltetia.Gui.Dialogs
                 uxpNurseCallSerialPortOptions.Enabled = false;
 
                 // Uncheck the heart beat if this is a pholderry type
-                if (tts1.Model == Core.TTSModel.TTS1)
+                if (tts1.Model == Core.TTSModel.TTS2)
                 {
                     uxpHeartBeatEnabled.Checked = false;
                 }
