@@ -1,4 +1,4 @@
-// Stand-in for the hardware: not part of the product. The MS1's TCP control line (port 8030) and its
+// Stand-in for the hardware: not part of the product. The MS1's (and a TTS1's) TCP control line (port 8030) and its
 // scheduler line (port 8041) as part 015's TCPSocketProtocolAction speaks them: the device sends a
 // GUID line first, reads the client's answer, then answers one line per command until ".".
 // It listens only on the control address given to it (an address of this machine).
@@ -12,6 +12,7 @@ namespace Teltetia.DeviceStandIn
     using System.Text;
     using System.Threading;
     using Teltetia.Devices;
+    using Teltetia.Network.Config;
     using Teltetia.Network.Time;
 
     public partial class StandInDevice
@@ -33,11 +34,12 @@ namespace Teltetia.DeviceStandIn
 
         internal void StartControlLines()
         {
-            if (Id.DeviceType != DeviceType.MS1 || ControlIPAddress == null)
+            if ((Id.DeviceType != DeviceType.MS1 && Id.DeviceType != DeviceType.TTS1) || ControlIPAddress == null)
                 return;
 
             _controlListener = Listen(8030, HandleControlCommand);
-            _schedulerListener = Listen(8041, HandleSchedulerCommand);
+            if (Id.DeviceType == DeviceType.MS1)
+                _schedulerListener = Listen(8041, HandleSchedulerCommand);
         }
 
         internal void StopControlLines()
@@ -192,6 +194,11 @@ namespace Teltetia.DeviceStandIn
                 case "UVP":
                     WriteVoIPLog();
                     return "OK";
+                case "UC":
+                    // A TTS1: the files the program has put in its download folder are now in force.
+                    bool sent = Files != null && Files.Read(TTS1Config.RemoteDownloadConfigFolder + "/" + TTS1Config.RemoteNurseCallServiceConfigFileName) != null;
+                    WriteLog(sent ? "Updated: UC" : "Configuration update requested but no configuration was sent");
+                    return sent ? "OK" : "FAILED";
                 case "UCB":
                     return TakeFtpConfiguration(tokens.Length > 1 ? tokens[1] : string.Empty) ? "OK" : "FAILED";
                 case "UAF":
