@@ -11,7 +11,9 @@ namespace Teltetia.DeviceStandIn
     using System.Net.Sockets;
     using System.Text;
     using System.Threading;
+    using Teltetia.Core.Xml;
     using Teltetia.Devices;
+    using Teltetia.Framework.Xml;
     using Teltetia.Network.Config;
     using Teltetia.Network.Time;
 
@@ -196,7 +198,11 @@ namespace Teltetia.DeviceStandIn
                     return "OK";
                 case "UC":
                     // A TTS1: the files the program has put in its download folder are now in force.
-                    bool sent = Files != null && Files.Read(TTS1Config.RemoteDownloadConfigFolder + "/" + TTS1Config.RemoteNurseCallServiceConfigFileName) != null;
+                    byte[] sequences = Files == null ? null : Files.Read(TTS1Config.RemoteDownloadConfigFolder + "/" + TTS1Config.RemoteRequestServiceConfigFileName);
+                    bool sent = sequences != null && Files.Read(TTS1Config.RemoteDownloadConfigFolder + "/" + TTS1Config.RemoteNurseCallServiceConfigFileName) != null;
+                    // Its configuration version is the one of the TTS sequence list it was sent.
+                    if (sent)
+                        _configId = GenericXmlStreamer.RunDeSerialization<TTSSequenceListXMLProxy>(sequences).ConfigId;
                     WriteLog(sent ? "Updated: UC" : "Configuration update requested but no configuration was sent");
                     return sent ? "OK" : "FAILED";
                 case "UCB":
