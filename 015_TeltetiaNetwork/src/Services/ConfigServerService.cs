@@ -1027,7 +1027,7 @@ namespace Teltetia.Network.Services
         {
             bool result = false;
 
-            if (device.DeviceType == DeviceType.MS1)
+            if (device.DeviceType == DeviceType.TTS1)
             {                
                 // see if we have the same linktable version...
                 if (CurrentConfigVersion.IsEqualTo(_etapUserListVersion) && _worldTTSSequenceListVersionsCache.ContainsKey(world) && CurrentConfigVersion.IsEqualTo(_worldTTSSequenceListVersionsCache[world]))
