@@ -65,7 +65,8 @@ namespace Teltetia.DeviceStandIn
             get
             {
                 OperatingModes mode = OperatingModes.Operational | OperatingModes.OnNetwork;
-                if (_rootBlock != null && !_rootBlock.IsInactiveNullRCB)
+                // A TTS1 holds no root block: it is configured once its files are in force ("UC").
+                if ((_rootBlock != null && !_rootBlock.IsInactiveNullRCB) || (Id.DeviceType == DeviceType.TTS1 && _configId != null))
                     mode |= OperatingModes.Configured;
                 else
                     mode |= OperatingModes.ID0;
