@@ -177,7 +177,7 @@ namespace DevExpress.XtraEditors
                     CustomDisplayText(this, e);
                     text = e.DisplayText;
                 }
-                return text;
+                return text ?? string.Empty;
             }
         }
 
