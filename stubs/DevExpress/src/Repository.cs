@@ -548,7 +548,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public event QueryResultValueEventHandler QueryResultValue;
 
-        public RepositoryItemPopupContainerEdit() { Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
         public override string EditorTypeName { get { return "PopupContainerEdit"; } }
         public PopupContainerControl PopupControl { get; set; }
         protected internal override BaseEdit CreateDefaultEditor() { return new PopupContainerEdit(); }
