@@ -23,19 +23,15 @@ namespace Teltetia.Parts.Tests
         }
 
         [Fact]
-        public void ExceptionIsLoggedWithItsInnerExceptions()
+        public void ExceptionIsLoggedWithItsInnerExceptionsInANewUsersFolder()
         {
+            // A new user's local application data folder (under Mono, XDG_DATA_HOME) does not exist yet.
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "trace-" + Guid.NewGuid().ToString("N")));
             string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "trace.log");
-            long before = File.Exists(log) ? new FileInfo(log).Length : 0;
 
             ExceptionManager.LogException(new InvalidOperationException("outer failure", new IOException("inner failure")));
 
-            string text;
-            using (var stream = File.OpenRead(log))
-            {
-                stream.Seek(before, SeekOrigin.Begin);
-                text = new StreamReader(stream).ReadToEnd();
-            }
+            string text = File.ReadAllText(log);
             Assert.Contains("Message: outer failure", text);
             Assert.Contains("Severity: Error", text);
             Assert.Contains("Message(0): inner failure", text);

@@ -14,7 +14,7 @@ namespace Teltetia.Framework.ExceptionManagement
 	{
 		#region constants.
 		private const string traceFile = "trace.log";
-		private static readonly string path = Environment.GetFolderPath( Environment.SpecialFolder.LocalApplicationData );
+		private static readonly string path = Directory.CreateDirectory( Environment.GetFolderPath( Environment.SpecialFolder.LocalApplicationData ) ).FullName;
 		#endregion
 
 		#region Public methods.
