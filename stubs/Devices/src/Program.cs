@@ -2,7 +2,7 @@
 // command line on one network card of this machine (the far end of a veth pair), until stopped.
 //
 //   mono bin/Teltetia.DeviceStandIn.exe --nic vsB --device MS1:01 [--device VI8:02 ...]
-//        [--world 1] [--firmware "1.0*1.0.0"] [--ip 10.99.0.2] [--tts1-ip 10.99.0.3] [--alarm VO4:01:TELTETIA_ALARM_PSU] [--trace on]
+//        [--world 1] [--firmware "1.0*1.0.0"] [--ip 10.99.0.2] [--tts1-ip 10.99.0.3] [--alarm VO4:01:TELTETIA_ALARM_PSU] [--voice TTS1:01:en-US:Tom:5.2] [--trace on]
 namespace Teltetia.DeviceStandIn
 {
     using System;
@@ -11,6 +11,7 @@ namespace Teltetia.DeviceStandIn
     using System.Net;
     using System.Threading;
     using Teltetia.Devices;
+    using Teltetia.Network.TTS;
 
     public static class Program
     {
@@ -24,6 +25,7 @@ namespace Teltetia.DeviceStandIn
             bool trace = false;
             var devices = new List<DeviceTypeId>();
             var alarms = new List<string[]>();
+            var voices = new List<string[]>();
 
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
@@ -36,6 +38,7 @@ namespace Teltetia.DeviceStandIn
                     case "--tts1-ip": tts1Ip = IPAddress.Parse(args[i + 1]); break;
                     case "--trace": trace = args[i + 1] == "on"; break;
                     case "--alarm": alarms.Add(args[i + 1].Split(':')); break;
+                    case "--voice": voices.Add(args[i + 1].Split(':')); break;
                     case "--device":
                         DeviceTypeId id = DeviceTypeId.Parse(args[i + 1]);
                         if (id == DeviceTypeId.Empty)
@@ -53,7 +56,7 @@ namespace Teltetia.DeviceStandIn
 
             if (nic == null)
             {
-                Console.Error.WriteLine("usage: Teltetia.DeviceStandIn.exe --nic NAME --device TYPE:ID [--device ...] [--world N] [--firmware BOOT*FIRMWARE] [--ip A.B.C.D] [--tts1-ip A.B.C.D] [--alarm TYPE:ID:CODE[:SUB]] [--trace on]");
+                Console.Error.WriteLine("usage: Teltetia.DeviceStandIn.exe --nic NAME --device TYPE:ID [--device ...] [--world N] [--firmware BOOT*FIRMWARE] [--ip A.B.C.D] [--tts1-ip A.B.C.D] [--alarm TYPE:ID:CODE[:SUB]] [--voice TYPE:ID:LANGUAGE:NAME:VERSION] [--trace on]");
                 return 2;
             }
             if (devices.Count == 0)
@@ -68,6 +71,9 @@ namespace Teltetia.DeviceStandIn
                     device.ControlIPAddress = tts1Ip;
                 else if (ip != null)
                     device.ControlIPAddress = ip;
+                // --voice TYPE:ID:LANGUAGE:NAME:VERSION: a voice installed on the TTS1(s) with that id.
+                foreach (string[] voice in voices.Where(v => v.Length == 5 && DeviceTypeId.Parse(v[0] + ":" + v[1]) == id))
+                    device.Voices.Add(TTSVoiceVersionInfo.CreateTTSVoiceVersionInfoString(voice[2], voice[3], voice[4]));
                 Console.WriteLine("Stand-in {0} on {1}, MAC {2}", id, nic, BitConverter.ToString(device.MACAddress));
             }
             // --alarm TYPE:ID:CODE[:SUB]: the device(s) with that id have that alarm (an AlarmCodes name).

@@ -5,6 +5,7 @@
 namespace Teltetia.DeviceStandIn
 {
     using System;
+    using System.Collections.Generic;
     using System.Globalization;
     using System.IO;
     using System.Net;
@@ -27,6 +28,9 @@ namespace Teltetia.DeviceStandIn
         private byte[] _gateway = new byte[4];
         private byte[] _dns1 = new byte[4];
         private byte[] _dns2 = new byte[4];
+
+        /// <summary>A TTS1's installed voices, each as 015's TTSVoiceVersionInfo writes it ("language#voice$version^").</summary>
+        public readonly List<string> Voices = new List<string>();
 
         /// <summary>The MS1's control address; its TCP lines listen there.</summary>
         public IPAddress ControlIPAddress { get; set; }
@@ -150,13 +154,26 @@ namespace Teltetia.DeviceStandIn
                 case "QE":
                 case "QT":
                 case "QN":
-                case "QV":
                 case "QM":
                 case "QLP":
                 case "QVTP":
                 case "QP":
                 case "QI":
                     return BlankFileVersion();
+                case "QV":
+                    // A TTS1 lists its voices, then OK ("None OK" when it has none); an MS1 answers its VoIP configuration's version.
+                    if (Id.DeviceType != DeviceType.TTS1)
+                        return BlankFileVersion();
+                    return (Voices.Count == 0 ? "None " : string.Concat(Voices)) + "OK";
+                case "RV":
+                    // "RV language#voice$version^": a TTS1 removes that voice (015 sends it upper-cased).
+                    string voice = command.Substring(2).Trim();
+                    if (Id.DeviceType != DeviceType.TTS1)
+                        return "BAD";
+                    if (Voices.RemoveAll(v => string.Equals(v, voice, StringComparison.OrdinalIgnoreCase)) == 0)
+                        return "FAILED";
+                    WriteLog("Voice removed: " + voice);
+                    return "OK";
                 case "T":
                     // "T <time_t> <milliseconds>" (decimal): the world time is set and echoed back.
                     if (tokens.Length != 3)
