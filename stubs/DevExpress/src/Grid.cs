@@ -1288,7 +1288,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             _grid.CellFormatting += OnCellFormatting;
             _grid.CellPainting += OnCellPainting;
             _grid.CurrentCellChanged += OnCurrentCellChanged;
-            _grid.SelectionChanged += (s, e) => { if (!_syncing && !_control.Disposing && !_grid.Disposing) _view.RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); };
+            _grid.SelectionChanged += (s, e) => { if (!_syncing && !_building && !_control.Disposing && !_grid.Disposing) _view.RaiseSelectionChanged(new SelectionChangedEventArgs(CollectionChangeAction.Refresh, -1)); };
             _grid.CellMouseClick += OnCellMouseClick;
             _grid.CellMouseDown += OnCellMouseDown;
             _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0 && _view.OptionsBehavior.EditorShowMode != EditorShowMode.MouseDown) ShowEditor(e.RowIndex, ColumnAt(e.ColumnIndex)); };
@@ -1762,6 +1762,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         {
             PopupBaseEdit popup = _editor as PopupBaseEdit;
             if (popup != null && popup.IsPopupOpen) return;
+            PostEditor();
             if (_grid.IsHandleCreated) _grid.BeginInvoke(new MethodInvoker(() => CloseEditor(true)));
         }
 
