@@ -69,6 +69,26 @@ namespace Teltetia.DeviceStandIn
             }
         }
 
+        /// <summary>
+        /// Moves every file under a folder, its subfolders' too, to the same place under another;
+        /// the files under <paramref name="keep"/> stay.
+        /// </summary>
+        public void Move(string fromFolder, string toFolder, string keep)
+        {
+            lock (_lock)
+            {
+                fromFolder = Normalise(fromFolder);
+                keep = Normalise(keep) + "/";
+                foreach (string file in _files.Keys.Where(f => f.StartsWith(fromFolder + "/") && !f.StartsWith(keep)).ToList())
+                {
+                    string path = Normalise(toFolder) + file.Substring(fromFolder.Length);
+                    MakeFolders(Parent(path));
+                    _files[path] = _files[file];
+                    _files.Remove(file);
+                }
+            }
+        }
+
         public IList<string> List(string folder)
         {
             lock (_lock)

@@ -195,6 +195,7 @@ namespace Teltetia.DeviceStandIn
                     return CheckSystemPassword(tokens);
                 case "UVP":
                     WriteVoIPLog();
+                    PutSentFilesInForce();
                     return "OK";
                 case "UC":
                     // A TTS1: the files the program has put in its download folder are now in force.
@@ -218,6 +219,7 @@ namespace Teltetia.DeviceStandIn
                 case "ULP":
                 case "UNVD":
                     // The file the program has just put on the file server is now in force.
+                    PutSentFilesInForce();
                     WriteLog("Updated: " + tokens[0]);
                     return "OK";
                 default:
@@ -229,7 +231,10 @@ namespace Teltetia.DeviceStandIn
         {
             // "U": the schedule sent to the file server is now in force.
             if (command.ToUpperInvariant() == "U")
+            {
+                PutSentFilesInForce();
                 return "OK";
+            }
             if (command.ToUpperInvariant() != "Q")
                 return "BAD";
             // date, config id, creation, compilation, enabled flag, date enabled changed, release flag, build.

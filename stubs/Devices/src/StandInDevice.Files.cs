@@ -1,9 +1,9 @@
 // Stand-in for the hardware: not part of the product. The MS1's files: its configuration arrives as a
-// tar of blocks in the download folder and, on "UCB", becomes its current configuration, which the
-// program reads back block by block and which the MS1 hands on to the other devices. A device's log
-// records what was done to it; each entry goes to the logging group, and the MS1 keeps what it hears
-// there as its system log (in the PC log file format of 015). A TTS1 given an address keeps its own
-// log on its file server.
+// tar of blocks in the download folder and, on "UCB", becomes its current configuration (with the other
+// files sent there), which the program reads back block by block and which the MS1 hands on to the
+// other devices. A device's log records what was done to it; each entry goes to the logging group,
+// and the MS1 keeps what it hears there as its system log (in the PC log file format of 015). A TTS1
+// given an address keeps its own log on its file server.
 namespace Teltetia.DeviceStandIn
 {
     using System;
@@ -87,12 +87,25 @@ namespace Teltetia.DeviceStandIn
                 }
             }
 
+            PutSentFilesInForce();
             WriteLog("Configuration updated: " + _ftpConfigBlocks.Count + " blocks held");
             HandOnConfiguration(roots);
             // The time sync master tells the world its time with the new configuration version.
             if (_host.TimeSyncMaster == this)
                 SendWorldTime();
             return true;
+        }
+
+        /// <summary>
+        /// The files sent to the download folder (audio files, schedule, VoIP, ...) are in force: each
+        /// moves to its place in the current folder, where the program reads it back. The configuration
+        /// tar stays, for "UCB" unpacks it.
+        /// </summary>
+        private void PutSentFilesInForce()
+        {
+            string download = Paths.RemoteDownloadConfigBlocksFolder.Substring(0, Paths.RemoteDownloadConfigBlocksFolder.LastIndexOf('/'));
+            string current = Paths.RemoteCurrentConfigBlocksFolder.Substring(0, Paths.RemoteCurrentConfigBlocksFolder.LastIndexOf('/'));
+            Files.Move(download, current, Paths.RemoteDownloadConfigBlocksFolder);
         }
 
         /// <summary>
