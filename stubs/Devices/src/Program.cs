@@ -70,6 +70,8 @@ namespace Teltetia.DeviceStandIn
                     device.ControlIPAddress = ip;
                 Console.WriteLine("Stand-in {0} on {1}, MAC {2}", id, nic, BitConverter.ToString(device.MACAddress));
             }
+            standIn.Start();
+
             // --alarm TYPE:ID:CODE[:SUB]: the device(s) with that id have that alarm (an AlarmCodes name).
             foreach (string[] alarm in alarms)
             {
@@ -83,8 +85,6 @@ namespace Teltetia.DeviceStandIn
                 foreach (StandInDevice device in standIn.Devices.Where(d => d.Id == id))
                     device.RaiseAlarm(code, alarm.Length > 3 ? byte.Parse(alarm[3]) : (byte)0);
             }
-
-            standIn.Start();
 
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };

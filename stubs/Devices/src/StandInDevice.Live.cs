@@ -22,6 +22,19 @@ namespace Teltetia.DeviceStandIn
             return String.Format("{0:x2}{1:x8}", (byte)guid.BlockId.BlockType, guid.BlockId.Id);
         }
 
+        /// <summary>The block of that type and id in the device's configuration: the one its root block lists.</summary>
+        private ConfigBlockLiveControl ConfiguredLive(string key)
+        {
+            return _blocks.Values.Concat(_ftpConfigBlocks.Values).OfType<ConfigBlockLiveControl>()
+                .FirstOrDefault(b => LiveKey(b.GUID) == key && (_rootBlock == null || _rootBlock.GUIDs.Any(g => Key(g) == Key(b.GUID))));
+        }
+
+        /// <summary>Whether a live value the device holds differs from the one in its configuration.</summary>
+        private bool LiveDiffersFromConfig
+        {
+            get { return _live.Values.Any(v => ConfiguredLive(LiveKey(v.GUID)) != null && !ConfiguredLive(LiveKey(v.GUID)).ContainsTheSameLiveContents(v)); }
+        }
+
         internal void OnLiveControlRequest(LiveControlRequestPacket request)
         {
             lock (_lock)
@@ -33,7 +46,7 @@ namespace Teltetia.DeviceStandIn
                     ConfigBlockLiveControl value;
                     if (!_live.TryGetValue(key, out value))
                     {
-                        value = _blocks.Values.Concat(_ftpConfigBlocks.Values).OfType<ConfigBlockLiveControl>().FirstOrDefault(b => LiveKey(b.GUID) == key);
+                        value = ConfiguredLive(key);
                         if (value == null)
                             _live[key] = value = section.LiveControlBlock;
                     }

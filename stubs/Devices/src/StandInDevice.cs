@@ -70,6 +70,8 @@ namespace Teltetia.DeviceStandIn
                     mode |= OperatingModes.Configured;
                 else
                     mode |= OperatingModes.ID0;
+                if (LiveDiffersFromConfig)
+                    mode |= OperatingModes.LiveControlDirty;
                 return mode;
             }
         }
