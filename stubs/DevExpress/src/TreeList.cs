@@ -1430,9 +1430,12 @@ namespace DevExpress.XtraTreeList
             info.Bounds = content;
             if (CustomDrawNodeCell != null) {
                 CustomDrawNodeCellEventArgs args = new CustomDrawNodeCellEventArgs(new Utils.Drawing.GraphicsCache(g), content, a, n, c, value, text, info);
+                Color before = a.BackColor;
                 CustomDrawNodeCell(this, args);
                 if (args.Handled) { e.Handled = true; return; }
                 text = args.CellText;
+                // The default drawing that follows uses the appearance the handler left: its back colour fills the cell.
+                if (a.BackColor != before) { using (SolidBrush b = new SolidBrush(a.BackColor)) g.FillRectangle(b, content); e.Paint(r, DataGridViewPaintParts.Border); }
             }
 
             if (item is RepositoryItemCheckEdit) {
