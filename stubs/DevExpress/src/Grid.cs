@@ -1711,9 +1711,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 
             if (item is RepositoryItemCheckEdit) {
                 // The check box is toggled by an editor of its own, so its handlers see a CheckEdit.
-                CheckEdit check = (CheckEdit)item.CreateEditor();
-                check.InplaceMode = true;
-                check.EditValue = value;
+                CheckEdit check = (CheckEdit)item.CreateEditor(true, value);
                 check.IsModified = false;
                 _view.ActiveEditor_ = check;
                 check.EditValueChanged += (s, e) => _view.RaiseCellValueChanging(rowHandle, c, check.EditValue);
@@ -1728,9 +1726,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 return;
             }
 
-            BaseEdit editor = item.CreateEditor();
-            editor.InplaceMode = true;
-            editor.EditValue = value;
+            BaseEdit editor = item.CreateEditor(true, value);
             editor.IsModified = false;
             Rectangle r = _grid.GetCellDisplayRectangle(_columns.IndexOf(c), rowHandle, false);
             editor.Bounds = new Rectangle(r.X, r.Y, r.Width, Math.Max(r.Height, editor.Height));

@@ -206,10 +206,17 @@ namespace DevExpress.XtraEditors.Repository
         public bool IsModified { get { return OwnerEdit != null && OwnerEdit.IsModified; } }
 
         /// <summary>Creates the editor of this item's kind, working on this item's settings and events.</summary>
-        public virtual BaseEdit CreateEditor()
+        public virtual BaseEdit CreateEditor() { return CreateEditor(false, null); }
+
+        /// <summary>
+        /// Creates the editor; an in-place one is given the cell's value before it works on these settings, so their
+        /// handlers see no change events for it and never format it without its value (as the grid gives it).
+        /// </summary>
+        internal BaseEdit CreateEditor(bool inplace, object value)
         {
             EditorClassInfo info = EditorRegistrationInfo.Default.Editors[EditorTypeName];
             BaseEdit edit = info != null ? (BaseEdit)Activator.CreateInstance(info.EditorType) : CreateDefaultEditor();
+            if (inplace) { edit.InplaceMode = true; edit.EditValue = value; }
             edit.SetProperties(this);
             return edit;
         }

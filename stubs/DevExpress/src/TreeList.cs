@@ -1571,9 +1571,7 @@ namespace DevExpress.XtraTreeList
             object value = GetNodeValue(n, c);
             if (item is RepositoryItemCheckEdit) {
                 if (item.ReadOnly || c.OptionsColumn.ReadOnly) return;
-                CheckEdit check = (CheckEdit)item.CreateEditor();
-                check.InplaceMode = true;
-                check.EditValue = value;
+                CheckEdit check = (CheckEdit)item.CreateEditor(true, value);
                 check.IsModified = false;
                 _editor = check;
                 check.EditValueChanged += (s, ev) => { if (CellValueChanging != null) CellValueChanging(this, new CellValueChangedEventArgs(n, c, check.EditValue)); };
@@ -1589,9 +1587,7 @@ namespace DevExpress.XtraTreeList
                 return;
             }
             if (c.OptionsColumn.ReadOnly) item.ReadOnly = item.ReadOnly;
-            BaseEdit editor = item.CreateEditor();
-            editor.InplaceMode = true;
-            editor.EditValue = value;
+            BaseEdit editor = item.CreateEditor(true, value);
             editor.IsModified = false;
             Rectangle r = _grid.GetCellDisplayRectangle(_columns.IndexOf(c), _rows.IndexOf(n), false);
             if (_columns.IndexOf(c) == 0) { int off = IndentOf(n) + LevelWidth + (OptionsView.ShowCheckBoxes ? 16 : 0); r = new Rectangle(r.X + off, r.Y, Math.Max(20, r.Width - off), r.Height); }
