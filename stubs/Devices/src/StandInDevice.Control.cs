@@ -8,10 +8,13 @@ namespace Teltetia.DeviceStandIn
     using System.Collections.Generic;
     using System.Globalization;
     using System.IO;
+    using System.Linq;
     using System.Net;
     using System.Net.Sockets;
     using System.Text;
     using System.Threading;
+    using System.Xml;
+    using System.Xml.Linq;
     using Teltetia.Core.Xml;
     using Teltetia.Devices;
     using Teltetia.Framework.Xml;
@@ -119,10 +122,40 @@ namespace Teltetia.DeviceStandIn
             return time <= KermitTime.TheEpoch ? Hex(0) : Hex(KermitTime.ConvertToTimeTFromDateTime(time));
         }
 
-        /// <summary>"date id creation compilation release build" of a file the MS1 holds; it holds none of these.</summary>
-        private static string BlankFileVersion()
+        /// <summary>The file in force (in the current folders) whose version a control line query asks for; else the schedule.</summary>
+        private static string VersionedFile(string query)
         {
-            return "00000000 00000000 00000000 00000000 N 00000000";
+            switch (query)
+            {
+                case "QE": return Paths.RemoteCurrentVTPFolder + "/" + Paths.RemoteVTAPUsersFileName;
+                case "QT": return Paths.RemoteCurrentTTSFolder + "/" + Paths.RemoteTTSSequenceFileName;
+                case "QN": return Paths.RemoteCurrentNurseCallFolder + "/" + Paths.RemoteNurseCallFileListName;
+                case "QV": return Paths.RemoteCurrentVoIPFolder + "/" + Paths.RemoteVoIPConfigFileName;
+                case "QM": return Paths.RemoteCurrentEmailNotificationFolder + "/" + Paths.RemoteEmailNotificationConfigFileName;
+                case "QLP": return Paths.RemoteCurrentLiveInterworldPagingFolder + "/" + Paths.RemoteInterworldLivePagingConfigFileName;
+                case "QVTP": return Paths.RemoteCurrentVTPFolder + "/" + Paths.RemoteVTPAudioFileListFileName;
+                case "QP": return Paths.RemoteCurrentVTPFolder + "/" + Paths.RemoteRS232ConfigFileName;
+                case "QI": return Paths.RemoteCurrentIWCompressionFolder + "/" + Paths.RemoteIWCompressionConfigFileName;
+                default: return Paths.RemoteCurrentScheduleFolder + "/" + Paths.RemoteScheduleFileName;
+            }
+        }
+
+        /// <summary>
+        /// "date id creation compilation release build" of the file in force, from the version fields the
+        /// program wrote into it (blank while it holds none, or a file without them); a schedule adds after the compilation time
+        /// whether it is enabled and since when (since the schedule itself).
+        /// </summary>
+        private string FileVersion(string path, bool schedule)
+        {
+            byte[] file = Files == null ? null : Files.Read(path);
+            // The version fields stand together: beside the first DateOfGeneration in the file.
+            XElement root = file == null ? null : XDocument.Load(new MemoryStream(file)).Descendants("DateOfGeneration").Select(e => e.Parent).FirstOrDefault();
+            Func<string, string> field = name => root == null ? "0" : root.Element(name).Value;
+            Func<string, string> time = name => root == null ? Hex(0) : Hex(XmlConvert.ToDateTime(field(name), XmlDateTimeSerializationMode.RoundtripKind));
+            Func<string, bool> flag = name => root != null && bool.Parse(field(name));
+            return time("DateOfGeneration") + " " + Hex(uint.Parse(field("SourceMachine"))) + " " + time("ProjectCreationTime") + " " + time("ProjectCompilationTime")
+                + (schedule ? (flag("SchedulerEnabled") ? " E " : " D ") + time("DateOfGeneration") : "")
+                + " " + (flag("WasCreatedInAReleaseVersion") ? "Y" : "N") + " " + Hex(uint.Parse(field("GUIVersionNumber")));
         }
 
         private string HandleControlCommand(string command)
@@ -159,11 +192,11 @@ namespace Teltetia.DeviceStandIn
                 case "QVTP":
                 case "QP":
                 case "QI":
-                    return BlankFileVersion();
+                    return FileVersion(VersionedFile(tokens[0].ToUpperInvariant()), false);
                 case "QV":
                     // A TTS1 lists its voices, then OK ("None OK" when it has none); an MS1 answers its VoIP configuration's version.
                     if (Id.DeviceType != DeviceType.TTS1)
-                        return BlankFileVersion();
+                        return FileVersion(VersionedFile("QV"), false);
                     return (Voices.Count == 0 ? "None " : string.Concat(Voices)) + "OK";
                 case "RV":
                     // "RV language#voice$version^": a TTS1 removes that voice (015 sends it upper-cased).
@@ -255,7 +288,7 @@ namespace Teltetia.DeviceStandIn
             if (command.ToUpperInvariant() != "Q")
                 return "BAD";
             // date, config id, creation, compilation, enabled flag, date enabled changed, release flag, build.
-            return "00000000 00000000 00000000 00000000 D 00000000 N 00000000";
+            return FileVersion(VersionedFile("Q"), true);
         }
 
         private void ForgetConfiguration()
