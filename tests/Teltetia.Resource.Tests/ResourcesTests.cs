@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
+using System.ComponentModel;
+using System.IO.Ports;
 using System.Reflection;
+using Teltetia.Devices;
 using Teltetia.Resource;
 using Xunit;
 
@@ -15,6 +18,26 @@ namespace Teltetia.Resource.Tests
                 .Where(p => p.PropertyType == typeof(string))
                 .Where(p => string.IsNullOrEmpty((string)p.GetValue(null)))
                 .Select(p => p.Name).ToList();
+            Assert.Empty(missing);
+        }
+
+        // The combo items (EnumComboBoxItem), the grids' DisplayText handlers and EnumHelper.GetText show an enum
+        // member as the text of "Id" + its name; EnumHelper.GetDescription as the text its Description names.
+        [Fact]
+        public void EveryMemberOfTheEnumsShownHasAText()
+        {
+            Type[] shownByName =
+            {
+                typeof(AmplifierFailoverMode), typeof(AmplifierImpedances), typeof(AmplifierPowerLevels), typeof(AudioOutputChannelTypes),
+                typeof(BaudRate), typeof(ControlHandleInputSource), typeof(DataBits), typeof(DigitalControlInputThresholdLevels),
+                typeof(EmailNotificationFrequencies), typeof(EmailNotificationSources), typeof(EmergencyFaultTypes),
+                typeof(LogicInputEventType), typeof(LogicOutputEventType), typeof(LSI16VTPModes), typeof(LSIInputActiveLogicStates),
+                typeof(LSIInputFunctions), typeof(OutputSensitivityType), typeof(SignalPresentMode), typeof(Handshake), typeof(Parity), typeof(StopBits),
+            };
+            Type[] shownByDescription = { typeof(ELDType), typeof(LogicInputEventType), typeof(LogicOutputEventType) };
+            var missing = shownByName.SelectMany(t => Enum.GetNames(t).Select(name => "Id" + name))
+                .Concat(shownByDescription.SelectMany(t => t.GetFields().SelectMany(f => f.GetCustomAttributes<DescriptionAttribute>().Select(d => d.Description))))
+                .Where(id => string.IsNullOrEmpty(Resources.ResourceManager.GetString(id))).ToList();
             Assert.Empty(missing);
         }
 

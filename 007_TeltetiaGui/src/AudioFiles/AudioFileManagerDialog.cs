@@ -61,6 +61,10 @@ namespace Teltetia.Gui.AudioFiles
 			dataSource.Remove(itemToRemove1);
 			dataSource.Remove(itemToRemove2);
 
+			// A type that stands under two names comes once, with the text of the name it is declared with.
+			dataSource = dataSource.FindAll(item => dataSource.Find(match => match.Value.Equals(item.Value)) == item).ConvertAll(item => new EnumComboBoxItem<AudioFileTypes>(item.Value,
+				Resources.ResourceManager.GetString("Id" + Array.Find(typeof(AudioFileTypes).GetFields(), field => field.IsLiteral && field.GetValue(null).Equals(item.Value)).Name, Resources.Culture)));
+
 			this.audioFileTypeComboBox.DataSource = dataSource;
 
             this.helpProvider.SetHelpNavigator(this, HelpNavigator.KeywordIndex);

@@ -128,6 +128,13 @@ namespace DevExpress.XtraGrid
             base.OnGotFocus(e);
             if (_mainView != null && _mainView.HostControl != null) _mainView.HostControl.Focus();
         }
+
+        // The rows are read as the grid is first shown, so rows added to a plain list before then show.
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            RefreshDataSource();
+        }
     }
 }
 

@@ -79,7 +79,7 @@ namespace Teltetia.Gui.Controls.ELDControl
                 {
                     foreach (ELDType type in value)
                     {
-                        typeComboBox.Items.Add(new EnumComboBoxItem<ELDType>(type));
+                        typeComboBox.Items.Add(new EnumComboBoxItem<ELDType>(type, EnumHelper.GetDescription(type)));
                     }
                 }
                 ignoreEvents = false;
