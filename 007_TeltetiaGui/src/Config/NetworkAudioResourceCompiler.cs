@@ -176,7 +176,8 @@ namespace Teltetia.Gui.Config
         /// <summary>
         /// Spreads the transmitters and receivers over the devices, one module each, in the order
         /// of the device list: the most expensive bundles first, each to the module with the fewest
-        /// clock cycles so far that still has a free transmitter or receiver.
+        /// clock cycles so far that still has a free transmitter or receiver. A module does not
+        /// receive a non-Teltetia bundle that it transmits itself.
         /// </summary>
         public static List<NonTeltetiaDeviceCobraNetModule> GenerateAutomaticBundleAssignmentsForNonTeltetiaDevices(IList<NonTeltetiaCobraNetDevice> devices, List<CobraNetTransmitter> transmitters, List<CobraNetReceiver> receivers)
         {
@@ -209,7 +210,10 @@ namespace Teltetia.Gui.Config
             receiverCosts.Reverse();
             foreach (NonTeltetiaDeviceReceiverCost cost in receiverCosts)
             {
-                NonTeltetiaDeviceCobraNetModule module = modules.Where(m => m.Receivers.Count < moduleDevice[m].Receivers.Count).OrderBy(m => moduleCost[m]).FirstOrDefault();
+                ReceiverForNonTeltetiaBundle bundle = cost.Receiver.Assignment as ReceiverForNonTeltetiaBundle;
+                NonTeltetiaDeviceCobraNetModule module = modules.Where(m => m.Receivers.Count < moduleDevice[m].Receivers.Count
+                    && (bundle == null || !m.Transmitters.Any(t => t.Assignment is TransmitterForNonTeltetiaBundle && ((TransmitterForNonTeltetiaBundle)t.Assignment).Bundle.BundleNumber == bundle.Bundle.BundleNumber)))
+                    .OrderBy(m => moduleCost[m]).FirstOrDefault();
                 if (module != null)
                 {
                     module.Receivers.Add(cost.Receiver);

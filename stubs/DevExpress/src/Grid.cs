@@ -1411,6 +1411,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         /// <summary>Moves the DataGridView's current cell to the view's focused row and column.</summary>
         public void ShowFocus()
         {
+            // While the view takes on the DataGridView's own current cell, there is nothing to move.
+            if (_syncing) return;
             int row = _view.FocusedRowHandle;
             if (row < 0 || row >= _grid.RowCount || _grid.ColumnCount == 0) return;
             int col = Math.Max(0, _columns.IndexOf(_view.FocusedColumn));
