@@ -1279,6 +1279,9 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             _control = control;
             _grid.Dock = DockStyle.Fill;
             _grid.VirtualMode = true;
+            // A binding context of its own: when the window first makes one (as an in-place combo asks for it), the
+            // DataGridView would be bound again and its current cell moved to the first row, taking the view's focus along.
+            _grid.BindingContext = new BindingContext();
             _grid.ReadOnly = true;
             _grid.AllowUserToAddRows = false;
             _grid.AllowUserToDeleteRows = false;
@@ -1768,7 +1771,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             PopupBaseEdit popup = _editor as PopupBaseEdit;
             if (popup != null && popup.IsPopupOpen) return;
             PostEditor();
-            if (_grid.IsHandleCreated) _grid.BeginInvoke(new MethodInvoker(() => CloseEditor(true)));
+            // Only the editor that was left: a click on another cell may have opened that cell's editor meanwhile.
+            if (_grid.IsHandleCreated) _grid.BeginInvoke(new MethodInvoker(() => { if (_editor == sender) CloseEditor(true); }));
         }
 
         /// <summary>Writes the open editor's value into its cell, if it was changed and validates.</summary>
