@@ -671,6 +671,9 @@ namespace DevExpress.XtraTreeList
             scrollInfo = new Scrolling.ScrollInfo(() => _grid.VScroll);
             _grid.Dock = DockStyle.Fill;
             _grid.VirtualMode = true;
+            // A binding context of its own, as the grid's: the window's, made when the first in-place combo asks for it,
+            // would bind the DataGridView again and move its current cell to the first row.
+            _grid.BindingContext = new BindingContext();
             _grid.ReadOnly = true;
             _grid.AllowUserToAddRows = false;
             _grid.AllowUserToDeleteRows = false;
@@ -1621,7 +1624,8 @@ namespace DevExpress.XtraTreeList
         {
             PopupBaseEdit popup = _editor as PopupBaseEdit;
             if (popup != null && popup.IsPopupOpen) return;
-            if (IsHandleCreated) BeginInvoke(new MethodInvoker(() => CloseEditor(true)));
+            // Only the editor that was left: a click on another cell may have opened that cell's editor meanwhile.
+            if (IsHandleCreated) BeginInvoke(new MethodInvoker(() => { if (_editor == sender) CloseEditor(true); }));
         }
 
         public bool PostEditor()
