@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,7 +10,9 @@ namespace Teltetia.Gui.Dialogs.Tests
         [Fact]
         public void WorkDoneBeforeTheMinimumShowTimeStillReturnsItsOutcome()
         {
-            // As Import Zip runs it: the worker starts as the dialog shows and closes it when done.
+            // As Import Zip runs it: the worker starts as the dialog shows and closes it when done,
+            // its completion raised on the window's thread, as in the program.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             BackgroundWorker worker = new BackgroundWorker();
             using (BlockingProgressDialogWithItemDetail dialog = new BlockingProgressDialogWithItemDetail("Importing", new MethodInvoker(worker.RunWorkerAsync)))
             {
