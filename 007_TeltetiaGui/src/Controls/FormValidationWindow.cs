@@ -57,7 +57,7 @@ namespace Teltetia.Gui.Controls
             cancelButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             cancelButton.Visible = false;
             buttonPanel.Dock = DockStyle.Bottom;
-            buttonPanel.Height = 40;
+            buttonPanel.Size = new Size(590, 40);
             buttonPanel.Controls.Add(okButton);
             buttonPanel.Controls.Add(cancelButton);
             Controls.Add(messageListBox);
