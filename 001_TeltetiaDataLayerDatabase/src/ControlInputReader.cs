@@ -35,6 +35,8 @@ namespace Teltetia.DataLayer.Database
                     return ReadUserInput(reader, hardwareDevice);
                 case LogicInputEventType.SystemMute:
                     return ReadSystemMuteInput(reader, hardwareDevice);
+                case LogicInputEventType.EmergencyPageCodeAllZones:
+                    return ReadEmergencyPageCodeAllZonesInput(reader, hardwareDevice);
                 case LogicInputEventType.None:
                     return ReadUnassignedInput(reader, hardwareDevice);
                 case LogicInputEventType.ZoneState:
@@ -201,6 +203,13 @@ namespace Teltetia.DataLayer.Database
         private static DeviceControlInput ReadSystemMuteInput(SqlCeDataReader deviceReader, HardwareDevice hardwareDevice)
         {
             var deviceControlInput = new DeviceControlInput(LogicInputEventType.SystemMute);
+            ReadControlInput(deviceReader, hardwareDevice, deviceControlInput);
+            return deviceControlInput;
+        }
+
+        private static DeviceControlInput ReadEmergencyPageCodeAllZonesInput(SqlCeDataReader deviceReader, HardwareDevice hardwareDevice)
+        {
+            var deviceControlInput = new DeviceControlInput(LogicInputEventType.EmergencyPageCodeAllZones);
             ReadControlInput(deviceReader, hardwareDevice, deviceControlInput);
             return deviceControlInput;
         }

@@ -103,7 +103,6 @@ namespace Teltetia.Devices
         IPN1001 = 246,
         CiNet = 247,
         VIP = 248,
-        VI3 = 249,
         Hum = 237,
         DL104 = 238,
         DL108 = 239,

@@ -94,6 +94,24 @@ namespace Teltetia.BusinessLayer.Tests
         }
 
         [Fact]
+        public void AVirtualControlInputThatPagesEveryEmergencyZoneIsSavedAndLoadedBack()
+        {
+            string path = TempFile("telco.vop");
+            Project.NewProject(1234, path, "Site", "Main", "00:11:22:33:44:55", false);
+            VoIP1 voip1 = Manager.VoIP1.Add(Project.Universe.Worlds[0]);
+            voip1.ControlInputs.Add(new DeviceControlInput(LogicInputEventType.EmergencyPageCodeAllZones) { ChannelNumber = 1, Description = "Evacuate" });
+            new SaveProjectCommand(path, Project.Universe).Execute();
+            Project.CloseProject();
+
+            new LoadProjectCommand(path).Execute();
+
+            DeviceControlInput input = Assert.Single(Assert.Single(Project.Universe.Worlds[0].VoIP1s).ControlInputs);
+            Assert.Equal(LogicInputEventType.EmergencyPageCodeAllZones, input.LogicEventType);
+            Assert.Equal(1, input.ChannelNumber);
+            Assert.Equal("Evacuate", input.Description);
+        }
+
+        [Fact]
         public void OlderProjectFileIsRefusedThenConverted()
         {
             string path = TempFile("old.vop");

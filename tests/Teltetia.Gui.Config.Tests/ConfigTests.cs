@@ -94,6 +94,13 @@ namespace Teltetia.Gui.Config.Tests
         }
 
         [Fact]
+        public void ANewWorldLeavesRoomForAnEmergencyZoneAboveItsZones()
+        {
+            world.EmergencyZones.Add(new EmergencyZone { Name = "Evacuation", Id = 1, World = world });
+            Assert.Empty(ValidationRuleZoneSplitId.Validate(world));
+        }
+
+        [Fact]
         public void ComparisonFindsTheBlocksOfTheOneZoneThatDiffers()
         {
             // Two configurations compare block by block: the same block id with another CRC

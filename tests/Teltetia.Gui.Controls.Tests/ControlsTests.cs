@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Controls;
@@ -89,6 +90,42 @@ namespace Teltetia.Gui.Controls.Tests
             Assert.Equal(1007, CallActionWizard.ComputeActionId(served, new[] { 1007 }, existingActions));
             Assert.Equal(1001, CallActionWizard.ComputeActionId(new DeviceControlInput(), new[] { 1007 }, existingActions));
             Assert.Equal(1003, CallActionWizard.ComputeActionId(new DeviceControlInput(), new[] { 1001, 1002, 1007 }, existingActions));
+        }
+
+        [Fact]
+        public void TheVirtualControlPanelOfAVoIP1AndAPOTS1AddsInputs()
+        {
+            World world = new World();
+            world.EmergencyPageCodes.Add(new EmergencyPageCode { World = world });
+            foreach (TelcoDevice device in new TelcoDevice[] { new VoIP1 { World = world }, new POTS1 { World = world } })
+            {
+                DeviceVirtualControlInputPanel panel = new DeviceVirtualControlInputPanel();
+                panel.SetControlDetail(device, device.ControlInputs);
+                Assert.True(panel.CanAddControlInput);
+                Assert.True(panel.CanEnableWizard);
+            }
+        }
+
+        [Fact]
+        public void TheCardsAndLinesOfANewVoIP1PassTheirDialogsChecks()
+        {
+            VoIP1 voip1 = Manager.VoIP1.Create();
+            foreach (VoIP1Card card in voip1.Cards)
+            {
+                VoIP1CardPanel panel = new VoIP1CardPanel();
+                panel.LayoutControl();
+                panel.SetControlDetail(card);
+                panel.ShowOrHideDisabledPanel(false);
+                Assert.Empty(panel.PerformValidation());
+            }
+            foreach (VoIP1Line line in voip1.Lines)
+            {
+                VoIP1LinePanel panel = new VoIP1LinePanel();
+                panel.LayoutControl();
+                panel.SetControlDetail(line);
+                panel.ShowOrHideDisabledPanel(false);
+                Assert.Empty(panel.PerformValidation());
+            }
         }
 
         [Fact]

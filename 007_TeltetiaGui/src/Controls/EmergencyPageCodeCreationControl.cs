@@ -339,6 +339,7 @@ namespace Teltetia.Gui.Controls
             UpdatableEmergencyPageCode pageCode = new UpdatableEmergencyPageCode(world);
             pageCode.PageCode = (ushort)Math.Min(ushort.MaxValue, highest + 1);
             pageCode.Name = String.Format("{0} {1}", Resources.IdPageCode, pageCode.PageCode);
+            pageCode.EmergencyPageCodeCategory = emergencyPageCodeCategories.Find(target => target.IsDefaultCategory);
             pageCodes.Add(pageCode);
 
             uxpPageCodeList.SelectedItems.Clear();

@@ -766,7 +766,7 @@ namespace Teltetia.Gui.Dialogs
             for ( int cardIndex = 0; cardIndex < voipCards.Count; cardIndex++ )
             {
                 // if the card is configured for preferred SIPS...
-                if ( voipCards[ cardIndex ].AdvancedOptions.CertificatePreference == VoIP1Certificate.FullyVerify )
+                if ( voipCards[ cardIndex ].AdvancedOptions.CertificatePreference == VoIP1Certificate.Keyword )
                 {
                     // Line indices card * 2 and card * 2 + 1 are the card's two lines.
                     for ( int portIndex = 0; portIndex < portQty; portIndex++ )

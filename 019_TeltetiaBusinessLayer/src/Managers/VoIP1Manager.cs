@@ -301,7 +301,7 @@ namespace Teltetia.BusinessLayer.Managers
 
                 // SIP advanced option
                 newVoipCard.AdvancedOptions.SipTransport = SIPTransport.UDP;
-                newVoipCard.AdvancedOptions.CertificatePreference = VoIP1Certificate.Trust;
+                newVoipCard.AdvancedOptions.CertificatePreference = VoIP1Certificate.AcceptAll;
                 newVoipCard.AdvancedOptions.RootCertificateFile = string.Empty;
                 newVoipCard.AdvancedOptions.CustomisedCertificateFile = string.Empty;
                 newVoipCard.AdvancedOptions.CertificateFile = string.Empty;

@@ -199,7 +199,7 @@ namespace Teltetia.Gui.Wizards
 
             public override string ToString()
             {
-                string value = Proxy.InputEventValue != null ? Proxy.InputEventValue.ToString() : Proxy.InputEventType.ToString();
+                string value = Proxy.InputEventValue != null ? Proxy.InputEventValue.ToString() : EnumHelper.GetDescription(Proxy.InputEventType);
                 return string.Format("{0}: {1}", Proxy, value);
             }
         }

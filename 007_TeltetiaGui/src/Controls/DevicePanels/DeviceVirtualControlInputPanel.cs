@@ -70,14 +70,14 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             get
             {
-                // Only VI6 and VI3 have a cap (1000 each). Any other device type keeps 0, so
+                // Only VoIP1 and POTS1 have a cap (1000 each). Any other device type keeps 0, so
                 // adding is never allowed. SetControlDetail must run first, because this reads the
                 // device.
                 int maxControlInputs = 0;
                 switch (this.device.DeviceType)
                 {
-                    case DeviceType.VI6: maxControlInputs = 1000; break;
-                    case DeviceType.VI3: maxControlInputs = 1000; break;
+                    case DeviceType.VoIP1: maxControlInputs = 1000; break;
+                    case DeviceType.POTS1: maxControlInputs = 1000; break;
                 }
 
                 // Strictly less than the cap, so one more input still fits. With 999 inputs this

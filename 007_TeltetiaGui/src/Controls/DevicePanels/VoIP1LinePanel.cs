@@ -136,7 +136,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     messages.Add(prefix + Resources.IdVoIPLineInvalidSIPExtension);
                 }
-                if (authenticationUserTextBox.Text.Trim().Length == 0 || authenticationPasswordTextBox.Text.Length == 0)
+                if ((authenticationUserTextBox.Text.Trim().Length == 0) != (authenticationPasswordTextBox.Text.Length == 0))
                 {
                     messages.Add(prefix + Resources.IdVoIPLineAuthenticationUserNameOrPasswordIsBlank);
                 }
