@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
@@ -110,19 +111,11 @@ namespace Teltetia.Gui.Controls.Tests
         public void TheCardsAndLinesOfANewVoIP1PassTheirDialogsChecks()
         {
             VoIP1 voip1 = Manager.VoIP1.Create();
-            foreach (VoIP1Card card in voip1.Cards)
+            foreach (DeviceEntity entity in voip1.Cards.Cast<DeviceEntity>().Concat(voip1.Lines))
             {
-                VoIP1CardPanel panel = new VoIP1CardPanel();
+                BaseTelcoDeviceEntityPanel panel = entity is VoIP1Card ? (BaseTelcoDeviceEntityPanel)new VoIP1CardPanel() : new VoIP1LinePanel();
                 panel.LayoutControl();
-                panel.SetControlDetail(card);
-                panel.ShowOrHideDisabledPanel(false);
-                Assert.Empty(panel.PerformValidation());
-            }
-            foreach (VoIP1Line line in voip1.Lines)
-            {
-                VoIP1LinePanel panel = new VoIP1LinePanel();
-                panel.LayoutControl();
-                panel.SetControlDetail(line);
+                panel.SetControlDetail(entity);
                 panel.ShowOrHideDisabledPanel(false);
                 Assert.Empty(panel.PerformValidation());
             }
