@@ -16,6 +16,7 @@ namespace Teltetia.Core
     [XmlInclude(typeof(RecordedAnnouncementEventXmlProxy1Point6))]
     [XmlInclude(typeof(RecordedAnnouncementEventXmlProxy))]
     [XmlInclude(typeof(ControlHandleEventXmlProxy))]
+    [XmlInclude(typeof(DigitalSignageEventXmlProxy))]
     public class ScheduleEventXmlProxy
     {
         private byte world;

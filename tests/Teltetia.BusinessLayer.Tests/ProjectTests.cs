@@ -184,6 +184,29 @@ namespace Teltetia.BusinessLayer.Tests
             Assert.Equal(BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4, vo4.Id, BundleAllocation.VO4LocalInputIndex), TransmitterBundle(vo4));
         }
 
+        [Fact]
+        public void ScheduleWithADigitalSignageEventIsCompiledAndMatchesTheWorldWhenReadBack()
+        {
+            Project.NewProject(1234, TempFile("signage.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            World world = Project.Universe.Worlds[0];
+            Zone hall = new Zone { World = world, Id = 3, Name = "Hall" };
+            world.Zones.Add(hall);
+            DigitalSignageEvent signage = new DigitalSignageEvent { World = world, SignageText = "Doors close at six", Duration = 30 };
+            signage.ZoneList.Add(new DigitalSignageEventZone(hall));
+            world.ScheduleEvents.Add(signage);
+            world.SchedulerEnabled = true;
+
+            ScheduleManager.CompileScheduleXML(world, 1234, DateTime.Now);
+
+            // What an MS1 is sent, read back as the program reads the network's schedule.
+            ScheduleXMLProxy sent = Framework.Xml.GenericXmlStreamer.RunDeSerialization<ScheduleXMLProxy>(world.Schedule.ScheduleXMLInBytes);
+            DigitalSignageEventXmlProxy proxy = Assert.IsType<DigitalSignageEventXmlProxy>(Assert.Single(sent.ScheduleEvents));
+            Assert.Equal(1, proxy.EventId);
+            Assert.Equal("Doors close at six", proxy.SignageText);
+            Assert.Equal(3, Assert.Single(proxy.DigitalSignageZoneList).Zone);
+            Assert.True(world.DoesScheduleMatchXmlProxy(sent));
+        }
+
         private static ushort TransmitterBundle(HardwareDevice device)
         {
             CobraNetTransmitter transmitter = new CobraNetTransmitter { Type = CobraNetTransmitterType.LocalCobraNetInput, Assignment = new TransmitterForLocalCobraNetInput(device) };

@@ -326,6 +326,29 @@ namespace Teltetia.DeviceStandIn.Tests
             Assert.Contains(entries, e => e.Device == _network.MS1.Id);
         }
 
+        [Fact]
+        public void MS1SchedulerIsEnabledAndDisabledInTheScheduleItHolds()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId ms1 = _network.MS1.Id;
+            string user, password;
+            int port;
+            FTPConnection.GetCredentials(false, out user, out password, out port);
+            // As the program sends a schedule: the file, "U", then the scheduler's state, read back by "Q".
+            byte[] schedule = Encoding.ASCII.GetBytes("<ScheduleXMLProxy><SourceMachine>4660</SourceMachine><ProjectCompilationTime>2026-01-02T03:04:06</ProjectCompilationTime>"
+                + "<ProjectCreationTime>2026-01-02T03:04:05</ProjectCreationTime><GUIVersionNumber>17</GUIVersionNumber><WasCreatedInAReleaseVersion>true</WasCreatedInAReleaseVersion>"
+                + "<DateOfGeneration>2026-01-02T03:05:00</DateOfGeneration><SchedulerEnabled>false</SchedulerEnabled></ScheduleXMLProxy>");
+            Assert.True(Run(new ScheduleUpdateAction(world, ms1, VethNetwork.MS1Address, port, user, password, false, schedule)));
+            Assert.True(Run(new ScheduleUpdateCompletedAction(world, ms1, VethNetwork.MS1Address)));
+            foreach (bool enabled in new[] { true, false })
+            {
+                Assert.True(Run(new SchedulerSetEnabledAction(world, ms1, VethNetwork.MS1Address, enabled)));
+                var query = new SchedulerQueryVersionInfoAction(world, ms1, VethNetwork.MS1Address);
+                Assert.True(Run(query));
+                Assert.Equal(enabled, query.SchedulerEnabled);
+            }
+        }
+
         /// <summary>As the program sends an MS1 its configuration blocks: a tar over FTP, then "update complete".</summary>
         private static void SendToMS1(params ConfigBlockBase[] blocks)
         {

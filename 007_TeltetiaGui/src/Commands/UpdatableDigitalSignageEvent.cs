@@ -49,10 +49,10 @@ namespace Teltetia.Gui.Commands
         public UpdatableDigitalSignageEvent(World world, DigitalSignageEventXmlProxy xml)
             : base(world, xml)
         {
-            // Creates an empty event and takes only the duration and zones from the proxy; signage
-            // text is not read from it.
+            // Creates an empty event and takes the duration, text and zones from the proxy.
             mScheduleEvent = new DigitalSignageEvent();
             this.mDuration = xml.Duration;
+            this.mSignageText = xml.SignageText;
 
             foreach (DigitalSignageEventZoneXmlProxy dsezp in xml.DigitalSignageZoneList)
             {

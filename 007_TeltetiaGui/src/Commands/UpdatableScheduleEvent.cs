@@ -341,8 +341,7 @@ namespace Teltetia.Gui.Commands
         }
 
         /// <summary>
-        /// Throws ArgumentOutOfRangeException for any type not listed, including
-        /// DigitalSignageEvent, which the world-based list accepts. A proxy whose class does not
+        /// Throws ArgumentOutOfRangeException for any type not listed. A proxy whose class does not
         /// match its type is passed on as null.
         /// </summary>
         public static UpdatableScheduleEvent GenerateUpdatableScheduleEventFromXMLProxy(World world, ScheduleEventXmlProxy xmlProxy)
@@ -357,6 +356,8 @@ namespace Teltetia.Gui.Commands
                     return new UpdatableRecordedAnnouncementEvent(world, xmlProxy as RecordedAnnouncementEventXmlProxy1Point6);
                 case (ScheduleEventType.UserAudioInput):
                     return new UpdatableUserAudioInputEvent(world, xmlProxy as UserAudioInputEventXmlProxy1Point6);
+                case (ScheduleEventType.DigitalSignage):
+                    return new UpdatableDigitalSignageEvent(world, xmlProxy as DigitalSignageEventXmlProxy);
                 default:
                     throw new ArgumentOutOfRangeException();
             }

@@ -76,9 +76,10 @@ namespace Teltetia.BusinessLayer.Managers
                     case ScheduleEventType.UserAudioInput:                        
                         scheduleEvent = new UserAudioInputEventXmlProxy1Point6(ev as UserAudioInputEvent);                        
                         break;
+                    case ScheduleEventType.DigitalSignage:
+                        scheduleEvent = new DigitalSignageEventXmlProxy(ev as DigitalSignageEvent);
+                        break;
                 }
-                // An event type without a case here leaves scheduleEvent null, and this line then
-                // throws.
                 scheduleEvent.EventId = eventId;
                 eventId = ++eventId;
                 world.Schedule.ScheduleXML.ScheduleEvents.Add(scheduleEvent);

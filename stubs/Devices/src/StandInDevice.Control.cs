@@ -285,10 +285,27 @@ namespace Teltetia.DeviceStandIn
                 PutSentFilesInForce();
                 return "OK";
             }
+            // "E" / "D": the scheduler is switched on or off, which the schedule in force keeps (none held: FAILED).
+            if (command.ToUpperInvariant() == "E" || command.ToUpperInvariant() == "D")
+                return SetSchedulerEnabled(command.ToUpperInvariant() == "E") ? "OK" : "FAILED";
             if (command.ToUpperInvariant() != "Q")
                 return "BAD";
             // date, config id, creation, compilation, enabled flag, date enabled changed, release flag, build.
             return FileVersion(VersionedFile("Q"), true);
+        }
+
+        private bool SetSchedulerEnabled(bool enabled)
+        {
+            byte[] file = Files == null ? null : Files.Read(VersionedFile("Q"));
+            XElement flag = file == null ? null : XDocument.Load(new MemoryStream(file)).Descendants("SchedulerEnabled").FirstOrDefault();
+            if (flag == null)
+                return false;
+            flag.Value = XmlConvert.ToString(enabled);
+            var changed = new MemoryStream();
+            flag.Document.Save(changed);
+            Files.Write(VersionedFile("Q"), changed.ToArray());
+            WriteLog("Scheduler " + (enabled ? "enabled" : "disabled"));
+            return true;
         }
 
         private void ForgetConfiguration()
