@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Commands;
+using Teltetia.Gui.Controls;
 using Teltetia.Gui.ScheduleEventWizard;
 using Teltetia.Gui.Services;
 using Xunit;
@@ -70,6 +74,54 @@ namespace Teltetia.Gui.Dialogs.Tests
                 Assert.Equal(mondays, scheduleEvent.ActiveDaysOfWeek);
                 Assert.True(scheduleEvent.ActiveMonthsOfYear[0]);
             }
+        }
+
+        [Fact]
+        public void BackgroundSourcePageOffersTheWorldDialogsInputsAndZonesAndTheEventKeepsThePick()
+        {
+            World world = Project.Universe.Worlds[0];
+            world.Zones.Add(new Zone { World = world, Id = 1, Name = "Zone 1", Description = "Zone 1" });
+            CobraNetBackgroundInput bundle = new CobraNetBackgroundInput { World = world, Name = "Bundle", Bundle = 1 };
+            bundle.InputChannels.Add(new CobraNetAudioInputBundleChannel { CobraNetBackgroundInput = bundle, Name = "Music", BundleChannel = 1, Active = true });
+            world.CobraNetBackgroundInputs.Add(bundle);
+
+            // What the world dialog runs as it loads: it wraps the world's zones and CobraNet inputs. It is not
+            // disposed: that leaves a disposed audio file tree subscribed to the audio file service, and the next
+            // file added there (another test's import) fails.
+            WorldPropertyDialog worldDialog = new WorldPropertyDialog(world);
+            worldDialog.SetFormDetail();
+            using (ScheduleEventWizardDialog wizard = new ScheduleEventWizardDialog())
+            {
+                // Joined as ScheduleEventWizardCommand joins them.
+                wizard.SetControlDetail(worldDialog, world);
+                wizard.WorldDialog = worldDialog;
+                wizard.World = world;
+                wizard.InitializeWizard();
+                ((ScheduleEventPage)wizard.CurrentPage).ScheduleEventType = ScheduleEventType.Background;
+                for (int page = 0; page < 5; page++)
+                {
+                    wizard.MoveNext();
+                }
+                BackgroundSourcePageSimple sourcePage = Assert.IsType<BackgroundSourcePageSimple>(wizard.CurrentPage);
+                ComboBox sources = Find<ComboBox>(sourcePage);
+                ZoneCheckTree zones = Find<ZoneCheckTree>(sourcePage);
+
+                IAudioInputChannel music = sources.Items.OfType<IAudioInputChannel>().Single();
+                Assert.Equal("Music", music.Name);
+                sources.SelectedItem = music;
+                zones.SelectedZones = new List<IUpdatableZone> { Assert.Single(zones.Zones) };
+
+                UpdatableBackgroundEvent scheduleEvent = Assert.IsType<UpdatableBackgroundEvent>(wizard.UpdateableScheduleEvent);
+                UpdatableBackgroundEventSourceZone assigned = Assert.Single(scheduleEvent.BackgroundZoneList);
+                Assert.Equal("Zone 1", assigned.Zone.Name);
+                Assert.Same(music, assigned.BackgroundSourceChannel);
+            }
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            return parent.Controls.OfType<T>().FirstOrDefault()
+                ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Teltetia.Core;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Controls;
+using Teltetia.Gui.Dialogs;
 using Teltetia.Gui.Wizards;
 using Teltetia.Resource;
 
@@ -20,6 +21,15 @@ namespace Teltetia.Gui.ScheduleEventWizard
             : base(Resources.IdBackgroundSourcePageHeading, Resources.IdBackgroundSourcePageDescription)
         {
             backgroundSourcePanel = AddControl(new SimpleBackgroundSourceSelectionPanel(), string.Empty, 42, 10, 600, 430);
+        }
+
+        /// <summary>
+        /// Fills the zone tree from the world dialog's zones and offers its CobraNet background
+        /// inputs beside the world's own.
+        /// </summary>
+        public void SetControlDetail(WorldPropertyDialog worldDialog, World world)
+        {
+            backgroundSourcePanel.SetControlDetail(world, worldDialog);
         }
 
         [Browsable(false)]

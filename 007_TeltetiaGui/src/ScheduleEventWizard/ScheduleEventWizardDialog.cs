@@ -163,6 +163,7 @@ namespace Teltetia.Gui.ScheduleEventWizard
         public void SetControlDetail(WorldPropertyDialog worldDialog, Teltetia.Core.World world)
         {
             _zonePage.SetControlDetail(worldDialog, world);
+            _backgroundSourcePageSimple.SetControlDetail(worldDialog, world);
             _eventOccurencePage.SetDefaults();
         }
         
