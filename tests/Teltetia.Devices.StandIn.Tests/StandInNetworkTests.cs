@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
+using Teltetia.BusinessLayer.Managers;
 using Teltetia.DeviceStandIn;
 using Teltetia.Devices;
 using Teltetia.Network;
@@ -16,6 +17,7 @@ using Teltetia.Network.NetworkActions;
 using Teltetia.Network.Protocols;
 using Teltetia.Network.Protocols.MeteringProtocol;
 using Teltetia.Network.Services;
+using Teltetia.Network.VTP;
 using Xunit;
 
 namespace Teltetia.DeviceStandIn.Tests
@@ -346,6 +348,59 @@ namespace Teltetia.DeviceStandIn.Tests
                 var query = new SchedulerQueryVersionInfoAction(world, ms1, VethNetwork.MS1Address);
                 Assert.True(Run(query));
                 Assert.Equal(enabled, query.SchedulerEnabled);
+            }
+        }
+
+        [Fact]
+        public void AutoRepeatMessageManagerLogsInAsTheVTPUserSentAndListsAndCancelsARepeatingAnnouncement()
+        {
+            // A project whose world holds the stand-in MS1, and a VTP user.
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            BusinessLayer.Project.NewProject(1234, System.IO.Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            Core.World world = BusinessLayer.Project.Universe.Worlds[0];
+            Core.MS1 ms1 = BusinessLayer.Managers.Manager.MS1.Add(world);
+            ms1.ControlIPAddress = VethNetwork.MS1Address;
+            string seed = VTPUserListManager.GenerateSeed();
+            var user = new Core.VTPUser { Name = "console", Seed = seed, EncryptedPassword = VTPUserListManager.GenerateEncryptedPassword("page", seed) };
+            BusinessLayer.Project.Universe.VTPUsers.Add(user);
+            var manager = new AutoRepeatMessageManager(world);
+            var attempted = new AutoResetEvent(false);
+            manager.ConnectionAttemptComplete += (s, e) => attempted.Set();
+            try
+            {
+                // The MS1 holds no VTP user list yet: no login.
+                manager.Connect();
+                Assert.True(attempted.WaitOne(10000));
+                Assert.Equal(AutoRepeatMessageManager.ConnectionStatus.NotConnected, manager.IsConnected);
+
+                // The user list sent as the program sends it, then an announcement repeated 3 times a minute.
+                VTPUserListManager.CompileVTPUserListXML(1234, DateTime.Now);
+                ConfigServerService.InitialiseService();
+                string ftpUser, ftpPassword;
+                int port;
+                FTPConnection.GetCredentials(false, out ftpUser, out ftpPassword, out port);
+                Assert.True(Run(new VTPUserListUpdateAction(NetworkService.LocalWorldID, _network.MS1.Id, VethNetwork.MS1Address, port, ftpUser, ftpPassword, false, BusinessLayer.Project.Universe.VTPUserList.VTPUserListXMLInBytes)));
+                Assert.True(Run(new VTPUserListUpdateCompletedAction(NetworkService.LocalWorldID, _network.MS1.Id, VethNetwork.MS1Address)));
+                var console = new VTPSession(VethNetwork.MS1Address, 8020, user.Name, user.EncryptedPassword);
+                Assert.True(console.Connect(true));
+                Assert.True(console.SpecifyRepetitionCount(3) && console.SpecifyRepetitionInterval(60));
+                Assert.True(console.SendCompletePlaybackRequest(new List<byte> { 1, 2 }, new List<string> { "/audio/chime.wav" }, 42, false, 100));
+                console.Disconnect();
+
+                manager.Connect();
+                Assert.True(attempted.WaitOne(10000));
+                Assert.Equal(AutoRepeatMessageManager.ConnectionStatus.Connected, manager.IsConnected);
+                AutoRepeatMessageManager.AutoRepeatMessageEx message = Assert.Single(manager.GetAutoRepeatMessages());
+                Assert.Equal(new object[] { 42u, "3", (ushort)60, 1u, ms1 }, new object[] { message.Id, message.RepeatCount, message.RepeatInterval, message.PlaybackCount, message.MS1 });
+
+                manager.CancelRepeatingAnnouncement(message.MS1, message.Id);
+                Assert.Empty(manager.GetAutoRepeatMessages());
+            }
+            finally
+            {
+                manager.Disconnect();
+                BusinessLayer.Project.CloseProject();
             }
         }
 

@@ -64,6 +64,7 @@ namespace Teltetia.DeviceStandIn
                 d.StartFileServer(21);
                 d.StartNurseCallService();
                 d.StartAlarmLine();
+                d.StartVtpService();
             }
             // The first MS1 with a control address is the program's interworld gateway.
             var gateway = _devices.FirstOrDefault(d => d.Id.DeviceType == DeviceType.MS1 && d.ControlIPAddress != null);
@@ -90,6 +91,7 @@ namespace Teltetia.DeviceStandIn
                 d.StopFileServer();
                 d.StopNurseCallService();
                 d.StopAlarmLine();
+                d.StopVtpService();
             }
             _link.Stop();
         }
