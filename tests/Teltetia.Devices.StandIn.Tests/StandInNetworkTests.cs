@@ -10,11 +10,13 @@ using Teltetia.DeviceStandIn;
 using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Network.Config;
+using Teltetia.Network.ControlHandles;
 using Teltetia.Network.FTP;
 using Teltetia.Network.Logging;
 using Teltetia.Network.Metering;
 using Teltetia.Network.NetworkActions;
 using Teltetia.Network.Protocols;
+using Teltetia.Network.Protocols.ControlHandleProtocol;
 using Teltetia.Network.Protocols.MeteringProtocol;
 using Teltetia.Network.Services;
 using Teltetia.Network.VTP;
@@ -206,6 +208,26 @@ namespace Teltetia.DeviceStandIn.Tests
             var request = new LiveControlRequestAction(world, vi8, new List<ConfigBlockLiveControl> { new ConfigBlockDSPLevelTrim(0, vi8.DeviceType, vi8.DeviceId, 1, false) });
             Assert.True(Run(request));
             Assert.Equal(written.GetBytes(), request.ReceivedLiveControlBlocks.Single().GetBytes());
+        }
+
+        [Fact]
+        public void ControlHandleSetOnTheDeviceIsReadBack()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId vi8 = _network.VI8.Id;
+            Assert.NotNull(_network.Discover(vi8));
+
+            // As the control handle service sets zone 7's state on the devices of the zone.
+            Assert.True(Run(new ControlHandleSetAction(world, new List<DeviceTypeId> { vi8 }, new ControlHandle(7, 0x2801, 3))));
+
+            // Asked with another state, the device answers with the one it holds.
+            ControlHandleReplyPacket reply = null;
+            KermitPacketArrivedHandler replied = (sender, w, packet, subType) => reply = (ControlHandleReplyPacket)packet;
+            ControlHandleProtocolHandler.ControlHandleReplyPacketArrived += replied;
+            Assert.True(Run(new ControlHandleRequestAction(world, new ControlHandle(7, 0, 0))));
+            ControlHandleProtocolHandler.ControlHandleReplyPacketArrived -= replied;
+            Assert.Equal(0x2801u, reply.ControlHandleSection.ControlHandleState);
+            Assert.Equal(3u, reply.ControlHandleSection.SequenceNumber);
         }
 
         [Fact]

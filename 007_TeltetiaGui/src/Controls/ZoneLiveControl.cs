@@ -192,6 +192,7 @@ namespace Teltetia.Gui.Controls
         {
             mWorldDialog = worldDialog;
             mWorld = world;
+            UpdateSystemMuteState(SystemMuteService.GetSystemMuteActiveInWorld(world.Id));
 
             OnZoneListChanged();
         }

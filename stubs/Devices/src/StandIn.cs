@@ -11,6 +11,7 @@ namespace Teltetia.DeviceStandIn
     using Teltetia.Network.Protocols.AlarmProtocol;
     using Teltetia.Network.Protocols.CodeUpdateProtocol;
     using Teltetia.Network.Protocols.ConfigProtocol;
+    using Teltetia.Network.Protocols.ControlHandleProtocol;
     using Teltetia.Network.Protocols.DeviceInterrogationProtocol;
     using Teltetia.Network.Protocols.DiscoveryProtocol;
     using Teltetia.Network.Protocols.ELDProtocol;
@@ -18,6 +19,7 @@ namespace Teltetia.DeviceStandIn
     using Teltetia.Network.Protocols.LiveControlProtocol;
     using Teltetia.Network.Protocols.LoggingProtocol;
     using Teltetia.Network.Protocols.MeteringProtocol;
+    using Teltetia.Network.Protocols.NetworkSemaphoreProtocol;
     using Teltetia.Network.Protocols.RemoteProtocol;
     using Teltetia.Network.Protocols.TimesyncProtocol;
 
@@ -244,6 +246,24 @@ namespace Teltetia.DeviceStandIn
                 case KermitProtocolSubtypeNumbers.ELDStatusRequest:
                     var eldStatus = new ELDStatusRequestPacket(frame);
                     foreach (var d in AddressedTo(destination).Where(d => d.Id.DeviceType == DeviceType.ELD)) d.OnELDStatusRequest(eldStatus);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.NetSemaphoreRequest:
+                    var semaphore = new NetworkSemaphorePacket(frame);
+                    foreach (var d in _devices) d.OnNetworkSemaphore(semaphore);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.ControlHandleSet:
+                    // Sent to the devices of the control handle, or to one of them by its MAC.
+                    var handleSet = new ControlHandleSetPacket(frame);
+                    if (handleSet.ControlHandleSection != null)
+                        foreach (var d in AddressedOr(destination, _devices.Where(d => d.HasControlHandle(handleSet.ControlHandleSection.ControlHandle)))) d.OnControlHandleSet(handleSet);
+                    break;
+
+                case KermitProtocolSubtypeNumbers.ControlHandleRequest:
+                    var handleRequest = new ControlHandleRequestPacket(frame);
+                    if (handleRequest.ControlHandleSection != null)
+                        foreach (var d in _devices.Where(d => d.HasControlHandle(handleRequest.ControlHandleSection.ControlHandle)).ToList()) d.OnControlHandleRequest(handleRequest);
                     break;
 
                 case KermitProtocolSubtypeNumbers.RemoteSet:
