@@ -521,6 +521,9 @@ namespace Teltetia.Gui
         /// </summary>
         private static void OnUnhandledNetworkExceptionDetected(Exception ex)
         {
+            // Mono aborts the network threads still running as the program ends: no fault to report.
+            if (ex is ThreadAbortException)
+                return;
             ExceptionForm form = new ExceptionForm(ex);
             if (form.ShowDialog() == DialogResult.Abort)
             {
