@@ -118,6 +118,35 @@ namespace Teltetia.Gui.Dialogs.Tests
             }
         }
 
+        [Fact]
+        public void SignageTextAndDurationEditedOnTheSchedulerPageAreAppliedSavedAndReadBack()
+        {
+            World world = Project.Universe.Worlds[0];
+            world.ScheduleEvents.Add(new DigitalSignageEvent { World = world, Description = "Sign", SignageText = "Hello", Duration = 900 });
+            // The world dialog fills its scheduler page and hooks it as it does on load (not disposed, as above).
+            WorldPropertyDialog worldDialog = new WorldPropertyDialog(world);
+            worldDialog.SetFormDetail();
+            ScheduleEventControl scheduler = Find<ScheduleEventControl>(worldDialog);
+            scheduler.AttachEventHandlers();
+            DigitalSignagePanel signage = Find<DigitalSignagePanel>(scheduler);
+            signage.Controls.OfType<TextBox>().Single().Text = "Hello world";
+            signage.Controls.OfType<NumericUpDown>().Single(spin => spin.Name == "_hoursUpDown").Value = 2;
+
+            // What Apply runs for the schedule, then File > Save and a reopen.
+            foreach (UpdatableScheduleEvent scheduleEvent in worldDialog.ScheduleEventList)
+            {
+                scheduleEvent.Execute();
+            }
+            string path = Project.CurrentFileName;
+            new Teltetia.BusinessLayer.Commands.SaveProjectCommand(path, Project.Universe).Execute();
+            Project.CloseProject();
+            new Teltetia.BusinessLayer.Commands.LoadProjectCommand(path).Execute();
+
+            DigitalSignageEvent saved = Assert.IsType<DigitalSignageEvent>(Assert.Single(Project.Universe.Worlds[0].ScheduleEvents));
+            Assert.Equal("Hello world", saved.SignageText);
+            Assert.Equal(2 * 3600 + 15 * 60, saved.Duration);
+        }
+
         private static T Find<T>(Control parent) where T : Control
         {
             return parent.Controls.OfType<T>().FirstOrDefault()

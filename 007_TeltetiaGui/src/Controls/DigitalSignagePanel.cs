@@ -168,6 +168,7 @@ namespace Teltetia.Gui.Controls
 
       public void ReleaseEventHandlers()
       {
+         Modified = null;
       }
 
       #endregion

@@ -585,6 +585,7 @@ namespace Teltetia.Gui.Controls
             audioFileListCreationPanel.Modified += new EventHandler(OnPanelModified);
             controlHandlePanel.Modified += new EventHandler(OnPanelModified);
             backgroundSourceSelectionPanel.AfterModified +=new EventHandler(OnPanelModified);
+            digitalSignagePanel.Modified += new EventHandler(OnPanelModified);
         }
 
         /// <summary>
@@ -598,6 +599,7 @@ namespace Teltetia.Gui.Controls
             audioFileListCreationPanel.ReleaseEventHandlers();
             controlHandlePanel.ReleaseEventHandlers();
             backgroundSourceSelectionPanel.ReleaseEventHandlers();
+            digitalSignagePanel.ReleaseEventHandlers();
         }
 
         #endregion
