@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.Core;
@@ -145,6 +146,25 @@ namespace Teltetia.Gui.Dialogs.Tests
             DigitalSignageEvent saved = Assert.IsType<DigitalSignageEvent>(Assert.Single(Project.Universe.Worlds[0].ScheduleEvents));
             Assert.Equal("Hello world", saved.SignageText);
             Assert.Equal(2 * 3600 + 15 * 60, saved.Duration);
+        }
+
+        [Fact]
+        public void UsingTheNetworkScheduleKeepsTheNetworksSchedulerState()
+        {
+            World world = Project.Universe.Worlds[0];
+            world.SchedulerEnabled = true;
+            WorldPropertyDialog worldDialog = new WorldPropertyDialog(world);
+            worldDialog.SetFormDetail();
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            ScheduleEventControl schedule = (ScheduleEventControl)typeof(WorldPropertyDialog).GetField("uxpScheduleEventControl", flags).GetValue(worldDialog);
+
+            // What GetScheduleFromNetwork leaves on a conflict: the network's schedule, its disabled scheduler shown.
+            typeof(WorldPropertyDialog).GetField("mRetrievedNetworkSchedule", flags).SetValue(worldDialog, new ScheduleXMLProxy { ScheduleEvents = new List<ScheduleEventXmlProxy>() });
+            schedule.SchedulerState = SchedulerStates.Disabled;
+            // Schedule Conflict > Use Network Settings.
+            typeof(WorldPropertyDialog).GetMethod("OnUserRequestedUseNetworkSchedule", flags).Invoke(worldDialog, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(SchedulerStates.Disabled, schedule.SchedulerState);
         }
 
         private static T Find<T>(Control parent) where T : Control

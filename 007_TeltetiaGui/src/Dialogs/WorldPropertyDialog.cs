@@ -1103,7 +1103,11 @@ namespace Teltetia.Gui.Dialogs
 
             mLoadedScheduleEventList.AddRange(UpdatableScheduleEvent.GenerateUpdatableScheduleEventsFromXMLProxy(mWorld, mRetrievedNetworkSchedule));
 
+            // Loading the control shows the world's scheduler state; the network's, set by
+            // GetScheduleFromNetwork, is put back so that Apply takes it.
+            SchedulerStates networkSchedulerState = uxpScheduleEventControl.SchedulerState;
             LoadScheduleEventControl();
+            uxpScheduleEventControl.SchedulerState = networkSchedulerState;
             mScheduleHasBeenChanged = true;
             mSchedulerStateChanged = true;
             ScheduleModified = true;
