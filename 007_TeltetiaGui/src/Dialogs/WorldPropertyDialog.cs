@@ -2615,14 +2615,16 @@ namespace Teltetia.Gui.Dialogs
 
         private void OnUserRequestedUseLocalSchedule(object sender, EventArgs e)
         {
-            // Sending the local schedule is forced, because the network copy differs. Without a
-            // usable local configuration, nothing is sent and the local view is just reloaded.
+            // Sending the local schedule is forced, because the network copy differs. The local
+            // view is reloaded first, so that the world's scheduler state, not the network's that
+            // GetScheduleFromNetwork showed, is sent. Without a usable local configuration,
+            // nothing is sent.
+            LoadScheduleEventControl();
             if (LocalConfigurationIsPresentAndMatchesScheduler())
             {
                 SetScheduleFromDialog(true);
             }
 
-            LoadScheduleEventControl();
             HideNetworkOrLocalPanel();
         }
 
