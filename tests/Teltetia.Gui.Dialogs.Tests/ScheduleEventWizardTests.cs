@@ -167,6 +167,39 @@ namespace Teltetia.Gui.Dialogs.Tests
             Assert.Equal(SchedulerStates.Disabled, schedule.SchedulerState);
         }
 
+        [Fact]
+        public void NetworkBackgroundEventOnACobraNetInputTakesTheChannelItsZoneListsInTheWorldDialog()
+        {
+            World world = Project.Universe.Worlds[0];
+            Zone zone = new Zone { World = world, Id = 1, Name = "Zone 1", Description = "Zone 1" };
+            world.Zones.Add(zone);
+            CobraNetBackgroundInput bundle = new CobraNetBackgroundInput { World = world, Name = "Bundle", Bundle = 1 };
+            for (byte channel = 1; channel <= 8; channel++)
+            {
+                bundle.InputChannels.Add(new CobraNetAudioInputBundleChannel { CobraNetBackgroundInput = bundle, Name = "Music " + channel, BundleChannel = channel, Active = true });
+            }
+            CobraNetAudioInputBundleChannel music = bundle.InputChannels[1];
+            world.CobraNetBackgroundInputs.Add(bundle);
+            zone.BackgroundChannels.Add(ZoneBackgroundChannelCollection.CreateZoneBackgroundSourceEntity(music));
+            BackgroundEvent onTheNetwork = new BackgroundEvent { World = world, Description = "Morning music" };
+            onTheNetwork.BackgroundZoneAssignmentList.Add(new BackgroundEventSourceZone(zone, music));
+
+            // As Schedule Conflict > Use Network Settings reads the network's event, the world dialog open.
+            WorldPropertyDialog worldDialog = new WorldPropertyDialog(world);
+            DialogController.OpenViews[world] = worldDialog;
+            try
+            {
+                worldDialog.SetFormDetail();
+                UpdatableBackgroundEventSourceZone assigned = Assert.Single(new UpdatableBackgroundEvent(world, new BackgroundEventXmlProxy(onTheNetwork)).BackgroundZoneList);
+                // The world dialog's Apply refuses a channel its zone does not list.
+                Assert.Contains(assigned.BackgroundSourceChannel, assigned.Zone.BackgroundChannels);
+            }
+            finally
+            {
+                DialogController.OpenViews.Remove(world);
+            }
+        }
+
         private static T Find<T>(Control parent) where T : Control
         {
             return parent.Controls.OfType<T>().FirstOrDefault()

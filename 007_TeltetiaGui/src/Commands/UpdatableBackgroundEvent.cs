@@ -36,7 +36,7 @@ namespace Teltetia.Gui.Commands
             {
                 // Zones and input channels are resolved from the world by the identifiers in the
                 // XML.
-                mBackgroundZoneAssignmentList.Add(new UpdatableBackgroundEventSourceZone(world, WorldAdapter.GetUpdatableZone(world, world, ubrzap.Zone), world.FindAudioInputChannelByBundle(ubrzap.Bundle, ubrzap.BundleChannel)));
+                mBackgroundZoneAssignmentList.Add(new UpdatableBackgroundEventSourceZone(world, WorldAdapter.GetUpdatableZone(world, world, ubrzap.Zone), GetEditableChannel(world, world.FindAudioInputChannelByBundle(ubrzap.Bundle, ubrzap.BundleChannel))));
             }
         }
 
@@ -67,25 +67,30 @@ namespace Teltetia.Gui.Commands
             {
                 UpdatableZone zone = WorldAdapter.GetUpdatableZone(world, world, bez.Zone);
 
-                IAudioInputChannel channel = bez.BackgroundSourceChannel;
-                // CobraNet channels are swapped for the matching channel of the editable inputs
-                // held by the world's open property dialog; this requires that dialog to be open.
-                if (channel.SourceType == InputChannelSourceTypes.CobraNet)
-                {
-                    foreach (UpdatableCobraNetBackgroundInput backgroundInput in (DialogController.GetOpenedPropertyDialogFor(this.mWorld) as WorldPropertyDialog).AudiaBackgroundInputs)
-                    {
-                        if (channel is CobraNetAudioInputBundleChannel && backgroundInput.AudiaBackgroundInput == ((CobraNetAudioInputBundleChannel)channel).CobraNetBackgroundInput)
-                        {
-                            // BundleChannel indexes the matching input's channel list.
-                            channel = backgroundInput.InputChannels[channel.BundleChannel];
-                            break;
-                        }
-                    }
-                }
+                IAudioInputChannel channel = GetEditableChannel(this.mWorld, bez.BackgroundSourceChannel);
 
                 UpdatableBackgroundEventSourceZone ubrza = new UpdatableBackgroundEventSourceZone(this.mWorld, zone, channel);
                 this.mBackgroundZoneAssignmentList.Add(ubrza);
             }
+        }
+
+        private static IAudioInputChannel GetEditableChannel(World world, IAudioInputChannel channel)
+        {
+            // CobraNet channels are swapped for the matching channel of the editable inputs
+            // held by the world's open property dialog; this requires that dialog to be open.
+            if (channel != null && channel.SourceType == InputChannelSourceTypes.CobraNet)
+            {
+                foreach (UpdatableCobraNetBackgroundInput backgroundInput in (DialogController.GetOpenedPropertyDialogFor(world) as WorldPropertyDialog).AudiaBackgroundInputs)
+                {
+                    if (channel is CobraNetAudioInputBundleChannel && backgroundInput.AudiaBackgroundInput == ((CobraNetAudioInputBundleChannel)channel).CobraNetBackgroundInput)
+                    {
+                        // BundleChannel indexes the matching input's channel list.
+                        channel = backgroundInput.InputChannels[channel.BundleChannel];
+                        break;
+                    }
+                }
+            }
+            return channel;
         }
 
         /// <summary>
