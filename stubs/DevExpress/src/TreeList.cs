@@ -910,7 +910,9 @@ namespace DevExpress.XtraTreeList
                 TreeListNode f = FindNodeByRecord(focusedRecord);
                 if (f != null) SetFocusedNode(f);
             }
-            if (_focusedNode == null && _rows.Count > 0) SetFocusedNode(_rows[0]);
+            // Under an update lock the rows are not laid out yet: the first node of the new data, not an old row.
+            TreeListNode first = _updateLock > 0 ? Nodes.FirstNode : _rows.Count > 0 ? _rows[0] : null;
+            if (_focusedNode == null && first != null) SetFocusedNode(first);
         }
 
         private void AddVirtualChildren(object parentRecord, TreeListNodes owner, int depth)
