@@ -566,7 +566,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private PropertyDescriptor GetProperty(GridColumn column)
         {
-            if (column == null || column.UnboundType != UnboundColumnType.Bound || string.IsNullOrEmpty(column.FieldName)) return null;
+            if (column == null || string.IsNullOrEmpty(column.FieldName)) return null;
             if (_properties == null) {
                 IList list = List;
                 _properties = list == null ? null : ListBindingHelper.GetListItemProperties(list);
@@ -1726,12 +1726,13 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
                 CheckEdit check = (CheckEdit)item.CreateEditor(true, value);
                 check.IsModified = false;
                 _view.ActiveEditor_ = check;
-                check.EditValueChanged += (s, e) => _view.RaiseCellValueChanging(rowHandle, c, check.EditValue);
-                check.Checked = !check.Checked;
-                if (check.IsModified) {
+                // The value is posted before the item's own EditValueChanged handlers run, as they post and refresh the views.
+                check.EditValueChanged += (s, e) => {
+                    _view.RaiseCellValueChanging(rowHandle, c, check.EditValue);
                     BaseContainerValidateEditorEventArgs ve = new BaseContainerValidateEditorEventArgs(check.EditValue);
                     if (_view.RaiseValidatingEditor(ve)) _view.SetRowCellValue(rowHandle, c, ve.Value);
-                }
+                };
+                check.Checked = !check.Checked;
                 _view.ActiveEditor_ = null;
                 item.OwnerEdit = null;
                 check.Dispose();
