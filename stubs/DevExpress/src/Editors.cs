@@ -500,7 +500,7 @@ namespace DevExpress.XtraEditors
             ComboBox box = new PopupComboBox(this);
             box.DropDownStyle = ComboBoxStyle.DropDown;
             box.FormattingEnabled = true;
-            box.Format += (s, e) => e.Value = Properties.GetDisplayText(e.ListItem);
+            box.Format += (s, e) => e.Value = Properties.DisplayFormat.GetDisplayText(e.ListItem);
             box.SelectedIndexChanged += OnInnerSelectedIndexChanged;
             box.TextChanged += OnInnerTextChanged;
             box.KeyPress += (s, e) => { if (Properties.ReadOnly || Properties.TextEditStyle != TextEditStyles.Standard) e.Handled = true; };
