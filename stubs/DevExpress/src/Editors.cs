@@ -835,7 +835,7 @@ namespace DevExpress.XtraEditors
             object parsed = Properties.RaiseParseEditValue(this, text);
             if (!(parsed is string)) return parsed;
             decimal d;
-            if (decimal.TryParse((string)parsed, NumberStyles.Number, CultureInfo.CurrentCulture, out d)) return d;
+            if (decimal.TryParse((string)parsed, NumberStyles.Number, CultureInfo.CurrentCulture, out d)) return Clamp(d);
             return EditValue;
         }
 

@@ -1257,6 +1257,32 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     }
 
     /// <summary>
+    /// A DataGridView that paints once per change. Mono's paint shows each scroll bar from the other's state, so a grid that fits
+    /// with no bar but not beside one bar swapped one bar for the other and painted again on every paint; such a grid starts its
+    /// paint with none. Return and Escape in an open in-place editor are the editor's, not the DataGridView's.
+    /// </summary>
+    internal class HostGrid : DataGridView
+    {
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (HorizontalScrollBar.Visible != VerticalScrollBar.Visible) {
+                int width = RowHeadersVisible ? RowHeadersWidth : 0, height = ColumnHeadersVisible ? ColumnHeadersHeight : 0;
+                foreach (DataGridViewColumn c in Columns) if (c.Visible) width += c.Width;
+                for (int i = 0; i < RowCount; i++) height += Rows.SharedRow(i).Height;
+                if (width <= Width && height <= Height) HorizontalScrollBar.Visible = VerticalScrollBar.Visible = false;
+            }
+            base.OnPaint(e);
+        }
+
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            if ((key == Keys.Enter || key == Keys.Escape) && ContainsFocus && !Focused) return false;
+            return base.ProcessDialogKey(keyData);
+        }
+    }
+
+    /// <summary>
     /// The DataGridView a GridView is shown in: cells come from the view in virtual mode; an editor from
     /// the cell's repository item is laid over the cell to edit it.
     /// </summary>
@@ -1264,7 +1290,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         private readonly GridView _view;
         private readonly GridControl _control;
-        private readonly DataGridView _grid = new DataGridView();
+        private readonly DataGridView _grid = new HostGrid();
         private readonly Panel _footer = new Panel();
         private readonly List<GridColumn> _columns = new List<GridColumn>();
         private BaseEdit _editor;
@@ -1794,6 +1820,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         {
             if (_editor == null) return;
             if (post && !PostEditor()) return;
+            // A handler of the posted value may have closed the editor already.
+            if (_editor == null) return;
             BaseEdit editor = _editor;
             _editor = null;
             _view.ActiveEditor_ = null;
