@@ -122,6 +122,25 @@ namespace Teltetia.Gui.Controls.Tests
         }
 
         [Fact]
+        public void AmplifierConfigPanelInAOneToOneFailoverModeShowsItsFailoverTicksAndKeepsAChange()
+        {
+            List<AmplifierOutputChannel> channels = new List<AmplifierOutputChannel>
+            {
+                new AmplifierOutputChannel { ChannelId = 1, Failover = true },
+                new AmplifierOutputChannel { ChannelId = 2 }
+            };
+            DeviceAmplifierConfigPanel panel = new DeviceAmplifierConfigPanel();
+            panel.SetControlDetail(new World(), new DeviceTypeId(DeviceType.VA2060, 1), channels, AmplifierFailoverMode.One2One);
+
+            Assert.True(panel.GetFailoverCheckBoxValue(0));
+            Assert.True(panel.IsAnyFailoverChannelSelected());
+
+            panel.FailoverColumn.View.SetRowCellValue(0, panel.FailoverColumn, false);
+            Assert.False(channels[0].Failover);
+            Assert.False(panel.IsAnyFailoverChannelSelected());
+        }
+
+        [Fact]
         public void ViewSorterOrdersNumbersByValueAndTextWithoutCase()
         {
             ListViewItem two = new ListViewItem(new[] { "2", "beta" });
