@@ -310,6 +310,31 @@ namespace Teltetia.DeviceStandIn.Tests
         }
 
         [Fact]
+        public void ResetInitialiseIsAcknowledgedAndTheDeviceForgetsItsConfiguration()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId vi8 = _network.VI8.Id;
+            var configId = new ConfigId(0x1234, new DateTime(2026, 1, 2, 3, 4, 5), new DateTime(2026, 1, 2, 3, 4, 9), false, 17);
+            var root = new ConfigBlockRoot(new ConfigStructureConfigID(world, configId), "VI8", vi8.DeviceType, vi8.DeviceId, new List<ConfigBlockBase>(), false);
+            ConfigServerService.InitialiseService();
+            ConfigServerService.BeginConfigUpdate();
+            ConfigServerService.CreateUniversalConfigCache(new List<ConfigBlockBase>(), configId, new ConfigId());
+            ConfigServerService.CreateWorldConfigCache(world, new List<ConfigBlockBase> { root }, new ConfigId());
+            ConfigServerService.EndConfigUpdate();
+            Assert.NotNull(_network.Discover(vi8));
+            Assert.True(Run(new ConfigBlockUpgradeAction(world, vi8, root.GUID)));
+            Func<bool> holdsRoot = () => _network.VI8.RootBlock != null && _network.VI8.RootBlock.GUID.ToString() == root.GUID.ToString();
+            for (int wait = 0; wait < 100 && !holdsRoot(); wait++)
+                Thread.Sleep(100);
+            Assert.True(holdsRoot());
+
+            // As the tree's Reset Initialise sends it: acknowledged, and the device holds no configuration.
+            Assert.True(Run(new RemoteAction(world, vi8, (uint)HardwareDeviceRemoteHandles.ResetInitialise, 0, true)));
+            Assert.Null(_network.VI8.RootBlock);
+            Assert.Empty(_network.VI8.Blocks);
+        }
+
+        [Fact]
         public void MS1ChecksTheSystemPasswordOfTheConfigurationItHolds()
         {
             byte world = NetworkService.LocalWorldID;

@@ -1,6 +1,6 @@
 // Stand-in for the hardware: not part of the product. The MS1's file server as part 015's
 // FTPConnection uses it (plain FTP through FtpWebRequest, passive mode): folders and files are kept
-// in memory, so a file read back is the file that was written.
+// in memory, so a file read back is the file that was written; the folders it is started with stay.
 namespace Teltetia.DeviceStandIn
 {
     using System;
@@ -17,13 +17,17 @@ namespace Teltetia.DeviceStandIn
         private readonly object _lock = new object();
         private readonly Dictionary<string, byte[]> _files = new Dictionary<string, byte[]>();
         private readonly HashSet<string> _folders = new HashSet<string> { "/" };
+        /// <summary>The folders the server has from its start; clearing it keeps them.</summary>
+        private readonly List<string> _startFolders;
         private readonly IPAddress _address;
         private TcpListener _listener;
 
-        public FtpStandIn(IPAddress address, int port)
+        public FtpStandIn(IPAddress address, int port, IEnumerable<string> folders)
         {
             _address = address;
             Port = port;
+            _startFolders = folders.Select(Normalise).ToList();
+            Clear();
         }
 
         public int Port { get; private set; }
@@ -105,6 +109,8 @@ namespace Teltetia.DeviceStandIn
                 _files.Clear();
                 _folders.Clear();
                 _folders.Add("/");
+                foreach (string folder in _startFolders)
+                    MakeFolders(folder);
             }
         }
 

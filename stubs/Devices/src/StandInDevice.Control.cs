@@ -219,7 +219,7 @@ namespace Teltetia.DeviceStandIn
                     WriteLog("World time set to " + WorldTime.ToString("yyyy-MM-dd HH:mm:ss"));
                     return tokens[1] + " " + tokens[2];
                 case "E":
-                    // Reset and initialise: the device forgets its configuration.
+                    // Reset and initialise: the device forgets its configuration and its log.
                     ForgetConfiguration();
                     WriteLog("Reset and initialised");
                     return "OK";
@@ -315,6 +315,7 @@ namespace Teltetia.DeviceStandIn
             _rootBlock = null;
             _configId = null;
             _ftpConfigBlocks.Clear();
+            _log.Clear();
             if (Files != null)
                 Files.Clear();
         }

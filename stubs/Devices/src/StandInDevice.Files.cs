@@ -32,7 +32,10 @@ namespace Teltetia.DeviceStandIn
         {
             if ((Id.DeviceType != DeviceType.MS1 && Id.DeviceType != DeviceType.TTS1) || ControlIPAddress == null)
                 return;
-            Files = new FtpStandIn(ControlIPAddress, port);
+            // The MS1's file server has the download and current folders its configuration settings name.
+            Files = new FtpStandIn(ControlIPAddress, port, Id.DeviceType != DeviceType.MS1 ? new string[0]
+                : typeof(IMS1ConfigurationSetttings).GetProperties().Where(p => (p.Name.StartsWith("RemoteDownload") || p.Name.StartsWith("RemoteCurrent")) && p.Name.EndsWith("Folder"))
+                    .Select(p => (string)p.GetValue(Paths, null)));
             Files.Start();
         }
 

@@ -70,7 +70,7 @@ namespace Teltetia.DeviceStandIn
                     _pldMeasurements.Clear();
                     WriteLog("PLD detection stopped");
                 }
-                else
+                else if (!OnRemoteCommand(packet.RemoteSection.RemoteId, packet.RemoteSection.Value, out value))
                     return;
 
                 var ack = new RemoteAckPacket(packet.Source, Id, packet.SequenceNumberSection.Time, packet.RemoteSection.RemoteId, value);

@@ -1,0 +1,77 @@
+// Stand-in for the hardware: not part of the product. The device's remote commands other than PLD
+// detection, each acknowledged with its id and logged: reset and initialise (53) forgets the
+// configuration it holds and its log; reset (1) restarts it; the failover triggers (9001 channel,
+// 9002 device) are answered from the failover mode of the amplifier block its configuration holds
+// (not configured when none or standalone); clear chart history (9082) is taken; an LSI's reset
+// system fault (10011) clears its active alarms when the feature block its configuration holds
+// enables remote system fault reset (feature 0), else it fails.
+namespace Teltetia.DeviceStandIn
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using Teltetia.Devices;
+    using Teltetia.Network.Config;
+
+    public partial class StandInDevice
+    {
+        /// <summary>
+        /// Carries out a remote command; <paramref name="answer"/> is the value acknowledged (the one
+        /// sent, where the command has no result). False for a remote id the device does not know.
+        /// </summary>
+        private bool OnRemoteCommand(uint remoteId, uint value, out uint answer)
+        {
+            answer = value;
+            switch (remoteId)
+            {
+                case (uint)HardwareDeviceRemoteHandles.ResetInitialise:
+                    ForgetConfiguration();
+                    WriteLog("Reset and initialised");
+                    return true;
+                case (uint)NetworkAmplifierRemoteHandles.Reset:
+                    // Restarted: what it was only running with goes; its configuration and log stay.
+                    _live.Clear();
+                    _meteringUntil = DateTime.MinValue;
+                    _pldMeasurements.Clear();
+                    WriteLog("Restarted, firmware " + Firmware);
+                    return true;
+                case (uint)NetworkAmplifierRemoteHandles.SimulateCardFault:
+                case (uint)NetworkAmplifierRemoteHandles.SimulateChassisFault:
+                    var amplifier = Configured<ConfigBlockTeltetiaAmplifier>().FirstOrDefault();
+                    bool failover = amplifier != null && amplifier.FailoverMode != AmplifierFailoverMode.Standalone;
+                    answer = (uint)(failover ? VAXXXXFaultReturnCodes.AllOK : VAXXXXFaultReturnCodes.NotConfigured);
+                    WriteLog(!failover ? "Failover not triggered: not configured for failover"
+                        : remoteId == (uint)NetworkAmplifierRemoteHandles.SimulateCardFault ? "Failover triggered on channel " + (value + 1) : "Device failover triggered");
+                    return true;
+                case (uint)NetworkAmplifierRemoteHandles.BandDataClearHistory:
+                    WriteLog("Band chart history cleared on channel " + (value + 1));
+                    return true;
+                case (uint)LSIRemoteHandles.ClearSystemFault:
+                    var features = Configured<ConfigBlockDeviceFeatures>().FirstOrDefault();
+                    uint remoteReset;
+                    bool enabled = features != null && features.Features.TryGetValue(0, out remoteReset) && remoteReset > 0;
+                    if (enabled)
+                    {
+                        foreach (var alarm in _alarms.Where(a => a.State == AlarmStates.ALARM_BAD))
+                        {
+                            alarm.State = AlarmStates.ALARM_GOOD;
+                            alarm.Time = WorldTime;
+                            alarm.UpdateAlarmInventory();
+                        }
+                    }
+                    answer = (uint)(enabled ? LSIFaultReturnCodes.AllOK : LSIFaultReturnCodes.Failed);
+                    WriteLog(enabled ? "System fault reset" : "System fault not reset: remote system fault reset not enabled");
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>The blocks of a type in the device's configuration: those its root block lists.</summary>
+        private IEnumerable<T> Configured<T>() where T : ConfigBlockBase
+        {
+            if (_rootBlock == null)
+                return new T[0];
+            return _blocks.Values.Concat(_ftpConfigBlocks.Values).OfType<T>().Where(b => _rootBlock.GUIDs.Any(g => Key(g) == Key(b.GUID)));
+        }
+    }
+}
