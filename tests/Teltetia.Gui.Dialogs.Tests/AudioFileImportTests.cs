@@ -59,8 +59,13 @@ namespace Teltetia.Gui.Dialogs.Tests
         /// </summary>
         private static AddLocalFilesToAudioFileRepositoryCommand Import(params string[] files)
         {
+            return Import(AudioFileTypes.RecordedAnnouncements, files);
+        }
+
+        private static AddLocalFilesToAudioFileRepositoryCommand Import(AudioFileTypes type, params string[] files)
+        {
             AddLocalFilesToAudioFileRepositoryCommand command = new AddLocalFilesToAudioFileRepositoryCommand(
-                AudioFileTypes.RecordedAnnouncements, null, string.Empty, new List<string>(files));
+                type, null, string.Empty, new List<string>(files));
             using (ManualResetEvent finished = new ManualResetEvent(false))
             {
                 command.OverallProgressChanged += (sender, progress, message, state) =>
@@ -102,6 +107,18 @@ namespace Teltetia.Gui.Dialogs.Tests
             InvalidAudioFile invalid = Assert.Single(command.InvalidFiles);
             Assert.Equal(source, invalid.FilenameAndPath);
             Assert.Empty(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements));
+        }
+
+        [Fact]
+        public void APreamblePickedByTheNameItIsListedUnderIsFound()
+        {
+            Import(AudioFileTypes.Preambles, WriteTone("chime.wav", 44100, 1, 0.5));
+
+            // A preamble row lists each file by its path below the preambles folder and looks the
+            // picked one up by it.
+            AudioFileStatus stored = Assert.Single(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.Preambles));
+            Assert.Equal(Path.GetFileName(stored.FullPath), stored.FilenameAndPartialRelativePath);
+            Assert.Same(stored, AudioFileService.GetAudioFileStatus(AudioFileTypes.Preambles, stored.FilenameAndPartialRelativePath));
         }
     }
 }

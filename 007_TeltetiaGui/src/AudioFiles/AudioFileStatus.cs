@@ -168,7 +168,7 @@ namespace Teltetia.Gui.AudioFiles
                     if(index > -1)
                     {
                         filenameAndPartialRelativePath = _fileNameAndPath.Remove(index, rootDir.Length);
-                        filenameAndPartialRelativePath = filenameAndPartialRelativePath.TrimStart(new char[]{'\\'});
+                        filenameAndPartialRelativePath = filenameAndPartialRelativePath.TrimStart(new char[]{Path.DirectorySeparatorChar});
                     }
                 }
 

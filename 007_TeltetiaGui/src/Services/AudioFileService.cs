@@ -2517,9 +2517,8 @@ namespace Teltetia.Gui.Services
 
             if (baeFolder.Length > 0)
             {
-                // The literal backslash builds the same key form as above on Windows. Example:
-                // type Preamble, root "P" and "Sub\a.wav" give "\P\Sub\a.wav".
-                retVal = GetAudioFileStatus(string.Format(@"\{0}\{1}", baeFolder, filenameAndPartialRelativePath));
+                // Builds the same key form as above. Example: type Preamble, root "P" and "Sub/a.wav" give "/P/Sub/a.wav".
+                retVal = GetAudioFileStatus(string.Format("{0}{1}{0}{2}", Path.DirectorySeparatorChar, baeFolder, filenameAndPartialRelativePath));
             }
             return retVal;
         }

@@ -72,7 +72,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             if (AudioPartialRelativePath != Resources.IdNone)
             {
                 afs = AudioFileService.GetAudioFileStatus(
-                    string.Format(@"\{0}\{1}",
+                    string.Format("{0}{1}{0}{2}", System.IO.Path.DirectorySeparatorChar,
                     AudioFileService.VOIPPromptsRootDirectory, AudioPartialRelativePath));
             }
 
