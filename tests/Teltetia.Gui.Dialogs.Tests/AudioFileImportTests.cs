@@ -1,12 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Teltetia.AudioFiles;
+using Teltetia.BusinessLayer;
+using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.AudioFiles;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Commands.AudioFiles;
+using Teltetia.Gui.Controls;
 using Teltetia.Gui.Services;
 using Xunit;
 
@@ -30,6 +35,7 @@ namespace Teltetia.Gui.Dialogs.Tests
 
         public void Dispose()
         {
+            Project.CloseProject();
             AudioFileService.FinaliseService();
             Directory.Delete(folder, true);
         }
@@ -119,6 +125,38 @@ namespace Teltetia.Gui.Dialogs.Tests
             AudioFileStatus stored = Assert.Single(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.Preambles));
             Assert.Equal(Path.GetFileName(stored.FullPath), stored.FilenameAndPartialRelativePath);
             Assert.Same(stored, AudioFileService.GetAudioFileStatus(AudioFileTypes.Preambles, stored.FilenameAndPartialRelativePath));
+        }
+
+        [Fact]
+        public void ANewEmergencyMessageTakesTheAudioFileAddedToIt()
+        {
+            Import(AudioFileTypes.EmergencyAnnouncements, WriteTone("evacuate.wav", 44100, 1, 0.5));
+            Project.NewProject(1, Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+
+            using (Form form = new Form())
+            {
+                // Shown, as in the world dialog: the list reports a selection once it has a window.
+                EmergencyMessageCreationControl control = new EmergencyMessageCreationControl();
+                form.Controls.Add(control);
+                form.Show();
+                control.SetControlDetail(Project.Universe.Worlds[0], null);
+                control.RunCmdAddNew();
+
+                // The file is picked in the panel's tree and added with its Add button.
+                AudioFileListCreationPanel panel = (AudioFileListCreationPanel)typeof(EmergencyMessageCreationControl).GetField("uxpAudioPanel", flags).GetValue(control);
+                BasicAudioFileTree tree = (BasicAudioFileTree)typeof(AudioFileListCreationPanel).GetField("basicAudioFileTree", flags).GetValue(panel);
+                DevExpress.XtraTreeList.Nodes.TreeListNode node = tree.Tree.Nodes[0];
+                while (node.Nodes.Count > 0)
+                    node = node.Nodes[0];
+                tree.Tree.FocusedNode = node;
+                node.Selected = true;
+                ((ToolStripButton)typeof(AudioFileListCreationPanel).GetField("_add", flags).GetValue(panel)).PerformClick();
+
+                UpdatableEmergencyMessage message = Assert.Single(control.EmergencyMessages);
+                EmergencyMessageAudioFile added = Assert.Single(message.EmergencyMessageAudioFiles);
+                Assert.Equal(Assert.Single(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.EmergencyAnnouncements)).FilenameAndRelativePath, added.AudioFile.FilenameAndRelativePath);
+            }
         }
     }
 }

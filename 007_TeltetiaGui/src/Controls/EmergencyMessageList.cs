@@ -47,7 +47,7 @@ namespace Teltetia.Gui.Controls
                     {
                         if (!message.IsDeleted)
                         {
-                            AddEmergencyMessage(message);
+                            Items.Add(new ListViewItem(message.Name) { Tag = message });
                         }
                     }
                 }
@@ -55,11 +55,16 @@ namespace Teltetia.Gui.Controls
             }
         }
 
+        /// <summary>
+        /// The added message is selected alone, so EmergencyMessageSelected hands it to the owner.
+        /// </summary>
         public ListViewItem AddEmergencyMessage(UpdatableEmergencyMessage message)
         {
             ListViewItem item = new ListViewItem(message.Name);
             item.Tag = message;
             Items.Add(item);
+            SelectedItems.Clear();
+            item.Selected = true;
             return item;
         }
 
