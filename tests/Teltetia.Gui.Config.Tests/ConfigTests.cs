@@ -139,6 +139,19 @@ namespace Teltetia.Gui.Config.Tests
             Assert.Equal(ValidationRuleELD.Validate(source).Select(m => m.Message), ValidationRuleELD.Validate(pasted).Select(m => m.Message));
         }
 
+        [Fact]
+        public void TwoRecordedAnnouncementsOfTheUniverseCompileUnderNumbersOfTheirOwn()
+        {
+            AudioFile first = new AudioFile { AudioFileType = Devices.AudioFileTypes.RecordedAnnouncements, FilenameAndRelativePath = "/Recorded/first.wav" };
+            AudioFile second = new AudioFile { AudioFileType = Devices.AudioFileTypes.RecordedAnnouncements, FilenameAndRelativePath = "/Recorded/second.wav" };
+            AudioFileManager.AddAudioFileToUniverse(first);
+            AudioFileManager.AddAudioFileToUniverse(second);
+
+            Assert.Equal(1, first.AudioFileNo);
+            Assert.Equal(2, second.AudioFileNo);
+            Compile();
+        }
+
         private static ushort LocalInputBundle(NetworkedAmplifierProcessor amplifier)
         {
             return BundleAllocation.GetAllocatedBundleNumber(amplifier.DeviceType, amplifier.Id, NetworkedAmplifierProcessorManager.GetBundleIndexForLocalCobraNetInput(amplifier));

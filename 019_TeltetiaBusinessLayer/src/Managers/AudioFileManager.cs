@@ -41,12 +41,21 @@ namespace Teltetia.BusinessLayer.Managers
         }
 
         /// <summary>
-        /// A file whose path is already in the universe is not added twice.
+        /// A file whose path is already in the universe is not added twice. An added file takes the
+        /// next free number of its type, numbers running from 1 as those of converted prompts.
         /// </summary>
         public static void AddAudioFileToUniverse(AudioFile audioFile)
         {
             if (audioFile != null && IndexOf(audioFile.FilenameAndRelativePath) < 0)
             {
+                audioFile.AudioFileNo = 1;
+                foreach (AudioFile file in Project.Universe.AudioFiles)
+                {
+                    if (file.AudioFileType == audioFile.AudioFileType && file.AudioFileNo >= audioFile.AudioFileNo)
+                    {
+                        audioFile.AudioFileNo = (ushort)(file.AudioFileNo + 1);
+                    }
+                }
                 Project.Universe.AudioFiles.Add(audioFile);
             }
         }
