@@ -67,6 +67,24 @@ namespace Teltetia.Gui.Commands.Tests
         }
 
         [Fact]
+        public void AWorldWithANewControlHandleIsSavedAndOpenedAgain()
+        {
+            using (SmallUniverse universe = new SmallUniverse())
+            {
+                new UpdatableControlHandle(universe.World) { Name = "Chime" }.Execute();
+                new Teltetia.BusinessLayer.Commands.SaveProjectCommand(Project.CurrentFileName, Project.Universe).Execute();
+                string path = Project.CurrentFileName;
+                Project.CloseProject();
+
+                new LoadProjectCommand(path).Execute();
+
+                ControlHandle handle = Assert.Single(Project.Universe.Worlds[0].ControlHandles);
+                Assert.Equal("Chime", handle.Name);
+                Assert.Equal(string.Empty, handle.Description);
+            }
+        }
+
+        [Fact]
         public void ExportedBundleIsRecognisedAndImportedBack()
         {
             using (SmallUniverse universe = new SmallUniverse())

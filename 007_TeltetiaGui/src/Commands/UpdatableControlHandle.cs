@@ -25,7 +25,7 @@ namespace Teltetia.Gui.Commands
         private ControlOutputType mControlOutputType;
         private uint mInitialValue;
         private bool mDefaultState;
-        private string mDescription;
+        private string mDescription = string.Empty;
         #endregion Fields
 
         #region Properties
