@@ -261,17 +261,7 @@ namespace Teltetia.DeviceStandIn.Tests
             Assert.NotNull(_network.Discover(amplifier));
 
             // The amplifier's configuration (channel 1 a 100 V line of 100 W), then its PLD written live.
-            var configId = new ConfigId(0x1234, new DateTime(2026, 1, 2, 3, 4, 5), new DateTime(2026, 1, 2, 3, 4, 8), false, 17);
-            var powerAmp = new ConfigBlockPowerAmplifier(amplifier.DeviceType, amplifier.DeviceId, 1, AmplifierImpedances.OneHundredVolts, AmplifierPowerLevels.OneHundredWatts, 0, 0, false);
-            var root = new ConfigBlockRoot(new ConfigStructureConfigID(world, configId), "VA8600", amplifier.DeviceType, amplifier.DeviceId, new List<ConfigBlockBase> { powerAmp }, false);
-            ConfigServerService.InitialiseService();
-            ConfigServerService.BeginConfigUpdate();
-            ConfigServerService.CreateUniversalConfigCache(new List<ConfigBlockBase>(), configId, new ConfigId());
-            ConfigServerService.CreateWorldConfigCache(world, new List<ConfigBlockBase> { powerAmp, root }, new ConfigId());
-            ConfigServerService.EndConfigUpdate();
-            Assert.True(Run(new ConfigBlockUpgradeAction(world, amplifier, root.GUID)));
-            for (int wait = 0; wait < 100 && _network.Amplifier.Blocks.Count < 2; wait++)
-                Thread.Sleep(100);
+            SendAmplifierConfiguration();
             var pld = new ConfigBlockEOL(amplifier.DeviceType, amplifier.DeviceId, 1, 19000, 0, 20, ELDType.PLD1, "Hall", false, -55, 0, new List<ConfigStructureELDLocation>(), false);
             Assert.True(Run(new LiveControlSetAction(world, amplifier, pld)));
 
@@ -307,6 +297,44 @@ namespace Teltetia.DeviceStandIn.Tests
             Assert.Equal(ImpedanceMonitoringStimulusSource.ToneGenerator, tone.StimulsSource);
             Assert.Equal(chirp.Impedance.Min(), tone.Impedance.Single(), 0);
             MeteringProtocolHandler.MeteringDataPacketArrived -= metering;
+        }
+
+        [Fact]
+        public void ImpedanceTestStartedByTheManualTestBlockReportsTheLineUntilItConverges()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId amplifier = _network.Amplifier.Id;
+            Assert.NotNull(_network.Discover(amplifier));
+            // Channel 1 a 100 V line of 100 W: speakers of 100 ohm.
+            SendAmplifierConfiguration();
+
+            var frames = new List<ImpedanceMonitoringBaseMeteringData>();
+            KermitPacketArrivedHandler metering = (sender, w, packet, subType) =>
+            {
+                lock (frames) frames.AddRange(((MeteringDataPacket)packet).GetMeteringData().OfType<ImpedanceMonitoringBaseMeteringData>());
+            };
+            MeteringProtocolHandler.MeteringDataPacketArrived += metering;
+
+            // As Auto Characterise Line starts pink noise on channel 1 (index 0), then meters the channel.
+            var start = new ConfigBlockImpedanceMonitoringManualTest(amplifier.DeviceType, amplifier.DeviceId, 0, 0, ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
+                -100f, -20f, -100f, -100f, -100f, 77, 0, 0x12c, false, false, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, false);
+            Assert.True(Run(new LiveControlSetAction(world, amplifier, start)));
+            new MeteringRequestAction(world, amplifier, 1).ExecuteAsync();
+            for (int wait = 0; wait < 50; wait++, Thread.Sleep(100))
+                lock (frames)
+                    if (frames.Any(f => f.DataConvergeProgress == 100))
+                        break;
+            MeteringProtocolHandler.MeteringDataPacketArrived -= metering;
+
+            List<ImpedanceMonitoringBaseMeteringData> test = frames.Where(f => f.AutocharacterisationSequenceNumber == 77).ToList();
+            Assert.True(test.All(f => f.NoPLDTest && f.ChannelNumber == 0 && f.StimulsSource == ImpedanceMonitoringStimulusSource.PinkNoiseGenerator));
+            Assert.True(test.First().TestInProgress && test.First().DataConvergeProgress < 100);
+            ImpedanceMonitoringBaseMeteringData converged = test.Last();
+            Assert.Equal(100, converged.DataConvergeProgress);
+            Assert.False(converged.TestInProgress);
+            // Above the speakers' bass resonance, the line comes down to their nominal impedance.
+            float[] frequencies = ImpedanceMonitoringDefaultAndLimits.GetFrequencyList(amplifier.DeviceType);
+            Assert.InRange(converged.Impedance.Where((z, i) => frequencies[i] > 500 && frequencies[i] < 5000).Min(), 75f, 100f);
         }
 
         [Fact]
@@ -437,6 +465,24 @@ namespace Teltetia.DeviceStandIn.Tests
             var connection = new FTPConnection(VethNetwork.MS1Address, port, user, password, MS1ConfigurationSettings.CurrentSettings.RemoteDownloadConfigBlocksFolder, false);
             Assert.True(Run(new ConfigServerUpgradeConfigurationAction(world, ms1, connection, blocks.ToList(), Encoding.ASCII.GetBytes("<versions/>"))));
             Assert.True(Run(new ConfigServerFTPUpdateCompleteAction(world, ms1, VethNetwork.MS1Address)));
+        }
+
+        /// <summary>As the program sends the amplifier its configuration: channel 1 a 100 V line of 100 W.</summary>
+        private void SendAmplifierConfiguration()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId amplifier = _network.Amplifier.Id;
+            var configId = new ConfigId(0x1234, new DateTime(2026, 1, 2, 3, 4, 5), new DateTime(2026, 1, 2, 3, 4, 8), false, 17);
+            var powerAmp = new ConfigBlockPowerAmplifier(amplifier.DeviceType, amplifier.DeviceId, 1, AmplifierImpedances.OneHundredVolts, AmplifierPowerLevels.OneHundredWatts, 0, 0, false);
+            var root = new ConfigBlockRoot(new ConfigStructureConfigID(world, configId), "VA8600", amplifier.DeviceType, amplifier.DeviceId, new List<ConfigBlockBase> { powerAmp }, false);
+            ConfigServerService.InitialiseService();
+            ConfigServerService.BeginConfigUpdate();
+            ConfigServerService.CreateUniversalConfigCache(new List<ConfigBlockBase>(), configId, new ConfigId());
+            ConfigServerService.CreateWorldConfigCache(world, new List<ConfigBlockBase> { powerAmp, root }, new ConfigId());
+            ConfigServerService.EndConfigUpdate();
+            Assert.True(Run(new ConfigBlockUpgradeAction(world, amplifier, root.GUID)));
+            for (int wait = 0; wait < 100 && _network.Amplifier.Blocks.Count < 2; wait++)
+                Thread.Sleep(100);
         }
 
         /// <summary>Runs an action to its end; true when it succeeded.</summary>

@@ -12,6 +12,7 @@ namespace Teltetia.DeviceStandIn
     using Teltetia.Network.Protocols.IPConfigProtocol;
     using Teltetia.Network.Protocols.LoggingProtocol;
     using Teltetia.Network.Protocols.MeteringProtocol;
+    using Teltetia.Network.Protocols.Sections;
     using Teltetia.Network.Protocols.TimesyncProtocol;
     using Teltetia.Network.Time;
 
@@ -143,10 +144,31 @@ namespace Teltetia.DeviceStandIn
                 data.Add(new SimpleMeteringData(MeteringDataTypes.AudioOutput, Enumerable.Repeat(0u, 8).ToList()));
 
             Send(new MeteringDataPacket(_meteringPeer, data), _meteringDestination);
+            SendImpedanceMetering();
+        }
+
+        /// <summary>
+        /// A metering section 015 reads but does not build, after the header of a metering packet
+        /// 015 builds and the device's own section; the frame is read back with 015's packet class.
+        /// </summary>
+        private void SendMeteringSection(byte[] section, DeviceTypeId to, byte[] destination)
+        {
+            var packet = new MeteringDataPacket(to, new List<BaseMeteringData> { new SimpleMeteringData(MeteringDataTypes.PLDData, new List<uint>()) });
+            packet.Source = MACAddress;
+            packet.Destination = destination;
+            var device = new SourceDeviceSection(Id);
+            var end = new EndMarkSection();
+            var frame = new byte[18 + 2 * device.SectionLength + section.Length + 2 * end.SectionLength];
+            Array.Copy(packet.Bytes, frame, 18);
+            device.ConvertSectionToBytes(frame, 18);
+            Array.Copy(section, 0, frame, 18 + 2 * device.SectionLength, section.Length);
+            end.ConvertSectionToBytes(frame, frame.Length - 2 * end.SectionLength);
+            Send(new MeteringDataPacket(frame), destination);
         }
 
         private void TickMetering()
         {
+            TickImpedance();
             if (_meteringDestination != null && DateTime.Now < _meteringUntil)
                 SendMetering();
         }

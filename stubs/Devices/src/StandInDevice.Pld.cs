@@ -17,7 +17,6 @@ namespace Teltetia.DeviceStandIn
     using Teltetia.Network.Config;
     using Teltetia.Network.Metering;
     using Teltetia.Network.Protocols;
-    using Teltetia.Network.Protocols.MeteringProtocol;
     using Teltetia.Network.Protocols.RemoteProtocol;
     using Teltetia.Network.Protocols.Sections;
 
@@ -186,8 +185,7 @@ namespace Teltetia.DeviceStandIn
 
         /// <summary>
         /// 015 reads PLD metering but builds none: the section is laid out as its reader reads it
-        /// (the PLD2 types send the impedances only), after the header of a metering packet 015
-        /// builds and the device's own section, and the frame read back with 015's packet class.
+        /// (the PLD2 types send the impedances only).
         /// </summary>
         private void SendPldMetering(byte channel, PldMeasurement m, int progress, bool inProgress, List<float> frequencies, List<float> impedances = null)
         {
@@ -210,17 +208,7 @@ namespace Teltetia.DeviceStandIn
             offset += BigEndian.InsertBytes(inProgress, section, offset);
             BigEndian.InsertBytes((byte)m.Stimulus, section, offset);
 
-            var packet = new MeteringDataPacket(_peer, new List<BaseMeteringData> { new SimpleMeteringData(MeteringDataTypes.PLDData, new List<uint>()) });
-            packet.Source = MACAddress;
-            packet.Destination = _pldDestination;
-            var device = new SourceDeviceSection(Id);
-            var end = new EndMarkSection();
-            var frame = new byte[18 + 2 * device.SectionLength + section.Length + 2 * end.SectionLength];
-            Array.Copy(packet.Bytes, frame, 18);
-            device.ConvertSectionToBytes(frame, 18);
-            Array.Copy(section, 0, frame, 18 + 2 * device.SectionLength, section.Length);
-            end.ConvertSectionToBytes(frame, frame.Length - 2 * end.SectionLength);
-            Send(new MeteringDataPacket(frame), _pldDestination);
+            SendMeteringSection(section, _peer, _pldDestination);
         }
     }
 }
