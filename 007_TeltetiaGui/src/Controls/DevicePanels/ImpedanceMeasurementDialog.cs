@@ -215,7 +215,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
         /// <summary>
         /// Runs the band search on the pink noise curve and gives each band found its nominal
-        /// impedance and tolerance; at most actualBandCount bands are returned.
+        /// impedance and tolerance (at most actualBandCount of them), one entry for each band of the device.
         /// </summary>
         private void CalculateBands()
         {
@@ -246,6 +246,12 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 bandData.NominalImpedance = nominalImpedance;
                 bandData.Tolerance = (byte)Math.Max(0f, Math.Min(255f, tolerance));
                 bandResult.Add(bandData);
+            }
+
+            // One entry for each band of the device: those not found stay disabled.
+            while (bandResult.Count < bandCount)
+            {
+                bandResult.Add(new ImpedanceMonitoringBandData());
             }
         }
 
