@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
 using Teltetia.AudioFiles;
 using Teltetia.BusinessLayer;
+using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.AudioFiles;
@@ -125,6 +129,35 @@ namespace Teltetia.Gui.Dialogs.Tests
             AudioFileStatus stored = Assert.Single(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.Preambles));
             Assert.Equal(Path.GetFileName(stored.FullPath), stored.FilenameAndPartialRelativePath);
             Assert.Same(stored, AudioFileService.GetAudioFileStatus(AudioFileTypes.Preambles, stored.FilenameAndPartialRelativePath));
+        }
+
+        [Fact]
+        public void APreamblePickedOnARowIsKeptByTheRow()
+        {
+            Import(AudioFileTypes.Preambles, WriteTone("chime.wav", 44100, 1, 0.5));
+            Project.NewProject(1, Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+
+            using (Form form = new Form())
+            {
+                PreamblePriorityPanel panel = new PreamblePriorityPanel();
+                form.Controls.Add(panel);
+                form.Show();
+                panel.DataSource.Add(new PreambleViewData(PreambleManager.Create()));
+                GridView view = panel.GridView;
+                view.FocusedRowHandle = 0;
+                view.FocusedColumn = view.Columns["AudioFile"];
+                view.ShowEditor();
+                ComboBoxEdit combo = (ComboBoxEdit)view.ActiveEditor;
+                combo.ShowPopup();
+                combo.Controls.OfType<ComboBox>().Single().SelectedIndex = 1;
+                view.CloseEditor();
+
+                // The pick also sets the row's length; the row keeps the file it was set from.
+                AudioFileStatus stored = Assert.Single(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.Preambles));
+                Assert.Equal(stored.FilenameAndRelativePath, panel.DataSource[0].AudioFile?.FilenameAndRelativePath);
+                Assert.Equal(stored.FilenameAndPartialRelativePath, view.GetRowCellDisplayText(0, view.FocusedColumn));
+                panel.RemoveEventHandlers();
+            }
         }
 
         [Fact]

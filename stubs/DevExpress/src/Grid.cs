@@ -113,6 +113,8 @@ namespace DevExpress.XtraGrid
         {
             if (_mainView == null) return;
             if (InvokeRequired) BeginInvoke(new MethodInvoker(_mainView.RefreshData));
+            // A row's property set while a cell is edited (by a handler of the edit) leaves the editor open; the rows are only drawn again.
+            else if (e.ListChangedType == ListChangedType.ItemChanged && _mainView is ColumnView && ((ColumnView)_mainView).IsEditing) _mainView.Invalidate();
             else _mainView.RefreshData();
         }
 
