@@ -48,6 +48,7 @@ namespace Teltetia.DeviceStandIn.Tests
             MS1.ControlIPAddress = MS1Address;
             VI8 = StandIn.AddDevice(new DeviceTypeId(DeviceType.VI8, 2), 1, "2.0*3.0.1");
             Amplifier = StandIn.AddDevice(new DeviceTypeId(DeviceType.VA8600, 3), 1, "2.0*3.0.1");
+            Backup = StandIn.AddDevice(new DeviceTypeId(DeviceType.VA8600, 4), 1, "2.0*3.0.1");
             ELD = StandIn.AddDevice(new DeviceTypeId(DeviceType.ELD, 1), 1, "2.0*1.0.0");
             StandIn.Trace = Environment.GetEnvironmentVariable("STANDIN_TRACE") != null;
             if (StandIn.Trace)
@@ -85,6 +86,7 @@ namespace Teltetia.DeviceStandIn.Tests
         public StandInDevice MS1 { get; private set; }
         public StandInDevice VI8 { get; private set; }
         public StandInDevice Amplifier { get; private set; }
+        public StandInDevice Backup { get; private set; }
         public StandInDevice ELD { get; private set; }
 
         public void Dispose()
@@ -322,6 +324,55 @@ namespace Teltetia.DeviceStandIn.Tests
             Assert.True(Run(new RemoteAction(world, vi8, (uint)HardwareDeviceRemoteHandles.ResetInitialise, 0, true)));
             Assert.Null(_network.VI8.RootBlock);
             Assert.Empty(_network.VI8.Blocks);
+        }
+
+        [Fact]
+        public void DeviceFailoverHandsTheChassisOfAChassisPairFromThePrimaryToItsBackup()
+        {
+            byte world = NetworkService.LocalWorldID;
+            DeviceTypeId primary = _network.Amplifier.Id, backup = _network.Backup.Id;
+            DeviceService.InitialiseService();
+            // As the compiler builds a chassis pair: each amplifier block names the other amplifier.
+            var configId = new ConfigId(0x1234, new DateTime(2026, 1, 2, 3, 4, 5), new DateTime(2026, 1, 2, 3, 4, 10), false, 17);
+            var blocks = new List<ConfigBlockBase>();
+            var roots = new Dictionary<DeviceTypeId, ConfigBlockRoot>();
+            foreach (var pair in new[] { Tuple.Create(primary, backup), Tuple.Create(backup, primary) })
+            {
+                var amplifierBlock = new ConfigBlockTeltetiaAmplifier(pair.Item1.DeviceType, pair.Item1.DeviceId, AmplifierFailoverMode.Chassis, pair.Item2.DeviceId, pair.Item1.Equals(primary),
+                    false, false, false, false, false, false, false, false, false, false, false, false, false);
+                roots[pair.Item1] = new ConfigBlockRoot(new ConfigStructureConfigID(world, configId), "VA8600", pair.Item1.DeviceType, pair.Item1.DeviceId, new List<ConfigBlockBase> { amplifierBlock }, false);
+                blocks.Add(amplifierBlock);
+                blocks.Add(roots[pair.Item1]);
+            }
+            ConfigServerService.InitialiseService();
+            ConfigServerService.BeginConfigUpdate();
+            ConfigServerService.CreateUniversalConfigCache(new List<ConfigBlockBase>(), configId, new ConfigId());
+            ConfigServerService.CreateWorldConfigCache(world, blocks, new ConfigId());
+            ConfigServerService.EndConfigUpdate();
+            foreach (var root in roots)
+            {
+                Assert.NotNull(_network.Discover(root.Key));
+                Assert.True(Run(new ConfigBlockUpgradeAction(world, root.Key, root.Value.GUID)));
+            }
+
+            // As after a reset, the program discovers the two again: the primary carries the chassis.
+            Func<bool> primaryCarries = () => DeviceService.IsChassisActive(world, primary) && !DeviceService.IsChassisActive(world, backup);
+            for (int wait = 0; wait < 50 && !primaryCarries(); wait++, Thread.Sleep(200))
+            {
+                if (wait % 10 == 0)
+                    foreach (DeviceTypeId device in roots.Keys)
+                        DeviceService.MarkDeviceAsOffline(world, device);
+            }
+            Assert.True(primaryCarries());
+
+            // As the primary's dialog triggers device failover: the backup takes the chassis, and both tell the program.
+            var trigger = new RemoteAction(world, primary, (uint)NetworkAmplifierRemoteHandles.SimulateChassisFault, 0, true);
+            Assert.True(Run(trigger));
+            Assert.Equal((uint)VAXXXXFaultReturnCodes.AllOK, trigger.ReturnValue);
+            for (int wait = 0; wait < 50 && !DeviceService.IsChassisActive(world, backup); wait++)
+                Thread.Sleep(100);
+            Assert.True(DeviceService.IsChassisActive(world, backup));
+            Assert.False(DeviceService.IsChassisActive(world, primary));
         }
 
         [Fact]

@@ -37,31 +37,31 @@ namespace Teltetia.DeviceStandIn
 
         /// <summary>The last test of each channel (0 the first), by channel.</summary>
         private readonly Dictionary<byte, ImpedanceTest> _impedanceTests = new Dictionary<byte, ImpedanceTest>();
-        private ConfigBlockImpedanceMonitoringManualTest _manualTestTaken;
 
-        /// <summary>Called every tick: takes the manual test block written since, and moves a running test on.</summary>
+        /// <summary>A manual test block written to the device starts or stops a test on its channel, before the write is acknowledged.</summary>
+        private void OnManualTest(ConfigBlockImpedanceMonitoringManualTest block)
+        {
+            if (block == null || Id.DeviceType != DeviceType.VA8600)
+                return;
+            ImpedanceTest test;
+            _impedanceTests.TryGetValue(block.ChannelIndex, out test);
+            if (block.Operation == ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest)
+            {
+                _impedanceTests[block.ChannelIndex] = new ImpedanceTest { Sequence = block.SequenceMeteringNumber, Stimulus = block.Stimulus, InProgress = true, Count = test == null ? 0 : test.Count };
+                WriteLog(String.Format("Impedance test started on channel {0}: {1}", block.ChannelIndex + 1, block.Stimulus));
+            }
+            else if (block.Operation == ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest && test != null)
+            {
+                if (test.InProgress)
+                    test.Count++;
+                test.InProgress = false;
+                WriteLog(String.Format("Impedance test stopped on channel {0}", block.ChannelIndex + 1));
+            }
+        }
+
+        /// <summary>Called every tick: moves a running test on.</summary>
         private void TickImpedance()
         {
-            var block = _live.Values.OfType<ConfigBlockImpedanceMonitoringManualTest>().FirstOrDefault();
-            if (block != null && block != _manualTestTaken && Id.DeviceType == DeviceType.VA8600)
-            {
-                _manualTestTaken = block;
-                ImpedanceTest test;
-                _impedanceTests.TryGetValue(block.ChannelIndex, out test);
-                if (block.Operation == ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest)
-                {
-                    _impedanceTests[block.ChannelIndex] = new ImpedanceTest { Sequence = block.SequenceMeteringNumber, Stimulus = block.Stimulus, InProgress = true, Count = test == null ? 0 : test.Count };
-                    WriteLog(String.Format("Impedance test started on channel {0}: {1}", block.ChannelIndex + 1, block.Stimulus));
-                }
-                else if (block.Operation == ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest && test != null)
-                {
-                    if (test.InProgress)
-                        test.Count++;
-                    test.InProgress = false;
-                    WriteLog(String.Format("Impedance test stopped on channel {0}", block.ChannelIndex + 1));
-                }
-            }
-
             foreach (var tested in _impedanceTests.Where(t => t.Value.InProgress).ToList())
             {
                 ImpedanceTest test = tested.Value;

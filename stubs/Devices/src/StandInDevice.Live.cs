@@ -67,6 +67,7 @@ namespace Teltetia.DeviceStandIn
                 {
                     _live[LiveKey(block.GUID)] = block;
                     WriteLog("Live control value set: " + block.GUID);
+                    OnManualTest(block as ConfigBlockImpedanceMonitoringManualTest);
                 }
                 SendFromDevice(new LiveControlAckPacket(_peer, taken), packet.Source, bytes => new LiveControlAckPacket(bytes));
             }

@@ -72,6 +72,8 @@ namespace Teltetia.DeviceStandIn
                     mode |= OperatingModes.ID0;
                 if (LiveDiffersFromConfig)
                     mode |= OperatingModes.LiveControlDirty;
+                if (ChassisActive)
+                    mode |= OperatingModes.ChassisIsActive;
                 return mode;
             }
         }
@@ -113,10 +115,15 @@ namespace Teltetia.DeviceStandIn
                 if (request.DeviceSection != null)
                     _peer = request.DeviceSection.DeviceTypeId;
                 _peerMAC = request.Source;
-
-                var reply = new DiscoveryReplyPacket(request.Source, World, Id, _configId, Firmware, _flashBank, OpMode);
-                Send(reply, request.Source);
+                Announce();
             }
+        }
+
+        /// <summary>Sends the program (the last to ask) a discovery reply with the device's present state.</summary>
+        private void Announce()
+        {
+            if (_peerMAC != null)
+                Send(new DiscoveryReplyPacket(_peerMAC, World, Id, _configId, Firmware, _flashBank, OpMode), _peerMAC);
         }
 
         /// <summary>
