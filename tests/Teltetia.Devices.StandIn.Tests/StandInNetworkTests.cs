@@ -355,15 +355,11 @@ namespace Teltetia.DeviceStandIn.Tests
                 Assert.True(Run(new ConfigBlockUpgradeAction(world, root.Key, root.Value.GUID)));
             }
 
-            // As after a reset, the program discovers the two again: the primary carries the chassis.
-            Func<bool> primaryCarries = () => DeviceService.IsChassisActive(world, primary) && !DeviceService.IsChassisActive(world, backup);
-            for (int wait = 0; wait < 50 && !primaryCarries(); wait++, Thread.Sleep(200))
-            {
-                if (wait % 10 == 0)
-                    foreach (DeviceTypeId device in roots.Keys)
-                        DeviceService.MarkDeviceAsOffline(world, device);
-            }
-            Assert.True(primaryCarries());
+            // Its configuration whole, the primary tells the program that it carries the chassis.
+            for (int wait = 0; wait < 50 && !DeviceService.IsChassisActive(world, primary); wait++)
+                Thread.Sleep(100);
+            Assert.True(DeviceService.IsChassisActive(world, primary));
+            Assert.False(DeviceService.IsChassisActive(world, backup));
 
             // As the primary's dialog triggers device failover: the backup takes the chassis, and both tell the program.
             var trigger = new RemoteAction(world, primary, (uint)NetworkAmplifierRemoteHandles.SimulateChassisFault, 0, true);

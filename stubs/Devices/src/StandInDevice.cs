@@ -115,15 +115,16 @@ namespace Teltetia.DeviceStandIn
                 if (request.DeviceSection != null)
                     _peer = request.DeviceSection.DeviceTypeId;
                 _peerMAC = request.Source;
-                Announce();
+
+                var reply = new DiscoveryReplyPacket(request.Source, World, Id, _configId, Firmware, _flashBank, OpMode);
+                Send(reply, request.Source);
             }
         }
 
-        /// <summary>Sends the program (the last to ask) a discovery reply with the device's present state.</summary>
+        /// <summary>Tells the world of a change of its operating mode: a discovery reply to the control multicast address.</summary>
         private void Announce()
         {
-            if (_peerMAC != null)
-                Send(new DiscoveryReplyPacket(_peerMAC, World, Id, _configId, Firmware, _flashBank, OpMode), _peerMAC);
+            Send(new DiscoveryReplyPacket(null, World, Id, _configId, Firmware, _flashBank, OpMode), KermitMACAddress.ControlMulticastMACAddress);
         }
 
         /// <summary>
@@ -228,7 +229,12 @@ namespace Teltetia.DeviceStandIn
             string key = Key(block.GUID);
             _blocks[key] = block;
             if (_requested.Remove(key))
+            {
                 SendPendingRequests();
+                // The configuration is whole: the primary of a chassis pair now carries its chassis.
+                if (_requested.Count == 0 && ChassisActive)
+                    Announce();
+            }
             Console.WriteLine("{0}: keeps {1}", Id, block.GUID);
             WriteLog("Configuration block received: " + block.GUID);
 
