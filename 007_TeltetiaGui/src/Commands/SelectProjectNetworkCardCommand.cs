@@ -29,6 +29,9 @@ namespace Teltetia.Gui.Commands
         {
             base.Execute();
 
+            if (!CanExecuteAlert)
+                return;
+
             if (Project.Universe != null)
             {
                 var selectedDevicesDialog = new SelectNetworkCardForm();
