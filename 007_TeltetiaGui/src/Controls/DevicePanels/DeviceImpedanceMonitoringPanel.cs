@@ -1617,13 +1617,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 liveMultiChannelController.SetChannel(e.Channel);
             }
             bool lowImpedance = IsSelectedChannelLowImpedance();
-            // Scaling is applied again only when low or normal impedance actually changes. It was
-            // already reset to normal above.
-            if (lowImpedanceScaling != lowImpedance)
-            {
-                lowImpedanceScaling = lowImpedance;
-                SetImpedanceScaling(lowImpedanceScaling);
-            }
+            // The stored scaling follows the selected channel's impedance. It was reset to normal
+            // above, so it is applied again for every channel.
+            lowImpedanceScaling = lowImpedance;
+            SetImpedanceScaling(lowImpedanceScaling);
             for (int i = 0; i < liveBandControls.Count; i++ )
             {
                 UpdateBandInMainChart(i);
