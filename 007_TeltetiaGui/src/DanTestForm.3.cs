@@ -85,7 +85,7 @@ namespace Teltetia.Gui
         #region Auto repeat window.
         private void OnQueryRepeatingAnnouncementsButtonClicked(object sender, EventArgs e)
         {
-            VTPSession session = new VTPSession(IPAddress.Parse("10.21.13.81"), 8020, "testuser", "<password>");
+            VTPSession session = new VTPSession(IPAddress.Parse("10.21.13.81"), 8020, Environment.GetEnvironmentVariable("VTP_USER"), Environment.GetEnvironmentVariable("VTP_PASSWORD"));
             if (session.Connect())
             {
                 this.RefreshAutoRepeatGridUsingVTPSession(session);
@@ -95,7 +95,7 @@ namespace Teltetia.Gui
 
         private void OnCancelButtonClicked(object sender, EventArgs e)
         {
-            VTPSession session = new VTPSession(IPAddress.Parse("10.21.13.81"), 8020, "testuser", "<password>");
+            VTPSession session = new VTPSession(IPAddress.Parse("10.21.13.81"), 8020, Environment.GetEnvironmentVariable("VTP_USER"), Environment.GetEnvironmentVariable("VTP_PASSWORD"));
             if (session.Connect())
             {
                 uint idToDelete = 0;
@@ -121,7 +121,7 @@ namespace Teltetia.Gui
 
         private void cancelAllButton_Click(object sender, EventArgs e)
         {
-            VTPSession session = new VTPSession(IPAddress.Parse("10.21.13.81"), 8020, "testuser", "<password>");
+            VTPSession session = new VTPSession(IPAddress.Parse("10.21.13.81"), 8020, Environment.GetEnvironmentVariable("VTP_USER"), Environment.GetEnvironmentVariable("VTP_PASSWORD"));
             if (session.Connect())
             {
                 session.CancelAllRepeatingAnnouncements();

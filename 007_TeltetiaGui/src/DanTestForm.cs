@@ -52,7 +52,7 @@ namespace Teltetia.Gui
         /// to non-signalled on its own.
         /// </summary>
         private EventWaitHandle waitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
-        VTPSession session = new VTPSession(IPAddress.Parse("10.21.12.234"), 8020, "kermit", "<factory-password>");
+        VTPSession session = new VTPSession(IPAddress.Parse("10.21.12.234"), 8020, Environment.GetEnvironmentVariable("VTP_USER"), Environment.GetEnvironmentVariable("VTP_PASSWORD"));
 
         private bool attachedPagingEvent;
         private Meter[] lowMeters;
