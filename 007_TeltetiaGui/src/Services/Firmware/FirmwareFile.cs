@@ -135,8 +135,8 @@ namespace Teltetia.Gui.Services.Firmware
         }
 
         /// <summary>
-        /// For host firmware with equal bootloaders, both the primary and secondary images must be
-        /// strictly newer; newer primary with equal secondary is not newer.
+        /// For host firmware with equal bootloaders, neither image may be older and at least one
+        /// must be strictly newer.
         /// </summary>
         public bool IsNewerThan(DateTime otherBootloader, DateTime otherPrimary, DateTime otherSecondary)
         {
@@ -157,7 +157,8 @@ namespace Teltetia.Gui.Services.Firmware
                     // A newer bootloader alone makes this newer, whatever the image versions.
                     if (myBootloader == otherBootloader)
                     {
-                        if (myPrimary > otherPrimary && mySecondary > otherSecondary)
+                        if ((myPrimary > otherPrimary && mySecondary >= otherSecondary) ||
+                            (myPrimary >= otherPrimary && mySecondary > otherSecondary))
                         {
                             return true;
                         }
