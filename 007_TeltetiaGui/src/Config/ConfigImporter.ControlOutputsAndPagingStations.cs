@@ -102,7 +102,7 @@ namespace Teltetia.Gui.Config
                         MarkAsProcessed(block);
                     }
                 }
-                else if ((int)configBlockGuidStructure.BlockId.BlockType == 130)
+                else if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERGENCY_INDICATOR_OUTPUT_EVENT)
                 {
                     //EmergencyIndicatorOutputEventsConfigurationBlockID
                     if (ConfigBlockBase.GetDeviceChannelFromSpecificId(configBlockGuidStructure.BlockId.SpecificBlockId) == channelId)
@@ -589,7 +589,7 @@ namespace Teltetia.Gui.Config
         {
             foreach (ConfigBlockGUIDStructure configBlockGuidStructure in block.GUIDs)
             {
-                if ((int)configBlockGuidStructure.BlockId.BlockType == 131)
+                if (configBlockGuidStructure.BlockId.BlockType == ConfigBlockTypes.BLOCK_60849)
                 {
                     ConfigBlock60849 configBlock60849 = GetConfigBlock(worldConfigExtraction, configBlockGuidStructure) as ConfigBlock60849;
                     if (configBlock60849 != null)

@@ -399,7 +399,7 @@ namespace Teltetia.Gui.Config
                     foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
                     {
                         //get the emergency device assignments from the lsi, but don't process them until we have all LSIs
-                        if ((int)guid.BlockId.BlockType == 131)//Lsi to Device Assignments
+                        if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_60849)//Lsi to Device Assignments
                         {
                             ConfigBlock60849 LSIAssignmentBlock = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlock60849;
                             if (LSIAssignmentBlock != null)
