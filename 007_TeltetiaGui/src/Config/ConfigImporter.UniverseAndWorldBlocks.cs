@@ -34,7 +34,7 @@ namespace Teltetia.Gui.Config
             // reset to 5 and the universe is always saved.
             if(!needsEmergencyPriroity)
             {
-                Project.Universe.EmergencyPriorityThreshold = 5;
+                Project.Universe.EmergencyPriorityThreshold = LegacyEmergencyPriorityThresholdValue;
                 changed = true;
             }
 

@@ -74,7 +74,7 @@ namespace Teltetia.Gui.Config
                         zone.LocalInput = zoneInfo.LocalInput;
                         zone.LocalInputName = zoneInfo.LocalInputName;
                         // Explicitly set the priority threshold for legacy zone when read off the wire.
-                        zone.PageInhibitPriorityThreshold = 3;
+                        zone.PageInhibitPriorityThreshold = LegacyPageInhibitPriorityThreshold;
                         UpdateCoreCommand.Execute( zone, true );
                      }
                      MarkAsProcessed( blockZoneDefinitionList );
@@ -96,7 +96,7 @@ namespace Teltetia.Gui.Config
                         // V12 device turns off any local input configured in the project.
                         zone.LocalInput = false;
                         zone.LocalInputName = "";
-                        zone.PageInhibitPriorityThreshold = 3;
+                        zone.PageInhibitPriorityThreshold = LegacyPageInhibitPriorityThreshold;
                         UpdateCoreCommand.Execute( zone, true );
                      }
                      MarkAsProcessed( blockZoneDefinitionList );
