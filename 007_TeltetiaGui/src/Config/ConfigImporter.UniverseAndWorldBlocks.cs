@@ -448,7 +448,7 @@ namespace Teltetia.Gui.Config
                  // last reports 90 * (n-1) / n; e.g. with 10 root blocks the values are 0, 9, 18
                  // ... 81. The float multiply before the int cast keeps small counts from
                  // truncating to 0 every time.
-                 processedBlockCount = (int)(90f * count / worldConfigExtraction.RootConfigBlocks.Count);//Processing is estimated to take 90% of the progress
+                 processedBlockCount = (int)((float)ImportProgressForWorldRootBlockImport * count / worldConfigExtraction.RootConfigBlocks.Count);//Processing is estimated to take 90% of the progress
                 // Only changed percentages are raised, so observers see at most 91 distinct
                 // progress events per world regardless of block count.
                 if (processedBlockCount != lastProcessedBlockCountTransmitted)
@@ -463,7 +463,7 @@ namespace Teltetia.Gui.Config
                 ProcessConfigBlock(worldConfigExtraction, rootBlock);
                  // count carries on from the first loop, so the delayed ANC blocks continue the
                  // same 0 to 90 scale rather than restarting it.
-                 processedBlockCount = (int)(90f * count / worldConfigExtraction.RootConfigBlocks.Count);//Processing is estimated to take 90% of the progress
+                 processedBlockCount = (int)((float)ImportProgressForWorldRootBlockImport * count / worldConfigExtraction.RootConfigBlocks.Count);//Processing is estimated to take 90% of the progress
                 if (processedBlockCount != lastProcessedBlockCountTransmitted)
                 {
                     OnImportProgressChanged(worldConfigExtraction.World.Id, processedBlockCount);
