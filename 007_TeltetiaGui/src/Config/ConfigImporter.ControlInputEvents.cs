@@ -86,7 +86,7 @@ namespace Teltetia.Gui.Config
             {
                 MarkAsProcessed(controlInputBlock);
 
-                (input as BaseControlInput).ChannelNumber = ConfigBlockBase.GetDeviceItemFromSpecificId(controlInputBlock.GUID.BlockId.SpecificBlockId);
+                input.ChannelNumber = ConfigBlockBase.GetDeviceItemFromSpecificId(controlInputBlock.GUID.BlockId.SpecificBlockId);
 
                 input.InputActionType = controlInputBlock.ControlMode;
                 input.StepSize = (byte)controlInputBlock.StepSize;
@@ -303,14 +303,14 @@ namespace Teltetia.Gui.Config
 
                     //Apply the threshold setting
 
-                    bool activeStateEnable = (controlInputBlock.Monitor & ((int)1 << channelIndex)) > 0;
+                    bool activeStateEnable = (controlInputBlock.Monitor & (1 << channelIndex)) > 0;
 
-                    bool thresholdEnable = (controlInputBlock.Threshold & ((int)1 << channelIndex)) > 0;
+                    bool thresholdEnable = (controlInputBlock.Threshold & (1 << channelIndex)) > 0;
 
                     bool closureEnable = false;
                     if (contactClosureBlock != null)
                     {
-                        closureEnable = (contactClosureBlock.ContactClosure & ((int)1 << channelIndex)) > 0;                        
+                        closureEnable = (contactClosureBlock.ContactClosure & (1 << channelIndex)) > 0;                        
                     }
                     
                     //Monitor bit is ignored if we don't have thresholds
@@ -348,7 +348,7 @@ namespace Teltetia.Gui.Config
                         // Emergency zones are numbered above the ordinary zone range, and ids at
                         // or below MaxZoneId assign nothing. Convert.ToByte throws
                         // OverflowException when the zone id is above 255.
-                        if (controlInputBlock.Inputs[channelIndex].Zone > (int)world.MaxZoneId)
+                        if (controlInputBlock.Inputs[channelIndex].Zone > world.MaxZoneId)
                         {
                             byte zoneId = Convert.ToByte(controlInputBlock.Inputs[channelIndex].Zone);
                             EmergencyZone zone = GetEmergencyZoneReferenceCreatingIfNecessary(world, zoneId);
@@ -368,7 +368,7 @@ namespace Teltetia.Gui.Config
                     }
                     else if (controlInputBlock.Inputs[channelIndex].Type == LSIInputs.ZoneReset)
                     {
-                        if (controlInputBlock.Inputs[channelIndex].Zone > (int)world.MaxZoneId)
+                        if (controlInputBlock.Inputs[channelIndex].Zone > world.MaxZoneId)
                         {
                             byte zoneId = Convert.ToByte(controlInputBlock.Inputs[channelIndex].Zone);
                             EmergencyZone zone = GetEmergencyZoneReferenceCreatingIfNecessary(world, zoneId);

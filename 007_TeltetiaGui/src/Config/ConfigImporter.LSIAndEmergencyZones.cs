@@ -204,7 +204,7 @@ namespace Teltetia.Gui.Config {
                         for (var i = 0; i < virtualInputsCB.Inputs.Count; i++) {
                             // InputChannelNumbers is read with the same index as Inputs, so it
                             // must hold at least as many entries.
-                            vInputs[i].Channel = (int)virtualInputsCB.InputChannelNumbers[i];
+                            vInputs[i].Channel = virtualInputsCB.InputChannelNumbers[i];
                             vInputs[i].InputType = LSIInputType.Virtual;
                             vInputs[i].Name = virtualInputsCB.Inputs[i].Name;
                             vInputs[i].Description = virtualInputsCB.Inputs[i].Description;

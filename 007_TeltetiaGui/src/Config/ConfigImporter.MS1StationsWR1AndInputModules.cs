@@ -352,7 +352,7 @@ namespace Teltetia.Gui.Config
 							audioInputChannel.Bundle = bundleConfigBlock.Bundle;
 
 							// The bundle channel that this channel is outgoing on.
-							audioInputChannel.BundleChannel = (byte)audioInputChannel.ChannelNumber;
+							audioInputChannel.BundleChannel = audioInputChannel.ChannelNumber;
 						}
 						MarkAsProcessed(bundleConfigBlock);
 					}

@@ -280,7 +280,7 @@ namespace Teltetia.Gui.Config
                     {
                         CallAction callAction = new CallAction();
                         callAction.Action = structure.Action;
-                        callAction.ActionId = (int)structure.ActionId;
+                        callAction.ActionId = structure.ActionId;
                         callAction.IsPageEndingPromptEnabled = structure.PageEndingPromptEnable;
                         callAction.IsPageRecordedPromptEnabled = structure.PageRecordedPromptEnable;
                         callAction.IsPageNowPromptEnabled = structure.PageNowPromptEnable;

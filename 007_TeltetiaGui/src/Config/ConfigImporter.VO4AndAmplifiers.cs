@@ -97,7 +97,7 @@ namespace Teltetia.Gui.Config
                                     logicEvent.DeviceTypeId = vo4.GetDeviceTypeId ();
                                     // Paging activity here comes from input audio and is tied to
                                     // channel 0, not to a particular output channel.
-                                    logicEvent.AudioChannelNumber = ( byte ) 0;
+                                    logicEvent.AudioChannelNumber = 0;
                                
                                     relay.AssignEvent ( LogicOutputEventType.PagingActivity, logicEvent );
                                 }
@@ -204,7 +204,7 @@ namespace Teltetia.Gui.Config
                                     PagingActivityLogicEvent logicEvent = new PagingActivityLogicEvent ( priority );
                                     logicEvent.PagingActivitySource = PagingActivitySource.AudioOutput;
                                     logicEvent.DeviceTypeId = device.GetDeviceTypeId ();
-                                    logicEvent.AudioChannelNumber = ( byte ) 0;
+                                    logicEvent.AudioChannelNumber = 0;
                                     
                                     relay.AssignEvent ( LogicOutputEventType.PagingActivity, logicEvent );
                                 }
