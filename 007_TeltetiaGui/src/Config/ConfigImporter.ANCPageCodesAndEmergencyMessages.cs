@@ -522,7 +522,7 @@ namespace Teltetia.Gui.Config
 
                 pageCode.Name = pageCodeBlock.Label;
                 pageCode.PlayPreamble = pageCodeBlock.Preamble;
-                pageCode.PagingPriority = (byte)pageCodeBlock.Priority;
+                pageCode.PagingPriority = pageCodeBlock.Priority;
                 pageCode.StoreAndForward = pageCodeBlock.StoreAndForward;
                 // The new pagecode entity is a peer of recorded announcement and delayed release. The import methodology
                 // is imperfect in that it assumes that RAs typed on a PageCode block are now going to be RACs on the PageCode
@@ -547,7 +547,7 @@ namespace Teltetia.Gui.Config
                     if (pageCodeBlock.CustomPageLength > 0)
                     {
                         pageCode.LivePageLengthType = LivePageLengthType.Custom;
-                        pageCode.CustomPageLength = (int)pageCodeBlock.CustomPageLength;
+                        pageCode.CustomPageLength = pageCodeBlock.CustomPageLength;
                     }
                 }
                 
@@ -562,12 +562,12 @@ namespace Teltetia.Gui.Config
                 pageCode.AutoRepeat.IsInfinitePlayback = pageCodeBlock.InfiniteRepetitionEnabled;
 
                 // Auto Repeat Value Ranges
-                pageCode.AutoRepeat.RepetitionCount = (int)pageCodeBlock.AutoRepeatRanges.DefaultRepetitionCount;
-                pageCode.AutoRepeat.RepetitionInterval = (int)pageCodeBlock.AutoRepeatRanges.DefaultRepetitionInterval;
-                pageCode.AutoRepeat.MinimumRepetitionCount = (int)pageCodeBlock.AutoRepeatRanges.MinimumRepetitionCount;
-                pageCode.AutoRepeat.MaximumRepetitionCount = (int)pageCodeBlock.AutoRepeatRanges.MaximumRepetitionCount;
-                pageCode.AutoRepeat.MinimumRepetitionInterval = (int)pageCodeBlock.AutoRepeatRanges.MinimumRepetitionInterval;
-                pageCode.AutoRepeat.MaximumRepetitionInterval = (int)pageCodeBlock.AutoRepeatRanges.MaximumRepetitionInterval;
+                pageCode.AutoRepeat.RepetitionCount = pageCodeBlock.AutoRepeatRanges.DefaultRepetitionCount;
+                pageCode.AutoRepeat.RepetitionInterval = pageCodeBlock.AutoRepeatRanges.DefaultRepetitionInterval;
+                pageCode.AutoRepeat.MinimumRepetitionCount = pageCodeBlock.AutoRepeatRanges.MinimumRepetitionCount;
+                pageCode.AutoRepeat.MaximumRepetitionCount = pageCodeBlock.AutoRepeatRanges.MaximumRepetitionCount;
+                pageCode.AutoRepeat.MinimumRepetitionInterval = pageCodeBlock.AutoRepeatRanges.MinimumRepetitionInterval;
+                pageCode.AutoRepeat.MaximumRepetitionInterval = pageCodeBlock.AutoRepeatRanges.MaximumRepetitionInterval;
 
                 // Enable interworld streaming
                 pageCode.StreamLiveToRemoteWorlds = pageCodeBlock.EnabledStreamLiveToRemoteWorlds;
@@ -602,7 +602,7 @@ namespace Teltetia.Gui.Config
                 pageCode.PageNo = pageCodeNo;
                 pageCode.Name = pageCodeBlock.Label;
                 pageCode.PlayPreamble = pageCodeBlock.Preamble;
-                pageCode.PagingPriority = (byte)pageCodeBlock.Priority;
+                pageCode.PagingPriority = pageCodeBlock.Priority;
                 pageCode.DelayedRelease = (pageCodeBlock.Type == PageTypes.Delayed);
                 pageCode.StoreAndForward = pageCodeBlock.StoreAndForward;
 
@@ -617,7 +617,7 @@ namespace Teltetia.Gui.Config
                     if (pageCodeBlock.CustomPageLength > 0)
                     {
                         pageCode.EmergencyPageLengthType = LivePageLengthType.Custom;
-                        pageCode.CustomPageLength = (int)pageCodeBlock.CustomPageLength;
+                        pageCode.CustomPageLength = pageCodeBlock.CustomPageLength;
                     }
                     else
                     {
@@ -662,7 +662,7 @@ namespace Teltetia.Gui.Config
                 pageCode.PageNo = pageCodeBlock.PageNo;
                 pageCode.Name = pageCodeBlock.Label;
                 pageCode.PlayPreamble = pageCodeBlock.Preamble;
-                pageCode.PagingPriority = (byte)pageCodeBlock.Priority;
+                pageCode.PagingPriority = pageCodeBlock.Priority;
 
                 // The new pagecode entity is a peer of recorded announcement and delayed release. The import methodology
                 // is imperfect in that it assumes that RAs typed on a PageCode block are now going to be RACs on the PageCode
@@ -699,7 +699,7 @@ namespace Teltetia.Gui.Config
                 pageCode.PageNo = pageCodeNo;
                 pageCode.Name = pageCodeBlock.Label;
                 pageCode.PlayPreamble = pageCodeBlock.Preamble;
-                pageCode.PagingPriority = (byte)pageCodeBlock.Priority;
+                pageCode.PagingPriority = pageCodeBlock.Priority;
                 pageCode.DelayedRelease = false;
                 pageCode.EmergencyPageCodeCategory = world.EmergencyPageCodeCategories.DefaultCategory;
 
