@@ -713,7 +713,7 @@ namespace Teltetia.Gui.Config
          }
          if (createIfNotFound)
          {
-            var newDS4 = ( DS4 ) Manager.DS4.CreateWithId( id );
+            var newDS4 = Manager.DS4.CreateWithId( id );
             Manager.DS4.AddExistingDeviceToWorld( world, newDS4 );
             return newDS4;
          }
@@ -731,7 +731,7 @@ namespace Teltetia.Gui.Config
          }
          if (createIfNotFound)
          {
-            var newDS10 = ( DS10 ) Manager.DS10.CreateWithId( id );
+            var newDS10 = Manager.DS10.CreateWithId( id );
             Manager.DS10.AddExistingDeviceToWorld( world, newDS10 );
             return newDS10;
          }
@@ -751,7 +751,7 @@ namespace Teltetia.Gui.Config
          {
             // The emergency flag is used only when a new station is created. An existing station
             // is returned unchanged.
-            var newWS4 = ( WS4 ) Manager.WS4.CreateWithId( isEmergencyPagingStation, id );
+            var newWS4 = Manager.WS4.CreateWithId( isEmergencyPagingStation, id );
             Manager.WS4.AddExistingDeviceToWorld( world, newWS4 );
             return newWS4;
          }
@@ -769,7 +769,7 @@ namespace Teltetia.Gui.Config
          }
          if (createIfNotFound)
          {            
-            var newWS10 = ( WS10 ) Manager.WS10.CreateWithId( isEmergencyPagingStation, id );
+            var newWS10 = Manager.WS10.CreateWithId( isEmergencyPagingStation, id );
             Manager.WS10.AddExistingDeviceToWorld( world, newWS10 );
             return newWS10;
          }
@@ -787,7 +787,7 @@ namespace Teltetia.Gui.Config
          }
          if (createIfNotFound)
          {
-            var newVI6 = ( VI6 ) Manager.VI6.CreateWithId( id );
+            var newVI6 = Manager.VI6.CreateWithId( id );
             Manager.VI6.AddExistingDeviceToWorld( world, newVI6 );
             return newVI6;
          }
@@ -806,7 +806,7 @@ namespace Teltetia.Gui.Config
 
          if ( createIfNotFound )
          {            
-            var newVi8 = ( VI8 ) Manager.VI8.CreateWithId( id );
+            var newVi8 = Manager.VI8.CreateWithId( id );
             Manager.VI8.AddExistingDeviceToWorld( world, newVi8 );
             return newVi8;
          }
@@ -825,7 +825,7 @@ namespace Teltetia.Gui.Config
          }
          if (createIfNotFound)
          {
-            var newVO4 = ( VO4 ) Manager.VO4.CreateWithId( id );
+            var newVO4 = Manager.VO4.CreateWithId( id );
             Manager.VO4.AddExistingDeviceToWorld( world, newVO4 );
             return newVO4;
          }
@@ -843,7 +843,7 @@ namespace Teltetia.Gui.Config
          }
          if (createIfNotFound)
          {            
-            var newVoIP1 = ( VoIP1 ) Manager.VoIP1.CreateWithId( id );
+            var newVoIP1 = Manager.VoIP1.CreateWithId( id );
             Manager.VoIP1.AddExistingDeviceToWorld( world, newVoIP1 );
             return newVoIP1;
          }
