@@ -299,8 +299,6 @@ namespace Teltetia.Gui.Config
             ConfigBlockRoot rootBlock
         )
         {
-            World world = worldConfigExtraction.World;
-
             // Process the page codes first so that the lists processed afterwards can find them.
             foreach (ConfigBlockGUIDStructure guid in rootBlock.GUIDs)
             {

@@ -22,7 +22,6 @@ namespace Teltetia.Gui.Config
         /// </summary>
         private void ProcessAudioInputChannel(WorldConfigExtraction worldConfigExtraction, ConfigBlockRoot rootBlock, DeviceAudioInputChannel channel, byte channelId)
         {
-            var world = worldConfigExtraction.World;
             // Blocks are applied in the order the root lists them. When two blocks of the same
             // type match the channel, the later one overwrites the earlier, and both are marked as
             // processed.

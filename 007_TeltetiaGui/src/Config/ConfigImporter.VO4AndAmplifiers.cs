@@ -158,8 +158,6 @@ namespace Teltetia.Gui.Config
         /// </summary>
         private void ProcessVO4eConfig ( WorldConfigExtraction worldConfigExtraction, ConfigBlockRoot rootBlock, VO4e device )
         {
-            World world = worldConfigExtraction.World;
-
             ProcessNetworkedAmplifierProcessorConfig ( worldConfigExtraction, rootBlock, device );
             // Page codes are read only for this unit type; the VO4 path does not read them.
             ProcessPageCodesInRootConfigBlock ( worldConfigExtraction, rootBlock );

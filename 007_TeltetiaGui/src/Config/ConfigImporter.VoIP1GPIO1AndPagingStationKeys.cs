@@ -564,7 +564,6 @@ namespace Teltetia.Gui.Config
             //  xs10Device.PageCodes - the device diagram configuration sheet - send to target
             //  xs10Device.ButtonBasedPageCodeAssignments - used page code - pre-thirteen method of setting page codes
             //
-            bool pagingStationHasAttributeBlock = false;
             foreach (ConfigBlockGUIDStructure blockPointer in rootBlock.GUIDs)
             {
                 // The value is reset for each pointer, so a non-page-code block leaves it at 0 and
