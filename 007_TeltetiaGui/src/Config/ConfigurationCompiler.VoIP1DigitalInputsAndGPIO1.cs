@@ -262,20 +262,20 @@ namespace Teltetia.Gui.Config
                     // input 3 gives 0x0008. The masks are UInt16, so only the first 16 inputs can
                     // be shown. For index 16 or above the shift goes past bit 15 and the UInt16
                     // cast throws that bit away.
-                    thresholdLevelMask |= (UInt16) ((UInt16) 1 << inputIndex);
+                    thresholdLevelMask |= (UInt16) (1 << inputIndex);
                 }
 
                 if (digitalControlInput.LogicLevel == DigitalControlInputThresholdLevels.ContactClosure)
                 {
                     // This mask goes only to the contact closure block. It is not passed to the
                     // VI8 or IM16 inputs block.
-                    invertedThresholdLevelMask |= (UInt16) ((UInt16) 1 << inputIndex);
+                    invertedThresholdLevelMask |= (UInt16) (1 << inputIndex);
                 }
 
                 // if IR selected, set infrared / ambient light bit
                 if (digitalControlInput.LogicLevel == DigitalControlInputThresholdLevels.TTL)
                 {
-                    infraredThresholdLevelMask |= (UInt16) ((UInt16) 1 << inputIndex);
+                    infraredThresholdLevelMask |= (UInt16) (1 << inputIndex);
                 }
 
 
@@ -296,7 +296,7 @@ namespace Teltetia.Gui.Config
                         // non-emergency event types never touch this mask.
                         if (digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.High || digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ToggleHigh)
                         {
-                            alwaysActiveLogicMask |= (UInt16) ((UInt16) 1 << inputIndex);
+                            alwaysActiveLogicMask |= (UInt16) (1 << inputIndex);
                         }
 
                         hasZoneAttributedToLogicEvent = true;
@@ -329,10 +329,10 @@ namespace Teltetia.Gui.Config
                         // The zone byte is the emergency zone Id offset by the world's MaxZoneId.
                         // For example, Id 3 with MaxZoneId 100 gives 103. The outer byte cast
                         // wraps any sum above 255.
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneAlarm, (byte) ((byte) zoneAlarmLogicEvent.EmergencyZone.Id + worldCompilation.World.MaxZoneId), messageId);
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneAlarm, (byte) (zoneAlarmLogicEvent.EmergencyZone.Id + worldCompilation.World.MaxZoneId), messageId);
                         if (digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.High || digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ToggleHigh)
                         {
-                            alwaysActiveLogicMask |= (UInt16) ((UInt16) 1 << inputIndex);
+                            alwaysActiveLogicMask |= (UInt16) (1 << inputIndex);
                         }
                         hasZoneAttributedToLogicEvent = true;
                         break;
@@ -343,10 +343,10 @@ namespace Teltetia.Gui.Config
                         // Emergency Zone Acknowledge / Reset input
                         //
                         EmergencyZoneResetLogicEvent zoneResetLogicEvent = digitalControlInput.LogicEvent as EmergencyZoneResetLogicEvent;
-                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, (byte) ((byte) zoneResetLogicEvent.EmergencyZone.Id + worldCompilation.World.MaxZoneId), EmergencyZoneStates.Off);
+                        lsiInputConfig[inputIndex] = new ConfigStructureLSIInputConfig(digitalControlInput.Name, digitalControlInput.Description, LSIInputs.ZoneSilence, (byte) (zoneResetLogicEvent.EmergencyZone.Id + worldCompilation.World.MaxZoneId), EmergencyZoneStates.Off);
                         if (digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.High || digitalControlInput.ActiveState == DigitalControlInputActiveLogicStates.ToggleHigh)
                         {
-                            alwaysActiveLogicMask |= (UInt16) ((UInt16) 1 << inputIndex);
+                            alwaysActiveLogicMask |= (UInt16) (1 << inputIndex);
                         }
                         hasZoneAttributedToLogicEvent = true;
 
@@ -468,7 +468,7 @@ namespace Teltetia.Gui.Config
                     255,
                     ControlInputThreshold.Low,
                     ControlInputThreshold.High,
-                    (byte) (0),
+                    0,
                     digitalControlInput.Name,
                     digitalControlInput.Description,
                     Project.IsTeltetiaReleaseVersion);
