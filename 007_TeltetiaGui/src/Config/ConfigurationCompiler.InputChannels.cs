@@ -123,7 +123,7 @@ namespace Teltetia.Gui.Config
             // The floating-point room EQ and compressor/limiter address channelId + 4, while the
             // other blocks use channelId as is. Keep the two offsets in step. The byte sum wraps
             // above 255, so channelId 252 would address 0.
-            ConfigBlockFloatingPointDSPRoomEQ roomEQ = new ConfigBlockFloatingPointDSPRoomEQ(biquadEqList, deviceType, id, (byte)(channelId + (byte)4), Project.IsTeltetiaReleaseVersion);
+            ConfigBlockFloatingPointDSPRoomEQ roomEQ = new ConfigBlockFloatingPointDSPRoomEQ(biquadEqList, deviceType, id, (byte)(channelId + 4), Project.IsTeltetiaReleaseVersion);
             AddWorldConfigBlock(worldCompilation, roomEQ);
             AddToGuidList(guidList, roomEQ);
 
@@ -136,7 +136,7 @@ namespace Teltetia.Gui.Config
                 (float)channel.CompLimiterRelease,
                 deviceType,
                 id,
-                (byte)(channelId + (byte)4),
+                (byte)(channelId + 4),
                 Project.IsTeltetiaReleaseVersion);
             AddWorldConfigBlock(worldCompilation, compLimiter);
             AddToGuidList(guidList, compLimiter);

@@ -236,7 +236,7 @@ namespace Teltetia.Gui.Config
 
             //These timeouts do not use the configureable values from page limit, Instead
             // the revert to repeat timeout in the paging station device is used.
-            ConfigBlockTimeOut configBlockTimeOutB = new ConfigBlockTimeOut(pagingStation.GetDeviceTypeId(), TimeoutTypes.RevertToRepeatScreen, (int)pagingStation.RevertToRepeatScreenTimeout, Project.IsTeltetiaReleaseVersion);
+            ConfigBlockTimeOut configBlockTimeOutB = new ConfigBlockTimeOut(pagingStation.GetDeviceTypeId(), TimeoutTypes.RevertToRepeatScreen, pagingStation.RevertToRepeatScreenTimeout, Project.IsTeltetiaReleaseVersion);
             AddWorldConfigBlock(worldCompilation, configBlockTimeOutB);
             AddToGuidList(guidList, configBlockTimeOutB);
 
