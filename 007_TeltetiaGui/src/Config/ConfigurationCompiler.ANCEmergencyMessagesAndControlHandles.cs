@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.Core;
-using ver3Core = Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Network.Config;
@@ -136,7 +135,7 @@ namespace Teltetia.Gui.Config
             // bundle and channel in CreateANCMonitoringDefinitions.
             foreach (NetworkedAmplifierProcessor networkedAmplifierProcessor in worldCompilation.World.GetPrimaryNetworkedAmplifierProcessors())
             {
-                var deviceTypeId = ((ver3Core.HardwareDevice) networkedAmplifierProcessor).GetDeviceTypeId();
+                var deviceTypeId = networkedAmplifierProcessor.GetDeviceTypeId();
             
                 //cycle through program sources from last to first and find first channel using ANC
                 List<ANCProgramSource> ancProgramSourceList = NetworkedAmplifierProcessorManager.GenerateANCProgramSourceListForNetworkedAmplifierProcessor(networkedAmplifierProcessor);
@@ -220,7 +219,7 @@ namespace Teltetia.Gui.Config
         {
             foreach (var anc in worldCompilation.World.ANCs)
             {
-                var deviceTypeId = ((ver3Core.HardwareDevice) anc.NetworkedAmplifierProcessor).GetDeviceTypeId();
+                var deviceTypeId = anc.NetworkedAmplifierProcessor.GetDeviceTypeId();
 
                 //find the Program Source associated with this ANC
                 ANCProgramSource ancProgramSource = null;
@@ -272,7 +271,7 @@ namespace Teltetia.Gui.Config
                 if(anc.NetworkedAmplifierProcessor.Secondary != null)
                 {
                     // Create the config block.
-                    var secondaryDeivceTypeId = ((ver3Core.HardwareDevice) anc.NetworkedAmplifierProcessor.Secondary).GetDeviceTypeId();
+                    var secondaryDeivceTypeId = anc.NetworkedAmplifierProcessor.Secondary.GetDeviceTypeId();
                     // The secondary amplifier gets the same channel, bundle and bundle channel as
                     // its primary. Only the device type id differs.
                     var ancMonitoringDefinition2 = new ConfigBlockANCMonitoringDefinition(
@@ -296,7 +295,7 @@ namespace Teltetia.Gui.Config
                 }
 
                 // Manage the all the amplifiers associated with this ANC.
-                worldCompilation.ANCMonitoringDefinitions.Add(((ver3Core.HardwareDevice)anc).GetDeviceTypeId(), ancMonitorDefs);
+                worldCompilation.ANCMonitoringDefinitions.Add(anc.GetDeviceTypeId(), ancMonitorDefs);
             }
         }
 
