@@ -146,7 +146,7 @@ namespace Teltetia.Gui.Config
                     DeviceType.VI8,
                     vi8.Id, 
                     lsi16ID,
-                    (byte)vi8.World.MaxZoneId,
+                    vi8.World.MaxZoneId,
                     Project.IsTeltetiaReleaseVersion);
                 AddWorldConfigBlock(worldCompilation, emergencyStatusMonitorConfigBlock);
                 AddToGuidList(guidList, emergencyStatusMonitorConfigBlock);
@@ -353,7 +353,7 @@ namespace Teltetia.Gui.Config
                 device.DeviceType,
                 device.Id, 
                 lsi16ID,
-                (byte)device.World.MaxZoneId,
+                device.World.MaxZoneId,
                 Project.IsTeltetiaReleaseVersion);
             AddWorldConfigBlock(worldCompilation, emergencyStatusMonitorConfigBlock);
             AddToGuidList(guidList, emergencyStatusMonitorConfigBlock);
@@ -501,7 +501,7 @@ namespace Teltetia.Gui.Config
             AddToGuidList(guidList, iirFilterLiveControlBlock);
 
             ConfigBlockDSPMicPreGain micTrimLiveControlBlock = new ConfigBlockDSPMicPreGain(
-                (double)liveControl.InputTrimLevel,
+                liveControl.InputTrimLevel,
                 device.DeviceType,
                 device.Id,
                 line.LineNumber,
@@ -510,7 +510,7 @@ namespace Teltetia.Gui.Config
             AddToGuidList(guidList, micTrimLiveControlBlock);
 
             ConfigBlockDSPLevelTrim speakerTrimLiveControlBlock = new ConfigBlockDSPLevelTrim(
-                (double)liveControl.OutputTrimLevel,
+                liveControl.OutputTrimLevel,
                 device.DeviceType,
                 device.Id,
                 line.LineNumber,
@@ -519,7 +519,7 @@ namespace Teltetia.Gui.Config
             AddToGuidList(guidList, speakerTrimLiveControlBlock);
 
             ConfigBlockFixedPointDSPPreambleLevel prerecordTrimLiveControlBlock = new ConfigBlockFixedPointDSPPreambleLevel(
-                (double)liveControl.PreambleTrimLevel,
+                liveControl.PreambleTrimLevel,
                 device.DeviceType,
                 device.Id,
                 line.LineNumber,
@@ -528,7 +528,7 @@ namespace Teltetia.Gui.Config
             AddToGuidList(guidList, prerecordTrimLiveControlBlock);
 
             ConfigBlockDSPPromptTrim promptTrimLiveControlBlock = new ConfigBlockDSPPromptTrim(
-                (double)liveControl.PromptTrimLevel,
+                liveControl.PromptTrimLevel,
                 device.DeviceType,
                 device.Id,
                 line.LineNumber,
