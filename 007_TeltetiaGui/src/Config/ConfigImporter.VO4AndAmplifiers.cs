@@ -97,7 +97,7 @@ namespace Teltetia.Gui.Config
                                     logicEvent.DeviceTypeId = vo4.GetDeviceTypeId ();
                                     // Paging activity here comes from input audio and is tied to
                                     // channel 0, not to a particular output channel.
-                                    logicEvent.AudioChannelNumber = ( byte ) 0;
+                                    logicEvent.AudioChannelNumber = 0;
                                
                                     relay.AssignEvent ( LogicOutputEventType.PagingActivity, logicEvent );
                                 }
@@ -158,8 +158,6 @@ namespace Teltetia.Gui.Config
         /// </summary>
         private void ProcessVO4eConfig ( WorldConfigExtraction worldConfigExtraction, ConfigBlockRoot rootBlock, VO4e device )
         {
-            World world = worldConfigExtraction.World;
-
             ProcessNetworkedAmplifierProcessorConfig ( worldConfigExtraction, rootBlock, device );
             // Page codes are read only for this unit type; the VO4 path does not read them.
             ProcessPageCodesInRootConfigBlock ( worldConfigExtraction, rootBlock );
@@ -204,7 +202,7 @@ namespace Teltetia.Gui.Config
                                     PagingActivityLogicEvent logicEvent = new PagingActivityLogicEvent ( priority );
                                     logicEvent.PagingActivitySource = PagingActivitySource.AudioOutput;
                                     logicEvent.DeviceTypeId = device.GetDeviceTypeId ();
-                                    logicEvent.AudioChannelNumber = ( byte ) 0;
+                                    logicEvent.AudioChannelNumber = 0;
                                     
                                     relay.AssignEvent ( LogicOutputEventType.PagingActivity, logicEvent );
                                 }
