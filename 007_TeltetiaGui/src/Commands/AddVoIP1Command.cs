@@ -38,7 +38,7 @@ namespace Teltetia.Gui.Commands
 
 			// A new VoIP1 gets its voice prompts at once through a second command. The prompts are
 			// set up before this command finishes.
-			TelcoDevice telcoDevice = (Manager.VoIP1 as VoIP1Manager).Add(world);
+			TelcoDevice telcoDevice = Manager.VoIP1.Add(world);
 			new AddTelcoDeviceVoicePromptsCommand(telcoDevice).Execute();
 		}
 

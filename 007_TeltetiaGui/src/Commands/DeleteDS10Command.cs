@@ -31,7 +31,7 @@ namespace Teltetia.Gui.Commands
 			var ds10 = GetSelectedEntity<DS10>();
 			// The station is removed only after the user confirms.
 			if(MessageService.AskQuestion(Resources.IdDeleteAskDS10, Resources.IdDeleteConfirm))
-				(Manager.DS10 as DS10Manager).Delete(ds10);
+				Manager.DS10.Delete(ds10);
 		}
 
 		protected override bool CanDelete()

@@ -31,7 +31,7 @@ namespace Teltetia.Gui.Commands
 			var ds4 = GetSelectedEntity<DS4>();
 			// The station is removed only after the user confirms.
 			if(MessageService.AskQuestion(Resources.IdDeleteAskDS4, Resources.IdDeleteConfirm))
-				(Manager.DS4 as DS4Manager).Delete(ds4);
+				Manager.DS4.Delete(ds4);
 		}
 
 		protected override bool CanDelete()

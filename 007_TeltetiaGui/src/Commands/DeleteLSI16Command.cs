@@ -44,7 +44,7 @@ namespace Teltetia.Gui.Commands
 			var lsi16 = GetSelectedEntity<LSI>();
 			// The LSI is removed only after the user confirms.
 			if(MessageService.AskQuestion(Resources.IdDeleteAskLSI, Resources.IdDeleteConfirm))
-				(Manager.LSI16 as LSI16Manager).Delete(lsi16);
+				Manager.LSI16.Delete(lsi16);
 		}
 
 		/// <summary>

@@ -60,7 +60,7 @@ namespace Teltetia.Gui.Commands
 				answer = MessageService.AskQuestion(Resources.IdDeleteAskVA8600, Resources.IdDeleteConfirm);
 			// Nothing is deleted unless the user confirms.
 			if(answer)
-				(Manager.VA8600 as VA8600Manager).Delete(amp);
+				Manager.VA8600.Delete(amp);
 		}
 	}
 }

@@ -31,7 +31,7 @@ namespace Teltetia.Gui.Commands
 			var voip1 = GetSelectedEntity<VoIP1>();
 			// The device is removed only after the user confirms.
 			if(MessageService.AskQuestion(Resources.IdDeleteAskVoIP1, Resources.IdDeleteConfirm))
-				(Manager.VoIP1 as VoIP1Manager).Delete(voip1);
+				Manager.VoIP1.Delete(voip1);
 		}
 
 		/// <summary>

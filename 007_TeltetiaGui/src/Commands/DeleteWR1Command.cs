@@ -31,7 +31,7 @@ namespace Teltetia.Gui.Commands
 			var wr1 = GetSelectedEntity<WR1>();
 			// The WR1 is removed only after the user confirms.
 			if(MessageService.AskQuestion(Resources.IdDeleteAskWR1, Resources.IdDeleteConfirm))
-				(Manager.WR1 as WR1Manager).Delete(wr1);
+				Manager.WR1.Delete(wr1);
 		}
 
 		protected override bool CanDelete()
