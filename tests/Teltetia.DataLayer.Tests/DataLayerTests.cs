@@ -140,7 +140,7 @@ namespace Teltetia.DataLayer.Tests
             Assert.Equal("1.0.0.0", store.GetDatabaseVersion(path));
             World world = Assert.Single(update.Universe.Worlds);
             // AddPreamblesToVI6sCommand gives each VI6 its four preambles.
-            Assert.Equal(new byte[] { 1, 2, 3, 4 }, world.VI6s[0].Preambles.Select(p => (byte)p.MinPriority).ToArray());
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, world.VI6s[0].Preambles.Select(p => p.MinPriority).ToArray());
             Assert.True(update.Universe.ConfigChangeMade);
 
             // A project at the current version has nothing to convert.

@@ -130,7 +130,7 @@ namespace Teltetia.Gui.Controls
         {
             // Only unchecked nodes are hidden; e.Handled tells the tree to use this visibility
             // instead of its own filter.
-            e.Node.Visible = (CheckState)e.Node.CheckState != CheckState.Unchecked;
+            e.Node.Visible = e.Node.CheckState != CheckState.Unchecked;
             e.Handled = true;
         }
 
@@ -167,7 +167,7 @@ namespace Teltetia.Gui.Controls
         /// </summary>
         private void DoFilterNode( TreeListNode node )
         {
-            node.Visible = (CheckState)node.CheckState != CheckState.Unchecked;
+            node.Visible = node.CheckState != CheckState.Unchecked;
         }
 
         private void EnsureParentNodesAreChecked( TreeListNode parentNode )
