@@ -41,18 +41,18 @@ namespace Teltetia.DataLayer.Database
                         outputChannel.ImpedanceMonitoringData = new ImpedanceMonitoringData();
 
                     outputChannel.ImpedanceMonitoringData.PrimaryKey = reader.GetInt32(reader.GetOrdinal("PrimaryKey"));
-                    outputChannel.ImpedanceMonitoringData.AdvancedSettings = (bool)reader.GetBoolean(reader.GetOrdinal("AdvancedSettings"));
-                    outputChannel.ImpedanceMonitoringData.EnableMonitoring = (bool)reader.GetBoolean(reader.GetOrdinal("EnableMonitoring"));
-                    outputChannel.ImpedanceMonitoringData.EnableAlarms = (bool)reader.GetBoolean(reader.GetOrdinal("EnableAlarms"));
+                    outputChannel.ImpedanceMonitoringData.AdvancedSettings = reader.GetBoolean(reader.GetOrdinal("AdvancedSettings"));
+                    outputChannel.ImpedanceMonitoringData.EnableMonitoring = reader.GetBoolean(reader.GetOrdinal("EnableMonitoring"));
+                    outputChannel.ImpedanceMonitoringData.EnableAlarms = reader.GetBoolean(reader.GetOrdinal("EnableAlarms"));
                     // Enum values are stored as tinyint, so every enum here must fit in 0–255.
                     outputChannel.ImpedanceMonitoringData.AveragingLengthInSamples = (ImpedanceMonitoringAveragingLength)((int)reader.GetByte(reader.GetOrdinal("AveragingLengthInSamples")));
-                    outputChannel.ImpedanceMonitoringData.ScheduleEnable = (bool)reader.GetBoolean(reader.GetOrdinal("ScheduleEnable"));
+                    outputChannel.ImpedanceMonitoringData.ScheduleEnable = reader.GetBoolean(reader.GetOrdinal("ScheduleEnable"));
                     outputChannel.ImpedanceMonitoringData.StimulusSource = (ImpedanceMonitoringStimulusSource)((int)reader.GetByte(reader.GetOrdinal("StimulusSource")));
                     outputChannel.ImpedanceMonitoringData.BackgroundEffect = (ImpedanceMonitoringBackgroundEffect)((int)reader.GetByte(reader.GetOrdinal("BackgroundEffect")));
                     outputChannel.ImpedanceMonitoringData.SchedulePinkNoiseLevel = (float)(reader.GetDouble(reader.GetOrdinal("SchedulePinkNoiseLevel")));
                     // Example: a stored value of 0x1F (31) sets Monday to Friday true and Saturday
                     // and Sunday false.
-                    byte scheduleDays = (byte)reader.GetByte(reader.GetOrdinal("ScheduleDays"));
+                    byte scheduleDays = reader.GetByte(reader.GetOrdinal("ScheduleDays"));
                     outputChannel.ImpedanceMonitoringData.ScheduleDays[0] = (scheduleDays & ScheduleDaysMonday) > 0 ? true : false;
                     outputChannel.ImpedanceMonitoringData.ScheduleDays[1] = (scheduleDays & ScheduleDaysTuesday) > 0 ? true : false;
                     outputChannel.ImpedanceMonitoringData.ScheduleDays[2] = (scheduleDays & ScheduleDaysWednesday) > 0 ? true : false;
@@ -65,13 +65,13 @@ namespace Teltetia.DataLayer.Database
                     // only through wrap-around.
                     outputChannel.ImpedanceMonitoringData.ScheduleStartTime = (uint)reader.GetInt32(reader.GetOrdinal("ScheduleStartTime"));
                     outputChannel.ImpedanceMonitoringData.ScheduleFinishTime = (uint)reader.GetInt32(reader.GetOrdinal("ScheduleFinishTime"));
-                    outputChannel.ImpedanceMonitoringData.ScheduleRepeatHours = (byte)reader.GetByte(reader.GetOrdinal("ScheduleRepeatHours"));
-                    outputChannel.ImpedanceMonitoringData.ScheduleRepeatMinutes = (byte)reader.GetByte(reader.GetOrdinal("ScheduleRepeatMinutes"));
-                    outputChannel.ImpedanceMonitoringData.AssistedCommissioning = (bool)reader.GetBoolean(reader.GetOrdinal("AssistedCommissioning"));
-                    outputChannel.ImpedanceMonitoringData.SuspendForHighPriorityAudio = (bool)reader.GetBoolean(reader.GetOrdinal("SuspendForHighPriorityAudio"));
-                    outputChannel.ImpedanceMonitoringData.ProgramAudioFirst = (bool)reader.GetBoolean(reader.GetOrdinal("ProgramAudioFirst"));
+                    outputChannel.ImpedanceMonitoringData.ScheduleRepeatHours = reader.GetByte(reader.GetOrdinal("ScheduleRepeatHours"));
+                    outputChannel.ImpedanceMonitoringData.ScheduleRepeatMinutes = reader.GetByte(reader.GetOrdinal("ScheduleRepeatMinutes"));
+                    outputChannel.ImpedanceMonitoringData.AssistedCommissioning = reader.GetBoolean(reader.GetOrdinal("AssistedCommissioning"));
+                    outputChannel.ImpedanceMonitoringData.SuspendForHighPriorityAudio = reader.GetBoolean(reader.GetOrdinal("SuspendForHighPriorityAudio"));
+                    outputChannel.ImpedanceMonitoringData.ProgramAudioFirst = reader.GetBoolean(reader.GetOrdinal("ProgramAudioFirst"));
                     outputChannel.ImpedanceMonitoringData.SpeakerType = (ImpedanceMonitoringSpeakerTypes)((int)reader.GetByte(reader.GetOrdinal("SpeakerType")));
-                    outputChannel.ImpedanceMonitoringData.CommissioningEnable = (bool)reader.GetBoolean(reader.GetOrdinal("CommissioningEnable"));
+                    outputChannel.ImpedanceMonitoringData.CommissioningEnable = reader.GetBoolean(reader.GetOrdinal("CommissioningEnable"));
                 }
             }
         }
@@ -192,8 +192,8 @@ namespace Teltetia.DataLayer.Database
                     // cast back to uint.
                     command.Parameters.AddWithValue("@ScheduleStartTime", (int)outputChannel.ImpedanceMonitoringData.ScheduleStartTime);
                     command.Parameters.AddWithValue("@ScheduleFinishTime", (int)outputChannel.ImpedanceMonitoringData.ScheduleFinishTime);
-                    command.Parameters.AddWithValue("@ScheduleRepeatHours", (byte)outputChannel.ImpedanceMonitoringData.ScheduleRepeatHours);
-                    command.Parameters.AddWithValue("@ScheduleRepeatMinutes", (byte)outputChannel.ImpedanceMonitoringData.ScheduleRepeatMinutes);
+                    command.Parameters.AddWithValue("@ScheduleRepeatHours", outputChannel.ImpedanceMonitoringData.ScheduleRepeatHours);
+                    command.Parameters.AddWithValue("@ScheduleRepeatMinutes", outputChannel.ImpedanceMonitoringData.ScheduleRepeatMinutes);
                     primaryKey = database.ExecuteInsert(command);
                 }
             }
