@@ -560,7 +560,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         chartDateSeriesPointStartIndex = 0;
                         chartDateSeriesPointStopIndex = 0;
                         recordingDataIndex = 0;
-                        recordingDisplayTimeSpan = (double)(double)recordingTimeDisplayNumericUpDown.Value;
+                        recordingDisplayTimeSpan = (double)recordingTimeDisplayNumericUpDown.Value;
                         recordingStartTime = DateTime.MinValue;
                         // Overwrites the file; StartRecording already asked before replacing
                         // existing data.
