@@ -962,8 +962,7 @@ namespace DevExpress.XtraEditors
 
         protected override Control CreateInnerControl()
         {
-            TableLayoutPanel panel = new TableLayoutPanel();
-            return panel;
+            return new TableLayoutPanel();
         }
 
         protected override void OnPropertiesChanged()

@@ -569,8 +569,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public override string GetDisplayText(object value)
         {
-            string text = base.GetDisplayText(value);
-            return text;
+            return base.GetDisplayText(value);
         }
     }
 
