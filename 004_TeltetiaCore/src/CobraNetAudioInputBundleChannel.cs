@@ -61,8 +61,7 @@ namespace Teltetia.Core
         {
             get
             {
-                string source = string.Format("{0}:{1}", "CN", this.Bundle);
-                return source;
+                return string.Format("{0}:{1}", "CN", this.Bundle);
             }
         }
 

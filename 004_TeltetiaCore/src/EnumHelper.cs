@@ -28,8 +28,7 @@ namespace Teltetia.Core
             }
 
             string key = "Id" + value.ToString();
-            string text = Resources.ResourceManager.GetString(key, Resources.Culture);
-            return text;
+            return Resources.ResourceManager.GetString(key, Resources.Culture);
         }
 
         /// <summary>

@@ -1145,8 +1145,7 @@ namespace Teltetia.Gui.Controls
             Color rightColour = Color.SteelBlue;
 
             // An angle of 90 makes the gradient run from top to bottom.
-            LinearGradientBrush br = new LinearGradientBrush(r, leftColour, rightColour, 90);
-            return br;
+            return new LinearGradientBrush(r, leftColour, rightColour, 90);
         }
 
         #endregion

@@ -40,8 +40,7 @@ namespace Teltetia.Network.NetworkInterface
         /// </summary>
         public static string ToString(byte[] macAddress)
         {
-            String ret = String.Format("{0:X2}:{1:X2}:{2:X2}:{3:X2}:{4:X2}:{5:X2}", macAddress[0], macAddress[1], macAddress[2], macAddress[3], macAddress[4], macAddress[5]);
-            return ret;
+            return String.Format("{0:X2}:{1:X2}:{2:X2}:{3:X2}:{4:X2}:{5:X2}", macAddress[0], macAddress[1], macAddress[2], macAddress[3], macAddress[4], macAddress[5]);
         }
 
         /// <summary>

@@ -247,8 +247,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             // The row index is passed straight to the grid as a row handle and the cell value is
             // unboxed without a check, so it must refer to an existing data row.
-            InputChannelType retVal = (InputChannelType)mainGridView.GetRowCellValue(rowIndex, this.inputTypeGridColumn);
-            return retVal;
+            return (InputChannelType)mainGridView.GetRowCellValue(rowIndex, this.inputTypeGridColumn);
         }
 
         /// <summary>

@@ -145,8 +145,7 @@ namespace Teltetia.Network.Services.ELDStatus
 
         public override string ToString()
         {
-            string ret = "ELD-1 " + this.MACAddressString + " Device: " + this.Device.ToString() + " - " + this.Channel.ToString() + " HBC: " + this.HasBeenConnected.ToString() + " Fault? " + this.InFault.ToString();
-            return ret;
+            return "ELD-1 " + this.MACAddressString + " Device: " + this.Device.ToString() + " - " + this.Channel.ToString() + " HBC: " + this.HasBeenConnected.ToString() + " Fault? " + this.InFault.ToString();
         }
 
         /// <summary>
