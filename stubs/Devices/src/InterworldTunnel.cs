@@ -10,6 +10,7 @@ namespace Teltetia.DeviceStandIn
     using System.Net.Sockets;
     using System.Threading;
     using Teltetia.BinaryUtils;
+    using Teltetia.Network.Protocols;
 
     /// <summary>
     /// Each message goes as 0xFF, its big-endian length, then its bytes with 0xFE before every 0xFF
@@ -31,7 +32,7 @@ namespace Teltetia.DeviceStandIn
 
         public void Start()
         {
-            _listener = new TcpListener(_gateway.ControlIPAddress, 8035);
+            _listener = new TcpListener(_gateway.ControlIPAddress, MS1ServersSocketProtocol.InterworldPort);
             _listener.Start();
             new Thread(() =>
             {

@@ -43,7 +43,7 @@ namespace Teltetia.DeviceStandIn
         internal void StartAlarmLine()
         {
             if (Id.DeviceType == DeviceType.MS1 && ControlIPAddress != null)
-                _alarmListener = Listen(8040, HandleAlarmCommand);
+                _alarmListener = Listen(MS1ServersSocketProtocol.AlarmServerPort, HandleAlarmCommand);
         }
 
         internal void StopAlarmLine()

@@ -18,6 +18,7 @@ namespace Teltetia.DeviceStandIn
     using Teltetia.Core.Xml;
     using Teltetia.Devices;
     using Teltetia.Framework.Xml;
+    using Teltetia.Network.Protocols;
     using Teltetia.Network.Config;
     using Teltetia.Network.Time;
 
@@ -46,9 +47,9 @@ namespace Teltetia.DeviceStandIn
             if ((Id.DeviceType != DeviceType.MS1 && Id.DeviceType != DeviceType.TTS1) || ControlIPAddress == null)
                 return;
 
-            _controlListener = Listen(8030, HandleControlCommand);
+            _controlListener = Listen(MS1ServersSocketProtocol.ConfigurationServerPort, HandleControlCommand);
             if (Id.DeviceType == DeviceType.MS1)
-                _schedulerListener = Listen(8041, HandleSchedulerCommand);
+                _schedulerListener = Listen(MS1ServersSocketProtocol.SchedulerPort, HandleSchedulerCommand);
         }
 
         internal void StopControlLines()
