@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
 using Teltetia.Devices;
+using Teltetia.Network.Protocols;
 using Teltetia.Network.Config;
 using Teltetia.Network.NetworkInterface;
 using Teltetia.Network.Firmware;
@@ -533,7 +534,7 @@ namespace Teltetia.Network.NetworkActions
                     case DiscoverMS1States.QueryingScheduler:
                         // Set on every pass of this state, so each retry also goes to the
                         // scheduler port.
-                        Port = 8041;
+                        Port = MS1ServersSocketProtocol.SchedulerPort;
                         if ( QueryScheduleVersion() )
                         {
                             ResetRetryCounter();

@@ -4,6 +4,7 @@ using System.Globalization;
 
 using Teltetia.Network.Alarms;
 using Teltetia.Devices;
+using Teltetia.Network.Protocols;
 using Teltetia.Network.Services;
 using Teltetia.Network.Time;
 
@@ -52,7 +53,7 @@ namespace Teltetia.Network.NetworkActions
             this.Alarms = new List<AlarmRecord>();
             IP = ip;
             // The MS1 alarm query is always made on TCP port 8040.
-            this.Port = 8040;
+            this.Port = MS1ServersSocketProtocol.AlarmServerPort;
         }
 
         /// <summary>

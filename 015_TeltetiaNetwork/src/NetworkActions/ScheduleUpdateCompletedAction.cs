@@ -1,6 +1,7 @@
 using System;
 
 using Teltetia.Devices;
+using Teltetia.Network.Protocols;
 using Teltetia.Network.Services;
 using System.Net;
 using Teltetia.Network.Settings;
@@ -27,7 +28,7 @@ namespace Teltetia.Network.NetworkActions
             this.World = world;
             this.Device = ms1;
             this.IP = ip;
-            Port = 8041;
+            Port = MS1ServersSocketProtocol.SchedulerPort;
         }
 
         /// <summary>

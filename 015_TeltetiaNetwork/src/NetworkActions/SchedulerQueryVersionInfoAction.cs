@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using Teltetia.Devices;
+using Teltetia.Network.Protocols;
 using Teltetia.Network.Config;
 using Teltetia.Network.Settings;
 
@@ -28,7 +29,7 @@ namespace Teltetia.Network.NetworkActions
             World = world;
             Device = ms1;
             IP = ip;
-            Port = 8041;
+            Port = MS1ServersSocketProtocol.SchedulerPort;
         }
 
         public Boolean SchedulerEnabled

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using Teltetia.Devices;
+using Teltetia.Network.Protocols;
 using Teltetia.Network.Settings;
 
 namespace Teltetia.Network.NetworkActions
@@ -26,7 +27,7 @@ namespace Teltetia.Network.NetworkActions
             SchedulerEnabled = enabled;
             Device = ms1;
             IP = ip;
-            Port = 8041;
+            Port = MS1ServersSocketProtocol.SchedulerPort;
         }
 
         public Boolean SchedulerEnabled

@@ -622,7 +622,7 @@ namespace Teltetia.Network.Services
                                     {
 
                                         // Gateways are always contacted on TCP port 8035.
-                                        IPEndPoint gatewayIpEndPoint = new IPEndPoint(gateway.ControlIP, 8035);
+                                        IPEndPoint gatewayIpEndPoint = new IPEndPoint(gateway.ControlIP, MS1ServersSocketProtocol.InterworldPort);
                                         DeviceTypeId ms1 = gateway.MS1;
                                         // The lock is released before connecting, so gateway
                                         // details are copied first. The continue below skips the
