@@ -797,40 +797,40 @@ namespace Teltetia.Gui.Controls.LiveControl
             break;
           case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST:
           case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST:
-            Teltetia.Network.Config.ConfigBlockImpedanceMonitoringScheduledTest scheadsledTest1 = liveControlConfigBlock as Teltetia.Network.Config.ConfigBlockImpedanceMonitoringScheduledTest;
-            if (scheadsledTest1 != null)
+            Teltetia.Network.Config.ConfigBlockImpedanceMonitoringScheduledTest scheduledTest1 = liveControlConfigBlock as Teltetia.Network.Config.ConfigBlockImpedanceMonitoringScheduledTest;
+            if (scheduledTest1 != null)
             {
-              outputChannel.ImpedanceMonitoringData.ScheduleEnable = scheadsledTest1.ScheduleEnable;
-              outputChannel.ImpedanceMonitoringData.ScheduleOccurrence = scheadsledTest1.ScheduleOccurrence;
+              outputChannel.ImpedanceMonitoringData.ScheduleEnable = scheduledTest1.ScheduleEnable;
+              outputChannel.ImpedanceMonitoringData.ScheduleOccurrence = scheduledTest1.ScheduleOccurrence;
               // Days are copied only when both arrays have the same length. Otherwise the existing
               // days are kept.
-              if (outputChannel.ImpedanceMonitoringData.ScheduleDays.Length == scheadsledTest1.ScheduleDays.Length)
+              if (outputChannel.ImpedanceMonitoringData.ScheduleDays.Length == scheduledTest1.ScheduleDays.Length)
               {
-                for (int i = 0; i < scheadsledTest1.ScheduleDays.Length; i++)
+                for (int i = 0; i < scheduledTest1.ScheduleDays.Length; i++)
                 {
-                  outputChannel.ImpedanceMonitoringData.ScheduleDays[i] = scheadsledTest1.ScheduleDays[i];
+                  outputChannel.ImpedanceMonitoringData.ScheduleDays[i] = scheduledTest1.ScheduleDays[i];
                 }
               }
-              outputChannel.ImpedanceMonitoringData.ScheduleStartTime = scheadsledTest1.ScheduleStartTime;
-              outputChannel.ImpedanceMonitoringData.ScheduleFinishTime = scheadsledTest1.ScheduleFinishTime;
-              outputChannel.ImpedanceMonitoringData.ScheduleRepeatHours = scheadsledTest1.ScheduleRepeatHours;
-              outputChannel.ImpedanceMonitoringData.ScheduleRepeatMinutes = scheadsledTest1.ScheduleRepeatMinutes;
+              outputChannel.ImpedanceMonitoringData.ScheduleStartTime = scheduledTest1.ScheduleStartTime;
+              outputChannel.ImpedanceMonitoringData.ScheduleFinishTime = scheduledTest1.ScheduleFinishTime;
+              outputChannel.ImpedanceMonitoringData.ScheduleRepeatHours = scheduledTest1.ScheduleRepeatHours;
+              outputChannel.ImpedanceMonitoringData.ScheduleRepeatMinutes = scheduledTest1.ScheduleRepeatMinutes;
               // The UI-facing level values are stored, not the raw block fields.
-              outputChannel.ImpedanceMonitoringData.SchedulePinkNoiseLevel = scheadsledTest1.UISchedulePinkNoiseLevel;
+              outputChannel.ImpedanceMonitoringData.SchedulePinkNoiseLevel = scheduledTest1.UISchedulePinkNoiseLevel;
               // Fewer than three local bands leaves the tone levels unchanged.
               if (outputChannel.ImpedanceMonitoringData.Bands.Count >= 3)
               {
-                outputChannel.ImpedanceMonitoringData.Bands[0].ToneGeneratorLevel = scheadsledTest1.UIScheduleTone1Level;
-                outputChannel.ImpedanceMonitoringData.Bands[1].ToneGeneratorLevel = scheadsledTest1.UIScheduleTone2Level;
-                outputChannel.ImpedanceMonitoringData.Bands[2].ToneGeneratorLevel = scheadsledTest1.UIScheduleTone3Level;
+                outputChannel.ImpedanceMonitoringData.Bands[0].ToneGeneratorLevel = scheduledTest1.UIScheduleTone1Level;
+                outputChannel.ImpedanceMonitoringData.Bands[1].ToneGeneratorLevel = scheduledTest1.UIScheduleTone2Level;
+                outputChannel.ImpedanceMonitoringData.Bands[2].ToneGeneratorLevel = scheduledTest1.UIScheduleTone3Level;
               }
               if (liveControlConfigBlock.GUID.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST)
               {
-                Teltetia.Network.Config.ConfigBlockImpedanceMonitoringV2ScheduledTest scheadsledTest2 = scheadsledTest1 as Teltetia.Network.Config.ConfigBlockImpedanceMonitoringV2ScheduledTest;
-                outputChannel.ImpedanceMonitoringData.Bands[3].ToneGeneratorLevel = scheadsledTest2.UIScheduleTone4Level;
+                Teltetia.Network.Config.ConfigBlockImpedanceMonitoringV2ScheduledTest scheduledTest2 = scheduledTest1 as Teltetia.Network.Config.ConfigBlockImpedanceMonitoringV2ScheduledTest;
+                outputChannel.ImpedanceMonitoringData.Bands[3].ToneGeneratorLevel = scheduledTest2.UIScheduleTone4Level;
               }
-              outputChannel.ImpedanceMonitoringData.StimulusSource = scheadsledTest1.StimulusSource;
-              outputChannel.ImpedanceMonitoringData.BackgroundEffect = scheadsledTest1.BackgroundEffect;
+              outputChannel.ImpedanceMonitoringData.StimulusSource = scheduledTest1.StimulusSource;
+              outputChannel.ImpedanceMonitoringData.BackgroundEffect = scheduledTest1.BackgroundEffect;
             }
             break;
         }
