@@ -62,7 +62,7 @@ namespace Teltetia.DeviceStandIn
         public void Forward(byte[] frame)
         {
             byte[] message = new byte[frame.Length + 5];
-            message[0] = 0x03;
+            message[0] = (byte)InterworldProtocol.OpCodes.SendPacket;
             BigEndian.InsertBytes(CRC32.ComputeCRC(frame, 0, frame.Length, true), message, 1);
             Array.Copy(frame, 0, message, 5, frame.Length);
             lock (_clients)
@@ -86,18 +86,18 @@ namespace Teltetia.DeviceStandIn
                 {
                     if (message.Length == 0)
                         continue;
-                    if (message[0] == 0x03 && message.Length > 5)
+                    if (message[0] == (byte)InterworldProtocol.OpCodes.SendPacket && message.Length > 5)
                     {
                         byte[] frame = new byte[message.Length - 5];
                         Array.Copy(message, 5, frame, 0, frame.Length);
                         _standIn.OnFrame(frame);
                     }
-                    else if (message[0] == 0x04)
+                    else if (message[0] == (byte)InterworldProtocol.OpCodes.QueryDeviceTypeId)
                     {
                         lock (_clients)
-                            Write(stream, new byte[] { 0x04, (byte)_gateway.Id.DeviceType, _gateway.Id.DeviceId });
+                            Write(stream, new byte[] { (byte)InterworldProtocol.OpCodes.QueryDeviceTypeId, (byte)_gateway.Id.DeviceType, _gateway.Id.DeviceId });
                     }
-                    else if (message[0] == 0x05)
+                    else if (message[0] == (byte)InterworldProtocol.OpCodes.CloseSession)
                     {
                         break;
                     }
@@ -122,7 +122,7 @@ namespace Teltetia.DeviceStandIn
                 b = stream.ReadByte();
                 if (b < 0)
                     return null;
-            } while (b != 0xFF);
+            } while (b != InterworldProtocol.StartofPacketCharacter);
 
             int high = stream.ReadByte();
             int low = stream.ReadByte();
@@ -133,7 +133,7 @@ namespace Teltetia.DeviceStandIn
             for (int i = 0; i < size; i++)
             {
                 b = stream.ReadByte();
-                if (b == 0xFE)
+                if (b == InterworldProtocol.EscapeCharacter)
                 {
                     b = stream.ReadByte();
                     i++;
@@ -150,11 +150,11 @@ namespace Teltetia.DeviceStandIn
             var escaped = new List<byte>(message.Length + 8);
             foreach (byte b in message)
             {
-                if (b == 0xFF || b == 0xFE)
-                    escaped.Add(0xFE);
+                if (b == InterworldProtocol.StartofPacketCharacter || b == InterworldProtocol.EscapeCharacter)
+                    escaped.Add(InterworldProtocol.EscapeCharacter);
                 escaped.Add(b);
             }
-            escaped.InsertRange(0, new byte[] { 0xFF, (byte)(escaped.Count >> 8), (byte)escaped.Count });
+            escaped.InsertRange(0, new byte[] { InterworldProtocol.StartofPacketCharacter, (byte)(escaped.Count >> 8), (byte)escaped.Count });
             try
             {
                 stream.Write(escaped.ToArray(), 0, escaped.Count);
