@@ -556,9 +556,6 @@ namespace Teltetia.Gui.Config
             //  blocks for an XS10 microphone, and the processing behavior has defferent assumptions as to the order by 
             //  which the system processes the configuration blocks.  Sloppy code may have been written in the past.  
             //  Since the order of processing isn't the same, unexpected issues may arise.
-            // WorkshopIssue 53907
-            // WorkshopIssue 54008
-            // WorkshopIssue 54149
             // 
             // NOTE that the level of paging stations are:
             //  xs10Device.PageCodes - the device diagram configuration sheet - send to target
