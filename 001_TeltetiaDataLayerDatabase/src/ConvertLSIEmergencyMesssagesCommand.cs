@@ -13,20 +13,23 @@ namespace Teltetia.DataLayer.Database
         {
             bool updated = false;
 
-            string script = "SELECT DeviceTypeId, DeviceKeyId, DeviceEmergencyZoneId, EmergencyZoneId FROM Device_EmergencyZone WHERE DeviceKeyId > 0";
+            string script = "SELECT DeviceTypeId, DeviceKeyId, DeviceEmergencyZoneId, EmergencyZoneId FROM Device_EmergencyZone WHERE DeviceKeyId > 0 ORDER BY DeviceTypeId, DeviceKeyId, DeviceEmergencyZoneId";
             DataTable table = SchemaHelper.GetDataTableTeltetia(script);
 
-            // Rows are assumed to come in groups of four per device, in channel order; the index
-            // cycles 0, 1, 2, 3, 0, and so on.
+            // Rows are ordered by device and then by zone row, in channel order; the index starts
+            // at 0 for each device and cycles 0, 1, 2, 3, 0, and so on.
             int deviceChannelIndex = 0;
+            string previousDeviceKey = null;
 
             foreach (DataRow row in table.Rows)
             {
                 // The counter advances for every row, including rows skipped below, so later rows
                 // keep their position in the cycle.
-                if (deviceChannelIndex == 4)
+                string currentDeviceKey = row["DeviceTypeId"] + ":" + row["DeviceKeyId"];
+                if (deviceChannelIndex == 4 || currentDeviceKey != previousDeviceKey)
                 {
                     deviceChannelIndex = 0;
+                    previousDeviceKey = currentDeviceKey;
                 }
                 
                 if (!row.IsNull("EmergencyZoneId"))
