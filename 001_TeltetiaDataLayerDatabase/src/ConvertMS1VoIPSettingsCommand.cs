@@ -125,9 +125,18 @@ namespace Teltetia.DataLayer.Database
                                 af = new AudioFile();
                                 af.AudioFileType = AudioFileTypes.TelephonePrompts;
                                 af.FilenameAndRelativePath = rp;
-                                // Prompt number and new audio file number both follow the array
-                                // position: the first file listed is 1 and the tenth is 10.
-                                af.AudioFileNo = Convert.ToUInt16(index + 1);
+                                // Prompt number follows the array position: the first file listed
+                                // is 1 and the tenth is 10. The new audio file number is one above
+                                // the highest number of its type already in the universe.
+                                int nextNo = 1;
+                                foreach (var existing in Universe.AudioFiles)
+                                {
+                                    if (existing.AudioFileType == af.AudioFileType)
+                                    {
+                                        nextNo = Math.Max(nextNo, Convert.ToInt32(existing.AudioFileNo) + 1);
+                                    }
+                                }
+                                af.AudioFileNo = Convert.ToUInt16(nextNo);
                                 Universe.AudioFiles.Add(af);
 
                                 Universe.ConfigChangeMade = true;
