@@ -55,9 +55,9 @@ namespace Teltetia.DataLayer.Database
                         record.SetByte(10, severity);
                         record.SetString(11, message);
                         record.SetByte(12, deviceTypeValue);
-                        // KeepCurrentPosition leaves the result set on the new row, so ordinal 0
+                        // PositionOnInsertedRow leaves the result set on the new row, so ordinal 0
                         // then yields the identity the store generated.
-                        rs.Insert(record, DbInsertOptions.KeepCurrentPosition);
+                        rs.Insert(record, DbInsertOptions.PositionOnInsertedRow);
                         returnValue = rs.GetInt32(0); // [Identity]
                     }
                 }
