@@ -122,10 +122,10 @@ namespace Teltetia.DataLayer.Database
                 DatabaseManager database = DatabaseFactory.GetDatabase("Teltetia.Database");
 
                 // The subquery finds the latest date for this config version and MessageBoxId. The
-                // outer query filters only on ConfigVersionId, so any row of that version with the
-                // same date also matches, and Fill uses the first row read.
+                // outer query filters on both ConfigVersionId and MessageBoxId as well, and Fill
+                // uses the first row read.
                 string sqlCommand = "SELECT EmailNotificationConfigFileId, ConfigVersionId, MessageBoxId, DateOfGeneration, EmailNotificationConfigFileInXML " +
-                    "FROM EmailNotificationConfigFile WHERE ConfigVersionId = @ConfigVersionId AND DateOfGeneration in " +
+                    "FROM EmailNotificationConfigFile WHERE ConfigVersionId = @ConfigVersionId AND MessageBoxId = @MessageBoxId AND DateOfGeneration in " +
                     "(SELECT MAX(DateOfGeneration) FROM EmailNotificationConfigFile WHERE ConfigVersionId = @ConfigVersionId AND MessageBoxId = @MessageBoxId)";
 
                 using (SqlCeCommand command = database.CreateCommand(sqlCommand))
