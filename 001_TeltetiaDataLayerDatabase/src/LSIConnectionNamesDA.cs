@@ -34,9 +34,9 @@ namespace Teltetia.DataLayer.Database
                 {
                     command.Parameters.AddWithValue("@lsiId", lsiPrimaryKey);
                     command.Parameters.AddWithValue("@id", connectionNameId);
-                    // A null name is passed as it is, with no conversion to database null as the
+                    // A null name is converted to database null, as the
                     // input table does.
-                    command.Parameters.AddWithValue("@name", name);
+                    command.Parameters.AddWithValue("@name", (object)name ?? System.DBNull.Value);
 
                     newPrimaryKey = databaseManager.ExecuteInsert(command);
                 }

@@ -172,7 +172,7 @@ namespace Teltetia.DataLayer.Database
                     {
                         while (connectionNameReader.Read())
                         {
-                            lsi.ConnectionNames.Add(connectionNameReader.GetString(connectionNameReader.GetOrdinal("Name")));
+                            lsi.ConnectionNames.Add(connectionNameReader.IsDBNull(connectionNameReader.GetOrdinal("Name")) ? null : connectionNameReader.GetString(connectionNameReader.GetOrdinal("Name")));
                         }
                     }
 
