@@ -66,7 +66,7 @@ namespace Teltetia.DataLayer.Database
                     {
                         World = world,
                         Name = reader.GetString(reader.GetOrdinal("Name")),
-                        Description = reader.GetString(reader.GetOrdinal("Description")),
+                        Description = reader.IsDBNull(reader.GetOrdinal("Description")) ? string.Empty : reader.GetString(reader.GetOrdinal("Description")),
                         Type = (NonTeltetiaCobraNetDeviceType)reader.GetByte(reader.GetOrdinal("Type")),
                         PrimaryKey = reader.GetInt32(reader.GetOrdinal("PrimaryKey"))
                     };

@@ -65,6 +65,23 @@ namespace Teltetia.DataLayer.Tests
         }
 
         [Fact]
+        public void NonTeltetiaDeviceWithoutDescriptionIsLoadedBack()
+        {
+            string path = TempFile("project.vop");
+            IDataStore store = DataStore.CreateInstance();
+            Universe universe = NewUniverse();
+            World world = universe.Worlds[0];
+            world.NonTeltetiaDevices.Add(new NonTeltetiaCobraNetDevice { World = world, Name = "Tesira", Description = string.Empty, Type = Teltetia.Devices.NonTeltetiaCobraNetDeviceType.TesiraOneCard });
+
+            store.Save(path, universe);
+            Universe loaded = store.Load(path);
+
+            NonTeltetiaCobraNetDevice device = Assert.Single(Assert.Single(loaded.Worlds).NonTeltetiaDevices);
+            Assert.Equal("Tesira", device.Name);
+            Assert.Equal(string.Empty, device.Description);
+        }
+
+        [Fact]
         public void WorkgroupAddsAuthenticatesAndRefusesUsers()
         {
             string path = TempFile("workgroup.dat");
