@@ -112,7 +112,7 @@ namespace Teltetia.DataLayer.Database
                 DatabaseManager db;
                 //Get the database
                 db = DatabaseFactory.GetDatabase("Teltetia.Database");
-                string sql = @"SELECT [PrimaryKey],[ConfigVersionId],[DateOfGeneration],[XmlData],[WorldId] FROM [NonTeltetiaDeviceConfig] WHERE [ConfigVersionId] = @ConfigVersionId AND [WorldId] = @WorldId";
+                string sql = @"SELECT [PrimaryKey],[ConfigVersionId],[DateOfGeneration],[XmlData],[WorldId] FROM [NonTeltetiaDeviceConfig] WHERE [ConfigVersionId] = @ConfigVersionId AND [WorldId] = @WorldId ORDER BY [PrimaryKey] DESC";
                 using (SqlCeCommand command = db.CreateCommand(sql))
                 {
                     command.Parameters.AddWithValue("@ConfigVersionId", configVersionId);
