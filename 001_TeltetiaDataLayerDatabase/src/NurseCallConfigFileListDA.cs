@@ -81,13 +81,12 @@ namespace Teltetia.DataLayer.Database
             {
                 DatabaseManager database = DatabaseFactory.GetDatabase("Teltetia.Database");
 
-                // The subquery finds the newest date for this version and world, but the outer
-                // filter matches only on ConfigVersionId and date, so a row from another world
-                // with the same date can also be returned.
+                // The subquery finds the newest date for this version and world, and the outer
+                // filter matches on ConfigVersionId, WorldId and date.
                 string query = ""
                     + "SELECT NurseCallConfigFileListId, ConfigVersionId, WorldId, DateOfGeneration, NurseCallConfigFileListInXML "
                     + "FROM NurseCallConfigFileList "
-                    + "WHERE ConfigVersionId = @ConfigVersionId AND DateOfGeneration in (SELECT MAX(DateOfGeneration) "
+                    + "WHERE ConfigVersionId = @ConfigVersionId AND WorldId = @WorldId AND DateOfGeneration in (SELECT MAX(DateOfGeneration) "
                     + "FROM NurseCallConfigFileList WHERE ConfigVersionId = @ConfigVersionId AND WorldId = @WorldId)";
 
                 using (SqlCeCommand cmd = database.CreateCommand(query))
