@@ -112,10 +112,9 @@ namespace Teltetia.DataLayer.Database
                             VA4300CV amp2 = null;
                             if (!VA4300CVHasAlreadyBeenExtracted(failoverPrimaryKey, world))
                             {
-                                // Get queries by [DeviceId], but failoverPrimaryKey is a
-                                // [PrimaryKey] value, so the row read here is the first one whose
-                                // DeviceId equals that number, in any world. This reader is not in
-                                // a using block, so it stays open after Fill returns.
+                                // Get queries by [PrimaryKey], which is the value Save stores
+                                // as FailoverPrimaryKey. This reader is not in a using block, so
+                                // it stays open after Fill returns.
                                 SqlCeDataReader reader2 = Get(failoverPrimaryKey);
                                 if (reader2.Read())
                                 {
@@ -131,10 +130,13 @@ namespace Teltetia.DataLayer.Database
                                 amp2 = Find(failoverPrimaryKey, world);
                             }
                             
-                            amp.Secondary = amp2;
-                            // If the backup's row was not found, amp2 is still null here and this
-                            // line throws NullReferenceException.
-                            amp2.Primary = amp;
+                            // If the backup's row was not found, amp2 is still null here and no
+                            // pairing is made.
+                            if (amp2 != null)
+                            {
+                                amp.Secondary = amp2;
+                                amp2.Primary = amp;
+                            }
                         }
                         // The backup is added to the world before its primary, which mirrors the
                         // order used by Save.
@@ -145,19 +147,19 @@ namespace Teltetia.DataLayer.Database
         }
 
         /// <summary>
-        /// Gets the VA4300CV with the specified VA4300CV id.
+        /// Gets the VA4300CV with the specified primary key.
         /// </summary>
         /// <returns></returns>
-        public static SqlCeDataReader Get(int deviceId)
+        public static SqlCeDataReader Get(int primaryKey)
         {
             SqlCeDataReader reader = null;
             try
             {
                 DatabaseManager db = DatabaseFactory.GetDatabase("Teltetia.Database");
-                string sqlCommand = "SELECT [PrimaryKey],[WorldId],[DeviceId],[Name],[Description],[FailoverPrimaryKey],[FailoverMode],[ELDFaultTriggersFailover],[SecondaryNetworkFaultTriggersAlarm],[StopEmergencyMessageNoNetwork],[ImpedanceMonitoringFaultTriggersFailover],[Channel1GroundFaultTriggersAlarm],[Channel2GroundFaultTriggersAlarm],[Channel3GroundFaultTriggersAlarm],[Channel4GroundFaultTriggersAlarm],[Aux1PowerFaultTriggersAlarm],[Aux2PowerFaultTriggersAlarm],[MainsPowerSupplyFaultTriggersAlarm],[SoftOverloadDetection] FROM [VA4300CV] WHERE [DeviceId] = @DeviceId ";
+                string sqlCommand = "SELECT [PrimaryKey],[WorldId],[DeviceId],[Name],[Description],[FailoverPrimaryKey],[FailoverMode],[ELDFaultTriggersFailover],[SecondaryNetworkFaultTriggersAlarm],[StopEmergencyMessageNoNetwork],[ImpedanceMonitoringFaultTriggersFailover],[Channel1GroundFaultTriggersAlarm],[Channel2GroundFaultTriggersAlarm],[Channel3GroundFaultTriggersAlarm],[Channel4GroundFaultTriggersAlarm],[Aux1PowerFaultTriggersAlarm],[Aux2PowerFaultTriggersAlarm],[MainsPowerSupplyFaultTriggersAlarm],[SoftOverloadDetection] FROM [VA4300CV] WHERE [PrimaryKey] = @PrimaryKey ";
                 using (SqlCeCommand cmd = db.CreateCommand(sqlCommand))
                 {
-                    cmd.Parameters.AddWithValue("@DeviceId", deviceId);
+                    cmd.Parameters.AddWithValue("@PrimaryKey", primaryKey);
                     // The reader is returned open after the command is disposed. The caller must
                     // dispose it.
                     reader = db.ExecuteReader(cmd);
