@@ -104,8 +104,8 @@ namespace Teltetia.DataLayer.Database
                         // Now see if this VA8150CV has a failover VA8150CV.
                         if (primaryAmp.FailoverMode == AmplifierFailoverMode.Chassis && !reader.IsDBNull(reader.GetOrdinal("FailoverPrimaryKey")))
                         {
-                            // FailoverPrimaryKey holds the PrimaryKey of the secondary row, but it
-                            // is passed to Get, whose query filters on DeviceId.
+                            // FailoverPrimaryKey holds the PrimaryKey of the secondary row, and it
+                            // is passed to Get, whose query filters on PrimaryKey.
                             int failoverPrimaryKey = reader.GetInt32(reader.GetOrdinal("FailoverPrimaryKey"));
 
                             VA8150CV secondaryAmp = null;
@@ -157,9 +157,9 @@ namespace Teltetia.DataLayer.Database
         /// <summary>
         /// Get the specified VA8150CV.
         /// </summary>
-        /// <param name="deviceId"></param>
+        /// <param name="primaryKey"></param>
         /// <returns></returns>
-        public static SqlCeDataReader Get(int deviceId)
+        public static SqlCeDataReader Get(int primaryKey)
         {
             // The caller owns the returned reader and must dispose it; it is still open when this
             // method returns.
@@ -169,13 +169,11 @@ namespace Teltetia.DataLayer.Database
             {
                 DatabaseManager dbManager = DatabaseFactory.GetDatabase("Teltetia.Database");
 
-                // Filters on DeviceId and not on WorldId, so every world's row with that device id
-                // matches and only the first is read by Fill.
-                string query = @"SELECT [PrimaryKey],[WorldId],[DeviceId],[Name],[Description],[FailoverPrimaryKey],[FailoverMode],[ELDFaultTriggersFailover],[SecondaryNetworkFaultTriggersAlarm],[StopEmergencyMessageNoNetwork],[ImpedanceMonitoringFaultTriggersFailover],[Channel1GroundFaultTriggersAlarm],[Channel2GroundFaultTriggersAlarm],[Channel3GroundFaultTriggersAlarm],[Channel4GroundFaultTriggersAlarm],[Channel5GroundFaultTriggersAlarm],[Channel6GroundFaultTriggersAlarm],[Channel7GroundFaultTriggersAlarm],[Channel8GroundFaultTriggersAlarm],[Aux1PowerFaultTriggersAlarm],[Aux2PowerFaultTriggersAlarm],[MainsPowerSupplyFaultTriggersAlarm],[SoftOverloadDetection] FROM [VA8150CV] WHERE [DeviceId] = @DeviceId ";
+                string query = @"SELECT [PrimaryKey],[WorldId],[DeviceId],[Name],[Description],[FailoverPrimaryKey],[FailoverMode],[ELDFaultTriggersFailover],[SecondaryNetworkFaultTriggersAlarm],[StopEmergencyMessageNoNetwork],[ImpedanceMonitoringFaultTriggersFailover],[Channel1GroundFaultTriggersAlarm],[Channel2GroundFaultTriggersAlarm],[Channel3GroundFaultTriggersAlarm],[Channel4GroundFaultTriggersAlarm],[Channel5GroundFaultTriggersAlarm],[Channel6GroundFaultTriggersAlarm],[Channel7GroundFaultTriggersAlarm],[Channel8GroundFaultTriggersAlarm],[Aux1PowerFaultTriggersAlarm],[Aux2PowerFaultTriggersAlarm],[MainsPowerSupplyFaultTriggersAlarm],[SoftOverloadDetection] FROM [VA8150CV] WHERE [PrimaryKey] = @PrimaryKey ";
 
                 using (SqlCeCommand cmd = dbManager.CreateCommand(query))
                 {
-                    cmd.Parameters.AddWithValue("@DeviceId", deviceId);
+                    cmd.Parameters.AddWithValue("@PrimaryKey", primaryKey);
                     reader = dbManager.ExecuteReader(cmd);
                 }
             }
