@@ -74,7 +74,7 @@ namespace Teltetia.DataLayer.Database
                             {
                                 // Get returns an open reader. If the key has no row, Read returns
                                 // false and FailoverChannel stays unset.
-                                SqlCeDataReader readBackup = DeviceAudioOutputChannelDA.Get(backupChannelId);
+                                using (SqlCeDataReader readBackup = DeviceAudioOutputChannelDA.Get(backupChannelId))
                                 if (readBackup.Read())
                                 {
                                     DeviceAudioOutputChannel thisBackupChannel = new DeviceAudioOutputChannel();

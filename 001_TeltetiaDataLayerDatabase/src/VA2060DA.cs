@@ -92,8 +92,7 @@ namespace Teltetia.DataLayer.Database
                         // and added now. The primary is added after its backup.
                         if (!VA2060HasAlreadyBeenExtracted(failoverPrimaryKey, world))
                         {
-                            var failoverReader = Get(failoverPrimaryKey);
-
+                            using (var failoverReader = Get(failoverPrimaryKey))
                             if (failoverReader.Read())
                             {
                                 failoverAmp = new VA2060();

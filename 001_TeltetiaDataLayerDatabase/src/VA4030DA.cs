@@ -120,10 +120,9 @@ namespace Teltetia.DataLayer.Database
                             if (!VA4030HasAlreadyBeenExtracted(failoverPrimaryKey, world))
                             {
                                 // Get the VA4030 object we fail over to (primary)
-                                SqlCeDataReader primaryReader = VA4030DA.Get(failoverPrimaryKey);
-
                                 // If no row matches the key, secondaryVa4030 stays null, and
                                 // setting Primary on it below throws NullReferenceException.
+                                using (SqlCeDataReader primaryReader = VA4030DA.Get(failoverPrimaryKey))
                                 if (primaryReader.Read())
                                 {
                                     secondaryVa4030 = new VA4030();

@@ -113,9 +113,8 @@ namespace Teltetia.DataLayer.Database
                             if (!VA4300CVHasAlreadyBeenExtracted(failoverPrimaryKey, world))
                             {
                                 // Get queries by [PrimaryKey], which is the value Save stores
-                                // as FailoverPrimaryKey. This reader is not in a using block, so
-                                // it stays open after Fill returns.
-                                SqlCeDataReader reader2 = Get(failoverPrimaryKey);
+                                // as FailoverPrimaryKey.
+                                using (SqlCeDataReader reader2 = Get(failoverPrimaryKey))
                                 if (reader2.Read())
                                 {
                                     amp2 = new VA4300CV();

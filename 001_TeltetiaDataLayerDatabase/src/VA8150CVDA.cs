@@ -112,8 +112,8 @@ namespace Teltetia.DataLayer.Database
                             if (!VA8150CVHasAlreadyBeenExtracted(failoverPrimaryKey, world))
                             {
                                 // This second reader is opened while the outer List reader is
-                                // still open, and it is not wrapped in a using block.
-                                SqlCeDataReader failoverVA8150CVReader = Get(failoverPrimaryKey);
+                                // still open, and is disposed once the row is read.
+                                using (SqlCeDataReader failoverVA8150CVReader = Get(failoverPrimaryKey))
                                 if (failoverVA8150CVReader.Read())
                                 {
                                     secondaryAmp = new VA8150CV();

@@ -116,10 +116,9 @@ namespace Teltetia.DataLayer.Database
                             if (!VA8600HasAlreadyBeenExtracted(failoverPrimaryKey, world))
                             {
                                 // Get the VA8600 object we fail over to (primary)
-                                SqlCeDataReader primaryReader = VA8600DA.Get(failoverPrimaryKey);
-
                                 // If no row matches, secondaryVa8600 stays null, and the Primary
                                 // assignment below throws.
+                                using (SqlCeDataReader primaryReader = VA8600DA.Get(failoverPrimaryKey))
                                 if (primaryReader.Read())
                                 {
                                     secondaryVa8600 = new VA8600();

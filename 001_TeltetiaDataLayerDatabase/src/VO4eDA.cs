@@ -140,9 +140,8 @@ namespace Teltetia.DataLayer.Database
                             if (!VO4eHasAlreadyBeenExtracted(failoverPrimaryKey, world))
                             {
                                 // Get the failover VO4E from the DB
-                                SqlCeDataReader vo4eReader = VO4eDA.Get(failoverPrimaryKey);
-
                                 // If no row exists for the key, failoverVO4e stays null.
+                                using (SqlCeDataReader vo4eReader = VO4eDA.Get(failoverPrimaryKey))
                                 if (vo4eReader.Read())
                                 {
                                     // Set the World Object
