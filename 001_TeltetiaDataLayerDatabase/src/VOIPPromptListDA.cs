@@ -127,10 +127,10 @@ namespace Teltetia.DataLayer.Database
                 DatabaseManager database = DatabaseFactory.GetDatabase("Teltetia.Database");
 
                 // The subquery takes the latest date for this config version and MessageBoxId. The
-                // outer filter is on ConfigVersionId only, so same-dated rows of other message
-                // boxes also match, and Fill reads just the first row.
+                // outer filter is on ConfigVersionId and MessageBoxId too, so only rows of this
+                // message box match, and Fill reads just the first row.
                 string sqlCommand = "SELECT VOIPPromptListId, ConfigVersionId, MessageBoxId, DateOfGeneration, VOIPPromptListInXML " +
-                    "FROM VOIPPromptList WHERE ConfigVersionId = @ConfigVersionId AND DateOfGeneration in " +
+                    "FROM VOIPPromptList WHERE ConfigVersionId = @ConfigVersionId AND MessageBoxId = @MessageBoxId AND DateOfGeneration in " +
                     "(SELECT MAX(DateOfGeneration) FROM VOIPPromptList WHERE ConfigVersionId = @ConfigVersionId AND MessageBoxId = @MessageBoxId)";
 
                 using (SqlCeCommand command = database.CreateCommand(sqlCommand))
