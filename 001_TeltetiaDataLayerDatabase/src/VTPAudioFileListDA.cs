@@ -86,10 +86,10 @@ namespace Teltetia.DataLayer.Database
             {
                 // get maximum DateOfGeneration
                 DatabaseManager dbSQL = DatabaseFactory.GetDatabase("Teltetia.Database");
-                // The outer filter tests ConfigVersionId and the date only, not WorldId. Another
-                // world's row with the same date and config version can also match; Fill reads
+                // The outer filter tests ConfigVersionId, WorldId and the date, so only this
+                // world's rows can match; Fill reads
                 // only the first row.
-                string query = "SELECT [VTPAudioFileListXmlInBytes] FROM [VTPAudioFileList] WHERE [ConfigVersionId] = @ConfigVersionId AND [DateOfGeneration] in " +
+                string query = "SELECT [VTPAudioFileListXmlInBytes] FROM [VTPAudioFileList] WHERE [ConfigVersionId] = @ConfigVersionId AND [WorldId] = @WorldId AND [DateOfGeneration] in " +
                     "(SELECT MAX([DateOfGeneration]) FROM [VTPAudioFileList] WHERE [ConfigVersionId] = @ConfigVersionId AND [WorldId] = @WorldId)";
                 using (SqlCeCommand cmd = dbSQL.CreateCommand(query))
                 {
