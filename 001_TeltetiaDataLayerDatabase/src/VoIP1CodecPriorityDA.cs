@@ -73,7 +73,7 @@ namespace Teltetia.DataLayer.Database
         {
             BaseList<VoIP1CodecInfo> codecs = (line.LiveControl as VoIP1LineLiveControl).Codecs;
 
-            // The query has no ORDER BY, so rows can come back in any order.
+            // The query orders rows by Priority, so they come back in ascending priority order.
             using (SqlCeDataReader dataReader = List(line.PrimaryKey))
             {
                 while (dataReader.Read())
@@ -88,8 +88,8 @@ namespace Teltetia.DataLayer.Database
                     codecInfo.MinJitterBuffer = (uint)dataReader.GetInt32(dataReader.GetOrdinal("MinJitterBuffer"));
                     codecInfo.MaxJitterBuffer = (uint)dataReader.GetInt32(dataReader.GetOrdinal("MaxJitterBuffer"));
 
-                    // A priority greater than the current count throws; for example, rows with
-                    // priorities 2, 0 and 1 arriving in that order fail on the first one.
+                    // Rows arrive in priority order, so each priority equals the current count
+                    // and the codec is appended.
                     codecs.Insert(priority, codecInfo);
                 }
             }
@@ -107,7 +107,7 @@ namespace Teltetia.DataLayer.Database
                 DatabaseManager dbManager = DatabaseFactory.GetDatabase("Teltetia.Database");
 
                 string query = "SELECT [PrimaryKey],[Codec],[Enable],[Priority],[MinJitterBuffer],[MaxJitterBuffer] " +
-                  "FROM [VoIP1CodecPriority] WHERE [LineId] = @LineId";
+                  "FROM [VoIP1CodecPriority] WHERE [LineId] = @LineId ORDER BY [Priority]";
 
                 using (SqlCeCommand command = dbManager.CreateCommand(query))
                 {
