@@ -45,10 +45,12 @@ namespace Teltetia.RIFF.Wave
             // Populate the chunk size.
             ChunkSize = chunkSize;
 
-            // Reads until the end of the underlying stream rather than counting down chunkSize, so
-            // any bytes after this chunk are also parsed as subchunks. Each pass must advance the
-            // stream, or the loop never ends.
-            while (reader.BaseStream.Position < reader.BaseStream.Length)
+            // Reads until the end of the chunk declared by chunkSize (which counts the format string
+            // already read), or the end of the underlying stream if that comes first. Each pass must
+            // advance the stream, or the loop never ends.
+            long chunkEnd = reader.BaseStream.Position + (long)chunkSize - FormatString.Length;
+            while (reader.BaseStream.Position < reader.BaseStream.Length &&
+                   reader.BaseStream.Position < chunkEnd)
             {
                 // Extract the next subchunk.
                 Subchunk subchunk = WaveSubchunkFactory.ExtractSubchunk(reader, loadDataChunk);
