@@ -15,14 +15,17 @@ namespace Teltetia.Core
         }
 
         /// <summary>
-        /// Unlike IsTheSameAs, this throws when Zone or BackgroundSourceChannel is null.
+        /// Like IsTheSameAs, this throws when Zone is null; a missing BackgroundSourceChannel is saved as Bundle 0 and BundleChannel 0.
         /// </summary>
         public BackgroundEventSourceZoneXmlProxy(BackgroundEventSourceZone besza)
         {
             Zone = besza.Zone.Id;
 
-            Bundle = besza.BackgroundSourceChannel.Bundle;
-            BundleChannel = besza.BackgroundSourceChannel.BundleChannel;
+            if (besza.BackgroundSourceChannel != null)
+            {
+                Bundle = besza.BackgroundSourceChannel.Bundle;
+                BundleChannel = besza.BackgroundSourceChannel.BundleChannel;
+            }
         }
 
         public byte Zone
