@@ -50,9 +50,9 @@ namespace Teltetia.Core
 		public byte[] EmailNotificationSettingsXMLInBytes
 		{
 			get { return emailNotificationSettingsInXML; }
-			// Setting new bytes does not clear an already parsed proxy, so the proxy can stay
-			// stale.
-			set { emailNotificationSettingsInXML = value; }
+			// Setting new bytes clears an already parsed proxy, so it is parsed again from
+			// the new bytes.
+			set { emailNotificationSettingsInXML = value; emailNotificationSettingsXMLProxy = null; }
 		}
 
 		public EmailNotificationConfigXMLProxy EmailNotificationSettingsXML

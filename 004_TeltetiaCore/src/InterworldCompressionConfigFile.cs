@@ -20,13 +20,13 @@ namespace Teltetia.Core
         public byte[] XmlBytes
         {
             get { return xmlBytes; }
-            set { xmlBytes = value; }
+            set { xmlBytes = value; proxy = null; }
         }
 
         public InterworldCompressionXmlProxyList XmlProxy
         {
-            // The proxy is deserialized once, on first read, and then cached. Changing XmlBytes
-            // afterwards does not refresh it. If the bytes are null, null is returned.
+            // The proxy is deserialized on first read and then cached until XmlBytes is set
+            // again. If the bytes are null, null is returned.
             get
             {
                 if (proxy == null && xmlBytes != null)
