@@ -5,6 +5,7 @@ namespace Teltetia.Core
     using System;
     using System.Collections.Generic;
     using System.Globalization;
+    using System.IO;
     using System.Text;
     using System.Xml;
 
@@ -70,13 +71,14 @@ namespace Teltetia.Core
         /// </summary>
         public byte[] ToByteArray()
         {
-            // The writer targets a StringBuilder, so the XML declaration it emits names UTF-16.
-            // The returned bytes are nevertheless UTF-8 encoded.
-            StringBuilder stringBuilder = new StringBuilder();
+            // The writer targets a stream encoded as UTF-8 without a byte order mark, so the XML
+            // declaration it emits names UTF-8, matching the returned bytes.
+            MemoryStream stream = new MemoryStream();
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
+            settings.Encoding = new UTF8Encoding(false);
 
-            using (XmlWriter writer = XmlWriter.Create(stringBuilder, settings))
+            using (XmlWriter writer = XmlWriter.Create(stream, settings))
             {
                 writer.WriteStartDocument();
                 writer.WriteStartElement("NonTeltetiaDeviceXmlProxy");
@@ -99,7 +101,7 @@ namespace Teltetia.Core
 
             }
 
-            return Encoding.UTF8.GetBytes(stringBuilder.ToString());
+            return stream.ToArray();
         }
 
         /// <summary>
