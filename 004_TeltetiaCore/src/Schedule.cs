@@ -62,6 +62,7 @@ namespace Teltetia.Core
             set
             {
                 this.scheduleInXML = value;
+                this.scheduleXMLProxy = null;
             }
         }
 
