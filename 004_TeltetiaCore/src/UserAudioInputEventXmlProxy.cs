@@ -75,8 +75,7 @@ namespace Teltetia.Core
         }
 
         /// <summary>
-        /// DeviceType, DeviceId and the signage fields are saved but not compared, so changing only
-        /// those is not detected.
+        /// Compares the saved channel, device, signage, timing and zone fields against the live event.
         /// </summary>
         public override bool IsTheSameAs(ScheduleEvent scheduleEvent)
         {
@@ -102,6 +101,12 @@ namespace Teltetia.Core
                     return false;
                 if (Channel != dic.ChannelNumber)
                     return false;
+
+                HardwareDevice hd = dic.HardwareDevice;
+                if (DeviceType != (byte)hd.DeviceType)
+                    return false;
+                if (DeviceId != hd.Id)
+                    return false;
             }
             else
             {
@@ -125,6 +130,12 @@ namespace Teltetia.Core
                 return false;
 
             if (Duration != uae.Duration)
+                return false;
+
+            if (SignageEnabled != uae.SignageEnabled)
+                return false;
+
+            if (SignageText != uae.SignageText)
                 return false;
 
             // The equal count stops extra live zones from passing, but duplicate zones can still
