@@ -571,9 +571,8 @@ namespace Teltetia.Core
 
         /// <summary>
         /// The list is cleared first, so the input replaces the current codecs rather than being
-        /// merged into them. Every comma-split entry is added, even one that did not parse. Such an
-        /// entry keeps a null name and disabled state, and an empty input string therefore leaves
-        /// one such entry. A null input throws after the list has already been cleared.
+        /// merged into them. A comma-split entry that did not parse is skipped, so an empty input
+        /// string leaves the list empty. A null input throws after the list has already been cleared.
         /// </summary>
         public void AllowedCodecsFromString(string values)
         {
@@ -587,7 +586,10 @@ namespace Teltetia.Core
 
                 codecValue.FromString(value);
 
-                this.allowedCodecs.Add(codecValue);
+                if (codecValue.Name != null)
+                {
+                    this.allowedCodecs.Add(codecValue);
+                }
             }
         }
 
@@ -656,8 +658,8 @@ namespace Teltetia.Core
 
         #region Copy Method
         /// <summary>
-        /// allowedCodecs is copied by reference, so the clone and the source share one list and the
-        /// same CodecValue objects. A change to the codecs of one shows up in the other.
+        /// allowedCodecs is copied into a new list of new CodecValue objects, so a change to the
+        /// codecs of one does not show up in the other.
         /// </summary>
         public void CopyTo(VoIPConfig rval)
         {
@@ -689,7 +691,7 @@ namespace Teltetia.Core
             rval.allowNonStandardG726 = allowNonStandardG726;
             rval.dscpForSignalling = dscpForSignalling;
             rval.dscpForRtp = dscpForRtp;
-            rval.allowedCodecs = allowedCodecs;
+            rval.allowedCodecs = allowedCodecs == null ? null : allowedCodecs.ConvertAll(c => { CodecValue copy = new CodecValue(); copy.Name = c.Name; copy.Enabled = c.Enabled; return copy; });
             rval.pinCodeEnabled = pinCodeEnabled;
             rval.dtmfTones = dtmfTones;
             rval.dtmfTonesWaitTimeout = dtmfTonesWaitTimeout;

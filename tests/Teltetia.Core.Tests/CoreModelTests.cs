@@ -42,6 +42,23 @@ namespace Teltetia.Core.Tests
         }
 
         [Fact]
+        public void ClonedVoIPConfigKeepsItsOwnCodecs()
+        {
+            var config = new VoIPConfig();
+            config.AllowedCodecsFromString("A-LAW|True,G.722|False");
+            var compiled = (VoIPConfig)config.Clone();
+
+            // The MS1 dialog saves its codec list this way; the compiled clone keeps what it had.
+            config.AllowedCodecsFromString("G.722|True");
+            Assert.Equal("A-LAW|True,G.722|False", compiled.AllowedCodecsToString());
+
+            // An empty list is written as an empty string and reads back empty.
+            config.AllowedCodecs.Clear();
+            config.AllowedCodecsFromString(config.AllowedCodecsToString());
+            Assert.Empty(config.AllowedCodecs);
+        }
+
+        [Fact]
         public void EmergencySupportFollowsTheDeviceFamily()
         {
             Assert.True(new VA2060().SupportsEmergency());
