@@ -410,6 +410,8 @@ namespace Teltetia.Core
             voipConfigXmlProxy.projectCreationTime = this.projectCreationTime;
             voipConfigXmlProxy.projectCompilationTime = this.projectCompilationTime;
             voipConfigXmlProxy.dateOfGeneration = this.dateOfGeneration;
+            voipConfigXmlProxy.guiVersionNumber = this.guiVersionNumber;
+            voipConfigXmlProxy.wasCreatedInAReleaseVersion = this.wasCreatedInAReleaseVersion;
             voipConfigXmlProxy.extensionInfo = this.extensionInfo;
             voipConfigXmlProxy.sipInfo = this.sipInfo;
             voipConfigXmlProxy.voipRouteInfo = this.voipRouteInfo;
