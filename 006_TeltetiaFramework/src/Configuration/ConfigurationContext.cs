@@ -49,9 +49,9 @@ namespace Teltetia.Framework.Configuration
 
 		public ConfigurationSection ReadSection( string sectionName )
 		{
-			// The cache is keyed only by section name, so two contexts that use the same section
-			// name share one cached entry.
-			ConfigurationSection section = (ConfigurationSection)CacheManager.Get( sectionName );
+			// The cache is keyed by file and section name, so contexts over different files do
+			// not share cached entries.
+			ConfigurationSection section = (ConfigurationSection)CacheManager.Get( CacheKey( sectionName ) );
 
 			if ( section == null )
 			{
@@ -81,7 +81,7 @@ namespace Teltetia.Framework.Configuration
 						string nodePath = String.Format( "{0}/{1}", sectionPath, properties[ i ].Name );
 						System.Xml.XmlElement node = (XmlElement)document.SelectSingleNode( nodePath );
 
-						if ( node != null )
+						if ( node != null && properties[ i ].CanWrite )
 						{
 							string stringValue = node.Attributes[ "Value" ].Value;
 							// Only string, int and bool properties are read back; others keep
@@ -155,7 +155,12 @@ namespace Teltetia.Framework.Configuration
 
 			// The cache is updated only after a successful save, so a failed write leaves the old
 			// cache entry in place.
-			CacheManager.Add( section.SectionName, section );
+			CacheManager.Add( CacheKey( section.SectionName ), section );
+		}
+
+		private string CacheKey( string sectionName )
+		{
+			return fileInfo == null ? sectionName : fileInfo.FullName + "|" + sectionName;
 		}
 	}
 }
