@@ -72,9 +72,10 @@ namespace Teltetia.Framework.Xml
 				XmlSerializer xmlSer = new XmlSerializer(typeof(T));
 				TextWriter wFile = new StreamWriter(stream);
 				xmlSer.Serialize(wFile, obj);
-				// Closing the writer also closes the MemoryStream, so the caller gets a closed
-				// stream. ToArray still works on it, but reading or seeking does not.
-				wFile.Close();
+				// The writer is flushed rather than closed, so the MemoryStream stays open and is
+				// returned positioned at its start for reading.
+				wFile.Flush();
+				stream.Position = 0;
 			}
 			catch (DirectoryNotFoundException)
 			{
