@@ -23,6 +23,7 @@ namespace Teltetia.Gui.AudioFiles
 
         bool paused = false;
         bool wavefilePlayerIsPaused = false;
+        bool pauseWorkerRunning = false;
         #endregion
 
         #region WaveFile Member Variables
@@ -105,6 +106,7 @@ namespace Teltetia.Gui.AudioFiles
                 pause.DoWork += new DoWorkEventHandler(PlayPause);
                 pause.RunWorkerCompleted += new RunWorkerCompletedEventHandler(PlayPauseCompleted);
                 // The argument is in seconds; 3 becomes a 3000 ms sleep in PlayPause.
+                pauseWorkerRunning = true;
                 pause.RunWorkerAsync(pauseDuration);
 
                 return true;
@@ -147,6 +149,8 @@ namespace Teltetia.Gui.AudioFiles
         /// </summary>
         private void PlayPauseCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            pauseWorkerRunning = false;
+
             if (e.Error != null)
                 throw new Exception("Error during Wavefile Playback", e.Error);
 
@@ -226,9 +230,9 @@ namespace Teltetia.Gui.AudioFiles
             {
                 paused = false;
 
-                // A wave file that was really paused resumes where it stopped. Otherwise playback
-                // moves on to the next entry, and PlaybackResumed is raised only if that entry
-                // starts.
+                // A wave file that was really paused resumes where it stopped. A running pause
+                // entry finishes and advances the list itself. Otherwise playback moves on to the
+                // next entry, and PlaybackResumed is raised only if that entry starts.
                 if (wavefilePlayerIsPaused)
                 {
                     wavefilePlayer.Resume();
@@ -238,7 +242,9 @@ namespace Teltetia.Gui.AudioFiles
                 }
                 else
                 {
-                    if (PlayNextFileInList())
+                    if (pauseWorkerRunning)
+                        OnPlaybackResumed();
+                    else if (PlayNextFileInList())
                         OnPlaybackResumed();
                 }
             }
