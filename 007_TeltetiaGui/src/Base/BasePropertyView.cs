@@ -331,11 +331,10 @@ namespace Teltetia.Gui.Base
         public bool ApplyChanges()
         {
             // Scheduler changes..
-            if (scheduleModified || configModified || liveControlModified)
+            if (scheduleModified || configModified || liveControlModified || zoneModified)
             {
                 // Entity details are copied from the form before the update command runs, so the
-                // command works with the edited values. A zone-only change does not reach this
-                // block.
+                // command works with the edited values.
                 SetEntityDetail();
                 // The second argument is true only when config or live control changed, so a
                 // schedule-only change passes false.
