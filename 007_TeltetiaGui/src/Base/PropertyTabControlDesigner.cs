@@ -38,7 +38,10 @@ namespace Teltetia.Gui.Base
         /// </summary>
         protected override bool GetHitTest(Point point)
         {
-            Control child = Control.GetChildAtPoint(point);
+            Control child = Control.GetChildAtPoint(Control.PointToClient(point));
+
+            while ((child != null) && !(child is PropertyTabButton))
+                child = child.GetChildAtPoint(child.PointToClient(point));
 
             if ((child != null) && (child is PropertyTabButton))
                 return true;
