@@ -81,8 +81,8 @@ namespace Teltetia.Gui.AudioFiles
                     return Resources.IdWaveFileType;
 
                 case InvalidAudioFileReasons.AccessDenied:
-                    // AccessDenied comes from folder scanning, so the message says the item was
-                    // skipped rather than invalid.
+                    // AccessDenied comes from folder scanning or an unreadable file, so the message
+                    // says the item was skipped rather than invalid.
                     return string.Format("{0}. {1}", Resources.IdSkipped, Resources.IdAccessWasDenied);
 
                 default:

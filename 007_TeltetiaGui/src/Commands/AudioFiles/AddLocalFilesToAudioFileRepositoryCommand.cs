@@ -462,6 +462,7 @@ namespace Teltetia.Gui.Commands.AudioFiles
                     finally
                     {
                         this.DeleteTemporaryFile(tempFileName);
+                        this.DeleteTemporaryFile(Path.ChangeExtension(tempFileName, ".tmp"));
                     }
                 }
             }
@@ -478,6 +479,11 @@ namespace Teltetia.Gui.Commands.AudioFiles
             catch (IndexOutOfRangeException)
             {
                 this.invalidFiles.Add(new InvalidAudioFile(audioFileName, InvalidAudioFileReasons.FileIsCorrupt));
+                return;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                this.invalidFiles.Add(new InvalidAudioFile(audioFileName, InvalidAudioFileReasons.AccessDenied));
                 return;
             }
             finally
@@ -517,16 +523,19 @@ namespace Teltetia.Gui.Commands.AudioFiles
         private bool CreateTemporaryFile(string sourceFileName, out string temporaryFileName)
         {
             temporaryFileName = null;
+            string reservedTempFileName = null;
+            bool copied = false;
             try
             {
-                // GetTempFileName creates a .tmp file that is left behind once the extension is
-                // changed; only the .wav copy is deleted later.
-                temporaryFileName = Path.GetTempFileName();
-                temporaryFileName = Path.ChangeExtension(temporaryFileName, ".wav");
+                // GetTempFileName creates a .tmp file that reserves the name; it is deleted with the
+                // .wav copy, so no other import is given the same name meanwhile.
+                reservedTempFileName = Path.GetTempFileName();
+                temporaryFileName = Path.ChangeExtension(reservedTempFileName, ".wav");
                 File.Copy(sourceFileName, temporaryFileName, true);
                 // Clears attributes such as read-only copied from the source so the temporary file
                 // can be rewritten and deleted.
                 File.SetAttributes(temporaryFileName, FileAttributes.Normal);
+                copied = true;
             }
             catch (UnauthorizedAccessException)
             {
@@ -543,6 +552,13 @@ namespace Teltetia.Gui.Commands.AudioFiles
             catch (NotSupportedException)
             {
                 return false;
+            }
+            finally
+            {
+                if (!copied)
+                {
+                    this.DeleteTemporaryFile(reservedTempFileName);
+                }
             }
 
             return true;
