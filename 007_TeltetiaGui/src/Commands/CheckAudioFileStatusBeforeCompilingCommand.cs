@@ -15,8 +15,7 @@ namespace Teltetia.Gui.Commands
     {
         private List<ValidationMessage> _resultOfAudioFileCheck;
         /// <summary>
-        /// Starts true and is only ever set false, so it stays false on any later run of the same
-        /// instance.
+        /// Reset to true at the start of each run and set false when any file is missing.
         /// </summary>
         private bool _audioFilesAreAllPresentLocally = true;
 
@@ -44,6 +43,7 @@ namespace Teltetia.Gui.Commands
 
             // A fresh list on each run, so earlier results are not kept.
             _resultOfAudioFileCheck = new List<ValidationMessage>();
+            _audioFilesAreAllPresentLocally = true;
 
             foreach (AudioFile audioFile in Project.Universe.AudioFiles)
             {
