@@ -389,6 +389,10 @@ namespace Teltetia.Gui.Commands.Config
         private void CompareConfigurationBetweenGUIAndSystem(Object sender, DoWorkEventArgs e)
         {
 
+            _universeConfigComparisonStatus = new UniverseConfigComparisonStatus();
+            this.UniverseConfigBlockVersions = null;
+            this.WorldConfigBlockVersions = null;
+
             this.GenerateConfigBlockVersionListing();
 
             List<ConfigBlockBase> universeConfigBlocks = ConfigServerService.GetCachedUniverseConfigBlocks();
@@ -873,10 +877,9 @@ namespace Teltetia.Gui.Commands.Config
                             {
                                 if (pagingTimeoutConfigBlock.GUID.CRC != latestVersion.GUID.CRC)
                                 {
-                                    // comparisonStatus is overwritten by each of the three timeout
-                                    // blocks. The result reflects only the last one examined, and
-                                    // dictionary enumeration order decides which one that is.
-                                    comparisonStatus = ConfigComparisonStatus.DifferentNetworkNewer;
+                                    // A differing timeout block decides the result at once, so a
+                                    // later matching block cannot hide it.
+                                    return ConfigComparisonStatus.DifferentNetworkNewer;
                                    
                                 }
                                 else
@@ -1193,7 +1196,7 @@ namespace Teltetia.Gui.Commands.Config
             // Null means no MS1 on the network was compared. ProcessWorldConfigComparison checks
             // for null before reading ImportAction. Only the first MS1 with the latest config
             // version is used as the network source.
-            if (worldConfigurationExtraction.MS1sWithLatestConfigVersion.Count == 0)
+            if ((worldConfigurationExtraction == null) || (worldConfigurationExtraction.MS1sWithLatestConfigVersion.Count == 0))
             {
                 // No MS1s on the network to complete a comparison
                 return null;
@@ -1238,7 +1241,7 @@ namespace Teltetia.Gui.Commands.Config
 
         private MS1ConfigFileComparisonStatus CompareTTSSequenceListForWorld(World world, WorldConfigExtraction worldConfigurationExtraction)
         {
-            if (worldConfigurationExtraction.MS1sWithLatestConfigVersion.Count == 0)
+            if ((worldConfigurationExtraction == null) || (worldConfigurationExtraction.MS1sWithLatestConfigVersion.Count == 0))
             {
                 // No MS1s on the network to complete a comparison
                 return null;
@@ -1283,7 +1286,7 @@ namespace Teltetia.Gui.Commands.Config
 
         private MS1ConfigFileComparisonStatus CompareNurseCallConfigFileListForWorld(World world, WorldConfigExtraction worldConfigurationExtraction)
         {
-            if (worldConfigurationExtraction.MS1sWithLatestConfigVersion.Count == 0)
+            if ((worldConfigurationExtraction == null) || (worldConfigurationExtraction.MS1sWithLatestConfigVersion.Count == 0))
             {
                 // No MS1s on the network to complete a comparison
                 return null;
@@ -1326,7 +1329,7 @@ namespace Teltetia.Gui.Commands.Config
 
         private MS1ConfigFileComparisonStatus CompareVTPAudioFileListForWorld(World world, WorldConfigExtraction worldConfigurationExtraction)
         {
-            if (worldConfigurationExtraction.MS1sWithLatestConfigVersion.Count == 0)
+            if ((worldConfigurationExtraction == null) || (worldConfigurationExtraction.MS1sWithLatestConfigVersion.Count == 0))
             {
                 // No MS1s on the network to complete a comparison
                 return null;
@@ -1350,6 +1353,11 @@ namespace Teltetia.Gui.Commands.Config
             if (world.VTPAudioFileList.VTPAudioFileListXml == null)
             {
                 return new MS1ConfigFileComparisonStatus(ConfigComparisonStatus.NetworkOnly, ConfigImportActionTypes.ImportIntoProject, versionInformation.DateOfGeneration);
+            }
+
+            if (versionInformation.HasTheSameVersionAs(world.VTPAudioFileList.Version))
+            {
+                return new MS1ConfigFileComparisonStatus(ConfigComparisonStatus.NoDifference, ConfigImportActionTypes.NoAction, versionInformation.DateOfGeneration);
             }
 
             if (versionInformation.IsNewerThan(world.VTPAudioFileList.Version))
