@@ -71,6 +71,7 @@ namespace Teltetia.Gui.Commands
         /// denominator for the 0 to 90 percent progress.
         /// </summary>
         private int _numberOfAudioFilesToRetrieveFromUniverse;
+        private Dictionary<RetrieveAudioFilesAction, List<RemoteAudioFile>> _audioFilesRequestedByAction = new Dictionary<RetrieveAudioFilesAction, List<RemoteAudioFile>>();
 
         public ConfigAcquireMS1AndTTSConfigurationFilesCommand()
         {
@@ -324,6 +325,7 @@ namespace Teltetia.Gui.Commands
                                                                                       password,
                                                                                       useSsl,
                                                                                       audioFilesToTryToAcquireFromThisMS1);
+                                    _audioFilesRequestedByAction[network] = audioFilesToTryToAcquireFromThisMS1;
                                     network.ProgressChanged += OnRetrieveAudioFilesActionProgressChanged;
                                     // Runs asynchronously. The result arrives in
                                     // OnRetrieveAudioFilesActionProgressChanged, possibly on
@@ -410,15 +412,38 @@ namespace Teltetia.Gui.Commands
                         OnConfigAquisitionNewStatusString(networkAction.World, Resources.IdFailedToAcquireAudioFilesFrom + " " + networkAction.MS1, true);
 
                         // On failure, the MS1 is marked failed with the world and the user is
-                        // told. The files this action claimed are not released here.
+                        // told. The files this action claimed are released below.
                         world.MarkMS1TransferFailed(networkAction.MS1);
+                    }
+
+                    List<RemoteAudioFile> filesRequested;
+
+                    if (_audioFilesRequestedByAction.TryGetValue(networkAction, out filesRequested))
+                    {
+                        _audioFilesRequestedByAction.Remove(networkAction);
+
+                        // Files that were requested but not delivered are released, so this or
+                        // another world can request them again.
+                        foreach (var fileRequested in filesRequested)
+                        {
+                            AudioFileToAcquire fileToAcquire;
+
+                            if (_audioFilesToAcquireFromWorld[networkAction.World].TryGetValue(fileRequested.FilenameAndRelativePath, out fileToAcquire))
+                            {
+                                fileToAcquire.BeingAcquired = false;
+                            }
+                        }
                     }
 
                     ActiveMS1Transfers.Remove(transfer);
                     world.ActiveMS1Transfer = null;
 
-                    // The transfer state is set to WaitingToTry after both success and failure.
-                    transfer.State = MS1Transfer.TransferState.WaitingToTry;
+                    // The transfer state is set to WaitingToTry after success only. A failed MS1
+                    // keeps its failed mark.
+                    if (NetworkAction.WasActionSuccessful(status))
+                    {
+                        transfer.State = MS1Transfer.TransferState.WaitingToTry;
+                    }
 
                     // The world is complete once its list is empty. Otherwise the next scheduler
                     // pass looks for another MS1 or reports failure.
@@ -494,10 +519,12 @@ namespace Teltetia.Gui.Commands
                     return;
                 }
 
+                lock (UniverseExtraction.ConfigLock)
                 lock (world.ConfigLock)
                 {
-                    // The check and the start happen under the world's lock, so a completion
-                    // handler for the same world cannot clear ActiveMS1Transfer in between.
+                    // The check and the start happen under the universe lock and then the world's
+                    // lock, so a completion handler for the same world cannot clear
+                    // ActiveMS1Transfer in between.
                     if ((world.TransferFromWorldIsCompleted == false) && (world.ActiveMS1Transfer == null))
                     {
                         StartExtractingMS1ConfigFiles(world);
@@ -899,8 +926,8 @@ namespace Teltetia.Gui.Commands
 
         /// <summary>
         /// Nurse call config is fetched through the first WaitingToTry MS1, not through each
-        /// device. One action is created for each requested device, all on this same transfer, and
-        /// each passes the device as its last argument.
+        /// device. Only the first outstanding device is requested per call, on this transfer, and
+        /// the action passes the device as its last argument.
         /// </summary>
         private void StartExtractingNurseCallConfig(WorldConfigExtraction worldConfigExtraction)
         {
@@ -935,11 +962,16 @@ namespace Teltetia.Gui.Commands
                             worldConfigExtraction.FailedToRetrieveNurseCallConfigFiles.Count +
                         worldConfigExtraction.RetrievedNurseCallConfigFiles.Count)
                         {
-                            // Each iteration replaces transfer.NetworkAction, so the transfer
-                            // keeps only the last action. Every action still has its own handler
-                            // subscribed.
+                            // Only one outstanding device is requested per call, so the transfer
+                            // holds one action at a time.
                             foreach (var device in worldConfigExtraction.RetrieveNurseCallConfigFiles)
                             {
+                                if (worldConfigExtraction.RetrievedNurseCallConfigFiles.ContainsKey(device) ||
+                                    worldConfigExtraction.FailedToRetrieveNurseCallConfigFiles.Contains(device))
+                                {
+                                    continue;
+                                }
+
                                 Console.WriteLine(string.Format("Extracting Nurse Call Config from: {0}: {1}", worldConfigExtraction.World.Id, ms1Device));
 
                                 bool useSsl = DeviceService.SupportsSsl(worldConfigExtraction.World.Id, ms1Device);
@@ -961,6 +993,7 @@ namespace Teltetia.Gui.Commands
                                                                                             device);
                                 transfer.NetworkAction.ProgressChanged += OnRequestNurseCallConfigProgressChanged;
                                 transfer.NetworkAction.ExecuteAsync();
+                                break;
                             }
                         }
                     }
@@ -1955,14 +1988,17 @@ namespace Teltetia.Gui.Commands
 
                 DeviceStatus ms1 = null;
 
-                foreach (var worldIntKey in _etapUserListToAcquire.DevicesWithFile.Keys)
+                if (_etapUserListToAcquire != null)
                 {
-                    foreach (var deviceStatus in _etapUserListToAcquire.DevicesWithFile[worldIntKey])
+                    foreach (var worldIntKey in _etapUserListToAcquire.DevicesWithFile.Keys)
                     {
-                        if (deviceStatus.Available)
+                        foreach (var deviceStatus in _etapUserListToAcquire.DevicesWithFile[worldIntKey])
                         {
-                            ms1 = deviceStatus;
-                            break;
+                            if (deviceStatus.Available)
+                            {
+                                ms1 = deviceStatus;
+                                break;
+                            }
                         }
                     }
                 }
