@@ -960,11 +960,9 @@ namespace Teltetia.Gui.Commands
                     }
                 }
 
-                // World progress is scaled to 99 and divided by the count still to retrieve, not
-                // by a total; with 3 extracted and 1 failed out of 4 left, this reports (int)(99 *
-                // 4 / 4) = 99. When nothing is left to retrieve the divisor is zero, and float
-                // division gives Infinity, whose cast to int is not a meaningful percentage.
-                OnConfigAcquisitionProgressChanged(worldExtraction.World.Id, (int)(99f * (worldExtraction.ExtractedConfigBlocks.Count + worldExtraction.ConfigBlocksUnableToBeRetrieved.Count)
+                // World progress is scaled to 99 and divided by the world's queued blocks, which
+                // stay queued once extracted; a world with no world blocks reports 99.
+                OnConfigAcquisitionProgressChanged(worldExtraction.World.Id, worldExtraction.ConfigBlocksToRetrieve.Count == 0 ? 99 : (int)(99f * (worldExtraction.ExtractedConfigBlocks.Count + worldExtraction.ConfigBlocksUnableToBeRetrieved.Count)
                     / worldExtraction.ConfigBlocksToRetrieve.Count));
 
                 //Modify the sets of threads that are going.
