@@ -638,6 +638,7 @@ namespace Teltetia.Gui.Commands
         {
             Boolean doneWithWorld = false;
 
+            lock (_transferListLock)
             lock (worldUpgrade.Lock)
             {
                 // Taken under the world's lock, so two completions in the same world cannot claim
@@ -662,8 +663,8 @@ namespace Teltetia.Gui.Commands
 
                         
 
-                    // Network work starts outside the transfer-list lock. Only the slot
-                    // reservation has to be atomic.
+                    // Network work starts only for a reserved slot. It runs asynchronously, so the
+                    // locks held here are not held for the transfer.
                     if (addRequestVersionAction)
                     {
 
@@ -1890,8 +1891,8 @@ namespace Teltetia.Gui.Commands
         /// </summary>
         private void RemoveTransferFromActiveList(ITransfer transfer)
         {
-            // Locks on the list instance itself rather than on _transferListLock.
-            lock (_activeTransferList)
+            // Uses the same lock as the code that adds to the list.
+            lock (_transferListLock)
             {
                 ActiveTransferList.Remove(transfer);
             }
@@ -1940,6 +1941,7 @@ namespace Teltetia.Gui.Commands
         {
             Boolean doneWithWorld = false;
 
+            lock (_transferListLock)
             lock (worldUpgrade.Lock)
             {
                 TTS1Transfer tts1Transfer = worldUpgrade.GetNextTTS1ToTransferWith();
