@@ -47,6 +47,20 @@ namespace Teltetia.Gui.Commands.Tests
         }
 
         [Fact]
+        public void TheSameValidationRunsAgainWithTheSameMessages()
+        {
+            using (SmallUniverse universe = new SmallUniverse())
+            {
+                ConfigValidateCommand validate = new ConfigValidateCommand();
+                validate.Execute();
+                int messages = validate.ValidationMessageList.Count;
+
+                validate.Execute();
+                Assert.Equal(messages, validate.ValidationMessageList.Count);
+            }
+        }
+
+        [Fact]
         public void CompiledConfigurationIsCachedForTheWorld()
         {
             using (SmallUniverse universe = new SmallUniverse())

@@ -26,8 +26,7 @@ namespace Teltetia.Gui.Commands
         private List<ValidationMessage> validationList = new List<ValidationMessage>();
         private const int ProgressForValidationProcess = 99;
         /// <summary>
-        /// One entry per world, seeded in Execute; a second Execute on the same instance throws on
-        /// Add because the keys already exist.
+        /// One entry per world, cleared and seeded again on each Execute.
         /// </summary>
         private Dictionary<World, int> progressOfEachWorld = new Dictionary<World, int>();
         private int progressForUniverse;
@@ -62,6 +61,10 @@ namespace Teltetia.Gui.Commands
         public override void Execute()
         {
             base.Execute();
+
+            validationList.Clear();
+            progressOfEachWorld.Clear();
+            progressForUniverse = 0;
 
             foreach (World world in Project.Universe.Worlds)
             {
