@@ -44,7 +44,7 @@ namespace Teltetia.Gui.Commands
                         {
                             // Another MS1 can carry the configuration only if it has a control IP
                             // address other than IPAddress.Any.
-                            if (ms1Processor != ms1 && ms1Processor.ControlIPAddress != IPAddress.Any)
+                            if (ms1Processor != ms1 && !IPAddress.Any.Equals(ms1Processor.ControlIPAddress))
                                 return true;
                         }
                      }
