@@ -24,7 +24,7 @@ namespace Teltetia.Gui.Commands
 				var ms1 = GetSelectedEntity<MS1>();
 				// Requires a selected MS1 that is online and has a control address other than
 				// IPAddress.Any, so the dialog has a real address to configure.
-				if (base.Enabled && Project.Universe != null && NetworkService.IsSecurityVerified && ms1 != null && DeviceService.IsDeviceOnline(ms1.World.Id, ms1.GetDeviceTypeId()) && ms1.ControlIPAddress != IPAddress.Any)
+				if (base.Enabled && Project.Universe != null && NetworkService.IsSecurityVerified && ms1 != null && DeviceService.IsDeviceOnline(ms1.World.Id, ms1.GetDeviceTypeId()) && !IPAddress.Any.Equals(ms1.ControlIPAddress))
 					return true;
 				return false;
 			}

@@ -62,7 +62,7 @@ namespace Teltetia.Gui.Commands
                 && (ttsDevice != null)
                 && (!EmergencyService.IsWorldInEmergency(ttsDevice.World.Id))
                 && DeviceService.IsDeviceOnline(ttsDevice.World.Id, ttsDevice.GetDeviceTypeId())
-                && (ttsDevice.PrimaryIPAddress != IPAddress.Any))
+                && !IPAddress.Any.Equals(ttsDevice.PrimaryIPAddress))
                     return true;
 
                 return false;
