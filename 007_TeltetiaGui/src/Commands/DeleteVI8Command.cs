@@ -61,9 +61,9 @@ namespace Teltetia.Gui.Commands
 
                 if (userAudioInput != null)
                 {
-                    // Only the first six input channels are checked; messages number them from 1,
+                    // Every input channel is checked; messages number them from 1,
                     // so index 0 is reported as channel 1.
-                    for (int i = 0; i < 6; i++)
+                    for (int i = 0; i < vi8.InputChannels.Count; i++)
                     {
                         if (userAudioInput.InputChannel == vi8.InputChannels[ i])
                         {
@@ -77,7 +77,7 @@ namespace Teltetia.Gui.Commands
 
                 if (background != null)
                 {
-                    for (int i = 0; i < 6; i++)
+                    for (int i = 0; i < vi8.InputChannels.Count; i++)
                     {
                         // Only the first zone assignment of a background event is compared; an
                         // event with an empty assignment list would fail here.
