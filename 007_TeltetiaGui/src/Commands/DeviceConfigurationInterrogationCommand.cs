@@ -141,12 +141,20 @@ namespace Teltetia.Gui.Commands
 
  		private void PerformInterrogation(object sender, DoWorkEventArgs e)
 		{
+			lock (interrogationLock)
+			{
+				results.Clear();
+				worldDeviceCount.Clear();
+				worldProgress.Clear();
+				universeDeviceCount = 0;
+				universeProgress = 0;
+			}
+
 			foreach (Core.World world in Project.Universe.Worlds) 
 			{
 				List<HardwareDevice> devices = world.GetListOfAllDevices();
 
-				// Counters are created only once per world id, so running the command again keeps
-				// adding to the existing totals.
+				// Counters are created once per world id and are cleared at the start of each run.
 				if (!worldDeviceCount.ContainsKey(world.Id))
 					worldDeviceCount.Add(world.Id, 0);
 
