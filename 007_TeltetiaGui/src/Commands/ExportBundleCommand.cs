@@ -133,6 +133,10 @@ namespace Teltetia.Gui.Commands
                 if (AudioFileService.IsAudioFileUsed(af))
                 {
                     AudioFileStatus afStatus = AudioFileService.GetAudioFileStatus(af);
+                    if (afStatus == null)
+                    {
+                        continue;
+                    }
                     switch (afStatus.AudioFileType)
                     {
                         case AudioFileTypes.RecordedAnnouncement:
