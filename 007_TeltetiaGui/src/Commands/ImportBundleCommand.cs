@@ -355,6 +355,12 @@ namespace Teltetia.Gui.Commands
                                 foreach (ZipEntry ze in audioFileList)
                                 {
                                     string extractedAudioFile = AudioFileService.RepositoryPath + Path.DirectorySeparatorChar + ze.Name;
+                                    string repositoryRoot = Path.GetFullPath(AudioFileService.RepositoryPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+
+                                    if (Path.IsPathRooted(ze.Name) || !Path.GetFullPath(extractedAudioFile).StartsWith(repositoryRoot, StringComparison.OrdinalIgnoreCase))
+                                    {
+                                        continue;
+                                    }
 
                                     if (File.Exists(extractedAudioFile))
                                     {
@@ -368,7 +374,8 @@ namespace Teltetia.Gui.Commands
 
                                             case ActionToTakeForExistingFiles.Prompt:
                                                 {
-                                                    ConfirmFileReplaceDialog cfrd = new ConfirmFileReplaceDialog(extractedAudioFile.Substring(AudioFileService.RepositoryPath.Length));
+                                                    ConfirmFileReplaceDialog cfrd = null;
+                                                    BlockingProgressDialog.Invoke(new MethodInvoker(delegate { cfrd = new ConfirmFileReplaceDialog(extractedAudioFile.Substring(AudioFileService.RepositoryPath.Length)); }));
                                                     cfrd.ReplacementFileSize = ze.Size.ToString() + " " + Resources.IdBytes;
                                                     cfrd.ReplacementFileProperties = Resources.IdCreatedAt + " " + ze.DateTime.ToLongTimeString() + " " + ze.DateTime.ToLongDateString();
 
@@ -402,7 +409,10 @@ namespace Teltetia.Gui.Commands
                                                         cfrd.OriginalFileProperties = Resources.IdCreatedAt + " " + fileInfo.LastWriteTime.ToLongTimeString() + " " + fileInfo.LastWriteTime.ToLongDateString();
                                                     }
                                                     
-                                                    switch (cfrd.ShowDialog())
+                                                    DialogResult replaceResult = DialogResult.Cancel;
+                                                    BlockingProgressDialog.Invoke(new MethodInvoker(delegate { replaceResult = cfrd.ShowDialog(BlockingProgressDialog); }));
+
+                                                    switch (replaceResult)
                                                     {
                                                         case DialogResult.Cancel:
                                                             {
