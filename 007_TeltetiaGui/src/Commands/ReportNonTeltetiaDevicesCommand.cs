@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Clipboard;
@@ -170,8 +171,8 @@ namespace Teltetia.Gui.Commands
             
             if (remainingTransmitChannelCount > 0 && maxTransmitters > 0)
             {
-                // First tx is 1, so next one is number of tx's + 1
-                int txNum = module.Transmitters.Count + 1;
+                // Ids may have gaps from removed entries, so next one follows the highest tx id
+                int txNum = module.Transmitters.Count > 0 ? module.Transmitters.Max(t => (int)t.Id) + 1 : 1;
                 for (int i = 0; i < maxTransmitters; i++)
                 {
                     // Now add a set of dummy transmitters to fill out any remaining channels
@@ -206,8 +207,8 @@ namespace Teltetia.Gui.Commands
             
             if (remainingReceiveChannelCount > 0 && maxReceivers > 0)
             {
-                // First rx is 1, so next one is number of rx's + 1
-                int rxNum = module.Receivers.Count + 1;
+                // Ids may have gaps from removed entries, so next one follows the highest rx id
+                int rxNum = module.Receivers.Count > 0 ? module.Receivers.Max(r => (int)r.Id) + 1 : 1;
                 for (int i = 0; i < maxReceivers; i++)
                 {
                     // Now add a set of dummy receivers to fill out any remaining channels
