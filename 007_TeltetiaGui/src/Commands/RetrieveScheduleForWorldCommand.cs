@@ -118,6 +118,8 @@ namespace Teltetia.Gui.Commands
                 this._scheduleVersionsInWorld = new Dictionary<MS1, MS1ScheduleVersion>();
 
                 this._numberOfMS1sBeingQueried = 0;
+                this._numberOfMS1sFailedDuringQuery = 0;
+                this._numberOfMS1sSuccessfulDuringQuery = 0;
 
                 foreach (MS1 m in this.World.MS1s)
                 {
@@ -132,10 +134,15 @@ namespace Teltetia.Gui.Commands
                         // Asynchronously query for the version information against the MS1 devices
                         SchedulerQueryVersionInfoAction action = new SchedulerQueryVersionInfoAction(this.World.Id, m.GetDeviceTypeId(), m.ControlIPAddress);
                         action.ProgressChanged += this.OnQueryScheduleVersionActionProgressChanged;
-                        // If no server is online, no callback fires and RetrieveNewestSchedule is
-                        // never called, so nothing closes the dialog here.
+                        // If no server is online, no callback fires, so RetrieveNewestSchedule is
+                        // called after the loop instead.
                         action.ExecuteAsync();
                     }
+                }
+
+                if (this._numberOfMS1sBeingQueried == 0)
+                {
+                    this.RetrieveNewestSchedule();
                 }
             }
         }
@@ -258,13 +265,13 @@ namespace Teltetia.Gui.Commands
             }
             else
             {
-                // Closes with true when at least one server answered but none offered a usable
-                // schedule, and false when no query succeeded.
+                // Closes with false both when at least one server answered but none offered a
+                // usable schedule, and when no query succeeded.
                 if (this._numberOfMS1sSuccessfulDuringQuery > 0)
                 {
                     // There are MS1s online in the network but we don't have the write lock to the schedule file
                     // therefore we consider this action *not* successful
-                    this.BlockingProgressDialog.CloseDialog(true);
+                    this.BlockingProgressDialog.CloseDialog(false);
                 }
                 else
                 {
