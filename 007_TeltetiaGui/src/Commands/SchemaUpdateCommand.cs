@@ -83,6 +83,10 @@ namespace Teltetia.Gui.Commands
                 {
                     errorMessage = pe.Message;
                 }
+                catch (System.Exception ex)
+                {
+                    errorMessage = ex.Message;
+                }
             }
             blockingProgressDialog.CloseDialog(succeeded);
         }
