@@ -64,10 +64,7 @@ namespace Teltetia.Gui.Commands
             mIsNew = isNewMessage;
             mEmergencyMessage = emergencyMessage;
 
-            if (!isNewMessage)
-            {
-                PrepareForEditing();
-            }
+            PrepareForEditing();
         }
 
         /// <summary>
@@ -191,9 +188,11 @@ namespace Teltetia.Gui.Commands
             newUpdatableEmergencyMessage.mEmergencyMessage.Name = mEmergencyMessage.Name;
             newUpdatableEmergencyMessage.mEmergencyMessage.SignageEnabled = mEmergencyMessage.SignageEnabled;
             newUpdatableEmergencyMessage.mEmergencyMessage.SignageText = mEmergencyMessage.SignageText;
-            // MessageId is not copied onto the new core message; the copy is tied to targetWorld,
-            // though its mWorld field still holds the source world from the clone.
+            // MessageId is not copied onto the new core message; the copy and its mWorld field are
+            // tied to targetWorld.
             newUpdatableEmergencyMessage.mEmergencyMessage.World = targetWorld;
+            newUpdatableEmergencyMessage.mWorld = targetWorld;
+            newUpdatableEmergencyMessage.mMessageId = newUpdatableEmergencyMessage.mEmergencyMessage.MessageId;
 
             newUpdatableEmergencyMessage.EmergencyMessageAudioFiles = new List<EmergencyMessageAudioFile>();
             foreach (EmergencyMessageAudioFile eafp in mEmergencyMessageAudioFiles)
@@ -239,9 +238,8 @@ namespace Teltetia.Gui.Commands
         /// <returns></returns>
         public override String ToString()
         {
-            // Can be null when the message was wrapped as new with an existing EmergencyMessage,
-            // since mName then keeps its empty default only for the parameterless constructor
-            // path.
+            // Can be null when the wrapped EmergencyMessage has no name; mName keeps its empty
+            // default only for the parameterless constructor path.
             return mName;
         }
 
