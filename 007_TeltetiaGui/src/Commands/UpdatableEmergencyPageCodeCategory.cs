@@ -61,8 +61,8 @@ namespace Teltetia.Gui.Commands
         public bool IsDeleted
         {
             get { return isDeleted; }
-            // The setter ignores value, so a deletion can never be undone through this property.
-            set { isDeleted = true; }
+            // The setter stores value, so a staged deletion can be undone through this property.
+            set { isDeleted = value; }
         }
 
         public bool IsDefaultCategory
@@ -94,8 +94,8 @@ namespace Teltetia.Gui.Commands
 
             isNew = isNewPageCodeCategory;
 
-            // Throws when the argument is null, even though the check above allows null.
-            isDefaultCategory = emergencyPageCodeCategory.IsDefaultCategory;
+            // Read from the field, which keeps its default Category when the argument is null.
+            isDefaultCategory = this.emergencyPageCodeCategory.IsDefaultCategory;
 
             // For a new category passed in, name and world stay unset.
             if (!isNewPageCodeCategory)
