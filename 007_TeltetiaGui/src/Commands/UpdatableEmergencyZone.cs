@@ -244,17 +244,17 @@ namespace Teltetia.Gui.Commands
             // zone.
             UpdatableEmergencyZone updatableEmergencyZone = this.MemberwiseClone() as UpdatableEmergencyZone;
 
-            // Id and Description are not carried over, and targetWorld is not used; the copy keeps
-            // the source zone's world.
+            // Id and Description are not carried over; the copy is placed in targetWorld.
             EmergencyZone emergencyZoneCopy = new EmergencyZone();
 
             emergencyZoneCopy.Name = mEmergencyZone.Name;
-            emergencyZoneCopy.World = mEmergencyZone.World;
+            emergencyZoneCopy.World = targetWorld;
             emergencyZoneCopy.PhasedEvacDelay = mEmergencyZone.PhasedEvacDelay;
             emergencyZoneCopy.DefaultEmergencyState = mEmergencyZone.DefaultEmergencyState;
             emergencyZoneCopy.Category = mEmergencyZone.Category;
 
             updatableEmergencyZone.mEmergencyZone = emergencyZoneCopy;
+            updatableEmergencyZone.mWorld = targetWorld;
             updatableEmergencyZone.mIsNew = true;
 
             return updatableEmergencyZone;
