@@ -6,6 +6,7 @@ using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Commands;
+using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Gui.Config;
 using Teltetia.Network.Services;
@@ -57,6 +58,22 @@ namespace Teltetia.Gui.Commands.Tests
 
                 validate.Execute();
                 Assert.Equal(messages, validate.ValidationMessageList.Count);
+            }
+        }
+
+        [Fact]
+        public void AVTPUserPasswordIsKeptWhenTheUserIsSavedAgain()
+        {
+            using (SmallUniverse universe = new SmallUniverse())
+            {
+                UpdatableEtapUser user = new UpdatableEtapUser { Name = "Reception", EncryptedPassword = "1234" };
+                user.Execute();
+                user.Name = "Front desk";
+                user.Execute();
+
+                VTPUser stored = Assert.Single(Project.Universe.VTPUsers);
+                Assert.Equal("Front desk", stored.Name);
+                Assert.Equal(VTPUserListManager.GenerateEncryptedPassword("1234", stored.Seed), stored.EncryptedPassword);
             }
         }
 

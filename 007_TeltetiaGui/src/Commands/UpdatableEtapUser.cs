@@ -143,8 +143,9 @@ namespace Teltetia.Gui.Commands
                     UpdateCoreCommand.Execute(mEtapUser, true);
                 }
                 // Reloading sets the encrypted value and seed back from the stored user;
-                // PasswordChanged is not cleared here.
+                // PasswordChanged is cleared so the stored value is not encrypted again.
                 PrepareForEditing();
+                mPasswordChanged = false;
             }
         }
 
