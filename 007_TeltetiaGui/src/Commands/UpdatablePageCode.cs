@@ -217,7 +217,10 @@ using Teltetia.BusinessLayer.Clipboard;
                 mPageCode = pageCode;
 
             if (isNewPageCode)
+            {
                 mPageCode = new PageCode();
+                mAutoRepeat = new AutoRepeat();
+            }
 
             if (!isNewPageCode)
                 PrepareForEditing();
