@@ -353,6 +353,7 @@ namespace Teltetia.Gui.Commands
             // A new list, but it holds the same UpdatableZone objects, so zone flags such as
             // IsDeleted are shared with the original.
             sequenceCopy.zones = new List<UpdatableZone>(zones.ToArray());
+            sequenceCopy.world = targetWorld;
             sequenceCopy.isNew = true;
             sequenceCopy.isDeleted = false;
             return sequenceCopy;
