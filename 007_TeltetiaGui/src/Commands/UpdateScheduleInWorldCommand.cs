@@ -44,6 +44,9 @@ namespace Teltetia.Gui.Commands
 
         private object _scheduleUpdateLock = new object();
 
+        private bool _schedulerStatePhaseStarted;
+        private bool _dialogClosed;
+
         /// <summary>
         /// A server counts as finished with a phase when it reaches that phase's completed state or
         /// Failed. Failed is sticky, and later phases skip such servers.
@@ -193,6 +196,8 @@ namespace Teltetia.Gui.Commands
             }
             //build dictionary of update state for each MS1 in world
             _ms1UpdateStates = new Dictionary<DeviceTypeId, MS1UpdateStatus>();
+            _schedulerStatePhaseStarted = false;
+            _dialogClosed = false;
             foreach (MS1 ms1 in World.MS1s)
             {
                 // Add throws if two servers share the same DeviceTypeId.
@@ -266,6 +271,10 @@ namespace Teltetia.Gui.Commands
                              ms1.ControlIPAddress, port, userName, password, useSsl, World.Schedule.ScheduleXMLInBytes);
                     action.ProgressChanged += OnScheduleUpdateProgressChanged;
                     action.ExecuteAsync();
+                }
+                if (_ms1UpdateStates.Count == 0)
+                {
+                    BlockingProgressDialog.CloseDialog(false);
                 }
             }
         }
@@ -382,10 +391,12 @@ namespace Teltetia.Gui.Commands
                     if (NetworkAction.WasActionSuccessful(status))
                     {
                         // A failed server sent through the synthetic success path in the
-                        // notification phase arrives here reporting success and is set to
-                        // NotifiedMS1OfScheduleUpdate. That clears its Failed state, but it
-                        // remains in FailedDevices.
-                        _ms1UpdateStates[action.Device].UpdateState = ScheduleUpdateStates.NotifiedMS1OfScheduleUpdate;
+                        // notification phase arrives here reporting success. It keeps its
+                        // Failed state and remains in FailedDevices.
+                        if (_ms1UpdateStates[action.Device].UpdateState != ScheduleUpdateStates.Failed)
+                        {
+                            _ms1UpdateStates[action.Device].UpdateState = ScheduleUpdateStates.NotifiedMS1OfScheduleUpdate;
+                        }
                     }
                     else
                     {
@@ -404,8 +415,9 @@ namespace Teltetia.Gui.Commands
                     //Overall = ( basePercentageForPreviousPhase ) + (ItemProgress / 100) * (percentageForThisPhase)
                     SetOverallProgress(60 + (int)(OverallPercentageForNotificationPhase * BlockingProgressDialog.ItemProgress / 100.0f));
 
-                    if (IsPhaseComplete(ScheduleUpdateStates.NotifiedMS1OfScheduleUpdate))
+                    if (!_schedulerStatePhaseStarted && IsPhaseComplete(ScheduleUpdateStates.NotifiedMS1OfScheduleUpdate))
                     {
+                        _schedulerStatePhaseStarted = true;
                         //Transition to scheduler enabled/disabled phase
                         BeginSchedulerStateUpdate();
                     }
@@ -439,6 +451,10 @@ namespace Teltetia.Gui.Commands
                         OnSchedulerStateProgressChanged(action, NetworkActionStatus.Finished, 100, string.Empty);
                     }
                 }
+                if (_ms1UpdateStates.Count == 0)
+                {
+                    BlockingProgressDialog.CloseDialog(false);
+                }
             }
         }
 
@@ -452,7 +468,10 @@ namespace Teltetia.Gui.Commands
                 {
                     if (NetworkAction.WasActionSuccessful(status))
                     {
-                        _ms1UpdateStates[action.Device].UpdateState = ScheduleUpdateStates.UpdatedSchedulerState;
+                        if (_ms1UpdateStates[action.Device].UpdateState != ScheduleUpdateStates.Failed)
+                        {
+                            _ms1UpdateStates[action.Device].UpdateState = ScheduleUpdateStates.UpdatedSchedulerState;
+                        }
                     }
                     else
                     {
@@ -478,8 +497,9 @@ namespace Teltetia.Gui.Commands
                     }
                     
 
-                    if (IsPhaseComplete(ScheduleUpdateStates.UpdatedSchedulerState))
+                    if (!_dialogClosed && IsPhaseComplete(ScheduleUpdateStates.UpdatedSchedulerState))
                     {
+                        _dialogClosed = true;
                         //Determine if anything actually updated successfully
                         foreach (MS1UpdateStatus updateStatus in _ms1UpdateStates.Values)
                         {
