@@ -94,11 +94,10 @@ namespace Teltetia.Gui.Commands
 
 		void OnBackgroundWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			// A parse failure is rethrown on the completion callback instead of closing the
-			// dialog.
+			// A parse failure closes the dialog and is then rethrown on the completion callback.
+			BlockingDialog.CloseDialog(e.Error == null);
 			if (e.Error != null)
 				throw new Exception("Error during Firmware Upgrade", e.Error);
-			BlockingDialog.CloseDialog(true);
 		}
 
 		void OnBackgroundWorkerDoWork(object sender, DoWorkEventArgs e)
