@@ -182,6 +182,16 @@ namespace Teltetia.Gui.Commands
         {
             if (e.Error != null)
             {
+                if (ShowBlockingDialog && BlockingDialog != null)
+                {
+                    BlockingDialog.CloseDialog(true);
+                }
+                // A standalone run holds the flag for its validation window, which now never
+                // opens; within the upgrade dialog the flag is cleared when that dialog closes.
+                if (StandaloneValidation)
+                {
+                    DialogController.OpenConfigurationWindow = false;
+                }
                 // Rethrown on the completion handler so worker failures are not silently lost.
                 throw new Exception("Error during Project Validation", e.Error);
             }
