@@ -308,9 +308,9 @@ namespace Teltetia.Gui.Config
             // removing in the copy leaves this instance unchanged.
             copy.assignedBackgroundChannels = new HashSet<DeviceAudioInputChannel>(assignedBackgroundChannels);
             copy.assignedBackgroundDestinations = new List<BackgroundChannelDestination>(assignedBackgroundDestinations);
-            // The containsBackgroundsWhichMustBeMulticast flag is not copied, so the copy reports
-            // BundleMustBeMulticast from paging channels only until destinations are assigned
-            // again.
+            // The containsBackgroundsWhichMustBeMulticast flag is copied, so the copy reports
+            // BundleMustBeMulticast the same way as this instance.
+            copy.containsBackgroundsWhichMustBeMulticast = this.containsBackgroundsWhichMustBeMulticast;
             copy.destinationDevices = new HashSet<HardwareDevice>(destinationDevices);
             copy.assignedPagingChannels = new List<DeviceAudioInputChannel>(assignedPagingChannels);
             return copy;
