@@ -91,7 +91,8 @@ namespace Teltetia.Gui.Config
                             {
                                 // Finds the root block of the device this monitor watches, so that
                                 // its amplifier definitions can be checked.
-                                ConfigBlockRoot monitorParentRootConfigBlock = GetRootConfigBlockForDevice(worldConfigExtraction, monitor.MonitoredDevice);
+                                ConfigBlockANCMonitoringDefinition otherMonitor = GetConfigBlock(worldConfigExtraction, guidLoop) as ConfigBlockANCMonitoringDefinition;
+                                ConfigBlockRoot monitorParentRootConfigBlock = otherMonitor == null ? null : GetRootConfigBlockForDevice(worldConfigExtraction, otherMonitor.MonitoredDevice);
                                 if (monitorParentRootConfigBlock != null)
                                 {
                                     foreach (ConfigBlockGUIDStructure guidLoop2 in monitorParentRootConfigBlock.GUIDs)
