@@ -458,12 +458,11 @@ namespace Teltetia.Gui.Config
                     if (cic == channelId) {
                         var block = GetConfigBlock(worldConfigExtraction, guid) as ConfigBlockControlIOSpecificsLegacyV13;
                         // This block is never marked as processed. For SystemMute, if the input's
-                        // event is not already SystemMute, the event is reset to None rather than
-                        // set to SystemMute.
+                        // event is not already SystemMute, the event is set to SystemMute.
                         if (block != null) {
                             if (block.LogicEventType == LogicInputEventType.SystemMute) {
                                 if (block.LogicEventType != input.LogicEventType) {
-                                    input.AssignEvent(LogicInputEventType.None, null);
+                                    input.AssignEvent(LogicInputEventType.SystemMute, null);
                                 }
                             } else {
                                 // Any logic event type other than SystemMute stops the whole
