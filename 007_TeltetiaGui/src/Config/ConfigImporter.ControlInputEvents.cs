@@ -31,11 +31,18 @@ namespace Teltetia.Gui.Config
                 DeviceAudioInputChannel inputChannel = null;
                 if (userInputBlock.InputSourceDeviceTypeId != DeviceTypeId.Empty)
                 {
-                    VI6 vi6 = GetWorldVI6(world, userInputBlock.InputSourceDeviceTypeId.DeviceId, true);
-                    // InputChannelId is 1-based, so channel 1 maps to index 0. This path always
-                    // resolves the source through the VI6 lookup, whatever its device type.
+                    // InputChannelId is 1-based, so channel 1 maps to index 0. VI8 sources are
+                    // resolved through the VI8 lookup; every other device type uses the VI6 lookup.
                     int inputChannelIndex = userInputBlock.InputChannelId - 1;
-                    inputChannel = vi6.InputChannels[inputChannelIndex];
+                    if (userInputBlock.InputSourceDeviceTypeId.DeviceType == DeviceType.VI8)
+                    {
+                        inputChannel = GetWorldVI8(world, userInputBlock.InputSourceDeviceTypeId.DeviceId, true).InputChannels[inputChannelIndex];
+                    }
+                    else
+                    {
+                        VI6 vi6 = GetWorldVI6(world, userInputBlock.InputSourceDeviceTypeId.DeviceId, true);
+                        inputChannel = vi6.InputChannels[inputChannelIndex];
+                    }
                 }
 
                 if (input.LogicEventType != LogicInputEventType.UserInput)
