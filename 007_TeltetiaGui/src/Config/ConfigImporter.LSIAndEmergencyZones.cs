@@ -48,10 +48,12 @@ namespace Teltetia.Gui.Config {
                             if (inputsCB.Inputs[i].Type == LSIInputs.ZoneAlarm) {
                                 // Inputs reaching this branch are indexed four places ahead of
                                 // EmergencyZoneInputs, so input 4 maps to zone input 0. An
-                                // Emergency input at an index below 4 gives a negative index. The
-                                // slot at i - 4 is dereferenced here before the null check further
-                                // down, so that check only helps when Name and Description did not
-                                // already throw.
+                                // Emergency input at an index below 4 gives a negative index. An
+                                // empty slot at i - 4 is created here before Name and Description
+                                // are set.
+                                if (lsi16.EmergencyZoneInputs[i - 4] == null) {
+                                    lsi16.EmergencyZoneInputs[i - 4] = new DeviceEmergencyZoneInput();
+                                }
                                 lsi16.EmergencyZoneInputs[i - 4].Name = inputsCB.Inputs[i].Name;
                                 lsi16.EmergencyZoneInputs[i - 4].Description = inputsCB.Inputs[i].Description;
                                 // Zone numbers at or below world.MaxZoneId are skipped, so only
@@ -61,9 +63,6 @@ namespace Teltetia.Gui.Config {
                                 if (inputsCB.Inputs[i].Zone > world.MaxZoneId) {
                                     var zoneIdx = Convert.ToByte(inputsCB.Inputs[i].Zone);
                                     var zone = this.GetEmergencyZoneReferenceCreatingIfNecessary(world, zoneIdx);
-                                    if (lsi16.EmergencyZoneInputs[i - 4] == null) {
-                                        lsi16.EmergencyZoneInputs[i - 4] = new DeviceEmergencyZoneInput();
-                                    }
                                     lsi16.EmergencyZoneInputs[i - 4].EmergencyZone = zone;
                                 }
                                 // A State value of 256 or more is a message number, not a plain
@@ -89,10 +88,9 @@ namespace Teltetia.Gui.Config {
                                 var zoneIdx = Convert.ToByte(zoneCb.Zones[i]);
                                 var zone = this.GetEmergencyZoneReferenceCreatingIfNecessary(world, zoneIdx);
                                 // This block can name more zones than the list holds, so the list
-                                // grows one entry at a time. That works only because i rises by
-                                // one each pass. A skipped zone (at or below MaxZoneId) at the
-                                // list end would leave a gap, and a later index would then fail.
-                                if (i >= lsi16.EmergencyZoneInputs.Count) {
+                                // grows until it holds index i. This also fills any gap left by
+                                // skipped zones (at or below MaxZoneId) at the list end.
+                                while (i >= lsi16.EmergencyZoneInputs.Count) {
                                     lsi16.EmergencyZoneInputs.Add(new DeviceEmergencyZoneInput());
                                 }
                                 lsi16.EmergencyZoneInputs[i].EmergencyZone = zone;
