@@ -615,13 +615,14 @@ namespace Teltetia.Gui.Config
                         }
                     }
 
-                    // The as cast gives null when the option module is not an IM16G, and the
-                    // foreach below then throws NullReferenceException.
+                    // The as cast gives null when the option module is absent or not an IM16G, and
+                    // its inputs are then skipped.
                     var im16G = gpio1.OptionModule as IM16G;
 
                     // Control Inputs
-                    // control handles on inputs are only supported on the IM16G - so we cast it here.  No need to nest this in an if statement because we 
-                    // only want to examine control handles on the IM16G.
+                    // control handles on inputs are only supported on the IM16G - so we cast it here.  The inputs are only examined
+                    // when the option module is an IM16G.
+                    if (im16G != null)
                     foreach (IM16GInput controlInput in im16G.Inputs)
                     {
                         // A null or non-handle logic event gives null here, which the helper
