@@ -533,15 +533,15 @@ namespace Teltetia.Gui.Config
                     zoneId = wr1.Zone.Id;
                 }
 
-                // The volume limits come from the remote's zone and are converted to 16-bit
-                // values. Convert throws on values that are negative or above 65535.
+                // The volume limits come from the remote's zone, or are 0 with no zone, and are
+                // converted to 16-bit values. Convert throws on values that are negative or above 65535.
                 ConfigBlockWR1 configBlockWR1 = new ConfigBlockWR1(wr1.Id,
                                                                    zoneId,
                                                                    false,       // No longer used
                                                                    false,       // No longer used
                                                                    0x0000,      // No longer used
-                                                                   System.Convert.ToUInt16(wr1.Zone.VolumeRangeMin),
-                                                                   System.Convert.ToUInt16(wr1.Zone.VolumeRangeMax),
+                                                                   wr1.Zone != null ? System.Convert.ToUInt16(wr1.Zone.VolumeRangeMin) : (ushort)0,
+                                                                   wr1.Zone != null ? System.Convert.ToUInt16(wr1.Zone.VolumeRangeMax) : (ushort)0,
                                                                    false,       // No longer used
                                                                    true,        // No longer used
                                                                    Project.IsTeltetiaReleaseVersion);
