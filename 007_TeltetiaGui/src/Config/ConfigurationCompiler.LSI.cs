@@ -414,17 +414,20 @@ namespace Teltetia.Gui.Config
                 this.AddWorldConfigBlock(worldCompilation, configBlockLSIOutputs);
                 this.AddToGuidList(lsiConfigBlockList, configBlockLSIOutputs);
 
-                // This does not check for a missing master, unlike the lookup above, so a world
-                // with no master throws here. The same master block is built again for each device
-                // and replaces the one stored on the compilation.
-                DeviceTypeId lsi16MasterDeviceTypeId = LSI16Manager.GetMaster(lsi.World).GetDeviceTypeId();
-                worldCompilation.EmergencyMasterConfigBlock = new ConfigBlockEmergencyMaster(
-                    lsi16MasterDeviceTypeId,
-                    lsi.UserName,
-                    lsi.Password,
-                    Teltetia.BusinessLayer.Project.IsTeltetiaReleaseVersion);
-                this.AddWorldConfigBlock(worldCompilation, worldCompilation.EmergencyMasterConfigBlock);
-                this.AddToGuidList(lsiConfigBlockList, worldCompilation.EmergencyMasterConfigBlock);
+                // The master block is left out when the world has no master. The same master block
+                // is built again for each device and replaces the one stored on the compilation.
+                DeviceTypeId lsi16MasterDeviceTypeId = default(DeviceTypeId);
+                if (lsi16Master != null)
+                {
+                    lsi16MasterDeviceTypeId = lsi16Master.GetDeviceTypeId();
+                    worldCompilation.EmergencyMasterConfigBlock = new ConfigBlockEmergencyMaster(
+                        lsi16MasterDeviceTypeId,
+                        lsi.UserName,
+                        lsi.Password,
+                        Teltetia.BusinessLayer.Project.IsTeltetiaReleaseVersion);
+                    this.AddWorldConfigBlock(worldCompilation, worldCompilation.EmergencyMasterConfigBlock);
+                    this.AddToGuidList(lsiConfigBlockList, worldCompilation.EmergencyMasterConfigBlock);
+                }
 
                 ConfigBlockEmergencySubsystemMACAddress configBlockLSI16EmergencySubsystemMACAddress =
                     worldCompilation.EmergencySubsystemMACAddressConfigBlocks[lsi.GetDeviceTypeId()];
@@ -432,7 +435,7 @@ namespace Teltetia.Gui.Config
                 this.AddToGuidList(lsiConfigBlockList, configBlockLSI16EmergencySubsystemMACAddress);
 
                 // non-master lsi16 config blocks here.
-                if (!lsi.IsMaster)
+                if (!lsi.IsMaster && lsi16Master != null)
                 {
                     // A non-master also gets the master's MAC address block; the master itself
                     // already has it from the step above.
