@@ -178,7 +178,7 @@ namespace Teltetia.Gui.Config
                 
             if (nap.Secondary != null)
             {
-              gainDSP = new ConfigBlockDSPTeltetiaAmplifierGain(outputChannel.Gain, nap.DeviceType, failoverId, outputChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
+              gainDSP = new ConfigBlockDSPTeltetiaAmplifierGain(outputChannel.Gain, failoverDeviceType, failoverId, outputChannel.ChannelNumber, Project.IsTeltetiaReleaseVersion);
               AddWorldConfigBlock(worldCompilation, gainDSP);
               AddToGuidList(failoverGuidList, gainDSP);
                     if (outputChannel.FailoverChannel != null)
