@@ -302,6 +302,7 @@ namespace Teltetia.Gui.Config
 
         private void CreatePinGroupDefinitionLists(Universe universe)
         {
+            pinGroupDefinitionBlocks.Clear();
             foreach (PinGroup pinGroup in universe.PinGroups)
             {
                 ConfigBlockGroupDefinition config = new ConfigBlockGroupDefinition(pinGroup.GroupId, pinGroup.Name, pinGroup.Description, pinGroup.PinCodeAsNumber, Project.IsTeltetiaReleaseVersion);
@@ -313,7 +314,7 @@ namespace Teltetia.Gui.Config
         private void CompileTimeouts(Universe universe)
         {
             // These lists are cleared because the compiler can be run again. The pin-group block
-            // list in CreatePinGroupDefinitionLists is not cleared, so it grows on each compile.
+            // list is cleared in CreatePinGroupDefinitionLists for the same reason.
             generalTimeoutConfigBlocks.Clear();
             pagingDeviceTimeoutConfigBlocks.Clear();
 
