@@ -489,7 +489,9 @@ namespace Teltetia.Gui.Config
 			// go on until buttonBeginExtraction calls CompleteComparison.
 			this.configComparisonControl.LoadController();
 			this.buttonDontImport.Enabled = true;
+			this.buttonDontImport.Visible = true;
 			this.buttonImport.Enabled = true;
+			this.buttonImport.Visible = true;
 			this.buttonBeginExtraction.Visible = true;
 		}
 
@@ -744,7 +746,7 @@ namespace Teltetia.Gui.Config
 					e.Cancel = true;
 					break;
 				case ConfigAcquireState.Comparing:
-					e.Cancel = false;
+					e.Cancel = !this.acquireButton.Enabled;
 					break;
 				case ConfigAcquireState.AcquiringGeneralConfig:
 				case ConfigAcquireState.AcquiringMB1AndTTSConfig:
