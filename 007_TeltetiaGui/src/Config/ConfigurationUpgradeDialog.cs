@@ -482,9 +482,9 @@ namespace Teltetia.Gui.Config
                     AddStatusString(
                         string.Format("{0}. {1}", Resources.IdFailedToSaveProject, spe.Message),
                         ConfigUpgradeStatusIcon.Error);
-                    // A failed save leaves the state at Cancelling, not Cancelled. The transfer
-                    // below is therefore still reached.
+                    // A failed save ends the process, so the transfer below is not reached.
                     CancelConfigDownload();
+                    State = ConfigUpgradeState.Cancelled;
                 }
             }
             #endregion
