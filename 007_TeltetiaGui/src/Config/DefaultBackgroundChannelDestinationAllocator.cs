@@ -237,9 +237,9 @@ namespace Teltetia.Gui.Config
                     // NOTE: the limit of 4 destination devices per bundle is not required for CobraNet - it's purely a constraint that TeltetiaWorks imposes to hurry up QoS metric computation and compilation, and also helps out with human/system reliability too
                     if (unionOfDestinationDevices.Count <= 4)       
                     {
-                        // The cost counts channels after the merge but destinations from before
-                        // it. Both counts are cast to Byte, which would wrap around above 255.
-                        int thisCobraNetUtilisationFigureIfTransmitterIsAllocatedThisCombination = TeltetiaCobraNetNetworkUsage.ComputeCobraNetDSPClockCyclesToTransmitACobraNetBundle((Byte)unionOfInputChannels.Count, (Byte)totalDestinationSetCurrentlyAllocatedToTransmitter.Count);
+                        // The cost counts both channels and destinations after the merge.
+                        // Both counts are cast to Byte, which would wrap around above 255.
+                        int thisCobraNetUtilisationFigureIfTransmitterIsAllocatedThisCombination = TeltetiaCobraNetNetworkUsage.ComputeCobraNetDSPClockCyclesToTransmitACobraNetBundle((Byte)unionOfInputChannels.Count, (Byte)unionOfDestinationDevices.Count);
 
                         // Strict less-than means that when two costs tie, the transmitter earlier
                         // in the list is kept.
