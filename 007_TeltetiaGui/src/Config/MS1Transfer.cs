@@ -385,7 +385,8 @@ namespace Teltetia.Gui.Config
                                         {
                                             if ((other.NurseCallConfigFileListVersionInfo == null && this.NurseCallConfigFileListVersionInfo == null) || (other.NurseCallConfigFileListVersionInfo != null && this.NurseCallConfigFileListVersionInfo != null && other.NurseCallConfigFileListVersionInfo.HasTheSameVersionAs(this.NurseCallConfigFileListVersionInfo)))
                                             {
-                                                return true;
+                                                if ((other.EmailNotificationConfigVersionInfo == null && this.EmailNotificationConfigVersionInfo == null) || (other.EmailNotificationConfigVersionInfo != null && this.EmailNotificationConfigVersionInfo != null && other.EmailNotificationConfigVersionInfo.HasTheSameVersionAs(this.EmailNotificationConfigVersionInfo)))
+                                                    return true;
                                             }
                                         }
                                     }
