@@ -49,7 +49,7 @@ namespace Teltetia.Gui.Config
                         messages.Add(new ValidationMessage(
                             ValidationMessageType.Error,
                             telcoDevice,
-                            string.Format("Control Handle '{0}' input event must be assigned a call action.", driveEventInfo.Key.ControlHandle.Name),
+                            string.Format("Control Handle '{0}' input event must be assigned a call action.", driveEventInfo.Key.ControlHandle != null ? driveEventInfo.Key.ControlHandle.Name : string.Empty),
                             ManualResolver));
                     }
                 }
