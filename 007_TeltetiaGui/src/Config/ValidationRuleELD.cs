@@ -163,8 +163,12 @@ namespace Teltetia.Gui.Config
                     foreach(DeviceAudioOutputChannel primaryChannel in primary.OutputChannels)
                     {
                         // The secondary's channel with the same number is compared. If the
-                        // secondary lacks that number, the null result is passed on.
-                        CheckThatELDAssignmentIsValidForFailoverChannelPair(messages, primary, primaryChannel, GetMatchingChannelFromFailoverAmplifier(primary.Secondary, primaryChannel.ChannelNumber));
+                        // secondary lacks that number, the channel is skipped.
+                        DeviceAudioOutputChannel failoverChannel = GetMatchingChannelFromFailoverAmplifier(primary.Secondary, primaryChannel.ChannelNumber);
+                        if (failoverChannel != null)
+                        {
+                            CheckThatELDAssignmentIsValidForFailoverChannelPair(messages, primary, primaryChannel, failoverChannel);
+                        }
                     }
                 }
                 else
@@ -332,8 +336,8 @@ namespace Teltetia.Gui.Config
             Dictionary<string, ELD> primaryChannelELDs = new Dictionary<string, ELD>();
             foreach(ELD eld in primaryChannel.ELDs)
             {
-                // Dictionary.Add throws if the primary channel lists the same MAC twice.
-                primaryChannelELDs.Add(eld.MACAddress, eld);
+                // A MAC listed twice on the primary channel is kept once here.
+                primaryChannelELDs[eld.MACAddress] = eld;
             }
 
             bool foundELDsInBoth = false;
