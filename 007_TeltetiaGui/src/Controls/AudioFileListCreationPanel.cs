@@ -228,16 +228,16 @@ namespace Teltetia.Gui.Controls
             {
                 if (this.dataGrid != null)
                 {
-                    Int32 errorCount = 0;
+                    Int32 validCount = 0;
                     foreach (DataGridViewRow row in this.dataGrid.Rows)
                     {
-                        if (row.Cells[0].Style.ForeColor == mErrorTextColour)
+                        if (row.Cells[0].Style.ForeColor != mErrorTextColour)
                         {
-                            errorCount++;
+                            validCount++;
                         }
                     }
-                    String[] audioFileList = new String[errorCount];
-                    for (Int32 i = 0; i < errorCount; i++)
+                    String[] audioFileList = new String[validCount];
+                    for (Int32 i = 0; i < validCount; i++)
                     {
                         audioFileList[i] = gridBoundAudioFileList[i].AudioFileElement.ToString();
                     }
