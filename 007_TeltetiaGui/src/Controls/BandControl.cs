@@ -191,6 +191,10 @@ namespace Teltetia.Gui.Controls
 			{
 				UpdateYAxisScaling();
 			}
+			if (sender == this.enabledCheckEdit)
+			{
+				UpdateControlsEnabledState();
+			}
 
 			if (Modified != null)
 			{
