@@ -654,16 +654,25 @@ namespace Teltetia.Gui.Controls
         }
 
         /// <summary>
-        /// Unlike the other service handlers, this does not marshal to the UI thread and takes no
-        /// lock. Only the display name changes; RelativePath is left as it is.
+        /// Like the other service handlers, this marshals to the UI thread and takes the lock.
+        /// Only the display name changes; RelativePath is left as it is.
         /// </summary>
         private void OnAudioFolderRenamed(string oldValue, string newValue)
         {
-            foreach(AudioFileNode node in this.dataSource)
+            if(this.InvokeRequired)
             {
-                if(node.IsFolder && (node.RelativePath == oldValue))
+                this.BeginInvoke(new AudioFolderChangedEventHandler(this.OnAudioFolderRenamed), new object[] { oldValue, newValue });
+                return;
+            }
+
+            lock(this.updateDataSourceLock)
+            {
+                foreach(AudioFileNode node in this.dataSource)
                 {
-                    node.FileName = GetLastFolderName(newValue);
+                    if(node.IsFolder && (node.RelativePath == oldValue))
+                    {
+                        node.FileName = GetLastFolderName(newValue);
+                    }
                 }
             }
         }
@@ -674,11 +683,23 @@ namespace Teltetia.Gui.Controls
         /// </summary>
         private void OnAudioFileServiceBeginUpdate(object sender, EventArgs e)
         {
+            if(this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler<EventArgs>(this.OnAudioFileServiceBeginUpdate), new object[] { sender, e });
+                return;
+            }
+
             this.tree.BeginUnboundLoad();
         }
 
         private void OnAudioFileServiceEndUpdate(object sender, EventArgs e)
         {
+            if(this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler<EventArgs>(this.OnAudioFileServiceEndUpdate), new object[] { sender, e });
+                return;
+            }
+
             this.tree.EndUnboundLoad();
             this.tree.ExpandAll();
         }
