@@ -58,9 +58,9 @@ namespace Teltetia.Gui.Controls
             int borderTopWidth = ((BorderSides & Border3DSide.Top) > 0) ? 1 : 0;
             int borderRightWidth = ((BorderSides & Border3DSide.Right) > 0) ? 1 : 0;
             int borderBottomWidth = ((BorderSides & Border3DSide.Bottom) > 0) ? 1 : 0;
-            // The border follows the clip rectangle, so a partial repaint draws the lines around
-            // the invalidated area rather than around the whole panel.
-            ControlPaint.DrawBorder(e.Graphics, e.ClipRectangle,
+            // The border follows the client rectangle, so a partial repaint draws the lines along
+            // the panel edges rather than around the invalidated area.
+            ControlPaint.DrawBorder(e.Graphics, this.ClientRectangle,
                 BorderColor,borderLeftWidth, PaintedBorderStyle,
                 BorderColor,borderTopWidth, PaintedBorderStyle,
                 BorderColor,borderRightWidth,PaintedBorderStyle,  
