@@ -496,15 +496,17 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     break;
             }
             
-            // Phase, frequency and type are copied for every channel type, even when the crossover
-            // was forced off above. SubType is read in ConvertFrom but not written back here.
+            // Phase, frequency, type and subtype are copied for every channel type, even when the
+            // crossover was forced off above.
             destinationChannel.CrossOverLow.CrossoverPhaseReverse = sourceChannel.CrossoverEqLow.Phase180;
             destinationChannel.CrossOverLow.CrossoverFrequency = sourceChannel.CrossoverEqLow.Frequency;
             destinationChannel.CrossOverLow.CrossoverType = sourceChannel.CrossoverEqLow.Type;
+            destinationChannel.CrossOverLow.CrossoverSubType = (int)sourceChannel.CrossoverEqLow.SubType;
 
             destinationChannel.CrossOverHigh.CrossoverPhaseReverse = sourceChannel.CrossoverEqHigh.Phase180;
             destinationChannel.CrossOverHigh.CrossoverFrequency = sourceChannel.CrossoverEqHigh.Frequency;
             destinationChannel.CrossOverHigh.CrossoverType = sourceChannel.CrossoverEqHigh.Type;
+            destinationChannel.CrossOverHigh.CrossoverSubType = (int)sourceChannel.CrossoverEqHigh.SubType;
 
             destinationChannel.Impedance = sourceChannel.Impedance;
             destinationChannel.ClusterElement = sourceChannel.ClusterElement;
