@@ -151,10 +151,11 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 baseControlInput.LogicEvent as ControlHandleLogicEvent;
             if (checkControlHandleAvailability && previousHandleEvent != null)
             {
-                // If the input moves away from a control handle, that handle is released back to
-                // the device as available.
-                if (InputEventType != LogicInputEventType.ControlHandle && 
-                    previousHandleEvent.ControlHandle != null)
+                // If the input moves away from a control handle, or to a different control handle,
+                // the old handle is released back to the device as available.
+                if (previousHandleEvent.ControlHandle != null &&
+                    (InputEventType != LogicInputEventType.ControlHandle ||
+                     ((ControlHandleLogicEvent)this.InputEventValue).ControlHandle != previousHandleEvent.ControlHandle))
                 {
                     Manager.ControlHandle.ControlHandleAvailabilityHasChanged(previousHandleEvent.ControlHandle,
                         baseControlInput.HardwareDevice, true);
@@ -182,14 +183,12 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         // Update any control handle availability counts
                         ControlHandleLogicEvent newHandleEvent =
                             (ControlHandleLogicEvent)this.InputEventValue;
-                        // A handle is marked as used only when it replaces a different, non-null
-                        // earlier handle. A first assignment with no prior handle changes no
-                        // counts.
-                        if (newHandleEvent.ControlHandle != null && 
-                            previousHandleEvent != null &&
-                            previousHandleEvent.ControlHandle != null)
+                        // A handle is marked as used whenever it differs from the earlier handle,
+                        // including a first assignment with no prior handle.
+                        if (newHandleEvent.ControlHandle != null)
                         {
-                            if (newHandleEvent.ControlHandle != previousHandleEvent.ControlHandle)
+                            if (previousHandleEvent == null ||
+                                newHandleEvent.ControlHandle != previousHandleEvent.ControlHandle)
                             {
                                 Manager.ControlHandle.ControlHandleAvailabilityHasChanged(newHandleEvent.ControlHandle,
                                     baseControlInput.HardwareDevice, false);
