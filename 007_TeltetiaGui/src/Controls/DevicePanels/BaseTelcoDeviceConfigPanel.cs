@@ -197,9 +197,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
         private void OnButtonCopyClipBoardClicked(object sender, EventArgs e)
         {
-            // No null check: the copy button is reached through a menu strip that only
-            // SetMenuStripState turns on, and it does so only when a tab is selected.
+            // The menu strip can stay enabled while no tab is selected, so the panel may be null.
             BaseTelcoDeviceEntityPanel panel = GetSelectedEntityPanel();
+
+            if (panel == null)
+            {
+                return;
+            }
 
             clipboardData = panel.CopyClipboard();
 
@@ -210,8 +214,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             BaseTelcoDeviceEntityPanel panel = GetSelectedEntityPanel();
 
-            // Paste does nothing until something has been copied.
-            if (clipboardData != null)
+            // Paste does nothing until something has been copied, or while no tab is selected.
+            if (clipboardData != null && panel != null)
             {
                 panel.PasteClipboard(clipboardData);
             }
