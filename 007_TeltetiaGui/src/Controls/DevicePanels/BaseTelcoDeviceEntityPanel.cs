@@ -43,6 +43,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             this.disabledPanel.Dock = DockStyle.Fill;
             this.disabledPanel.Location = new Point(0, 0);
             this.disabledPanel.Visible = false;
+            this.disabledPanel.Enabled = false;
 
             this.Controls.Add(this.disabledPanel);
         }
