@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Teltetia.BusinessLayer;
+using Teltetia.BusinessLayer.Commands;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Devices;
@@ -138,6 +142,35 @@ namespace Teltetia.Gui.Controls.Tests
             panel.FailoverColumn.View.SetRowCellValue(0, panel.FailoverColumn, false);
             Assert.False(channels[0].Failover);
             Assert.False(panel.IsAnyFailoverChannelSelected());
+        }
+
+        [Fact]
+        public void AmplifierConfigPanelKeepsTheAssignmentRowOfAGroupWhenAnEmergencyZoneChanges()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Project.NewProject(1, Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            DeviceAmplifierConfigPanel panel = new DeviceAmplifierConfigPanel();
+            try
+            {
+                List<AmplifierOutputChannel> channels = new List<AmplifierOutputChannel>
+                {
+                    new AmplifierOutputChannel { ChannelId = 1, OutputChannelType = AudioOutputChannelTypes.Group1 },
+                    new AmplifierOutputChannel { ChannelId = 2, OutputChannelType = AudioOutputChannelTypes.Group1 }
+                };
+                panel.SetControlDetail(Project.Universe.Worlds[0], new DeviceTypeId(DeviceType.VA2060, 1), channels, AmplifierFailoverMode.Standalone);
+                panel.AttachStaticEventHandlers();
+                Assert.Equal(1, panel.BottomGridView.DataRowCount);
+
+                UpdateEmergencyZoneCommand.Execute(new EmergencyZone());
+                Assert.Equal(1, panel.BottomGridView.DataRowCount);
+            }
+            finally
+            {
+                panel.ReleaseStaticEventHandlers();
+                Project.CloseProject();
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

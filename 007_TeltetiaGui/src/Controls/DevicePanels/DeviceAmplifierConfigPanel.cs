@@ -1041,6 +1041,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 bottomGridView.HideEditor();
             }
+            chanelTypeAssignmentList.Clear();
             bottomGridView.RefreshData();
         }
 
@@ -1052,6 +1053,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 bottomGridView.HideEditor();
             }
             RemoveEmergencyZoneReferences((EmergencyZone)e.UniverseEntity);
+            chanelTypeAssignmentList.Clear();
             bottomGridView.RefreshData();
         }
 
