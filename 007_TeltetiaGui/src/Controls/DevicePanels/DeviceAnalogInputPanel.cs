@@ -274,7 +274,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             // Dynamics and Eq
             dynamicsControl.DynamicsChanged += OnDynamicsControlChanged;
-            biquadEqControl.EqChanged += OnModified;
+            biquadEqControl.EqChanged += OnEqControlChanged;
 
             deviceChannelSelectComboBoxPanel1.SelectedIndexChanged += OnChannelComboSelectedIndexChanged;
             deviceChannelSelectComboBoxPanel2.SelectedIndexChanged += OnChannelComboSelectedIndexChanged;
@@ -294,6 +294,17 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // The cache write and OnModified are both skipped while a channel is loading, so
             // populating the control is not reported as an edit.
             if (!IgnoreModifiedEvents) OnModified(sender, e);
+        }
+
+        private void OnEqControlChanged(object sender, EventArgs e)
+        {
+            // Assign to data model
+            if (!IgnoreModifiedEvents)
+            {
+                int index = deviceChannelSelectComboBoxPanel1.SelectedIndex;
+                dataSource[index].BiquadEqs = biquadEqControl.GetEqsAsList().ToArray();
+            }
+            OnModified(sender, e);
         }
 
         private void OnFinalTrimValueChanged(object sender, EventSource src, double d)
@@ -560,8 +571,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
                 ConfigBlockFloatingPointDSPRoomEQ bFpRoomEQ;
                 // The selected channel's EQ is read from the editor rather than from the cache,
-                // because EQ edits only raise OnModified and are never copied back into
-                // dataSource[i].BiquadEqs by this panel.
+                // so the block always reflects what the editor currently shows.
                 if (i == deviceChannelSelectComboBoxPanel1.SelectedIndex)
                 {
                     bFpRoomEQ = new ConfigBlockFloatingPointDSPRoomEQ(biquadEqControl.GetEqsAsList(), deviceId.DeviceType, deviceId.DeviceId, index, Project.IsTeltetiaReleaseVersion);
