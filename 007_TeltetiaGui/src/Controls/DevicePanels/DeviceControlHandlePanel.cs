@@ -70,7 +70,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 world = value;
                 // Assigning World rebuilds the grid from it straight away. The deleted-handle list
-                // is not cleared here.
+                // is cleared as part of that rebuild.
                 FillControl();
             }
         }
@@ -128,6 +128,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         {
             // Fill the collections
             controlHandles.Clear();
+            deletedControlHandles.Clear();
             if (this.World != null)
             {
                 // Every handle in the World is wrapped with false as the second argument, while
@@ -285,6 +286,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 controlHandle.Execute();
             }
+            this.deletedControlHandles.Clear();
 
             // Add/update rest
             foreach (UpdatableControlHandle controlHandle in this.controlHandles)
