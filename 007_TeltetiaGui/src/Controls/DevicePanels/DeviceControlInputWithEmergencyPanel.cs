@@ -370,8 +370,25 @@ namespace Teltetia.Gui.Controls.DevicePanels
         /// </summary>
         private void OnEmergencyZoneDeleted(object sender, UniverseEntityEventArgs e)
         {
-            // The grid refresh runs first; after that only the buffered settings still need their
-            // zone cleared.
+            // Live grid rows are cleared and refreshed first; after that the buffered settings
+            // have their zone cleared.
+            this.GridView.PostEditor();
+            EmergencyZone deletedZone = e.UniverseEntity as EmergencyZone;
+            foreach (DigitalControlInputLogicEventProxy proxy in this.dataSource)
+            {
+                EmergencyZoneAlarmLogicEvent alarmEvent = proxy.InputEventValue as EmergencyZoneAlarmLogicEvent;
+                if (alarmEvent != null && alarmEvent.EmergencyZone == deletedZone)
+                {
+                    alarmEvent.EmergencyZone = null;
+                }
+
+                EmergencyZoneResetLogicEvent resetEvent = proxy.InputEventValue as EmergencyZoneResetLogicEvent;
+                if (resetEvent != null && resetEvent.EmergencyZone == deletedZone)
+                {
+                    resetEvent.EmergencyZone = null;
+                }
+            }
+
             this.OnEmergencyZoneUpdated(sender, e); 
 
             for (int rowIndex = 0; rowIndex < this.bufferedInputLogicEventSettings.Count; rowIndex++)
@@ -379,8 +396,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 EmergencyZoneAlarmLogicEvent logicEvent = this.bufferedInputLogicEventSettings[rowIndex] as EmergencyZoneAlarmLogicEvent;
                 if (logicEvent != null)
                 {
-                    // Live grid rows are not cleared here; only buffered alarm and reset events
-                    // lose their reference to the deleted zone.
+                    // Buffered alarm and reset events lose their reference to the deleted zone.
                     EmergencyZone emergencyZone = e.UniverseEntity as EmergencyZone;
                     if (logicEvent.EmergencyZone == emergencyZone)
                     {
