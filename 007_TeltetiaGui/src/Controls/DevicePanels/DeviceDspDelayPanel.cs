@@ -349,6 +349,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			{
 				// Don't do anything if showing an invalid array element
 			}
+			catch (ArgumentOutOfRangeException)
+			{
+				// Don't do anything if showing an invalid list element
+			}
 		}
 
 
