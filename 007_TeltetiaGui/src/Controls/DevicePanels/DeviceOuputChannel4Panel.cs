@@ -64,7 +64,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 // The gain items and handlers are set up only when the world reference changes, so
                 // assigning the same world again does nothing. Each change to a different world
-                // subscribes the gain handlers once more.
+                // leaves the gain handlers subscribed only once.
                 if (!Object.ReferenceEquals(world, value))
                 {
                     world = value;
@@ -75,6 +75,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     // the bare OutputSensitivityType; the two gain handlers below convert between
                     // them.
                     gainComboBox.Items.AddRange (GenerateListOfValidGainLevels());
+                    gainComboBox.EditValueChanging -= new ChangingEventHandler(OnGainComboBoxEditValueChanging);
+                    gainComboBox.CustomDisplayText -= new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(OnGainComboBoxCustomDisplayText);
                     gainComboBox.EditValueChanging += new ChangingEventHandler(OnGainComboBoxEditValueChanging);
                     gainComboBox.CustomDisplayText += new DevExpress.XtraEditors.Controls.CustomDisplayTextEventHandler(OnGainComboBoxCustomDisplayText);
                 }
