@@ -174,6 +174,32 @@ namespace Teltetia.Gui.Controls.Tests
         }
 
         [Fact]
+        public void VI8ValidationKeepsTheEventOfAnInputWhoseChannelDetectsSignalByVox()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Project.NewProject(1, Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            try
+            {
+                VI8 vi8 = Manager.VI8.Add(Project.Universe.Worlds[0]);
+                vi8.InputChannels[0].SignalPresent = SignalPresentMode.Vox;
+                vi8.ControlInputs[0].AssignEvent(LogicInputEventType.SystemMute, null);
+                DeviceVI8ControlPanel panel = new DeviceVI8ControlPanel();
+                panel.InputChannels = vi8.InputChannels;
+                panel.SetFormDetail(vi8);
+
+                panel.ValidateFormDetails();
+                Assert.Equal(LogicInputEventType.SystemMute, panel.ControlInputs[0].InputEventType);
+                Assert.Equal(LogicInputEventType.SignalPresent, panel.ControlInputs[1].InputEventType);
+            }
+            finally
+            {
+                Project.CloseProject();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void ViewSorterOrdersNumbersByValueAndTextWithoutCase()
         {
             ListViewItem two = new ListViewItem(new[] { "2", "beta" });

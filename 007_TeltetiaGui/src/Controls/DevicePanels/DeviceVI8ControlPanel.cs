@@ -183,8 +183,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     deviceControlInputPanel.GridView.FocusedColumn == deviceControlInputPanel.ActiveStateColumn)
                 {
                     // On the Status In row, Logic Level and Active State stay locked while
-                    // monitoring is on, even when no channel maps to that row.
-                    e.Cancel = StatusMonitoring;
+                    // the row is used for status monitoring.
+                    e.Cancel = ControlInputUsedInStatusMonitoring(controlInput9RowIndex);
                 }
             }
         }
@@ -537,12 +537,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
         /// <returns>The list of controlvalidation.</returns>
         public List<ValidationMessage> ValidateFormDetails()
         {
-            // Every input whose channel is not EmergencyPagingMicAGC is set to SignalPresent with
-            // an unassigned value before validation runs. This changes the proxies themselves, not
-            // a copy.
+            // Every input whose channel is not EmergencyPagingMicAGC and has signal presence set
+            // to ControlInput is set to SignalPresent with an unassigned value before validation
+            // runs. This changes the proxies themselves, not a copy.
             for (int i = 0; i < inputChannels.Count; i++)
             {
-                if (inputChannels[i].SourceType != InputChannelSourceTypes.EmergencyPagingMicAGC)
+                if (inputChannels[i].SourceType != InputChannelSourceTypes.EmergencyPagingMicAGC
+                    && inputChannels[i].SignalPresent == SignalPresentMode.ControlInput)
                 {
                     deviceControlInputPanel.ControlInputs[i].InputEventType = LogicInputEventType.SignalPresent;
                     deviceControlInputPanel.ControlInputs[i].InputEventValue = new UnassignedLogicEvent();
