@@ -91,12 +91,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 // serves every line panel.
                 if ((castConfigBlock != null) && (castConfigBlock.GetChannelNumber() == this.lineNumber))
                 {
-                    // ignoreEvents is not set here, so these assignments raise the change
-                    // handlers, which copy them into the entity and may send them back to the
-                    // device.
+                    // ignoreEvents is set here, so these assignments do not raise the change
+                    // handlers and are not sent back to the device.
+                    ignoreEvents = true;
                     ringToneLevelSpinEdit.Value = (decimal)castConfigBlock.RingToneLevel;
                     autoAnswerRingCountComboBox.SelectedValue = castConfigBlock.AutoAnswerRingCount;
                     autoDisconnectComboBox.SelectedValue = castConfigBlock.AutoDisconnect;
+                    ignoreEvents = false;
                 }
             }
         }
