@@ -206,7 +206,7 @@ namespace Teltetia.Gui.Controls.DevicePanels {
             int lineIndex = lineColumns.IndexOf(securityGridView.FocusedColumn);
 
             // Blocks editing cells of a line whose PIN switch is off.
-            if (!lineSecurityCheckBoxes[lineIndex].Checked) {
+            if (lineIndex >= 0 && !lineSecurityCheckBoxes[lineIndex].Checked) {
                 e.Cancel = true;
             }
         }
