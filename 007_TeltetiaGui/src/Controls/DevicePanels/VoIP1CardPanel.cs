@@ -426,7 +426,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // Reads ZoneNumber back from the selected item rather than adding one to the index, so
             // the value written is whatever the list holds.
             card.TimeZone = (timeZoneComboBox.SelectedItem as TelcoTimeZone).ZoneNumber;
-            card.AdvancedOptions = advancedCardOptions;
+            card.AdvancedOptions = new CopyVoIP1CardAdvancedOptions().Copy(advancedCardOptions);
         }
 
         void PopulateBooleanComboBox(ComboBox comboBox)

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Teltetia.BusinessLayer.Clipboard;
 using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Dialogs;
@@ -204,7 +205,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
             SetSpinValue(minimumSessionExpirationSpinEdit, source.SessionMinimumExpiration);
             prackComboBox.SelectedValue = source.Prack;
             sipsKeywordTextBox.Text = source.SipsKeyword ?? String.Empty;
-            advancedOptions = source.AdvancedOptions ?? new VoIP1LineAdvancedOptions();
+            advancedOptions = source.AdvancedOptions == null ? new VoIP1LineAdvancedOptions() : new CopyVoIP1LineAdvancedOptions().Copy(source.AdvancedOptions);
 
             UpdateSessionControls();
             ignoreEvents = previousIgnoreEvents;
@@ -245,7 +246,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 target.Prack = (VoIP1Prack)prackComboBox.SelectedValue;
             }
             target.SipsKeyword = sipsKeywordTextBox.Text;
-            target.AdvancedOptions = advancedOptions;
+            target.AdvancedOptions = new CopyVoIP1LineAdvancedOptions().Copy(advancedOptions);
         }
 
         private void UpdateSessionControls()
