@@ -266,9 +266,9 @@ namespace Teltetia.Gui.Controls
                     chartControl.Legend.AlignmentVertical = LegendAlignmentVertical.Top;
 
                 // Turn off visibility of series above the max channels.
-                for(int i = lastUsedSeriesIndex; i < chartControl.Series.Count; i++)
+                for(int i = 0; i < chartControl.Series.Count; i++)
                 {
-                    chartControl.Series[i].Visible = false;
+                    chartControl.Series[i].Visible = i < lastUsedSeriesIndex;
                 }
             }
             else //Nothing to show....
@@ -719,8 +719,8 @@ namespace Teltetia.Gui.Controls
                     diff = (float)(argument - midArg);
 
                     if (diff < 0) diff = -diff;
-                    //Accept a match that is closer than one unit, with a small margin.
-                    if (diff < 1.01f)
+                    //Stop on an exact match.
+                    if (diff == 0f)
                         break;
 
                     //Stay in left half.
