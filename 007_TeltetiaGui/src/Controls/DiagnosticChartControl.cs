@@ -157,6 +157,7 @@ namespace Teltetia.Gui.Controls
 
                 // Marked visible after the data is loaded; MoveChart then swaps it into place.
                 this.chartTypeVisibleMap[ charts[ index ] ] = true;
+                this.tableLayoutPanel.Visible = true;
 
                 this.tableLayoutPanel.ResumeLayout();
 
@@ -237,7 +238,7 @@ namespace Teltetia.Gui.Controls
         }
 
         /// <summary>
-        /// Swaps by type: chart2 is taken out and put at the source index, then every chart is
+        /// Swaps by type: chart1 is taken out and put at the destination index, then every chart is
         /// given its list index as its row. Unknown or equal types leave the order as it is, but
         /// the current order is still returned.
         /// </summary>
@@ -268,10 +269,10 @@ namespace Teltetia.Gui.Controls
                 DiagnosticChart chart1 = charts[ sourceFoundIndex ];
                 DiagnosticChart chart2 = charts[ destinationFoundIndex ];
 
-                charts.Remove( chart2 );
-                // When source comes after destination, removing chart2 first moves source back by
+                charts.Remove( chart1 );
+                // When source comes before destination, removing chart1 first moves destination back by
                 // one, so source ends up just after chart2.
-                charts.Insert( sourceFoundIndex, chart2 );
+                charts.Insert( destinationFoundIndex, chart1 );
 
                 for( Int32 i = 0; i < charts.Count; i++ )
                 {
