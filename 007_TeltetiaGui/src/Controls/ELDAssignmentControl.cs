@@ -2426,7 +2426,7 @@ namespace Teltetia.Gui.Controls
                 {
                     if (NetworkService.IsSecurityVerified)
                     {
-                        UnassignedELDStatus eldStatus = availableELDs[row];
+                        UnassignedELDStatus eldStatus = (UnassignedELDStatus)availableELDsGridView.GetRow(row);
                         e.Appearance.BackColor = eldStatus.StatusColor;
                         e.Appearance.ForeColor = this.ForeColor;
                     }
@@ -2760,7 +2760,7 @@ namespace Teltetia.Gui.Controls
                 {
                     OutputChannelNode existingNode = draggedOverNode as OutputChannelNode;
                     numAvailableELDs -= existingNode.ELDs.Count;
-                    isELDEditable = true;
+                    isELDEditable = existingNode.ELDType == ELDType.ELDs;
                 }
 
                 int amountSelected = availableELDsGridView.GetSelectedRows().Length;
@@ -3276,7 +3276,7 @@ namespace Teltetia.Gui.Controls
             List<UnassignedELDStatus> list = new List<UnassignedELDStatus>();
             foreach (int row in availableELDsGridView.GetSelectedRows())
             {
-                list.Add(availableELDs[row]);
+                list.Add((UnassignedELDStatus)availableELDsGridView.GetRow(row));
             }
             return list;
         }
