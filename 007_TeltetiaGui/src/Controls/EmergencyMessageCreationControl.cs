@@ -587,14 +587,14 @@ namespace Teltetia.Gui.Controls
         }
 
         /// <summary>
-        /// Only the first selected message gets the text, unlike the name and signage-enabled
-        /// handlers, which update every selected message.
+        /// Every selected message gets the text, like the name and signage-enabled handlers.
         /// </summary>
         private void OnSignageTextChanged(object sender, EventArgs e)
         {
             if (!mMaskProgramChanges && uxpMessageList.SelectedItems.Count > 0)
             {
-                ((UpdatableEmergencyMessage)uxpMessageList.SelectedItems[0].Tag).SignageText = uxpSignageText.Text;
+                foreach (ListViewItem lvi in uxpMessageList.SelectedItems)
+                    ((UpdatableEmergencyMessage)lvi.Tag).SignageText = uxpSignageText.Text;
 
                 OnAfterModified();
             }
