@@ -137,8 +137,12 @@ namespace Teltetia.Gui.Controls
             get { return emergencyMessageList; }
             set
             {
+                bool wasDirty = dirty;
+                EmergencyMessage selectedMessage = this.emergencyMessageCombo.SelectedItem as EmergencyMessage;
                 emergencyMessageList = value;
                 LoadEmergencyMessages();
+                this.emergencyMessageCombo.SelectedItem = selectedMessage;
+                dirty = wasDirty;
             }
         }
 
