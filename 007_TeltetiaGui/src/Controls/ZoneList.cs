@@ -181,12 +181,12 @@ namespace Teltetia.Gui.Controls
 		{
 			get 
 			{
-				// Paste is offered only when nothing is selected or the list is restricted. With a
-				// selection and no restriction it returns false even when the clipboard holds
+				// Paste is offered only when nothing is selected and the list is not restricted.
+				// With a selection or a restriction it returns false even when the clipboard holds
 				// zones.
 				if( ClipboardService.ContainsData( typeof( List<UpdatableZone> ) ) )
 				{
-					if( SelectedItems.Count > 0 && !Restricted )
+					if( SelectedItems.Count > 0 || Restricted )
 					{
 						return false;
 					}
