@@ -45,6 +45,7 @@ namespace Teltetia.Gui.Controls
             decIdControl = new DecIdControl();
             decIdControl.BorderStyle = BorderStyle.None;
             decIdControl.Dock = DockStyle.Top;
+            decIdControl.Visible = showDecimalOnly;
 
             popupContainerControl = new PopupContainerControl();
             popupContainerControl.Controls.Add(hexIdControl);
