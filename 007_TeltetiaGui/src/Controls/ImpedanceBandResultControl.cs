@@ -126,9 +126,9 @@ namespace Teltetia.Gui.Controls
                 {
                     dataSource.CentreFrequency = Convert.ToUInt32(centreFrequencyTextBox.Text);
                     dataSource.BandWidth = Convert.ToUInt32(bandWidthTextBox.Text);
-                    // The impedance is parsed as a whole number, so text such as "563.5" fails
-                    // here and is dropped.
-                    dataSource.NominalImpedance = (float) Convert.ToUInt32(nominalLevelTextBox.Text);
+                    // The impedance is parsed as a decimal number, so text such as "563.5" is
+                    // kept.
+                    dataSource.NominalImpedance = (float) Convert.ToSingle(nominalLevelTextBox.Text);
                     // Tolerance must fit in a byte (0 to 255). A value of 300 overflows and is
                     // dropped, along with the Enabled state after it.
                     dataSource.Tolerance = Convert.ToByte(toleranceTextBox.Text);
