@@ -975,8 +975,8 @@ namespace Teltetia.Gui.Controls
                 if (value)
                 {
                     this.mainChartControl.Series[1].Visible = this.impedanceCurveEnable;
-                    this.mainChartControl.Series[0].Visible = this.pinkNoiseTestSmoothImpedanceEnable;
-                    this.mainChartControl.Series[2].Visible = this.pinkNoiseTestImpedanceEnable;
+                    this.mainChartControl.Series[0].Visible = this.pinkNoiseTestImpedanceEnable;
+                    this.mainChartControl.Series[2].Visible = this.pinkNoiseTestSmoothImpedanceEnable;
                     this.mainChartControl.Series[3].Visible = this.toneGeneratorTestImpedanceImpedanceEnable;
                     for (int i2 = 0; i2 < this.bandCount; i2++)
                     {
