@@ -103,7 +103,7 @@ namespace Teltetia.Gui.Controls
         /// </summary>
         public IEnumerable ItemsToShowInDropDown
         {
-            get => dataSource;
+            get => new List<T>(dataSource);
             set
             {
                 dataSource.Clear();
@@ -219,8 +219,8 @@ namespace Teltetia.Gui.Controls
         }
 
         /// <summary>
-        /// Index 0 is assumed to be a placeholder. When nothing may be left unselected, the first
-        /// item is overwritten with the "no items" string even if it is an entity.
+        /// Index 0 is assumed to be a placeholder when nothing may be selected. Otherwise a leading
+        /// placeholder is overwritten with the "no items" string, and an entity is left in place.
         /// </summary>
         private void UpdateFirstItemString()
         {
@@ -241,7 +241,7 @@ namespace Teltetia.Gui.Controls
                 {
                     Items.Add(NoItemsAvailableString);
                 }
-                else
+                else if (!(Items[0] is T))
                 {
                     Items[0] = NoItemsAvailableString;
                 }
