@@ -10,6 +10,7 @@ using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.DevicePanels;
+using Teltetia.Gui.Controls.LiveControl;
 using Teltetia.Gui.Wizards;
 using Teltetia.Network.Config;
 using Teltetia.Network.LiveControl;
@@ -82,6 +83,22 @@ namespace Teltetia.Gui.Controls.Tests
             Assert.True(block.LocalDtmfMute);
             Assert.True(block.OutOfBandDtmfEnable);
             Assert.Equal(101u, block.OutOfBandDtmfPayloadType);
+        }
+
+        [Fact]
+        public void AGCLiveControlSendsBackTheLimiterThresholdAndNoiseFloorMinimumTheDeviceGave()
+        {
+            LiveCtrlAGCDynamics control = new LiveCtrlAGCDynamics();
+            control.AGCDynamicsControl.LayoutControl(VI8Limits.AGCDynamics);
+            control.SetControlDeviceTypeForLiveControl(1, new DeviceTypeId(DeviceType.VI8, 1), 1);
+            AGCDynamics agc = Manager.VI8.CreateAGCDynamics();
+            control.SetLiveControl(new ConfigBlockAGCDynamics(true, agc.ThresholddBFullScale, agc.NoiseFloorSensitivitydB, agc.TargetLeveldBFullScale,
+                agc.HoldTimeSamples, agc.MaximumRateSamples, agc.MaximumGainChangedB, agc.MaximumGainChangedBNegative, -6f, agc.LimiterEnable,
+                agc.VoicingSwitch, -80f, DeviceType.VI8, 1, 1, true));
+
+            ConfigBlockAGCDynamics block = Assert.IsType<ConfigBlockAGCDynamics>(control.GetLiveControlConfigBlock(1));
+            Assert.Equal(-6f, block.LimiterThresholdLinear);
+            Assert.Equal(-80f, block.NoiseFloorMinimumdBFullScale);
         }
 
         [Fact]

@@ -22,6 +22,13 @@ namespace Teltetia.Gui.Controls
         /// changed event, but we do want it to grey out controls that aren't applicable.
         /// </summary>
         private bool ignoreEvents;
+
+        /// <summary>
+        /// Settings that have no editor here. They are kept from the last SetAgcDynamics so that
+        /// GetAgcDynamics hands them back unchanged.
+        /// </summary>
+        private float limiterThresholdLinear = Dsp.AGCDynamicsLimiterThresholdLinear;
+        private float noiseFloorMinimumdBFullScale = Dsp.AGCDynamicsNoiseFloorMinimumdBFullScale;
         #endregion
 
         /// <summary>
@@ -181,6 +188,8 @@ namespace Teltetia.Gui.Controls
                 this.limiterEnabledCheckBox.Checked = value.LimiterEnable;
                 this.speechEnabledCheckBox.Checked = value.VoicingSwitch;
                 this.speechModeMinNumericUpDown.Value = (decimal)value.NoiseFloorSensitivitydB;
+                this.limiterThresholdLinear = value.LimiterThresholdLinear;
+                this.noiseFloorMinimumdBFullScale = value.NoiseFloorMinimumdBFullScale;
             }
         }
 
@@ -200,7 +209,9 @@ namespace Teltetia.Gui.Controls
                 MaximumRateSamples = (float)this.maxGainAdjustmentRateNumericUpDown.Value,
                 LimiterEnable = limiterEnabledCheckBox.Checked,
                 VoicingSwitch = speechEnabledCheckBox.Checked,
-                NoiseFloorSensitivitydB = (float)this.speechModeMinNumericUpDown.Value
+                NoiseFloorSensitivitydB = (float)this.speechModeMinNumericUpDown.Value,
+                LimiterThresholdLinear = this.limiterThresholdLinear,
+                NoiseFloorMinimumdBFullScale = this.noiseFloorMinimumdBFullScale
             };
 
             return (agcDyn);

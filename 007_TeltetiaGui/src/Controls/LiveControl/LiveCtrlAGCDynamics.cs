@@ -272,6 +272,8 @@ namespace Teltetia.Gui.Controls.LiveControl
             agcDynamics.LimiterEnable = config.LimiterEnable;
             agcDynamics.VoicingSwitch = config.VoicingSwitch;
             agcDynamics.NoiseFloorSensitivitydB = config.NoiseFloorSensitivitydB;
+            agcDynamics.LimiterThresholdLinear = config.LimiterThresholdLinear;
+            agcDynamics.NoiseFloorMinimumdBFullScale = config.NoiseFloorMinimumdBFullScale;
             // The settings are applied before the enabled flag, so any handler that reacts to the
             // flag sees the new settings.
             agcControl.SetAgcDynamics(agcDynamics);
