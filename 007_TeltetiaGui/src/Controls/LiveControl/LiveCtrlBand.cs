@@ -184,7 +184,7 @@ namespace Teltetia.Gui.Controls.LiveControl
                     this.ResetMeteringData();
                 }
 
-                this.UpdateCaptureButtonState();
+                this.UpdateControlsEnabledState();
             }
         }
 
@@ -257,6 +257,7 @@ namespace Teltetia.Gui.Controls.LiveControl
             }
 
             // Set the nominal impedance range
+            this.ignoreEvents = true;
             this.SetImpedanceRange(NetworkedAmplifierProcessorManager.IsLowImpedance(amplifierDataSource[this.channel - 1].Impedance), false);
 
             // Events are re-enabled only after the impedance range is set, so clamping the nominal
