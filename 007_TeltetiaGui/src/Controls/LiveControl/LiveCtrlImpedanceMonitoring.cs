@@ -394,7 +394,7 @@ namespace Teltetia.Gui.Controls.LiveControl
             dataSource[impendanceMonitoringLiveController.GetLiveControlChannel() - 1].ImpedanceMonitoringData.
                 SchedulePinkNoiseLevel = level;
             UpdateControls();
-            OnChanged(this, EventArgs.Empty);
+            OnChanged(stimulusLevelForScheduledTestingSpinEdit, EventArgs.Empty);
         }
 
         /// <summary>
