@@ -523,8 +523,8 @@ namespace Teltetia.Gui.Controls
                 }
 
                 // The focused bundle's number is clamped into the new range. For example, if the
-                // range is 10..20, a number of 5 becomes 10 and a number of 30 becomes 20. A
-                // clamped number is not marked in either pool.
+                // range is 10..20, a number of 5 becomes 10 and a number of 30 becomes 20. The
+                // type-change handler marks a clamped number in the pool of the new type.
                 if (bundle.BundleNumber < this.bundleNumberSpinEdit.MinValue)
                 {
                     bundle.BundleNumber = (ushort)this.bundleNumberSpinEdit.MinValue;
@@ -785,10 +785,37 @@ namespace Teltetia.Gui.Controls
         /// <param name="e">An <see cref="EventArgs" /> that contains the event data.</param>
         private void OnBundleTypeComboBoxEditValueChanged(object sender, EventArgs e)
         {
+            // The number is released from the pool of the old type before the new Type is posted.
+            NonTeltetiaBundle bundle = this.bundleGridView.GetFocusedRow() as NonTeltetiaBundle;
+            this.ReleaseBundleNumber(bundle);
+
             // Posting the editor writes the new Type to the row first. The range update below
             // reads bundle.Type, so without this it would see the old type.
             this.bundleGridView.PostEditor();
             this.UpdateBundleNumberSpinEditValueRange();
+
+            // The (possibly clamped) number is marked in the pool of the new type.
+            if (bundle != null)
+            {
+                if (bundle.Type == CobraNetBundleTypes.Multicast)
+                {
+                    int index = this.multicastBundleNumbers.IndexOf(bundle.BundleNumber);
+
+                    if (index > -1 && this.isMulticastBundleNumberInUse.Count > index)
+                    {
+                        this.isMulticastBundleNumberInUse[index] = true;
+                    }
+                }
+                else
+                {
+                    int index = this.unicastBundleNumbers.IndexOf(bundle.BundleNumber);
+
+                    if (index > -1 && this.isUnicastBundleNumberInUse.Count > index)
+                    {
+                        this.isUnicastBundleNumberInUse[index] = true;
+                    }
+                }
+            }
             this.SetToolStripButtonStates();
             this.OnChanging();
         }
