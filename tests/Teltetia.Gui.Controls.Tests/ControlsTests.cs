@@ -129,6 +129,20 @@ namespace Teltetia.Gui.Controls.Tests
         }
 
         [Fact]
+        public void NurseCallRuleTreeHandsBackEachRuleOnceWhenItsGroupsAreReadTwice()
+        {
+            NurseCallGroup group = new NurseCallGroup { Name = "Ward" };
+            group.Rules.Add(new NurseCallRule { Name = "Bed 1" });
+            NurseCallRuleTree tree = new NurseCallRuleTree();
+            tree.SetControlDetail(new World(), new List<NurseCallGroup> { group }, new NurseCallProtocolDefinition(NurseCallProtocol.RaulandResponder));
+
+            tree.SetEntityDetail();
+            List<NurseCallGroup> groups = tree.SetEntityDetail();
+
+            Assert.Equal("Bed 1", Assert.Single(Assert.Single(groups).Rules).Name);
+        }
+
+        [Fact]
         public void TheCardsAndLinesOfANewVoIP1PassTheirDialogsChecks()
         {
             VoIP1 voip1 = Manager.VoIP1.Create();

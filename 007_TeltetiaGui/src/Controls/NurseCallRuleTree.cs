@@ -310,13 +310,14 @@ namespace Teltetia.Gui.Controls
                 NurseCallGroup group = (NurseCallGroup)this.tree.Nodes[i].Tag;
                 group.GroupId = i + 1;
                 groups.Add(group);
+                group.Rules.Clear();
                 int rulePriority = 1;
                 foreach (TreeListNode ruleNode in this.tree.Nodes[i].Nodes)
                 {
                     NurseCallRule rule = (NurseCallRule)ruleNode.Tag;
                     rule.RuleId = rulePriority++;
-                    // Rules are appended to group.Rules. For groups loaded by SetControlDetail,
-                    // that list was cleared when the group was copied.
+                    // Rules are appended to group.Rules, which is cleared above so it holds the
+                    // rules in tree order.
                     group.Rules.Add(rule);
                 }
             }
@@ -495,7 +496,11 @@ namespace Teltetia.Gui.Controls
                                     else
                                     {
                                         // A single audio file adds its full length to the total.
-                                        totalSequenceLength += AudioFileService.GetAudioFileStatus(sequenceElement.AudioFile).LengthInSeconds;
+                                        AudioFileStatus singleFileStatus = AudioFileService.GetAudioFileStatus(sequenceElement.AudioFile);
+                                        if (singleFileStatus != null)
+                                        {
+                                            totalSequenceLength += singleFileStatus.LengthInSeconds;
+                                        }
                                     }
 
                                     break;
@@ -787,9 +792,9 @@ namespace Teltetia.Gui.Controls
             // Look for this Zone in any rules (and remove it).
             foreach (TreeListNode groupNode in this.tree.Nodes)
             {
-                foreach (NurseCallRule rule in ((NurseCallGroup)groupNode.Tag).Rules)
+                foreach (TreeListNode ruleNode in groupNode.Nodes)
                 {
-                    rule.Zones.Remove(zone);
+                    ((NurseCallRule)ruleNode.Tag).Zones.Remove(zone);
                 }
             }
         }
