@@ -188,6 +188,7 @@ namespace Teltetia.Gui.Controls
         uxpSequenceElements.Text = string.Empty;
         lengthLabel.Text = Resources.IdNurseCallNoMessage;
         Enabled = false;
+        this.rule = null;
       }
     }
 
@@ -706,6 +707,8 @@ namespace Teltetia.Gui.Controls
         this.sequenceElementList.Controls.Remove(this.selectedSequenceElement);
         this.rule.SequenceElements.Remove(this.selectedSequenceElement.Element);
         this.selectedSequenceElement = null;
+        RecalculateSequenceElementIndexNumbers();
+        RecalculateSequenceLength();
         RaiseModifiedEvent();
       }
     }
