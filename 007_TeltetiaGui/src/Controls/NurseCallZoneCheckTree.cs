@@ -233,12 +233,16 @@ namespace Teltetia.Gui.Controls
         }
 
         /// <summary>
-        /// Clearing the nodes does not clear worldNodes, categoryNodes or zoneNodes, so a reload
-        /// still treats earlier zones as present and skips them in AddZone.
+        /// Clearing the nodes also clears worldNodes, categoryNodes, zoneNodes and the selection,
+        /// so a reload starts from an empty index.
         /// </summary>
         private void LoadTree(SortedZoneList zones)
         {
             tree.Nodes.Clear();
+            worldNodes.Clear();
+            categoryNodes.Clear();
+            zoneNodes.Clear();
+            selectedZoneNodes.Clear();
             this.universeNode = tree.AppendNode(new object[] { Resources.IdUniverse }, null);
 
             // The universe node is added even when empty and only hidden, because AddZone later
@@ -323,7 +327,7 @@ namespace Teltetia.Gui.Controls
         public void UpdateZone(Zone zone)
         {
             TreeListNode worldNode = GetWorldNode(zone.World);
-            if (worldNode != null)
+            if ((worldNode != null) && (GetZoneNode(zone) != null))
             {
                 TreeListNode zoneNode = null;
                 TreeListNode newCategoryNode = GetCategoryNode(worldNode, zone.Category);
@@ -412,9 +416,10 @@ namespace Teltetia.Gui.Controls
                         CheckZone(zoneNode, false);
 
                         tree.UpdateRelatedNodes(zoneNode);
-                        // The zone is removed from the tree only. Its zoneNodes entry is kept, so
-                        // AddZone for the same zone later does nothing.
+                        // The zone is removed from the tree and from zoneNodes, so AddZone for the
+                        // same zone later adds it again.
                         categoryNode.Nodes.Remove(zoneNode);
+                        zoneNodes.Remove(zone);
                     }
 
                     if (categoryNode.Nodes.Count > 0)
@@ -447,8 +452,8 @@ namespace Teltetia.Gui.Controls
 
         /// <summary>
         /// The local name hides the field: the local is the world's node and this.universeNode is
-        /// the root. Zones are unchecked without raising ZoneCheckChanged, and the dictionaries
-        /// keep their entries.
+        /// the root. Zones are unchecked without raising ZoneCheckChanged, and their dictionary
+        /// entries are removed.
         /// </summary>
         public void DeleteWorld(World world)
         {
@@ -462,13 +467,17 @@ namespace Teltetia.Gui.Controls
                     foreach (TreeListNode zone in category.Nodes)
                     {
                         zone.Checked = false;
+                        this.zoneNodes.Remove(zone.Tag as Zone);
+                        this.selectedZoneNodes.Remove(zone.Tag as Zone);
                     }
 
                     category.Nodes.Clear();
+                    this.categoryNodes.Remove(category.Tag as Category);
                 }
 
                 universeNode.Nodes.Clear();
                 this.universeNode.Nodes.Remove(universeNode);
+                this.worldNodes.Remove(world);
 
                 if (this.universeNode.Nodes.Count > 0)
                 {
@@ -580,9 +589,9 @@ namespace Teltetia.Gui.Controls
 
         void CheckZone(TreeListNode zoneNode, bool check)
         {
-            // With no subscriber the selection set is not updated either, so SelectedZones only
-            // tracks checks while someone is listening.
-            if (!mMaskProgramChanges && (ZoneCheckChanged != null))
+            // The selection set is updated whether or not anyone is listening; the event is
+            // raised only when there is a subscriber.
+            if (!mMaskProgramChanges)
             {
                 if (check)
                 {
@@ -593,7 +602,10 @@ namespace Teltetia.Gui.Controls
                     this.selectedZoneNodes.Remove(zoneNode.Tag as Zone);
                 }
 
-                ZoneCheckChanged(zoneNode.Tag as Zone, check);
+                if (ZoneCheckChanged != null)
+                {
+                    ZoneCheckChanged(zoneNode.Tag as Zone, check);
+                }
             }
         }
 
