@@ -386,7 +386,7 @@ namespace Teltetia.Gui.Controls
         /// <param name="pageCodeEntity">The page code to remove.</param>
         protected void DeletePageCode(WorldEntity pageCodeEntity)
         {
-            // A missing entity skips the node removal but still runs the empty-world check below.
+            // A missing entity skips the node removal but still runs the empty-tree check below.
             PageCodeProxy pageCode = this.FindPageCodeProxy(pageCodeEntity);
             if (pageCode != null)
             {
@@ -409,9 +409,8 @@ namespace Teltetia.Gui.Controls
                 }
             }
 
-            // Uses the world's own page code list, not this tree's, to decide when to clear
-            // everything, so the entity must still reference its world.
-            if (pageCodeEntity.World.PageCodes.Count == 0)
+            // Uses this tree's own page code list to decide when to clear everything.
+            if (this.pageCodeProxies.Count == 0)
             {
                 this.Clear();
             }
