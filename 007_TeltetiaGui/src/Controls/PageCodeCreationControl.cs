@@ -1469,14 +1469,15 @@ namespace Teltetia.Gui.Controls
         private void InitialiseCategories()
         {
             pageCodeCategoryComboBox.Items.Clear();
+            pageCodeCategories.Clear();
 
             //add category items to collection from world
             foreach (var category in world.PageCodeCategories)
             {
                 category.World = world;
                 UpdatablePageCodeCategory tmpCategory = new UpdatablePageCodeCategory(category, false);
-                // This list is never cleared here, so each rebinding appends the world's
-                // categories again.
+                // This list is cleared above, so each rebinding holds the world's categories
+                // only once.
                 pageCodeCategories.Add(tmpCategory);
                 pageCodeCategoryComboBox.Items.Add(tmpCategory);
             }
