@@ -88,8 +88,8 @@ namespace Teltetia.Gui.Controls
         void OnEditValueChanged(object sender, EventArgs e)
         {
             dirty = true;
-            // Unlike EnableDisableControls, this ignores which source is selected.
-            if (emergencyMessageCheckBox.Checked == true)
+            // Like EnableDisableControls, this locks priority only for the emergency zone source.
+            if (emergencyMessageCheckBox.Checked == true && emergencyZoneRadioButton.Checked)
             {
                 prioritySpinEdit.Enabled = false;
             }
