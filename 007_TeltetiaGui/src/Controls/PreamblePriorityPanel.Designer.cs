@@ -130,7 +130,7 @@ namespace Teltetia.Gui.Controls
             this.maxPriorityColumn.FieldName = "MaxPriority";
             this.maxPriorityColumn.Name = "maxPriorityColumn";
             this.maxPriorityColumn.OptionsColumn.AllowMove = false;
-            this.maxPriorityColumn.UnboundType = DevExpress.Data.UnboundColumnType.Boolean;
+            this.maxPriorityColumn.UnboundType = DevExpress.Data.UnboundColumnType.Bound;
             this.maxPriorityColumn.Visible = true;
             this.maxPriorityColumn.VisibleIndex = 1;
             this.maxPriorityColumn.Width = 65;
