@@ -753,7 +753,7 @@ namespace Teltetia.Gui.Controls
 
         public void Paste()
         {
-            if (CanDuplicate)
+            if (CanCreate)
             {
                 bool selectOnlyLastAdded = true;
                 foreach (UpdatableScheduleEvent updatableScheduleEvent in mScheduleEventCopyList)
