@@ -211,7 +211,7 @@ namespace Teltetia.Gui.Controls
                 {
                     backgroundSourceComboBox.SelectedIndex = 0;
                 }
-                backgroundSourceComboBox.Enabled = true;
+                backgroundSourceComboBox.Enabled = !restricted;
 
             }
             else
@@ -263,7 +263,8 @@ namespace Teltetia.Gui.Controls
         #region Teltetia Event Methods (For VI6 specific updates only)
         public void OnAudioInputChannelsChanged(object sender, UniverseEntityEventArgs e)
         {
-            LoadAllWorldBackgroundSources();
+            if (mWorld != null)
+                LoadAllWorldBackgroundSources();
         }
         #endregion
 
