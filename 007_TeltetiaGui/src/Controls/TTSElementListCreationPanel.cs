@@ -113,7 +113,7 @@ namespace Teltetia.Gui.Controls
                 // place after a removal is still checked.
                 while (i < mElements.Count)
                 {
-                    if (mElements[i].IsAudioFile)
+                    if (mElements[i].IsAudioFile && (mElements[i].AudioFile != null))
                     {
                         // Files match by name without folder or extension, so a file with the same
                         // name in another folder or format is removed as well.
