@@ -38,6 +38,12 @@ namespace Teltetia.Gui.Controls
         public TTSVoiceListView()
         {
             InitializeComponent();
+            this.View = System.Windows.Forms.View.Details;
+            this.CheckBoxes = true;
+            this.FullRowSelect = true;
+            this.MultiSelect = false;
+            ItemSelectionChanged += OnItemSelectionChanged;
+            ItemCheck += OnVoiceListViewItemCheck;
         }
 
         public TTSVoiceListView(IContainer container)
