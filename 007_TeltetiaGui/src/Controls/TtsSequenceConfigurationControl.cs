@@ -924,6 +924,7 @@ namespace Teltetia.Gui.Controls
             if(uxpSequences.FocusedItem != null && !uxpSequences.FocusedItem.Selected)
             {
                 uxpSequences.FocusedItem.Selected = true;
+                ignoreChangeEvents      = true;
                 UpdatableTTSSequence sequence = (UpdatableTTSSequence)uxpSequences.FocusedItem.Tag;
                 List<UpdatableTTSSequence> list = new List<UpdatableTTSSequence>();
                 list.Add(sequence);
@@ -952,8 +953,12 @@ namespace Teltetia.Gui.Controls
 
         private void OnSelectedVoiceChanged( object sender, EventArgs e )
         {
-            // This handler and the scrolling one have no ignoreChangeEvents check, so they also
-            // run, and raise AfterModified, while controls are filled.
+            // This handler and the scrolling one return early while ignoreChangeEvents is set, so
+            // filling the controls does not write back to the selected sequences.
+            if ( ignoreChangeEvents )
+            {
+                return;
+            }
             foreach ( ListViewItem item in uxpSequences.SelectedItems )
             {
                 UpdatableTTSSequence sequence = item.Tag as UpdatableTTSSequence;
@@ -1023,6 +1028,10 @@ namespace Teltetia.Gui.Controls
 
         private void OnScrollingRadioCheckChanged( object sender, EventArgs e )
         {
+            if ( ignoreChangeEvents )
+            {
+                return;
+            }
             foreach ( ListViewItem item in uxpSequences.SelectedItems )
             {
                 UpdatableTTSSequence sequence = item.Tag as UpdatableTTSSequence;
