@@ -115,8 +115,8 @@ namespace Teltetia.Gui.Controls
       private void UpdateControls()
       {
          // Runs before logicEvent is checked, so the lookup's data source is set even when no
-         // event is assigned. This throws if InputChannels has not been set yet, because the list
-         // is still null.
+         // event is assigned. If InputChannels has not been set yet, the data source is set to
+         // null.
          LoadInputChannels();
 
          if (logicEvent != null)
@@ -140,7 +140,10 @@ namespace Teltetia.Gui.Controls
       private void LoadInputChannels()
       {
          // Sorts the caller's list in place, so the caller sees the new order too.
-         inputChannels.Sort(new IAudioInputChannelComparer());
+         if (inputChannels != null)
+         {
+            inputChannels.Sort(new IAudioInputChannelComparer());
+         }
          inputChannelLookupEdit.Properties.DataSource = inputChannels;
       }
 
