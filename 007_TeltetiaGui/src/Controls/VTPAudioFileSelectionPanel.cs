@@ -79,7 +79,16 @@ namespace Teltetia.Gui.Controls
                 if (value != null)
                 {
                     // first put the vtp audio files in the correct order (since they're unordered at this point)
-                    value.Sort((VTPAudioFile x, VTPAudioFile y) => x.Order.CompareTo(y.Order));
+                    // (pauses, given as null entries, keep their slots in the list)
+                    List<VTPAudioFile> sortedFiles = value.Where(f => f != null).OrderBy(f => f.Order).ToList();
+                    int nextSorted = 0;
+                    for (int i = 0; i < value.Count; ++i)
+                    {
+                        if (value[i] != null)
+                        {
+                            value[i] = sortedFiles[nextSorted++];
+                        }
+                    }
 
                     // create a list of AudioFileElements
                     List<AudioFileElement> selectedElements = new List<AudioFileElement>(value.Count);
