@@ -231,6 +231,28 @@ namespace Teltetia.Gui.Controls.Tests
         }
 
         [Fact]
+        public void VirtualInputsPanelSavesBackTheLogicLevelAndActiveStateOfAnInput()
+        {
+            LSI lsi = new LSI { World = new World() };
+            lsi.VirtualInputs.Add(new LSIInput
+            {
+                InputType = LSIInputType.Virtual,
+                Channel = 1,
+                Name = "Fire door",
+                LogicLevel = DigitalControlInputThresholdLevels.ContactClosure,
+                ActiveState = LSIInputActiveLogicStates.High
+            });
+            VirtualInputsPanel panel = new VirtualInputsPanel();
+            panel.SetControlDetail(lsi);
+
+            panel.SetEntityDetail();
+
+            LSIInput saved = Assert.Single(lsi.VirtualInputs);
+            Assert.Equal(DigitalControlInputThresholdLevels.ContactClosure, saved.LogicLevel);
+            Assert.Equal(LSIInputActiveLogicStates.High, saved.ActiveState);
+        }
+
+        [Fact]
         public void ViewSorterOrdersNumbersByValueAndTextWithoutCase()
         {
             ListViewItem two = new ListViewItem(new[] { "2", "beta" });

@@ -275,7 +275,9 @@ namespace Teltetia.Gui.Controls
                 lsiInput.Name = entity.Name;
                 lsiInput.Description = entity.Description;
                 lsiInput.Function = entity.Function;
+                lsiInput.LogicLevel = entity.LogicLevel;
                 lsiInput.Type = entity.Type;
+                lsiInput.ActiveState = entity.ActiveState;
                 
                 // Master and slave silence inputs store no zone object. Only the placeholder at
                 // index 1 sets AllSystemEmergencyZones. Index 0, null and any other zone all write
