@@ -45,7 +45,14 @@ namespace Teltetia.Gui.Controls
         public List<IAudioInputChannel>     SelectedChannels
         {
             get { return selectedChannels;  }
-            set { CheckSelectedNodes( value );  }
+            set
+            {
+                CheckSelectedNodes( value );
+                if ( value != null )
+                {
+                    selectedChannels = value;
+                }
+            }
         }
         
         [Browsable( false ) , DesignerSerializationVisibility( DesignerSerializationVisibility.Hidden )]
@@ -377,6 +384,7 @@ namespace Teltetia.Gui.Controls
             TreeListNode vi6Node = FindVI6Node( vi6 );
             if ( vi6Node != null )
             {
+                RemoveChannelsOf( vi6Node );
                 worldNode.Nodes.Remove( vi6Node );
 
                 if ( !worldNode.HasChildren )
@@ -463,6 +471,7 @@ namespace Teltetia.Gui.Controls
                         else
                         {
                             audiaNode.Nodes.Remove( channelNode );
+                            channels.Remove( channel );
                         }
                     }
                 }
@@ -485,6 +494,7 @@ namespace Teltetia.Gui.Controls
             TreeListNode audiaNode = FindAudiaNode( cobranetInput );
             if ( audiaNode != null )
             {
+                RemoveChannelsOf( audiaNode );
                 worldNode.Nodes.Remove( audiaNode );
 
                 if ( !worldNode.HasChildren )
@@ -501,6 +511,14 @@ namespace Teltetia.Gui.Controls
         }
 
 
+
+        private void RemoveChannelsOf( TreeListNode deviceNode )
+        {
+            foreach ( TreeListNode channelNode in deviceNode.Nodes )
+            {
+                channels.Remove( channelNode.Tag as IAudioInputChannel );
+            }
+        }
 
         public void SetChannelState( int index , CheckState state )
         {

@@ -1041,6 +1041,7 @@ namespace Teltetia.Gui.Controls
             // Zones drop every channel from the deleted device before the tree removes it. The
             // cast above throws if the entity is not a VI6.
             uxpZoneBackgroundChannels.RemoveVI6(e.UniverseEntity as VI6);
+            UpdateChannelStates();
         }
 
         public void AudiaBackgroundInputAdded(UpdatableCobraNetBackgroundInput audia)
