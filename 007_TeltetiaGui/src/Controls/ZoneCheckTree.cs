@@ -482,6 +482,7 @@ namespace Teltetia.Gui.Controls
                         CheckZone(zoneNode, false);
                         tree.UpdateRelatedNodes(zoneNode);
                         categoryNode.Nodes.Remove(zoneNode);
+                        zoneNodes.Remove(zone);
                     }
 
                     // If zones remain, the category's check state is updated from them; if not,
@@ -526,19 +527,23 @@ namespace Teltetia.Gui.Controls
             TreeListNode worldNode = GetWorldNode(world);
             if (null != worldNode)
             {
-                // Every zone is unchecked before clearing. This sets node state only; it does not
-                // touch selectedZoneNodes or worldNodes.
+                // Every zone is unchecked before clearing, and its entries are removed from the
+                // lookup tables and the selection.
                 foreach (TreeListNode categoryNode in worldNode.Nodes)
                 {
                     foreach (TreeListNode zoneNode in categoryNode.Nodes)
                     {
                         zoneNode.Checked = false;
+                        zoneNodes.Remove(zoneNode.Tag as IUpdatableZone);
+                        selectedZoneNodes.Remove(zoneNode.Tag as IUpdatableZone);
                     }
+                    categoryNodes.Remove(categoryNode.Tag as IUpdatableCategory);
                     categoryNode.Nodes.Clear();
                 }
                 worldNode.Nodes.Clear();
 
                 universeNode.Nodes.Remove(worldNode);
+                worldNodes.Remove(world);
                 // The root's check state is worked out again from the remaining worlds, or cleared
                 // when none are left.
                 if (universeNode.Nodes.Count > 0)
@@ -709,9 +714,9 @@ namespace Teltetia.Gui.Controls
         /// </param>
         private void CheckZone(TreeListNode zoneNode, bool check)
         {
-            // The selection is recorded only while some handler is subscribed to ZoneCheckChanged;
-            // without one, checks leave SelectedZones unchanged.
-            if (!mMaskProgramChanges && (null != ZoneCheckChanged))
+            // The selection is recorded for every unmasked check; ZoneCheckChanged is raised only
+            // when some handler is subscribed.
+            if (!mMaskProgramChanges)
             {
                 if (check)
                 {
@@ -721,7 +726,10 @@ namespace Teltetia.Gui.Controls
                 {
                     selectedZoneNodes.Remove(zoneNode.Tag as IUpdatableZone);
                 }
-                ZoneCheckChanged.Invoke(this, new NodeEventArgs(zoneNode));
+                if (null != ZoneCheckChanged)
+                {
+                    ZoneCheckChanged.Invoke(this, new NodeEventArgs(zoneNode));
+                }
             }
         }
 
