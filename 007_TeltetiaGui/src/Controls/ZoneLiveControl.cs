@@ -140,6 +140,12 @@ namespace Teltetia.Gui.Controls
                     break;
             }
 
+            if (Restricted)
+            {
+                allowInhibitPagingCheckBox.Enabled = false;
+                zoneMuteCheckBox.Enabled = false;
+            }
+
             // if the previous state was unavailable, then we need to resync with the network
             // the values may have changed while the unit was in an unavailable state
             if (_lastState == ZoneControlStates.Unavailable)
@@ -388,8 +394,8 @@ namespace Teltetia.Gui.Controls
                 zoneSelector.Enabled = true;
     
                 // The current selection has to be read before Items.Clear, because clearing
-                // removes it. After the clear SelectedIndex is -1, so the first branch below
-                // always runs and selects the first zone, and the later branches are not reached.
+                // removes it. The saved zone is selected again if it is still in the list,
+                // otherwise the first zone is selected.
                 mSelectedUpdateableZone = zoneSelector.SelectedItem as UpdatableZone;   // try to retain current selection
                 zoneSelector.Items.Clear();
 
@@ -399,7 +405,7 @@ namespace Teltetia.Gui.Controls
                 }
 
                 // try to remain consistent with the last selection
-                if (zoneSelector.SelectedIndex == -1)
+                if (mSelectedUpdateableZone == null)
                 {
                     if (zoneSelector.Items.Count > 0)
                     {
