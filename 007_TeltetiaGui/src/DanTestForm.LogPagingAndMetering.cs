@@ -148,7 +148,7 @@ namespace Teltetia.Gui
 
             byte[] userNameBytes = Encoding.ASCII.GetBytes( userName );
             MemoryStream memS = new MemoryStream( new byte[100] );
-            DES des = DES.Create( userSeed );
+            DES des = DES.Create();
             CryptoStream encStream = new CryptoStream( memS, des.CreateEncryptor(), CryptoStreamMode.Write );
             encStream.Write( userNameBytes, 0, userNameBytes.Length );
             encStream.Close();
