@@ -178,7 +178,7 @@ namespace Teltetia.Gui.Dialogs
                 this.bands[i].UpdateControls();
 
 
-                if (this.lowImpedance && bands[i].Enabled && bandDatas[i].NominalImpedance > 100f)
+                if (this.lowImpedance && bandDatas[i].Enabled && bandDatas[i].NominalImpedance > 100f)
                 {
                     bandsImpedanceHit = true;
                 }
