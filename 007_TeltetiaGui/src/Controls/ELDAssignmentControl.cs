@@ -3293,6 +3293,11 @@ namespace Teltetia.Gui.Controls
             this.liveController.SetRedundantLiveControlDevice(secondary);
         }
 
+        public void ClearRedundantLiveControlDevices()
+        {
+            this.liveController.ClearRedundantLiveControlDevices();
+        }
+
         /// <summary>
         /// Builds the live-control block for a 0-based channel index from the node whose device id
         /// matches. Returns null when no node has that id.

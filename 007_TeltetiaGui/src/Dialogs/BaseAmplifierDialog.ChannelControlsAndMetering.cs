@@ -477,6 +477,15 @@ namespace Teltetia.Gui.Dialogs
             speakerEqControl.ClearRedundantLiveControlDevices();
             dynamicsControl.ClearRedundantLiveControlDevices();
 
+            if (IsLineMonitoringSupported)
+            {
+                ImpedanceMonitoringPanel.ClearRedundantLiveControlDevices();
+            }
+            if (eldAssignmentControl.SupportELD || eldAssignmentControl.SupportPLD)
+            {
+                eldAssignmentControl.ClearRedundantLiveControlDevices();
+            }
+
             crossoverEqControl.ClearRedundantLiveControlDevices();
         }
 

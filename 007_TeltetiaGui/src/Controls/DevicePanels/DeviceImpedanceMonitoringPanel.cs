@@ -285,6 +285,18 @@ namespace Teltetia.Gui.Controls.DevicePanels
         }
 
         /// <summary>
+        /// Drop the redundant secondary
+        /// </summary>
+        public void ClearRedundantLiveControlDevices()
+        {
+            for (int i = 0; i < liveBandControls.Count; i++)
+            {
+                liveBandControls[i].ClearRedundantLiveControlDevices();
+            }
+            liveImpedanceMonitoringControl.ClearRedundantLiveControlDevices();
+        }
+
+        /// <summary>
         /// Stop Monitoring
         /// </summary>
         public void StopMonitoring()

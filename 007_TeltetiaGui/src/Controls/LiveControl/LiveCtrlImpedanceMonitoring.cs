@@ -244,6 +244,12 @@ namespace Teltetia.Gui.Controls.LiveControl
             impendanceMonitoringLiveController.SetRedundantLiveControlDevice(secondary);
         }
 
+        public void ClearRedundantLiveControlDevices()
+        {
+            scheduleLiveController.ClearRedundantLiveControlDevices();
+            impendanceMonitoringLiveController.ClearRedundantLiveControlDevices();
+        }
+
         /// <summary>
         /// Binds the channel list and selects channel 1. It expects outputChannels to be non-empty
         /// and in channel order, because index 0 is selected and the controllers are set to channel
