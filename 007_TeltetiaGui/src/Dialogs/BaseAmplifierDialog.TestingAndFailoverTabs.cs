@@ -373,7 +373,7 @@ namespace Teltetia.Gui.Dialogs
             {
                 // Fault simulation is refused when the standalone option is checked, because there
                 // is then no failover partner to take over.
-                if (liveCtrlAllowed && standAloneRadioButton.Checked == false)
+                if (liveCtrlAllowed && standAloneRadioButton.Checked == false && testTabFailoverComboBox.SelectedItem != null)
                 {
                     AmplifierOutputChannel selectedChannel = (AmplifierOutputChannel)testTabFailoverComboBox.SelectedItem;
                     // The channel value sent is zero-based, so the one-based ChannelId is reduced
