@@ -20,5 +20,23 @@ namespace Teltetia.Gui.Dialogs.Tests
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());
             }
         }
+
+        [Fact]
+        public void WorkRunsWhileTheDialogIsShown()
+        {
+            // As Update Schedule runs it: the work reports its progress on the dialog, then closes it.
+            using (BlockingProgressDialogWithItemDetail dialog = new BlockingProgressDialogWithItemDetail("Updating Schedule", "Overall progress"))
+            {
+                bool shownWhileWorking = false;
+                dialog.MethodToRun = delegate
+                {
+                    dialog.OverallProgress = 50;
+                    shownWhileWorking = dialog.Visible;
+                    dialog.CloseDialog(true);
+                };
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.True(shownWhileWorking);
+            }
+        }
     }
 }

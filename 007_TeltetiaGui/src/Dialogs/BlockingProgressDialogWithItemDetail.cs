@@ -245,13 +245,20 @@ namespace Teltetia.Gui.Dialogs
             // since the dialog was shown when we decide to close it.
             DateTimeShown = DateTime.Now;
 
-            // Each method runs synchronously on the calling thread, in list order, before the form
-            // is shown, so a method cannot update the dialog while it is visible. If none is set,
+            // Each method runs synchronously on the UI thread, in list order, once the form has
+            // been shown, so a method can update the dialog while it is visible. If none is set,
             // only the window is shown.
-            foreach (var method in MethodsToRun)
+            EventHandler runMethods = null;
+            runMethods = delegate
             {
-                method.Invoke();
-            }
+                Shown -= runMethods;
+                Refresh();
+                foreach (var method in MethodsToRun)
+                {
+                    method.Invoke();
+                }
+            };
+            Shown += runMethods;
             // This hides Form.ShowDialog rather than overriding it, so a caller holding a Form
             // reference skips the timestamp and the methods.
             return base.ShowDialog();
