@@ -289,6 +289,7 @@ namespace Teltetia.Gui.Dialogs
                 {
                     Teltetia.Core.POTS1LineLiveControl liveControl = lineLiveControlDataSource[channelNumber] as Teltetia.Core.POTS1LineLiveControl;
                     liveControl.RingToneLevel     = configBlock.RingToneLevel;
+                    liveControl.LocalDtmfLevel    = configBlock.LocalDTMFToneLevel;
                     liveControl.AutoAnswerRingCount = configBlock.AutoAnswerRingCount;
                     liveControl.AutoDisconnect      = configBlock.AutoDisconnect;
                 }
