@@ -1096,8 +1096,8 @@ namespace Teltetia.Gui.Dialogs
             this.uxpBiquadEqControl.LiveControlTxEnabled = enable;
             this.uxpDynamicsControl.LiveControlTxEnabled = enable;
             this.uxpLiveCtrlMeterKnob.LiveControlTxEnabled = enable;
-            // The preamble knob's transmit setting is passed true here whatever enable is.
-            this.uxpPreambleLevelLiveCtrlHandleKnob.LiveControlTxEnabled = true;
+            // The preamble knob's transmit setting follows enable like the other controls.
+            this.uxpPreambleLevelLiveCtrlHandleKnob.LiveControlTxEnabled = enable;
         }
 
         protected override List<ConfigBlockLiveControl> GetLiveControlBlocksToRequest(ref DeviceTypeId devId)
