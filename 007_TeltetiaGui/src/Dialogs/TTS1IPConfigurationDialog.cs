@@ -258,9 +258,8 @@ namespace Teltetia.Gui.Dialogs
         /// </summary>
         private void OnSaveButtonClicked(object sender, EventArgs e)
         {
-            // Stores the address last read from the device, not the edited value, so Save without
-            // a prior successful request stores whatever the current control holds.
-            TTS1.PrimaryIPAddress = new System.Net.IPAddress(this.currentIPAddressControl.GetAddressBytes());
+            // Stores the edited address from the new IP field.
+            TTS1.PrimaryIPAddress = new System.Net.IPAddress(this.newIPAddressControl.GetAddressBytes());
             UpdateCoreCommand.Execute(TTS1, true);
 
             DialogResult = DialogResult.OK;
