@@ -683,7 +683,7 @@ namespace Teltetia.Gui.Dialogs
         /// <param name="deviceNodeData">The HardwareDeviceTreeNodeData</param>
         private void AddSelectedVoiceToTree(TreeListNode selectedDeviceNode, HardwareDeviceTreeNodeData deviceNodeData)
         {
-            if (!IsVoiceInDeviceTree())
+            if (voicePackageInfo != null && !IsVoiceOnDevice(selectedDeviceNode))
             {
                 string voiceLanguage = FormatVoiceNameAndLanguage(voicePackageInfo);
                 VoiceTreeNodeData nodeData = AddVoiceNode(deviceNodeData, voiceLanguage, false);
@@ -692,6 +692,25 @@ namespace Teltetia.Gui.Dialogs
                 nodeData.VoicePackageInfo = voicePackageInfo;
                 selectedDeviceNode.ExpandAll();
             }
+        }
+
+        /// <summary>
+        /// Is the selected voice package already under the specified device node.
+        /// </summary>
+        /// <param name="deviceNode">TreeListNode</param>
+        /// <returns>True if present, false otherwise</returns>
+        private bool IsVoiceOnDevice(TreeListNode deviceNode)
+        {
+            foreach (TreeListNode childNode in deviceNode.Nodes)
+            {
+                VoiceTreeNodeData nodeData = GetVoiceNodeData(childNode);
+                if (nodeData != null && nodeData.VoicePackageInfo.CompareTo(voicePackageInfo, false))
+                {
+                    return true;
+                }
+            }
+
+            return false;
         }
 
         /// <summary>
@@ -1102,12 +1121,12 @@ namespace Teltetia.Gui.Dialogs
                 // in OnBackgroundWorkerCompleted. That ordering makes voicePackageInfo final by
                 // the time the next line reads it.
                 VerifyPackage();
+                // Pending adds of the previous package are dropped before any new one is
+                // added, so only one package is ever pending install. Installs all use
+                // voiceLocationTextBox.Text.
+                ResetPendingAdds();
                 if (voicePackageInfo != null)
                 {
-                    // Pending adds of the previous package are dropped before the new one is
-                    // added, so only one package is ever pending install. Installs all use
-                    // voiceLocationTextBox.Text.
-                    ResetPendingAdds();
                     EnableDisableControls();
                     // The new package is queued at once for the focused node, the same as the user
                     // pressing Add.
@@ -1130,6 +1149,13 @@ namespace Teltetia.Gui.Dialogs
         /// <param name="text">String (Optional)</param>
         private void OnInstallProgressChanged(object sender, NetworkActionStatus status, int percentComplete, string text)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<object, NetworkActionStatus, int, string>(OnInstallProgressChanged),
+                    sender, status, percentComplete, text);
+                return;
+            }
+
             bool isActionCompleted = NetworkAction.IsActionFinished(status);
             // The sender is cast directly, so this handler must only be attached to
             // TTS1InstallVoiceAction instances.
@@ -1176,8 +1202,7 @@ namespace Teltetia.Gui.Dialogs
                 actionCompleteCount++;
                 // actionCompleteCount and actionCount are shared by install and remove actions
                 // started from one update, so updatingDevices is cleared only when the last action
-                // of either kind finishes. The handlers can run on non-UI threads, and the
-                // increment is not synchronized.
+                // of either kind finishes.
                 if (actionCompleteCount == actionCount)
                 {
                     updatingDevices = false;
@@ -1240,6 +1265,13 @@ namespace Teltetia.Gui.Dialogs
         /// <param name="text">String (Optional)</param>
         private void OnRemoveProgressChanged(object sender, NetworkActionStatus status, int percentComplete, string text)
         {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<object, NetworkActionStatus, int, string>(OnRemoveProgressChanged),
+                    sender, status, percentComplete, text);
+                return;
+            }
+
             bool isActionCompleted = NetworkAction.IsActionFinished(status);
             // The sender is cast directly, so this handler must only be attached to
             // TTS1RemoveVoiceAction instances.
