@@ -26,9 +26,6 @@ namespace Teltetia.Gui.Dialogs
         public VAXXXXCVPropertyDialog()
         {
             InitializeComponent();
-            // The per-channel ground fault group box is taken out of the panel here, so the
-            // channel 5-8 checkboxes built in InitializeComponent never appear on screen.
-            panelGroundFaultOptions.Controls.Remove(channelGroundFaultOptionsGroupBox);
         }
 
         /// <summary>
@@ -39,7 +36,6 @@ namespace Teltetia.Gui.Dialogs
             : base(amp)
         {
             InitializeComponent();
-            panelGroundFaultOptions.Controls.Remove(channelGroundFaultOptionsGroupBox);
             amplifier = amp;
         }
 
@@ -69,6 +65,12 @@ namespace Teltetia.Gui.Dialogs
             aux1PowerFaultTriggersAlarmCheckBox.Visible = true;
             aux2PowerFaultTriggersAlarmCheckBox.Visible = true;
             panelGroundFaultOptions.Visible = true;
+            // Only the model's own channels offer a ground fault option.
+            CheckBox[] groundFaultCheckBoxes = GetChannelGroundFaultCheckBoxes();
+            for (int i = 0; i < groundFaultCheckBoxes.Length; i++)
+            {
+                groundFaultCheckBoxes[i].Visible = i < ((SmallAmplifier)amplifier).GetGroundFaultSupportedChannelCount();
+            }
             // Only the VA-8150CV offers the 7:1 failover choice.
             sevenToOneRadioButton.Visible = amplifier.DeviceType == DeviceType.VA8150CV;
         }
@@ -147,7 +149,7 @@ namespace Teltetia.Gui.Dialogs
             // watch for ELD and PLD
             foreach (AmplifierOutputChannel outputChannel in outputChannelDataSource)
             {
-                if (outputChannel.EldCount > 0)
+                if (outputChannel.EldCount == 0)
                 {
                     outputChannel.ELDType = ELDType.None;
                 }
@@ -188,11 +190,30 @@ namespace Teltetia.Gui.Dialogs
             configPanel.LevelColumn.Visible = false;
             OutputLevelPanel.AdjustMeterHeight();
             OutputFailoverLevelPanel.AdjustMeterHeight();
+
+            // Channel numbers are 1-based, so checkbox 0 shows channel 1.
+            CheckBox[] groundFaultCheckBoxes = GetChannelGroundFaultCheckBoxes();
+            for (int i = 0; i < groundFaultCheckBoxes.Length; i++)
+            {
+                groundFaultCheckBoxes[i].Checked = ((SmallAmplifier)amplifier).GetChannelGroundFaultTriggersAlarm(i + 1);
+            }
         }
 
         public override void SetEntityDetail()
         {
             base.SetEntityDetail();
+
+            CheckBox[] groundFaultCheckBoxes = GetChannelGroundFaultCheckBoxes();
+            for (int i = 0; i < groundFaultCheckBoxes.Length; i++)
+            {
+                ((SmallAmplifier)amplifier).SetChannelGroundFaultTriggersAlarm(i + 1, groundFaultCheckBoxes[i].Checked);
+            }
+        }
+
+        private CheckBox[] GetChannelGroundFaultCheckBoxes()
+        {
+            return new CheckBox[] { chan1GroundFaultTriggersAlarmCheckBox, chan2GroundFaultTriggersAlarmCheckBox, chan3GroundFaultTriggersAlarmCheckBox, chan4GroundFaultTriggersAlarmCheckBox,
+                chan5GroundFaultTriggersAlarmCheckBox, chan6GroundFaultTriggersAlarmCheckBox, chan7GroundFaultTriggersAlarmCheckBox, chan8GroundFaultTriggersAlarmCheckBox };
         }
 
         protected override void Dispose(bool disposing)
