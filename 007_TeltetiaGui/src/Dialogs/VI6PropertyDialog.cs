@@ -1147,6 +1147,10 @@ namespace Teltetia.Gui.Dialogs
             blocks.Add(cbPhantom5.GetLiveControlConfigBlock(5));
             blocks.Add(cbPhantom6.GetLiveControlConfigBlock(6));
 
+            // The channel on screen may hold edits that are not yet in channels.
+            if (dynamicsSet)
+                GetDSPSettings();
+
             // for each channel send an update.  (dsp control panels only send their same channels)
             for (int i = 0; i < 6; i++)
             {
