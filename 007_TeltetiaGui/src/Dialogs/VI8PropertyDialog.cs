@@ -785,14 +785,15 @@ namespace Teltetia.Gui.Dialogs
 
             for (int i = 0; i < 8; ++i)
             {
-                // The compressor is always taken from stored data, even for the selected channel.
+                // For the selected channel, the compressor values come from the dynamics control.
+                bool isSelectedChannel = i == selectedDSPChannelIndex;
                 Network.Config.ConfigBlockFloatingPointDSPCompressorLimiterTesira configCompressor = new Network.Config.ConfigBlockFloatingPointDSPCompressorLimiterTesira(
-                    this.InputChannelDataSource[i].CompLimiterSoftKnee,
-                    this.InputChannelDataSource[i].CompLimiterEnabled,
-                    (float)this.InputChannelDataSource[i].CompLimiterRatio,
-                    (float)this.InputChannelDataSource[i].CompLimiterThreshold,
-                    (float)this.InputChannelDataSource[i].CompLimiterAttack,
-                    (float)this.InputChannelDataSource[i].CompLimiterRelease,
+                    isSelectedChannel ? this.dynamicsControl.SoftKnee : this.InputChannelDataSource[i].CompLimiterSoftKnee,
+                    isSelectedChannel ? this.dynamicsControl.DynamicsEnabled : this.InputChannelDataSource[i].CompLimiterEnabled,
+                    isSelectedChannel ? (float)this.dynamicsControl.Ratio : (float)this.InputChannelDataSource[i].CompLimiterRatio,
+                    isSelectedChannel ? (float)this.dynamicsControl.Threshold : (float)this.InputChannelDataSource[i].CompLimiterThreshold,
+                    isSelectedChannel ? (float)this.dynamicsControl.AttackTime : (float)this.InputChannelDataSource[i].CompLimiterAttack,
+                    isSelectedChannel ? (float)this.dynamicsControl.ReleaseTime : (float)this.InputChannelDataSource[i].CompLimiterRelease,
                     deviceTypeId.DeviceType,
                     deviceTypeId.DeviceId,
                     this.InputChannelDataSource[i].ChannelNumber,
