@@ -1487,6 +1487,9 @@ namespace Teltetia.Gui.Dialogs
             blocks.Add(postDelayTable4.GetLiveControlConfigBlock(4));
 
             // post dynamics trim stuff
+            // The visible channel's controls are saved to its slot first, so its trim and
+            // compressor blocks carry the values on screen.
+            GetDSPSettings();
             for (int chanCount = 0; chanCount < 4; ++chanCount)
             {
                 var channel = (byte)(chanCount + 1);
@@ -1494,9 +1497,8 @@ namespace Teltetia.Gui.Dialogs
                 blocks.Add(trimBlock);
 
                 ConfigBlockFixedPointDSPRoomEQ roomEqBlock = null;
-                // The visible channel's EQ is read from the control because the stored slot is
-                // only refreshed on a channel switch or save. The other channels' EQs exist only
-                // in the slots.
+                // The visible channel's EQ is read from the control, which holds its current
+                // values. The other channels' EQs exist only in the slots.
                 if (chanCount == this.CurrentChannel)
                 {
                     roomEqBlock = new ConfigBlockFixedPointDSPRoomEQ(new List<BiquadEq>(this.biquadEqControl.GetEqsAsList()), devTypeId.DeviceType, devTypeId.DeviceId, channel, Project.IsTeltetiaReleaseVersion);
