@@ -137,6 +137,11 @@ namespace Teltetia.Gui.Dialogs
                 tftpServerModeComboBox.DataSource = list;
             }
             tftpServerModeComboBox.SelectedValue = options.TftpServerMode;
+            if (tftpServerModeComboBox.SelectedIndex < 0)
+            {
+                // The stored mode is not offered without DHCP, so the first offered mode is shown.
+                tftpServerModeComboBox.SelectedIndex = 0;
+            }
             tftpServerAddressTextBox.Text = options.TftpServerAddress;
             dhcpCustomOptionSpinEdit.Value = options.DhcpCustomOption;
             preferHostConfigComboBox.SelectedItem = options.PreferHostConfig ? Resources.IdEnabled : Resources.IdDisabled;
@@ -171,7 +176,7 @@ namespace Teltetia.Gui.Dialogs
 
             // The handlers are muted during the load, so enablement for the loaded modes has to be
             // applied explicitly here.
-            RefreshTftpRelatedControls(options.TftpServerMode);
+            RefreshTftpRelatedControls((TFTPServerMode)tftpServerModeComboBox.SelectedValue);
             RefreshSipsRelatedControls(options.SipTransport);
             RefreshQoSRelatedControls(options.QoSMode);
 
