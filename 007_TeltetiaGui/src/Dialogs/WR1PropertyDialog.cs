@@ -673,7 +673,8 @@ namespace Teltetia.Gui.Dialogs
                 // Updates sent by this dialog or its fader are not stored. The snapshot must
                 // reflect another party's state, not this dialog's unapplied changes.
                 if (sender != this
-                    && sender != zoneFader)
+                    && sender != zoneFader
+                    && z.Zone == wr1.Zone)
                 {
                     lastUpdateFromTheNetwork = z;
                 }
