@@ -1790,7 +1790,7 @@ namespace Teltetia.Gui.Dialogs
                                 }
 
                                 // A background event needs at least one zone, and its first zone
-                                // must have a source channel. Every zone's channel must also be
+                                // must have a source channel. Every zone must also have a channel,
                                 // one of that zone's background channels.
                                 if (backgroundEvent.BackgroundZoneList.Count == 0 || backgroundEvent.BackgroundZoneList[0].BackgroundSourceChannel == null)
                                 {
@@ -1803,7 +1803,16 @@ namespace Teltetia.Gui.Dialogs
                                     // Verify all the background Zones
                                     foreach (UpdatableBackgroundEventSourceZone updatezone in backgroundEvent.BackgroundZoneList)
                                     {
-                                        if (!updatezone.Zone.BackgroundChannels.Contains(updatezone.BackgroundSourceChannel))
+                                        if (updatezone.BackgroundSourceChannel == null)
+                                        {
+                                            string sourceMessage = string.Format(Resources.IdWorldDialogBackgroundEventMustHaveZoneAndBackgroundSourceAssigned, backgroundEvent.Description);
+                                            if (!failureMessages.Contains(sourceMessage))
+                                            {
+                                                failureMessages.Add(sourceMessage);
+                                            }
+                                            valid = false;
+                                        }
+                                        else if (!updatezone.Zone.BackgroundChannels.Contains(updatezone.BackgroundSourceChannel))
                                         {
                                             failureMessages.Add(string.Format(Resources.IdWorldDialogBackgroundEventBackgroundChannelNotAssignedToZone, updatezone.BackgroundSourceChannel.Name, updatezone.Zone.Name, backgroundEvent.Description));
                                             valid = false;
