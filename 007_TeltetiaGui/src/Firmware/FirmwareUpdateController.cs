@@ -3,6 +3,7 @@ namespace Teltetia.Gui.Firmware
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Linq;
     using System.Net;
     using System.Windows.Forms;
 
@@ -251,10 +252,9 @@ namespace Teltetia.Gui.Firmware
         {
             foreach (var nodeData in this.firmwareUpdateModel.FirmwareUpdateTreeDataSource)
             {
-                // This compares byte arrays by reference, not by content, so a match requires the
-                // very same array instance that the node stores.
+                // This compares the byte arrays by content, byte by byte.
                 if (nodeData.MACAddress != null && nodeData.World.Id == worldId &&
-                    nodeData.MACAddress == macAddress)
+                    macAddress != null && nodeData.MACAddress.SequenceEqual(macAddress))
                 {
                     return nodeData;
                 }
