@@ -376,6 +376,14 @@ namespace Teltetia.Gui.Controls.NurseCall
         /// <param name="e">Event arguments.</param>
         private void OnNurseCallServiceMessageArrived(object sender, NurseCallRuleMatchingEventArgs e)
         {
+            // The handler is marshalled to the UI thread the same way as the Opened handler, since
+            // it changes the tree nodes and selection.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler<NurseCallRuleMatchingEventArgs>(this.OnNurseCallServiceMessageArrived), new object[] {sender, e});
+                return;
+            }
+
             NurseCallGroup group = null;
             NurseCallRule rule = null;
 
@@ -447,10 +455,14 @@ namespace Teltetia.Gui.Controls.NurseCall
         /// <param name="e">Event arguments.</param>
         private void OnRetryLinkClick(object sender, EventArgs e)
         {
-            // The retry only reopens a client that is still held.
+            // The retry reopens a client that is still held, or connects anew when none is held.
             if (this.nurseCallClient != null)
             {
                 this.nurseCallClient.Open();
+            }
+            else
+            {
+                this.Connect();
             }
         }
 
