@@ -115,6 +115,7 @@ namespace Teltetia.Gui.Controls.PopupEdit
             // categories.
             this.world = world;
             this.LoadTree(checkedZones);
+            this.dirty = false;
         }
 
         /// <summary>
