@@ -33,21 +33,21 @@ namespace Teltetia.Gui.Logging
         }
 
         /// <summary>
-        /// Expects the layout produced by ToArray, with index 1 and index 5 unread; elements are
+        /// Expects the layout produced by ToArray, with index 0, index 2 and index 6 unread; elements are
         /// unboxed directly, so each must hold exactly the cast type or the cast throws.
         /// </summary>
         public LogFileEntryEx(object[] logEntry)
             : base()
         {
-            WorldId = (byte)logEntry[0];
-            Device = new DeviceTypeId((DeviceType)Enum.Parse(typeof(DeviceType), (string)logEntry[2]), (byte)logEntry[3]);
-            SequenceNumber = (uint)logEntry[4];
-            // Stored as uint, narrowed to UInt16 before the enum conversion.
-            Category = (LogEventCategory)(UInt16)(uint)logEntry[6];
-            TimeOfEntry = DateTime.Parse((string)logEntry[7]);
-            ArrivalTime = DateTime.Parse((string)logEntry[8]);
-            Severity = (LogEventSeverity)(byte)logEntry[9];
-            Message = (string)logEntry[10];
+            WorldId = (int)logEntry[1];
+            // DeviceId is held as its decimal string.
+            Device = new DeviceTypeId((DeviceType)logEntry[3], byte.Parse((string)logEntry[4]));
+            SequenceNumber = (uint)logEntry[5];
+            Category = (LogEventCategory)logEntry[7];
+            TimeOfEntry = DateTime.Parse((string)logEntry[8]);
+            ArrivalTime = DateTime.Parse((string)logEntry[9]);
+            Severity = (LogEventSeverity)(byte)logEntry[10];
+            Message = (string)logEntry[11];
         }
 
         public object[] ToArray()
