@@ -615,11 +615,17 @@ namespace Teltetia.Gui.Logging
                         }
                     }
                 }
-            catch (ConstraintException)
+            catch (ConstraintException ex)
                 {
+                HideProgressControls();
+                EnableControls();
+                MessageService.ShowError(ex.Message);
                 }
-            catch (InvalidOperationException)
+            catch (InvalidOperationException ex)
                 {
+                HideProgressControls();
+                EnableControls();
+                MessageService.ShowError(ex.Message);
                 }
             }
 
