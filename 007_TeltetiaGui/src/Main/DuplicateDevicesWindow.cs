@@ -835,6 +835,17 @@ namespace Teltetia.Gui.Main
         {
             if (disposing)
             {
+                NetworkService.NetworkSecurityVerified -= OnNetworkSecurityVerified;
+                NetworkService.NetworkRestricted -= OnNetworkRestricted;
+                DeviceService.DeviceStatusUpdated -= OnDeviceStatusUpdated;
+                Project.ProjectOpened -= OnProjectOpened;
+                Project.ProjectClosed -= OnProjectClosed;
+                DiscoveryService.DuplicateDeviceDetected -= OnDuplicateDevicesDiscovered;
+                DiscoveryService.DeviceReplacementDetected -= OnDeviceReplacementDetected;
+                DiscoveryService.RediscoveringUniverse -= OnRediscoveringUniverse;
+                ObserverService.CoreEntityUpdated -= OnEntityUpdated;
+                ObserverService.CoreEntityAdded -= OnEntityAdded;
+
                 if (components != null)
                 {
                     components.Dispose();
