@@ -454,6 +454,14 @@ namespace Teltetia.Gui
                         HardwareEntityAdapter adapter = deviceAdapters[key];
                         devices[world.Id].Remove(key);
                         RemoveAdapter(adapter);
+
+                        LSIEntityAdapter lsiAdapter = adapter as LSIEntityAdapter;
+                        if (lsiAdapter != null)
+                        {
+                            // remove the LSI input and output folders for the LSI
+                            RemoveAdapter(lsiAdapter.InputsFolder);
+                            RemoveAdapter(lsiAdapter.OutputsFolder);
+                        }
                     }
                 }
 
