@@ -1068,7 +1068,7 @@ namespace Teltetia.Gui
 								{
 									if (adapter.ParentID != lsiEntity.ID)
 									{
-										LSIEntityAdapter nonEmergencyLsiEntity = entityAdapterManager.Adapters.FindLSIAdapter(lsiEntity.ID);
+										LSIEntityAdapter nonEmergencyLsiEntity = entityAdapterManager.Adapters.FindLSIAdapter(adapter.ParentID) ?? lsiEntity;
 										if (nonEmergencyLsiEntity != null)
 										{
 											FolderEntityAdapter parentFolder = entityAdapterManager.Adapters.FindParentFolder(adapter);
@@ -1564,12 +1564,12 @@ namespace Teltetia.Gui
 		}
 
 		/// <summary>
-		/// The point passed in is in screen coordinates but is hit-tested as if it were client
-		/// coordinates.
+		/// The point passed in is in screen coordinates and is converted to client coordinates
+		/// for the hit test.
 		/// </summary>
 		void ShowPopupMenu(int focusedNodeId, System.Drawing.Point point)
 		{
-			TreeListHitInfo hitInfo = TreeList.CalcHitInfo(point);
+			TreeListHitInfo hitInfo = TreeList.CalcHitInfo(TreeList.PointToClient(point));
 			if ((hitInfo.HitInfoType == HitInfoType.RowIndicator) ||
 				(hitInfo.HitInfoType == HitInfoType.Cell))
 			{
