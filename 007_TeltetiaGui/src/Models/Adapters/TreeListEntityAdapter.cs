@@ -36,17 +36,17 @@ namespace Teltetia.Gui.Models.Adapters
         {
             get
             {
-                // Unlike Item and HexIdByte, this property does not check for a null entity and
-                // throws when there is none.
+                // Like Item and HexIdByte, this property checks for a null entity and gives an
+                // empty string when there is none.
                 string hexId = String.Empty;
                 // An entity that is neither hardware nor a world yields an empty string.
-                if (UniverseEntity.IsHardware)
+                if (UniverseEntity != null && UniverseEntity.IsHardware)
                 {
                     // Hardware ids come from the device type id's hex conversion, while world ids
                     // are shown in decimal.
                     hexId = (UniverseEntity as HardwareDevice).GetDeviceTypeId().DeviceIdToHexString();
                 }
-                else if (UniverseEntity.IsWorld)
+                else if (UniverseEntity != null && UniverseEntity.IsWorld)
                 {
                     hexId = (UniverseEntity as World).Id.ToString();
                 }
