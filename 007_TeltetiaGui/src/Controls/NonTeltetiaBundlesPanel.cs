@@ -466,11 +466,21 @@ namespace Teltetia.Gui.Controls
         /// <param name="bundle">The <see cref="NonTeltetiaBundle"/> whose bundle number is being released.</param>
         private void ReleaseBundleNumber(NonTeltetiaBundle bundle)
         {
+            this.SetBundleNumberInUse(bundle, false);
+        }
+
+        /// <summary>
+        /// Marks the bundle number held by the specified <see cref="NonTeltetiaBundle"/> as in use or free.
+        /// </summary>
+        /// <param name="bundle">The <see cref="NonTeltetiaBundle"/> whose bundle number is being marked.</param>
+        /// <param name="inUse">Whether the number is in use.</param>
+        private void SetBundleNumberInUse(NonTeltetiaBundle bundle, bool inUse)
+        {
             // A null row is ignored. A bundle whose number is not in its pool leaves every flag
             // unchanged.
             if (bundle != null)
             {
-                // The pool is chosen from the bundle's current Type. The number is released from
+                // The pool is chosen from the bundle's current Type. The number is marked in
                 // the pool that matches the type at the moment of the call.
                 if (bundle.Type == CobraNetBundleTypes.Multicast)
                 {
@@ -478,7 +488,7 @@ namespace Teltetia.Gui.Controls
 
                     if (index > -1 && this.isMulticastBundleNumberInUse.Count > index)
                     {
-                        this.isMulticastBundleNumberInUse[index] = false;
+                        this.isMulticastBundleNumberInUse[index] = inUse;
                     }
                 }
                 else
@@ -487,7 +497,7 @@ namespace Teltetia.Gui.Controls
 
                     if (index > -1 && this.isUnicastBundleNumberInUse.Count > index)
                     {
-                        this.isUnicastBundleNumberInUse[index] = false;
+                        this.isUnicastBundleNumberInUse[index] = inUse;
                     }
                 }
             }
@@ -795,27 +805,7 @@ namespace Teltetia.Gui.Controls
             this.UpdateBundleNumberSpinEditValueRange();
 
             // The (possibly clamped) number is marked in the pool of the new type.
-            if (bundle != null)
-            {
-                if (bundle.Type == CobraNetBundleTypes.Multicast)
-                {
-                    int index = this.multicastBundleNumbers.IndexOf(bundle.BundleNumber);
-
-                    if (index > -1 && this.isMulticastBundleNumberInUse.Count > index)
-                    {
-                        this.isMulticastBundleNumberInUse[index] = true;
-                    }
-                }
-                else
-                {
-                    int index = this.unicastBundleNumbers.IndexOf(bundle.BundleNumber);
-
-                    if (index > -1 && this.isUnicastBundleNumberInUse.Count > index)
-                    {
-                        this.isUnicastBundleNumberInUse[index] = true;
-                    }
-                }
-            }
+            this.SetBundleNumberInUse(bundle, true);
             this.SetToolStripButtonStates();
             this.OnChanging();
         }

@@ -47,15 +47,9 @@ namespace Teltetia.Gui.Controls
         }
 
         public TTSVoiceListView(IContainer container)
+            : this()
         {
             container.Add(this);
-            InitializeComponent();
-            this.View = System.Windows.Forms.View.Details;
-            this.CheckBoxes = true;
-            this.FullRowSelect = true;
-            this.MultiSelect = false;
-            ItemSelectionChanged += OnItemSelectionChanged;
-            ItemCheck += OnVoiceListViewItemCheck;
         }
 
         public void ReleaseEventHandlers()
