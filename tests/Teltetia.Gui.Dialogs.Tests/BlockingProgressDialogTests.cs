@@ -7,15 +7,33 @@ namespace Teltetia.Gui.Dialogs.Tests
 {
     public class BlockingProgressDialogTests
     {
+        private class WindowContext : SynchronizationContext
+        {
+            private readonly Control window;
+
+            public WindowContext(Control window)
+            {
+                this.window = window;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                window.BeginInvoke(d, state);
+            }
+        }
+
         [Fact]
         public void WorkDoneBeforeTheMinimumShowTimeStillReturnsItsOutcome()
         {
             // As Import Zip runs it: the worker starts as the dialog shows and closes it when done,
-            // its completion raised on the window's thread, as in the program.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // its completion raised on the window's thread, as in the program. Mono's
+            // WindowsFormsSynchronizationContext posts to the thread that made the process's first
+            // control, which under xunit need not be this one, so the completion is posted through
+            // the dialog.
             BackgroundWorker worker = new BackgroundWorker();
             using (BlockingProgressDialogWithItemDetail dialog = new BlockingProgressDialogWithItemDetail("Importing", new MethodInvoker(worker.RunWorkerAsync)))
             {
+                SynchronizationContext.SetSynchronizationContext(new WindowContext(dialog));
                 worker.RunWorkerCompleted += (sender, e) => dialog.CloseDialog(true);
                 Assert.Equal(DialogResult.OK, dialog.ShowDialog());
             }
