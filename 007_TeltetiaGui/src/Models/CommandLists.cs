@@ -786,8 +786,8 @@ namespace Teltetia.Gui.Models
                       null,
                       null
                   },
-                new KeyboardCommand[] {new KeyboardCommand(Keys.Return, CommandCacheService.EditTTS1),
-                                       new KeyboardCommand(Keys.Delete, CommandCacheService.DeleteTTS1)
+                new KeyboardCommand[] {new KeyboardCommand(Keys.Return, CommandCacheService.EditTTS2),
+                                       new KeyboardCommand(Keys.Delete, CommandCacheService.DeleteTTS2)
                                       }  
             );
 
