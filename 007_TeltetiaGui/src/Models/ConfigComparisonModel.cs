@@ -111,12 +111,12 @@ namespace Teltetia.Gui.Models
             {
                 ConfigComparisonEntity coreEntity = null;
                 // Each step up the chain is tried in turn, and the first ancestor that passes the
-                // type test is returned; null comes back only when there is no parent at all.
+                // type test is returned; null comes back when no ancestor passes it.
                 for (ConfigComparisonEntity p = Parent; p != null; p = p.Parent)
                 {
-                    // The parent is already typed as ConfigComparisonEntity, so this cast holds
-                    // for any non-null ancestor and the loop stops at the direct parent.
-                    ConfigComparisonEntity core = p as ConfigComparisonEntity;
+                    // Only a device entity hosts other entities, so the loop walks up until it
+                    // meets one.
+                    ConfigComparisonEntity core = p as DeviceConfigComparisonEntity;
                     if (core != null)
                     {
                         coreEntity = core;
