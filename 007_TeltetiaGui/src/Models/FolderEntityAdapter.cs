@@ -236,7 +236,7 @@ namespace Teltetia.Gui.Models
 
         /// <summary>
         /// Recomputes all flags from scratch. Nested folders are only searched while no direct
-        /// alarm has been found, so once an alarm turns up the offline and not-in-configuration
+        /// bad alarm has been found, so once a bad alarm turns up the offline and not-in-configuration
         /// flags from deeper levels can be missed.
         /// </summary>
         public void PollDevices()
@@ -269,8 +269,8 @@ namespace Teltetia.Gui.Models
                     atLeastOneDeviceOffline = true;
                 }
             }
-            // if no alarms are present, keep seeking for alarms.  Break out as soon as we find one.
-            if (alarmCount == 0)
+            // if no bad alarms are present, keep seeking for bad alarms.  Break out as soon as we find one.
+            if (!badDevice)
             {
                 foreach (HardwareEntityAdapter deviceEntityAdapter in Devices)
                 {
@@ -297,9 +297,9 @@ namespace Teltetia.Gui.Models
                             atLeastOneDeviceOffline = true;
                         }
 
-                        // Outputs are skipped once alarmCount is non-zero, including when an alarm
+                        // Outputs are skipped once a bad alarm is found, including when it
                         // came from an earlier LSI.
-                        if (alarmCount == 0)
+                        if (!badDevice)
                         {
                             lsiea.OutputsFolder.PollDevices();
                             if (lsiea.OutputsFolder.alarmPresent)
@@ -322,7 +322,7 @@ namespace Teltetia.Gui.Models
                     }
                 }
 
-                if (alarmCount == 0)
+                if (!badDevice)
                 {
                     foreach (FolderEntityAdapter subFolder in subFolders)
                     {
@@ -445,7 +445,7 @@ namespace Teltetia.Gui.Models
             }
 
             // Calling poll devices below for all devices may give us a performance hit.  
-            if(atLeastOneDeviceOffline && atLeastOneDeviceNotInConfiguration)
+            if(!(args.IsOnline) && args.ConfigIsValid && args.DeviceIsDisabled && (object)args.ConfigId != null)
             {
                 // We already know the worst case is present (a device is both offline and not in config)
                 // so no need to do any more work here
