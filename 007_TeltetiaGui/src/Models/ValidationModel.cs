@@ -608,9 +608,9 @@ namespace Teltetia.Gui.Models
             get { return _model; }
             set
             {
-                // The old model is unloaded only when a new non-null model is given; setting null
-                // skips the unload and also skips loading, so the old tree stays as the root.
-                if (value != null)
+                // The old model is unloaded only when there is one; setting null skips loading,
+                // so the old tree stays as the root.
+                if (_model != null)
                 {
                     UnloadModel();
                 }
