@@ -173,12 +173,15 @@ namespace Teltetia.Gui
         /// </summary>
         public EventPair Next()
         {
-            // Dequeue takes the lock but clearing Queued below does not, so an Add running between
-            // the two can see Queued still true and only overwrite.
-            EventPair eventArg = Dequeue();
-            if(eventArg != null)
-                events[eventArg.World][eventArg.TypeId].Queued = false;
-            return eventArg;
+            // Dequeue and clearing Queued below run under the same lock, so an Add cannot run
+            // between the two.
+            lock (lockObject)
+            {
+                EventPair eventArg = Dequeue();
+                if(eventArg != null)
+                    events[eventArg.World][eventArg.TypeId].Queued = false;
+                return eventArg;
+            }
         }
 
         /// <summary>
