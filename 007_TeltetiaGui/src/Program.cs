@@ -227,6 +227,7 @@ namespace Teltetia.Gui
             if (e.Error != null)
             {
                 // Rethrow an exceptions.  They will be handled elsewhere.
+                CloseSplashScreen();
                 throw e.Error;
             }
 
