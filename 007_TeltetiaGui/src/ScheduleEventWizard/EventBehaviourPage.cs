@@ -143,9 +143,9 @@ namespace Teltetia.Gui.ScheduleEventWizard
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public DateTime StartTime
         {
-            // Only the hour and minute are returned, placed on 1 January of year 1, so callers get
-            // a time of day with no date and zero seconds.
-            get { return new DateTime(1, 1, 1, _startTimePicker.Value.Hour, _startTimePicker.Value.Minute, 0); }
+            // Only the time of day is returned, placed on 1 January of year 1, so callers get
+            // a time of day with no date; seconds are zero unless second accuracy is on.
+            get { return new DateTime(1, 1, 1, _startTimePicker.Value.Hour, _startTimePicker.Value.Minute, SecondAccuracySchedulingEnabled ? _startTimePicker.Value.Second : 0); }
             // The date is pinned to the picker's MinDate so that both pickers share one date and
             // CanMoveNext compares only the time of day.
             set { _startTimePicker.Value = new DateTime(_startTimePicker.MinDate.Year, _startTimePicker.MinDate.Month, _startTimePicker.MinDate.Day, value.Hour, value.Minute, value.Second); }
@@ -156,7 +156,7 @@ namespace Teltetia.Gui.ScheduleEventWizard
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public DateTime FinishTime
         {
-            get { return new DateTime(1, 1, 1, _finishTimePicker.Value.Hour, _finishTimePicker.Value.Minute, 0); }
+            get { return new DateTime(1, 1, 1, _finishTimePicker.Value.Hour, _finishTimePicker.Value.Minute, SecondAccuracySchedulingEnabled ? _finishTimePicker.Value.Second : 0); }
             set { _finishTimePicker.Value = new DateTime(_finishTimePicker.MinDate.Year, _finishTimePicker.MinDate.Month, _finishTimePicker.MinDate.Day, value.Hour, value.Minute, value.Second); }
         }
 
