@@ -232,5 +232,30 @@ namespace Teltetia.Gui.Dialogs.Tests
                 Assert.Equal("Welcome", scheduleEvent.SignageText);
             }
         }
+
+        [Fact]
+        public void AnAnnouncementChosenAfterAUserAudioInputGetsItsAudioFileAndPriorityPages()
+        {
+            using (ScheduleEventWizardDialog wizard = new ScheduleEventWizardDialog())
+            {
+                wizard.World = Project.Universe.Worlds[0];
+                wizard.InitializeWizard();
+                ScheduleEventPage choice = (ScheduleEventPage)wizard.CurrentPage;
+                choice.ScheduleEventType = ScheduleEventType.UserAudioInput;
+                choice.ScheduleEventType = ScheduleEventType.RecordedAnnouncement;
+
+                for (int page = 0; page < 5; page++)
+                {
+                    wizard.MoveNext();
+                }
+                Assert.IsType<ZonePage>(wizard.CurrentPage);
+                wizard.MoveNext();
+                Assert.IsType<WaveListCreationPage>(wizard.CurrentPage);
+                wizard.MoveNext();
+                Assert.IsType<RecordedAnnouncementPriorityPage>(wizard.CurrentPage);
+                wizard.MoveNext();
+                Assert.IsType<FinishPage>(wizard.CurrentPage);
+            }
+        }
     }
 }

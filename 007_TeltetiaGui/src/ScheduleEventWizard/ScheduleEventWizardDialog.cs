@@ -288,6 +288,8 @@ namespace Teltetia.Gui.ScheduleEventWizard
                     RemoveWizardPage(_zonePage);
                     RemoveWizardPage(_waveListPage);
                     RemoveWizardPage(_signagePage);
+                    RemoveWizardPage(_raPriorityPage);
+                    RemoveWizardPage(_digitalSignagePage);
                     // The finish page is removed and added again so it stays last after the
                     // type-specific pages.
                     RemoveWizardPage(_finshPage);
@@ -316,6 +318,8 @@ namespace Teltetia.Gui.ScheduleEventWizard
                     RemoveWizardPage(_zonePage);
                     RemoveWizardPage(_waveListPage);
                     RemoveWizardPage(_signagePage);
+                    RemoveWizardPage(_raPriorityPage);
+                    RemoveWizardPage(_digitalSignagePage);
                     RemoveWizardPage(_finshPage);
 
                     // Add the stuff we want
@@ -340,11 +344,13 @@ namespace Teltetia.Gui.ScheduleEventWizard
                     RemoveWizardPage(_controlHandleChannelPage);
                     RemoveWizardPage(_userAudioInputPage);
                     RemoveWizardPage(_userAudioInputChannelPage);
+                    RemoveWizardPage(_digitalSignagePage);
                     RemoveWizardPage(_finshPage);
 
                     // Add the stuff we want - Zones, audio files, priority
-                    if (!_pages.Contains(_zonePage))
+                    if (!_pages.Contains(_waveListPage))
                     {
+                        RemoveWizardPage(_zonePage);
                         AddWizardPage(_zonePage);
                         AddWizardPage(_waveListPage);
                         AddWizardPage(_raPriorityPage);
@@ -366,11 +372,14 @@ namespace Teltetia.Gui.ScheduleEventWizard
                     RemoveWizardPage(_controlHandleChannelPage);
                     RemoveWizardPage(_waveListPage);
                     RemoveWizardPage(_signagePage);
+                    RemoveWizardPage(_raPriorityPage);
+                    RemoveWizardPage(_digitalSignagePage);
                     RemoveWizardPage(_finshPage);
 
                     // Add the stuff we want
                     if (!_pages.Contains(_userAudioInputPage))
                     {
+                        RemoveWizardPage(_zonePage);
                         AddWizardPage(_userAudioInputPage);
                         AddWizardPage(_userAudioInputChannelPage);
                         AddWizardPage(_zonePage);
@@ -393,11 +402,13 @@ namespace Teltetia.Gui.ScheduleEventWizard
                     RemoveWizardPage(_userAudioInputChannelPage);
                     RemoveWizardPage(_waveListPage);
                     RemoveWizardPage(_signagePage);
+                    RemoveWizardPage(_raPriorityPage);
                     RemoveWizardPage(_finshPage);
 
                     // Add the stuff we want
                     if (!_pages.Contains(_digitalSignagePage))
                     {
+                        RemoveWizardPage(_zonePage);
                         AddWizardPage(_digitalSignagePage);
                         AddWizardPage(_zonePage);
                     }
