@@ -103,9 +103,9 @@ namespace Teltetia.Gui.Security
                 try
                 {
                     // FeatureName must be a type name Type.GetType can resolve; if it cannot, type
-                    // is null and reading IsAbstract throws.
+                    // is null and the feature is left out of the tree.
                     Type type = Type.GetType(feature.FeatureName);
-                    if (type.IsAbstract == false)
+                    if (type != null && type.IsAbstract == false)
                     {
                         // Instantiating the type is the only way to read its Category and Name; a
                         // type without a parameterless constructor lands in the catch below and is
@@ -217,8 +217,14 @@ namespace Teltetia.Gui.Security
             // Only record features that are checked.
             foreach (DevExpress.XtraTreeList.Nodes.TreeListNode categoryNode in uxpTree.Nodes[0].Nodes)
             {
-                // Looks only at grandchildren of the root, so a feature with an empty category,
-                // which sits right under the root, is never saved even when checked.
+                // A feature with an empty category sits right under the root, so the root's
+                // children are checked for features too, then their own children.
+                ComparableFeature rootFeature = categoryNode.Tag as ComparableFeature;
+                if (categoryNode.Checked && rootFeature != null)
+                {
+                    SecuredFeature rootSecured = FindFeatureByPrimaryKey(rootFeature.PrimaryKey);
+                    if (rootSecured != null) role.SecuredFeatures.Add(rootSecured);
+                }
                 foreach (DevExpress.XtraTreeList.Nodes.TreeListNode featureNode in categoryNode.Nodes)
                 {
                     if (featureNode.Checked)
