@@ -191,5 +191,25 @@ namespace Teltetia.Gui.Dialogs.Tests
                 Assert.Equal(Assert.Single(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.EmergencyAnnouncements)).FilenameAndRelativePath, added.AudioFile.FilenameAndRelativePath);
             }
         }
+
+        [Fact]
+        public void RenamingAFolderLeavesTheFilesOfAFolderWhoseNameItBeginsAlone()
+        {
+            Import(WriteTone("chime.wav", 44100, 1, 0.5), WriteTone("gong.wav", 44100, 1, 0.5));
+            List<AudioFileStatus> stored = AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements);
+            AudioFileStatus chime = stored.Single(file => file.FilenameAndRelativePath.EndsWith("chime.wav"));
+            AudioFileStatus gong = stored.Single(file => file.FilenameAndRelativePath.EndsWith("gong.wav"));
+            string hall = Path.GetDirectoryName(chime.FilenameAndRelativePath) + Path.DirectorySeparatorChar + "Hall";
+            AudioFileService.CreateFolderInRepository(hall);
+            AudioFileService.CreateFolderInRepository(hall + "way");
+            AudioFileService.MoveFileInRepository(chime, hall);
+            AudioFileService.MoveFileInRepository(gong, hall + "way");
+
+            AudioFileService.RenameFolderInRepository(AudioFileTypes.RecordedAnnouncements, hall, "Lobby");
+
+            Assert.EndsWith(Path.DirectorySeparatorChar + "Lobby" + Path.DirectorySeparatorChar + "chime.wav", chime.FilenameAndRelativePath);
+            Assert.Equal(hall + "way" + Path.DirectorySeparatorChar + "gong.wav", gong.FilenameAndRelativePath);
+            Assert.True(File.Exists(gong.FullPath));
+        }
     }
 }

@@ -498,8 +498,6 @@ namespace Teltetia.Gui.Services
                     AddVOIPPrompt(audioFileStatus);
                     break;
             }
-
-            OnAudioFileAdded(audioFileStatus);
         }
 
         private static AudioFileStatus AddLocalFileToAudioFileLists(
@@ -1057,6 +1055,22 @@ namespace Teltetia.Gui.Services
                 // We rewrite the audio file status object...
                 string filename = Path.GetFileName(audioFile.FilenameAndRelativePath);
                 string previousFilenameAndRelativePath = audioFile.FilenameAndRelativePath;
+                try
+                {
+                    // The file is moved before the dictionary entry is rewritten. If the move
+                    // throws, the method returns and the entry keeps the old path.
+                    File.Move((RepositoryPath + previousFilenameAndRelativePath),
+                        (RepositoryPath + newRelativePath + Path.DirectorySeparatorChar + filename));
+                }
+                catch (FileNotFoundException) { return; }
+                catch (UnauthorizedAccessException) { return; }
+                catch (DirectoryNotFoundException) { return; }
+                catch (NotSupportedException) { return; }
+                catch (PathTooLongException) { return; }
+                catch (ArgumentNullException) { return; }
+                catch (ArgumentException) { return; }
+                catch (IOException) { return; }
+
                 switch (audioFile.AudioFileType)
                 {
                     case AudioFileTypes.RecordedAnnouncement:
@@ -1097,22 +1111,6 @@ namespace Teltetia.Gui.Services
                         AddVOIPPrompt(audioFile);
                         break;
                 }
-
-                try
-                {
-                    // The dictionary entry already holds the new key when the file is moved. If
-                    // the move throws, the method returns and the entry keeps the new path.
-                    File.Move((RepositoryPath + previousFilenameAndRelativePath),
-                        (RepositoryPath + audioFile.FilenameAndRelativePath));
-                }
-                catch (FileNotFoundException) { return; }
-                catch (UnauthorizedAccessException) { return; }
-                catch (DirectoryNotFoundException) { return; }
-                catch (NotSupportedException) { return; }
-                catch (PathTooLongException) { return; }
-                catch (ArgumentNullException) { return; }
-                catch (ArgumentException) { return; }
-                catch (IOException) { return; }
             }
         }
 
@@ -1638,11 +1636,11 @@ namespace Teltetia.Gui.Services
                 var keyValuePairsToAdd = new Dictionary<string, AudioFileStatus>();
                 foreach (AudioFileStatus audioFileStatus in workingDictionary.Values)
                 {
-                    // A folder's files are found by plain string prefix on the relative key,
-                    // compared case-sensitively. Each matching entry gets the new folder name in
+                    // A folder's files are found by string prefix on the relative key followed by
+                    // a separator, compared case-sensitively. Each matching entry gets the new folder name in
                     // place of the old prefix and keeps the rest of its path. Example:
                     // "\P\Old\a.wav" becomes "\P\New\a.wav".
-                    if (audioFileStatus.FilenameAndRelativePath.StartsWith(existingFoldernameAndRelativePath))
+                    if (audioFileStatus.FilenameAndRelativePath.StartsWith(existingFoldernameAndRelativePath + Path.DirectorySeparatorChar))
                     {
                         // The copy keeps the old key and path. They are needed below to find the
                         // database record, to remove the old dictionary key, and to report the
