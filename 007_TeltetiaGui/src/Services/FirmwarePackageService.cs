@@ -156,7 +156,7 @@ namespace Teltetia.Gui.Services
                 {
                     if (newPackageDetails.MajorVersion > item.MajorVersion)
                     {
-                        Console.WriteLine(string.Format("FPS: Replacing {0}.{1} with {2}.{3}: "+ newPackageDetails.FilenameAndFullPath, item.MajorVersion, item.MinorVersion, newPackageDetails.MajorVersion, newPackageDetails.MinorVersion));    
+                        Console.WriteLine(string.Format("FPS: Replacing {0}.{1} with {2}.{3}: {4}", item.MajorVersion, item.MinorVersion, newPackageDetails.MajorVersion, newPackageDetails.MinorVersion, newPackageDetails.FilenameAndFullPath));    
                         // remove the old package
                         firmwarePackageDetailsList.Remove(item);
 
@@ -169,7 +169,7 @@ namespace Teltetia.Gui.Services
                     {
                         if (newPackageDetails.MinorVersion > item.MinorVersion)
                         {
-                            Console.WriteLine(string.Format("FPS: Replacing {0}.{1} with {2}.{3}: " + newPackageDetails.FilenameAndFullPath, item.MajorVersion, item.MinorVersion, newPackageDetails.MajorVersion, newPackageDetails.MinorVersion));    
+                            Console.WriteLine(string.Format("FPS: Replacing {0}.{1} with {2}.{3}: {4}", item.MajorVersion, item.MinorVersion, newPackageDetails.MajorVersion, newPackageDetails.MinorVersion, newPackageDetails.FilenameAndFullPath));    
 
                             // remove the old package
                             firmwarePackageDetailsList.Remove(item);
@@ -181,7 +181,7 @@ namespace Teltetia.Gui.Services
                         }
                         else
                         {
-                            Console.WriteLine(string.Format("FPS: A newer version than {0}.{1} exists: {2}.{3}: " + newPackageDetails.FilenameAndFullPath, newPackageDetails.MajorVersion, newPackageDetails.MinorVersion, item.MajorVersion, item.MinorVersion));    
+                            Console.WriteLine(string.Format("FPS: A newer version than {0}.{1} exists: {2}.{3}: {4}", newPackageDetails.MajorVersion, newPackageDetails.MinorVersion, item.MajorVersion, item.MinorVersion, newPackageDetails.FilenameAndFullPath));    
  
                             return;
                         }
@@ -189,7 +189,7 @@ namespace Teltetia.Gui.Services
                     }
                     else 
                     {
-                        Console.WriteLine(string.Format("FPS: A newer version than {0}.{1} exists: {2}.{3}: " + newPackageDetails.FilenameAndFullPath, newPackageDetails.MajorVersion, newPackageDetails.MinorVersion, item.MajorVersion, item.MinorVersion));    
+                        Console.WriteLine(string.Format("FPS: A newer version than {0}.{1} exists: {2}.{3}: {4}", newPackageDetails.MajorVersion, newPackageDetails.MinorVersion, item.MajorVersion, item.MinorVersion, newPackageDetails.FilenameAndFullPath));    
                         return; 
                     }
                 }
