@@ -225,8 +225,7 @@ namespace Teltetia.Gui.Services
                 // takes part, not only known types.
                 if (pi != null)
                 {
-                    // A null ToolTipText value makes ToString throw here.
-                    string toolTipResourceId = pi.GetValue(control, null).ToString();
+                    string toolTipResourceId = Convert.ToString(pi.GetValue(control, null));
                     resource = Resources.ResourceManager.GetString(toolTipResourceId, Resources.Culture);
                     if (resource != null)
                     {
@@ -327,7 +326,7 @@ namespace Teltetia.Gui.Services
                             pi = item.GetType().GetProperty("ToolTipText");
                             if (pi != null)
                             {
-                                string toolTipResourceId = pi.GetValue(item, null).ToString();
+                                string toolTipResourceId = Convert.ToString(pi.GetValue(item, null));
                                 resource = Resources.ResourceManager.GetString(toolTipResourceId, Resources.Culture);
                                 if (resource != null)
                                 {
