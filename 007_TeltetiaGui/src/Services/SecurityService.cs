@@ -64,7 +64,7 @@ namespace Teltetia.Gui.Services
         public static List<SecuredFeature> FeaturesSupportedForCurrentUser 
         {
             get { 
-                // Built on first use and then kept. A later login does not rebuild it, and a read
+                // Built on first use and then kept until the next login, which rebuilds it. A read
                 // before login caches an empty list.
                 if (featuresThatUserIsPermittedToUse == null)
                 {
@@ -112,6 +112,7 @@ namespace Teltetia.Gui.Services
 
             // Get the user associated with the username and password
             user =  Workgroup.Authenticate(username, password);
+            featuresThatUserIsPermittedToUse = null;
 
             if (user == null)
                 return false;
@@ -171,6 +172,13 @@ namespace Teltetia.Gui.Services
                         // See if any of the account write permissions,
                         // either implicit or explicit
                         allowWrite = ((int)fas.FileSystemRights & (int)FileSystemRights.Write) > 0;
+
+                        // A matching deny rule that comes first in the list withholds write access
+                        if (allowWrite && fas.AccessControlType == AccessControlType.Deny)
+                        {
+                            allowWrite = false;
+                            break;
+                        }
                     }
 
                     // Stop checking the accounts if we found write permissions
