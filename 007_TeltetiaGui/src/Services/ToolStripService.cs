@@ -319,9 +319,17 @@ namespace Teltetia.Gui.Services
         /// <param name="dropDownHandler">The drop down handler.</param>
         public static void AssignCommand(ToolStripMenuItemEx menuItem, BaseCommand command, IDropDownOpeningHandler dropDownHandler)
         {
-            // The handler is read from dropDownHandler here, so a null dropDownHandler throws
-            // before the null check below is reached.
-            menuItem.Click += new EventHandler(dropDownHandler.OnMenuItemClick);
+            // With no dropDownHandler, clicks fall back to OnItemClick, which runs the attached
+            // command.
+            if (dropDownHandler != null)
+            {
+                menuItem.Click += new EventHandler(dropDownHandler.OnMenuItemClick);
+            }
+            else
+            {
+                menuItem.Click += new EventHandler(OnItemClick);
+            }
+
             menuItem.Text = command.Name;
             menuItem.Command = command;
             menuItem.Image = (Image)command.Image;
