@@ -98,6 +98,7 @@ namespace Teltetia.Gui
         /// nodes found in InvalidatedAdapterIds.</param>
         private void InvalidateTreeNodesInUIThread(bool allNodes)
         {
+            lock (lockObject)
             try
             {
                 // A full invalidate makes the per-id list unnecessary, and the finally block
