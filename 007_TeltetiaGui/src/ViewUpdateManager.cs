@@ -61,6 +61,7 @@ namespace Teltetia.Gui
             {
                 timer.Stop();
                 InvalidatedAdapterIds.Clear();
+                waiting = false;
             }
         }
 
