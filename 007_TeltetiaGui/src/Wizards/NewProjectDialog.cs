@@ -105,7 +105,10 @@ namespace Teltetia.Gui.Wizards
             // Copies the extras into the last slots, N and N + 1. The copy from object[] works
             // because each boxed char unboxes into the char[] target.
             Array.Copy(extraChars, 0, invalidFileNameChars, invalidFileNameChars.Length - extraChars.Length, extraChars.Length);
-            this.projectLocationTextBox.Text = SettingsService.ApplicationSettings.Environment.DefaultProjectLocation;
+            if ( SettingsService.ApplicationSettings != null )
+            {
+                this.projectLocationTextBox.Text = SettingsService.ApplicationSettings.Environment.DefaultProjectLocation;
+            }
             this.universeTextBox.Text = Resources.IdNewUniverse;
             this.worldTextBox.Text = Resources.IdNewWorld;
 
@@ -206,7 +209,7 @@ namespace Teltetia.Gui.Wizards
             // With the create-folder box ticked the universe name appears twice, e.g.
             // "C:\Projects\Hall\Hall.vop".
             string fullProjectName = Path.Combine ( ProjectPath,
-                                                    universeTextBox.Text + ".vop" );
+                                                    UniverseName + ".vop" );
 
             // Check whether universe file already exists.
             if ( File.Exists ( fullProjectName ) ) 
