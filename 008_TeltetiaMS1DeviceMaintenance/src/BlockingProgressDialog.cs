@@ -210,18 +210,24 @@ namespace Teltetia.MS1.DeviceMaintenance
         }
 
         /// <summary>
-        /// Stamps the show time, then runs every queued method in list order on the calling thread
-        /// before the form appears. A method that calls CloseDialog therefore runs before the modal
-        /// loop starts, and the minimum-time check measures from this point.
+        /// Stamps the show time, then runs every queued method in list order on the UI thread
+        /// once the form has been shown. A method that calls CloseDialog therefore runs inside the
+        /// modal loop, and the minimum-time check measures from the stamp.
         /// </summary>
         public new DialogResult ShowDialog()
         {
             //track start date         
             DateTimeShown = DateTime.Now;
-            foreach (MethodInvoker methodToRun in MethodsToRun)
+            EventHandler runQueuedMethods = null;
+            runQueuedMethods = delegate(object sender, EventArgs e)
             {
-                methodToRun.Invoke();
-            }
+                Shown -= runQueuedMethods;
+                foreach (MethodInvoker methodToRun in MethodsToRun)
+                {
+                    methodToRun.Invoke();
+                }
+            };
+            Shown += runQueuedMethods;
             return base.ShowDialog();
         }
 
