@@ -157,9 +157,9 @@ namespace Teltetia.MS1.DeviceMaintenance
             else
             {
                 statusToolStripStatusLabel.Text = Resource.Resources.IdErrorUpdatingMS1;
-                // On a dialog shown with ShowDialog, setting DialogResult closes it and reports
-                // Cancel to the caller.
-                DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                // On a dialog shown with ShowDialog, a DialogResult of None keeps it open so the
+                // error can be seen and the update retried.
+                DialogResult = System.Windows.Forms.DialogResult.None;
             }
 
             // Enable all of the buttons and controls
