@@ -15,9 +15,10 @@ namespace Teltetia.MS1.DeviceMaintenance
             {
                 comboBox.Items.Add(nic);
             }
-            // Throws if the device list is empty, because index 0 then lies outside the item
-            // range; a non-empty list always opens with the first interface chosen.
-            comboBox.SelectedIndex = 0;
+            // Index 0 lies outside the item range when the device list is empty, so nothing
+            // is chosen then; a non-empty list always opens with the first interface chosen.
+            if (comboBox.Items.Count > 0)
+                comboBox.SelectedIndex = 0;
         }
 
         public NetworkInterfaceInfo SelectedNIC
