@@ -538,6 +538,7 @@ namespace Teltetia.Core.Xml
                 {
                     flowControl = System.IO.Ports.Handshake.None;
                 }
+                reader.ReadEndElement();
             }
         }
 
