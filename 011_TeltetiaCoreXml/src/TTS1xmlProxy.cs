@@ -100,5 +100,14 @@ namespace Teltetia.Core.Xml
                 isNewHardware = value;
             }
         }
+
+        /// <summary>
+        /// Two entries match only if all their fields match.
+        /// </summary>
+        public bool IsEqualTo(TTS1XmlProxy tts1XmlProxy)
+        {
+            return Id == tts1XmlProxy.Id && Name == tts1XmlProxy.Name && Description == tts1XmlProxy.Description &&
+                IPAddress == tts1XmlProxy.IPAddress && IsNewHardware == tts1XmlProxy.IsNewHardware;
+        }
     }
 }

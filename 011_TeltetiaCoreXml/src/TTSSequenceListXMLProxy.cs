@@ -361,6 +361,27 @@ namespace Teltetia.Core.Xml
                     return false;
                 }
             }
+            // TTS1 devices use the same count check and one-way presence match as the sequences.
+            if (TTS1s.Count != ttsSequenceList.TTS1s.Count)
+            {
+                return false;
+            }
+            foreach (TTS1XmlProxy tts1A in TTS1s)
+            {
+                bool match = false;
+                foreach (TTS1XmlProxy tts1B in ttsSequenceList.TTS1s)
+                {
+                    if (tts1A.IsEqualTo(tts1B))
+                    {
+                        match = true;
+                        break;
+                    }
+                }
+                if (!match)
+                {
+                    return false;
+                }
+            }
             if (MaxPageLength != ttsSequenceList.MaxPageLength)
             {
                 return false;
