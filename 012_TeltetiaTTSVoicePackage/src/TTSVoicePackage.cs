@@ -213,6 +213,14 @@ namespace Teltetia.TTS.VoicePackage
             {
                 // verify failed
                 verification = false;
+            } catch (ICSharpCode.SharpZipLib.SharpZipBaseException)
+            {
+                // verify failed
+                verification = false;
+            } catch (IOException)
+            {
+                // verify failed
+                verification = false;
             } finally
             {
                 // close the open zip file
@@ -302,6 +310,10 @@ namespace Teltetia.TTS.VoicePackage
             } catch (FileNotFoundException)
             {
             } catch (NotSupportedException)
+            {
+            } catch (ICSharpCode.SharpZipLib.SharpZipBaseException)
+            {
+            } catch (IOException)
             {
             } finally
             {
