@@ -8,7 +8,8 @@ namespace Teltetia.Gui.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            // The themed group box is drawn over the base painting with an end ellipsis, so a
+            this.InvokePaintBackground(this, e);
+            // The base painting is covered with the background and the themed group box is drawn with an end ellipsis, so a
             // title wider than the box is shortened instead of clipped.
             System.Windows.Forms.GroupBoxRenderer.DrawGroupBox(e.Graphics, this.ClientRectangle, this.Text, this.Font, this.ForeColor, System.Windows.Forms.TextFormatFlags.EndEllipsis, Enabled ? System.Windows.Forms.VisualStyles.GroupBoxState.Normal : System.Windows.Forms.VisualStyles.GroupBoxState.Disabled);
         }
