@@ -153,7 +153,9 @@ namespace Teltetia.Gui.Controls
                     _value = _minValue;
 
                 // Update the visualisation
+                _blockValueChanged = true;
                 ChangeKnobValue();
+                _blockValueChanged = false;
             }
         }
 
@@ -182,7 +184,9 @@ namespace Teltetia.Gui.Controls
                     _value = _maxValue;
 
                 // Update the visualisation
+                _blockValueChanged = true;
                 ChangeKnobValue();
+                _blockValueChanged = false;
             }
         }
 
