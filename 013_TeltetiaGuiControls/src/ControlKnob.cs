@@ -119,9 +119,9 @@ namespace Teltetia.Gui.Controls
             StartAngle = 225;
             FinishAngle = -45;
             
-            // The angle list is built only here, from the value list and the start and finish
-            // angles at this point. Changing ValueList, StartAngle or FinishAngle later leaves it
-            // as it is.
+            // The angle list is built from the value list and the start and finish angles, and is
+            // rebuilt whenever ValueList, StartAngle or FinishAngle changes.
+            _angleList.Clear();
             for (int i = 0; i < _valueList.Count; i++)
             {
                 // Each value-list entry gets an equal share of the sweep, so the scale is
@@ -207,7 +207,7 @@ namespace Teltetia.Gui.Controls
         public List<double> ValueList
         {
             get { return _valueList; }
-            set { _valueList = value; }
+            set { _valueList = value; RebuildAngleList(); }
         }
 
 
@@ -495,6 +495,7 @@ namespace Teltetia.Gui.Controls
 			set
 			{                
                 _startAngle = value;                
+                RebuildAngleList();
 			}
 		}
 
@@ -509,6 +510,7 @@ namespace Teltetia.Gui.Controls
             set
             {                  
                 _finishAngle = value;               
+                RebuildAngleList();
             }
         }
         /// <summary>
@@ -739,6 +741,20 @@ namespace Teltetia.Gui.Controls
 
         #region Functions
          
+        /// <summary>
+        /// Rebuilds the angle list from the value list and the start and finish angles
+        /// </summary>
+        private void RebuildAngleList()
+        {
+            if (_valueList == null || _angleList == null)
+                return;
+            _angleList.Clear();
+            for (int i = 0; i < _valueList.Count; i++)
+            {
+                _angleList.Add(StartAngle - Math.Abs(AngleRange) / (_valueList.Count - 1) * i);
+            }
+        }
+
         /// <summary>
         /// Recalculates the snap angle and the scale radii
         /// </summary>
