@@ -716,6 +716,11 @@ namespace Teltetia.Gui.Controls.DspControls
                     _numFilters = value;
                 }
 
+                if (_eqList.Count > _numFilters)
+                {
+                    _eqList.RemoveRange(_numFilters, _eqList.Count - _numFilters);
+                }
+
                 BuildControl();
             }
         }
@@ -949,6 +954,10 @@ namespace Teltetia.Gui.Controls.DspControls
             Button btn = sender as Button;
 
             // Find the row
+            if ((int)btn.Tag >= _eqList.Count)
+            {
+                return;
+            }
             BiquadEq eq = _eqList[(int)btn.Tag];
 
             // If it's not enabled, enable
@@ -987,6 +996,10 @@ namespace Teltetia.Gui.Controls.DspControls
             ComboBox cb = sender as ComboBox;
 
             int index = cb.SelectedIndex;
+            if ((int)cb.Tag >= _eqList.Count)
+            {
+                return;
+            }
             BiquadEq eq = _eqList[(int)cb.Tag];
 
             BiquadEqTypes newType = (BiquadEqTypes)index;
@@ -1043,6 +1056,11 @@ namespace Teltetia.Gui.Controls.DspControls
                 return;
             }
 
+            if ((int)((Control)sender).Tag >= _eqList.Count)
+            {
+                return;
+            }
+
             // Don't allow this event to bubble
             _disableLocalEvents = true;
 
@@ -1081,6 +1099,11 @@ namespace Teltetia.Gui.Controls.DspControls
                 return;
             }
             if (_disableLocalEvents)
+            {
+                return;
+            }
+
+            if ((int)((Control)sender).Tag >= _eqList.Count)
             {
                 return;
             }
@@ -1125,6 +1148,10 @@ namespace Teltetia.Gui.Controls.DspControls
             ComboBox cb = sender as ComboBox;
 
             int index = cb.SelectedIndex;
+            if ((int)cb.Tag >= _eqList.Count)
+            {
+                return;
+            }
             BiquadEq eq = _eqList[(int)cb.Tag];
 
             eq.Order = (BiquadEqOrders)index;
@@ -1142,6 +1169,10 @@ namespace Teltetia.Gui.Controls.DspControls
 
             CheckBox cb = sender as CheckBox;
 
+            if ((int)cb.Tag >= _eqList.Count)
+            {
+                return;
+            }
             BiquadEq eq = _eqList[(int)cb.Tag];
 
             eq.IsActive = cb.Checked;
@@ -1159,6 +1190,10 @@ namespace Teltetia.Gui.Controls.DspControls
 
             BiquadEqTableNumericUpDown cb = sender as BiquadEqTableNumericUpDown;
 
+            if ((int)cb.Tag >= _eqList.Count)
+            {
+                return;
+            }
             BiquadEq eq = _eqList[(int)cb.Tag];
 
             eq.Frequency = (double)cb.Value;
@@ -1176,6 +1211,10 @@ namespace Teltetia.Gui.Controls.DspControls
 
             BiquadEqTableNumericUpDown cb = sender as BiquadEqTableNumericUpDown;
 
+            if ((int)cb.Tag >= _eqList.Count)
+            {
+                return;
+            }
             BiquadEq eq = _eqList[(int)cb.Tag];
 
             eq.Gain = (double)cb.Value;
