@@ -594,7 +594,10 @@ namespace Teltetia.Gui.Controls.DspControls
                 }
             }
             if (update)
-                Refresh();                
+            {
+                CalculateSummation();
+                Refresh();
+            }
         }
 
         /// <summary>
