@@ -118,6 +118,8 @@ namespace Teltetia.Gui.Controls.DspControls
                     _focusP.Dispose();
                 if (_brushAxis != null)
                     _brushAxis.Dispose();
+                if (_backGnd != null)
+                    _backGnd.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -975,6 +977,8 @@ namespace Teltetia.Gui.Controls.DspControls
             // Draw Axes which have priority over grid being drawn over them.
             g.DrawRectangle(_penAxis, startX, startY, gridWidth, gridHeight);
             g.Dispose();
+            if (_backGnd != null)
+                _backGnd.Dispose();
             _backGnd = bmp;
         }
         protected virtual void OnColorDrawChanged()
