@@ -273,5 +273,15 @@ namespace Teltetia.Gui.Controls.Tests
             Assert.Equal(MeteringDataTypes.TelcoLineReady, (MeteringDataTypes)POTS1MeteringDataTypes.POTS1LineReady);
             Assert.Equal(MeteringDataTypes.POTSLineCurrent, (MeteringDataTypes)POTS1MeteringDataTypes.POTS1LineCurrent);
         }
+
+        [Fact]
+        public void DelayTableKeepsItsTimeWhenItsUnitBecomesMetres()
+        {
+            // As a property dialog loads an output channel: the stored time first, then its unit.
+            var table = new Teltetia.Gui.Controls.DspControls.DelayTable { DelayTime = 300 };
+            table.DelayUnit = DelayTableUnit.Metres;
+
+            Assert.Equal(300, table.DelayTime);
+        }
     }
 }

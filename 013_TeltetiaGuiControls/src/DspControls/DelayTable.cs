@@ -165,6 +165,7 @@ namespace Teltetia.Gui.Controls.DspControls
             }
 
             _unit = value;
+            this.ignoreChanges = true;
             // The limits are set before Value, because NumericUpDown throws when Value falls
             // outside Minimum and Maximum.
             this.SetSpinnerLimitsBasedOnSelectedUnit();
@@ -186,6 +187,7 @@ namespace Teltetia.Gui.Controls.DspControls
                   _delaySpinner.Value = (decimal) _feetValue;
                   break;
             }
+            this.ignoreChanges = false;
          }
       }
       private void SetSpinnerLimitsBasedOnSelectedUnit()
