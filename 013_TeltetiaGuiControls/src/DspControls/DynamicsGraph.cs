@@ -506,7 +506,11 @@ namespace Teltetia.Gui.Controls.DspControls
                     // -20, XRangeEnd = 18 and th = -1, R = 38 / 19 = 2. When th equals T and T is
                     // below XRangeEnd, the quotient is positive infinity, and the Ratio setter
                     // clamps it to 100.
-                    Ratio = (XRangeEnd - Threshold) / (th - Threshold);
+                    double ratio = (XRangeEnd - Threshold) / (th - Threshold);
+                    if (!Double.IsNaN(ratio))
+                    {
+                        Ratio = ratio;
+                    }
                 }
             }
         }
