@@ -239,13 +239,13 @@ namespace Teltetia.Gui.Controls
                         {
                             // If the control has not been painted yet, _tickHeight is still zero.
                             // It is derived here from Height, using the same formula as
-                            // DrawControl, so the thumb lands on the right tick before the first
+                            // DrawControl, so it is usable before the first
                             // paint. With a single tick this divides by zero.
                             _tickHeight = (Height - 2 * _verticalEdgeBuffer - _topBoxHeight - _bottomBoxHeight - _TopBoxToTickSpacing - _BottomBoxToTickSpacing) / (_faderTickPoints.Count - 1);
                         }
 
                         // Position the top of the thumb track accordingly
-                        _thumbTrackTop = _verticalEdgeBuffer + _topBoxHeight + _TopBoxToTickSpacing + i * _tickHeight - _thumbTrack.Height / 2;
+                        _thumbTrackTop = _topOfFaderRange + (float)((double)(_faderTickPoints[0].Value - value.Value) / (_faderTickPoints[0].Value - _faderTickPoints[_faderTickPoints.Count - 1].Value) * (_bottomOfFaderRange - _topOfFaderRange));
                         break;
                     }
                     else if (i == _faderTickPoints.Count - 1)
@@ -257,6 +257,7 @@ namespace Teltetia.Gui.Controls
 
                 // Recompute the fader value and cause a redraw
                 RecomputeFaderValue();
+                Value = value.Value;
                 Invalidate(ClientRectangle);
             }
         }
@@ -428,7 +429,11 @@ namespace Teltetia.Gui.Controls
                 //   + one text height for each tick point
                 if (_faderTickPoints != null)
                 {
-                    SizeF size = CreateGraphics().MeasureString(_topString, Font);
+                    SizeF size;
+                    using (Graphics g = CreateGraphics())
+                    {
+                        size = g.MeasureString(_topString, Font);
+                    }
                     // Example: with the seven default ticks and a text height of 12, the height is
                     // 86 + 12 * 7 = 170.
                     return new Size(49, (int)(86 + size.Height * _faderTickPoints.Count));
@@ -530,6 +535,8 @@ namespace Teltetia.Gui.Controls
             // Only the range is updated here. The thumb position is recomputed from Value on the
             // next paint.
             UpdateFaderBoundary();
+            base.OnResize(e);
+            Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -603,7 +610,6 @@ namespace Teltetia.Gui.Controls
 
             // Compute the dB value of the fader using calibration computed by looking at the range of values the tick list spans
             TickPoint tickMax = FaderTickPoints[0];
-            TickPoint tickNominal = FaderTickPoints[0];
             TickPoint tickMin = FaderTickPoints[0];
 
             foreach (TickPoint point in FaderTickPoints)
@@ -616,19 +622,14 @@ namespace Teltetia.Gui.Controls
                 {
                     tickMin = point;
                 }
-                // If no tick has the value 0, tickNominal stays at the first tick.
-                if (point.Value == 0)
-                {
-                    tickNominal = point;
-                }
             }
 
             // Compute our fader spread and nominal point extremes
             double delta = tickMax.Value - tickMin.Value;
-            // With the defaults, delta is 18 - (-100) = 118 and nominal is 18 - 0 = 18. So
+            // With the defaults, delta is 18 - (-100) = 118 and nominal is the top value 18. So
             // position 0 gives 18 and position 1 gives 18 - 118 = -100, which is a linear mapping
             // over the whole span.
-            double nominal = tickMax.Value - tickNominal.Value;
+            double nominal = tickMax.Value;
 
             // Compute the newly adjusted value of the fader
             Value = RoundToNearestPoint5(nominal - delta * faderPosition);

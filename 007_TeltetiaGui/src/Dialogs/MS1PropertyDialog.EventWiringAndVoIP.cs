@@ -264,7 +264,7 @@ namespace Teltetia.Gui.Dialogs
 			lvPinGroups.Items.Clear();
 
 			// Create a graphics object
-			lvPinGroups.CreateGraphics();
+			lvPinGroups.CreateGraphics().Dispose();
 
 			// Iterate through all available pin groups
 			foreach (PinGroup pinGroup in Project.Universe.PinGroups)

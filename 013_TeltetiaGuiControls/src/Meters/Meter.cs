@@ -780,7 +780,11 @@ namespace Teltetia.Gui.Controls.Meters
                     return new Size(30, 120);
                 else
                 {
-                    SizeF topBoxSize = this.CreateGraphics().MeasureString(this._topString, this.Font);
+                    SizeF topBoxSize;
+                    using (Graphics g = this.CreateGraphics())
+                    {
+                        topBoxSize = g.MeasureString(this._topString, this.Font);
+                    }
                     return new Size((int)(topBoxSize.Width + (_horizontalEdgeBuffer * 2)), (int)((_verticalEdgeBuffer * 2) + (_topBoxHeight + _BottomBoxToTickSpacing + _TopBoxToTickSpacing + _bottomBoxHeight) + (topBoxSize.Height * this._meterTickPoints.Count)));
                 }
             }
