@@ -611,6 +611,7 @@ namespace Teltetia.Gui.Controls.Meters
 					{
 						Color.Crimson,
 						Color.Gold,
+						Color.ForestGreen,
 						Color.ForestGreen
 					};
                     returnColours.Positions = new float[]
@@ -977,7 +978,7 @@ namespace Teltetia.Gui.Controls.Meters
                     if (this.DisplayPeakLevel)
                     {
                         // Fill Peak
-                        float meterPeakValue = this._meter.Y + (this._meter.Height * (float)Math.Abs(this._peakValue / (this._meterTickPoints[0].Value - this._meterTickPoints[this._meterTickPoints.Count - 1].Value)));
+                        float meterPeakValue = this._meter.Y + (this._meter.Height * (1f - this.ComputePeakPercentage(this._peakValue)));
                         g.FillRectangle(this._gradientBrush, new RectangleF(meterCropped.X, meterPeakValue, meterCropped.Width, 1));
                     }
 
@@ -1016,7 +1017,7 @@ namespace Teltetia.Gui.Controls.Meters
                     if (this.DisplayPeakLevel)
                     {
                         // Fill Peak
-                        float meterPeakValue = this._meter.Y + (this._meter.Height * (float)Math.Abs(this._peakValue / (this._meterTickPoints[0].Value - this._meterTickPoints[this._meterTickPoints.Count - 1].Value)));
+                        float meterPeakValue = this._meter.Y + (this._meter.Height * (1f - this.ComputePeakPercentage(this._peakValue)));
                         g.FillRectangle(this._gradientBrush, new RectangleF(meterCropped.X, meterPeakValue, meterCropped.Width, 1));
                     }
 
@@ -1114,6 +1115,31 @@ namespace Teltetia.Gui.Controls.Meters
             }
 
             // Return our calculated percentage
+            return currentPercentage;
+        }
+
+        /// <summary>
+        /// Fraction of the scale below the given value, using the same tick mapping as Level meters.
+        /// </summary>
+        private float ComputePeakPercentage(double value)
+        {
+            float linesPercentage = 1f / (this._meterTickPoints.Count - 1);
+            float currentPercentage = 0f;
+
+            for (int j = this._meterTickPoints.Count - 1; j > 0; j--)
+            {
+                if (value <= this._meterTickPoints[j].Value)
+                    break;
+
+                if (value <= this._meterTickPoints[j - 1].Value)
+                {
+                    currentPercentage += linesPercentage * (float)((value - this._meterTickPoints[j].Value) / (this._meterTickPoints[j - 1].Value - this._meterTickPoints[j].Value));
+                    break;
+                }
+
+                currentPercentage += linesPercentage;
+            }
+
             return currentPercentage;
         }
 
