@@ -13,17 +13,17 @@ namespace Teltetia.Network.Alarms
         #region Private variables
         private AlarmInventory _alarmInventory;
         /// <summary>
-        /// The setter only fills the strings when the value changes. An alarm built with
-        /// AlarmUnknown therefore keeps an empty CodeAsString.
+        /// The setter fills the strings when the value changes or CodeAsString is still empty.
         /// </summary>
         private AlarmCodes _code = default(AlarmCodes);
         private AlarmSeverities _severity;
         /// <summary>
-        /// Same rule: an alarm built in the ClearInactive state keeps an empty StateAsString.
+        /// Same rule: the setter also fills StateAsString while it is still empty.
         /// </summary>
         private AlarmStates _state = AlarmStates.ALARM_GOOD;
         /// <summary>
-        /// Same rule: a SubID of 255 at construction leaves SubIDAsString empty.
+        /// The setter fills SubIDAsString only when the value changes, so a SubID of 255 at
+        /// construction leaves it empty.
         /// </summary>
         private byte _subID = 255;
         private System.DateTime _timeLastUpdatedLocal = KermitTime.TheEpoch;
@@ -77,7 +77,7 @@ namespace Teltetia.Network.Alarms
                 }
             set
                 {
-                if (_code != value)
+                if (_code != value || string.IsNullOrEmpty(_codeAsString))
                     {
                     _code = value;
                     _codeAsString = AlarmUtilites.LocaliseAlarmCode(_code);
@@ -139,7 +139,7 @@ namespace Teltetia.Network.Alarms
                 }
             set
                 {
-                if (_severity != value)
+                if (_severity != value || string.IsNullOrEmpty(_severityAsString))
                     {
                     _severity = value;
                     _severityAsString = AlarmUtilites.LocaliseAlarmSeverity(_severity);
@@ -199,7 +199,7 @@ namespace Teltetia.Network.Alarms
                 }
             set
                 {
-                if (_state != value)
+                if (_state != value || string.IsNullOrEmpty(_stateAsString))
                     {
                     _state = value;
                     _stateAsString = AlarmUtilites.LocaliseAlarmState(_state);
