@@ -90,6 +90,18 @@ namespace Teltetia.Network.Tests
         }
 
         [Fact]
+        public void ControlHandleBlockIsReadBackWithItsInitialValue()
+        {
+            var devices = new List<ConfigStructureDevice> { new ConfigStructureDevice(DeviceType.VO4, 3) };
+            var block = new ConfigBlockControlHandle(12, "Volume", devices, 40, 1, true, "Hall volume");
+
+            var read = Assert.IsType<ConfigBlockControlHandle>(ConfigBlockFactory.GenerateConfigBlock(block.GetBytes(), 0));
+
+            Assert.Equal(40u, read.InitialValue);
+            Assert.Equal(block.GUID.CRC, read.GUID.CRC);
+        }
+
+        [Fact]
         public void ZoneStateIsPackedInTheLayoutOfTheZoneStateEvent()
         {
             uint state = ZoneProtocol.GenerateZoneControlState(true, false, true, false, 100, 0x1234, 5);

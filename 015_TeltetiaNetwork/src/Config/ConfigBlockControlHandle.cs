@@ -150,8 +150,8 @@ namespace Teltetia.Network.Config
             System.Text.Encoding.ASCII.GetBytes(Name, 0, Math.Min(Name.Length, 31), bytes, offsetToBlock + offsetFromBlock);
             offsetFromBlock += 31;
 
-            // A zero is written in the value field, and InitialValue is not written.
-            offsetFromBlock += BigEndian.InsertBytes((UInt32)0, bytes, offsetToBlock + offsetFromBlock);
+            // InitialValue is written in the value field.
+            offsetFromBlock += BigEndian.InsertBytes(InitialValue, bytes, offsetToBlock + offsetFromBlock);
             bytes[offsetToBlock + offsetFromBlock] = InputSource;
             offsetFromBlock += 1;
 
