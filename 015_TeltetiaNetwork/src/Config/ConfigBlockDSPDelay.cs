@@ -103,6 +103,7 @@ namespace Teltetia.Network.Config
             var value = BigEndian.ExtractUInt32(bytes, offsetToBlock + c);
             // Back to milliseconds: 4800 samples give 100 ms. Also stores the sample count so a
             // block fresh from bytes can be compared.
+            _dspDelay = value;
             Delay = Convert.ToDouble(value * 1000 / 48000.0); c += 4;
             Enabled = BigEndian.ExtractBool(bytes, offsetToBlock + c); c += 1;
             DelayUnit = (DelayTableUnit)bytes[offsetToBlock + c]; c += 1;
