@@ -137,9 +137,9 @@ namespace Teltetia.Network.Config
             ConfigBlockDSPIIRFilter compareToBlock = liveControlBlock as ConfigBlockDSPIIRFilter;
             if (compareToBlock != null)
             {
-                // Iterates over this block's band count and indexes the other block's lists with
-                // it. Both lists need at least that many entries; a loaded block always has five.
-                for (int i = 0; i < EqList.Count; i++)
+                // Iterates over the bands present in both blocks. A band without stored
+                // coefficients is treated as having a null coefficient set.
+                for (int i = 0; i < EqList.Count && i < compareToBlock.EqList.Count; i++)
                 {
                     BiquadEq a = EqList[i];
                     BiquadEq b = compareToBlock.EqList[i];
@@ -152,8 +152,8 @@ namespace Teltetia.Network.Config
                     if (a.Gain != b.Gain) { Console.WriteLine("LiveControlBlock DSPIIRFilter Diff"); return false; }
                     if (a.Q != b.Q) { Console.WriteLine("LiveControlBlock DSPIIRFilter Diff"); return false; }
 
-                    float[] c = _deviceCoefficients[i];
-                    float[] d = compareToBlock._deviceCoefficients[i];
+                    float[] c = i < _deviceCoefficients.Count ? _deviceCoefficients[i] : null;
+                    float[] d = i < compareToBlock._deviceCoefficients.Count ? compareToBlock._deviceCoefficients[i] : null;
                     // Two null coefficient sets count as equal. A single null makes the blocks
                     // differ.
                     if ((c == null) || (d == null))
