@@ -113,10 +113,9 @@ namespace Teltetia.Network.Config
 
         public override bool ContainsTheSameLiveContents(ConfigBlockLiveControl liveControlBlock)
         {
-            // The double gains are compared directly. A null or different-type argument makes the
-            // cast yield null, and the property access then throws NullReferenceException instead
-            // of returning false.
-            if ((liveControlBlock as ConfigBlockDSPMicPreGain).Gain == Gain)
+            // The double gains are compared directly. A null or different-type argument is
+            // treated as different contents.
+            if (liveControlBlock is ConfigBlockDSPMicPreGain && ((ConfigBlockDSPMicPreGain)liveControlBlock).Gain == Gain)
             {
                 return true;
             }

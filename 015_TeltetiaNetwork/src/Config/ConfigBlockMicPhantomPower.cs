@@ -108,9 +108,8 @@ namespace Teltetia.Network.Config
 
         public override bool ContainsTheSameLiveContents(ConfigBlockLiveControl liveControlBlock)
         {
-            // A null or different-type argument makes the cast yield null, and the property access
-            // then throws NullReferenceException.
-            if ((liveControlBlock as ConfigBlockMicPhantomPower).PhantomPower == PhantomPower)
+            // A null or different-type argument is treated as different contents.
+            if (liveControlBlock is ConfigBlockMicPhantomPower && ((ConfigBlockMicPhantomPower)liveControlBlock).PhantomPower == PhantomPower)
             {
                 return true;
             }
