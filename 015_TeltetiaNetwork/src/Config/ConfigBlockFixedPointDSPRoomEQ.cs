@@ -229,9 +229,16 @@ namespace Teltetia.Network.Config
 
             if (null != block)
             {
-                // Indexes both EqLists and both coefficient lists by this block's count, so both
-                // blocks must have been converted or loaded first to hold matching lengths.
-                for (int i = 0; i < this.EqList.Count; i++)
+                // Compares only bands that were written, so both blocks must have been converted
+                // or loaded first; a block holding fewer of those bands does not match.
+                int count = Math.Min(this.EqList.Count, this._deviceCoefficients.Count);
+
+                if ((block.EqList.Count < count) || (block._deviceCoefficients.Count < count))
+                {
+                    return false;
+                }
+
+                for (int i = 0; i < count; i++)
                 {
                     BiquadEq eq1 = this.EqList[i];
                     BiquadEq eq2 = block.EqList[i];
