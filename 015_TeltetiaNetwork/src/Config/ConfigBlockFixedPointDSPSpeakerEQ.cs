@@ -229,12 +229,12 @@ namespace Teltetia.Network.Config
 
             if (null != block)
             {
-                // Indexes both EqLists and both coefficient lists by this block's count, so both
-                // blocks must have been converted or loaded first to hold matching lengths.
-                for (int i = 0; i < this.EqList.Count; i++)
+                // Compares the eight bands as written, so both blocks must have been converted or
+                // loaded first to hold eight coefficient entries.
+                for (int i = 0; i < 8; i++)
                 {
-                    BiquadEq eq1 = this.EqList[i];
-                    BiquadEq eq2 = block.EqList[i];
+                    BiquadEq eq1 = this.GetWrittenBand(i);
+                    BiquadEq eq2 = block.GetWrittenBand(i);
 
                     if (eq1.IsActive != eq2.IsActive)
                     {
@@ -295,6 +295,21 @@ namespace Teltetia.Network.Config
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Returns the band at the given index as ConvertBlockToBytes writes it.
+        /// </summary>
+        private BiquadEq GetWrittenBand(int i)
+        {
+            if ((null != this.EqList) && (i < this.EqList.Count))
+            {
+                return this.EqList[i];
+            }
+
+            BiquadEq eq = new BiquadEq();
+            eq.IsActive = false;
+            return eq;
         }
 
         #endregion
