@@ -19,8 +19,8 @@ namespace Teltetia.Network.Config
         const ushort StaticSize = 235; // In bytes
 
        /// <summary>
-       /// Appended on every convert and load and never cleared, so after repeated calls index i
-       /// still refers to the first pass's bands.
+       /// Filled on load and rebuilt on every convert, so index i refers to the band last
+       /// written or read.
        /// </summary>
        private List<float[]> _deviceCoefficients = new List<float[]>();
 
@@ -43,6 +43,7 @@ namespace Teltetia.Network.Config
             index += base.ConvertBlockToBytes(bytes, offsetToBlock);
 
             //iir filter
+            _deviceCoefficients.Clear();
 
             for (int i = 0; i < 5; i++)
             {

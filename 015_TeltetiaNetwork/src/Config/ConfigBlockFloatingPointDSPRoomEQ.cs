@@ -79,6 +79,7 @@ namespace Teltetia.Network.Config
             sizeOfData += base.ConvertBlockToBytes(bytes, offsetToBlock);
 
             // Insert 5 EQ blocks:
+            _deviceCoefficients.Clear();
             for (int i = 0; i < 5; i++)
             {
                 BiquadEq eq;
@@ -106,8 +107,8 @@ namespace Teltetia.Network.Config
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[3], bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[4], bytes, offsetToBlock + sizeOfData);
 
-                // Serializing again appends a further five arrays rather than replacing the old
-                // ones. Only the first five are compared later.
+                // The list is cleared before the loop, so serializing again replaces the old
+                // arrays with five new ones.
                 _deviceCoefficients.Add(coefficientArray);
 
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(eq.IsActive, bytes, offsetToBlock + sizeOfData);
@@ -186,12 +187,12 @@ namespace Teltetia.Network.Config
             var other = liveControlBlock as ConfigBlockFloatingPointDSPRoomEQ;
             if (other != null)
             {
-                // Iterates over our own list length. The other block must have at least as many
-                // entries in EqList and in its coefficients list, otherwise indexing throws.
-                for (int i = 0; i < EqList.Count; i++)
+                // Compares all five slots; missing EqList entries count as new inactive filters,
+                // as when serialized. Both coefficient lists must hold five entries, otherwise indexing throws.
+                for (int i = 0; i < 5; i++)
                 {
-                    BiquadEq ours = EqList[i];
-                    BiquadEq themes = other.EqList[i];
+                    BiquadEq ours = GetSlot(EqList, i);
+                    BiquadEq themes = GetSlot(other.EqList, i);
 
                     if (ours.IsActive != themes.IsActive)
                         return false;
@@ -228,6 +229,15 @@ namespace Teltetia.Network.Config
                 return true;
             }
             return false;
+        }
+
+        private static BiquadEq GetSlot(List<BiquadEq> list, int i)
+        {
+            if (list != null && i < list.Count)
+                return list[i];
+            BiquadEq eq = new BiquadEq();
+            eq.IsActive = false;
+            return eq;
         }
 
         #endregion
