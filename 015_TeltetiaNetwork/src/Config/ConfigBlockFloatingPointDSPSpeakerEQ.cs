@@ -77,6 +77,7 @@ namespace Teltetia.Network.Config
             int sizeOfData = 0;
             sizeOfData += base.ConvertBlockToBytes(bytes, offsetToBlock);
 
+            _deviceCoefficients.Clear();
             // Insert 8 EQ blocks:
             for (int i = 0; i < 8; i++)
             {
@@ -104,8 +105,8 @@ namespace Teltetia.Network.Config
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[3], bytes, offsetToBlock + sizeOfData);
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(coefficientArray[4], bytes, offsetToBlock + sizeOfData);
 
-                // Serializing again appends another eight arrays. Comparison indexes only the
-                // first eight.
+                // Serializing again replaces the eight arrays, since the list is cleared before
+                // the loop.
                 _deviceCoefficients.Add(coefficientArray);
 
                 sizeOfData += Teltetia.BinaryUtils.BigEndian.InsertBytes(eq.IsActive, bytes, offsetToBlock + sizeOfData);
@@ -124,6 +125,7 @@ namespace Teltetia.Network.Config
             sizeOfData += base.LoadBytesToBlock(bytes, offsetToBlock);
 
             List<BiquadEq> eqList = new List<BiquadEq>();
+            _deviceCoefficients.Clear();
 
             // Always reads eight slots, so after parsing EqList holds eight entries.
             for (int i = 0; i < 8; i++)
@@ -187,6 +189,8 @@ namespace Teltetia.Network.Config
                 // its coefficients list.
                 for (int i = 0; i < EqList.Count; i++)
                 {
+                    if (i >= other.EqList.Count || i >= this._deviceCoefficients.Count || i >= other._deviceCoefficients.Count)
+                        return false;
                     BiquadEq ours = EqList[i];
                     BiquadEq themes = other.EqList[i];
 
@@ -204,7 +208,7 @@ namespace Teltetia.Network.Config
                         return false;
 
                     // The coefficient lists are empty until the block has been serialized or
-                    // parsed, so comparing before that throws.
+                    // parsed, so comparing before that returns false.
                     float[] oursCoeffs = this._deviceCoefficients[i];
                     float[] themesCoeffs = other._deviceCoefficients[i];
 
