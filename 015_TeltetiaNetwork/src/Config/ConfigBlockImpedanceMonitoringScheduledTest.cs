@@ -325,6 +325,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public override int ConvertBlockToBytes(byte[] bytes, int offsetToBlock)
         {
+            SetLevels(stimulusSource, backgroundEffect);
             return ConvertBlockToBytes(bytes, offsetToBlock,
                 new Single[] { scheduleTone1Level, scheduleTone2Level, scheduleTone3Level },
                 new Single[] { uiScheduleTone1Level, uiScheduleTone2Level, uiScheduleTone3Level });

@@ -95,7 +95,8 @@ namespace Teltetia.Network.Config
         public override int ConvertBlockToBytes(byte[] bytes, int offsetToBlock)
         {
             // Sent levels and UI levels are both written, four tones each, through the base
-            // helper.
+            // helper. The levels are derived first, so the tone array carries fresh values.
+            this.SetLevels(stimulusSource, backgroundEffect);
             return this.ConvertBlockToBytes(bytes, offsetToBlock, new float[] { this.scheduleTone1Level, this.scheduleTone2Level, this.scheduleTone3Level, this.scheduleTone4Level },
                 new float[] { this.uiScheduleTone1Level, this.uiScheduleTone2Level, this.uiScheduleTone3Level, this.uiScheduleTone4Level });
         }
