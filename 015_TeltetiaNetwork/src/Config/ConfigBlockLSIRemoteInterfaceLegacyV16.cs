@@ -186,7 +186,7 @@ namespace Teltetia.Network.Config
             names = new List<string>();
 
             // Four slots are preset on load because the indices read below go straight into the
-            // list. An index outside 0..3 throws ArgumentOutOfRangeException.
+            // list. An index outside 0..3 is still consumed, but its name is discarded.
             for(int i= 0; i < 4; i++)
             {
                 names.Add(string.Empty);
@@ -201,7 +201,10 @@ namespace Teltetia.Network.Config
                 offset += 41;
 
                 // A duplicate index silently overwrites the earlier name.
-                names[index] = name;
+                if (index >= 0 && index < names.Count)
+                {
+                    names[index] = name;
+                }
             }
 
             return offset;
