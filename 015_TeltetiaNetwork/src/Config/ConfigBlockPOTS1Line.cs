@@ -147,12 +147,11 @@ namespace Teltetia.Network.Config
             bytesInserted += BigEndian.InsertBytes(dtmfToneOffDuration, bytes, offsetToBlock + bytesInserted);
             bytesInserted += BigEndian.InsertBytes(dtmfToneOnDuration, bytes, offsetToBlock + bytesInserted);
             bytesInserted += BigEndian.InsertBytes(country, bytes, offsetToBlock + bytesInserted);
-            // One byte is written per list entry, but LoadBytesToBlock always reads exactly 8 and
-            // StaticSize counts 8. A list of any other length makes the written length disagree
-            // with GetByteLength.
-            for (int i = 0; i < hybridBalances.Count; i++)
+            // Exactly 8 balance bytes are written, matching LoadBytesToBlock and StaticSize. A
+            // shorter list is padded with zero bytes and a longer one is cut at 8.
+            for (int i = 0; i < 8; i++)
             {
-                bytesInserted += BigEndian.InsertBytes(hybridBalances[i], bytes, offsetToBlock + bytesInserted);
+                bytesInserted += BigEndian.InsertBytes(i < hybridBalances.Count ? hybridBalances[i] : (byte)0, bytes, offsetToBlock + bytesInserted);
             }
             return bytesInserted;
         }
