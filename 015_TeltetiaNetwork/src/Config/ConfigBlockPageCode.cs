@@ -73,7 +73,7 @@ namespace Teltetia.Network.Config
             this.CanModifyRepetitionCount = canModifyRepetitionCount;
             this.CanModifyRepetitionInterval = canModifyRepetitionInterval;
             this.IsRepetitionIntervalSecondBased = isRepetitionIntervalSecondBased;
-            this.EnabledStreamLiveToRemoteWorlds = enabledStreamLiveToRemoteWorlds;
+            this._enabledStreamLiveToRemoteWorlds = enabledStreamLiveToRemoteWorlds;
             this.AutoRepeatRanges = new ConfigStructureAutoRepeatRanges(defaultRepetitionCount, minimumRepetitionCount, maximumRepetitionCount, defaultRepetitionInterval, minimumRepetitionInterval, maximumRepetitionInterval);
             this.Num_Groups = num_groups;
             this.RemoteWorldsCount = remoteWorldsCount;
@@ -103,7 +103,7 @@ namespace Teltetia.Network.Config
             this.CanModifyRepetitionCount = false;
             this.CanModifyRepetitionInterval = false;
             this.IsRepetitionIntervalSecondBased = false;
-            this.EnabledStreamLiveToRemoteWorlds = false;
+            this._enabledStreamLiveToRemoteWorlds = false;
             // All-zero ranges keep the serialized length identical to a full page code block.
             this.AutoRepeatRanges = new ConfigStructureAutoRepeatRanges((ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0); 
             this.Num_Groups = num_groups;
@@ -210,8 +210,8 @@ namespace Teltetia.Network.Config
         public bool EnabledStreamLiveToRemoteWorlds
         {
             get { return _enabledStreamLiveToRemoteWorlds; }
-            // Public setter: changing it after construction leaves the computed CRC stale.
-            set { _enabledStreamLiveToRemoteWorlds = value; }
+            // Public setter: recomputes the CRC so it matches the changed contents.
+            set { _enabledStreamLiveToRemoteWorlds = value; ComputeCRC(); }
         }
         public ConfigStructureAutoRepeatRanges AutoRepeatRanges
         {
@@ -274,7 +274,7 @@ namespace Teltetia.Network.Config
             this.CanModifyRepetitionCount = Convert.ToBoolean((bitfields >> 4) & 0x1);
             this.CanModifyRepetitionInterval = Convert.ToBoolean((bitfields >> 5) & 0x1 );
             this.IsRepetitionIntervalSecondBased = Convert.ToBoolean((bitfields >> 6) & 0x1);
-            this.EnabledStreamLiveToRemoteWorlds = Convert.ToBoolean((bitfields >> 7) & 0x1);
+            this._enabledStreamLiveToRemoteWorlds = Convert.ToBoolean((bitfields >> 7) & 0x1);
             offset += 4;
             this.CustomPageLength = BigEndian.ExtractUInt16(bytes, offsetToBlock + offset);
             offset += 2;
