@@ -88,7 +88,7 @@ namespace Teltetia.Network.Config
 
         public override string ToString()
         {
-            return this.ConfigVersion.ToString() + " " + this.DateOfGeneration.ToLongDateString();
+            return this.ConfigVersion + " " + this.DateOfGeneration.ToLongDateString();
         }
     }
 }
