@@ -143,12 +143,20 @@ namespace Teltetia.Network.Config
             return base.Equals(obj);
         }
         /// <summary>
-        /// Returns the reference-based hash, so two ConfigIds that are equal can still hash
-        /// differently.
+        /// Hashes the same fields as Equals, with times taken after time_t conversion, so two
+        /// ConfigIds that are equal hash the same.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = sourceMachineId.GetHashCode();
+                hash = hash * 31 + KermitTime.ConvertToTimeTFromDateTime(projectCreationTime).GetHashCode();
+                hash = hash * 31 + KermitTime.ConvertToTimeTFromDateTime(projectCompilationTime).GetHashCode();
+                hash = hash * 31 + wasCreatedWithAReleaseVersion.GetHashCode();
+                hash = hash * 31 + guiBuildNumber.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
