@@ -60,7 +60,7 @@ namespace Teltetia.Network.Config
         public ConfigId ConfigId
         {
             get { return new ConfigId(SourceMachineId, CreationTime, CompilationTime, WasCreatedWithAReleaseVersion, GUIBuildNumber); }
-            set { if (value != null) { SourceMachineId = value.SourceMachineId; CreationTime = value.ProjectCreationTime; CompilationTime = value.ProjectCompilationTime; } }
+            set { if (value != null) { SourceMachineId = value.SourceMachineId; CreationTime = value.ProjectCreationTime; CompilationTime = value.ProjectCompilationTime; WasCreatedWithAReleaseVersion = value.WasCreatedWithAReleaseVersion; GUIBuildNumber = value.GUIBuildNumber; } }
         }
 
         public uint GUIBuildNumber
