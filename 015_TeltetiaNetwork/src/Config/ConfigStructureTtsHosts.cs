@@ -68,6 +68,7 @@ namespace Teltetia.Network.Config
                 offset = 0;
             Name = System.Text.Encoding.ASCII.GetString(bytes, offsetToBlock + offset, ((StaticSize - 4 - 4))).Trim(Convert.ToChar(0));
             offset += ((StaticSize - 4 - 4));
+            Address = new byte[4];
             for (int i = 0; i < 4; i++)
             {
                 Address[i] = bytes[offsetToBlock + offset + i];
