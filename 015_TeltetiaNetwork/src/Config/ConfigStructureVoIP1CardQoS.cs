@@ -139,8 +139,8 @@ namespace Teltetia.Network.Config
         private UInt32 otherL2UserPriority;
         private ConfigStructureQoSToS otherL3ToS;
         /// <summary>
-        /// Null after the parameterless constructor. It must be assigned before ConvertBlockToBytes
-        /// or GetByteLength is called, as both dereference it.
+        /// The parameterless constructor creates a default nested ToS block, so ConvertBlockToBytes
+        /// and GetByteLength, which both dereference it, can be called straight away.
         /// </summary>
         private QoS qosMode;
         #endregion
@@ -149,6 +149,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public ConfigStructureVoIP1CardQoS()
         {
+            otherL3ToS = new ConfigStructureQoSToS();
         }
         /// <summary>
         /// Constructor
