@@ -276,6 +276,7 @@ namespace Teltetia.Network.FTP
                         catch (IOException ex)
                         {
                             NetworkServiceConsole.LogToConsole(this, "Error FTPing file: " + ex.Message);
+                            ftpStorRequest.Abort();
                         }
                         catch (ArgumentException ex)
                         {
@@ -454,6 +455,7 @@ namespace Teltetia.Network.FTP
                     catch (IOException ex)
                     {
                         NetworkServiceConsole.LogToConsole(this, "Error FTPing file: " + ex.Message);
+                        ftpStorRequest.Abort();
                     }
                     catch (ArgumentException ex)
                     {
@@ -719,7 +721,12 @@ namespace Teltetia.Network.FTP
                                 {
                                     // The offset advances by the count actually read, so short
                                     // reads fill the array without gaps.
-                                    readBytes += responseReader.Read(returnValue, readBytes, Math.Min(ReadBufferSizeInBytes, fileSize - readBytes));
+                                    int chunkBytes = responseReader.Read(returnValue, readBytes, Math.Min(ReadBufferSizeInBytes, fileSize - readBytes));
+                                    if (chunkBytes == 0)
+                                    {
+                                        throw new EndOfStreamException();
+                                    }
+                                    readBytes += chunkBytes;
 
                                     this.OnProgressChanged((int)(100.0f * readBytes / fileSize));
                                 }
@@ -732,6 +739,7 @@ namespace Teltetia.Network.FTP
                             catch (IOException ex)
                             {
                                 NetworkServiceConsole.LogToConsole(this, "Error Reading From FTP Stream: " + ex.Message);
+                                returnValue = null;
                             }
                             catch (ObjectDisposedException ex)
                             {
@@ -840,6 +848,10 @@ namespace Teltetia.Network.FTP
                                         // still due. The loop never asks for more than the SIZE
                                         // reply promised.
                                         bytesRead = responseReader.Read(buffer, 0, Math.Min(buffer.Length, fileSize - totalReadBytes));
+                                        if (bytesRead == 0)
+                                        {
+                                            throw new EndOfStreamException();
+                                        }
                                         responseWriter.Write(buffer, 0, bytesRead);
                                         totalReadBytes += bytesRead;
 
@@ -1142,7 +1154,8 @@ namespace Teltetia.Network.FTP
         public bool FlushDirectory()
         {
             // Only Do the operation if we got a successful directory listing
-            return this.DeleteFiles(this.GetDirectoryListing());
+            string[] directoryListing = this.GetDirectoryListing();
+            return directoryListing != null && this.DeleteFiles(directoryListing);
         }
         #endregion
         #endregion
