@@ -298,7 +298,7 @@ namespace Teltetia.Network.Logging
 			fileEntry.Append(" ");
 
 			// Append the time in ASCII
-			fileEntry.Append(timeOfEntry.ToString("ddd MMM dd HH:mm:ss yyyy"));
+			fileEntry.Append(timeOfEntry.ToString("ddd MMM dd HH:mm:ss yyyy", CultureInfo.InvariantCulture));
 			fileEntry.Append(" ");
 
 			// Append the device and it's id
