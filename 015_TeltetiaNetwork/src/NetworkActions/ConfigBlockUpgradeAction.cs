@@ -140,10 +140,11 @@ namespace Teltetia.Network.NetworkActions
                 Sequence = 0;
             }
 
-            // A failed CRC check returns false without setting Failed; the caller then only marks
-            // the action Finished.
+            // A failed CRC check sets Failed and returns false; the caller then marks the action
+            // Finished.
             if (ConfigBlockBase.ComputeCRCForConfigBlock(_configBlockBinaryData, 0, (int)_configBlockLength) != _configBlock.GUID.CRC)
             {
+                SetStatusBit(NetworkActionStatus.Failed);
                 NetworkServiceConsole.LogToConsole(this, "FATAL: CRC on configuration block is BAD!!! Not serving...");
                 return false;
             }
@@ -312,6 +313,7 @@ namespace Teltetia.Network.NetworkActions
 
                     case ConfigBlockUpgradeActionState.Abort:
                         NetworkServiceConsole.LogToConsole(this, "CBUA[" + Device.ToString() + "]: Aborted the action... @ " + DateTime.Now.ToString("HH:mm:ss.fff"));
+                        SetStatusBit(NetworkActionStatus.Finished);
                         ChangeConfigBlockUpgradeActionState(ConfigBlockUpgradeActionState.Done);
                         break;
                 }
