@@ -153,7 +153,10 @@ namespace Teltetia.Network.NetworkActions
         {
             lock (_deviceAckListLock)
             {
-                _devicesThatHaveAcked.Add(device);
+                if (!_devicesThatHaveAcked.Exists(delegate(DeviceTypeId a) { return a == device; }))
+                {
+                    _devicesThatHaveAcked.Add(device);
+                }
             }
         }
 
@@ -205,8 +208,7 @@ namespace Teltetia.Network.NetworkActions
 
                 lock (_deviceAckListLock)
                 {
-                    // The counts are compared, not the device ids, so an ack recorded twice for
-                    // the same device adds to the total.
+                    // The counts are compared, not the device ids; each device is recorded only once.
                     if (this.Devices.Count == _devicesThatHaveAcked.Count)
                     {
                         WaitHandle.Set();
