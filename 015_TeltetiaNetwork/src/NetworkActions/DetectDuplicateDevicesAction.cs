@@ -201,9 +201,9 @@ namespace Teltetia.Network.NetworkActions
 			{
 				if (!_actionWasAborted)
 				{
-					// Both replying means two devices share the address; only one replying is
-					// taken as a replaced device. No reply sets neither flag.
-					if (OriginalDeviceResponded || PotentialDuplicateDeviceResponded)
+					// Both replying means two devices share the address; only the potential
+					// duplicate replying is taken as a replaced device. Otherwise neither flag is set.
+					if (PotentialDuplicateDeviceResponded)
 					{
 						if (OriginalDeviceResponded && PotentialDuplicateDeviceResponded)
 						{
