@@ -189,6 +189,8 @@ namespace Teltetia.Network.NetworkActions
                         break;
                 }
             }
+
+            busyTimer.Stop();
         }
 
         private void ChangeFTPFileRequestActionState(FTPFileRequestActionState newState)
