@@ -147,19 +147,12 @@ namespace Teltetia.Network.NetworkActions
 						files = connection.GetDirectoryListing();
 
 						// When the caller asked to fail silently and the folder is unavailable,
-						// the listing is requested a second time; only that second result decides
-						// success.
+						// the listing is requested a second time and the action finishes without
+						// being marked failed.
 						if (failSilentlyIfPathDoesntExist && files == null && connection.ResultOfLastOperation == FtpStatusCode.ActionNotTakenFileUnavailable)
 						{
 							files = connection.GetDirectoryListing();
-							if (files != null)
-							{
-								SetStatusBit(NetworkActionStatus.Finished);
-							}
-							else
-							{
-								SetStatusBit(NetworkActionStatus.Finished | NetworkActionStatus.Failed);
-							}
+							SetStatusBit(NetworkActionStatus.Finished);
 						}
 						else if (files == null && connection.ResultOfLastOperation == FtpStatusCode.Undefined)
 						{
