@@ -30,15 +30,14 @@ namespace Teltetia.Network.NetworkActions
 
         #region Public Properties
         /// <summary>
-        /// Each read replaces the stored list with a new empty one, so anything set earlier is not
-        /// returned.
+        /// Returns the stored list, creating an empty one on first read if none was set.
         /// </summary>
         public List<LogFileEntry> RetrievedLogFileEntries
         {
             get
             {
-                // Create a new list to force garbage collection of this structure every time.
-                _retrievedLogFileEntries = new List<LogFileEntry>();
+                // Create an empty list only when none has been stored yet.
+                _retrievedLogFileEntries = _retrievedLogFileEntries ?? new List<LogFileEntry>();
                 return _retrievedLogFileEntries;
             }
             set { _retrievedLogFileEntries = value; }
