@@ -155,6 +155,7 @@ namespace Teltetia.Network.NetworkActions
                                 // SystemPasswordVerified false.
                                 case "F":
                                     SystemPasswordVerified = false;
+                                    SystemIsSecured = true;
                                     parseSucceeded = true;
                                     break;
                                 default:
