@@ -105,6 +105,7 @@ namespace Teltetia.Network.NetworkActions
                             }
                             else
                             {
+                                NetworkService.RegisterTransmitAction(this);
                                 ChangeNetworkSemaphoreRequestState(NetworkSemaphoreRequestState.Done);
                                 SetStatusBit(NetworkActionStatus.Finished);
                             }
