@@ -285,11 +285,10 @@ namespace Teltetia.Network.NetworkActions
                         }
                         else
                         {
-                            // A failed TransferEnd also resets the counter, so this state keeps
-                            // resending until it succeeds.
+                            // A failed TransferEnd keeps this state, so it is resent until it
+                            // succeeds or the retry limit is reached.
                             ChangePCFirmwareDownloaderState(PCFirmwareDownloaderStates.TransferringEndFile);
-                            PercentageComplete = 100;
-                            ResetRetryCounter();
+                            PercentageComplete = 99;
                             _currentFileInBytes = null;
                         }
                         break;
