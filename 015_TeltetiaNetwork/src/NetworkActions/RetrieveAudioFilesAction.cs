@@ -150,9 +150,9 @@ namespace Teltetia.Network.NetworkActions
                         }
                         break;
                     case ConfigServerFTPRetrieveAudioFilesState.RetrievingFiles:
-                        // IndexOf finds the first equal entry, so a file listed twice makes the
-                        // loop revisit from that earlier position.
-                        int fileNumWeJustCompleted = FilesToRetrieve.IndexOf(FileBeingCurrentlyRetrieved);
+                        // Each completed file adds one entry to FilesRetrieved, so its count gives
+                        // the position just completed.
+                        int fileNumWeJustCompleted = FilesRetrieved.Count - 1;
                         if (FilesToRetrieve.Count > 1)
                         {
                             // Example: after the file at index 2 of 5, progress is 100 * 2 / 4 =
