@@ -14,7 +14,8 @@ namespace Teltetia.Network.NetworkActions
     /// </summary>
     public class TTS1ConfigUpgradeAction : TCPSocketProtocolAction, IConfigAction
     {
-        private TTS1ConfigUpgradeActionStates _tts1ConfigUpgradeActionState;
+        private volatile TTS1ConfigUpgradeActionStates _tts1ConfigUpgradeActionState;
+        private readonly object _stateLock = new object();
         private string _username;
         private string _password;
         private byte[] _ttsConfigurationFile;
@@ -223,6 +224,7 @@ namespace Teltetia.Network.NetworkActions
                         }
                         break;
                     case TTS1ConfigUpgradeActionStates.SendingVoices:
+                        RetryCount++;
                         if( ftpConnection.SendBufferToServer( VoiceConfigurationFile, TTS1Config.RemoteVoiceConfigFileName ) )
                         {
                             ResetRetryCounter();
@@ -262,7 +264,14 @@ namespace Teltetia.Network.NetworkActions
         /// </param>
         private void ChangeTTS1ConfigUpgradeActionState( TTS1ConfigUpgradeActionStates newState )
         {
-            _tts1ConfigUpgradeActionState = newState;
+            lock( _stateLock )
+            {
+                if( _tts1ConfigUpgradeActionState == TTS1ConfigUpgradeActionStates.Aborting && newState != TTS1ConfigUpgradeActionStates.Done )
+                {
+                    return;
+                }
+                _tts1ConfigUpgradeActionState = newState;
+            }
         }
 
         /// <summary>
