@@ -76,9 +76,9 @@ namespace Teltetia.Network.Protocols.ConfigProtocol
         {
             if (ConfigSequenceAckPacketArrived != null)
             {
-                // The subtype reported to subscribers is DeviceConfigRequest, not ConfigAck, even
-                // though this packet is built with the ConfigAck subtype.
-                ConfigSequenceAckPacketArrived(device, world, packet as ConfigSequenceAckPacket, KermitProtocolSubtypeNumbers.DeviceConfigRequest);
+                // The subtype reported to subscribers is ConfigAck, matching the subtype this
+                // packet is built with.
+                ConfigSequenceAckPacketArrived(device, world, packet as ConfigSequenceAckPacket, KermitProtocolSubtypeNumbers.ConfigAck);
             }
         }
 
@@ -95,9 +95,7 @@ namespace Teltetia.Network.Protocols.ConfigProtocol
         {
             if (DeviceConfigPacketArrived != null)
             {
-                // The subtype reported here is ConfigBid, not DeviceConfig, so subscribers cannot
-                // tell the packet type from this argument alone.
-                DeviceConfigPacketArrived(device, world, packet as DeviceConfigPacket, KermitProtocolSubtypeNumbers.ConfigBid);
+                DeviceConfigPacketArrived(device, world, packet as DeviceConfigPacket, KermitProtocolSubtypeNumbers.DeviceConfig);
             }
         }
     }
