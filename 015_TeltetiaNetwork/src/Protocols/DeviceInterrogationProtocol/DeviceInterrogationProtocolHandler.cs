@@ -21,7 +21,7 @@ namespace Teltetia.Network.Protocols.DeviceInterrogationProtocol
         {
             if (ConfigDeviceInterrogationRequestPacketArrived != null)
                 ConfigDeviceInterrogationRequestPacketArrived(device, world, packet as DeviceInterrogationRequestPacket,
-                    KermitProtocolSubtypeNumbers.DeviceConfigRequest);
+                    KermitProtocolSubtypeNumbers.DeviceInterrogationRequest);
         }
         #endregion
 
@@ -39,7 +39,7 @@ namespace Teltetia.Network.Protocols.DeviceInterrogationProtocol
         {
             if (ConfigDeviceInterrogationResponsePacketArrived != null)
                 ConfigDeviceInterrogationResponsePacketArrived(device, world, packet as DeviceInterrogationResponsePacket,
-                    KermitProtocolSubtypeNumbers.DeviceConfigRequest);
+                    KermitProtocolSubtypeNumbers.DeviceInterrogationResponse);
         }
         #endregion
 
