@@ -43,7 +43,7 @@ namespace Teltetia.Network.Protocols.ELDProtocol
 
         public static ELDStatusRequestPacket GenerateTestPacket()
         {
-            var ret = new ELDStatusRequestPacket(new byte[] {1, 2, 3, 4, 5, 6});
+            var ret = new ELDStatusRequestPacket(new byte[] {1, 2, 3, 4, 5, 6}, DateTime.Now, 0);
 
             ret.GenerateTestMACHeader();
             return ret;
