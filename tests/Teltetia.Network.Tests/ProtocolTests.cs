@@ -3,10 +3,12 @@ using System.Collections.Generic;
 using Teltetia.Devices;
 using Teltetia.Network.Config;
 using Teltetia.Network.Emergency;
+using Teltetia.Network.Metering;
 using Teltetia.Network.Protocols;
 using Teltetia.Network.Protocols.ConfigProtocol;
 using Teltetia.Network.Protocols.DiscoveryProtocol;
 using Teltetia.Network.Protocols.EmergencyProtocol;
+using Teltetia.Network.Protocols.MeteringProtocol;
 using Xunit;
 
 namespace Teltetia.Network.Tests
@@ -75,6 +77,22 @@ namespace Teltetia.Network.Tests
             Assert.Equal(new byte[] { 4, 9 }, read.EmergencyZoneStates.ConvertAll(z => z.Zone).ToArray());
             Assert.Equal(EmergencyZoneStates.Mute, read.EmergencyZoneStates[1].EmergencyZoneState);
             Assert.False(read.EmergencyZoneStates[1].IsAvailable);
+        }
+
+        [Fact]
+        public void MeteringDataIsReadBackFromItsFrame()
+        {
+            var levels = new List<uint> { 1, 2, 3, 4, 5, 6, 7, 8 };
+            var packet = new MeteringDataPacket(new DeviceTypeId(DeviceType.VO4, 1),
+                new List<BaseMeteringData> { new SimpleMeteringData(MeteringDataTypes.AudioOutput, levels) });
+            packet.Destination = Mac;
+            packet.Source = Mac;
+
+            var read = new MeteringDataPacket(packet.Bytes);
+
+            var data = Assert.IsType<SimpleMeteringData>(Assert.Single(read.GetMeteringData()));
+            Assert.Equal(MeteringDataTypes.AudioOutput, data.DataType);
+            Assert.Equal(levels, data.MeterData);
         }
 
         [Fact]

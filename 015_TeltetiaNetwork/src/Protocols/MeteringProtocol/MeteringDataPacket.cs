@@ -294,8 +294,8 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
             }
 
             EndMarkSection endSection = new EndMarkSection();
-            // The end mark length is added as is, not doubled like the other section lengths.
-            packetLength += endSection.SectionLength; // Add room for the end marker section
+            // The end mark length is doubled to bytes like the other section lengths.
+            packetLength += 2 * endSection.SectionLength; // Add room for the end marker section
             
             byte[] newPacket = AllocateByteArrayForPacket(packetLength);
 
