@@ -121,7 +121,7 @@ namespace Teltetia.Network.Protocols.Sections
                 listCount = _channelDiagnosticData[firstType].Count;
             }
 
-            BigEndian.InsertBytes(listCount,bytes,offset);
+            BigEndian.InsertBytes((byte)listCount,bytes,offset);
             offset++;
 
             foreach(var kvp in _channelDiagnosticData)
