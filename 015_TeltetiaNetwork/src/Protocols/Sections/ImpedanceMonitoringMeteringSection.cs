@@ -25,6 +25,7 @@ namespace Teltetia.Network.Protocols.Sections
         private bool _noPLDTest;
         private List<float> _impedanceData;
         private List<List<float>> _bandData;
+        private List<ushort> _bandShiftFactors;
         private List<bool> _lowAlarms;
         private List<bool> _highAlarms;
         #endregion
@@ -85,6 +86,7 @@ namespace Teltetia.Network.Protocols.Sections
                 }
             }
 
+            _bandShiftFactors = bandShiftFactors;
             _bandData = new List<List<float>>();
             int shiftFactorIndex = 0;
             // Each band holds ten values, and each value uses its own shift factor, taken in the
@@ -351,18 +353,34 @@ namespace Teltetia.Network.Protocols.Sections
             BigEndian.InsertBytes(_shiftFactor, bytes, offset);
             offset += 2;
 
-            // Every sample and every band value is encoded with the single section shift factor.
+            BigEndian.InsertBytes(_sequence, bytes, offset);
+            offset += 4;
+
+            BigEndian.InsertBytes(_dataConvergeProgress, bytes, offset);
+            offset += 1;
+
+            // Every sample is encoded with the section shift factor; each band value uses its own band shift factor.
             for (int i = 0; i < _impedanceData.Count; i++)
             {
                 BigEndian.InsertBytes(ConvertFloatToUInt16(_impedanceData[i], _shiftFactor), bytes, offset);
                 offset += 2;
             }
             
+            BigEndian.InsertBytes(_bandDataCount, bytes, offset);
+            offset += 1;
+
+            for (int i = 0; i < _bandShiftFactors.Count; i++)
+            {
+                BigEndian.InsertBytes(_bandShiftFactors[i], bytes, offset);
+                offset += 2;
+            }
+
+            int shiftFactorIndex = 0;
             for (int i = 0; i < _bandData.Count; i++)
             {
                 for (int j = 0; j < _bandData[i].Count; j++)
                 {
-                    BigEndian.InsertBytes(ConvertFloatToUInt16(_bandData[i][j], _shiftFactor), bytes, offset);
+                    BigEndian.InsertBytes(ConvertFloatToUInt16(_bandData[i][j], _bandShiftFactors[shiftFactorIndex++]), bytes, offset);
                     offset += 2;
                 }
             }
