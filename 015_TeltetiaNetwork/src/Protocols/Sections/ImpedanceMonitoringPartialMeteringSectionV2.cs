@@ -136,8 +136,10 @@ namespace Teltetia.Network.Protocols.Sections
             BigEndian.InsertBytes(_channelNumber, bytes, offset);
             offset += 1;
 
-            // The layout written here has no test in progress byte between the channel and the
-            // start index.
+            // The test in progress byte sits between the channel and the start index.
+            BigEndian.InsertBytes((byte)(_testInProgress ? 1 : 0), bytes, offset);
+            offset += 1;
+
             BigEndian.InsertBytes(_impedanceStartIndex, bytes, offset);
             offset += 2;
 
