@@ -71,6 +71,8 @@ namespace Teltetia.Network.Protocols.Sections
             {
                 this.Message = String.Empty;
             }
+
+            _messageLength = (byte)this.Message.Length;
         }
 
         /// <summary>
