@@ -219,8 +219,8 @@ namespace Teltetia.Network.Protocols.Sections
             BigEndian.InsertBytes(_sequence, bytes, offset);
             offset += 4;
 
-            BigEndian.InsertBytes((ushort)_dataConvergeProgress, bytes, offset);
-            offset += 2;
+            BigEndian.InsertBytes(_dataConvergeProgress, bytes, offset);
+            offset++;
 
             _impedanceDataCount = (ushort)ImpedanceData.Count;
             
@@ -232,8 +232,11 @@ namespace Teltetia.Network.Protocols.Sections
                 BigEndian.InsertBytes(_impedanceData[loop], bytes, offset);
                 offset += 4;
 
-                BigEndian.InsertBytes(_frequencyData[loop], bytes, offset);
-                offset += 4;
+                if (_dataType != MeteringDataTypes.QuantumPLDData)
+                {
+                    BigEndian.InsertBytes(_frequencyData[loop], bytes, offset);
+                    offset += 4;
+                }
             }
 
             BigEndian.InsertBytes(_testInProgress, bytes, offset);
