@@ -18,7 +18,7 @@ namespace Teltetia.Network.Protocols.Sections
         private byte[] _blob;
 
         public RegressionSection(uint remoteId, byte[] blob)
-            : base(35, Convert.ToUInt16(REGRESSION_SECTION_LENGTH + ComputeBlobLength(blob)))
+            : base(35, Convert.ToUInt16(REGRESSION_SECTION_LENGTH + ComputeBlobLength(blob) / 2))
         {
             RemoteId = remoteId;
             Blob = blob;
