@@ -252,7 +252,7 @@ namespace Teltetia.Network.Protocols.Sections
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder("PLD Metering Data Section: \r\n");
-            sb.Append("\tData Type: " + _dataType.ToString("X1"));
+            sb.Append("\tData Type: " + ((byte)_dataType).ToString("X1"));
             sb.Append("\tChannel No: " + _channelNumber.ToString());            
             sb.Append("\tSamples: " + _impedanceData.Count.ToString());
             sb.Append("\tImpedanceDataCount: " + _impedanceDataCount.ToString());

@@ -972,7 +972,7 @@ namespace Teltetia.Network.Protocols.Sections
         {
             StringBuilder sb = new StringBuilder("Metering Data Section: \r\n");
             // "X1" prints the data type as hex with at least one digit.
-            sb.Append("\tData Type: " + DataType.ToString("X1"));
+            sb.Append("\tData Type: " + ((Byte)DataType).ToString("X1"));
             for (Int32 index = 0; index < MeterData.Count; index++)
                 sb.AppendFormat("\tMeter Data {0}: {1}", index + 1, MeterData[index]);
             return sb.ToString();
