@@ -9,6 +9,7 @@ using Teltetia.Network.Protocols.ConfigProtocol;
 using Teltetia.Network.Protocols.DiscoveryProtocol;
 using Teltetia.Network.Protocols.EmergencyProtocol;
 using Teltetia.Network.Protocols.MeteringProtocol;
+using Teltetia.Network.Protocols.PagingProtocol;
 using Xunit;
 
 namespace Teltetia.Network.Tests
@@ -93,6 +94,18 @@ namespace Teltetia.Network.Tests
             var data = Assert.IsType<SimpleMeteringData>(Assert.Single(read.GetMeteringData()));
             Assert.Equal(MeteringDataTypes.AudioOutput, data.DataType);
             Assert.Equal(levels, data.MeterData);
+        }
+
+        [Fact]
+        public void PageEndIsReadBackWithItsZones()
+        {
+            var end = new PagingEndPacket(new DeviceTypeId(DeviceType.GUI, 1), 5, 6, 2, new List<byte> { 3, 7 },
+                1, new DeviceTypeId(DeviceType.MS1, 1), 0, 9);
+            end.Source = Mac;
+
+            var read = new PagingEndPacket(end.Bytes);
+
+            Assert.Equal(new byte[] { 3, 7 }, read.ZoneListSection.ZoneList.ToArray());
         }
 
         [Fact]

@@ -8,14 +8,15 @@ namespace Teltetia.Network.Protocols.Sections
     public class ZoneListSection : BaseSection
     {
         /// <summary>
-        /// The length is 1 header word plus the zone bytes rounded up to words, with at least one
+        /// The length is 1 header word plus the count byte, the zone bytes and the trailing zero
+        /// rounded up to words, with at least one
         /// word even for an empty list.
         /// </summary>
         private const byte ZONELIST_SECTION_LENGTH = 1;
         private List<byte> _zones;
 
         public ZoneListSection(List<byte> zones)
-            : base(Convert.ToByte(KermitSectionTags.ZoneListSection), Convert.ToUInt16(ZONELIST_SECTION_LENGTH + Math.Max((zones.Count + 1) / 2, 1)))
+            : base(Convert.ToByte(KermitSectionTags.ZoneListSection), Convert.ToUInt16(ZONELIST_SECTION_LENGTH + Math.Max((zones.Count + 3) / 2, 1)))
         {
             _zones = zones;
         }
