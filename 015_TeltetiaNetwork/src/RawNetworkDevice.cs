@@ -98,9 +98,9 @@ namespace Teltetia.Network
             }
 
             _keepCapturing = true;
-            // Runs on a pool thread; the thread is captured inside the loop, so the alive check
+            // Runs on its own background thread; the thread is captured inside the loop, so the alive check
             // above only sees it once the loop has started.
-            ThreadPool.QueueUserWorkItem(this.PacketCapturingLoop);
+            new Thread(this.PacketCapturingLoop) { IsBackground = true }.Start();
         }
 
         private void PacketCapturingLoop(object state)

@@ -52,7 +52,7 @@ namespace Teltetia.Network.Threading
         }
 
         /// <summary>
-        /// The delay is stored before queuing, so RunThread sleeps for it on the pool thread rather
+        /// The delay is stored before starting, so RunThread sleeps for it on the action's thread rather
         /// than blocking the caller.
         /// </summary>
         public virtual void ExecuteAsync(int delayInMilliseconds)
@@ -68,7 +68,9 @@ namespace Teltetia.Network.Threading
             // reset.
             CheckToSeeIfActionCanBeExecuted();
             _wasRunAsynchronously = true;
-            ThreadPool.QueueUserWorkItem(RunThread, this);
+            // Each run gets its own background thread: a pool thread is reused, and a thread's name
+            // can be set only once.
+            new Thread(RunThread) { IsBackground = true }.Start(this);
         }
 
         /// <summary>
