@@ -240,6 +240,7 @@ namespace Teltetia.Network.Services
         {
             List<ControlHandleTransmitData> itemsToDelete = new List<ControlHandleTransmitData>();
 
+            lock (_controlHandleServiceLockObject)
             lock (_controlHandleTransmissionListLockObject)
             {
                 foreach (ControlHandleTransmitData chd in _controlHandleTransmissionList)
@@ -301,13 +302,18 @@ namespace Teltetia.Network.Services
             // back into UpdateControlHandle cannot block on this lock.
             foreach (ControlHandleTransmitData chd in itemsToDelete)
             {
-                if (_universeControlHandleList.ContainsKey(chd.World))
+                ControlHandle ch = null;
+                lock (_controlHandleServiceLockObject)
                 {
-                    Dictionary<uint, ControlHandle> chList = _universeControlHandleList[chd.World];
-                    if (chList.ContainsKey(chd.ControlHandleId))
+                    Dictionary<uint, ControlHandle> chList;
+                    if (_universeControlHandleList.TryGetValue(chd.World, out chList))
                     {
-                        OnControlHandleUpdated(chd.UpdateSource, chd.World, chList[chd.ControlHandleId]);
+                        chList.TryGetValue(chd.ControlHandleId, out ch);
                     }
+                }
+                if (ch != null)
+                {
+                    OnControlHandleUpdated(chd.UpdateSource, chd.World, ch);
                 }
             }
         }
@@ -316,12 +322,12 @@ namespace Teltetia.Network.Services
         {
             List<Teltetia.Devices.DeviceTypeId> deviceList = new List<Devices.DeviceTypeId>();
 
-            // Ids from 1 to 999 are looked up as zone numbers in the zone device list block; ids
+            // Ids from 1 to 999 are zone numbers; those that fit a byte are looked up in the zone device list block; ids
             // of 1000 and above use their own control handle block. Id 0 matches neither, so it
             // gets an empty device list.
             if ((controlHandleId >= 1) && (controlHandleId < 1000))
             {
-                ConfigBlockZoneDeviceList zoneDeviceList =  ConfigServerService.GetZoneDeviceListBlock(world, Convert.ToByte(controlHandleId));
+                ConfigBlockZoneDeviceList zoneDeviceList = (controlHandleId <= byte.MaxValue) ? ConfigServerService.GetZoneDeviceListBlock(world, (byte)controlHandleId) : null;
                 if (zoneDeviceList != null)
                 {
                     foreach (ConfigStructureDevice conDev in zoneDeviceList.Devices)
@@ -572,11 +578,11 @@ namespace Teltetia.Network.Services
                 bool foundHandle = false;
                 lock (_controlHandleTransmissionListLockObject)
                 {
-                    // The queue is matched on id only, so a pending request for the same id in a
-                    // different world is returned here.
+                    // The queue is matched on world and id, so only a pending request for this
+                    // world is returned here.
                     foreach (ControlHandleTransmitData chd in _controlHandleTransmissionList)
                     {
-                        if (chd.ControlHandleId == controlHandleId)
+                        if (chd.World == world && chd.ControlHandleId == controlHandleId)
                         {
                             controlHandleState = chd.ControlHandleState;
                             foundHandle = true;
@@ -638,11 +644,11 @@ namespace Teltetia.Network.Services
             lock (_controlHandleTransmissionListLockObject)
             {
                 ControlHandleTransmitData chd = null;
-                // The loop keeps the last match, although at most one entry per id is expected
-                // since new entries are added only when none is found.
+                // The loop keeps the last match, although at most one entry per world and id is
+                // expected since new entries are added only when none is found.
                 foreach (ControlHandleTransmitData cht in _controlHandleTransmissionList)
                 {
-                    if(cht.ControlHandleId == controlHandleId)
+                    if(cht.World == world && cht.ControlHandleId == controlHandleId)
                     {
                         chd = cht;
                     }
