@@ -684,13 +684,23 @@ namespace Teltetia.Network.Services
 
         private static void OnDeviceDiscovered(DeviceDiscoveredEventArgs e)
         {
-            WorldDeviceStatus worldStatus = GetWorldDeviceStatus(e.World);
+            bool isConfigured;
+            DeviceTypeId device = default(DeviceTypeId);
+
+            lock (_deviceServiceLock)
+            {
+                WorldDeviceStatus worldStatus = GetWorldDeviceStatus(e.World);
+                isConfigured = worldStatus.Devices.ContainsKey(e.Device);
+                if (isConfigured)
+                {
+                    device = worldStatus.Devices[e.Device].Device;
+                }
+            }
 
             // Only devices already in the configured list are checked for MS1. An unconfigured MS1
             // still goes through the normal update.
-            if (worldStatus.Devices.ContainsKey(e.Device))
+            if (isConfigured)
             {
-                DeviceTypeId device = worldStatus.Devices[e.Device].Device;
                 if (device.DeviceType.Equals(DeviceType.MS1))
                 {
                     // We don't consider 'MS1' devices as 'online' because they respond to broadcast discovery
@@ -929,10 +939,11 @@ namespace Teltetia.Network.Services
                     worldState.Add(worldStatus.World, worldStatus.State);
                 }
 
-                // The event lock is taken before the state lock is released. Events raised by
-                // other threads therefore cannot slip in between this snapshot and its replay.
-                Monitor.Enter(_deviceServiceEventLock);
+                // The event lock is taken only after the state lock is released, so a handler
+                // that queries device state cannot deadlock against this thread.
             }
+
+            Monitor.Enter(_deviceServiceEventLock);
 
             // The snapshot is replayed outside _deviceServiceLock so that handlers may call back
             // into this service without deadlocking on the state lock.
@@ -1104,9 +1115,14 @@ namespace Teltetia.Network.Services
             // Use a different lock here so that config2 changes do not block the timer events.
             if (Monitor.TryEnter(_deviceServiceTimerLock))
             {
-                CheckDeviceStatus();
-
-                Monitor.Exit(_deviceServiceTimerLock);
+                try
+                {
+                    CheckDeviceStatus();
+                }
+                finally
+                {
+                    Monitor.Exit(_deviceServiceTimerLock);
+                }
             }
         }
         #endregion
@@ -1119,6 +1135,8 @@ namespace Teltetia.Network.Services
             // against the new config version.
             if (ConfigServerService.State == ConfigState.Compiled)
             {
+                List<WorldDeviceStatus> worldsToReport;
+
                 lock (_deviceServiceLock)
                 {
                     switch (_deviceServiceState)
@@ -1150,11 +1168,12 @@ namespace Teltetia.Network.Services
                             CheckConfigValidityForDevice(world, device);
                         }
                     }
+
+                    worldsToReport = new List<WorldDeviceStatus>(_worlds.Values);
                 }
 
-                // Worlds are enumerated outside the lock. A concurrent change to _worlds here
-                // could make enumeration throw.
-                foreach (WorldDeviceStatus world in _worlds.Values)
+                // Worlds are copied under the lock and reported outside it.
+                foreach (WorldDeviceStatus world in worldsToReport)
                 {
                     OnWorldStatusUpdated(world.World, world.State);
                 }
@@ -1351,7 +1370,10 @@ namespace Teltetia.Network.Services
 
         public static bool IsDeviceInConfigurationListForWorld(byte world, DeviceTypeId device)
         {
-            return GetWorldDeviceStatus(world).Devices.ContainsKey(device);
+            lock (_deviceServiceLock)
+            {
+                return GetWorldDeviceStatus(world).Devices.ContainsKey(device);
+            }
         }
 
         public static void MarkDeviceAsOffline(byte world, DeviceTypeId device)
@@ -2092,6 +2114,7 @@ namespace Teltetia.Network.Services
                     // rediscovery puts it back to CheckingConfigs.
                     if (world.State != WorldConfigState.OnlineConfigsMatch)
                     {
+                        bool world_valid = true;
                         foreach (DeviceStatus device in world.Devices.Values)
                         {
                             if ((device.ConfigId != null) && (device.DeviceThinksConfigIsValid) && (device.ConfigId.IsEqualTo(config) && ConfigServerService.IsCompleteConfigPresentForDevice(device.World, device.Device)))
@@ -2112,16 +2135,16 @@ namespace Teltetia.Network.Services
 
                                 device.ConfigMatchesLocallyCompiled = false;
                                 config_valid = false;
+                                world_valid = false;
 
                                 // The first mismatch stops the scan of that world, and later
-                                // devices keep their old flag. config_valid stays false for every
-                                // remaining world, so none of them can reach the matching state in
-                                // this pass.
+                                // devices keep their old flag. Each remaining world is still
+                                // judged on its own devices in this pass.
                                 break;        // No need to continue
                             }
                         }
 
-                        if (config_valid)
+                        if (world_valid)
                         {
                             world.State = WorldConfigState.OnlineConfigsMatch;
                             updatedWorldStatus.Add(world);
