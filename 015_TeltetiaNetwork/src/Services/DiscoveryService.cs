@@ -680,8 +680,8 @@ namespace Teltetia.Network.Services
         }
 
         /// <summary>
-        /// An entry that is already offline is left as it is. An online entry is only aged to the
-        /// epoch; its online flag does not change. An unknown device gets an offline entry added.
+        /// An entry that is already offline is left as it is. An online entry is aged to the
+        /// epoch and marked offline. An unknown device gets an offline entry added.
         /// </summary>
         internal static void MarkDeviceAsOffline(byte world, DeviceTypeId device)
         {
@@ -701,6 +701,7 @@ namespace Teltetia.Network.Services
                     lock (_discoveryServiceLock)
                     {
                         entry.MarkAsOutofDate();
+                        entry.MarkAsOffline();
                     }
                 }
                 else
