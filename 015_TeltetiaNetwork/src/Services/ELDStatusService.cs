@@ -202,10 +202,12 @@ namespace Teltetia.Network.Services
                                 eldStatus.UpdateWhenOffline = false;
                             }
                         }
-                        // UpdateELD1Status runs only when no change is forced, because || stops
-                        // early. When a change is forced the stored device fields are not updated
-                        // from this result.
-                        if (!forceValueChangedToTrue && !eldStatus.UpdateELD1Status(device, channel, hasBeenConnected, inFault))
+                        // UpdateELD1Status runs for every result, even when a change is forced.
+                        // Offline results carry no device data, so the stored device fields are
+                        // passed back and only the update time moves.
+                        bool valueChanged = isOnline ? eldStatus.UpdateELD1Status(device, channel, hasBeenConnected, inFault)
+                                                     : eldStatus.UpdateELD1Status(eldStatus.Device, eldStatus.Channel, eldStatus.HasBeenConnected, eldStatus.InFault);
+                        if (!forceValueChangedToTrue && !valueChanged)
                         {
                             // No change in the status
                             eldStatus = null;
