@@ -225,6 +225,10 @@ namespace Teltetia.Network.Services.Interworld
         internal bool MarkGatewayAsUsable(DeviceTypeId ms1)
         {
             InterworldGateway gateway = this.GetWorldGateway(ms1);
+            if (gateway == null)
+            {
+                return false;
+            }
             gateway.MarkAsUsable();
 
             if (gateway == this.CurrentGateway)
@@ -238,6 +242,10 @@ namespace Teltetia.Network.Services.Interworld
         internal bool MarkGatewayAsTemporarilyUnusable(DeviceTypeId ms1)
         {
             InterworldGateway gateway = this.GetWorldGateway(ms1);
+            if (gateway == null)
+            {
+                return false;
+            }
             gateway.MarkAsTemporarilyUnusable();
 
             if (gateway == this.CurrentGateway)
