@@ -683,9 +683,10 @@ namespace Teltetia.Network.Services
                             {
                                 currentlyConnectedWorlds.Add(world);
                                 // The age is measured from the connection attempt, not from the
-                                // last traffic. A tunnel older than the configured timeout is torn
-                                // down, and its world is retried on the next sweep.
-                                if (DateTime.Now.Subtract(iwc.SocketManager.TimeOfConnectionAttempt).TotalMilliseconds > NetworkSettingsProvider.Settings.InterworldSocketConnectionAttemptTimeoutInMilliseconds)
+                                // last traffic. A tunnel that has not connected within the
+                                // configured timeout is torn down, and its world is retried on the
+                                // next sweep.
+                                if (!iwc.ConnectedToRemoteWorld && (DateTime.Now.Subtract(iwc.SocketManager.TimeOfConnectionAttempt).TotalMilliseconds > NetworkSettingsProvider.Settings.InterworldSocketConnectionAttemptTimeoutInMilliseconds))
                                 {
                                     NetworkServiceConsole.LogToConsole(typeof(InterworldService), string.Format("IWS: Timing out Interworld Tunnel on World {0} due to inactivity", iwc.World));
                                     iwc.SocketManager.StopInterworldSocketManager();
@@ -758,10 +759,13 @@ namespace Teltetia.Network.Services
                     // A zero mask makes CheckWhetherPacketTypeIsSupportedViaInterworldTunnelling
                     // return false for every packet on this world until protocols are enabled
                     // again.
-                    if (!_interworldProtocolMasks.ContainsKey(iwc.World))
-                        _interworldProtocolMasks.Add(iwc.World, 0x00);
-                    else
-                        _interworldProtocolMasks[iwc.World] = 0x00;
+                    lock (_interworldProtocolMasksDictionaryLock)
+                    {
+                        if (!_interworldProtocolMasks.ContainsKey(iwc.World))
+                            _interworldProtocolMasks.Add(iwc.World, 0x00);
+                        else
+                            _interworldProtocolMasks[iwc.World] = 0x00;
+                    }
                 }
             }
 
