@@ -87,7 +87,10 @@ namespace Teltetia.Network.Services
                     _liveControlServiceTimer.Stop();
                     _liveControlServiceTimer.Dispose();
                     
-                    _liveControlTransmissionList.Clear();
+                    lock (_liveControlTransmissionList)
+                    {
+                        _liveControlTransmissionList.Clear();
+                    }
                 }
                 // Cleared last, after the timer is stopped and the list emptied, so Initialised
                 // stays true until teardown is done.
@@ -136,7 +139,10 @@ namespace Teltetia.Network.Services
             // IsDeviceLiveControlUpdated as false.
             lock (_liveControlServiceTimerLockObject)
             {
-                _liveControlTransmissionList.Clear();
+                lock (_liveControlTransmissionList)
+                {
+                    _liveControlTransmissionList.Clear();
+                }
             }
         }
 
