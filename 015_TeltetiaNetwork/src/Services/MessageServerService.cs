@@ -219,6 +219,11 @@ namespace Teltetia.Network.Services
 
 			lock(_messageServerServiceLock)
 			{
+				if(controlIP == null)
+				{
+					controlIP = IPAddress.Any;
+				}
+
 				tableEntry = FindMS1TableEntry(world, ms1);
 				if(tableEntry != null)
 				{
@@ -318,10 +323,10 @@ namespace Teltetia.Network.Services
 					Dictionary<DeviceTypeId, MessageServer.MessageServerTableEntry> worldTable = _ms1s[oldId];
 
 					// The inner table is moved as a whole, so entries keep their state; an
-					// existing table under the new id would make Add throw.
+					// existing table under the new id is replaced.
 					_ms1s.Remove(oldId);
 
-					_ms1s.Add(newId, worldTable);
+					_ms1s[newId] = worldTable;
 
 					foreach(MessageServer.MessageServerTableEntry tableEntry in worldTable.Values)
 					{
@@ -358,10 +363,10 @@ namespace Teltetia.Network.Services
 						{
 							scheduleInfo = entry.ScheduleVersionInfo;
 						}
-						else
+						else if(entry.ScheduleVersionInfo != null)
 						{
 							// An entry never discovered, or whose discovery failed, holds null
-							// here and makes this comparison throw; the other Latest methods
+							// here and is skipped; the other Latest methods
 							// follow the same pattern.
 							if(entry.ScheduleVersionInfo.ConfigVersion.HasANewerCompileTime(scheduleInfo.ConfigVersion))
 							{
@@ -389,7 +394,7 @@ namespace Teltetia.Network.Services
 						{
 							vtpUserListInfo = entry.VTPUserListVersionInfo;
 						}
-						else
+						else if(entry.VTPUserListVersionInfo != null)
 						{
 							if(entry.VTPUserListVersionInfo.ConfigVersion.HasANewerCompileTime(vtpUserListInfo.ConfigVersion))
 							{
@@ -416,7 +421,7 @@ namespace Teltetia.Network.Services
 						{
 							voipPromptListInfo = entry.VOIPPromptListVersionInfo;
 						}
-						else
+						else if(entry.VOIPPromptListVersionInfo != null)
 						{
 							if(entry.VOIPPromptListVersionInfo.ConfigVersion.HasANewerCompileTime(voipPromptListInfo.ConfigVersion))
 							{
@@ -443,7 +448,7 @@ namespace Teltetia.Network.Services
 						{
 							ttsSequenceListInfo = entry.TTSSequenceListVersionInfo;
 						}
-						else
+						else if(entry.TTSSequenceListVersionInfo != null)
 						{
 							if(entry.TTSSequenceListVersionInfo.ConfigVersion.HasANewerCompileTime(ttsSequenceListInfo.ConfigVersion))
 							{
@@ -470,7 +475,7 @@ namespace Teltetia.Network.Services
 						{
 							vtpAudioFileList = entry.VTPAudioFileListVersionInfo;
 						}
-						else
+						else if(entry.VTPAudioFileListVersionInfo != null)
 						{
 							if(entry.VTPAudioFileListVersionInfo.ConfigVersion.HasANewerCompileTime(vtpAudioFileList.ConfigVersion))
 							{
@@ -688,11 +693,13 @@ namespace Teltetia.Network.Services
 									tableEntry.ScheduleVersionInfo                = action.ScheduleVersionInfo;
 									tableEntry.VTPUserListVersionInfo             = action.VTPUserListVersionInfo;
 									// Versions from this discovery overwrite the entry.
-									// HasBeenDiscovered is not set here, and the audio file list
-									// is not assigned in this step.
+									// HasBeenDiscovered and the audio file list are also set in
+									// this step.
 									tableEntry.VOIPPromptListVersionInfo          = action.VoIPConfigFileVersionInfo;
 									tableEntry.TTSSequenceListVersionInfo         = action.TTSSequenceListVersionInfo;
 									tableEntry.EmailNotificationConfigVersionInfo = action.EmailNotificationConfigVersionInfo;
+									tableEntry.VTPAudioFileListVersionInfo        = action.VTPAudioFileListVersionInfo;
+									tableEntry.HasBeenDiscovered                  = true;
 
 									tableEntry.IsBeingDiscovered                  = false;
 								}
