@@ -518,9 +518,10 @@ namespace Teltetia.Network.Services.NetworkSecurity
                 // we're going to cancel out of the current action.
                 if (_currentlyRunningAction != null)
                 {
-                    // _currentlyRunningAction is not cleared here, so its later completion
-                    // callback still matches and still runs its handler.
+                    // The aborted action's completion callback is ignored because each handler
+                    // checks that sender is still _currentlyRunningAction.
                     _currentlyRunningAction.Abort();
+                    _currentlyRunningAction = null;
                 }
  
                 ResetRetryCounter();
