@@ -375,8 +375,8 @@ namespace Teltetia.Network.Services
                     // We need to scan the list...
                     List<NetworkSemaphore> semaphoresToRemove = new List<NetworkSemaphore>();
                     foundTimedEvent = false;
-                    // The scan horizon defaults to one standard lease (3000 ms) from now. Only
-                    // expiries that fall before it set a timed wait.
+                    // The scan horizon defaults to one standard lease (3000 ms) from now. Any
+                    // future expiry sets a timed wait, shortened by expiries that fall before it.
                     nextEventTime = DateTime.Now;
                     nextEventTime = nextEventTime.AddMilliseconds(NetworkSemaphoreLeaseTimeInMilliseconds);
 
@@ -387,6 +387,7 @@ namespace Teltetia.Network.Services
                         // are handled by the state switch below.
                         if (semaphore.ExpiryTime > DateTime.Now)
                         {
+                            foundTimedEvent = true;
                             if (semaphore.ExpiryTime < nextEventTime)
                             {
                                 nextEventTime = semaphore.ExpiryTime;
@@ -410,6 +411,10 @@ namespace Teltetia.Network.Services
                                         // the application should listen for the event returned below...
                                         semaphore.SemaphoreState = NetworkSemaphoreStates.Granted;
                                         semaphore.ExpiryTime = DateTime.Now.AddMilliseconds(semaphore.LeaseTime);
+                                        if (semaphore.ExpiryTime < nextEventTime)
+                                        {
+                                            nextEventTime = semaphore.ExpiryTime;
+                                        }
                                         eventSemaphoreList.Add(semaphore);
                                         // Setting this makes the loop rescan, so the fresh grant
                                         // expiry is picked up on the next pass.
