@@ -102,9 +102,9 @@ namespace Teltetia.Network.Services.Paging
         {
             get
             {
-                // The cast to uint wraps once the deadline has passed, so after expiry this gives
-                // a very large number instead of a negative one.
-                uint pageLengthRemaining = (uint)(TimeOfLastUpdate.AddSeconds(Timeout) - DateTime.Now).TotalSeconds;
+                // Once the deadline has passed this gives zero rather than a negative number.
+                double secondsRemaining = (TimeOfLastUpdate.AddSeconds(Timeout) - DateTime.Now).TotalSeconds;
+                uint pageLengthRemaining = secondsRemaining > 0 ? (uint)secondsRemaining : 0;
                 return pageLengthRemaining;
             }
         }
