@@ -12,6 +12,7 @@ namespace Teltetia.Network.Services.SystemMute
         {
             this.world = world;
             this.systemMuteIsActive = systemMuteIsActive;
+            this.timeOfLastSystemMutePacket = System.DateTime.Now;
         }
 
         public byte World
