@@ -36,8 +36,8 @@ namespace Teltetia.Network.Services
                 {
                     systemMuteTimer = new Timer();
                     systemMuteTimer.Elapsed += new ElapsedEventHandler(OnSysteMuteTimerElapsed);
-                    // The timer is built here but not started. It starts only when a known world's
-                    // mute state changes.
+                    // The timer is built here but not started. It starts when a new world is seen
+                    // or a known world's mute state changes.
                     systemMuteTimer.Interval = NetworkSettingsProvider.Settings.SystemMuteTimerPeriodInMilliseconds;
                 }
                 initialised = true;
@@ -119,8 +119,7 @@ namespace Teltetia.Network.Services
                     // always reported, even if it says unmuted.
                     if (systemMuteActive != systemMuteStatusByWorld[world].SystemMuteIsActive) 
                     { 
-                        // This path starts the timer, but the branch that adds a new world does
-                        // not. A first mute stays until another packet for that world changes it.
+                        // This path starts the timer, as does the branch that adds a new world.
                         StartSystemMuteServiceTimer();
                         systemMuteWorldStatusChanged = true;
                     }
@@ -132,6 +131,7 @@ namespace Teltetia.Network.Services
                 {
                     //Add new World entry for System Mute Status
                     systemMuteStatusByWorld.Add(world, new SystemMuteStatus(world, systemMuteActive));
+                    StartSystemMuteServiceTimer();
                     systemMuteWorldStatusChanged = true;
                 }
             }
