@@ -334,8 +334,8 @@ namespace Teltetia.Network
             foreach (AudioBundle b in bundles)
             {
                 // True gives a lower estimate based on always-active channels only. The
-                // simultaneous-page calculation uses true so it measures the cost of one page
-                // bundle by itself.
+                // simultaneous-page calculation uses false so it measures the worst-case cost of
+                // one page bundle by itself.
                 if (calculateBasedOnAlwaysActiveBundlesOnly)
                 {
                     cobraNetDSPClockCyclesToReceiveBundles += TeltetiaCobraNetNetworkUsage.ComputeCobraNetDSPClockCyclesToReceiveASingleBundle(b.NumberOfAlwaysActiveBundleChannels);
@@ -377,7 +377,7 @@ namespace Teltetia.Network
             // The clock cycles remaining after the utilisation without any pages are divided by the clock cycles
             // needed to receive a single page bundle to find out how many simultaneous pages we can receive.
             int cobraNetDSPClockCyclesToReceiveASimultaneousPage = TeltetiaCobraNetNetworkUsage.ComputeCobraNetDSPClockCyclesToReceiveBundles(
-                new List<AudioBundle>() { simultaneousPageBundle }, true);
+                new List<AudioBundle>() { simultaneousPageBundle }, false);
 
             // Float division is floored, so a baseline above 1520000 gives a negative page count.
             // A per-page cost of 0 would divide by zero, but even a zero-channel bundle costs 9500
