@@ -67,6 +67,7 @@ namespace Teltetia.Network.Threading
             // Throws InvalidOperationException if the action has already run and has not been
             // reset.
             CheckToSeeIfActionCanBeExecuted();
+            _hasBeenRun = true;
             _wasRunAsynchronously = true;
             // Each run gets its own background thread: a pool thread is reused, and a thread's name
             // can be set only once.
