@@ -233,7 +233,15 @@ namespace Teltetia.Network.VTP
 
                     // The host sends a greeting line first; it must be consumed, or the login
                     // reply would be read out of step.
-                    Reader.ReadLine(); //Needed to read 'trash' response in the Reader...
+                    try
+                    {
+                        Reader.ReadLine(); //Needed to read 'trash' response in the Reader...
+                    }
+                    catch (IOException)
+                    {
+                        TCPClient.Close();
+                        return false;
+                    }
                     // From here success is set back to true only when authorization succeeds, so a
                     // failed login returns false even though the socket stayed open.
                     success = false;
@@ -501,9 +509,8 @@ namespace Teltetia.Network.VTP
         }
 
         /// <summary>
-        /// Reads lines until a non-empty line ends with the pattern, ignoring case. Blank or null
-        /// lines do not end the loop, so a closed stream can keep it going until an exception is
-        /// thrown.
+        /// Reads lines until a non-empty line ends with the pattern, ignoring case. Blank lines do
+        /// not end the loop; a null line from a closed stream ends it.
         /// </summary>
         public string WaitForResponse(string endStringPattern)
         {
@@ -523,6 +530,10 @@ namespace Teltetia.Network.VTP
                             do
                             {
                                 line = Reader.ReadLine();
+                                if (line == null)
+                                {
+                                    break;
+                                }
                                 response.AppendLine(line);
                             } while (string.IsNullOrEmpty(line) ||
                                      (line.EndsWith(endStringPattern, StringComparison.OrdinalIgnoreCase) == false));
