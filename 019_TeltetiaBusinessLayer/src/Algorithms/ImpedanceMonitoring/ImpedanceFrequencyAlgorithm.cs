@@ -222,6 +222,7 @@ namespace Teltetia.BusinessLayer.Algorithms.ImpedanceMonitoring
             //we'll use these to calculate band gradients
             maxImpedance = this.dataSource[0].SmoothImpedance;
             minImpedance = this.dataSource[0].SmoothImpedance;
+            bool rangeFound = false;
             for (int i = 0; i < this.dataSource.Count; i++)
             {
                 // Only points from the device start frequency up, and with allowed frequencies,
@@ -230,15 +231,16 @@ namespace Teltetia.BusinessLayer.Algorithms.ImpedanceMonitoring
                 if (this.dataSource[i].Frequency >= ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(device.DeviceType)
                     && Teltetia.BusinessLayer.Managers.ImpedanceMonitoringManager.IsFrequencyAllowed(device.DeviceType, this.dataSource[i].Frequency))
                 {
-                    if (maxImpedance < this.dataSource[i].SmoothImpedance)
+                    if (!rangeFound || maxImpedance < this.dataSource[i].SmoothImpedance)
                     {
                         maxImpedance = this.dataSource[i].SmoothImpedance;
                     }
 
-                    if (minImpedance > this.dataSource[i].SmoothImpedance)
+                    if (!rangeFound || minImpedance > this.dataSource[i].SmoothImpedance)
                     {
                         minImpedance = this.dataSource[i].SmoothImpedance;
                     }
+                    rangeFound = true;
                 }
             }
 
