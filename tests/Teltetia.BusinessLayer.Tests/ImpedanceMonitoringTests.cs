@@ -47,12 +47,13 @@ namespace Teltetia.BusinessLayer.Tests
             Assert.Equal(algorithm.ImpedanceDataPoints.Where(p => p.Frequency >= start).Min(p => p.SmoothImpedance), lowest);
             Assert.True(algorithm.ImpedanceDataPoints.All(p => p.Frequency <= stop));
 
-            // The rising slope below the 2.4 kHz tone split, and the 6 kHz dip above it; the low
-            // dip at 900 Hz is never a band.
+            // The rising slope below the 2.4 kHz tone split, the rise above it in a band still
+            // free, and the 6 kHz dip; the low dip at 900 Hz is never a band.
             List<DataPointDetails> bands = algorithm.BandsResult;
-            Assert.Equal(new[] { DataPointDetails.DataPointType.PositiveSlope, DataPointDetails.DataPointType.DropPoint }, bands.Select(b => b.Type).ToArray());
+            Assert.Equal(new[] { DataPointDetails.DataPointType.PositiveSlope, DataPointDetails.DataPointType.PositiveSlope, DataPointDetails.DataPointType.DropPoint }, bands.Select(b => b.Type).ToArray());
             Assert.InRange(bands[0].CentreFrequency, 1400f, 2000f);
-            Assert.InRange(bands[1].CentreFrequency, 5500f, 6500f);
+            Assert.InRange(bands[1].CentreFrequency, 2400f, 5500f);
+            Assert.InRange(bands[2].CentreFrequency, 5500f, 6500f);
             Assert.True(bands[0].CentreFrequency + bands[0].BandWidth / 2 <= bands[1].CentreFrequency - bands[1].BandWidth / 2);
 
             // A one-way speaker takes no dip as a band.

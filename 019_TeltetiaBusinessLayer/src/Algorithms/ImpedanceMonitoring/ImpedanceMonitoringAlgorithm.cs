@@ -339,7 +339,7 @@ namespace Teltetia.BusinessLayer.Algorithms.ImpedanceMonitoring
             int highFreqSlopePointer = 0;
             // Slopes are added to whichever region has fewer bands so far. When the counts are
             // equal, one slope from each region is added, which can overshoot bandCount by one.
-            for (int i = 0; i < maxSize && bands.Count < bandCount; i++)
+            for (int i = 0; (lowFreqSlopePointer < lowerFrequencySlopeBands.Count || highFreqSlopePointer < higherFrequencySlopeBands.Count) && bands.Count < bandCount; i++)
             {
                 // These counters track all bands per region, drops and slopes together, despite
                 // their names.
