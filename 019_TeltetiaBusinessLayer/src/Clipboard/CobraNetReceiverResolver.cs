@@ -69,15 +69,15 @@ namespace Teltetia.BusinessLayer.Clipboard
                             VO4 relatedVO4 = world.FindVO4ById(receiverForCobraNetOutput.Device.Id);
                             // The receiver is kept only if the matching VO4 has CobraNet output
                             // enabled. Otherwise it is cleared to null. A VO4 missing from the
-                            // world would throw here.
-                            receiverForCobraNetOutput.Device = relatedVO4.CobraNetOutputEnabled ? relatedVO4 : null;
+                            // world also clears it.
+                            receiverForCobraNetOutput.Device = relatedVO4 != null && relatedVO4.CobraNetOutputEnabled ? relatedVO4 : null;
                             break;
                         }
 
                     case DeviceType.VO4e:
                         {
                             VO4e relatedVO4e = world.FindVO4eById(receiverForCobraNetOutput.Device.Id);
-                            receiverForCobraNetOutput.Device = relatedVO4e.CobraNetOutputEnabled ? relatedVO4e : null;
+                            receiverForCobraNetOutput.Device = relatedVO4e != null && relatedVO4e.CobraNetOutputEnabled ? relatedVO4e : null;
                             break;
                         }
                 }
