@@ -59,6 +59,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             target.DtmfTonesWaitTimeout = source.DtmfTonesWaitTimeout;
             target.AllowNonStandardG726 = source.AllowNonStandardG726;
 
+            target.AllowedCodecs.Clear();
             foreach (CodecValue codec in source.AllowedCodecs)
             {
                 target.AllowedCodecs.Add(codec);
