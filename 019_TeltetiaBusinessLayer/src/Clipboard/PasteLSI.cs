@@ -38,7 +38,9 @@ namespace Teltetia.BusinessLayer.Clipboard
             }
 
             // The source and target must have the same number of indicator assignments.
-            if (source.LSI16eIndicatorAssignments.Count != target.LSI16eIndicatorAssignments.Count)
+            if (source.LSI16eIndicatorAssignments.Count != target.LSI16eIndicatorAssignments.Count ||
+                Enumerable.Range(0, source.LSI16eIndicatorAssignments.Count).Any(i =>
+                    source.LSI16eIndicatorAssignments[i].AssignedDevices.Count > target.LSI16eIndicatorAssignments[i].AssignedDevices.Count))
             {
                 // A differing count is fixed by copying the source assignments over the target, so
                 // the index loop below pairs source and target entries one to one.
