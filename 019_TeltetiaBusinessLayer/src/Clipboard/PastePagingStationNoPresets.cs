@@ -266,7 +266,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 // page code button assignment with the source station Paging or PageCode Tone Inputkey assignment. 
 
                 // First update the Button based EmergencyPageCode Key collection...
-                for (int index = 0; index < target.ButtonBasedPageCodeAssignments.Count; index++)
+                for (int index = 0; index < target.ButtonBasedEmergencyPageCodeAssignments.Count; index++)
                 {
                     if (index >= sourceEmergencyPageCodes.Count)
                         break; // SW-26286: source may hold fewer emergency page codes than the target has buttons
