@@ -38,6 +38,10 @@ namespace Teltetia.BusinessLayer.Clipboard
             {
                 foreach (ZoneBackgroundSourceEntity backgroundSource in zone.BackgroundChannels)
                 {
+                    if (backgroundSource.AudioInputChannel == null)
+                    {
+                        continue;
+                    }
                     // A local audio input is found by device type, device ID and channel ID. Any
                     // other source type is found by bundle and bundle channel.
                     if (backgroundSource.AudioInputChannel.SourceType == InputChannelSourceTypes.Analog)
