@@ -86,7 +86,9 @@ namespace Teltetia.BusinessLayer.Managers {
                // Add a session for each MS1.
                if (!_sessions.ContainsKey(ms1)) {
                   // We've got a new MS1, so initiate a session for it.
-                  _sessions[ms1] = new VTPSession(ms1.ControlIPAddress, VTPPort, Project.Universe.VTPUsers[0].Name, Project.Universe.VTPUsers[0].EncryptedPassword);
+                  lock (_sessions) {
+                     _sessions[ms1] = new VTPSession(ms1.ControlIPAddress, VTPPort, Project.Universe.VTPUsers[0].Name, Project.Universe.VTPUsers[0].EncryptedPassword);
+                  }
                }
             }
             if (!connectWorker.IsBusy) {
@@ -99,7 +101,11 @@ namespace Teltetia.BusinessLayer.Managers {
       /// Runs on the worker thread, and only tries sessions that are not yet connected.
       /// </summary>
       void connectWorker_DoWork(object sender, DoWorkEventArgs e) {
-         foreach (var session in _sessions) {
+         List<KeyValuePair<MS1, VTPSession>> snapshot;
+         lock (_sessions) {
+            snapshot = new List<KeyValuePair<MS1, VTPSession>>(_sessions);
+         }
+         foreach (var session in snapshot) {
             if (!session.Value.IsConnected) {
                session.Value.Connect(true);
             }
@@ -163,7 +169,7 @@ namespace Teltetia.BusinessLayer.Managers {
       public bool CancelAllRepeatingAnnouncements() {
          var success = true;
          foreach (var session in _sessions) {
-            if (_sessions[session.Key].IsConnected && _sessions[session.Key].CancelAllRepeatingAnnouncements()) {
+            if (_sessions[session.Key].IsConnected && !_sessions[session.Key].CancelAllRepeatingAnnouncements()) {
                success = false;
             }
          }
