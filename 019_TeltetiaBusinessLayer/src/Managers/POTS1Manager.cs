@@ -24,8 +24,8 @@ namespace Teltetia.BusinessLayer.Managers
         public POTS1Manager()
             : base()
         {
-            // Keys are ISO 3166 alpha-3 codes as given by RegionInfo; Romania is entered as "ROM",
-            // so a region reporting "ROU" falls back to USA.
+            // Keys are ISO 3166 alpha-3 codes as given by RegionInfo; Romania is entered as both
+            // "ROM" and "ROU", since runtimes may report either.
             countryCodeMap = new Dictionary<string, POTS1CountryCode>();            
             countryCodeMap.Add("ARG", POTS1CountryCode.Argentina);
             countryCodeMap.Add("AUS", POTS1CountryCode.Australia);
@@ -81,6 +81,7 @@ namespace Teltetia.BusinessLayer.Managers
             countryCodeMap.Add("POL", POTS1CountryCode.Poland);
             countryCodeMap.Add("PRT", POTS1CountryCode.Portugal);
             countryCodeMap.Add("ROM", POTS1CountryCode.Romania);
+            countryCodeMap.Add("ROU", POTS1CountryCode.Romania);
             countryCodeMap.Add("RUS", POTS1CountryCode.Russia);
             countryCodeMap.Add("SAU", POTS1CountryCode.Saudi_Arabia);
             countryCodeMap.Add("SGP", POTS1CountryCode.Singapore);
