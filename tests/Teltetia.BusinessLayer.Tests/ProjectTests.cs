@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
+using Teltetia.Core.Xml;
 using Teltetia.DataLayer.Database;
 using Teltetia.Devices;
 using Teltetia.Network;
@@ -205,6 +207,22 @@ namespace Teltetia.BusinessLayer.Tests
             Assert.Equal("Doors close at six", proxy.SignageText);
             Assert.Equal(3, Assert.Single(proxy.DigitalSignageZoneList).Zone);
             Assert.True(world.DoesScheduleMatchXmlProxy(sent));
+        }
+
+        [Fact]
+        public void AnAcquiredVTPAudioFileListNamingAFileTheProjectLacksStillCompiles()
+        {
+            Project.NewProject(1234, TempFile("vtp.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            World world = Project.Universe.Worlds[0];
+            AudioFileManager.AddAudioFileToUniverse(new AudioFile { AudioFileType = AudioFileTypes.RecordedAnnouncements, FilenameAndRelativePath = "/Recorded/chime.wav" });
+            VTPAudioFileListXmlProxy acquired = new VTPAudioFileListXmlProxy { WorldId = world.Id, VTPAudioFiles = new List<VTPAudioFileXmlProxy> { new VTPAudioFileXmlProxy("/Recorded/chime.wav", 1), new VTPAudioFileXmlProxy("/Recorded/gone.wav", 2) } };
+            VTPAudioFileListManager.UpdateWorldFromImportedXML(world, acquired);
+
+            VTPAudioFileListManager.CompileVTPAudioFileListXML(world, 1234, DateTime.Now);
+
+            // The file that the project has is sent; the one it lacks is left out.
+            VTPAudioFileXmlProxy sent = Assert.Single(world.VTPAudioFileList.VTPAudioFileListXml.VTPAudioFiles);
+            Assert.Equal("/Recorded/chime.wav", sent.AudioFilenameAndRelativePath);
         }
 
         private static ushort TransmitterBundle(HardwareDevice device)

@@ -33,6 +33,9 @@ namespace Teltetia.Gui.Config
 
                 foreach (VTPAudioFile vtpAudioFile in world.VTPAudioFiles)
                 {
+                    // An entry without an AudioFile has no length and is skipped.
+                    if (vtpAudioFile.AudioFile == null)
+                        continue;
                     // Sums the length of every file in seconds, using decimal so the running total
                     // can be compared with the limit without losing precision.
                     totalLength += (decimal)AudioFileService.GetAudioFileStatus(vtpAudioFile.AudioFile).LengthInSeconds;

@@ -29,7 +29,7 @@ namespace Teltetia.BusinessLayer.Managers
             world.VTPAudioFiles.Clear();
 
             // A file reference that cannot be found leaves AudioFile null, and a later compile
-            // dereferences it.
+            // skips it.
             foreach (VTPAudioFileXmlProxy proxy in importedXML.VTPAudioFiles)
             {
                 VTPAudioFile file = new VTPAudioFile();
@@ -81,7 +81,9 @@ namespace Teltetia.BusinessLayer.Managers
             world.VTPAudioFileList.VTPAudioFileListXml.VTPAudioFiles = new List<VTPAudioFileXmlProxy>();
             foreach (VTPAudioFile vtpFile in (world.VTPAudioFiles))
             {
-                // Every entry must have an AudioFile; a null one throws here.
+                // An entry without an AudioFile has nothing to compile and is skipped.
+                if (vtpFile.AudioFile == null)
+                    continue;
                 VTPAudioFileXmlProxy proxy = new VTPAudioFileXmlProxy(vtpFile.AudioFile.FilenameAndRelativePath, vtpFile.Order);
                 world.VTPAudioFileList.VTPAudioFileListXml.VTPAudioFiles.Add(proxy);
             }
