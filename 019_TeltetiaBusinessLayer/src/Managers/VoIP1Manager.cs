@@ -77,9 +77,10 @@ namespace Teltetia.BusinessLayer.Managers
             countryCodeMap.Add("PHL", VoIP1CountryCode.Philippines);
             countryCodeMap.Add("POL", VoIP1CountryCode.Poland);
             countryCodeMap.Add("PRT", VoIP1CountryCode.Portugal);
-            // This key must match the region name that RegionInfo actually reports for the region.
-            // If it does not, lookup falls back to USA.
+            // These keys must match the region name that RegionInfo actually reports for the region,
+            // which differs between older and current platforms. If none does, lookup falls back to USA.
             countryCodeMap.Add("ROM", VoIP1CountryCode.Romania);
+            countryCodeMap.Add("ROU", VoIP1CountryCode.Romania);
             countryCodeMap.Add("RUS", VoIP1CountryCode.Russia);
             countryCodeMap.Add("SAU", VoIP1CountryCode.Saudi_Arabia);
             countryCodeMap.Add("SGP", VoIP1CountryCode.Singapore);
