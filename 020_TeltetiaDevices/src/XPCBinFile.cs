@@ -96,24 +96,30 @@ namespace Teltetia.Devices
                                 string outFileName
                                 )
         {
-            // The details file, the file list and the output are all opened before the try block,
-            // so an exception here escapes to the caller instead of returning false, and streams
-            // opened earlier stay unclosed.
-            FileStream fsProc = new FileStream(packageDetailsFilename, FileMode.Open, FileAccess.Read, FileShare.Read);
-            BinaryReader brProc = new BinaryReader(fsProc);
-            FileStream fsFileList = new FileStream(filesListFilename, FileMode.Open, FileAccess.Read, FileShare.Read);
-            StreamReader srFileList = new StreamReader(fsFileList);
-            // The extension is always appended, so passing a name that already ends in .xpcbin
-            // gives a doubled extension.
-            XmlTextWriter xmlWriter = CreateXmlDocument(string.Format("{0}{1}", outFileName, FileExtension));
+            // The details file, the file list and the output are all opened inside the try block,
+            // so a failure here returns false and the streams already opened are closed.
+            FileStream fsProc = null;
+            BinaryReader brProc = null;
+            FileStream fsFileList = null;
+            StreamReader srFileList = null;
+            XmlTextWriter xmlWriter = null;
             bool bSucceeded = true;
 
-            // Convert.ToInt32 throws OverflowException for a file of 2 GB or more, which is
-            // outside the try block and so reaches the caller.
-            int procLength = System.Convert.ToInt32(fsProc.Length);
-            byte[] procFileContents = brProc.ReadBytes(procLength);
             try
             {
+                fsProc = new FileStream(packageDetailsFilename, FileMode.Open, FileAccess.Read, FileShare.Read);
+                brProc = new BinaryReader(fsProc);
+                fsFileList = new FileStream(filesListFilename, FileMode.Open, FileAccess.Read, FileShare.Read);
+                srFileList = new StreamReader(fsFileList);
+                // The extension is always appended, so passing a name that already ends in .xpcbin
+                // gives a doubled extension.
+                xmlWriter = CreateXmlDocument(string.Format("{0}{1}", outFileName, FileExtension));
+
+                // Convert.ToInt32 throws OverflowException for a file of 2 GB or more, which the
+                // catch below turns into a false return.
+                int procLength = System.Convert.ToInt32(fsProc.Length);
+                byte[] procFileContents = brProc.ReadBytes(procLength);
+
                 xmlWriter.WriteStartElement(string.Empty, DescElement, string.Empty);
                 xmlWriter.WriteString(description);
                 xmlWriter.WriteEndElement();
@@ -198,7 +204,10 @@ namespace Teltetia.Devices
             finally
             {
                 // Clean up all objects.
-                CloseXmlDocument(xmlWriter);
+                if (xmlWriter != null)
+                {
+                    CloseXmlDocument(xmlWriter);
+                }
                 if (brProc != null)
                 {
                     brProc.Close();
@@ -469,6 +478,10 @@ namespace Teltetia.Devices
                         break;
                     }
                 }
+            }
+            catch (XmlException)
+            {
+                return null;
             }
             finally
             {
@@ -767,6 +780,10 @@ namespace Teltetia.Devices
                 return null;
             }
             catch (IOException)
+            {
+                return null;
+            }
+            catch (XmlException)
             {
                 return null;
             }

@@ -49,5 +49,28 @@ namespace Teltetia.Parts.Tests
             Assert.Equal(File.ReadAllBytes(details), XPCBinFile.ReadXPCBinPackageDetailsFileBinary(package, ref length));
             Assert.Equal(1000, length);
         }
+
+        [Fact]
+        public void ACutOffXpcBinPackageGivesNoFileList()
+        {
+            string dir = TestFiles.NewFolder();
+            string details = Path.Combine(dir, "details.bin");
+            string image = Path.Combine(dir, "one.xm2");
+            File.WriteAllBytes(details, TestFiles.Bytes(1000));
+            File.WriteAllBytes(image, TestFiles.Bytes(5000));
+            string list = Path.Combine(dir, "files.txt");
+            File.WriteAllLines(list, new[] { image });
+            string package = Path.Combine(dir, "update");
+            Assert.True(XPCBinFile.CreateXPCBinFile("Update", "all", "1.2.3", details, list, package));
+            package += XPCBinFile.FileExtension;
+
+            // A package copied only in part ends inside the image of its file.
+            byte[] whole = File.ReadAllBytes(package);
+            using (FileStream stream = File.Create(package))
+            {
+                stream.Write(whole, 0, whole.Length / 2);
+            }
+            Assert.Null(XPCBinFile.ReadXPCBinFilenames(package));
+        }
     }
 }
