@@ -50,8 +50,8 @@ namespace Teltetia.Gui.ScheduleEventWizard
         #region StartDate
 
         /// <summary>
-        /// Returns the date 1/1/1 when "today" is checked. Otherwise it returns the picked day with
-        /// a time of 01:01:01, while FinishDate keeps midnight.
+        /// Returns the date 1/1/1 when "today" is checked. Otherwise it returns the picked day at
+        /// midnight, like FinishDate.
         /// </summary>
         [Browsable ( false )]
         [ReadOnly ( true )]
@@ -63,7 +63,7 @@ namespace Teltetia.Gui.ScheduleEventWizard
                 if ( nowRadioButton.Checked == true )
                     return new DateTime ( 1, 1, 1 );
                 else
-                    return new DateTime ( startDateTimePicker.Value.Year, startDateTimePicker.Value.Month, startDateTimePicker.Value.Day ,1,1,1);
+                    return new DateTime ( startDateTimePicker.Value.Year, startDateTimePicker.Value.Month, startDateTimePicker.Value.Day );
             }
             set
             {
