@@ -1,12 +1,7 @@
 using Teltetia.Devices;
-using Teltetia.Network.Config;
-using Teltetia.Network.Firmware;
 
 namespace Teltetia.Network.Services
 {
-	/// <summary>
-	/// Raised once a message server answers discovery with the device identity that was asked for;
-	/// a mismatch or a failure raises a separate event instead.
-	/// </summary>
-	public delegate void MS1DiscoveredHandler(byte world, DeviceTypeId deviceTypeId, ConfigId configVersion, bool configIsValid, FirmwareVersion firmwareVersion, bool ftpsSupported);
+    // This is for handling events that are for specific devices, not a whole network.
+    public delegate void DeviceEventHandler(byte world, DeviceTypeId device);
 }
