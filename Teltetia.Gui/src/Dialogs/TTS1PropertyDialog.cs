@@ -664,7 +664,7 @@ namespace Teltetia.Gui.Dialogs
         private void OnObserverServiceUniverseUpdated(object sender, Teltetia.BusinessLayer.UniverseEntityEventArgs e)
         {
             // The cast gives null when the updated entity is not a Universe.
-            uxpNurseCallControl.UpdateUniverse((object)e.UniverseEntity as Teltetia.Core.Universe);
+            uxpNurseCallControl.UpdateUniverse(e.UniverseEntity as Teltetia.Core.Universe);
         }
         #endregion
 
