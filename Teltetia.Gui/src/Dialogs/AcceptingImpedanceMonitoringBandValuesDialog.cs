@@ -27,7 +27,7 @@ namespace Teltetia.Gui.Dialogs
             // Set the diagram's band count before the result controls are built, so that both use
             // the same count.
             this.impedanceFrequencyDiagram.BandCount = bandCount;
-            this.InitBandRersultControls(bandCount);
+            this.InitBandResultControls(bandCount);
             
             this.lowImpedance = lowImpedance;
             // Horn is the default until SpeakerType is set. On SBus100DAP it gives the 1000–2000
@@ -208,7 +208,7 @@ namespace Teltetia.Gui.Dialogs
         }
         #region help methods
 
-        private void InitBandRersultControls(int bandCount)
+        private void InitBandResultControls(int bandCount)
         {
             #region init BandResultControls
 
