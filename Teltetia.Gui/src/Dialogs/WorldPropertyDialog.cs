@@ -1267,7 +1267,7 @@ namespace Teltetia.Gui.Dialogs
         /// <param name="world">The world update as a result of a worldUpdated event that is not the updatable world</param>
         private void UpdateWorld(World world)
         {
-            RaiseWorldUpdatededEvent(world);
+            RaiseWorldUpdatedEvent(world);
         }
 
         /// <summary>
@@ -2890,7 +2890,7 @@ namespace Teltetia.Gui.Dialogs
         /// Raises the World updated event.
         /// </summary>
         /// <param name="world">The updated world.</param>
-        public void RaiseWorldUpdatededEvent(World world)
+        public void RaiseWorldUpdatedEvent(World world)
         {
             if (WorldUpdated != null)
             {
