@@ -48,13 +48,13 @@ namespace Teltetia.Gui.Dialogs
                 // A failover row normally gets no output DSP blocks. In Mirrored mode, a failover
                 // row takes its value from the failover checkbox of the row above it, so its
                 // blocks are requested only when that row is not checked.
-                bool local = configPanel.IsFailoverRow(index);
-                if (local && failoverMode == AmplifierFailoverMode.Chassis)
+                bool skipFailoverRow = configPanel.IsFailoverRow(index);
+                if (skipFailoverRow && failoverMode == AmplifierFailoverMode.Chassis)
                 {
-                    local = configPanel.GetFailoverCheckBoxValue(index - 1);
+                    skipFailoverRow = configPanel.GetFailoverCheckBoxValue(index - 1);
                 }
 
-                if (!local)
+                if (!skipFailoverRow)
                 {
                     // channels use for muting when ducking i.e. duck mute mode
                     blocksList.Add(new ConfigBlockFloatingPointDSPDucker(devId, index + 1, Project.IsTeltetiaReleaseVersion));
