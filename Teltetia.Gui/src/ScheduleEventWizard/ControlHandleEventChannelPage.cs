@@ -74,14 +74,14 @@ namespace Teltetia.Gui.ScheduleEventWizard
       {
         // A new list is built on every read, with one wrapper per selected handle, so editing the
         // returned list never changes the panel's selection.
-        List<ControlHandleEventControlHandle> mcdList = new List<ControlHandleEventControlHandle>();
+        List<ControlHandleEventControlHandle> controlHandleList = new List<ControlHandleEventControlHandle>();
 
         foreach (ControlHandle hostControlHandle in deviceControlHandleSelectionPanel.SelectedControlHandles)
         {
-          mcdList.Add(new ControlHandleEventControlHandle(hostControlHandle));
+          controlHandleList.Add(new ControlHandleEventControlHandle(hostControlHandle));
         }
 
-        return mcdList;
+        return controlHandleList;
       }
       set
       {
