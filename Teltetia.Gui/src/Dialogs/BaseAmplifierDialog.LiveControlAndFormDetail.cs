@@ -727,7 +727,7 @@ namespace Teltetia.Gui.Dialogs
             if (tabControl.SelectedTabPage == tabLiveControl)
             {
                 // get the process element
-                int processId = (int)((DevExpress.XtraNavBar.NavElement)NavBar.SelectedLink.Item).Tag;
+                int processId = (int)NavBar.SelectedLink.Item.Tag;
                 // configure control element based on visible selected nav bar element
                 ShowHideCrossoverControls(processId);
             }
@@ -857,7 +857,7 @@ namespace Teltetia.Gui.Dialogs
         private void OnDynamicsControlChanged(object sender, EventArgs e)
         {
             // get the process element
-            int processId = (int)((DevExpress.XtraNavBar.NavElement)navBarControl.SelectedLink.Item).Tag;
+            int processId = (int)navBarControl.SelectedLink.Item.Tag;
             // configure control element based on visible selected nav bar element
             AssignDynamicControlValuesToCache(processId);
 
