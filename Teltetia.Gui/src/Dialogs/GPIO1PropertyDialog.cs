@@ -75,7 +75,7 @@ namespace Teltetia.Gui.Dialogs
 			// The controller is built after InitializeComponent because it takes the input and
 			// output panels, which would still be null before.
 			controlInputOutputController = new ControlInputOutputController(
-				((HardwareDevice)gpio1).GetDeviceTypeId(), gpio1.World,
+				gpio1.GetDeviceTypeId(), gpio1.World,
 				this.uxpDeviceControlInputPanel, this.uxpDeviceControlOutputPanel);
 		}
 
@@ -337,7 +337,7 @@ namespace Teltetia.Gui.Dialogs
 		{
 			// The live test panel and the metering target both use the same device type id taken
 			// from the hardware device.
-			DeviceTypeId deviceTypeId = ((HardwareDevice)gpio1).GetDeviceTypeId();
+			DeviceTypeId deviceTypeId = gpio1.GetDeviceTypeId();
 
 			testCtrlOutPanel.Device = deviceTypeId;
 			testCtrlOutPanel.WorldId = World.Id;
@@ -345,7 +345,7 @@ namespace Teltetia.Gui.Dialogs
 
 		protected override DeviceTypeId OnGetMeteringTargetDevice()
 		{
-			return ((HardwareDevice)gpio1).GetDeviceTypeId();
+			return gpio1.GetDeviceTypeId();
 		}
 
 		protected override void ResetAllMeters()
