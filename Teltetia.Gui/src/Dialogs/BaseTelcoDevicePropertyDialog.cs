@@ -805,7 +805,7 @@ namespace Teltetia.Gui.Dialogs
         private void UpdateTotalDeviceAudioLength()
         {
             // This is the storage limit used for the percentage below, in bytes.
-            decimal maxSize = 62914560;
+            decimal maxSize = (int)DeviceAudioFileLimits.TelcoDeviceMaximumAudioCapacityInBytes;
 
             // The device copy is built from the current widget values, so unsaved edits count
             // towards usage. That is why this is called again after nearly every change in the
