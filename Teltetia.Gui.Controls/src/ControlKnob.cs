@@ -663,19 +663,19 @@ namespace Teltetia.Gui.Controls
         {
             get
             {
-                double tempAngle;
+                double angle;
                 if (SnapMode == SnapModes.None)
                 {
                     // The percentage is mapped back to degrees. The loop then finds the segment
                     // where the angle falls between two neighbouring list angles, upper bound
                     // inclusive. If no segment matches, i ends at the last index and the last
                     // value is returned.
-                    tempAngle = _anglePerc * AngleRange + StartAngle;
+                    angle = _anglePerc * AngleRange + StartAngle;
 
                     int i;
                     for (i = 0; i < _angleList.Count - 1; i++)
                     {
-                        if (tempAngle <= _angleList[i] && tempAngle > _angleList[i + 1])
+                        if (angle <= _angleList[i] && angle > _angleList[i + 1])
                             break;
                     }
                     double diff = AngleRange / (_valueList.Count - 1);
@@ -685,10 +685,10 @@ namespace Teltetia.Gui.Controls
                     if (i != _valueList.Count - 1)
                     {
                         // Linear interpolation within the segment. diff is negative with a
-                        // clockwise sweep, as is tempAngle minus the segment start, so the
+                        // clockwise sweep, as is angle minus the segment start, so the
                         // fraction comes out positive. At 112.5 degrees: (112.5 - 135) / -45 =
                         // 0.5, so -25 + 0.5 * 10 = -20.
-                        value = (tempAngle - _angleList[i]) / diff * (_valueList[i + 1] - _valueList[i]) + _valueList[i];
+                        value = (angle - _angleList[i]) / diff * (_valueList[i + 1] - _valueList[i]) + _valueList[i];
                     }
                     else
                         value = _valueList[_valueList.Count - 1];
@@ -700,11 +700,11 @@ namespace Teltetia.Gui.Controls
 
                     // Same mapping as above, but from the snapped percentage. In snapping modes
                     // Value therefore reads a tick value, not the raw drag position.
-                    tempAngle = _SnapAnglePerc * AngleRange + StartAngle;
+                    angle = _SnapAnglePerc * AngleRange + StartAngle;
                     int i;
                     for (i = 0; i < _angleList.Count - 1; i++)
                     {
-                        if (tempAngle <= _angleList[i] && tempAngle > _angleList[i + 1])
+                        if (angle <= _angleList[i] && angle > _angleList[i + 1])
                             break;
                     }
                     double diff = AngleRange / (_valueList.Count - 1);
@@ -713,7 +713,7 @@ namespace Teltetia.Gui.Controls
                     double value;
                     if (i != _valueList.Count - 1)
                     {
-                        value = (tempAngle - _angleList[i]) / diff * (_valueList[i + 1] - _valueList[i]) + _valueList[i];
+                        value = (angle - _angleList[i]) / diff * (_valueList[i + 1] - _valueList[i]) + _valueList[i];
                     }
                     else
                         value = _valueList[_valueList.Count - 1];
@@ -1263,7 +1263,7 @@ namespace Teltetia.Gui.Controls
         
         private double CalculatePiecewiseValue(double anglePerc)
         {
-            double tempAngle = anglePerc * AngleRange + StartAngle;
+            double angle = anglePerc * AngleRange + StartAngle;
             
             int i;
             // The angle list runs downwards with the default clockwise sweep. An angle equal to a
@@ -1271,7 +1271,7 @@ namespace Teltetia.Gui.Controls
             // last value.
             for (i = 0; i < _angleList.Count - 1; i++)
             {
-                if (tempAngle <= _angleList[i] && tempAngle > _angleList[i + 1])
+                if (angle <= _angleList[i] && angle > _angleList[i + 1])
                     break;
             }
             double diff = AngleRange / (_valueList.Count - 1);
@@ -1281,7 +1281,7 @@ namespace Teltetia.Gui.Controls
             double value;
             if (i != _valueList.Count - 1)
             {
-                value = (tempAngle - _angleList[i]) / diff * (_valueList[i + 1] - _valueList[i]) + _valueList[i];
+                value = (angle - _angleList[i]) / diff * (_valueList[i + 1] - _valueList[i]) + _valueList[i];
             }
             else
                 value = _valueList[_valueList.Count - 1];
@@ -1329,35 +1329,35 @@ namespace Teltetia.Gui.Controls
         /// </summary>
         private double NearestSmallTickValue(double value, Direction direction)
         {
-            int value2 = (int)((_valueList.Count-1) / FrequencySmallTicks);
+            int smalldiv = (int)((_valueList.Count-1) / FrequencySmallTicks);
             
             // gets index in valuelist on array
             
 
-            double value3 = CalculatePiecewiseDivNumber(value);
+            double divNumber = CalculatePiecewiseDivNumber(value);
             // The current position is rounded to a whole small division. On a tick it moves one
             // tick in the given direction. Between ticks the fraction is dropped first, so
             // increasing goes to the next tick up and decreasing to the tick below.
-            value3 = (float)(double)decimal.Round((decimal)(value3));
+            divNumber = (float)(double)decimal.Round((decimal)(divNumber));
             // After rounding to a whole number this test is always true, so the else branch below
             // does not run.
-            if (value3 % 1 == 0)
+            if (divNumber % 1 == 0)
             {
                 if (direction == Direction.Increasing)
-                    value3++;
+                    divNumber++;
                 else
-                    value3--;
+                    divNumber--;
             }
             else
             {
-                value3 = (int)value3;
+                divNumber = (int)divNumber;
                 if(direction == Direction.Increasing)
-                    value3++;
+                    divNumber++;
             }
             
             // Tick index to percentage, for example 7 / 18 of the sweep, which is then mapped to a
             // value.
-            double frequency = (double)value3/ value2;
+            double frequency = (double)divNumber/ smalldiv;
             return CalculatePiecewiseValue(frequency);
 
            
@@ -1419,42 +1419,42 @@ namespace Teltetia.Gui.Controls
         {
 
 
-            // twosigbits is the number of small divisions per large tick, 3 with the defaults.
-            int twosigbits = (int)(FrequencyLargeTick / FrequencySmallTicks);
+            // numdivPerLarge is the number of small divisions per large tick, 3 with the defaults.
+            int numdivPerLarge = (int)(FrequencyLargeTick / FrequencySmallTicks);
 
             double count = _valueList.Count - 1;
             int smalldiv = (int)(count / FrequencySmallTicks);
 
-            double value3 = CalculatePiecewiseDivNumber(value);
-            value3 = (double)(double)decimal.Round((decimal)(value3));
+            double divNumber = CalculatePiecewiseDivNumber(value);
+            divNumber = (double)(double)decimal.Round((decimal)(divNumber));
 
             if (direction == Direction.Increasing)
             {
-                if (value3 % twosigbits == 0)
+                if (divNumber % numdivPerLarge == 0)
                 {
-                    value3 = (int)value3 + twosigbits;
+                    divNumber = (int)divNumber + numdivPerLarge;
                 }
                 else
                 {
                     // Off a large tick, increasing goes to the next multiple of the large step
                     // (index 8 goes to 9) and decreasing to the one below (8 goes to 6). On a
                     // large tick it moves a full large step.
-                    value3 = (int)(value3 / twosigbits) * twosigbits + twosigbits;
+                    divNumber = (int)(divNumber / numdivPerLarge) * numdivPerLarge + numdivPerLarge;
                 }
             }
             else
             {
-                if (value3 % twosigbits == 0)
+                if (divNumber % numdivPerLarge == 0)
                 {
-                    value3 = (int)value3 - twosigbits;
+                    divNumber = (int)divNumber - numdivPerLarge;
                 }
                 else
                 {
-                    value3 = (int)(value3 / twosigbits) * twosigbits;
+                    divNumber = (int)(divNumber / numdivPerLarge) * numdivPerLarge;
 
                 }
             }
-            double freq = (int)value3 / (double)smalldiv;
+            double freq = (int)divNumber / (double)smalldiv;
             return CalculatePiecewiseValue(freq);
 
         }
