@@ -537,7 +537,7 @@ namespace Teltetia.Gui.Controls
                 _angleRad = _anglePerc * (AngleRange * Math.PI / 180) + StartAngle * Math.PI / 180;
                 // SnapToFrequency reads SnapMode, so the snapped percentage reflects the mode that
                 // applied when the position was last written.
-                _SnapAnglePerc = (float)SnapToFrequency(_anglePerc);                
+                _SnapAnglePerc = SnapToFrequency(_anglePerc);                
                 Refresh();
             }
         }
@@ -693,7 +693,7 @@ namespace Teltetia.Gui.Controls
                     else
                         value = _valueList[_valueList.Count - 1];
                     
-                    return (double)value; 
+                    return value; 
                 }
                 else
                 {
@@ -718,7 +718,7 @@ namespace Teltetia.Gui.Controls
                     else
                         value = _valueList[_valueList.Count - 1];
 
-                    return (double)value; 
+                    return value; 
 
                 }
 
@@ -957,8 +957,8 @@ namespace Teltetia.Gui.Controls
             // GDI+ pie angles run clockwise from the X axis, so the mathematical angle a becomes
             // 360 - a. The lit gradient is painted over the whole sweep first, and the unlit pies
             // below then cover the part beyond the current angle.
-            g.FillPie(BrushLitPart1, outerradiusrect, (float)(360 - StartAngle), (float)ledangle);
-            g.FillPie(BrushLitPart2, outerradiusrect, (float)(360 - FinishAngle - ledangle), (float)ledangle);
+            g.FillPie(BrushLitPart1, outerradiusrect, (float)(360 - StartAngle), ledangle);
+            g.FillPie(BrushLitPart2, outerradiusrect, (float)(360 - FinishAngle - ledangle), ledangle);
 
             LinearGradientBrush BrushUnlitPart1 = new LinearGradientBrush(rotatedRect[1], rotatedRect[0], Color.DarkGoldenrod, Color.DarkGreen);
             LinearGradientBrush BrushUnlitPart2 = new LinearGradientBrush(rotatedRect[2], rotatedRect[3], Color.DarkGoldenrod, Color.Maroon);
@@ -977,7 +977,7 @@ namespace Teltetia.Gui.Controls
             if (currentangle > 90 - YRotateAngle)
             {
                 g.FillPie(BrushUnlitPart1, outerradiusrect, (float)(360 - currentangle) - ArcDivAngle / 2, (float)(currentangle - 90 + YRotateAngle));
-                g.FillPie(BrushUnlitPart2, outerradiusrect, (float)(270 + YRotateAngle) - ArcDivAngle / 2, (float)(90 - YRotateAngle - FinishAngle));
+                g.FillPie(BrushUnlitPart2, outerradiusrect, 270 + YRotateAngle - ArcDivAngle / 2, (float)(90 - YRotateAngle - FinishAngle));
             }
             else
             {
@@ -994,7 +994,7 @@ namespace Teltetia.Gui.Controls
             for (; i < numberofarcspresent; i++)
             {
                 tickanglestart = ledStartAngle + (_arcDivSpace)* i;
-                g.FillPie(_blueBackBrush, outerradiusrect, tickanglestart - (float)ArcDivAngle / 2, ArcDivAngle);
+                g.FillPie(_blueBackBrush, outerradiusrect, tickanglestart - ArcDivAngle / 2, ArcDivAngle);
             }
 
             // The inner disc is painted with the background to cut the pies down to a ring. It
@@ -1041,7 +1041,7 @@ namespace Teltetia.Gui.Controls
                       outerPointX = (float)(_scaleOuterRadius * Math.Cos(ConvertToRadians(currentangle)) + centre.X);
                       outerPointY = (float)(centre.Y - _scaleOuterRadius * Math.Sin(ConvertToRadians(currentangle)));
 
-                      double currentscalevalue = (double)((double)i / (double)tickcount * LargeDivisionCount);
+                      double currentscalevalue = (double)i / (double)tickcount * LargeDivisionCount;
                       // The large-division index picks the label from the value list and truncates
                       // it to an integer. A fractional value-list entry is shown without its
                       // decimals, and a list shorter than LargeDivisionCount + 1 would index out
@@ -1304,17 +1304,17 @@ namespace Teltetia.Gui.Controls
             else if (value < _valueList[0])
             {
                
-                return (double)_valueList[0];
+                return _valueList[0];
             }
             else if (value > _valueList[_valueList.Count - 1])
             {
                
-                return (double)_valueList[_valueList.Count - 1];
+                return _valueList[_valueList.Count - 1];
             }
             else
             {
                
-                return (double)_valueList[0];
+                return _valueList[0];
             }
 
         }
@@ -1357,7 +1357,7 @@ namespace Teltetia.Gui.Controls
             
             // Tick index to percentage, for example 7 / 18 of the sweep, which is then mapped to a
             // value.
-            double frequency = (double)divNumber/ smalldiv;
+            double frequency = divNumber/ smalldiv;
             return CalculatePiecewiseValue(frequency);
 
            
@@ -1426,7 +1426,7 @@ namespace Teltetia.Gui.Controls
             int smalldiv = (int)(count / FrequencySmallTicks);
 
             double divNumber = CalculatePiecewiseDivNumber(value);
-            divNumber = (double)(double)decimal.Round((decimal)(divNumber));
+            divNumber = (double)decimal.Round((decimal)(divNumber));
 
             if (direction == Direction.Increasing)
             {
