@@ -699,7 +699,7 @@ namespace Teltetia.Gui.Controls
         // Paint all the bits and pieces
         private void DrawBackground(Graphics g, RectangleF r)
         {
-            LinearGradientBrush b = new LinearGradientBrush((RectangleF)r, Color.Gainsboro, Color.AliceBlue, LinearGradientMode.ForwardDiagonal);
+            LinearGradientBrush b = new LinearGradientBrush(r, Color.Gainsboro, Color.AliceBlue, LinearGradientMode.ForwardDiagonal);
             g.FillRectangle(b, r);
         }
 
@@ -727,7 +727,7 @@ namespace Teltetia.Gui.Controls
             int even = (int)topBox.Width - (int)topTextSize.Width;
             RectangleF topText = new RectangleF(
                 (topBox.Left - 1 + even / 2),
-                (_verticalEdgeBuffer + (_topBoxHeight - (float)topTextSize.Height) / 2),
+                (_verticalEdgeBuffer + (_topBoxHeight - topTextSize.Height) / 2),
                 topBox.Width - even / 2 + 1,
                 topTextSize.Height + 1
             );
@@ -749,7 +749,7 @@ namespace Teltetia.Gui.Controls
             float fullLineHeight = Height - 2 * _verticalEdgeBuffer - _topBoxHeight - _bottomBoxHeight - _TopBoxToTickSpacing - _BottomBoxToTickSpacing;
             // Evenly spaced tick lines; this is used for the tall tick legs, not for the label
             // positions.
-            _tickHeight = (float)fullLineHeight / (_faderTickPoints.Count - 1);
+            _tickHeight = fullLineHeight / (_faderTickPoints.Count - 1);
             float maxWidth = 0f;
 
             // Determine the maximum and minimum tick point ranges in order to calculate the fractional positions of the tick points based on the maximum and minimum.
@@ -791,14 +791,14 @@ namespace Teltetia.Gui.Controls
                     {
                         // This label is moved up three pixels and drawn in a different font from
                         // the other labels.
-                        RectangleF tickRectangle = new RectangleF(startOfTicks - (float)size.Width - 1, scrollY - (float)size.Height / 2 - 3, size.Width + 1, size.Height + 1);
+                        RectangleF tickRectangle = new RectangleF(startOfTicks - size.Width - 1, scrollY - size.Height / 2 - 3, size.Width + 1, size.Height + 1);
                         Font infinityFont = new Font("Symbol", Font.Size + 2);
                         g.DrawString("¥", infinityFont, _blackBrush, tickRectangle, right);
                         infinityFont.Dispose();
                     }
                     else
                     {
-                        RectangleF tickRectangle = new RectangleF(startOfTicks - (float)size.Width - 1, scrollY - (float)size.Height / 2, size.Width + 1, size.Height + 1);
+                        RectangleF tickRectangle = new RectangleF(startOfTicks - size.Width - 1, scrollY - size.Height / 2, size.Width + 1, size.Height + 1);
                         g.DrawString(tick.Text, Font, _blackBrush, tickRectangle, right);
                     }
 
@@ -810,7 +810,7 @@ namespace Teltetia.Gui.Controls
                 else
                 {
                     SizeF size = g.MeasureString(tick.Value.ToString(), Font);
-                    RectangleF tickRectangle = new RectangleF(startOfTicks - (float)size.Width - 1, scrollY - (float)size.Height / 2, size.Width + 1, size.Height + 1);
+                    RectangleF tickRectangle = new RectangleF(startOfTicks - size.Width - 1, scrollY - size.Height / 2, size.Width + 1, size.Height + 1);
                     g.DrawString(tick.Value.ToString(), Font, _blackBrush, tickRectangle, right);
                     if (size.Width > maxWidth)
                     {
@@ -857,7 +857,7 @@ namespace Teltetia.Gui.Controls
 
                 // Example: from 18 to 0 on the default scale, 18 / 118 of the line height is
                 // added.
-                blockMultiplier = (float)deltaTicks / (float)deltaTickPointValues + blockMultiplier;
+                blockMultiplier = deltaTicks / (float)deltaTickPointValues + blockMultiplier;
             }
 
             // Reposition the NUpDown box
@@ -908,7 +908,7 @@ namespace Teltetia.Gui.Controls
         private double RoundToNearestPoint5(double d)
         {
             // Round to nearest 0.5
-            double value = (double)Math.Floor(d);
+            double value = Math.Floor(d);
             if (d >= value + 0.5)
             {
                 value += 0.5;
