@@ -141,7 +141,7 @@ namespace Teltetia.Gui.Controls
             _picBox.Size = _picBox.BackgroundImage.Size;
 
             //  Center the text above each switch
-            int switchWidth = (int)(_picBox.Width / 2);
+            int switchWidth = _picBox.Width / 2;
             // The two-pixel nudges move each label inward toward its own switch's center.
             _msbLabel.Left = _picBox.Left + switchWidth / 2 - _msbLabel.Width / 2 + 2;
             _lsbLabel.Left = _picBox.Right - switchWidth / 2 - _lsbLabel.Width / 2 - 2;
@@ -428,7 +428,7 @@ namespace Teltetia.Gui.Controls
                 bb &= 0x0f;
                 // The chosen value replaces the high nibble and keeps the low one; for example
                 // 0x2B clicked to 5 on the left switch gives 0x5B.
-                bb |= (byte)(A <<= 4);
+                bb |= (A <<= 4);
                 HexId = bb;
                 OnValueChanged();
             }
