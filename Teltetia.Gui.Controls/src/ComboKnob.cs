@@ -440,7 +440,7 @@ namespace Teltetia.Gui.Controls
             _blockValueChanged = true;
 
             // Passing through float limits _value to single precision.
-            _value = (float) _controlSpinner.Value;
+            _value = _controlSpinner.Value;
             ChangeKnobValue();
 
             OnValueChanged(EventSource.User);
