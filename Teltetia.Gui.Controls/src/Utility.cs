@@ -13,7 +13,7 @@ namespace Teltetia.Gui.Controls
         {
             // The value moves up from its floor in quarter steps until reached; for example 2.1
             // gives 2.25 and 2.0 stays 2.0.
-            double dbase = (double)System.Math.Floor(d);
+            double dbase = System.Math.Floor(d);
             for (int i = 0; i < 4; i++)
             {
                 if (d <= dbase)
