@@ -1026,17 +1026,17 @@ namespace Teltetia.Gui.Controls.DspControls
                 // for all the components of the eq, sum their response
                 for (int j = 0; j < filters.Length; ++j)
                 {
-                    real1 = (filters[j].A0 + (double)filters[j].A1 * cosOmegaOverFs
-                            + (double)filters[j].A2 * cos2OmegaOverFs);
+                    real1 = (filters[j].A0 + filters[j].A1 * cosOmegaOverFs
+                            + filters[j].A2 * cos2OmegaOverFs);
 
-                    imag1 = ((double)filters[j].A1 * sinOmegaOverFs
-                            + (double)filters[j].A2 * sin2OmegaOverFs);
+                    imag1 = (filters[j].A1 * sinOmegaOverFs
+                            + filters[j].A2 * sin2OmegaOverFs);
 
-                    real2 = (filters[j].B0 + (double)filters[j].B1 * cosOmegaOverFs
-                            + (double)filters[j].B2 * cos2OmegaOverFs);
+                    real2 = (filters[j].B0 + filters[j].B1 * cosOmegaOverFs
+                            + filters[j].B2 * cos2OmegaOverFs);
 
-                    imag2 = ((double)filters[j].B1 * sinOmegaOverFs
-                            + (double)filters[j].B2 * sin2OmegaOverFs);
+                    imag2 = (filters[j].B1 * sinOmegaOverFs
+                            + filters[j].B2 * sin2OmegaOverFs);
 
                     // calculate db
                     mag1 = Math.Sqrt(real1 * real1 + imag1 * imag1);
