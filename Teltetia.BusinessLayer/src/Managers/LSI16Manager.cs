@@ -159,7 +159,7 @@ namespace Teltetia.BusinessLayer.Managers
             // Insert indicator assignments in the list in the right order
             for (byte id = 2; id <= 16; id++)
             {
-                LSI16eIndicatorAssignment irAssignment = new LSI16eIndicatorAssignment(lsi, (byte)id);
+                LSI16eIndicatorAssignment irAssignment = new LSI16eIndicatorAssignment(lsi, id);
                 lsi.LSI16eIndicatorAssignments.Add(irAssignment);
             }
 
