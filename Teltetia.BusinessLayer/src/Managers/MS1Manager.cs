@@ -48,7 +48,7 @@ namespace Teltetia.BusinessLayer.Managers
         public virtual MS1 CreateWithId(bool isEVariant, byte id)
         {
             MS1 ms1 = Create(isEVariant);
-            ms1.Id = (byte)id;
+            ms1.Id = id;
 
             return ms1;
         }
