@@ -331,7 +331,7 @@ namespace Teltetia.BusinessLayer.Algorithms.ImpedanceMonitoring
             //remove those that don't pass. So far this implementation does NOT choke the hardware.
             for (int i = 0; i < this.resultDataPoints.Count; i++)
             {
-                if (((DataPointDetails)this.resultDataPoints[i]).CutBandsOverCurveSections(
+                if (this.resultDataPoints[i].CutBandsOverCurveSections(
                     this.curveSections, dataSource, this))
                 {
                     cleanedResultDataPoints.Add(this.resultDataPoints[i]);
