@@ -97,7 +97,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                 // Looked up by id and type in the target world; the result is null when that world
                 // has no matching paging station.
                 target.AdjacentEmergencyPagingStation = target.World.FindPagingStationByPagingStationId(source.AdjacentEmergencyPagingStation.Id,
-                    source.AdjacentEmergencyPagingStation.DeviceType) as PagingStation;
+                    source.AdjacentEmergencyPagingStation.DeviceType);
             }
             else
             {
@@ -301,7 +301,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         {
             Dictionary<Devices.DeviceTypeId, HardwareDevice> pastedDevices = new Dictionary<Devices.DeviceTypeId, HardwareDevice>();
 
-            EmergencySubSystemPasteItem item = (EmergencySubSystemPasteItem)GetPasteItem<EmergencySubSystemPasteItem>(ClipboardManager.PasteItems);
+            EmergencySubSystemPasteItem item = GetPasteItem<EmergencySubSystemPasteItem>(ClipboardManager.PasteItems);
             if (item != null)
             {
                 // Observers are told before the devices are added and again after, bracketing the
