@@ -70,7 +70,7 @@ namespace Teltetia.BusinessLayer.Clipboard
                         ControlInputPasteItem vi8PasteItem = GetPasteItem<ControlInputPasteItem>(pasteSpecialItems);                        
                         if (vi8PasteItem != null)
                         {
-                            PasteControlInputs(vi8PasteItem.ControlInputs, target.ControlInputs, target.World, (VI8)target);                        
+                            PasteControlInputs(vi8PasteItem.ControlInputs, target.ControlInputs, target.World, target);                        
                         }                        
                     }
                     break;
