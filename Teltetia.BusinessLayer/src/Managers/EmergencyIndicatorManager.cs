@@ -50,7 +50,7 @@ namespace Teltetia.BusinessLayer.Managers {
       /// GPIO1, VO4e or VI8 yields an empty dictionary.
       /// </summary>
       public static Dictionary<int, EmergencyIndicatorLogicEvent> GetAllEmergencyIndicators(HardwareDevice device) {
-         var emergencilIndicators = new Dictionary<int, EmergencyIndicatorLogicEvent>();
+         var emergencyIndicators = new Dictionary<int, EmergencyIndicatorLogicEvent>();
          var outputs = new List<DeviceControlOutput>();
          switch (device.DeviceType) {
             case DeviceType.GPIO1:
@@ -68,12 +68,12 @@ namespace Teltetia.BusinessLayer.Managers {
             if (origControlOut.LogicEventType == LogicOutputEventType.EmergencyIndicator) {
                EmergencyIndicatorLogicEvent emergencyIndicatorLogicEvent = origControlOut.LogicEvent as EmergencyIndicatorLogicEvent;
                if (emergencyIndicatorLogicEvent != null) {
-                  emergencilIndicators.Add(i, emergencyIndicatorLogicEvent);
+                  emergencyIndicators.Add(i, emergencyIndicatorLogicEvent);
                }
             }
          }
 
-         return emergencilIndicators;
+         return emergencyIndicators;
       }
    }
 }
