@@ -15,7 +15,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             copyIM16GInput = new CopyIM16GInput();
         }
 
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         {
             List<PasteSpecialItem> pasteSpecialItems = new List<PasteSpecialItem>();
 

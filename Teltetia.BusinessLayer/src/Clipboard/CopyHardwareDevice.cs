@@ -32,7 +32,7 @@ namespace Teltetia.BusinessLayer.Clipboard
 
         protected abstract void CopyData(T target);
 
-        protected virtual List<PasteSpecialItem> GetPasteISpecialtems()
+        protected virtual List<PasteSpecialItem> GetPasteSpecialItems()
         {
             return new List<PasteSpecialItem>();
         }
@@ -89,7 +89,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// <summary>
         /// Builds a new list on every read.
         /// </summary>
-        public List<PasteSpecialItem> PasteSpecialItems { get { return GetPasteISpecialtems(); } }
+        public List<PasteSpecialItem> PasteSpecialItems { get { return GetPasteSpecialItems(); } }
 
         public IDeviceManager<T> DeviceManager { get { return deviceManager; } }
 

@@ -65,7 +65,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             copyLSI16eIndicatorAssignment.Copy(Source.LSI16eIndicatorAssignments, target.LSI16eIndicatorAssignments);
         }
 
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         {
             List<PasteSpecialItem> list = new List<PasteSpecialItem>();
 

@@ -42,7 +42,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// Every item holds fresh copies taken now, so later edits to the source device do not
         /// change what gets pasted.
         /// </summary>
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         { 
            List<PasteSpecialItem> items = new List<PasteSpecialItem>(); 
                 List<Preamble> preambles = copyPreamble.Copy(Source.Preambles);

@@ -33,7 +33,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// Only the page-code set of the current assignment mode is offered; the other set is left
         /// out of paste-special.
         /// </summary>
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         {
             List<PasteSpecialItem> items = new List<PasteSpecialItem>();
 

@@ -31,7 +31,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// Items hold detached copies: preambles, device page codes with their emergency codes, and
         /// the input channel.
         /// </summary>
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         { 
 			List<PasteSpecialItem> items = new List<PasteSpecialItem>(); 
                 List<Preamble> preambles = copyPreamble.Copy(Source.Preambles);

@@ -23,7 +23,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// <summary>
         /// Gets the paste items.
         /// </summary>
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         {
             List<PasteSpecialItem> pasteSpecialItems = new List<PasteSpecialItem>();
 

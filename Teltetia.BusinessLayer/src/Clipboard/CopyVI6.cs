@@ -39,7 +39,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// <summary>
         /// Offers control inputs, control outputs and preambles as separately pasteable items.
         /// </summary>
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         {
             List<PasteSpecialItem> items = new List<PasteSpecialItem>();
 

@@ -31,7 +31,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// Get specific to paste when paste special is requested.
         /// </summary>
         /// <returns></returns>
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         {
             List<PasteSpecialItem> items = new List<PasteSpecialItem>();
             BaseList<DigitalControlInput> inputs = new BaseList<DigitalControlInput>();

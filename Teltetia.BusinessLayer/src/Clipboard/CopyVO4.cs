@@ -40,7 +40,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// <summary>
         /// Offers control inputs and control outputs as separately pasteable items.
         /// </summary>
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         {
             List<PasteSpecialItem> items = new List<PasteSpecialItem>();
 

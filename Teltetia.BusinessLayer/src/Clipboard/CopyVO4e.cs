@@ -18,7 +18,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         /// <summary>
         /// Paste-special offers control inputs and control outputs as two separate items.
         /// </summary>
-        protected override List<PasteSpecialItem> GetPasteISpecialtems()
+        protected override List<PasteSpecialItem> GetPasteSpecialItems()
         {
             List<PasteSpecialItem> list = new List<PasteSpecialItem>();
 

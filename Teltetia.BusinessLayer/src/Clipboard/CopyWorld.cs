@@ -20,7 +20,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             copyPreamble = new CopyPreamble();
         }
 
-        public List<PasteSpecialItem> GetPasteISpecialtems(World source)
+        public List<PasteSpecialItem> GetPasteSpecialItems(World source)
         {
             List<PasteSpecialItem> items = new List<PasteSpecialItem>();
 

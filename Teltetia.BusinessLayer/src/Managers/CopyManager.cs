@@ -37,7 +37,7 @@ namespace Teltetia.BusinessLayer.Managers
       World worldCopy = copyWorld.Copy(source);
       // The clipboard holds the original, the copy and the paste-special items worked out from the
       // original.
-      ClipboardManager.SetData(source, worldCopy, copyWorld.GetPasteISpecialtems(source));
+      ClipboardManager.SetData(source, worldCopy, copyWorld.GetPasteSpecialItems(source));
       return worldCopy; ;
     }
 
