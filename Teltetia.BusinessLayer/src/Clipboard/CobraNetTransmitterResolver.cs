@@ -100,49 +100,49 @@ namespace Teltetia.BusinessLayer.Clipboard
                     case DeviceType.VO4:
                         {
                             VO4 relatedVO4 = world.FindVO4ById(transmitterForLocalCobraNetInput.Device.Id);
-                            isLocalCobraNetInputEnabled = relatedVO4 != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobratNetInputEnabled(relatedVO4.OutputChannels);
+                            isLocalCobraNetInputEnabled = relatedVO4 != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobraNetInputEnabled(relatedVO4.OutputChannels);
                             transmitterForLocalCobraNetInput.Device = isLocalCobraNetInputEnabled ? relatedVO4 : null;
                             break;
                         }
                     case DeviceType.VO4e:
                         {
                             VO4e relatedVO4e = world.FindVO4eById(transmitterForLocalCobraNetInput.Device.Id);
-                            isLocalCobraNetInputEnabled = relatedVO4e != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobratNetInputEnabled(relatedVO4e.OutputChannels);
+                            isLocalCobraNetInputEnabled = relatedVO4e != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobraNetInputEnabled(relatedVO4e.OutputChannels);
                             transmitterForLocalCobraNetInput.Device = isLocalCobraNetInputEnabled ? relatedVO4e : null;
                             break;
                         }
                     case DeviceType.VA2060:
                         {
                             VA2060 relatedVA2060 = world.FindVA2060ById(transmitterForLocalCobraNetInput.Device.Id);
-                            isLocalCobraNetInputEnabled = relatedVA2060 != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobratNetInputEnabled(relatedVA2060.OutputChannels);
+                            isLocalCobraNetInputEnabled = relatedVA2060 != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobraNetInputEnabled(relatedVA2060.OutputChannels);
                             transmitterForLocalCobraNetInput.Device = isLocalCobraNetInputEnabled ? relatedVA2060 : null;
                             break;
                         }
                     case DeviceType.VA4030:
                         {
                             VA4030 relatedVA4030 = world.FindVA4030ById(transmitterForLocalCobraNetInput.Device.Id);
-                            isLocalCobraNetInputEnabled = relatedVA4030 != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobratNetInputEnabled(relatedVA4030.OutputChannels);
+                            isLocalCobraNetInputEnabled = relatedVA4030 != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobraNetInputEnabled(relatedVA4030.OutputChannels);
                             transmitterForLocalCobraNetInput.Device = isLocalCobraNetInputEnabled ? relatedVA4030 : null;
                             break;
                         }
                     case DeviceType.VA8600:
                         {
                             VA8600 relatedVA8600 = world.FindVA8600ById(transmitterForLocalCobraNetInput.Device.Id);
-                            isLocalCobraNetInputEnabled = relatedVA8600 != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobratNetInputEnabled(relatedVA8600.OutputChannels);
+                            isLocalCobraNetInputEnabled = relatedVA8600 != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobraNetInputEnabled(relatedVA8600.OutputChannels);
                             transmitterForLocalCobraNetInput.Device = isLocalCobraNetInputEnabled ? relatedVA8600 : null;
                             break;
                         }
                     case DeviceType.VA8150CV:
                         {
                             VA8150CV relatedVA8150CV = world.FindVA8150CVById(transmitterForLocalCobraNetInput.Device.Id);
-                            isLocalCobraNetInputEnabled = relatedVA8150CV != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobratNetInputEnabled(relatedVA8150CV.OutputChannels);
+                            isLocalCobraNetInputEnabled = relatedVA8150CV != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobraNetInputEnabled(relatedVA8150CV.OutputChannels);
                             transmitterForLocalCobraNetInput.Device = isLocalCobraNetInputEnabled ? relatedVA8150CV : null;
                             break;
                         }
                     case DeviceType.VA4300CV:
                         {
                             VA4300CV relatedVA4300CV = world.FindVA4300CVById(transmitterForLocalCobraNetInput.Device.Id);
-                            isLocalCobraNetInputEnabled = relatedVA4300CV != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobratNetInputEnabled(relatedVA4300CV.OutputChannels);
+                            isLocalCobraNetInputEnabled = relatedVA4300CV != null && AudioOutputDeviceManager<HardwareDevice>.IsLocalCobraNetInputEnabled(relatedVA4300CV.OutputChannels);
                             transmitterForLocalCobraNetInput.Device = isLocalCobraNetInputEnabled ? relatedVA4300CV : null;
                             break;
                         }

@@ -29,7 +29,7 @@ namespace Teltetia.BusinessLayer.Managers {
       /// True only if some channel has local CobraNet input enabled and also has a zone. An empty
       /// list gives false.
       /// </summary>
-      public static bool IsLocalCobratNetInputEnabled(SortedDeviceAudioOutputChannelList channels) {
+      public static bool IsLocalCobraNetInputEnabled(SortedDeviceAudioOutputChannelList channels) {
          bool isLocalInputEnabled = false;
          foreach (var channel in channels) {
             if (channel.LocalCobraNetInputEnabled && channel.Zone != null) {

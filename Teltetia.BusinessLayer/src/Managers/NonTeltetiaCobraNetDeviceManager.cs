@@ -476,7 +476,7 @@ namespace Teltetia.BusinessLayer.Managers
                             VO4 vo4Device = outputDevice as VO4;
                             if (vo4Device != null)
                             {
-                                if (!AudioOutputDeviceManager<HardwareDevice>.IsLocalCobratNetInputEnabled(vo4Device.OutputChannels))
+                                if (!AudioOutputDeviceManager<HardwareDevice>.IsLocalCobraNetInputEnabled(vo4Device.OutputChannels))
                                 {
                                     localSource.Device = null;
                                 }
@@ -486,7 +486,7 @@ namespace Teltetia.BusinessLayer.Managers
                                 NetworkedAmplifierProcessor networkedAmpDevice = outputDevice as NetworkedAmplifierProcessor;
                                 if (networkedAmpDevice != null)
                                 {
-                                    if (!AudioOutputDeviceManager<HardwareDevice>.IsLocalCobratNetInputEnabled(networkedAmpDevice.OutputChannels))
+                                    if (!AudioOutputDeviceManager<HardwareDevice>.IsLocalCobraNetInputEnabled(networkedAmpDevice.OutputChannels))
                                     {
                                         localSource.Device = null;
                                     }

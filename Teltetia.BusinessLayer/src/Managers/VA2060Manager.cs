@@ -170,7 +170,7 @@ namespace Teltetia.BusinessLayer.Managers
             List<VA2060> va2060s = new List<VA2060>();
             foreach (VA2060 va2060 in world.VA2060s)
             {
-                if (IsLocalCobratNetInputEnabled(va2060.OutputChannels))
+                if (IsLocalCobraNetInputEnabled(va2060.OutputChannels))
                 {
                     va2060s.Add(va2060);
                 }

@@ -170,7 +170,7 @@ namespace Teltetia.BusinessLayer.Managers
             List<VA4030> va4030s = new List<VA4030>();
             foreach (VA4030 va4030 in world.VA4030s)
             {
-                if (IsLocalCobratNetInputEnabled(va4030.OutputChannels))
+                if (IsLocalCobraNetInputEnabled(va4030.OutputChannels))
                 {
                     va4030s.Add(va4030);
                 }

@@ -145,7 +145,7 @@ namespace Teltetia.BusinessLayer.Managers
             List<VA4300CV> cobraNetInputEnabledAmplifierProcessors = new List<VA4300CV>();
             foreach (VA4300CV amp in world.VA4300CVs)
             {
-                if (AudioOutputDeviceManager<VA4300CV>.IsLocalCobratNetInputEnabled(amp.OutputChannels) == true)
+                if (AudioOutputDeviceManager<VA4300CV>.IsLocalCobraNetInputEnabled(amp.OutputChannels) == true)
                 {
                     cobraNetInputEnabledAmplifierProcessors.Add(amp);
                 }

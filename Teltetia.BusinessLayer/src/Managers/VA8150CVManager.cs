@@ -214,7 +214,7 @@ namespace Teltetia.BusinessLayer.Managers
             var cobraNetInputEnabledVA8150CV = new List<VA8150CV>();
             foreach (var listItem in world.VA8150CVs)
             {
-                if (AudioOutputDeviceManager<VA8150CV>.IsLocalCobratNetInputEnabled(listItem.OutputChannels))
+                if (AudioOutputDeviceManager<VA8150CV>.IsLocalCobraNetInputEnabled(listItem.OutputChannels))
                     cobraNetInputEnabledVA8150CV.Add(listItem);
             }
             return cobraNetInputEnabledVA8150CV;

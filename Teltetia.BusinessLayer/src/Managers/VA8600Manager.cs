@@ -171,7 +171,7 @@ namespace Teltetia.BusinessLayer.Managers
             List<VA8600> va8600s = new List<VA8600>();
             foreach (VA8600 va8600 in world.VA8600s)
             {
-                if (IsLocalCobratNetInputEnabled(va8600.OutputChannels))
+                if (IsLocalCobraNetInputEnabled(va8600.OutputChannels))
                 {
                     va8600s.Add(va8600);
                 }

@@ -114,7 +114,7 @@ namespace Teltetia.BusinessLayer.Managers
 
 
         /// <summary>
-        /// Lists only VO4s that IsLocalCobratNetInputEnabled accepts by their output channels; an
+        /// Lists only VO4s that IsLocalCobraNetInputEnabled accepts by their output channels; an
         /// empty world gives an empty list.
         /// </summary>
         public List<VO4> GetLocalCobraNetInputEnabledVO4s(World world)
@@ -122,7 +122,7 @@ namespace Teltetia.BusinessLayer.Managers
             List<VO4> vo4s = new List<VO4>();
             foreach (VO4 vo4 in world.VO4s)
             {
-                if (IsLocalCobratNetInputEnabled(vo4.OutputChannels))
+                if (IsLocalCobraNetInputEnabled(vo4.OutputChannels))
                 {
                     vo4s.Add(vo4);
                 }

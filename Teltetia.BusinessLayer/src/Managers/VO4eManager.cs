@@ -266,7 +266,7 @@ namespace Teltetia.BusinessLayer.Managers
 
             foreach (VO4e vo4e in world.VO4es)
             {
-                if (AudioOutputDeviceManager<VO4e>.IsLocalCobratNetInputEnabled(vo4e.OutputChannels))
+                if (AudioOutputDeviceManager<VO4e>.IsLocalCobraNetInputEnabled(vo4e.OutputChannels))
                 {
                     vo4es.Add(vo4e);
                 }
