@@ -49,10 +49,10 @@ namespace Teltetia.BusinessLayer.Clipboard
                     }
                     else
                     {
-                        DigitalControlInputPasteItem digibox = this.GetPasteItem<DigitalControlInputPasteItem>(pasteSpecialItems);
-                        if (digibox != null)
+                        DigitalControlInputPasteItem digitalInputsPasteItem = this.GetPasteItem<DigitalControlInputPasteItem>(pasteSpecialItems);
+                        if (digitalInputsPasteItem != null)
                         {
-                            this.PasteControlInputs(digibox.Inputs, target);
+                            this.PasteControlInputs(digitalInputsPasteItem.Inputs, target);
                         }
                     }
                     break;
