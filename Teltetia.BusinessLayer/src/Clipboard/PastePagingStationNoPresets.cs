@@ -206,14 +206,14 @@ namespace Teltetia.BusinessLayer.Clipboard
             // source codes and 5 buttons fill buttons 0 to 2 and leave 3 and 4 unchanged.
             if (!ignoreTargetPageCodeAssignmentMode && target.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
             {
-                // SW-11500: target is "Button based"; then Paste click should update the "Use Device" or "ButtonBased"
+                // Target is "Button based"; then Paste click should update the "Use Device" or "ButtonBased"
                 // page code button assignment with the source station Paging or PageCode Tone Inputkey assignment. 
 
                 // First update the Button based Paging Key collection...
                 for (int index = 0; index < target.ButtonBasedPageCodeAssignments.Count; index++)
                 {
                     if (index >= sourcePageCodes.Count)
-                        break; // SW-26286: source may hold fewer page codes than the target has buttons
+                        break; // source may hold fewer page codes than the target has buttons
                     target.ButtonBasedPageCodeAssignments[index].PageCode = sourcePageCodes[index];
                 }
 
@@ -262,14 +262,14 @@ namespace Teltetia.BusinessLayer.Clipboard
             // Same positional rule as PastePageCodes, applied to the emergency collections.
             if (!ignoreTargetPageCodeAssignmentMode && target.PageCodeAssignmentMode == PageCodeAssignmentModes.ButtonBasedAssignment)
             {
-                // SW-11500: target is "Button based"; then Paste click should update the "Use Device" or "ButtonBased"
+                // Target is "Button based"; then Paste click should update the "Use Device" or "ButtonBased"
                 // page code button assignment with the source station Paging or PageCode Tone Inputkey assignment. 
 
                 // First update the Button based EmergencyPageCode Key collection...
                 for (int index = 0; index < target.ButtonBasedEmergencyPageCodeAssignments.Count; index++)
                 {
                     if (index >= sourceEmergencyPageCodes.Count)
-                        break; // SW-26286: source may hold fewer emergency page codes than the target has buttons
+                        break; // source may hold fewer emergency page codes than the target has buttons
 
                     target.ButtonBasedEmergencyPageCodeAssignments[index].EmergencyPageCode = sourceEmergencyPageCodes[index];
                 }
