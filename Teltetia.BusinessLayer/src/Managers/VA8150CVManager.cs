@@ -146,7 +146,7 @@ namespace Teltetia.BusinessLayer.Managers
             {
                 base.Delete(device);
 
-                // ESC-173 and also delete the secondary amplifier
+                // Also delete the secondary amplifier
                 if (device.Secondary != null)
                 {
                     // The secondary is removed from the same list and announced as deleted before
