@@ -170,7 +170,7 @@ namespace Teltetia.BusinessLayer.Managers
             LogicEventManager.ValidateEmegencyMessageEvents(vi8.World);
             // Passing false resolves transmitters for an existing device; Delete passes true to
             // drop references to a removed one.
-            Manager.NonTeltetiaCobraNetDeviceManager.ResolveVI8CobraNetInputTransmitters(vi8, false); // resolve transmitter to use for each input - ESC-111
+            Manager.NonTeltetiaCobraNetDeviceManager.ResolveVI8CobraNetInputTransmitters(vi8, false); // resolve transmitter to use for each input
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace Teltetia.BusinessLayer.Managers
                 // Remove logic event references to the input channels
                 RemoveControlInputReferences(vi8);
 
-                // Remove circular reference to this VI8 from any CobraNet transmitter device (this must be after the logic has already been cleaned up as it checks for any other references as well) - bug found during testing ESC-111
+                // Remove circular reference to this VI8 from any CobraNet transmitter device (this must be after the logic has already been cleaned up as it checks for any other references as well)
                 Manager.NonTeltetiaCobraNetDeviceManager.ResolveVI8CobraNetInputTransmitters(vi8, true);
 
                 // Remove the device itself
