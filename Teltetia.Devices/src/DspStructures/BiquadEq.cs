@@ -367,11 +367,11 @@ namespace Teltetia.Devices.DspStructures
 
             try
             {
-                confCoeffs[0] = Convert.ToInt32(coeffs[1] * (double)Dsp.Frac2_30Factor);
-                confCoeffs[1] = Convert.ToInt32(coeffs[2] * (double)Dsp.Frac2_30Factor);
-                confCoeffs[2] = Convert.ToInt32(coeffs[3] * (double)Dsp.Frac3_29Factor);
-                confCoeffs[3] = Convert.ToInt32(coeffs[4] * (double)Dsp.Frac3_29Factor);
-                confCoeffs[4] = Convert.ToInt32(coeffs[5] * (double)Dsp.Frac3_29Factor);
+                confCoeffs[0] = Convert.ToInt32(coeffs[1] * Dsp.Frac2_30Factor);
+                confCoeffs[1] = Convert.ToInt32(coeffs[2] * Dsp.Frac2_30Factor);
+                confCoeffs[2] = Convert.ToInt32(coeffs[3] * Dsp.Frac3_29Factor);
+                confCoeffs[3] = Convert.ToInt32(coeffs[4] * Dsp.Frac3_29Factor);
+                confCoeffs[4] = Convert.ToInt32(coeffs[5] * Dsp.Frac3_29Factor);
 
             }
             catch (OverflowException)
