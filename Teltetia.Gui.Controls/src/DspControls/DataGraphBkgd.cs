@@ -832,7 +832,7 @@ namespace Teltetia.Gui.Controls.DspControls
             float curPosY = ClientRectangle.Height;
             float curPosXStartLimit = 0;
             float labelX = 0;
-            double tmpVal;
+            double axisValue;
             string sAxis;
             var i = 0;
             // The focus rectangle is drawn into the cached bitmap, which is why focus changes
@@ -840,20 +840,20 @@ namespace Teltetia.Gui.Controls.DspControls
             if (Focused)
             {
                 // Draw Focus if control has focus.
-                var tmpR = new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width,
+                var focusRect = new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width,
                     ClientRectangle.Height);
-                tmpR.Inflate(-2, -2);
-                ControlPaint.DrawFocusRectangle(g, tmpR, ColorDraw, BackColor);
+                focusRect.Inflate(-2, -2);
+                ControlPaint.DrawFocusRectangle(g, focusRect, ColorDraw, BackColor);
             }
             if (_graphTitle != string.Empty)
             {
-                var tmp = g.MeasureString(_graphTitle, _fontTitle);
-                var tmpx = startX + (endX - startX)/2;
+                var titleSize = g.MeasureString(_graphTitle, _fontTitle);
+                var titleCentreX = startX + (endX - startX)/2;
                 // The title is centered horizontally over the grid and vertically within the top
                 // border.
-                var tmpy = startY - (startY - ClientRectangle.Top)/2;
+                var titleCentreY = startY - (startY - ClientRectangle.Top)/2;
                 _brushAxis.Color = _colorTitle;
-                g.DrawString(_graphTitle, _fontTitle, _brushAxis, tmpx - (tmp.Width/2), tmpy - (tmp.Height/2));
+                g.DrawString(_graphTitle, _fontTitle, _brushAxis, titleCentreX - (titleSize.Width/2), titleCentreY - (titleSize.Height/2));
             }
             // One brush serves both the title and the axis labels, so its color is reset after the
             // title is drawn.
@@ -870,8 +870,8 @@ namespace Teltetia.Gui.Controls.DspControls
                 {
                     curPosX = startX + i*intervalX;
                     g.DrawLine(_penGrid, curPosX, startY, curPosX, endY);
-                    tmpVal = _xRangeStart + (_xRangeEnd - _xRangeStart)*i/_xGrid;
-                    sAxis = GetAxisString(_xUnitLabel, tmpVal);
+                    axisValue = _xRangeStart + (_xRangeEnd - _xRangeStart)*i/_xGrid;
+                    sAxis = GetAxisString(_xUnitLabel, axisValue);
                     var sz = g.MeasureString(sAxis, _fontAxis);
                     labelX = curPosX - sz.Width/2;
                     // curPosXStartLimit holds the right edge of the last drawn label. A label that
@@ -906,8 +906,8 @@ namespace Teltetia.Gui.Controls.DspControls
                     }
                     // The major label is start*base^i. For example, a start of 20 in base 10 gives
                     // 20, 200, 2000 ("2" plus the kilo label).
-                    tmpVal = Math.Pow(_xLogBase, (Math.Log(_xRangeStart, _xLogBase)) + i);
-                    sAxis = GetAxisString(_xUnitLabel, tmpVal);
+                    axisValue = Math.Pow(_xLogBase, (Math.Log(_xRangeStart, _xLogBase)) + i);
+                    sAxis = GetAxisString(_xUnitLabel, axisValue);
                     var sz = g.MeasureString(sAxis, _fontAxis);
                     labelX = curPosX - sz.Width/2;
                     if (labelX > curPosXStartLimit)
@@ -927,8 +927,8 @@ namespace Teltetia.Gui.Controls.DspControls
                 {
                     curPosY = endY - i*intervalY;
                     g.DrawLine(_penGrid, startX, curPosY, endX, curPosY);
-                    tmpVal = _yRangeStart + (_yRangeEnd - _yRangeStart)*i/_yGrid;
-                    sAxis = GetAxisString(_yUnitLabel, tmpVal);
+                    axisValue = _yRangeStart + (_yRangeEnd - _yRangeStart)*i/_yGrid;
+                    sAxis = GetAxisString(_yUnitLabel, axisValue);
                     var sz = g.MeasureString(sAxis, _fontAxis);
                     labelX = curPosY - sz.Height/2;
                     // A label is drawn only if its top lies above the last drawn label's top by at
@@ -963,8 +963,8 @@ namespace Teltetia.Gui.Controls.DspControls
                     }
                     // The label is start*base^i, matching the decade count YGrid used by the
                     // position conversions.
-                    tmpVal = Math.Pow(_yLogBase, (Math.Log(_yRangeStart, _yLogBase)) + i);
-                    sAxis = GetAxisString(_yUnitLabel, tmpVal);
+                    axisValue = Math.Pow(_yLogBase, (Math.Log(_yRangeStart, _yLogBase)) + i);
+                    sAxis = GetAxisString(_yUnitLabel, axisValue);
                     var sz = g.MeasureString(sAxis, _fontAxis);
                     labelX = curPosY - sz.Height/2;
                     if (labelX < curPosXStartLimit)
