@@ -64,8 +64,8 @@ namespace Teltetia.Network.Protocols.Sections
                 var newBand = new List<float>();
                 for (int j = 0; j < 10; j++)
                 {
-                    float foo = bytes.ExtractFloat(offset);
-                    newBand.Add(foo);
+                    float bandValue = bytes.ExtractFloat(offset);
+                    newBand.Add(bandValue);
                     offset += 4;
                 }
 
