@@ -182,7 +182,7 @@ namespace Teltetia.Network.Config
         private const int StaticSize = 9; // size of all attributes
 
         #region Attributes
-        private ConfigStructureControlOutputId _outputputIdStruct;
+        private ConfigStructureControlOutputId _outputIdStruct;
         private ControlOutputActionType        _controlMode;
         private Int16                          _duration;
         private UInt32                         _handleId;
@@ -190,11 +190,11 @@ namespace Teltetia.Network.Config
 
         #region Constructors
 
-        public ConfigBlockControlOutputLegacyV13( DeviceType type, Byte id, Byte channel, UInt32 handleId, ControlOutputType outputputType, ControlOutputActionType controlMode, Int16 duration, Boolean generatedByReleaseBuild )
-            : base( ConfigBlockTypes.BLOCK_CONTROL_OUTPUT_DEPRECATED13, CreateSpecificId(outputputType, channel,  type, id), generatedByReleaseBuild )
+        public ConfigBlockControlOutputLegacyV13( DeviceType type, Byte id, Byte channel, UInt32 handleId, ControlOutputType outputType, ControlOutputActionType controlMode, Int16 duration, Boolean generatedByReleaseBuild )
+            : base( ConfigBlockTypes.BLOCK_CONTROL_OUTPUT_DEPRECATED13, CreateSpecificId(outputType, channel,  type, id), generatedByReleaseBuild )
             {
             this.HandleId = handleId;
-            this.OutputId = new ConfigStructureControlOutputId( outputputType, channel );
+            this.OutputId = new ConfigStructureControlOutputId( outputType, channel );
             this.ControlMode = controlMode;
             this.Duration = duration;
             this.ComputeCRC();
@@ -209,8 +209,8 @@ namespace Teltetia.Network.Config
         #region Properties
         public ConfigStructureControlOutputId OutputId
             {
-            get { return _outputputIdStruct; }
-            private set { _outputputIdStruct = value; }
+            get { return _outputIdStruct; }
+            private set { _outputIdStruct = value; }
             }
         public ControlOutputActionType ControlMode
             {
@@ -271,10 +271,10 @@ namespace Teltetia.Network.Config
         /// Specific id byte order is output type, channel, device id, device type. This differs
         /// from the argument order, and anything that decodes the id depends on this order.
         /// </summary>
-        private static byte[] CreateSpecificId(ControlOutputType outputputType, byte channel, DeviceType type, byte id )
+        private static byte[] CreateSpecificId(ControlOutputType outputType, byte channel, DeviceType type, byte id )
             {
             // Convert.ToByte throws for an output type value that does not fit in one byte.
-            Byte[] specificBlockId = { Convert.ToByte(outputputType), channel, id, (Byte)type };
+            Byte[] specificBlockId = { Convert.ToByte(outputType), channel, id, (Byte)type };
             return specificBlockId;
             }
 
