@@ -142,7 +142,7 @@ namespace Teltetia.Network.Config
         {
             StringBuilder sb = new StringBuilder("Config Block Header: \r\n");
             sb.Append("\t Block Type: 0x");
-            sb.Append(((ConfigBlockTypes)GUID.BlockId.BlockType).ToString("X"));
+            sb.Append(GUID.BlockId.BlockType.ToString("X"));
             sb.Append("\r\n\t ID: 0x");
             sb.Append(GUID.BlockId.Id.ToString("X"));
             sb.Append("\r\n\t CRC: 0x");
@@ -291,10 +291,10 @@ namespace Teltetia.Network.Config
             specificId[3] = (byte)deviceType;
 
             // Bits 23 -> 16
-            specificId[2] = (byte)id;
+            specificId[2] = id;
 
             // Bits 15 -> 8
-            specificId[1] = (byte)channel;
+            specificId[1] = channel;
 
             // (M)SB Bits 7 -> 0
             specificId[0] = (byte)0x00;
@@ -310,13 +310,13 @@ namespace Teltetia.Network.Config
             specificId[3] = (byte)deviceType;
 
             // Bits 23 -> 16
-            specificId[2] = (byte)id;
+            specificId[2] = id;
 
             // Bits 15 -> 8
-            specificId[1] = (byte)channel;
+            specificId[1] = channel;
 
             // (M)SB Bits 7 -> 0
-            specificId[0] = (byte)item;
+            specificId[0] = item;
 
             return specificId;
         }
@@ -339,7 +339,7 @@ namespace Teltetia.Network.Config
             specificId[1] = lsb;
 
             // Bits 23 -> 16
-            specificId[2] = (byte)id;
+            specificId[2] = id;
 
             // LSB -> Bits 31 -> 24
             specificId[3] = (byte)deviceType;
@@ -353,7 +353,7 @@ namespace Teltetia.Network.Config
             byte[] specificId = new byte[4];
 
             // LSB -> Bits 31 -> 24
-            specificId[3] = (byte)lsb;
+            specificId[3] = lsb;
 
             // Bits 23 -> 16
             specificId[2] = (byte)0x00;
