@@ -159,7 +159,7 @@ namespace Teltetia.Network.Config
             {
                 totalCallActionBlockSize += callAction.GetByteLength();
             }
-            int length = (int)StaticSize + totalCallActionBlockSize + base.GetByteLength();
+            int length = StaticSize + totalCallActionBlockSize + base.GetByteLength();
 
             // This rounds an odd total up to even for the CRC routine. For example, 4 + 10 + 21 =
             // 35 becomes 36.
