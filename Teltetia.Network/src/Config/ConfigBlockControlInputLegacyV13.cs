@@ -123,7 +123,7 @@ namespace Teltetia.Network.Config
             byteCount += 4;
             // Index and mode are raw single bytes. An unknown mode byte is cast to the enum
             // unchanged and is not rejected.
-            this.Index = (Byte)bytes[offsetToBlock + byteCount];
+            this.Index = bytes[offsetToBlock + byteCount];
             byteCount += 1;
             this.ControlMode = (ControlInputModes)bytes[offsetToBlock + byteCount];
             byteCount += 1;
