@@ -68,7 +68,7 @@ namespace Teltetia.Network.Config
                 }
                 else
                 {
-                    _ratio = (float)value;
+                    _ratio = value;
                 }
             }
         }
@@ -94,7 +94,7 @@ namespace Teltetia.Network.Config
                 }
                 else
                 {
-                    _threshold = (float)value;
+                    _threshold = value;
                 }
             }
         }
