@@ -82,7 +82,7 @@ namespace Teltetia.Network.Config
 
             // Ratio 2 gives -(2-1)/2 = -0.5 and ratio 4 gives -0.75. A ratio of 0 divides by zero
             // and yields an infinite or NaN value.
-            _dspRatio = (float)(-1.0f * (Ratio-1) / Ratio);
+            _dspRatio = -1.0f * (Ratio-1) / Ratio;
             // Threshold in dB becomes a linear amplitude, offset by 18 dB. A threshold of 0 gives
             // 10^(-0.9), about 0.126.
             _dspThreshold = (float)Math.Pow(10, ((Threshold - 18.0) / 20.0));       // The 18 is the LUFS offset
