@@ -476,7 +476,7 @@ namespace Teltetia.Network.Config
         /// </summary>
         public override int GetByteLength()
         {
-            int len = (int)ConfigBlockImpedanceMonitoringScheduledTest.StaticSize + base.GetByteLength();
+            int len = ConfigBlockImpedanceMonitoringScheduledTest.StaticSize + base.GetByteLength();
             return len + len % 2;
         }
 
