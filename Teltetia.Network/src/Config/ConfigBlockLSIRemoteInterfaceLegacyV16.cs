@@ -194,7 +194,7 @@ namespace Teltetia.Network.Config
 
             for(int i = 0; i < namesCount; i++)
             {
-                int index = (int)BigEndian.ExtractInt32(bytes, offsetToBlock + offset);
+                int index = BigEndian.ExtractInt32(bytes, offsetToBlock + offset);
                 offset += 4;
 
                 string name = BigEndian.ExtractString(bytes, offsetToBlock + offset, 41, true);
