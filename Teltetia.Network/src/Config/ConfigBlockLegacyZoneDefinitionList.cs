@@ -57,7 +57,7 @@ namespace Teltetia.Network.Config
             Int32 bytesWritten = 0;
             bytesWritten += base.ConvertBlockToBytes(bytes, offsetToBlock);
             // Convert.ToUInt16 throws above 65535 zones, so the count field cannot wrap.
-            bytesWritten += BigEndian.InsertBytes((UInt16)(Convert.ToUInt16(Zones.Count)), bytes, offsetToBlock + bytesWritten);
+            bytesWritten += BigEndian.InsertBytes(Convert.ToUInt16(Zones.Count), bytes, offsetToBlock + bytesWritten);
 
             foreach (ConfigStructureLegacyZoneInfo zone in Zones)
             {
