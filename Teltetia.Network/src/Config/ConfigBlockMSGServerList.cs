@@ -58,7 +58,7 @@ namespace Teltetia.Network.Config
             bytesWritten += base.ConvertBlockToBytes(bytes, offsetToBlock);
             // Convert.ToUInt16 throws OverflowException above 65535 devices instead of silently
             // wrapping the count.
-            bytesWritten += BigEndian.InsertBytes((UInt16)(Convert.ToUInt16(Devices.Count)), bytes, offsetToBlock + bytesWritten);
+            bytesWritten += BigEndian.InsertBytes(Convert.ToUInt16(Devices.Count), bytes, offsetToBlock + bytesWritten);
 
             foreach (ConfigStructureDevice device in Devices)
             {
