@@ -98,7 +98,7 @@ namespace Teltetia.Network.Config
 
             // The length field counts 16-bit samples, not bytes. For example, 1000 bytes are
             // written as 500, and an odd trailing byte is dropped from the count.
-            offsetFromBlock += BigEndian.InsertBytes((uint)((((uint)AudioData.Length) / 2)), bytes, offsetToBlock + offsetFromBlock);
+            offsetFromBlock += BigEndian.InsertBytes((((uint)AudioData.Length) / 2), bytes, offsetToBlock + offsetFromBlock);
 
             offsetFromBlock += BigEndian.InsertBytes(AudioDataCRC, bytes, offsetToBlock + offsetFromBlock);
             offsetFromBlock += BigEndian.InsertBytes(SampleRate, bytes, offsetToBlock + offsetFromBlock);
@@ -121,11 +121,11 @@ namespace Teltetia.Network.Config
             audioDataByteLength = BigEndian.ExtractUInt32(bytes, offsetToBlock + offsetFromBlock);
             // Converts the sample count back to bytes. For example, 500 becomes 1000.
             audioDataByteLength *= 2;
-            offsetFromBlock += (int)sizeof(UInt32);
+            offsetFromBlock += sizeof(UInt32);
             _audioDataCRC = BigEndian.ExtractUInt32(bytes, offsetToBlock + offsetFromBlock);
-            offsetFromBlock += (int)sizeof(UInt32);
+            offsetFromBlock += sizeof(UInt32);
             _sampleRate = BigEndian.ExtractUInt32(bytes, offsetToBlock + offsetFromBlock);
-            offsetFromBlock += (int)sizeof(UInt32);
+            offsetFromBlock += sizeof(UInt32);
 
             // A truncated buffer is clamped to the bytes that remain, so the audio comes back
             // short instead of throwing.
