@@ -163,7 +163,7 @@ namespace Teltetia.Network.Config
             {
                 totalVoicePromptBlockSize += voicePrompt.GetByteLength();
             }
-            int length = (int)StaticSize + totalVoicePromptBlockSize + base.GetByteLength();
+            int length = StaticSize + totalVoicePromptBlockSize + base.GetByteLength();
 
             return length + (length % 2); // padding for CRC routine
         }
