@@ -57,7 +57,7 @@ namespace Teltetia.Network.Config
             Int32 bytesWritten = 0;
             bytesWritten += base.ConvertBlockToBytes(bytes, offsetToBlock);
             // Convert.ToUInt16 throws rather than truncating when there are more than 65535 zones.
-            bytesWritten += BigEndian.InsertBytes((UInt16)(Convert.ToUInt16(Zones.Count)), bytes, offsetToBlock + bytesWritten);
+            bytesWritten += BigEndian.InsertBytes(Convert.ToUInt16(Zones.Count), bytes, offsetToBlock + bytesWritten);
 
             foreach (ConfigStructureZoneInfo zone in Zones)
             {
