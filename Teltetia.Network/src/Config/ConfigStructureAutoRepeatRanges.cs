@@ -81,12 +81,12 @@ namespace Teltetia.Network.Config
 
             // Write order must match the read order in LoadBytesToBlock: counts first, then
             // intervals.
-            offset += BigEndian.InsertBytes((ushort)defaultRepetitionCount, bytes, offsetToBlock + offset);
-            offset += BigEndian.InsertBytes((ushort)minimumRepetitionCount, bytes, offsetToBlock + offset);
-            offset += BigEndian.InsertBytes((ushort)maximumRepetitionCount, bytes, offsetToBlock + offset);
-            offset += BigEndian.InsertBytes((ushort)defaultRepetitionInterval, bytes, offsetToBlock + offset);
-            offset += BigEndian.InsertBytes((ushort)minimumRepetitionInterval, bytes, offsetToBlock + offset);
-            offset += BigEndian.InsertBytes((ushort)maximumRepetitionInterval, bytes, offsetToBlock + offset);
+            offset += BigEndian.InsertBytes(defaultRepetitionCount, bytes, offsetToBlock + offset);
+            offset += BigEndian.InsertBytes(minimumRepetitionCount, bytes, offsetToBlock + offset);
+            offset += BigEndian.InsertBytes(maximumRepetitionCount, bytes, offsetToBlock + offset);
+            offset += BigEndian.InsertBytes(defaultRepetitionInterval, bytes, offsetToBlock + offset);
+            offset += BigEndian.InsertBytes(minimumRepetitionInterval, bytes, offsetToBlock + offset);
+            offset += BigEndian.InsertBytes(maximumRepetitionInterval, bytes, offsetToBlock + offset);
 
             return offset;
         }
