@@ -245,7 +245,7 @@ namespace Teltetia.Network.Metering
             if (channel >= 1 && channel <= MeterData.Count)
             {
                 // Not shifted down, so the result is 0x00 to 0xF0 in steps of 16.
-                return (uint)(meterData[channel - 1] & 0x0000f0);
+                return meterData[channel - 1] & 0x0000f0;
             }
 
             return 0;
@@ -255,7 +255,7 @@ namespace Teltetia.Network.Metering
         {
             if (channel >= 1 && channel <= MeterData.Count)
             {
-                return (uint)(meterData[channel - 1]);
+                return meterData[channel - 1];
             }
 
             return 0;
