@@ -165,7 +165,7 @@ namespace Teltetia.Network.NetworkActions
                     _bytesJustSent = 14; //4+4+2+2+2
                     if (_bytesJustSent > 0)
                     {
-                        PacketToSend = new DeviceConfigPacket(World, NetworkService.GUIDeviceTypeId, Tag, _configBlockLength, Handle, ConfigServerService.CurrentConfigVersion, Device, (ConfigBlockBase)_configBlock);
+                        PacketToSend = new DeviceConfigPacket(World, NetworkService.GUIDeviceTypeId, Tag, _configBlockLength, Handle, ConfigServerService.CurrentConfigVersion, Device, _configBlock);
                         ReceiveTimeout = NetworkSettingsProvider.Settings.ConfigBlockDownloadTimeoutInMillisconds;
                         ResponseRequired = true;
                     }
