@@ -442,7 +442,7 @@ namespace Teltetia.Network.NetworkActions
 
                 NetworkService.RegisterTransmitAction(this);
 
-                WaitHandle.WaitOne((int) ReceiveTimeout, false);
+                WaitHandle.WaitOne(ReceiveTimeout, false);
 
                 // Taking the lock waits out any packet delivery in progress, so the timeout check
                 // below cannot run at the same time as a late reply is stored.
