@@ -159,7 +159,7 @@ namespace Teltetia.Network.NetworkActions
 
                 NetworkService.RegisterTransmitAction(this);
 
-                WaitHandle.WaitOne((int) ReceiveTimeout, false);
+                WaitHandle.WaitOne(ReceiveTimeout, false);
 
                 lock (this.actionLock)
                 {
