@@ -150,7 +150,7 @@ namespace Teltetia.Network.Protocols.ConfigProtocol
             // Sections are written straight after the MAC header and both parts of the Kermit
             // header. The pointer has to move by the same doubled length that was added to the
             // size, or the next section overwrites or leaves a gap.
-            int packetDataPointer = (int)Sections.MACHeaderSection.SectionLength +
+            int packetDataPointer = Sections.MACHeaderSection.SectionLength +
                                     KermitHeaderSection.SectionLengthEnter + KermitHeaderSection.SectionLengthExit;
 
             _deviceSection.ConvertSectionToBytes(packetData, packetDataPointer);
