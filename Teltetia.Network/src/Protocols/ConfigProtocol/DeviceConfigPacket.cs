@@ -373,7 +373,7 @@ namespace Teltetia.Network.Protocols.ConfigProtocol
             // Set the packet data pointhere to the point after the MAC Header and Base Kermit Header.
             ConvertHeaderToBytes(packetData);
 
-            int packetDataPointer = (int)Sections.MACHeaderSection.SectionLength +
+            int packetDataPointer = Sections.MACHeaderSection.SectionLength +
                                     KermitHeaderSection.SectionLengthEnter + KermitHeaderSection.SectionLengthExit;
 
             // The write order is device, large block, large header, CRC32, config id, device list,
