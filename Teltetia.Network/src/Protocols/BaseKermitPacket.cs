@@ -63,10 +63,10 @@ namespace Teltetia.Network.Protocols
         /// </summary>
         protected BaseKermitPacket()
         {
-            _protocolIdentifier = 0x8819;
-            _packetType = 0x84;
-            _kermitProtocolNumber = 1;
-            _kermitProtocolVersion = 1;
+            _protocolIdentifier = KermitProtocols.COBRANET_PROTOCOL_NUMBER;
+            _packetType = KermitProtocols.KERMIT_COBRANET_PACKET_TYPE;
+            _kermitProtocolNumber = KermitProtocols.KERMIT_PROTOCOL_NUMBER;
+            _kermitProtocolVersion = KermitProtocols.KERMIT_PROTOCOL_VERSION;
 
             _createdEmptyPacket = true;
         }
@@ -200,7 +200,7 @@ namespace Teltetia.Network.Protocols
         /// </summary>
         public override void DecodePacket()
         {
-            if (_packet.Length >= 18)
+            if (_packet.Length >= HEADER_LENGTH)
             {
                 base.DecodePacket();
                 ExtractPacketType();
@@ -208,7 +208,7 @@ namespace Teltetia.Network.Protocols
                 ExtractKermitProtocolVersion();
                 ExtractKermitProtocolSubType();
 
-                int Index = 18;
+                int Index = HEADER_LENGTH;
                 while (Index < _packet.Length)
                 {
                     var tag = (KermitSectionTags) BaseSection.ExtractSectionTag(_packet, Index);
@@ -494,7 +494,7 @@ namespace Teltetia.Network.Protocols
 
         protected byte[] AllocateByteArrayForPacket(int length)
         {
-            return new byte[Math.Max(60, length)];
+            return new byte[Math.Max(MinimumPacketLength, length)];
         }
 
         public static KermitProtocolSubtypeNumbers GetKermitProtocolSubType(byte[] packet)
@@ -640,7 +640,7 @@ namespace Teltetia.Network.Protocols
 
         public static bool IsKermitPacket(byte[] packet)
         {
-            if (packet.Length > 14 && ((packet[12] << 8) + packet[13]) == 0x8819 && packet[14] == 0x84)
+            if (packet.Length > 14 && ((packet[12] << 8) + packet[13]) == KermitProtocols.COBRANET_PROTOCOL_NUMBER && packet[14] == KermitProtocols.KERMIT_COBRANET_PACKET_TYPE)
             {
                 return true;
             }
