@@ -99,7 +99,7 @@ namespace Teltetia.Network.Protocols.CodeUpdateProtocol
             var endMarkSection = new EndMarkSection();
 
             // start with the header, which never changes in length
-            Int32 packetLength = 18 +
+            Int32 packetLength = HEADER_LENGTH +
                                  2*(_largeBlockSection.SectionLength + endMarkSection.SectionLength);
 
             // exceptions for null data/required field not populated are handled by each section object.
@@ -108,7 +108,7 @@ namespace Teltetia.Network.Protocols.CodeUpdateProtocol
             // protocol-level Header
             ConvertHeaderToBytes(packet);
 
-            Int32 index = 18; // start at position 18 in the byte array (after the header)
+            Int32 index = HEADER_LENGTH; // start at position 18 in the byte array (after the header)
 
             // serialize out the section objects.
             _largeBlockSection.ConvertSectionToBytes(packet, index);

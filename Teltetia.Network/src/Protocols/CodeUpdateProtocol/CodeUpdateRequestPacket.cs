@@ -107,7 +107,7 @@ namespace Teltetia.Network.Protocols.CodeUpdateProtocol
 
 
             // start with the header, which never changes in length
-            Int32 packetLength = 18 +
+            Int32 packetLength = HEADER_LENGTH +
                                  2*(_deviceListSection.SectionLength +
                                     _largeHeaderSection.SectionLength + endMarkSection.SectionLength);
 
@@ -117,7 +117,7 @@ namespace Teltetia.Network.Protocols.CodeUpdateProtocol
             // protocol-level Header
             ConvertHeaderToBytes(packet);
 
-            Int32 index = 18; // start at position 18 in the byte array (after the header)
+            Int32 index = HEADER_LENGTH; // start at position 18 in the byte array (after the header)
 
             // serialize out the section objects.
             _deviceListSection.ConvertSectionToBytes(packet, index);

@@ -88,12 +88,12 @@ namespace Teltetia.Network.Protocols.ConfigProtocol
             }
 
             EndMarkSection endMarkSection = new EndMarkSection();
-            int totalPacketLength = 18 + (_deviceSection.SectionLength + _configIdSection.SectionLength + endMarkSection.SectionLength) * 2;
+            int totalPacketLength = HEADER_LENGTH + (_deviceSection.SectionLength + _configIdSection.SectionLength + endMarkSection.SectionLength) * 2;
             byte[] packetContents = AllocateByteArrayForPacket(totalPacketLength);
 
             ConvertHeaderToBytes(packetContents);
 
-            int currentPacketContentIndex = 18;
+            int currentPacketContentIndex = HEADER_LENGTH;
             _deviceSection.ConvertSectionToBytes(packetContents, currentPacketContentIndex);
             currentPacketContentIndex += _deviceSection.SectionLength * 2;
             _configIdSection.ConvertSectionToBytes(packetContents, currentPacketContentIndex);

@@ -103,11 +103,11 @@ namespace Teltetia.Network.Protocols.ControlHandleProtocol
             // multiplied by 2, which suggests they count 16-bit words. For example, with lengths
             // 3, 4 and 1, the total is 18 + 8 * 2 = 34 bytes. The end mark is counted here but
             // never written, so its bytes stay as AllocateByteArrayForPacket left them.
-            int totalPacketLength = 18 + (_sourceDeviceSection.SectionLength + _controlHandleSection.SectionLength + endMarkSection.SectionLength) * 2;
+            int totalPacketLength = HEADER_LENGTH + (_sourceDeviceSection.SectionLength + _controlHandleSection.SectionLength + endMarkSection.SectionLength) * 2;
             byte[] packetContents = AllocateByteArrayForPacket(totalPacketLength);
             ConvertHeaderToBytes(packetContents);
 
-            int currentPacketContentIndex = 18;
+            int currentPacketContentIndex = HEADER_LENGTH;
             _sourceDeviceSection.ConvertSectionToBytes(packetContents, currentPacketContentIndex);
             currentPacketContentIndex += _sourceDeviceSection.SectionLength * 2;
 

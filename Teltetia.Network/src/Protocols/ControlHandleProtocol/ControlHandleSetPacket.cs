@@ -129,7 +129,7 @@ namespace Teltetia.Network.Protocols.ControlHandleProtocol
             }
 
             EndMarkSection endMarkSection = new EndMarkSection();
-            int totalPacketLength = 18 + (_deviceSection.SectionLength + _sequenceSection.SectionLength + _controlHandleSection.SectionLength + _acknowledgeSection.SectionLength + endMarkSection.SectionLength) * 2;
+            int totalPacketLength = HEADER_LENGTH + (_deviceSection.SectionLength + _sequenceSection.SectionLength + _controlHandleSection.SectionLength + _acknowledgeSection.SectionLength + endMarkSection.SectionLength) * 2;
             // The device list is optional. It adds to the length only when present, and it is
             // written after the acknowledge section. No constructor shown sets it except parsing,
             // and the parsed path never reaches this code.
@@ -141,7 +141,7 @@ namespace Teltetia.Network.Protocols.ControlHandleProtocol
             byte[] packetContents = AllocateByteArrayForPacket(totalPacketLength);
             ConvertHeaderToBytes(packetContents);
 
-            int currentPacketContentIndex = 18;
+            int currentPacketContentIndex = HEADER_LENGTH;
             _deviceSection.ConvertSectionToBytes(packetContents, currentPacketContentIndex);
             currentPacketContentIndex += _deviceSection.SectionLength * 2;
             _sequenceSection.ConvertSectionToBytes(packetContents, currentPacketContentIndex);

@@ -75,7 +75,7 @@ namespace Teltetia.Network.Protocols.ELDProtocol
             var endMarkSection = new EndMarkSection();
 
             // Uses the sequence section without a null check; built packets always have it.
-            var length = 18 + 2*(eldStatusSection.SectionLength + sequenceNumberSection.SectionLength +
+            var length = HEADER_LENGTH + 2*(eldStatusSection.SectionLength + sequenceNumberSection.SectionLength +
                                  endMarkSection.SectionLength);
 
             var packet = AllocateByteArrayForPacket(length);
@@ -83,7 +83,7 @@ namespace Teltetia.Network.Protocols.ELDProtocol
             ConvertHeaderToBytes(packet);
 
             // Status section comes first, then sequence, matching the length sum.
-            var index = 18;
+            var index = HEADER_LENGTH;
             eldStatusSection.ConvertSectionToBytes(packet, index);
             index += eldStatusSection.SectionLength*2;
 

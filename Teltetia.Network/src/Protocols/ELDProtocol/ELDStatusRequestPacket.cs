@@ -61,13 +61,13 @@ namespace Teltetia.Network.Protocols.ELDProtocol
             var endMarkSection = new EndMarkSection();
 
             // 18 header bytes plus the sequence and end mark sections in two-byte units.
-            var length = 18 + 2*(sequenceNumberSection.SectionLength + endMarkSection.SectionLength);
+            var length = HEADER_LENGTH + 2*(sequenceNumberSection.SectionLength + endMarkSection.SectionLength);
 
             var packet = AllocateByteArrayForPacket(length);
 
             ConvertHeaderToBytes(packet);
 
-            var index = 18;
+            var index = HEADER_LENGTH;
 
             sequenceNumberSection.ConvertSectionToBytes(packet, index);
             index += sequenceNumberSection.SectionLength*2;

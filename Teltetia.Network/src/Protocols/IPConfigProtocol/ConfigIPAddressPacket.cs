@@ -140,14 +140,14 @@ namespace Teltetia.Network.Protocols.IPConfigProtocol
             EndMarkSection endMarkSection = new EndMarkSection();
             // Worked example: with section lengths 3, 2, 20, 4, 1 and an end mark of 1, the total
             // is 18 + 31 * 2 = 80 bytes. The end mark is counted but not written.
-            int totalPacketLength = 18 + (_sourceDeviceSection.SectionLength + _deviceListSection.SectionLength + _ipAddressSection.SectionLength + _sequenceSection.SectionLength + _acknowledgeSection.SectionLength + endMarkSection.SectionLength) * 2;
+            int totalPacketLength = HEADER_LENGTH + (_sourceDeviceSection.SectionLength + _deviceListSection.SectionLength + _ipAddressSection.SectionLength + _sequenceSection.SectionLength + _acknowledgeSection.SectionLength + endMarkSection.SectionLength) * 2;
             byte[] packetContents = AllocateByteArrayForPacket(totalPacketLength);
             ConvertHeaderToBytes(packetContents);
 
             // The write order must match the length sum above, because each offset advances by
             // that section's length times 2. Reordering the writes while leaving the length
             // calculation unchanged would shift the sections but keep the total.
-            int currentPacketContentIndex = 18;
+            int currentPacketContentIndex = HEADER_LENGTH;
             _sourceDeviceSection.ConvertSectionToBytes(packetContents, currentPacketContentIndex);
             currentPacketContentIndex += _sourceDeviceSection.SectionLength * 2;
             _deviceListSection.ConvertSectionToBytes(packetContents, currentPacketContentIndex);

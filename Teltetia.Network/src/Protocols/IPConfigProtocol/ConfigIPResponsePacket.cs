@@ -99,11 +99,11 @@ namespace Teltetia.Network.Protocols.IPConfigProtocol
             EndMarkSection endMarkSection = new EndMarkSection();
             // Lengths are doubled into bytes after the 18-byte header. The end mark is included in
             // the size but is never written.
-            int totalPacketLength = 18 + (_sourceDeviceSection.SectionLength + _deviceListSection.SectionLength + _ipAddressSection.SectionLength + _sequenceSection.SectionLength + _acknowledgeSection.SectionLength + endMarkSection.SectionLength) * 2;
+            int totalPacketLength = HEADER_LENGTH + (_sourceDeviceSection.SectionLength + _deviceListSection.SectionLength + _ipAddressSection.SectionLength + _sequenceSection.SectionLength + _acknowledgeSection.SectionLength + endMarkSection.SectionLength) * 2;
             byte[] packetContents = AllocateByteArrayForPacket(totalPacketLength);
             ConvertHeaderToBytes(packetContents);
 
-            int currentPacketContentIndex = 18;
+            int currentPacketContentIndex = HEADER_LENGTH;
             _sourceDeviceSection.ConvertSectionToBytes(packetContents, currentPacketContentIndex);
             currentPacketContentIndex += _sourceDeviceSection.SectionLength * 2;
             _deviceListSection.ConvertSectionToBytes(packetContents, currentPacketContentIndex);

@@ -137,7 +137,7 @@ namespace Teltetia.Network.Protocols.LiveInterworldPaging
             //flag section, the page owner section and the end marker section.
             EndMarkSection endMark = new EndMarkSection();
             // 18 header bytes plus 2 bytes per section unit, including the end mark.
-            int packetLength = 18 +
+            int packetLength = HEADER_LENGTH +
                         (2 * (this.deviceSection.SectionLength + 
                             this.flagSection.SectionLength + 
                             this.pageOwnerSection.SectionLength +
@@ -150,7 +150,7 @@ namespace Teltetia.Network.Protocols.LiveInterworldPaging
             this.ConvertHeaderToBytes(packet);
 
             //Add all of the sections to the byte[].
-            int currentOffset = 18;
+            int currentOffset = HEADER_LENGTH;
             // Written as device, owner, flag, which is not the order used in the length sum; only
             // the total matters there.
             this.deviceSection.ConvertSectionToBytes(packet, currentOffset);

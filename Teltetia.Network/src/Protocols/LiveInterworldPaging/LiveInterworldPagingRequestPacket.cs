@@ -151,7 +151,7 @@ namespace Teltetia.Network.Protocols.LiveInterworldPaging
             //bundle section, the page owner section, the page code section and the end marker section.
             EndMarkSection endMark = new EndMarkSection();
             // 18 header bytes plus 2 bytes per section unit, including the end mark.
-            int packetLength = 18 +
+            int packetLength = HEADER_LENGTH +
                         (2 * (this.deviceSection.SectionLength + 
                             this.bundleSection.SectionLength + 
                             this.pageOwnerSection.SectionLength + 
@@ -165,7 +165,7 @@ namespace Teltetia.Network.Protocols.LiveInterworldPaging
             this.ConvertHeaderToBytes(packet);
 
             //Add all of the sections to the byte[].
-            int currentOffset = 18;
+            int currentOffset = HEADER_LENGTH;
             // Write order is device, bundle, owner, code, matching the page-end packet without its
             // flag.
             this.deviceSection.ConvertSectionToBytes(packet, currentOffset);

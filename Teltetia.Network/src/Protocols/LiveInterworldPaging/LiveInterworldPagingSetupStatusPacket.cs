@@ -169,12 +169,12 @@ namespace Teltetia.Network.Protocols.LiveInterworldPaging
             // Section lengths count 16-bit words, so each one is doubled to get bytes. The 18
             // bytes are the header. For example, sections of 2, 3, 2, 2 and 1 words give 18 + 2 *
             // 10 = 38 bytes.
-            int packetLength = 18 + 2 * (deviceSection.SectionLength + flagSection.SectionLength + pageOwnerSection.SectionLength + pageCodeSection.SectionLength + endMark.SectionLength); // Total Length + Sectionss + Endmark
+            int packetLength = HEADER_LENGTH + 2 * (deviceSection.SectionLength + flagSection.SectionLength + pageOwnerSection.SectionLength + pageCodeSection.SectionLength + endMark.SectionLength); // Total Length + Sectionss + Endmark
             var fullPacket = AllocateByteArrayForPacket(packetLength);
 
             ConvertHeaderToBytes(fullPacket);                   // Copy the required header into our packet array
             // Sections start right after the 18-byte header.
-            int offset = 18;
+            int offset = HEADER_LENGTH;
 
             // The write order here is device, owner, page code, flag. Each offset moves on by
             // twice the length of the section just written.

@@ -84,13 +84,13 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
 
             // Header 18 bytes plus the doubled word lengths of device, sequence and end mark
             // sections.
-            int packetSize = 18 + 2 * (_deviceSection.SectionLength + _sequenceSection.SectionLength + endSection.SectionLength); // 18 is header length + 4 for the Kermit Protocol section.
+            int packetSize = HEADER_LENGTH + 2 * (_deviceSection.SectionLength + _sequenceSection.SectionLength + endSection.SectionLength); // 18 is header length + 4 for the Kermit Protocol section.
             byte[] newPacket = AllocateByteArrayForPacket(packetSize);
 
             // Add header
             ConvertHeaderToBytes(newPacket);
 
-            int index = 18; // header length..
+            int index = HEADER_LENGTH; // header length..
 
             _deviceSection.ConvertSectionToBytes(newPacket, index);
             index += _deviceSection.SectionLength * 2;

@@ -105,13 +105,13 @@ namespace Teltetia.Network.Protocols.LoggingProtocol
             }
 
             EndMarkSection endSection = new EndMarkSection();
-            int packetSize = 18 + 2 * (_deviceSection.SectionLength + _sequenceNumberSection.SectionLength + GetLengthOfLogEntrySectionsInBytes() + endSection.SectionLength); // 18 is header length + 4 for the Kermit Protocol section.
+            int packetSize = HEADER_LENGTH + 2 * (_deviceSection.SectionLength + _sequenceNumberSection.SectionLength + GetLengthOfLogEntrySectionsInBytes() + endSection.SectionLength); // 18 is header length + 4 for the Kermit Protocol section.
             byte[] newPacket = AllocateByteArrayForPacket(packetSize);
 
             // Add header
             ConvertHeaderToBytes(newPacket);
 
-            int index = 18; // header length..
+            int index = HEADER_LENGTH; // header length..
 
             _deviceSection.ConvertSectionToBytes(newPacket, index);
             index += _deviceSection.SectionLength * 2;

@@ -270,27 +270,27 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
             // Example: device length 4 and metering total 10 give 18 + 2 * 14 = 46 bytes.
             if (aLength > 0)
             {
-                packetLength = 18 + 2 * (devSection.SectionLength + aLength);
+                packetLength = HEADER_LENGTH + 2 * (devSection.SectionLength + aLength);
             }
             if (bLength > 0)
             {
-                packetLength += 18 + 2 * (devSection.SectionLength + bLength);
+                packetLength += HEADER_LENGTH + 2 * (devSection.SectionLength + bLength);
             }
             if (cLength > 0)
             {
-                packetLength += 18 + 2 * (devSection.SectionLength + cLength);
+                packetLength += HEADER_LENGTH + 2 * (devSection.SectionLength + cLength);
             }
             if (dLength > 0)
             {
-                packetLength += 18 + 2 * (devSection.SectionLength + dLength);
+                packetLength += HEADER_LENGTH + 2 * (devSection.SectionLength + dLength);
             }
             if (eLength > 0)
             {
-                packetLength += 18 + 2 * (devSection.SectionLength + eLength);
+                packetLength += HEADER_LENGTH + 2 * (devSection.SectionLength + eLength);
             }
             if (fLength > 0)
             {
-                packetLength += 18 + 2 * (devSection.SectionLength + fLength);
+                packetLength += HEADER_LENGTH + 2 * (devSection.SectionLength + fLength);
             }
 
             EndMarkSection endSection = new EndMarkSection();
@@ -304,7 +304,7 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
 
             // The writer below uses one header and one device section, so the size above can
             // exceed the bytes written when several groups are present.
-            int index = 18; // header length..
+            int index = HEADER_LENGTH; // header length..
 
 		    // Add device section
             devSection.ConvertSectionToBytes(newPacket, index);

@@ -65,7 +65,7 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
             EndMarkSection endSection = new EndMarkSection();
 
             // Size is header plus the doubled end mark length, e.g. 18 + 2 * n bytes.
-            int packetSize = 18 + 2 * endSection.SectionLength; // 18 is header length + 4 for the Kermit Protocol section.
+            int packetSize = HEADER_LENGTH + 2 * endSection.SectionLength; // 18 is header length + 4 for the Kermit Protocol section.
             // End metering packet must be at least 64 bytes (a minimum ethernet frame)
             byte[] newPacket = new byte[Math.Max(64, packetSize)];
 

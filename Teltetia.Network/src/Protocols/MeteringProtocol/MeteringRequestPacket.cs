@@ -130,12 +130,12 @@ namespace Teltetia.Network.Protocols.MeteringProtocol
             }
             // Section lengths are in words, so their sum is doubled and added to the 18-byte
             // header. The flag section only counts when present.
-            int packetSize = 18 + 2 * (sourceDeviceSection.SectionLength + aLength + endSection.SectionLength); // 18 is header length + 4 for the Kermit Protocol section.
+            int packetSize = HEADER_LENGTH + 2 * (sourceDeviceSection.SectionLength + aLength + endSection.SectionLength); // 18 is header length + 4 for the Kermit Protocol section.
             byte[] newPacket = AllocateByteArrayForPacket(packetSize);
 
             ConvertHeaderToBytes(newPacket);
 
-            int index = 18; // 18 is the header length
+            int index = HEADER_LENGTH; // 18 is the header length
 
             // Add device section
             sourceDeviceSection.ConvertSectionToBytes(newPacket, index);

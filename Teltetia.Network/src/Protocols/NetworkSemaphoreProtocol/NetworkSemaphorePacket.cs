@@ -117,12 +117,12 @@ namespace Teltetia.Network.Protocols.NetworkSemaphoreProtocol
 
             // Calculate, by section lengths, the size of the packet.
             var end = new EndMarkSection();
-            int size = 18 + (2 * (_deviceSection.SectionLength + _semaphoreSection.SectionLength + end.SectionLength));
+            int size = HEADER_LENGTH + (2 * (_deviceSection.SectionLength + _semaphoreSection.SectionLength + end.SectionLength));
             byte[] data = AllocateByteArrayForPacket(size);
 
             ConvertHeaderToBytes(data);
 
-            var offst = 18;
+            var offst = HEADER_LENGTH;
             _deviceSection.ConvertSectionToBytes(data, offst);
             offst += 2 * _deviceSection.SectionLength;
             _semaphoreSection.ConvertSectionToBytes(data, offst);

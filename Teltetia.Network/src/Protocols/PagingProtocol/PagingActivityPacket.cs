@@ -209,7 +209,7 @@ namespace Teltetia.Network.Protocols.PagingProtocol
             // The header is 18 bytes, and each SectionLength counts 2-byte units. For example, a
             // 3-unit source section and a 1-unit end mark give 18 + 2*(3+1) = 26 bytes before any
             // event.
-            int packetLength = 18 +
+            int packetLength = HEADER_LENGTH +
                         (2 * (this.sourceDeviceSection.SectionLength + endMark.SectionLength));
 
             // Each event adds its seven sections, all doubled from units to bytes.
@@ -232,7 +232,7 @@ namespace Teltetia.Network.Protocols.PagingProtocol
             this.ConvertHeaderToBytes(packet);
 
             //Add all of the sections to the byte[].
-            int currentOffset = 18;
+            int currentOffset = HEADER_LENGTH;
             // Sections start right after the 18-byte header, and each one advances the offset by
             // its own byte length.
             this.sourceDeviceSection.ConvertSectionToBytes(packet, currentOffset);

@@ -169,7 +169,7 @@ namespace Teltetia.Network.Protocols.PagingProtocol
             EndMarkSection endMark = new EndMarkSection();
             // 18 header bytes, plus each section's length in 2-byte units times 2, including the
             // end mark.
-            int packetLength = 18 + 
+            int packetLength = HEADER_LENGTH + 
                                 (2 * (this.sourceDeviceSection.SectionLength + 
                                  this.eventHandleSection.SectionLength + 
                                  this.pageCodeSection.SectionLength + 
@@ -184,7 +184,7 @@ namespace Teltetia.Network.Protocols.PagingProtocol
             this.ConvertHeaderToBytes(packet);
 
             //Convert the sections to bytes and bung them on the end of the byte[].
-            int currentOffset = 18;
+            int currentOffset = HEADER_LENGTH;
 
             // The write order is source, handle, code, zones, owner; the offset after each write
             // is the start of the next section.

@@ -72,7 +72,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
 
             // Length is 18 header bytes plus each section in two-byte units, end mark included; a
             // 50-byte blob grows it accordingly.
-            var length = 18 + 2*(_deviceSection.SectionLength + _sequenceNumberSection.SectionLength +
+            var length = HEADER_LENGTH + 2*(_deviceSection.SectionLength + _sequenceNumberSection.SectionLength +
                                  _regressionSection.SectionLength + endMarkSection.SectionLength);
 
 
@@ -82,7 +82,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
 
             // Order of writes must match the order counted in the length and expected by the
             // decoder.
-            var index = 18;
+            var index = HEADER_LENGTH;
             _deviceSection.ConvertSectionToBytes(packet, index);
             index += _deviceSection.SectionLength*2;
 

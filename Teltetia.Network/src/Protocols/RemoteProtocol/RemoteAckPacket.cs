@@ -74,7 +74,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
             var endMarkSection = new EndMarkSection();
 
             // Header is 18 bytes; each section length counts two-byte units, end mark included.
-            var length = 18 + 2*(_deviceSection.SectionLength + _sequenceNumberSection.SectionLength +
+            var length = HEADER_LENGTH + 2*(_deviceSection.SectionLength + _sequenceNumberSection.SectionLength +
                                  _remoteSection.SectionLength + endMarkSection.SectionLength);
 
 
@@ -83,7 +83,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
             ConvertHeaderToBytes(packet);
 
             // Write order defines the wire layout and must stay device, sequence, remote.
-            var index = 18;
+            var index = HEADER_LENGTH;
             _deviceSection.ConvertSectionToBytes(packet, index);
             index += _deviceSection.SectionLength*2;
 

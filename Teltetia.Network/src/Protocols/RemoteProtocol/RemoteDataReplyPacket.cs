@@ -73,7 +73,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
             var endMarkSection = new EndMarkSection();
 
             // Length is 18 header bytes plus two bytes per section length unit, end mark included.
-            var length = 18 + 2*(_deviceSection.SectionLength + _sequenceNumberSection.SectionLength +
+            var length = HEADER_LENGTH + 2*(_deviceSection.SectionLength + _sequenceNumberSection.SectionLength +
                                  _regressionSection.SectionLength + endMarkSection.SectionLength);
 
 
@@ -82,7 +82,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
             ConvertHeaderToBytes(packet);
 
             // Sections are written in the same order as they are counted in the length.
-            var index = 18;
+            var index = HEADER_LENGTH;
             _deviceSection.ConvertSectionToBytes(packet, index);
             index += _deviceSection.SectionLength*2;
 

@@ -111,7 +111,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
             var endMarkSection = new EndMarkSection();
 
             // Header is 18 bytes; each section length counts two-byte units, end mark included.
-            var length = 18 +
+            var length = HEADER_LENGTH +
                          2*(_sourceDeviceSection.SectionLength + _deviceListSection.SectionLength +
                             _sequenceNumberSection.SectionLength + _remoteSection.SectionLength +
                             endMarkSection.SectionLength);
@@ -122,7 +122,7 @@ namespace Teltetia.Network.Protocols.RemoteProtocol
             ConvertHeaderToBytes(packet);
 
             // Write order is source, device list, sequence, remote, matching the length sum.
-            var index = 18;
+            var index = HEADER_LENGTH;
             _sourceDeviceSection.ConvertSectionToBytes(packet, index);
             index += _sourceDeviceSection.SectionLength*2;
 

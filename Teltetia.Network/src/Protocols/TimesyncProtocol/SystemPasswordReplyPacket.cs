@@ -133,7 +133,7 @@ namespace Teltetia.Network.Protocols.TimesyncProtocol
             var endMarkSection = new EndMarkSection();
 
             // start with the header, which never changes in length
-            Int32 byteArrayLength = 18 +
+            Int32 byteArrayLength = HEADER_LENGTH +
                                     2 * (_deviceSection.SectionLength + _ackSection.SectionLength + _flagSection.SectionLength + endMarkSection.SectionLength);
 
 
@@ -142,7 +142,7 @@ namespace Teltetia.Network.Protocols.TimesyncProtocol
             // protocol-level Header
             ConvertHeaderToBytes(packet);
 
-            Int32 index = 18; // start at position 18 in the byte array (after the header)
+            Int32 index = HEADER_LENGTH; // start at position 18 in the byte array (after the header)
 
             // serialize out the section objects.
             _deviceSection.ConvertSectionToBytes(packet, index);

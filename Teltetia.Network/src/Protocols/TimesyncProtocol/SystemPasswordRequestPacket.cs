@@ -89,7 +89,7 @@ namespace Teltetia.Network.Protocols.TimesyncProtocol
             var endMarkSection = new EndMarkSection();
 
             // start with the header, which never changes in length
-            Int32 byteArrayLength = 18 + 
+            Int32 byteArrayLength = HEADER_LENGTH + 
                                     2 * (_systemPasswordSection.SectionLength + endMarkSection.SectionLength);
 
             var packet = AllocateByteArrayForPacket(byteArrayLength);
@@ -97,7 +97,7 @@ namespace Teltetia.Network.Protocols.TimesyncProtocol
             // protocol-level Header
             ConvertHeaderToBytes(packet);
 
-            Int32 index = 18; // start at position 18 in the byte array (after the header)
+            Int32 index = HEADER_LENGTH; // start at position 18 in the byte array (after the header)
 
             // serialize out the section objects.
             _systemPasswordSection.ConvertSectionToBytes(packet, index);

@@ -122,7 +122,7 @@ namespace Teltetia.Network.Protocols.TimesyncProtocol
 
             // Sections are counted in two-byte units after an 18-byte header; the end mark is
             // counted but not written here.
-            int length = 18 + 2*(_deviceSection.SectionLength + _timesyncSection.SectionLength +
+            int length = HEADER_LENGTH + 2*(_deviceSection.SectionLength + _timesyncSection.SectionLength +
                                  endMarkSection.SectionLength);
 
 
@@ -137,7 +137,7 @@ namespace Teltetia.Network.Protocols.TimesyncProtocol
 
             // Sections are written in a fixed order after the header; reordering changes the wire
             // layout.
-            int index = 18;
+            int index = HEADER_LENGTH;
             _deviceSection.ConvertSectionToBytes(packet, index);
             index += _deviceSection.SectionLength*2;
 
