@@ -471,7 +471,7 @@ namespace Teltetia.Network.NetworkActions
                     || !string.IsNullOrEmpty(cobraNetDSPAString)
                     || !string.IsNullOrEmpty(cobraNetDSPBString)) &&
                     (string.IsNullOrEmpty(firmwareVersion.CobraNetBootloader)
-                    || firmwareVersion.CobraNetBootloader == "TBD"))
+                    || firmwareVersion.CobraNetBootloader == FirmwareVersion.FirmwareVersionUnknown))
                 {
                     return true;
                 }
