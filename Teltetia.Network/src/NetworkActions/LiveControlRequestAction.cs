@@ -99,7 +99,7 @@ namespace Teltetia.Network.NetworkActions
                 // Batches stay under 1490 bytes. A single block whose doubled length reaches that
                 // limit is never added, so the index cannot advance and the action can only end by
                 // running out of retries.
-                if (totalBlockLength + theoreticalMaximumTriggerBlockLength >= 1490)
+                if (totalBlockLength + theoreticalMaximumTriggerBlockLength >= LiveControlValuesPacket.MaximumLiveControlSectionLengthInBytes)
                 {
                     break;
                 }

@@ -115,7 +115,7 @@ namespace Teltetia.Network.NetworkActions
                 // third would reach 1800, which is over the cap and goes in the next packet. A
                 // single block whose doubled length reaches 1490 is never added, so it gives an
                 // empty packet and the index never moves past it.
-                if (currentSectionLength + sectionLengthInPacket >= 1490)
+                if (currentSectionLength + sectionLengthInPacket >= LiveControlValuesPacket.MaximumLiveControlSectionLengthInBytes)
                 {
                     break;
                 }
