@@ -517,18 +517,18 @@ namespace Teltetia.Network.Services
             lock (_configServiceLock)
             {
                 //Complex pruning fix
-                List<ConfigBlockBase> temp = new List<ConfigBlockBase>();
+                List<ConfigBlockBase> candidatesForRemoval = new List<ConfigBlockBase>();
                 
                 foreach (ConfigBlockBase cb in _universalConfigBlockCache.Values)
                 {
-                    temp.Add(cb);
+                    candidatesForRemoval.Add(cb);
                 }
 
                 // The loop runs backwards so that RemoveAt does not shift the entries still to be
                 // visited.
-                for (int i = temp.Count - 1; i >= 0; i--)
+                for (int i = candidatesForRemoval.Count - 1; i >= 0; i--)
                 {
-                    ConfigBlockBase potentialForRemoval = temp[i];
+                    ConfigBlockBase potentialForRemoval = candidatesForRemoval[i];
 
                     bool found = false;
 
@@ -556,10 +556,10 @@ namespace Teltetia.Network.Services
                     }
 
                     if (found)
-                        temp.RemoveAt(i);
+                        candidatesForRemoval.RemoveAt(i);
                 }
 
-                foreach (ConfigBlockBase cb in temp)
+                foreach (ConfigBlockBase cb in candidatesForRemoval)
                 {
                     RemoveConfigBlockFromConfigBlockCache(_universalConfigBlockCache, cb);    
                 }                
