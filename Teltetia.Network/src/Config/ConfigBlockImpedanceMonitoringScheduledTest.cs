@@ -500,7 +500,7 @@ namespace Teltetia.Network.Config
             sb.AppendLine(base.ToString());
             sb.AppendLine("\t ScheduleEnable: " + scheduleEnable.ToString());
             sb.AppendLine("\t ScheduleOccurrence: " + scheduleOccurrence);
-            string temp = "";
+            string enabledDayNames = "";
             // Index 0 is labelled as Sunday, matching the order of the days array. Each enabled
             // day is followed by ", ", so the list ends with a trailing separator, and it is empty
             // if no day is set.
@@ -510,17 +510,17 @@ namespace Teltetia.Network.Config
                 {
                     switch (ii)
                     {
-                        case 0: temp += "So, "; break;
-                        case 1: temp += "Mo, "; break;
-                        case 2: temp += "Tue, "; break;
-                        case 3: temp += "Wed, "; break;
-                        case 4: temp += "Thu, "; break;
-                        case 5: temp += "Fri, "; break;
-                        case 6: temp += "Sa, "; break;
+                        case 0: enabledDayNames += "So, "; break;
+                        case 1: enabledDayNames += "Mo, "; break;
+                        case 2: enabledDayNames += "Tue, "; break;
+                        case 3: enabledDayNames += "Wed, "; break;
+                        case 4: enabledDayNames += "Thu, "; break;
+                        case 5: enabledDayNames += "Fri, "; break;
+                        case 6: enabledDayNames += "Sa, "; break;
                     }
                 }
             }
-            sb.AppendLine("\t ScheduleDays: " + temp);
+            sb.AppendLine("\t ScheduleDays: " + enabledDayNames);
             sb.AppendLine("\t ScheduleStartTime: " + scheduleStartTime);
             sb.AppendLine("\t ScheduleFinishTime: " + scheduleFinishTime);
             sb.AppendLine("\t ScheduleRepeatHours: " + scheduleRepeatHours);
