@@ -109,15 +109,15 @@ namespace Teltetia.Network.Config
 
         private UInt32 ComputeAudioDataCRC()
             {
-            byte[] local = this.AudioData;
+            byte[] crcData = this.AudioData;
             // The data is zero-padded to a multiple of 4 before the CRC is taken; for example 10
             // bytes become 12. AudioData itself is left unchanged.
             if (this.AudioData.Length % 4 != 0)
                 {
-                local = new byte[((this.AudioData.Length / 4) + 1) * 4];
-                Array.Copy( this.AudioData, local, this.AudioData.Length );
+                crcData = new byte[((this.AudioData.Length / 4) + 1) * 4];
+                Array.Copy( this.AudioData, crcData, this.AudioData.Length );
                 }
-            return (Teltetia.BinaryUtils.CRC32.ComputeCRCInLittleEndian( local, false ));
+            return (Teltetia.BinaryUtils.CRC32.ComputeCRCInLittleEndian( crcData, false ));
             }
 
         public override String ToString()
