@@ -191,10 +191,10 @@ namespace Teltetia.Network.LiveControl
                         byte[] bytesTemp = new byte[liveCtrlBlock.GetByteLength()];
 
                         liveCtrlBlock.ConvertBlockToBytes(bytesTemp, 0);
-                        UInt32 crc2 = ConfigBlockBase.ComputeCRCForConfigBlock(bytesTemp, 0, bytesTemp.Length);
-                        if (crc2 != crc)
+                        UInt32 recomputedCRC = ConfigBlockBase.ComputeCRCForConfigBlock(bytesTemp, 0, bytesTemp.Length);
+                        if (recomputedCRC != crc)
                         {
-                            NetworkServiceConsole.LogToConsole(typeof(ConfigBlockFactory), "CRC failed on block once converted to bytes: Stored 0x" + liveCtrlBlock.GUID.CRC.ToString("x8") + " vs Computed 0x" + crc.ToString("x8") + " vs Recomputed 0x" + crc2.ToString("x8"));
+                            NetworkServiceConsole.LogToConsole(typeof(ConfigBlockFactory), "CRC failed on block once converted to bytes: Stored 0x" + liveCtrlBlock.GUID.CRC.ToString("x8") + " vs Computed 0x" + crc.ToString("x8") + " vs Recomputed 0x" + recomputedCRC.ToString("x8"));
                             NetworkServiceConsole.LogToConsole(typeof(ConfigBlockFactory), liveCtrlBlock.ToString());
                         }
                     }
