@@ -392,8 +392,8 @@ namespace Teltetia.Gui.Commands.AudioFiles
                     try
                     {
                         waveFile.FileName = tempFileName;
-                        ushort bitsPerSamples = (ushort)AudioFileService.GetBitsPerSampleForAudioFileType(this.audioFileType);
-                        uint sampleRate = (uint)AudioFileService.GetSampleRateForAudioFileType(this.audioFileType);
+                        ushort bitsPerSamples = AudioFileService.GetBitsPerSampleForAudioFileType(this.audioFileType);
+                        uint sampleRate = AudioFileService.GetSampleRateForAudioFileType(this.audioFileType);
 
                         AdjustSampleRateAction adjustSampleRateAction = new AdjustSampleRateAction(waveFile, (ushort)sampleRate, bitsPerSamples, audioFileName);
                         // The handler is detached after each action so its progress events stop
