@@ -120,7 +120,7 @@ namespace Teltetia.Gui.Commands
 
             // A single world with no MS1s is fetched block by block from ranked devices; any other
             // layout goes through the MS1 bulk transfers.
-            if ((Project.Universe.Worlds.Count == 1) && (((World)Project.Universe.Worlds[0]).MS1s.Count == 0))
+            if ((Project.Universe.Worlds.Count == 1) && (Project.Universe.Worlds[0].MS1s.Count == 0))
             {
                 // Takes the first world extraction only, on the assumption that there is exactly
                 // one world here.
