@@ -106,7 +106,7 @@ namespace Teltetia.Gui.Commands
 
                 // The progress handler is attached before the dialog starts ExecuteAsync, so the
                 // finished status cannot arrive unobserved.
-                MS1ResetInitialiseAction resetInitialiseAction = new MS1ResetInitialiseAction(device.World.Id, deviceTypeId, (IPAddress)device.ControlIPAddress);
+                MS1ResetInitialiseAction resetInitialiseAction = new MS1ResetInitialiseAction(device.World.Id, deviceTypeId, device.ControlIPAddress);
                 resetInitialiseAction.ProgressChanged += OnResetInitialiseProgressChanged;
                 BlockingDialog = new BlockingProgressDialog(string.Format(Resources.IdResetInitalisingMS1InWorld, deviceTypeId.DeviceIdToHexString(), device.World.Id), resetInitialiseAction.ExecuteAsync);
 
@@ -120,7 +120,7 @@ namespace Teltetia.Gui.Commands
                     {
                         // A new action object is built for each retry rather than rerunning the
                         // finished one, and the dialog is pointed at its ExecuteAsync.
-                        resetInitialiseAction = new MS1ResetInitialiseAction(device.World.Id, deviceTypeId, (IPAddress)device.ControlIPAddress);
+                        resetInitialiseAction = new MS1ResetInitialiseAction(device.World.Id, deviceTypeId, device.ControlIPAddress);
                         resetInitialiseAction.ProgressChanged += OnResetInitialiseProgressChanged;
                         BlockingDialog.MethodToRun = resetInitialiseAction.ExecuteAsync;
                     }
