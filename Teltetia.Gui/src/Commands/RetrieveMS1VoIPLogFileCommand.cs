@@ -93,7 +93,7 @@ namespace Teltetia.Gui.Commands
             FTPConnection.GetCredentials(useSsl, out username, out password, out port);
 
             // The request goes to the unit's control address.
-            MS1VoIPLogRequestAction ms1LogRequestAction = new MS1VoIPLogRequestAction(device.World.Id, device.GetDeviceTypeId(), (IPAddress)device.ControlIPAddress, port, username, password, useSsl);
+            MS1VoIPLogRequestAction ms1LogRequestAction = new MS1VoIPLogRequestAction(device.World.Id, device.GetDeviceTypeId(), device.ControlIPAddress, port, username, password, useSsl);
 
             ms1LogRequestAction.ProgressChanged += OnMS1LogRequestProgressChanged;
 
