@@ -105,7 +105,7 @@ namespace Teltetia.Gui.Commands
             FTPConnection.GetCredentials(useSsl, out username, out password, out port);
 
             // Unlike the MS1 commands, the TTS1 is reached on its primary address.
-            TTS1LogRequestAction tts1LogRequestAction = new TTS1LogRequestAction(device.World.Id, device.GetDeviceTypeId(), (IPAddress)device.PrimaryIPAddress, port, username, password, useSsl);
+            TTS1LogRequestAction tts1LogRequestAction = new TTS1LogRequestAction(device.World.Id, device.GetDeviceTypeId(), device.PrimaryIPAddress, port, username, password, useSsl);
 
             tts1LogRequestAction.ProgressChanged += OnTTS1LogRequestProgressChanged;
             
