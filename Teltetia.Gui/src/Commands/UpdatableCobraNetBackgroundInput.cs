@@ -141,8 +141,8 @@ namespace Teltetia.Gui.Commands
       // 1, so the list order decides the channel numbers.
       for (byte i = 0; i < cobraNetBackgroundInput.InputChannels.Count; i++)
       {
-        byte x = (byte)(i + 1);
-        inputChannels.Add(x, new UpdatableCobraNetAudioInputBundleChannel(this, cobraNetBackgroundInput.InputChannels[i]));
+        byte channelNumber = (byte)(i + 1);
+        inputChannels.Add(channelNumber, new UpdatableCobraNetAudioInputBundleChannel(this, cobraNetBackgroundInput.InputChannels[i]));
       }
     }
 
