@@ -232,9 +232,9 @@ namespace Teltetia.Gui.Config
                 // Emergency page codes are numbered 1000 plus their PageNo, so emergency page 5
                 // becomes 1005. This keeps their keys and block ids apart from ordinary page
                 // numbers. Convert.ToUInt16 throws OverflowException if the sum exceeds 65535.
-                ushort worldId = Convert.ToUInt16(1000 + emergencyPageCode.PageNo);
-                ConfigBlockPageCodeWorldZoneList configBlockEmergencyPageCodeWorldZoneList = new ConfigBlockPageCodeWorldZoneList(worldId, (byte)0, emergencyZones, Project.IsTeltetiaReleaseVersion);
-                worldCompilation.EmergencyPageCodeWorldZoneListConfigBlocks.Add(worldId, configBlockEmergencyPageCodeWorldZoneList);
+                ushort pageCodeNo = Convert.ToUInt16(1000 + emergencyPageCode.PageNo);
+                ConfigBlockPageCodeWorldZoneList configBlockEmergencyPageCodeWorldZoneList = new ConfigBlockPageCodeWorldZoneList(pageCodeNo, (byte)0, emergencyZones, Project.IsTeltetiaReleaseVersion);
+                worldCompilation.EmergencyPageCodeWorldZoneListConfigBlocks.Add(pageCodeNo, configBlockEmergencyPageCodeWorldZoneList);
                 AddWorldConfigBlock(worldCompilation, configBlockEmergencyPageCodeWorldZoneList);
 
                 // Emergency pages never become LiveDelayed. DelayedRelease is not read, and only
@@ -256,7 +256,7 @@ namespace Teltetia.Gui.Config
                     duration = (ushort)emergencyPageCode.CustomPageLength;
                     pageType = PageTypes.Live;
                 }
-                ConfigBlockPageCode configBlockEmergencyPageCode = new ConfigBlockPageCode(worldId,
+                ConfigBlockPageCode configBlockEmergencyPageCode = new ConfigBlockPageCode(pageCodeNo,
                                                                                             emergencyPageCode.Name,
                                                                                             emergencyPageCode.PagingPriority,
                                                                                             emergencyPageCode.PlayPreamble,
@@ -267,7 +267,7 @@ namespace Teltetia.Gui.Config
                                                                                             (ushort)0,
                                                                                             new List<byte>(),
                                                                                             Project.IsTeltetiaReleaseVersion);
-                worldCompilation.EmergencyPageCodeConfigBlocks.Add(worldId, configBlockEmergencyPageCode);
+                worldCompilation.EmergencyPageCodeConfigBlocks.Add(pageCodeNo, configBlockEmergencyPageCode);
                 AddWorldConfigBlock(worldCompilation, configBlockEmergencyPageCode);
 
             }
