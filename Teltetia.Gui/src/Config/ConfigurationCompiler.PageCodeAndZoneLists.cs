@@ -279,9 +279,9 @@ namespace Teltetia.Gui.Config
         private void CreateLogMessageServersList(WorldCompilation worldCompilation)
         {
             List<ConfigStructureDevice> messageServers = new List<ConfigStructureDevice>();
-            foreach (MS1 index in worldCompilation.World.MS1s)
+            foreach (MS1 ms1 in worldCompilation.World.MS1s)
             {
-                ConfigStructureDevice messageServerDevice = new ConfigStructureDevice(DeviceType.MS1, index.Id);
+                ConfigStructureDevice messageServerDevice = new ConfigStructureDevice(DeviceType.MS1, ms1.Id);
                 messageServers.Add(messageServerDevice);
             }
             // The block is built even when the World has no MS1 devices, and in that case it
