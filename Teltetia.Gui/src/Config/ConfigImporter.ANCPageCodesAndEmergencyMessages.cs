@@ -375,7 +375,7 @@ namespace Teltetia.Gui.Config
                 pageZoneListWorld = GetWorldReferenceCreatingIfNecessary(pageCodeWorldZoneListBlock.World);
 
             // Distinguish between normal and emergency page codes. 999 is the highest normal page number.
-            if (pageCodeWorldZoneListBlock.PageNo < 1000)
+            if (pageCodeWorldZoneListBlock.PageNo < (int)ConfigOffsets.EmergencyPageCodeOffset)
             {
                 // This is a normal page code.
                 PageCode pageCode = world.FindPageCodeByPageNo(pageCodeWorldZoneListBlock.PageNo);
@@ -402,7 +402,7 @@ namespace Teltetia.Gui.Config
             {
                 // This is an emergency page code. We need to subtract 1000 to bring this back down to the same valid
                 // range (0-999) to allow the page code lookup function(s) to operate.
-                ushort pageCodeNo = (ushort)(pageCodeWorldZoneListBlock.PageNo - 1000);
+                ushort pageCodeNo = (ushort)(pageCodeWorldZoneListBlock.PageNo - (int)ConfigOffsets.EmergencyPageCodeOffset);
 
                 EmergencyPageCode pageCode = world.FindEmergencyPageCodeByPageNo(pageCodeNo);
 
@@ -501,7 +501,7 @@ namespace Teltetia.Gui.Config
             World world = worldConfigExtraction.World;
 
             // Distinguish between normal and emergency page codes.
-            if (pageCodeBlock.PageNo < 1000)
+            if (pageCodeBlock.PageNo < (int)ConfigOffsets.EmergencyPageCodeOffset)
             {
                 // This is a normal page code. 999 is the highest normal page number.
 
@@ -582,7 +582,7 @@ namespace Teltetia.Gui.Config
             {
                 // This is an emergency page code. We need to subtract 1000 to bring this back down to the same
                 // valid range (0-999) to allow the page code lookup function(s) to operate.
-                ushort pageCodeNo = (ushort)(pageCodeBlock.PageNo - 1000);
+                ushort pageCodeNo = (ushort)(pageCodeBlock.PageNo - (int)ConfigOffsets.EmergencyPageCodeOffset);
 
                 // If the page code already exists then get it, or create it and add it to the existing world.
                 EmergencyPageCode pageCode = world.FindEmergencyPageCodeByPageNo(pageCodeNo);
@@ -644,7 +644,7 @@ namespace Teltetia.Gui.Config
             World world = worldConfigExtraction.World;
 
             // Distinguish between normal and emergency page codes.
-            if (pageCodeBlock.PageNo < 1000)
+            if (pageCodeBlock.PageNo < (int)ConfigOffsets.EmergencyPageCodeOffset)
             {
                 // This is a normal page code. 999 is the highest normal page number.
 
@@ -683,7 +683,7 @@ namespace Teltetia.Gui.Config
             {
                 // This is an emergency page code. We need to subtract 1000 to bring this back down to the same
                 // valid range (0-999) to allow the page code lookup function(s) to operate.
-                ushort pageCodeNo = (ushort)(pageCodeBlock.PageNo - 1000);
+                ushort pageCodeNo = (ushort)(pageCodeBlock.PageNo - (int)ConfigOffsets.EmergencyPageCodeOffset);
 
                 // If the page code already exists then get it, or create it and add it to the existing world.
                 EmergencyPageCode pageCode = world.FindEmergencyPageCodeByPageNo(pageCodeNo);

@@ -180,7 +180,7 @@ namespace Teltetia.Gui.Config
                         // Emergency page numbers are stored offset by 1000, so event id 1005 finds
                         // emergency page 5. An id below 1000 wraps through the ushort cast, and an
                         // id above 65535 makes Convert.ToUInt16 throw.
-                        ushort pageNo = (ushort)(Convert.ToUInt16(controlInputBlock.EventId) - 1000);
+                        ushort pageNo = (ushort)(Convert.ToUInt16(controlInputBlock.EventId) - (int)ConfigOffsets.EmergencyPageCodeOffset);
                         emergencyPageCode = worldConfigExtraction.World.FindEmergencyPageCodeByPageNo(pageNo);
                     }
 

@@ -645,9 +645,9 @@ namespace Teltetia.Gui.Config
 						vi8.InputChannels[channel].SignalPresent = pagingType.SignalPresentMode;
 
 						// Page codes are adjusted by 1000 for emergency ones.
-						if(pagingType.PageCodeNo > 1000)
+						if(pagingType.PageCodeNo > (int)ConfigOffsets.EmergencyPageCodeOffset)
 						{
-							ushort pageCodeNo = (ushort)(pagingType.PageCodeNo - 1000);
+							ushort pageCodeNo = (ushort)(pagingType.PageCodeNo - (int)ConfigOffsets.EmergencyPageCodeOffset);
 
 							vi8.InputChannels[channel].EmergencyPageCode = currentWorld.FindEmergencyPageCodeByPageNo(pageCodeNo);
 						}

@@ -504,7 +504,7 @@ namespace Teltetia.Gui.Config
                                 // Emergency page numbers arrive with an offset of 1000 and are
                                 // looked up without it, so a stored value of 1005 finds emergency
                                 // page code 5.
-                                ushort paseNoWithoutOffset = (ushort)(xs4.PageCodes[i] - 1000);
+                                ushort paseNoWithoutOffset = (ushort)(xs4.PageCodes[i] - (int)ConfigOffsets.EmergencyPageCodeOffset);
                                 foreach (DeviceEmergencyPageCode configuredPageCode in device.EmergencyPageCodes)
                                 {
                                     if (configuredPageCode.InputKeyId == i + 1)
@@ -644,7 +644,7 @@ namespace Teltetia.Gui.Config
                                 deviceEmergencyPageCode = null;
                                 // The offset of 1000 is removed before the lookup, so 1012 in the
                                 // block finds emergency page code 12.
-                                ushort paseNoWithoutOffset = (ushort)(xs10.PageCodes[i] - 1000);
+                                ushort paseNoWithoutOffset = (ushort)(xs10.PageCodes[i] - (int)ConfigOffsets.EmergencyPageCodeOffset);
                                 // Emergency assignments are only looked up and never created, so
                                 // each key id in the block must already have an entry in
                                 // ButtonBasedEmergencyPageCodeAssignments.
@@ -665,7 +665,7 @@ namespace Teltetia.Gui.Config
                             // Slot 0 of the block is never visited by the loop above, and its
                             // emergency page code is always written to the last button-based
                             // assignment.
-                            EmergencyPageCode vam1PageCode = world.FindEmergencyPageCodeByPageNo((ushort)(xs10.PageCodes[0] - 1000));
+                            EmergencyPageCode vam1PageCode = world.FindEmergencyPageCodeByPageNo((ushort)(xs10.PageCodes[0] - (int)ConfigOffsets.EmergencyPageCodeOffset));
                             xs10Device.ButtonBasedEmergencyPageCodeAssignments[xs10Device.ButtonBasedEmergencyPageCodeAssignments.Count - 1].EmergencyPageCode = vam1PageCode;
                             UpdateCoreCommand.Execute(xs10Device.ButtonBasedEmergencyPageCodeAssignments[xs10Device.ButtonBasedEmergencyPageCodeAssignments.Count - 1], true);
                         }
@@ -689,7 +689,7 @@ namespace Teltetia.Gui.Config
                     {
                         // The offset of 1000 is stripped here as well, so a page code block number
                         // of 1003 adds emergency page code 3.
-                        ushort pageNoWithoutOffset = (ushort)(pageNoWithOffset - 1000);
+                        ushort pageNoWithoutOffset = (ushort)(pageNoWithOffset - (int)ConfigOffsets.EmergencyPageCodeOffset);
                         EmergencyPageCode pageCode = world.FindEmergencyPageCodeByPageNo(pageNoWithoutOffset);
                         if (pageCode != null && !xs10Device.EmergencyPageCodes.Contains(pageCode))
                         {

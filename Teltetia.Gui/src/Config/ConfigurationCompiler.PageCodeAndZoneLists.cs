@@ -232,7 +232,7 @@ namespace Teltetia.Gui.Config
                 // Emergency page codes are numbered 1000 plus their PageNo, so emergency page 5
                 // becomes 1005. This keeps their keys and block ids apart from ordinary page
                 // numbers. Convert.ToUInt16 throws OverflowException if the sum exceeds 65535.
-                ushort pageCodeNo = Convert.ToUInt16(1000 + emergencyPageCode.PageNo);
+                ushort pageCodeNo = Convert.ToUInt16((int)ConfigOffsets.EmergencyPageCodeOffset + emergencyPageCode.PageNo);
                 ConfigBlockPageCodeWorldZoneList configBlockEmergencyPageCodeWorldZoneList = new ConfigBlockPageCodeWorldZoneList(pageCodeNo, (byte)0, emergencyZones, Project.IsTeltetiaReleaseVersion);
                 worldCompilation.EmergencyPageCodeWorldZoneListConfigBlocks.Add(pageCodeNo, configBlockEmergencyPageCodeWorldZoneList);
                 AddWorldConfigBlock(worldCompilation, configBlockEmergencyPageCodeWorldZoneList);

@@ -586,7 +586,7 @@ namespace Teltetia.Gui.Config
                     // same offset is used in every emergency path here, so the page code blocks
                     // are looked up under the offset number. The ushort cast wraps silently if
                     // PageNo + 1000 exceeds 65535.
-                    ushort pageCodeNo = (ushort)(dpc.EmergencyPageCode.PageNo + 1000);
+                    ushort pageCodeNo = (ushort)(dpc.EmergencyPageCode.PageNo + (int)ConfigOffsets.EmergencyPageCodeOffset);
                     AddConfigurationBlocksForEmergencyPageCode(worldCompilation, guidList, pageCodeNo);
                     if(dpc.EmergencyPageCode != null)
                     {
@@ -609,7 +609,7 @@ namespace Teltetia.Gui.Config
             {
                 // Uses the same +1000 offset as the preset emergency path, so the lookups match
                 // the keys used there.
-                ushort pageCodeNo = (ushort)(pageStation.EmergencyPageCodes[index].PageNo + 1000);
+                ushort pageCodeNo = (ushort)(pageStation.EmergencyPageCodes[index].PageNo + (int)ConfigOffsets.EmergencyPageCodeOffset);
                 AddConfigurationBlocksForEmergencyPageCode(worldCompilation, guidList, pageCodeNo);
             }
 
@@ -622,7 +622,7 @@ namespace Teltetia.Gui.Config
                     {
                         // Uses the same +1000 offset as the page code blocks added above, so each
                         // button refers to a block that is in the list.
-                        pageCodeNos.Add((ushort)(pageStation.ButtonBasedEmergencyPageCodeAssignments[index].EmergencyPageCode.PageNo + 1000));
+                        pageCodeNos.Add((ushort)(pageStation.ButtonBasedEmergencyPageCodeAssignments[index].EmergencyPageCode.PageNo + (int)ConfigOffsets.EmergencyPageCodeOffset));
                     }
                     else
                     {

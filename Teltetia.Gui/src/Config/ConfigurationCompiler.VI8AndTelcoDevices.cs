@@ -53,7 +53,7 @@ namespace Teltetia.Gui.Config
                         // range from ordinary page codes. For example, emergency page code 5 is
                         // sent as page number 1005. A channel with neither page code keeps page
                         // number 0.
-                        pageNo = (ushort)(inputChannel.EmergencyPageCode.PageNo + 1000);
+                        pageNo = (ushort)(inputChannel.EmergencyPageCode.PageNo + (int)ConfigOffsets.EmergencyPageCodeOffset);
 
                         AddConfigurationBlocksForEmergencyPageCode(worldCompilation, guidList, pageNo);
                     }

@@ -870,7 +870,7 @@ namespace Teltetia.Gui.Config
                     // Emergency page codes are keyed by page number plus 1000, so page 5 becomes
                     // 1005. This is the same key used to look up EmergencyPageCodeConfigBlocks
                     // below.
-                    ushort emergencyCodeId = (ushort)(emergencyPageCode.PageNo + 1000);
+                    ushort emergencyCodeId = (ushort)(emergencyPageCode.PageNo + (int)ConfigOffsets.EmergencyPageCodeOffset);
                     this.AddConfigurationBlocksForEmergencyPageCode(worldCompilation, guidList,
                         emergencyCodeId);
                 }
@@ -878,7 +878,7 @@ namespace Teltetia.Gui.Config
             else
             {
                 // Same 1000 offset as in the loop above. The lookup below must use this same key.
-                ushort emergencyCodeId = (ushort)(emergencyCodeLogicEvent.EmergencyPageCode.PageNo + 1000);
+                ushort emergencyCodeId = (ushort)(emergencyCodeLogicEvent.EmergencyPageCode.PageNo + (int)ConfigOffsets.EmergencyPageCodeOffset);
                 this.AddConfigurationBlocksForEmergencyPageCode(worldCompilation, guidList,
                     emergencyCodeId);
 
