@@ -447,7 +447,7 @@ namespace Teltetia.Gui.Config
                                 ResolveControlHandleOutputType(controlHandle.ControlHandle, controlOutput.OutputType);
 
                                 // get the list times the control handle id from the panel - this is the list of devices which reference this control handle
-                                List<ConfigStructureDevice> deviceList = deviceLists[(int)controlHandle.ControlHandle.HandleId - 1000];
+                                List<ConfigStructureDevice> deviceList = deviceLists[(int)controlHandle.ControlHandle.HandleId - (int)ControlHandleIdOffset.UserControlHandle];
 
                                 // Contains stops a device that uses the same handle on several
                                 // outputs from being listed twice. This depends on how
@@ -489,7 +489,7 @@ namespace Teltetia.Gui.Config
                                 ResolveControlHandleOutputType(controlHandle.ControlHandle, controlOutput.OutputType);
 
                                 // get the list times the control handle id from the panel - this is the list of devices which references this control handle
-                                List<ConfigStructureDevice> deviceList = deviceLists[(int)controlHandle.ControlHandle.HandleId - 1000];
+                                List<ConfigStructureDevice> deviceList = deviceLists[(int)controlHandle.ControlHandle.HandleId - (int)ControlHandleIdOffset.UserControlHandle];
 
                                 if (!deviceList.Contains(deviceConfigStructure))
                                 {
@@ -639,7 +639,7 @@ namespace Teltetia.Gui.Config
                     var configBlockControlHandle = new ConfigBlockControlHandle(
                                                        controlHandle.HandleId,
                                                        controlHandle.Name,
-                                                       deviceLists[(int)controlHandle.HandleId - 1000],
+                                                       deviceLists[(int)controlHandle.HandleId - (int)ControlHandleIdOffset.UserControlHandle],
                                                        controlHandle.InitialValue,
                                                        (byte)controlHandle.InputSource,
                                                        Teltetia.BusinessLayer.Project.IsTeltetiaReleaseVersion,
@@ -679,7 +679,7 @@ namespace Teltetia.Gui.Config
             if (null != controlHandleLogicEvent && null != controlHandleLogicEvent.ControlHandle)
             {
                 // get the list times the control handle id from the panel - this is the list of devices which references this control handle
-                List<ConfigStructureDevice> deviceList = deviceLists[(int)controlHandleLogicEvent.ControlHandle.HandleId - 1000];
+                List<ConfigStructureDevice> deviceList = deviceLists[(int)controlHandleLogicEvent.ControlHandle.HandleId - (int)ControlHandleIdOffset.UserControlHandle];
 
                 if (!deviceList.Contains(device))
                 {

@@ -391,7 +391,7 @@ namespace Teltetia.Gui.Config
                         // Control handle IDs start at 1000, and ControlHandleConfigBlocks is
                         // indexed from zero, so handle 1000 maps to entry 0 and handle 1003 to
                         // entry 3. A handle ID below 1000 would give a negative index.
-                        this.AddToGuidList(guidList, worldCompilation.ControlHandleConfigBlocks[(int)logicEventId - 1000]);
+                        this.AddToGuidList(guidList, worldCompilation.ControlHandleConfigBlocks[(int)logicEventId - (int)ControlHandleIdOffset.UserControlHandle]);
                     }
 
                     PagingActivityLogicEvent pagingActivityLogicEvent =
@@ -805,7 +805,7 @@ namespace Teltetia.Gui.Config
         {
             // Same 1000 offset as for control outputs. The handle ID itself, not the list index,
             // is returned as the logic event ID.
-            this.AddToGuidList(guidList, worldCompilation.ControlHandleConfigBlocks[(int)controlHandleLogicEvent.ControlHandle.HandleId - 1000]);
+            this.AddToGuidList(guidList, worldCompilation.ControlHandleConfigBlocks[(int)controlHandleLogicEvent.ControlHandle.HandleId - (int)ControlHandleIdOffset.UserControlHandle]);
 
             return controlHandleLogicEvent.ControlHandle.HandleId;
         }
