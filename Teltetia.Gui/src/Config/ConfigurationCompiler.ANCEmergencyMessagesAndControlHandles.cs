@@ -411,7 +411,7 @@ namespace Teltetia.Gui.Config
                 worldCompilation.ControlHandleConfigBlocks = new List<ConfigBlockControlHandle>(worldCompilation.World.ControlHandles.Count);
 
                 //set Ids for control handles. this is done now so that we do not have to worry about database ids which may not start from 0
-                uint handleId = 1000;
+                uint handleId = (uint)ControlHandleIdStartingValues.Control;
 
                 // Ids are reassigned before any device is scanned. A handle referenced by a device
                 // but missing from World.ControlHandles keeps an old id and can index past the end
