@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Teltetia.Devices;
 using Teltetia.Resource;
 
 namespace Teltetia.Gui.Config
@@ -21,32 +22,32 @@ namespace Teltetia.Gui.Config
                 if (!autoRepeat.IsInfinitePlayback)
                 {
                     // Repetitions
-                    if ((autoRepeat.RepetitionCount < 1) ||
-                        (autoRepeat.RepetitionCount > 9999))
+                    if ((autoRepeat.RepetitionCount < FirmwareSystemLimits.MinimumRepetitionCount) ||
+                        (autoRepeat.RepetitionCount > FirmwareSystemLimits.MaximumRepetitionCount))
                     {
                         errors.Add(string.Format(Resources.IdErrAutoRepeatRepetitionCountMustBeWithinFirmwareLimits, 
                             autoRepeat.RepetitionCount,
-                            1, 9999));
+                            FirmwareSystemLimits.MinimumRepetitionCount, FirmwareSystemLimits.MaximumRepetitionCount));
                     }
                 }
                 // The minimum and maximum apply only when the user may change the count at run
                 // time. Each must lie within the firmware range.
                 if (autoRepeat.CanModifyRepetitionCount)
                 {
-                    if ((autoRepeat.MinimumRepetitionCount < 1) ||
-                        (autoRepeat.MinimumRepetitionCount > 9999))
+                    if ((autoRepeat.MinimumRepetitionCount < FirmwareSystemLimits.MinimumRepetitionCount) ||
+                        (autoRepeat.MinimumRepetitionCount > FirmwareSystemLimits.MaximumRepetitionCount))
                     {
                         errors.Add(string.Format(Resources.IdErrAutoRepeatMinimumRepetitionCountMustBeWithinFirmwareLimits, 
                             autoRepeat.MinimumRepetitionCount,
-                            1, 9999));
+                            FirmwareSystemLimits.MinimumRepetitionCount, FirmwareSystemLimits.MaximumRepetitionCount));
                     }
 
-                    if ((autoRepeat.MaximumRepetitionCount < 1) ||
-                        (autoRepeat.MaximumRepetitionCount > 9999))
+                    if ((autoRepeat.MaximumRepetitionCount < FirmwareSystemLimits.MinimumRepetitionCount) ||
+                        (autoRepeat.MaximumRepetitionCount > FirmwareSystemLimits.MaximumRepetitionCount))
                     {
                         errors.Add(string.Format(Resources.IdErrAutoRepeatMaximumRepetitionCountMustBeWithinFirmwareLimits, 
                             autoRepeat.MaximumRepetitionCount,
-                            1, 9999));
+                            FirmwareSystemLimits.MinimumRepetitionCount, FirmwareSystemLimits.MaximumRepetitionCount));
                     }
 
                     if (!autoRepeat.IsInfinitePlayback)
@@ -65,29 +66,29 @@ namespace Teltetia.Gui.Config
                 }
 
                 // Repetition Interval
-                if ((autoRepeat.RepetitionInterval < 0) ||
-                    (autoRepeat.RepetitionInterval > 43200))
+                if ((autoRepeat.RepetitionInterval < FirmwareSystemLimits.MinimumRepetitionInterval) ||
+                    (autoRepeat.RepetitionInterval > FirmwareSystemLimits.MaximumRepetitionInterval))
                 {
                     errors.Add(string.Format(Resources.IdErrAutoRepeatRepetitionIntervalMustBeWithinFirmwareLimits, 
                         autoRepeat.RepetitionInterval,
-                        0, 43200));
+                        FirmwareSystemLimits.MinimumRepetitionInterval, FirmwareSystemLimits.MaximumRepetitionInterval));
                 }
                 if (autoRepeat.CanModifyRepetitionInterval)
                 {
-                    if ((autoRepeat.MinimumRepetitionInterval < 0) ||
-                        (autoRepeat.MinimumRepetitionInterval > 43200))
+                    if ((autoRepeat.MinimumRepetitionInterval < FirmwareSystemLimits.MinimumRepetitionInterval) ||
+                        (autoRepeat.MinimumRepetitionInterval > FirmwareSystemLimits.MaximumRepetitionInterval))
                     {
                         errors.Add(string.Format(Resources.IdErrAutoRepeatMinimumRepetitionIntervalMustBeWithinFirmwareLimits, 
                             autoRepeat.MinimumRepetitionInterval,
-                            0, 43200));
+                            FirmwareSystemLimits.MinimumRepetitionInterval, FirmwareSystemLimits.MaximumRepetitionInterval));
                     }
 
-                    if ((autoRepeat.MaximumRepetitionInterval < 0) ||
-                        (autoRepeat.MaximumRepetitionInterval > 43200))
+                    if ((autoRepeat.MaximumRepetitionInterval < FirmwareSystemLimits.MinimumRepetitionInterval) ||
+                        (autoRepeat.MaximumRepetitionInterval > FirmwareSystemLimits.MaximumRepetitionInterval))
                     {
                         errors.Add(string.Format(Resources.IdErrAutoRepeatMaximumRepetitionIntervalMustBeWithinFirmwareLimits, 
                             autoRepeat.MaximumRepetitionInterval,
-                            0, 43200));
+                            FirmwareSystemLimits.MinimumRepetitionInterval, FirmwareSystemLimits.MaximumRepetitionInterval));
                     }
 
                     // Unlike the count check, this one applies even with infinite playback.
