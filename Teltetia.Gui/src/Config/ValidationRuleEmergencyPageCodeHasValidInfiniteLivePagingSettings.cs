@@ -35,7 +35,7 @@ namespace Teltetia.Gui.Config
         {
             List<String> errors = new List<String>();
 
-            // NCP-2606 VIA-1000 Enforce conditions under which emergency page codes are allowed to have storeAndForward enabled
+            // Enforce conditions under which emergency page codes are allowed to have storeAndForward enabled
             if (livePageLengthType == Teltetia.Devices.LivePageLengthType.Infinite ||
                (livePageLengthType == Teltetia.Devices.LivePageLengthType.Custom && customPageLength > 120))
             {
@@ -48,7 +48,6 @@ namespace Teltetia.Gui.Config
                 }
             }
 
-            // NCP-2707 NCD change 57
             if (livePageLengthType == Teltetia.Devices.LivePageLengthType.Custom)
             {
                 // The limits are inclusive: 10 and 43200 pass, while 9 or 43201 fail.
