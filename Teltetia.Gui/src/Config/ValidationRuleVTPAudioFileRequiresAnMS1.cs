@@ -5,7 +5,6 @@ using Teltetia.Resource;
 
 namespace Teltetia.Gui.Config
 {
-    // VC-87
     public class ValidationRuleVTPAudioFileRequiresAnMS1
     {
         /// <summary>
