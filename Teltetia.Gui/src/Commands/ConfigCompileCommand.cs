@@ -157,7 +157,7 @@ namespace Teltetia.Gui.Commands
 
                 foreach (TTSSequence ttsSequence in world.TTSSequences)
                 {
-                    // TTR-3515 - Ensure that the TextAssociation of each Audio File is updated.
+                    // Ensure that the TextAssociation of each Audio File is updated.
                     foreach (TTSElement element in ttsSequence.Elements)
                     {
                         if (element.IsAudioFile)
