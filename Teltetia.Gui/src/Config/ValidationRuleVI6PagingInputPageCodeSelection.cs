@@ -46,8 +46,8 @@ namespace Teltetia.Gui.Config
             return validationMessages;
         }
 
-        // VI-802 changed this to not validate pagecode features based on the VI6s zones.  It's
-        // same design as VI-803 for assigning background input channels - any zone in the world can be
+        // This was changed to not validate pagecode features based on the VI6s zones.  It's
+        // same design as for assigning background input channels - any zone in the world can be
         // selected.  Also, IP Notification and Advanced Dynamics checks were disabled, although this check
         // stub could easily be brought back in the future if it's decided those features are required per
         // world.
