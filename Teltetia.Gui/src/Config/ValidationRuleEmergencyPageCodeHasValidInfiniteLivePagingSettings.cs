@@ -51,10 +51,10 @@ namespace Teltetia.Gui.Config
             if (livePageLengthType == Teltetia.Devices.LivePageLengthType.Custom)
             {
                 // The limits are inclusive: 10 and 43200 pass, while 9 or 43201 fail.
-                if (customPageLength < 10 || customPageLength > 43200)
+                if (customPageLength < FirmwareSystemLimits.MinimumCustomPageLength || customPageLength > FirmwareSystemLimits.MaximumCustomPageLength)
                 {
                     errors.Add(string.Format(Resources.IdErrEmergencyPageCodeCustomPageLengthMustBeWithinFirmwareLimits,
-                        emergencyPageCodeNo, 10, 43200));
+                        emergencyPageCodeNo, FirmwareSystemLimits.MinimumCustomPageLength, FirmwareSystemLimits.MaximumCustomPageLength));
                 }
             }
             return errors;
