@@ -40,9 +40,9 @@ namespace Teltetia.Gui.Config
 						}
 					}
 					// The limit is 1800 seconds (30 minutes); a total of exactly 1800 passes.
-					if (totalLength > 1800)
+					if (totalLength > FirmwareSystemLimits.MaximumRecordedAnnouncementLength)
 					{
-						ValidationMessage message = new ValidationMessage(ValidationMessageType.Error, pageCode, string.Format(Resource.IdErrPageCodeWithRecordedAnnouncementIsTooLong, 1800), null, ManualResolver);
+						ValidationMessage message = new ValidationMessage(ValidationMessageType.Error, pageCode, string.Format(Resource.IdErrPageCodeWithRecordedAnnouncementIsTooLong, FirmwareSystemLimits.MaximumRecordedAnnouncementLength), null, ManualResolver);
 						results.Add(message);
 					}
 				}
