@@ -21,8 +21,8 @@ namespace Teltetia.Gui.Controls
     {
         /// <summary>
         /// Added to the stop frequency to set the right end of the X axis, so a band line near the
-        /// stop frequency still has room for its label. 0x5dc is 1500 Hz. The same literal is
-        /// repeated in the pixel math below, so all uses must change together.
+        /// stop frequency still has room for its label. 0x5dc is 1500 Hz. The pixel math below
+        /// uses the same span, so the axis and the mouse mapping stay in step.
         /// </summary>
         private const int centreFrequencyLabelSpace = 0x5dc;
         private int bandCount;
@@ -267,7 +267,7 @@ namespace Teltetia.Gui.Controls
             // Pixels per decade along the log X axis. The span is start frequency to stop
             // frequency + 1500, matching SetupDiagramAxis. For example, 600 px over 20 to 21500 Hz
             // (3.03 decades) gives about 198 px per decade.
-            double num = ((double) (coordinates2.Point.X - coordinates.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + 0x5dc)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
+            double num = ((double) (coordinates2.Point.X - coordinates.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
             for (int i = 0; i < this.bandCount; i++)
             {
                 if (this.xyDiagram.AxisX.ConstantLines[i].Visible)
@@ -311,7 +311,7 @@ namespace Teltetia.Gui.Controls
             }
             // This is the inverse of the mapping in GetBandIndexOnMousePosition: decades per
             // pixel, then 10^x.
-            double num = (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + 0x5dc)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType))) / ((double) (coordinates2.Point.X - coordinates.Point.X));
+            double num = (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType))) / ((double) (coordinates2.Point.X - coordinates.Point.X));
             double num2 = (num * (mousePosition.X - coordinates.Point.X)) + Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType));
             double num3 = Math.Pow(10.0, num2);
             // Frequencies outside start..stop return -1, so a band cannot be dragged into the
@@ -671,7 +671,7 @@ namespace Teltetia.Gui.Controls
             }
             this.xyDiagram.SecondaryAxesX.Clear();
             this.xyDiagram.AxisX.Range.MinValue = (object) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType);
-            this.xyDiagram.AxisX.Range.MaxValue = (object) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + 0x5dc);
+            this.xyDiagram.AxisX.Range.MaxValue = (object) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace);
             this.xyDiagram.AxisY.Logarithmic = false;
             this.xyDiagram.AxisX.Logarithmic = true;
             this.xyDiagram.AxisX.GridLines.Visible = true;
@@ -694,7 +694,7 @@ namespace Teltetia.Gui.Controls
             list.Sort(new ConstantLineComparer());
             ControlCoordinates coordinates = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MinValue.ToString(), (double) this.xyDiagram.AxisX.Range.MinValue);
             ControlCoordinates coordinates2 = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisX.Range.MaxValue);
-            double num = ((double) (coordinates2.Point.X - coordinates.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + 0x5dc)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
+            double num = ((double) (coordinates2.Point.X - coordinates.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
             for (int j = 0; j < list.Count; j++)
             {
                 double num3;
@@ -715,7 +715,7 @@ namespace Teltetia.Gui.Controls
                             break;
                         }
                     }
-                    if (!flag && (((Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + 0x5dc)) - num4) * num) < 12.0))
+                    if (!flag && (((Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - num4) * num) < 12.0))
                     {
                         flag = true;
                     }
