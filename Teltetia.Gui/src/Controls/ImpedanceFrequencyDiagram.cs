@@ -631,8 +631,8 @@ namespace Teltetia.Gui.Controls
                         // For example, 1300 Hz is 0.114 decades above 1000 and 0.187 below 2000,
                         // so it becomes 999.
                         double num = Math.Log10((double) centreFrequencyOnMousePosition);
-                        double num2 = num - Math.Log10(1000.0);
-                        double num3 = Math.Log10(2000.0) - num;
+                        double num2 = num - Math.Log10(ImpedanceMonitoringDefaultAndLimits.VA8600IgnoreMinFrequencyWindowForImpedanceMonitoring);
+                        double num3 = Math.Log10(ImpedanceMonitoringDefaultAndLimits.VA8600IgnoreMaxFrequencyWindowForImpedanceMonitoring) - num;
                         if (num2 < num3)
                         {
                             this.bandCentreFrequencyMouseMove = 999f;
