@@ -205,7 +205,7 @@ namespace Teltetia.Gui.Controls
                     {
                         // Named colours are opaque, so the mask sets alpha to 0x88 (136 of 255)
                         // and keeps RGB.
-                        num &= (long) 0x88ffffffL;
+                        num &= 0x88ffffffL;
                     }
                     e.Graphics.FillRectangle(new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.BackwardDiagonal, System.Drawing.Color.FromArgb((int) num), System.Drawing.Color.White), this.forbiddenFrequency);
                 }
@@ -214,7 +214,7 @@ namespace Teltetia.Gui.Controls
                     long num2 = System.Drawing.Color.Gray.ToArgb();
                     if (this.paintForbiddenFrequencyTransparent)
                     {
-                        num2 &= (long) 0x88ffffffL;
+                        num2 &= 0x88ffffffL;
                     }
                     e.Graphics.FillRectangle(new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.BackwardDiagonal, System.Drawing.Color.FromArgb((int) num2), System.Drawing.Color.White), this.forbiddenFrequency);
                 }
@@ -645,7 +645,7 @@ namespace Teltetia.Gui.Controls
                 }
                 // Subscribers see the snapped value before the band is redrawn there. The label is
                 // rebuilt as "<IdBand> n", with n counted from 1.
-                this.BandChanged((object) this, new CentreFrequencyChanged(this.bandIndexMouseMove, this.bandCentreFrequencyMouseMove, this.bandWidthMouseMove));
+                this.BandChanged(this, new CentreFrequencyChanged(this.bandIndexMouseMove, this.bandCentreFrequencyMouseMove, this.bandWidthMouseMove));
                 this.SetBandParameters(this.bandIndexMouseMove, true, this.bandCentreFrequencyMouseMove, this.bandWidthMouseMove, string.Format("{0} {1}", Teltetia.Resource.Resources.IdBand, this.bandIndexMouseMove + 1));
             }
             this.bandIndexMouseMove = -1;
@@ -670,8 +670,8 @@ namespace Teltetia.Gui.Controls
                 this.xyDiagram.AxisX.CustomLabels.Add(new CustomAxisLabel(pair.Value, (double) pair.Key));
             }
             this.xyDiagram.SecondaryAxesX.Clear();
-            this.xyDiagram.AxisX.Range.MinValue = (object) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType);
-            this.xyDiagram.AxisX.Range.MaxValue = (object) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace);
+            this.xyDiagram.AxisX.Range.MinValue = ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType);
+            this.xyDiagram.AxisX.Range.MaxValue = ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace;
             this.xyDiagram.AxisY.Logarithmic = false;
             this.xyDiagram.AxisX.Logarithmic = true;
             this.xyDiagram.AxisX.GridLines.Visible = true;
