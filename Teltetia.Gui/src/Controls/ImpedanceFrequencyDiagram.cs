@@ -104,9 +104,9 @@ namespace Teltetia.Gui.Controls
             // Indices outside the device's frequency list are ignored.
             if ((ImpedanceMonitoringDefaultAndLimits.GetFrequencyList(this.deviceType).Length > frequencyIndex) && (frequencyIndex >= 0))
             {
-                ConstantLine item = new ConstantLine(label, (double) ImpedanceMonitoringDefaultAndLimits.GetFrequencyList(this.deviceType)[frequencyIndex]);
-                item.Color = color;
-                this.xyDiagram.AxisX.ConstantLines.Add(item);
+                ConstantLine line = new ConstantLine(label, (double) ImpedanceMonitoringDefaultAndLimits.GetFrequencyList(this.deviceType)[frequencyIndex]);
+                line.Color = color;
+                this.xyDiagram.AxisX.ConstantLines.Add(line);
             }
         }
 
@@ -191,32 +191,32 @@ namespace Teltetia.Gui.Controls
             // rectangle is kept for OnMouseMove, which turns the crosshair off inside it.
             if (this.forbiddenMaxFrequency != this.forbiddenMinFrequency)
             {
-                ControlCoordinates coordinates = this.xyDiagram.DiagramToPoint(this.forbiddenMinFrequency.ToString(), (double) this.forbiddenMinFrequency);
-                ControlCoordinates coordinates2 = this.xyDiagram.DiagramToPoint(this.forbiddenMaxFrequency.ToString(), (double) this.forbiddenMaxFrequency);
-                ControlCoordinates coordinates3 = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisY.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisY.Range.MaxValue);
-                ControlCoordinates coordinates4 = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisY.Range.MinValue.ToString(), (double) this.xyDiagram.AxisY.Range.MinValue);
+                ControlCoordinates minFrequencyPoint = this.xyDiagram.DiagramToPoint(this.forbiddenMinFrequency.ToString(), (double) this.forbiddenMinFrequency);
+                ControlCoordinates maxFrequencyPoint = this.xyDiagram.DiagramToPoint(this.forbiddenMaxFrequency.ToString(), (double) this.forbiddenMaxFrequency);
+                ControlCoordinates maxImpedancePoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisY.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisY.Range.MaxValue);
+                ControlCoordinates minImpedancePoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisY.Range.MinValue.ToString(), (double) this.xyDiagram.AxisY.Range.MinValue);
                 // The 1 px insets keep the hatch inside the axis lines. Y runs from the top of the
                 // range to the bottom of the range in screen pixels.
-                this.forbiddenFrequency = new Rectangle(coordinates.Point.X + 1, coordinates3.Point.Y + 1, (coordinates2.Point.X - coordinates.Point.X) - 1, (coordinates4.Point.Y - coordinates3.Point.Y) - 1);
+                this.forbiddenFrequency = new Rectangle(minFrequencyPoint.Point.X + 1, maxImpedancePoint.Point.Y + 1, (maxFrequencyPoint.Point.X - minFrequencyPoint.Point.X) - 1, (minImpedancePoint.Point.Y - maxImpedancePoint.Point.Y) - 1);
                 if (this.Enabled)
                 {
-                    long num = System.Drawing.Color.LightBlue.ToArgb();
+                    long hatchColorArgb = System.Drawing.Color.LightBlue.ToArgb();
                     if (this.paintForbiddenFrequencyTransparent)
                     {
                         // Named colours are opaque, so the mask sets alpha to 0x88 (136 of 255)
                         // and keeps RGB.
-                        num &= 0x88ffffffL;
+                        hatchColorArgb &= 0x88ffffffL;
                     }
-                    e.Graphics.FillRectangle(new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.BackwardDiagonal, System.Drawing.Color.FromArgb((int) num), System.Drawing.Color.White), this.forbiddenFrequency);
+                    e.Graphics.FillRectangle(new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.BackwardDiagonal, System.Drawing.Color.FromArgb((int) hatchColorArgb), System.Drawing.Color.White), this.forbiddenFrequency);
                 }
                 else
                 {
-                    long num2 = System.Drawing.Color.Gray.ToArgb();
+                    long hatchColorArgb = System.Drawing.Color.Gray.ToArgb();
                     if (this.paintForbiddenFrequencyTransparent)
                     {
-                        num2 &= 0x88ffffffL;
+                        hatchColorArgb &= 0x88ffffffL;
                     }
-                    e.Graphics.FillRectangle(new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.BackwardDiagonal, System.Drawing.Color.FromArgb((int) num2), System.Drawing.Color.White), this.forbiddenFrequency);
+                    e.Graphics.FillRectangle(new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.BackwardDiagonal, System.Drawing.Color.FromArgb((int) hatchColorArgb), System.Drawing.Color.White), this.forbiddenFrequency);
                 }
             }
         }
@@ -252,43 +252,43 @@ namespace Teltetia.Gui.Controls
 
         private int GetBandIndexOnMousePosition(System.Drawing.Point mousePosition)
         {
-            ControlCoordinates coordinates = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MinValue.ToString(), (double) this.xyDiagram.AxisX.Range.MinValue);
-            ControlCoordinates coordinates2 = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisX.Range.MaxValue);
+            ControlCoordinates axisStartPoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MinValue.ToString(), (double) this.xyDiagram.AxisX.Range.MinValue);
+            ControlCoordinates axisEndPoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisX.Range.MaxValue);
             // If either axis end maps to no positive X, the diagram is not laid out yet, so no
             // band can be hit.
-            if (coordinates.Point.X <= 0)
+            if (axisStartPoint.Point.X <= 0)
             {
                 return -1;
             }
-            if (coordinates2.Point.X <= 0)
+            if (axisEndPoint.Point.X <= 0)
             {
                 return -1;
             }
             // Pixels per decade along the log X axis. The span is start frequency to stop
             // frequency + 1500, matching SetupDiagramAxis. For example, 600 px over 20 to 21500 Hz
             // (3.03 decades) gives about 198 px per decade.
-            double num = ((double) (coordinates2.Point.X - coordinates.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
+            double pixelsPerDecade = ((double) (axisEndPoint.Point.X - axisStartPoint.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
             for (int i = 0; i < this.bandCount; i++)
             {
                 if (this.xyDiagram.AxisX.ConstantLines[i].Visible)
                 {
-                    float result = 0f;
-                    if (!float.TryParse(this.xyDiagram.AxisX.ConstantLines[i].AxisValue.ToString(), out result))
+                    float lineFrequency = 0f;
+                    if (!float.TryParse(this.xyDiagram.AxisX.ConstantLines[i].AxisValue.ToString(), out lineFrequency))
                     {
                         continue;
                     }
                     // Log-scale X pixel of this band line. A line within 5 px of the mouse counts
                     // as hit, and the lowest hit index wins.
-                    int num4 = (int) ((num * (Math.Log10((double) result) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)))) + ((double) coordinates.Point.X));
-                    if ((num4 - mousePosition.X) < 0)
+                    int distance = (int) ((pixelsPerDecade * (Math.Log10((double) lineFrequency) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)))) + ((double) axisStartPoint.Point.X));
+                    if ((distance - mousePosition.X) < 0)
                     {
-                        num4 = -(num4 - mousePosition.X);
+                        distance = -(distance - mousePosition.X);
                     }
                     else
                     {
-                        num4 = num4 - mousePosition.X;
+                        distance = distance - mousePosition.X;
                     }
-                    if (num4 <= 5)
+                    if (distance <= 5)
                     {
                         return i;
                     }
@@ -299,27 +299,27 @@ namespace Teltetia.Gui.Controls
 
         private float GetCentreFrequencyOnMousePosition(System.Drawing.Point mousePosition)
         {
-            ControlCoordinates coordinates = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MinValue.ToString(), (double) this.xyDiagram.AxisX.Range.MinValue);
-            ControlCoordinates coordinates2 = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisX.Range.MaxValue);
-            if (coordinates.Point.X <= 0)
+            ControlCoordinates axisStartPoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MinValue.ToString(), (double) this.xyDiagram.AxisX.Range.MinValue);
+            ControlCoordinates axisEndPoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisX.Range.MaxValue);
+            if (axisStartPoint.Point.X <= 0)
             {
                 return -1f;
             }
-            if (coordinates2.Point.X <= 0)
+            if (axisEndPoint.Point.X <= 0)
             {
                 return -1f;
             }
             // This is the inverse of the mapping in GetBandIndexOnMousePosition: decades per
             // pixel, then 10^x.
-            double num = (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType))) / ((double) (coordinates2.Point.X - coordinates.Point.X));
-            double num2 = (num * (mousePosition.X - coordinates.Point.X)) + Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType));
-            double num3 = Math.Pow(10.0, num2);
+            double decadesPerPixel = (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType))) / ((double) (axisEndPoint.Point.X - axisStartPoint.Point.X));
+            double logFrequency = (decadesPerPixel * (mousePosition.X - axisStartPoint.Point.X)) + Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType));
+            double centreFrequency = Math.Pow(10.0, logFrequency);
             // Frequencies outside start..stop return -1, so a band cannot be dragged into the
             // label margin above the stop frequency. Callers treat any value of 0 or less as "no
             // frequency".
-            if ((num3 <= ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType)) && (num3 >= ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)))
+            if ((centreFrequency <= ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType)) && (centreFrequency >= ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)))
             {
-                return ((float) num3);
+                return ((float) centreFrequency);
             }
             return -1f;
         }
@@ -337,8 +337,8 @@ namespace Teltetia.Gui.Controls
             this.components = new Container();
             CrosshairFreePosition position = new CrosshairFreePosition();
             XYDiagram diagram = new XYDiagram();
-            Strip item = new Strip();
-            SecondaryAxisX yx = new SecondaryAxisX();
+            Strip strip = new Strip();
+            SecondaryAxisX secondaryAxisX = new SecondaryAxisX();
             Series series = new Series();
             PointSeriesLabel label = new PointSeriesLabel();
             LineSeriesView view = new LineSeriesView();
@@ -363,8 +363,8 @@ namespace Teltetia.Gui.Controls
             this.autoScalingYAxisLabel = new Label();
             ((ISupportInitialize) this.mainChartControl).BeginInit();
             ((ISupportInitialize) diagram).BeginInit();
-            ((ISupportInitialize) item).BeginInit();
-            ((ISupportInitialize) yx).BeginInit();
+            ((ISupportInitialize) strip).BeginInit();
+            ((ISupportInitialize) secondaryAxisX).BeginInit();
             ((ISupportInitialize) series).BeginInit();
             ((ISupportInitialize) label).BeginInit();
             ((ISupportInitialize) view).BeginInit();
@@ -398,11 +398,11 @@ namespace Teltetia.Gui.Controls
             diagram.AxisX.Range.MinValueSerializable = "20";
             diagram.AxisX.Range.ScrollingRange.SideMarginsEnabled = true;
             diagram.AxisX.Range.SideMarginsEnabled = true;
-            item.FillStyle.FillMode = FillMode.Gradient;
-            item.MaxLimit.AxisValueSerializable = "1";
-            item.MinLimit.AxisValueSerializable = "0";
-            item.Name = "Strip 1";
-            diagram.AxisX.Strips.AddRange(new Strip[] { item });
+            strip.FillStyle.FillMode = FillMode.Gradient;
+            strip.MaxLimit.AxisValueSerializable = "1";
+            strip.MinLimit.AxisValueSerializable = "0";
+            strip.Name = "Strip 1";
+            diagram.AxisX.Strips.AddRange(new Strip[] { strip });
             diagram.AxisX.Title.Text = "Frequency (Hz)";
             diagram.AxisX.VisibleInPanesSerializable = "-1";
             diagram.AxisY.Label.NumericOptions.Format = NumericFormat.FixedPoint;
@@ -422,19 +422,19 @@ namespace Teltetia.Gui.Controls
             diagram.Margins.Left = 0;
             diagram.Margins.Right = 0;
             diagram.Margins.Top = 0;
-            yx.AxisID = 0;
-            yx.GridLines.Visible = true;
-            yx.Logarithmic = true;
-            yx.MinorCount = 2;
-            yx.Name = "Secondary AxisX 1";
-            yx.Range.AlwaysShowZeroLevel = true;
-            yx.Range.Auto = false;
-            yx.Range.MaxValueSerializable = "20000";
-            yx.Range.MinValueSerializable = "20";
-            yx.Range.ScrollingRange.SideMarginsEnabled = true;
-            yx.Range.SideMarginsEnabled = true;
-            yx.VisibleInPanesSerializable = "-1";
-            diagram.SecondaryAxesX.AddRange(new SecondaryAxisX[] { yx });
+            secondaryAxisX.AxisID = 0;
+            secondaryAxisX.GridLines.Visible = true;
+            secondaryAxisX.Logarithmic = true;
+            secondaryAxisX.MinorCount = 2;
+            secondaryAxisX.Name = "Secondary AxisX 1";
+            secondaryAxisX.Range.AlwaysShowZeroLevel = true;
+            secondaryAxisX.Range.Auto = false;
+            secondaryAxisX.Range.MaxValueSerializable = "20000";
+            secondaryAxisX.Range.MinValueSerializable = "20";
+            secondaryAxisX.Range.ScrollingRange.SideMarginsEnabled = true;
+            secondaryAxisX.Range.SideMarginsEnabled = true;
+            secondaryAxisX.VisibleInPanesSerializable = "-1";
+            diagram.SecondaryAxesX.AddRange(new SecondaryAxisX[] { secondaryAxisX });
             this.mainChartControl.Diagram = diagram;
             this.mainChartControl.Dock = DockStyle.Fill;
             this.mainChartControl.Legend.Visible = false;
@@ -505,8 +505,8 @@ namespace Teltetia.Gui.Controls
             base.Controls.Add(this.mainChartControl);
             base.Name = "ImpedanceFrequencyDiagram";
             base.Size = new System.Drawing.Size(0x2f6, 0x1c7);
-            ((ISupportInitialize) item).EndInit();
-            ((ISupportInitialize) yx).EndInit();
+            ((ISupportInitialize) strip).EndInit();
+            ((ISupportInitialize) secondaryAxisX).EndInit();
             ((ISupportInitialize) diagram).EndInit();
             ((ISupportInitialize) label).EndInit();
             ((ISupportInitialize) view).EndInit();
@@ -538,13 +538,13 @@ namespace Teltetia.Gui.Controls
                 this.bandIndexMouseMove = this.GetBandIndexOnMousePosition(new System.Drawing.Point(e.X, e.Y));
                 if (this.bandIndexMouseMove >= 0)
                 {
-                    float result = 0f;
-                    float num2 = 0f;
+                    float stripMin = 0f;
+                    float stripMax = 0f;
                     // The drag starts only if the strip limits and the line value all parse. The
                     // width is kept so the strip keeps its size while moving.
-                    if ((float.TryParse(this.xyDiagram.AxisX.Strips[this.bandIndexMouseMove].MinLimit.AxisValue.ToString(), out result) && float.TryParse(this.xyDiagram.AxisX.Strips[this.bandIndexMouseMove].MaxLimit.AxisValue.ToString(), out num2)) && float.TryParse(this.xyDiagram.AxisX.ConstantLines[this.bandIndexMouseMove].AxisValue.ToString(), out this.bandCentreFrequencyMouseMove))
+                    if ((float.TryParse(this.xyDiagram.AxisX.Strips[this.bandIndexMouseMove].MinLimit.AxisValue.ToString(), out stripMin) && float.TryParse(this.xyDiagram.AxisX.Strips[this.bandIndexMouseMove].MaxLimit.AxisValue.ToString(), out stripMax)) && float.TryParse(this.xyDiagram.AxisX.ConstantLines[this.bandIndexMouseMove].AxisValue.ToString(), out this.bandCentreFrequencyMouseMove))
                     {
-                        this.bandWidthMouseMove = num2 - result;
+                        this.bandWidthMouseMove = stripMax - stripMin;
                         return;
                     }
                 }
@@ -630,10 +630,10 @@ namespace Teltetia.Gui.Controls
                         // the 1000 to 2000 Hz span, on whichever side is nearer in log distance.
                         // For example, 1300 Hz is 0.114 decades above 1000 and 0.187 below 2000,
                         // so it becomes 999.
-                        double num = Math.Log10((double) centreFrequencyOnMousePosition);
-                        double num2 = num - Math.Log10(ImpedanceMonitoringDefaultAndLimits.VA8600IgnoreMinFrequencyWindowForImpedanceMonitoring);
-                        double num3 = Math.Log10(ImpedanceMonitoringDefaultAndLimits.VA8600IgnoreMaxFrequencyWindowForImpedanceMonitoring) - num;
-                        if (num2 < num3)
+                        double logFrequency = Math.Log10((double) centreFrequencyOnMousePosition);
+                        double decadesAboveMinFrequency = logFrequency - Math.Log10(ImpedanceMonitoringDefaultAndLimits.VA8600IgnoreMinFrequencyWindowForImpedanceMonitoring);
+                        double decadesBelowMaxFrequency = Math.Log10(ImpedanceMonitoringDefaultAndLimits.VA8600IgnoreMaxFrequencyWindowForImpedanceMonitoring) - logFrequency;
+                        if (decadesAboveMinFrequency < decadesBelowMaxFrequency)
                         {
                             this.bandCentreFrequencyMouseMove = 999f;
                         }
@@ -692,34 +692,34 @@ namespace Teltetia.Gui.Controls
             }
             // Sorting by frequency lets each line be compared only with the lines after it.
             list.Sort(new ConstantLineComparer());
-            ControlCoordinates coordinates = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MinValue.ToString(), (double) this.xyDiagram.AxisX.Range.MinValue);
-            ControlCoordinates coordinates2 = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisX.Range.MaxValue);
-            double num = ((double) (coordinates2.Point.X - coordinates.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
+            ControlCoordinates axisStartPoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MinValue.ToString(), (double) this.xyDiagram.AxisX.Range.MinValue);
+            ControlCoordinates axisEndPoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisX.Range.MaxValue);
+            double pixelsPerDecade = ((double) (axisEndPoint.Point.X - axisStartPoint.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
             for (int j = 0; j < list.Count; j++)
             {
-                double num3;
-                if (double.TryParse(list[j].AxisValue.ToString(), out num3))
+                double lineFrequency;
+                if (double.TryParse(list[j].AxisValue.ToString(), out lineFrequency))
                 {
-                    double num4 = Math.Log10(num3);
-                    bool flag = false;
+                    double logLineFrequency = Math.Log10(lineFrequency);
+                    bool hideLabel = false;
                     for (int k = j + 1; k < list.Count; k++)
                     {
-                        double num6;
+                        double nextLineFrequency;
                         // Labels closer than 12 px on screen would overlap. A line's label is
                         // hidden when the next visible line to its right is that close, or when
                         // the axis end is. Labels are only restored from LegendText, which
                         // SetBandParameters sets.
-                        if (double.TryParse(list[k].AxisValue.ToString(), out num6) && (((Math.Log10(num6) - num4) * num) < 12.0))
+                        if (double.TryParse(list[k].AxisValue.ToString(), out nextLineFrequency) && (((Math.Log10(nextLineFrequency) - logLineFrequency) * pixelsPerDecade) < 12.0))
                         {
-                            flag = true;
+                            hideLabel = true;
                             break;
                         }
                     }
-                    if (!flag && (((Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - num4) * num) < 12.0))
+                    if (!hideLabel && (((Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - logLineFrequency) * pixelsPerDecade) < 12.0))
                     {
-                        flag = true;
+                        hideLabel = true;
                     }
-                    if (flag)
+                    if (hideLabel)
                     {
                         list[j].Name = "";
                     }
@@ -733,7 +733,7 @@ namespace Teltetia.Gui.Controls
 
         public void UpdateScaling(bool force = false)
         {
-            float num = 1f;
+            float maxImpedance = 1f;
             for (int i = 0; i < this.chartData.Count; i++)
             {
                 // chartData[i] is assumed to line up with frequency-list index i, as
@@ -741,38 +741,38 @@ namespace Teltetia.Gui.Controls
                 // scaling.
                 if (ImpedanceMonitoringDefaultAndLimits.GetFrequencyList(this.deviceType)[i] >= ((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)))
                 {
-                    if (this.ImpedanceCurveEnable && (num < this.chartData[i].Impedance))
+                    if (this.ImpedanceCurveEnable && (maxImpedance < this.chartData[i].Impedance))
                     {
-                        num = this.chartData[i].Impedance;
+                        maxImpedance = this.chartData[i].Impedance;
                     }
-                    if (this.PinkNoiseTestImpedanceEnable && (num < this.chartData[i].PinkNoiseTestImpedance))
+                    if (this.PinkNoiseTestImpedanceEnable && (maxImpedance < this.chartData[i].PinkNoiseTestImpedance))
                     {
-                        num = this.chartData[i].PinkNoiseTestImpedance;
+                        maxImpedance = this.chartData[i].PinkNoiseTestImpedance;
                     }
-                    if (this.PinkNoiseTestSmoothImpedanceEnable && (num < this.chartData[i].PinkNoiseTestSmoothImpedance))
+                    if (this.PinkNoiseTestSmoothImpedanceEnable && (maxImpedance < this.chartData[i].PinkNoiseTestSmoothImpedance))
                     {
-                        num = this.chartData[i].PinkNoiseTestSmoothImpedance;
+                        maxImpedance = this.chartData[i].PinkNoiseTestSmoothImpedance;
                     }
-                    if (this.ToneGeneratorTestImpedanceImpedanceEnable && (num < this.chartData[i].ToneGeneratorTestImpedance))
+                    if (this.ToneGeneratorTestImpedanceImpedanceEnable && (maxImpedance < this.chartData[i].ToneGeneratorTestImpedance))
                     {
-                        num = this.chartData[i].ToneGeneratorTestImpedance;
+                        maxImpedance = this.chartData[i].ToneGeneratorTestImpedance;
                     }
                 }
             }
             // The peak gets 5 % headroom: a 40 ohm peak gives a 42 ohm top. The search starts at
             // 1, so all-zero data still scales to 0..1.05.
-            float num2 = (num * 5f) / 100f;
-            if (num2 < 0f)
+            float headroom = (maxImpedance * 5f) / 100f;
+            if (headroom < 0f)
             {
-                num2 *= -1f;
+                headroom *= -1f;
             }
-            num += num2;
+            maxImpedance += headroom;
             // Guards against a top of zero or less before the range is set.
-            if (num <= 0f)
+            if (maxImpedance <= 0f)
             {
-                num = 1f;
+                maxImpedance = 1f;
             }
-            this.SetYAxisRange(0f, num, force);
+            this.SetYAxisRange(0f, maxImpedance, force);
         }
 
         private void SetYAxisRange(float minimum, float maximum, bool force = false)
@@ -784,60 +784,60 @@ namespace Teltetia.Gui.Controls
             }
             // The range values are unboxed as double. This assumes the axis was given double
             // values, as the designer strings and SetMinMaxValues leave it.
-            double num = (double) this.xyDiagram.AxisY.Range.MinValue;
-            double num2 = (double) this.xyDiagram.AxisY.Range.MaxValue;
-            double num3 = (double) this.xyDiagram.AxisY.Range.ScrollingRange.MinValue;
-            double num4 = (double) this.xyDiagram.AxisY.Range.ScrollingRange.MaxValue;
+            double visibleMin = (double) this.xyDiagram.AxisY.Range.MinValue;
+            double visibleMax = (double) this.xyDiagram.AxisY.Range.MaxValue;
+            double scrollingMin = (double) this.xyDiagram.AxisY.Range.ScrollingRange.MinValue;
+            double scrollingMax = (double) this.xyDiagram.AxisY.Range.ScrollingRange.MaxValue;
             // The range is changed only when the visible range equals the scrolling range. Once
             // the user zooms or scrolls, the view is left alone.
-            if ((num3 == num) && (num4 == num2))
+            if ((scrollingMin == visibleMin) && (scrollingMax == visibleMax))
             {
-                if (((num > minimum) || (num < 0.0)) || force)
+                if (((visibleMin > minimum) || (visibleMin < 0.0)) || force)
                 {
-                    if (num < 0.0)
+                    if (visibleMin < 0.0)
                     {
                         force = true;
-                        num = 0.0;
+                        visibleMin = 0.0;
                     }
                     else
                     {
-                        num = minimum;
+                        visibleMin = minimum;
                     }
                 }
                 // Without force, the top is kept while it lies between maximum and 1.2 * maximum,
                 // so small changes in the data do not rescale. For example, a top of 100 stays for
                 // any maximum from 84 to 100, but a maximum of 120 raises it.
-                if (((num2 < maximum) || (num2 > (1.2f * maximum))) || force)
+                if (((visibleMax < maximum) || (visibleMax > (1.2f * maximum))) || force)
                 {
-                    if (num2 > (1f * maximum))
+                    if (visibleMax > (1f * maximum))
                     {
                         force = true;
                     }
-                    num2 = maximum;
+                    visibleMax = maximum;
                 }
-                if ((((double) this.xyDiagram.AxisY.Range.ScrollingRange.MinValue) > num) || (((double) this.xyDiagram.AxisY.Range.ScrollingRange.MaxValue) < num2) || force)
+                if ((((double) this.xyDiagram.AxisY.Range.ScrollingRange.MinValue) > visibleMin) || (((double) this.xyDiagram.AxisY.Range.ScrollingRange.MaxValue) < visibleMax) || force)
                 {
                     // Both ends are truncated to whole ohms, and at least 1 ohm is kept between
                     // them. For example, 0 and 0.4 become 0 and 1.
-                    int num5 = (int) num;
-                    int num7 = (int) num2;
-                    if (num7 <= num5)
+                    int wholeMin = (int) visibleMin;
+                    int wholeMax = (int) visibleMax;
+                    if (wholeMax <= wholeMin)
                     {
-                        num7 = num5 + 1;
+                        wholeMax = wholeMin + 1;
                     }
-                    num = (double) this.xyDiagram.AxisY.Range.MinValue;
-                    num2 = (double) this.xyDiagram.AxisY.Range.MaxValue;
-                    num3 = (double) this.xyDiagram.AxisY.Range.ScrollingRange.MinValue;
-                    num4 = (double) this.xyDiagram.AxisY.Range.ScrollingRange.MaxValue;
+                    visibleMin = (double) this.xyDiagram.AxisY.Range.MinValue;
+                    visibleMax = (double) this.xyDiagram.AxisY.Range.MaxValue;
+                    scrollingMin = (double) this.xyDiagram.AxisY.Range.ScrollingRange.MinValue;
+                    scrollingMax = (double) this.xyDiagram.AxisY.Range.ScrollingRange.MaxValue;
                     // The values are read again so that SetMinMaxValues is called only when the
                     // whole-ohm range really differs. This avoids redraws.
-                    if ((((int) num) != num5) || (((int) num2) != num7))
+                    if ((((int) visibleMin) != wholeMin) || (((int) visibleMax) != wholeMax))
                     {
-                        this.xyDiagram.AxisY.Range.SetMinMaxValues(num5, num7);
+                        this.xyDiagram.AxisY.Range.SetMinMaxValues(wholeMin, wholeMax);
                     }
-                    if ((((int) num3) != num5) || (((int) num4) != num7))
+                    if ((((int) scrollingMin) != wholeMin) || (((int) scrollingMax) != wholeMax))
                     {
-                        this.xyDiagram.AxisY.Range.ScrollingRange.SetMinMaxValues(num5, num7);
+                        this.xyDiagram.AxisY.Range.ScrollingRange.SetMinMaxValues(wholeMin, wholeMax);
                     }
                 }
             }
@@ -978,10 +978,10 @@ namespace Teltetia.Gui.Controls
                     this.mainChartControl.Series[0].Visible = this.pinkNoiseTestImpedanceEnable;
                     this.mainChartControl.Series[2].Visible = this.pinkNoiseTestSmoothImpedanceEnable;
                     this.mainChartControl.Series[3].Visible = this.toneGeneratorTestImpedanceImpedanceEnable;
-                    for (int i2 = 0; i2 < this.bandCount; i2++)
+                    for (int i = 0; i < this.bandCount; i++)
                     {
-                        this.xyDiagram.AxisX.ConstantLines[i2].Visible = this.bandsVisible[i2];
-                        this.xyDiagram.AxisX.Strips[i2].Visible = this.bandsVisible[i2];
+                        this.xyDiagram.AxisX.ConstantLines[i].Visible = this.bandsVisible[i];
+                        this.xyDiagram.AxisX.Strips[i].Visible = this.bandsVisible[i];
                     }
                 }
                 else
@@ -1141,18 +1141,18 @@ namespace Teltetia.Gui.Controls
         {
             public int Compare(ConstantLine x, ConstantLine y)
             {
-                double num = 0.0;
-                double num2 = 0.0;
+                double xValue = 0.0;
+                double yValue = 0.0;
                 if (x.AxisValue != null)
                 {
                     // A value that will not parse sorts as 0 Hz.
-                    double.TryParse(x.AxisValue.ToString(), out num);
+                    double.TryParse(x.AxisValue.ToString(), out xValue);
                 }
                 if (y.AxisValue != null)
                 {
-                    double.TryParse(y.AxisValue.ToString(), out num2);
+                    double.TryParse(y.AxisValue.ToString(), out yValue);
                 }
-                return num.CompareTo(num2);
+                return xValue.CompareTo(yValue);
             }
         }
 
