@@ -191,8 +191,8 @@ namespace Teltetia.Gui.Controls
             // rectangle is kept for OnMouseMove, which turns the crosshair off inside it.
             if (this.forbiddenMaxFrequency != this.forbiddenMinFrequency)
             {
-                ControlCoordinates minFrequencyPoint = this.xyDiagram.DiagramToPoint(this.forbiddenMinFrequency.ToString(), (double) this.forbiddenMinFrequency);
-                ControlCoordinates maxFrequencyPoint = this.xyDiagram.DiagramToPoint(this.forbiddenMaxFrequency.ToString(), (double) this.forbiddenMaxFrequency);
+                ControlCoordinates minFrequencyPoint = this.xyDiagram.DiagramToPoint(this.forbiddenMinFrequency.ToString(), this.forbiddenMinFrequency);
+                ControlCoordinates maxFrequencyPoint = this.xyDiagram.DiagramToPoint(this.forbiddenMaxFrequency.ToString(), this.forbiddenMaxFrequency);
                 ControlCoordinates maxImpedancePoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisY.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisY.Range.MaxValue);
                 ControlCoordinates minImpedancePoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisY.Range.MinValue.ToString(), (double) this.xyDiagram.AxisY.Range.MinValue);
                 // The 1 px insets keep the hatch inside the axis lines. Y runs from the top of the
@@ -267,7 +267,7 @@ namespace Teltetia.Gui.Controls
             // Pixels per decade along the log X axis. The span is start frequency to stop
             // frequency + 1500, matching SetupDiagramAxis. For example, 600 px over 20 to 21500 Hz
             // (3.03 decades) gives about 198 px per decade.
-            double pixelsPerDecade = ((double) (axisEndPoint.Point.X - axisStartPoint.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
+            double pixelsPerDecade = (axisEndPoint.Point.X - axisStartPoint.Point.X) / (Math.Log10(ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace) - Math.Log10(ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
             for (int i = 0; i < this.bandCount; i++)
             {
                 if (this.xyDiagram.AxisX.ConstantLines[i].Visible)
@@ -279,7 +279,7 @@ namespace Teltetia.Gui.Controls
                     }
                     // Log-scale X pixel of this band line. A line within 5 px of the mouse counts
                     // as hit, and the lowest hit index wins.
-                    int distance = (int) ((pixelsPerDecade * (Math.Log10((double) lineFrequency) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)))) + ((double) axisStartPoint.Point.X));
+                    int distance = (int) ((pixelsPerDecade * (Math.Log10(lineFrequency) - Math.Log10(ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)))) + axisStartPoint.Point.X);
                     if ((distance - mousePosition.X) < 0)
                     {
                         distance = -(distance - mousePosition.X);
@@ -311,8 +311,8 @@ namespace Teltetia.Gui.Controls
             }
             // This is the inverse of the mapping in GetBandIndexOnMousePosition: decades per
             // pixel, then 10^x.
-            double decadesPerPixel = (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType))) / ((double) (axisEndPoint.Point.X - axisStartPoint.Point.X));
-            double logFrequency = (decadesPerPixel * (mousePosition.X - axisStartPoint.Point.X)) + Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType));
+            double decadesPerPixel = (Math.Log10(ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace) - Math.Log10(ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType))) / (axisEndPoint.Point.X - axisStartPoint.Point.X);
+            double logFrequency = (decadesPerPixel * (mousePosition.X - axisStartPoint.Point.X)) + Math.Log10(ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType));
             double centreFrequency = Math.Pow(10.0, logFrequency);
             // Frequencies outside start..stop return -1, so a band cannot be dragged into the
             // label margin above the stop frequency. Callers treat any value of 0 or less as "no
@@ -630,7 +630,7 @@ namespace Teltetia.Gui.Controls
                         // the 1000 to 2000 Hz span, on whichever side is nearer in log distance.
                         // For example, 1300 Hz is 0.114 decades above 1000 and 0.187 below 2000,
                         // so it becomes 999.
-                        double logFrequency = Math.Log10((double) centreFrequencyOnMousePosition);
+                        double logFrequency = Math.Log10(centreFrequencyOnMousePosition);
                         double decadesAboveMinFrequency = logFrequency - Math.Log10(ImpedanceMonitoringDefaultAndLimits.VA8600IgnoreMinFrequencyWindowForImpedanceMonitoring);
                         double decadesBelowMaxFrequency = Math.Log10(ImpedanceMonitoringDefaultAndLimits.VA8600IgnoreMaxFrequencyWindowForImpedanceMonitoring) - logFrequency;
                         if (decadesAboveMinFrequency < decadesBelowMaxFrequency)
@@ -694,7 +694,7 @@ namespace Teltetia.Gui.Controls
             list.Sort(new ConstantLineComparer());
             ControlCoordinates axisStartPoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MinValue.ToString(), (double) this.xyDiagram.AxisX.Range.MinValue);
             ControlCoordinates axisEndPoint = this.xyDiagram.DiagramToPoint(this.xyDiagram.AxisX.Range.MaxValue.ToString(), (double) this.xyDiagram.AxisX.Range.MaxValue);
-            double pixelsPerDecade = ((double) (axisEndPoint.Point.X - axisStartPoint.Point.X)) / (Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - Math.Log10((double) ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
+            double pixelsPerDecade = (axisEndPoint.Point.X - axisStartPoint.Point.X) / (Math.Log10(ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace) - Math.Log10(ImpedanceMonitoringDefaultAndLimits.GetStartFrequency(this.deviceType)));
             for (int j = 0; j < list.Count; j++)
             {
                 double lineFrequency;
@@ -715,7 +715,7 @@ namespace Teltetia.Gui.Controls
                             break;
                         }
                     }
-                    if (!hideLabel && (((Math.Log10((double) (ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace)) - logLineFrequency) * pixelsPerDecade) < 12.0))
+                    if (!hideLabel && (((Math.Log10(ImpedanceMonitoringDefaultAndLimits.GetStopFrequency(this.deviceType) + centreFrequencyLabelSpace) - logLineFrequency) * pixelsPerDecade) < 12.0))
                     {
                         hideLabel = true;
                     }
