@@ -2147,22 +2147,22 @@ namespace Teltetia.Gui.Controls
                             if (zoneMissing || impedanceToLow || power300WhatsAbove)
                             {
                                 string message = Teltetia.Resource.Resources.IdPLDCalibrationErrorMessageOneOrMoreChannelsWithAPLDEnabledHave;
-                                // Despite its name, this flag means "a reason is already in the
-                                // message", so every later reason is prefixed with a comma.
-                                bool first = false;
+                                // Set once a reason is in the message, so every later reason is
+                                // prefixed with a comma.
+                                bool reasonAdded = false;
                                 if (zoneMissing)
                                 {
                                     message += " " + Teltetia.Resource.Resources.IdPLDCalibrationErrorMessageNoZoneWarning;
-                                    first = true;
+                                    reasonAdded = true;
                                 }
                                 if (impedanceToLow)
                                 {
-                                    message += (first ? ", " : " ") + Teltetia.Resource.Resources.IdPLDCalibrationErrorMessageLowImpedance;
-                                    first = true;
+                                    message += (reasonAdded ? ", " : " ") + Teltetia.Resource.Resources.IdPLDCalibrationErrorMessageLowImpedance;
+                                    reasonAdded = true;
                                 }
                                 if (power300WhatsAbove)
                                 {
-                                    message += (first ? ", " : " ") + Teltetia.Resource.Resources.IdPLDCalibrationErrorMessagePowerGreater300W;
+                                    message += (reasonAdded ? ", " : " ") + Teltetia.Resource.Resources.IdPLDCalibrationErrorMessagePowerGreater300W;
                                 }
                                 message += ". " + Teltetia.Resource.Resources.IdCalibrationCannotBePerformedOnTheseChannels;
                                 MessageBox.Show(message, Teltetia.Resource.Resources.IdPLDCalibrationCantBePerformed, MessageBoxButtons.OK, MessageBoxIcon.Warning);
