@@ -150,9 +150,9 @@ namespace Teltetia.Gui.Controls
 
                 // Set range
                 bool isPotentialCurrentMatchRange = false;
-                // Despite the name, true only when both bounds parsed as integers; it becomes
+                // True only when both bounds parsed as integers; it becomes
                 // Range.IsNumeric.
-                bool isEmpty = false;
+                bool isNumeric = false;
                 int lower = 0;
                 int upper = 0;
                 int range = 0;
@@ -173,7 +173,7 @@ namespace Teltetia.Gui.Controls
                                 isPotentialCurrentMatchRange = true;
                             }
 
-                            isEmpty = true;
+                            isNumeric = true;
                         }
                     }
                     else
@@ -252,7 +252,7 @@ namespace Teltetia.Gui.Controls
                 if (isPotentialCurrentMatchRange)
                 {
                     Match.Range.Count = range;
-                    Match.Range.IsNumeric = isEmpty;
+                    Match.Range.IsNumeric = isNumeric;
                     Match.Range.Lower = nurseCallFieldMatchControl.Lower.Trim();
                     Match.Range.Upper = nurseCallFieldMatchControl.Upper.Trim();
                 }
