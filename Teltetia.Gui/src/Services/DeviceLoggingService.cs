@@ -567,7 +567,7 @@ namespace Teltetia.Gui.Services
             if (CommandCacheService.RetrieveMS1SystemLogFile.CanExecute)
             {
                 var importMS1SystemLogFileCommand = new ImportMS1SystemLogFileCommand(device.World, device, partial);
-                importMS1SystemLogFileCommand.Complete += ImportMS1SystemLofogFileCommand_Complete;
+                importMS1SystemLogFileCommand.Complete += ImportMS1SystemLogFileCommand_Complete;
 
                 if (MS1LogRetrievalBegin != null)
                 {
@@ -578,7 +578,7 @@ namespace Teltetia.Gui.Services
             }
         }
 
-        private static void ImportMS1SystemLofogFileCommand_Complete(object sender, EventArgs e)
+        private static void ImportMS1SystemLogFileCommand_Complete(object sender, EventArgs e)
         {
             downloadingLogsFromMS1 = false;
 
