@@ -314,7 +314,7 @@ namespace Teltetia.Gui.AudioFiles
                 // runs from -18 to +18 in steps of 3, so the result runs from -36 to 0 dB. For
                 // example, a spinner value of +6 gives -12 dB. With the box unchecked the result
                 // is 0, but callers only use it when the box is checked.
-                normalisation = -18 + (float)(float)this.normalisationAdjustmentNumericUpDown.Value;
+                normalisation = -18 + (float)this.normalisationAdjustmentNumericUpDown.Value;
             }
             return normalisation;
         }
