@@ -329,7 +329,7 @@ namespace Teltetia.Gui.Services
                         (int)log.Category,              // Category number.
                         log.TimeOfEntry,                // Time when the event occurred.
                         log.ArrivalTime,                // Arrival time (time received by Teltetia)
-                        (byte)(int)log.Severity,       // severity of log entry as a number.
+                        (byte)log.Severity,            // severity of log entry as a number.
                         log.Message,                    // Message
                         (byte)log.DeviceType            // DeviceTypeId as raw number.
                         ) > 0)
@@ -365,7 +365,7 @@ namespace Teltetia.Gui.Services
                     (int)log.Category,              // Category number.
                     log.TimeOfEntry,                // Time when the event occurred.
                     log.ArrivalTime,                // Arrival time (time received by Teltetia)
-                    (byte)(int)log.Severity,       // severity of log entry as a number.
+                    (byte)log.Severity,            // severity of log entry as a number.
                     log.Message,                    // Message
                     (byte)log.DeviceType            // DeviceTypeId as raw number.
                     );
