@@ -350,7 +350,7 @@ namespace Teltetia.Gui
 					List<int> visibleIndexes = new List<int>();
 					visibleIndexes.AddRange(possibleAdapters.Keys);
 					visibleIndexes.Sort();
-					int result = (int)visibleIndexes[0];
+					int result = visibleIndexes[0];
 
 					foreach (int key in visibleIndexes)
 					{
@@ -1165,12 +1165,12 @@ namespace Teltetia.Gui
 				string nodeValue1 = String.Empty;
 				if (e.NodeValue1 != null)
 				{ 
-					nodeValue1 = ((object)e.NodeValue1).ToString();
+					nodeValue1 = e.NodeValue1.ToString();
 				}
                 string nodeValue2 = String.Empty;
 				if (e.NodeValue2 != null)
 				{
-					nodeValue2 = ((object)e.NodeValue2).ToString();
+					nodeValue2 = e.NodeValue2.ToString();
 				}
 				HardwareEntityAdapter adapter1 = TreeList.GetDataRecordByNode(e.Node1) as HardwareEntityAdapter;
 				HardwareEntityAdapter adapter2 = TreeList.GetDataRecordByNode(e.Node2) as HardwareEntityAdapter;
@@ -2209,7 +2209,7 @@ namespace Teltetia.Gui
 
 					if (lsiEntityAdapter != null)
 					{
-						LSI core = (LSI)(lsiEntityAdapter.UniverseEntity as LSI);
+						LSI core = lsiEntityAdapter.UniverseEntity as LSI;
 						if (core != null)
 						{
 							if (core == lsi)
