@@ -139,7 +139,7 @@ namespace Teltetia.Gui.Main
             SetSystemPasswordImage(lockImg);
             SetSystemPasswordTextColor(Control.DefaultForeColor);
 
-            mConnectionTypeToolStripStatusLabel.Image = (Bitmap)ImageService.GetBitmap("networkconnection.ico");
+            mConnectionTypeToolStripStatusLabel.Image = ImageService.GetBitmap("networkconnection.ico");
             mConnectionTypeToolStripStatusLabel.Visible = false;
             mConnectionTypeToolStripStatusLabel.Text = Resources.IdUnknown;
             mConnectionTypeToolStripStatusLabel.ForeColor = Color.Black;
