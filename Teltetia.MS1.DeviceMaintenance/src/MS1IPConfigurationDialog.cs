@@ -41,7 +41,7 @@ namespace Teltetia.MS1.DeviceMaintenance
         /// </summary>
         private void ConfigureControls()
         {
-            mConnectionTypeToolStripStatusLabel.Image = (Bitmap)Resources.NetworkConnection.ToBitmap();
+            mConnectionTypeToolStripStatusLabel.Image = Resources.NetworkConnection.ToBitmap();
             mConnectionTypeToolStripStatusLabel.Text = Resource.Resources.IdCobranet;
             mConnectionTypeToolStripStatusLabel.ForeColor = Color.Blue;
         }
