@@ -45,7 +45,7 @@ namespace Teltetia.Gui.Base
                 cs.OnComponentChanged(tpc, null, null, null);
                 host.DestroyComponent(page.NavFlatButton);
                 // Get rid of the page
-                host.DestroyComponent((PropertyTabPage)page);
+                host.DestroyComponent(page);
                 // Select the page 
                 if (index >= 0 && index < tpc.TabPages.Count)
                 {
