@@ -182,9 +182,9 @@ namespace Teltetia.Gui.Logging
                             // The grid keeps at most 100000 rows. The oldest rows are removed
                             // first, so with 100003 rows, three RemoveAt(0) calls bring the count
                             // back to 100000.
-                            if (dataSource.Rows.Count > 100000)
+                            if (dataSource.Rows.Count > LogViewerInfo.MaxRecordNumberToRead)
                                 {
-                                int removeCount = dataSource.Rows.Count - 100000;
+                                int removeCount = dataSource.Rows.Count - LogViewerInfo.MaxRecordNumberToRead;
                                 for (int i = 0; i < removeCount; i++)
                                     {
                                     dataSource.Rows.RemoveAt(0);
