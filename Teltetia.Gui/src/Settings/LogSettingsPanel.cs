@@ -2,6 +2,7 @@
 
 using System;
 using System.Windows.Forms;
+using Teltetia.Core;
 using Teltetia.Gui.Services;
 using Teltetia.Gui.Services.Settings;
 
@@ -71,7 +72,7 @@ namespace Teltetia.Gui.Settings
 
             // Zero means unset and is replaced by 100000. This changes the shared settings object
             // even if the user never saves.
-            if (mSettings.MaxRecords == 0) mSettings.MaxRecords = 100000;
+            if (mSettings.MaxRecords == 0) mSettings.MaxRecords = LogViewerInfo.MaxRecordNumberToRead;
             
             ResourceService.SetResourceStrings(this);
         }
