@@ -14,9 +14,6 @@ namespace Teltetia.Gui
     {
         protected Control view;
         protected System.Timers.Timer timer;
-        /// <summary>
-        /// Not used by the code here; the interval comes from the constructor argument.
-        /// </summary>
         protected const int fiftyMilliseconds = 50;
         protected bool updateAllNodes = false;
         protected bool waiting = false;
@@ -27,7 +24,7 @@ namespace Teltetia.Gui
 
         #region Public Methods
 
-        public ViewUpdateManager(Control view, int interval = 50)
+        public ViewUpdateManager(Control view, int interval = fiftyMilliseconds)
         {
             this.view = view;
             timer = new System.Timers.Timer(interval);
