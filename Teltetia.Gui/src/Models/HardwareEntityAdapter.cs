@@ -397,7 +397,7 @@ namespace Teltetia.Gui.Models
                 itemColumnColor = TrafficLightColors.RedColor;
             }
             else if (currentAlarmState == AlarmStates.ALARM_UNKNOWN ||
-                        currentAlarmState == (AlarmStates)254 || currentAlarmState == (AlarmStates)253)
+                        currentAlarmState == AlarmStates.ALARM_DEVICE_OFFLINE || currentAlarmState == AlarmStates.ALARM_DEVICE_DISABLED)
             {
                 itemColumnColor = TrafficLightColors.YellowColor;
             }
