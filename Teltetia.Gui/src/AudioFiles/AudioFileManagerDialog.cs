@@ -53,10 +53,10 @@ namespace Teltetia.Gui.AudioFiles
 
 			List<EnumComboBoxItem<AudioFileTypes>> dataSource = new List<EnumComboBoxItem<AudioFileTypes>>(EnumComboBoxItem<AudioFileTypes>.GetComboBoxArray());
 
-			// SystemMessage and the raw value 255 are taken out of the list so users cannot pick
+			// Pause and TTSGeneratedAudioFile are taken out of the list so users cannot pick
 			// them. Find returns null when a value is absent, and removing null is harmless.
 			EnumComboBoxItem<AudioFileTypes> itemToRemove1 = dataSource.Find(match => { return (match.Value == AudioFileTypes.Pause); });
-			EnumComboBoxItem<AudioFileTypes> itemToRemove2 = dataSource.Find(match => { return (int)match.Value == 255; });
+			EnumComboBoxItem<AudioFileTypes> itemToRemove2 = dataSource.Find(match => { return match.Value == AudioFileTypes.TTSGeneratedAudioFile; });
 
 			dataSource.Remove(itemToRemove1);
 			dataSource.Remove(itemToRemove2);
