@@ -652,7 +652,7 @@ namespace Teltetia.Gui.Logging
         /// lock that OnLoggingServiceLogUpdated takes to enqueue, so a batch added during the drain
         /// is either processed now or left for the next countdown.
         /// </summary>
-        private void OnRefreshCountdownComplete(object arg1, EventArgs arg2)
+        private void OnRefreshCountdownComplete(object sender, EventArgs e)
             {
             if (liveUpdatesEnabled)
                 {
