@@ -718,7 +718,7 @@ namespace Teltetia.Gui
 				view.BeginInvoke(new EventHandler<WorldEventArgs>(OnWorldAddedComplete), sender, e);
 				return;
 			}
-			//world added - check copy/paste VCTNEXT-284
+			//world added - check copy/paste
 			World sourceWorld = (ClipboardManager.Copy as World);
 			if (sourceWorld != null)
 			{
