@@ -393,16 +393,16 @@ namespace Teltetia.Gui.Controls.DevicePanels
                             amplifierOutputChannels[i].ChannelId, data.ScheduleEnable, data.ScheduleOccurrence, data.ScheduleDays, data.ScheduleStartTime,
                             data.ScheduleFinishTime, data.ScheduleRepeatHours, data.ScheduleRepeatMinutes, data.SchedulePinkNoiseLevel,
                             levels[0], levels[1], levels[2],
-                            0, 0x12c, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
-                            data.ProgramAudioFirst, 150, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST));
+                            ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
+                            data.ProgramAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST));
                         break;
                     case 4:
                         configBlockLiveControls.Add(new ConfigBlockImpedanceMonitoringV2ScheduledTest(deviceId.DeviceType, deviceId.DeviceId,
                             amplifierOutputChannels[i].ChannelId, data.ScheduleEnable, data.ScheduleOccurrence, data.ScheduleDays, data.ScheduleStartTime,
                             data.ScheduleFinishTime, data.ScheduleRepeatHours, data.ScheduleRepeatMinutes, data.SchedulePinkNoiseLevel,
                             levels[0], levels[1], levels[2], levels[3],
-                            0, 0x12c, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
-                            data.ProgramAudioFirst, 150, Project.IsTeltetiaReleaseVersion));
+                            ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
+                            data.ProgramAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, Project.IsTeltetiaReleaseVersion));
                         break;
                 }
             }
@@ -451,16 +451,16 @@ namespace Teltetia.Gui.Controls.DevicePanels
                             amplifierOutputChannels[i].ChannelId, data.ScheduleEnable, data.ScheduleOccurrence, data.ScheduleDays, data.ScheduleStartTime,
                             data.ScheduleFinishTime, data.ScheduleRepeatHours, data.ScheduleRepeatMinutes, data.SchedulePinkNoiseLevel,
                             levels[0], levels[1], levels[2],
-                            0, 0x12c, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
-                            data.ProgramAudioFirst, 150, Project.IsTeltetiaReleaseVersion,ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST));
+                            ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
+                            data.ProgramAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, Project.IsTeltetiaReleaseVersion,ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST));
                         break;
                     case 4:
                         controlBlocks.Add(new ConfigBlockImpedanceMonitoringV2ScheduledTest(deviceId.DeviceType, deviceId.DeviceId,
                             amplifierOutputChannels[i].ChannelId, data.ScheduleEnable, data.ScheduleOccurrence, data.ScheduleDays, data.ScheduleStartTime,
                             data.ScheduleFinishTime, data.ScheduleRepeatHours, data.ScheduleRepeatMinutes, data.SchedulePinkNoiseLevel,
                             levels[0], levels[1], levels[2],levels[3],
-                            0, 0x12c, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
-                            data.ProgramAudioFirst, 150, Project.IsTeltetiaReleaseVersion));
+                            ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, data.StimulusSource, data.BackgroundEffect, data.SuspendForHighPriorityAudio,
+                            data.ProgramAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, Project.IsTeltetiaReleaseVersion));
                         break;
                 }
             }
@@ -1271,10 +1271,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     switch (ImpedanceMonitoringDefaultAndLimits.GetBandCount(amplifier.DeviceType))
                     {
                         case 3:
-                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
+                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                             break;
                         case 4:
-                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion);
+                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion);
                             break;
                     }
                     // Any other band count leaves the block null, which is still handed to the
@@ -1286,10 +1286,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     switch (ImpedanceMonitoringDefaultAndLimits.GetBandCount(amplifier.DeviceType))
                     {
                         case 3:
-                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
+                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                             break;
                         case 4:
-                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, 150, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion);
+                            configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(selectedChannel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StopTest, -100f, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, imData.ProgramAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, selectedChannel.ImpedanceMonitoringData.StimulusSource, Project.IsTeltetiaReleaseVersion);
                             break;
                     }
                     new LiveControlSetAction(amplifier.World.Id, deviceTypeId, configBlockImpedanceMonitoringManualTest).ExecuteAsync();
@@ -1362,10 +1362,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         switch (e.StimulusSource)
                         {
                             case ImpedanceMonitoringStimulusSource.PinkNoiseGenerator:
-                                configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
+                                configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                 if (amplifier.Secondary != null)
                                 {
-                                    configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
+                                    configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                 }
                                 break;
                             case ImpedanceMonitoringStimulusSource.ToneGenerator:
@@ -1374,10 +1374,10 @@ namespace Teltetia.Gui.Controls.DevicePanels
                                 // only the card and band blocks go out.
                                 if (e.ToneGeneratorlevels.Count >= 3)
                                 {
-                                    configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
+                                    configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                     if (amplifier.Secondary != null)
                                     {
-                                        configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
+                                        configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                     }
                                 }
                                 break;
@@ -1385,12 +1385,12 @@ namespace Teltetia.Gui.Controls.DevicePanels
                                 {
                                     configBlockDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                         programmBackgroundAudioLevel, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                        0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
+                                        ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
                                     if (amplifier.Secondary != null)
                                     {
                                         configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                         programmBackgroundAudioLevel, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                        0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
+                                        ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST));
 
                                     }
                                     break;
@@ -1405,12 +1405,12 @@ namespace Teltetia.Gui.Controls.DevicePanels
                                     {
                                         configBlockDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                             programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion));
+                                            ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion));
                                         if (amplifier.Secondary != null)
                                         {
                                             configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                              programmBackgroundAudioLevel, e.PinkNoiselevel, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                             0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion));
+                                             ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion));
                                         }
                                         break;
                                     }
@@ -1421,12 +1421,12 @@ namespace Teltetia.Gui.Controls.DevicePanels
                                         {
                                             configBlockDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                             programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], e.ToneGeneratorlevels[3], sequenceMeteringNumber,
-                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion));
+                                            ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion));
                                             if (amplifier.Secondary != null)
                                             {
                                                 configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                                 programmBackgroundAudioLevel, -100f, e.ToneGeneratorlevels[0], e.ToneGeneratorlevels[1], e.ToneGeneratorlevels[2], e.ToneGeneratorlevels[3], sequenceMeteringNumber,
-                                                0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion));
+                                                ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion));
                                             }
                                         }
                                         break;
@@ -1435,12 +1435,12 @@ namespace Teltetia.Gui.Controls.DevicePanels
                                     {
                                         configBlockDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                             programmBackgroundAudioLevel, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion));
+                                            ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion));
                                         if (amplifier.Secondary != null)
                                         {
                                             configWaveformRemoteDataList.Add(new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest,
                                             programmBackgroundAudioLevel, -100f, -100f, -100f, -100f, -100f, sequenceMeteringNumber,
-                                            0, 0x12c, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, 150, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion));
+                                            ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, e.TryAudioFirst, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ProgramAudio, Project.IsTeltetiaReleaseVersion));
 
                                         }
                                         break;
@@ -1493,18 +1493,18 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         {
                             if (ImpedanceMonitoringDefaultAndLimits.GetBandCount(amplifier.DeviceType) == 3)
                             {
-                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
+                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, false, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                                 if (amplifier.Secondary != null)
                                 {
-                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
+                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, false, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                                 }
                             }
                             else
                             {
-                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion);
+                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, false, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion);
                                 if (amplifier.Secondary != null)
                                 {
-                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, -100f, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion);
+                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, e.Level, -100f, -100f, -100f, -100f, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, false, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.PinkNoiseGenerator, Project.IsTeltetiaReleaseVersion);
                                 }
                             }
                             break;
@@ -1515,18 +1515,18 @@ namespace Teltetia.Gui.Controls.DevicePanels
                             {
                                 // For tone tests the single level from the dialog is applied to
                                 // every tone: three on 3-band devices and four otherwise.
-                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
+                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, false, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                                 if (amplifier.Secondary != null)
                                 {
-                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
+                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, false, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion, ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_MANUALTEST);
                                 }
                             }
                             else
                             {
-                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion);
+                                configBlockImpedanceMonitoringManualTest = new ConfigBlockImpedanceMonitoringV2ManualTest(deviceTypeId.DeviceType, deviceTypeId.DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, e.Level, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, false, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion);
                                 if (amplifier.Secondary != null)
                                 {
-                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, e.Level, sequenceMeteringNumber, 0, 0x12c, imData.SuspendForHighPriorityAudio, false, 150, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion);
+                                    configBlockImpedanceMonitoringManualTestRemote = new ConfigBlockImpedanceMonitoringV2ManualTest(amplifier.Secondary.DeviceType, amplifier.Secondary.GetDeviceTypeId().DeviceId, 0, (byte)(channel.ChannelId - 1), ConfigBlockImpedanceMonitoringManualTest.OperationMode.StartTest, programmBackgroundAudioLevel, -100f, e.Level, e.Level, e.Level, e.Level, sequenceMeteringNumber, ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, imData.SuspendForHighPriorityAudio, false, ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod, ImpedanceMonitoringStimulusSource.ToneGenerator, Project.IsTeltetiaReleaseVersion);
                                 }
                             }
                             break;
