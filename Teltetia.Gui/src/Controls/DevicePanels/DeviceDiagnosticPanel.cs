@@ -486,7 +486,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     int endIndex = dataSet[0].Count - 1;
                     newMaxIndex = endIndex;
-                    float maxTime = (float)(float)recordingTimeDisplayNumericUpDown.Value;
+                    float maxTime = (float)recordingTimeDisplayNumericUpDown.Value;
                     float refTime = dataSet[0][dataSet[0].Count - 1].Argument;
 
                     for (; endIndex >= 0; endIndex--)
@@ -716,7 +716,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     int startIndex = index;
                     int endIndex = dataSet[0].Count - 1;
-                    float maxSec = (float)(float)recordingTimeDisplayNumericUpDown.Value;
+                    float maxSec = (float)recordingTimeDisplayNumericUpDown.Value;
                     // index must be within the first list; callers pass scroll positions bounded
                     // by the scroll maximum.
                     float refSec = dataSet[0][index].Argument;
