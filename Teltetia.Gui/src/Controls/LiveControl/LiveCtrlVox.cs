@@ -167,18 +167,18 @@ namespace Teltetia.Gui.Controls.LiveControl
 			}
 
 			ConfigBlockVox liveControl = liveControlConfigBlock as ConfigBlockVox;
-		    Vox temp = new Vox();
-            temp.DetectorAttack = liveControl.DetectorAttack;
-		    temp.DetectorRelease = liveControl.DetectorRelease;
-		    temp.HoldAttack = liveControl.HoldAttack;
-		    temp.HoldRelease = liveControl.HoldRelease;
-		    temp.PeakEnabled = liveControl.PeakEnabled;
+		    Vox vox = new Vox();
+            vox.DetectorAttack = liveControl.DetectorAttack;
+		    vox.DetectorRelease = liveControl.DetectorRelease;
+		    vox.HoldAttack = liveControl.HoldAttack;
+		    vox.HoldRelease = liveControl.HoldRelease;
+		    vox.PeakEnabled = liveControl.PeakEnabled;
 		    // Threshold and debouncer delays use the GUI-scaled values from the block, while the
 		    // other fields are copied directly.
-		    temp.Threshold = liveControl.GUIThreshold;
-		    temp.DebouncerDelayOn = liveControl.GUIDebouncerDelayOn;
-		    temp.DebouncerDelayOff = liveControl.GUIDebouncerDelayOff;
-            voxControl.SetVox(temp);
+		    vox.Threshold = liveControl.GUIThreshold;
+		    vox.DebouncerDelayOn = liveControl.GUIDebouncerDelayOn;
+		    vox.DebouncerDelayOff = liveControl.GUIDebouncerDelayOff;
+            voxControl.SetVox(vox);
 		}
 
 		public void SetControlDeviceTypeForLiveControl(byte worldId, DeviceTypeId id, int channel)
