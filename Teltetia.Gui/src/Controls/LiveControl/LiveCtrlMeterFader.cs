@@ -155,7 +155,7 @@ namespace Teltetia.Gui.Controls.LiveControl
         0.5F,
         1F};
             this.meter.MeterColourBlend = colorBlend1;
-            this.meter.MeterStyle = default(Meter.MeterType);
+            this.meter.MeterStyle = Meter.MeterType.Level;
             this.meter.Name = "meter";
             this.meter.PeakLevelDecrement = 1;
             this.meter.PeakLevelSenseTime = 1000;
