@@ -393,24 +393,24 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
             for (int rowIndex = 0; rowIndex < this.bufferedInputLogicEventSettings.Count; rowIndex++)
             { 
-                EmergencyZoneAlarmLogicEvent logicEvent = this.bufferedInputLogicEventSettings[rowIndex] as EmergencyZoneAlarmLogicEvent;
-                if (logicEvent != null)
+                EmergencyZoneAlarmLogicEvent alarmEvent = this.bufferedInputLogicEventSettings[rowIndex] as EmergencyZoneAlarmLogicEvent;
+                if (alarmEvent != null)
                 {
                     // Buffered alarm and reset events lose their reference to the deleted zone.
                     EmergencyZone emergencyZone = e.UniverseEntity as EmergencyZone;
-                    if (logicEvent.EmergencyZone == emergencyZone)
+                    if (alarmEvent.EmergencyZone == emergencyZone)
                     {
-                        logicEvent.EmergencyZone = null;
+                        alarmEvent.EmergencyZone = null;
                     }
                 }
 
-                EmergencyZoneResetLogicEvent logicEvent2 = this.bufferedInputLogicEventSettings[rowIndex] as EmergencyZoneResetLogicEvent; 
-                if (logicEvent2 != null)
+                EmergencyZoneResetLogicEvent resetEvent = this.bufferedInputLogicEventSettings[rowIndex] as EmergencyZoneResetLogicEvent; 
+                if (resetEvent != null)
                 {
                     EmergencyZone emergencyZone = e.UniverseEntity as EmergencyZone;
-                    if (logicEvent2.EmergencyZone == emergencyZone)
+                    if (resetEvent.EmergencyZone == emergencyZone)
                     {
-                        logicEvent2.EmergencyZone = null;
+                        resetEvent.EmergencyZone = null;
                     }
                 }
 
@@ -445,13 +445,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
                         System.Console.WriteLine(_logicEvent.GetType().ToString());
 
-                        EmergencyZoneAlarmLogicEvent logicEvent = _logicEvent as EmergencyZoneAlarmLogicEvent;
-                        if (logicEvent != null)
+                        EmergencyZoneAlarmLogicEvent alarmEvent = _logicEvent as EmergencyZoneAlarmLogicEvent;
+                        if (alarmEvent != null)
                         {
                             EmergencyZone emergencyZone = e.UniverseEntity as EmergencyZone;
                             // Rows with no zone are refreshed as well, because their display may
                             // depend on the zones that now exist.
-                            if (logicEvent.EmergencyZone == null || logicEvent.EmergencyZone == emergencyZone)
+                            if (alarmEvent.EmergencyZone == null || alarmEvent.EmergencyZone == emergencyZone)
                             {
                                 editorIsNeedingRefresh = true;
                             }
@@ -460,11 +460,11 @@ namespace Teltetia.Gui.Controls.DevicePanels
 
                     case LogicInputEventType.EmergencyZoneReset:
                         System.Console.WriteLine(_logicEvent.GetType().ToString());
-                        EmergencyZoneResetLogicEvent logicEvent2 = _logicEvent as EmergencyZoneResetLogicEvent;
-                        if (logicEvent2 != null)
+                        EmergencyZoneResetLogicEvent resetEvent = _logicEvent as EmergencyZoneResetLogicEvent;
+                        if (resetEvent != null)
                         {
                             EmergencyZone emergencyZone = e.UniverseEntity as EmergencyZone;
-                            if (logicEvent2.EmergencyZone == null || logicEvent2.EmergencyZone == emergencyZone)
+                            if (resetEvent.EmergencyZone == null || resetEvent.EmergencyZone == emergencyZone)
                             {
                                 editorIsNeedingRefresh = true;
                             }
