@@ -156,8 +156,8 @@ namespace Teltetia.Gui.Controls.DevicePanels
             callActionWizardButton.Image = ImageService.GetBitmap("wizard.bmp");
 
             // The id editor's range matches the range used by ComputeNewCallActionId.
-            actionIdSpinEdit.MinValue = 1;
-            actionIdSpinEdit.MaxValue = 9999;
+            actionIdSpinEdit.MinValue = TelcoDeviceLimits.CallActionIdMin;
+            actionIdSpinEdit.MaxValue = TelcoDeviceLimits.CallActionIdMax;
         }
 
         #endregion
@@ -1552,19 +1552,19 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     // The spin editor's range is also 1 to 9999, so generated ids stay inside what
                     // a user can type.
-                    if (actionId <= 9999)
+                    if (actionId <= TelcoDeviceLimits.CallActionIdMax)
                     {
                         break;
                     }
 
                     if (!hasReachedToMax)
                     {
-                        actionId = 1;
+                        actionId = TelcoDeviceLimits.CallActionIdMin;
                         hasReachedToMax = true;
                     }
                     else
                     {
-                        actionId = 9999;
+                        actionId = TelcoDeviceLimits.CallActionIdMax;
                         break;
                     }
                 }
