@@ -205,28 +205,28 @@ namespace Teltetia.Gui.Controls.DevicePanels
         protected override void LayoutControl()
         {
             deviceMeterKnob1.TopText = Resources.IdCh1;
-            deviceMeterKnob1.KnobMin = 0;
+            deviceMeterKnob1.KnobMin = Dsp.AmpInputChannelGainMinimum;
             // Input gain runs from 0 to 66 in whole steps, with no infinity position.
-            deviceMeterKnob1.KnobMax = 66;
-            deviceMeterKnob1.KnobIncrement = 1;
+            deviceMeterKnob1.KnobMax = Dsp.AmpInputChannelGainMaximum;
+            deviceMeterKnob1.KnobIncrement = Dsp.AmpInputChannelGainStepSize;
             deviceMeterKnob1.KnobShowInfinity = false;
 
             deviceMeterKnob2.TopText = Resources.IdCh2;
-            deviceMeterKnob2.KnobMin = 0;
-            deviceMeterKnob2.KnobMax = 66;
-            deviceMeterKnob2.KnobIncrement = 1;
+            deviceMeterKnob2.KnobMin = Dsp.AmpInputChannelGainMinimum;
+            deviceMeterKnob2.KnobMax = Dsp.AmpInputChannelGainMaximum;
+            deviceMeterKnob2.KnobIncrement = Dsp.AmpInputChannelGainStepSize;
             deviceMeterKnob2.KnobShowInfinity = false;
 
             deviceMeterKnob3.TopText = Resources.IdCh3;
-            deviceMeterKnob3.KnobMin = 0;
-            deviceMeterKnob3.KnobMax = 66;
-            deviceMeterKnob3.KnobIncrement = 1;
+            deviceMeterKnob3.KnobMin = Dsp.AmpInputChannelGainMinimum;
+            deviceMeterKnob3.KnobMax = Dsp.AmpInputChannelGainMaximum;
+            deviceMeterKnob3.KnobIncrement = Dsp.AmpInputChannelGainStepSize;
             deviceMeterKnob3.KnobShowInfinity = false;
 
             deviceMeterKnob4.TopText = Resources.IdCh4;
-            deviceMeterKnob4.KnobMin = 0;
-            deviceMeterKnob4.KnobMax = 66;
-            deviceMeterKnob4.KnobIncrement = 1;
+            deviceMeterKnob4.KnobMin = Dsp.AmpInputChannelGainMinimum;
+            deviceMeterKnob4.KnobMax = Dsp.AmpInputChannelGainMaximum;
+            deviceMeterKnob4.KnobIncrement = Dsp.AmpInputChannelGainStepSize;
             deviceMeterKnob4.KnobShowInfinity = false;
 
             // The meter's default back colour is captured here so highlighting can be removed
