@@ -299,7 +299,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                     break;
                 case (MeteringDataTypes)POTS1MeteringDataTypes.POTS1LineCurrent:
                     // Raw value is scaled by 1.1/10; a raw value of 100 shows as "11.0 mA".
-                    lineCurrentValueTextBox.Text = string.Format("{0:0.0} mA", 1.1f * ((float)((SimpleMeteringData)data).Get32BitChannelValue(lineNumber) / 10f)); 
+                    lineCurrentValueTextBox.Text = string.Format("{0:0.0} mA", ETC2Card.CurrentPerBitForLineCurrent * ((float)((SimpleMeteringData)data).Get32BitChannelValue(lineNumber) / ETC2Card.ScalingFactorForLineCurrent)); 
                   break;
                 default:
                     // Unhandled data types report false so the caller can pass the data to another
