@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Teltetia.Core;
+using Teltetia.Devices;
 
 namespace Teltetia.Gui.Controls.DevicePanels
 {
@@ -25,29 +26,29 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // SetEntityDetail never throw. An explicit decimal to byte conversion throws
             // OverflowException outside that range, for example at 256. The designer sets only
             // MaxValue, so MinValue is set here.
-            hybridBalance1SpinEdit.Properties.MinValue = 0;
-            hybridBalance1SpinEdit.Properties.MaxValue = 255;
+            hybridBalance1SpinEdit.Properties.MinValue = POTS1Limits.HybridBalanceMin;
+            hybridBalance1SpinEdit.Properties.MaxValue = POTS1Limits.HybridBalanceMax;
 
-            hybridBalance2SpinEdit.Properties.MinValue = 0;
-            hybridBalance2SpinEdit.Properties.MaxValue = 255;
+            hybridBalance2SpinEdit.Properties.MinValue = POTS1Limits.HybridBalanceMin;
+            hybridBalance2SpinEdit.Properties.MaxValue = POTS1Limits.HybridBalanceMax;
 
-            hybridBalance3SpinEdit.Properties.MinValue = 0;
-            hybridBalance3SpinEdit.Properties.MaxValue = 255;
+            hybridBalance3SpinEdit.Properties.MinValue = POTS1Limits.HybridBalanceMin;
+            hybridBalance3SpinEdit.Properties.MaxValue = POTS1Limits.HybridBalanceMax;
 
-            hybridBalance4SpinEdit.Properties.MinValue = 0;
-            hybridBalance4SpinEdit.Properties.MaxValue = 255;
+            hybridBalance4SpinEdit.Properties.MinValue = POTS1Limits.HybridBalanceMin;
+            hybridBalance4SpinEdit.Properties.MaxValue = POTS1Limits.HybridBalanceMax;
 
-            hybridBalance5SpinEdit.Properties.MinValue = 0;
-            hybridBalance5SpinEdit.Properties.MaxValue = 255;
+            hybridBalance5SpinEdit.Properties.MinValue = POTS1Limits.HybridBalanceMin;
+            hybridBalance5SpinEdit.Properties.MaxValue = POTS1Limits.HybridBalanceMax;
 
-            hybridBalance6SpinEdit.Properties.MinValue = 0;
-            hybridBalance6SpinEdit.Properties.MaxValue = 255;
+            hybridBalance6SpinEdit.Properties.MinValue = POTS1Limits.HybridBalanceMin;
+            hybridBalance6SpinEdit.Properties.MaxValue = POTS1Limits.HybridBalanceMax;
 
-            hybridBalance7SpinEdit.Properties.MinValue = 0;
-            hybridBalance7SpinEdit.Properties.MaxValue = 255;
+            hybridBalance7SpinEdit.Properties.MinValue = POTS1Limits.HybridBalanceMin;
+            hybridBalance7SpinEdit.Properties.MaxValue = POTS1Limits.HybridBalanceMax;
 
-            hybridBalance8SpinEdit.Properties.MinValue = 0;
-            hybridBalance8SpinEdit.Properties.MaxValue = 255;
+            hybridBalance8SpinEdit.Properties.MinValue = POTS1Limits.HybridBalanceMin;
+            hybridBalance8SpinEdit.Properties.MaxValue = POTS1Limits.HybridBalanceMax;
 
         }
 
