@@ -104,9 +104,9 @@ namespace Teltetia.Gui.Controls.DevicePanels
             // this keeps the handlers from firing before a card is loaded.
             ignoreEvents = true;
 
-            vlanIdSpinEdit.Properties.MinValue = 0;
+            vlanIdSpinEdit.Properties.MinValue = VoIP1Limits.VlanIdMin;
             // VLAN IDs run from 0 to 4094 here, matching the spin edit's designer maximum.
-            vlanIdSpinEdit.Properties.MaxValue = 4094;
+            vlanIdSpinEdit.Properties.MaxValue = VoIP1Limits.VlanIdMax;
             domainTextBox.MaxLength = 30;
             sntpAddressTextBox.MaxLength = 63;
 
