@@ -1306,13 +1306,13 @@ namespace Teltetia.Gui.Controls.DevicePanels
             switch (backgroundEffect)
             {
                 case ImpedanceMonitoringBackgroundEffect.Duck:
-                    programmBackgroundAudioLevel = -30.0f;
+                    programmBackgroundAudioLevel = ImpedanceMonitoringDefaultAndLimits.ProgrammAudioLevelForDuck;
                     break;
                 case ImpedanceMonitoringBackgroundEffect.Mix:
-                    programmBackgroundAudioLevel = 0.0f;
+                    programmBackgroundAudioLevel = ImpedanceMonitoringDefaultAndLimits.ProgrammAudioLevelForMix;
                     break;
                 case ImpedanceMonitoringBackgroundEffect.Mute:
-                    programmBackgroundAudioLevel = -100.0f;
+                    programmBackgroundAudioLevel = ImpedanceMonitoringDefaultAndLimits.ProgrammAudioLevelForMute;
                     break;
             }
             if (stimulusSource == ImpedanceMonitoringStimulusSource.ProgramAudio)
