@@ -49,24 +49,24 @@ namespace Teltetia.Gui.Controls.DevicePanels
 			AddControlsToArray();
 
 			// Must have minimum delay of 0
-			postDelayTable1.MinDelayTime = 0;
-			postDelayTable2.MinDelayTime = 0;
-			postDelayTable3.MinDelayTime = 0;
-			postDelayTable4.MinDelayTime = 0;
-			postDelayTable5.MinDelayTime = 0;
-			postDelayTable6.MinDelayTime = 0;
-			postDelayTable7.MinDelayTime = 0;
-			postDelayTable8.MinDelayTime = 0;
+			postDelayTable1.MinDelayTime = Dsp.SharcDSPDelayTimeMin;
+			postDelayTable2.MinDelayTime = Dsp.SharcDSPDelayTimeMin;
+			postDelayTable3.MinDelayTime = Dsp.SharcDSPDelayTimeMin;
+			postDelayTable4.MinDelayTime = Dsp.SharcDSPDelayTimeMin;
+			postDelayTable5.MinDelayTime = Dsp.SharcDSPDelayTimeMin;
+			postDelayTable6.MinDelayTime = Dsp.SharcDSPDelayTimeMin;
+			postDelayTable7.MinDelayTime = Dsp.SharcDSPDelayTimeMin;
+			postDelayTable8.MinDelayTime = Dsp.SharcDSPDelayTimeMin;
 
 			// Max delay is the maximum user-selectable value
-			postDelayTable1.MaxDelayTime = 2700;
-			postDelayTable2.MaxDelayTime = 2700;
-			postDelayTable3.MaxDelayTime = 2700;
-			postDelayTable4.MaxDelayTime = 2700;
-			postDelayTable5.MaxDelayTime = 2700;
-			postDelayTable6.MaxDelayTime = 2700;
-			postDelayTable7.MaxDelayTime = 2700;
-			postDelayTable8.MaxDelayTime = 2700;
+			postDelayTable1.MaxDelayTime = Dsp.SharcDSPDelayTimeMax;
+			postDelayTable2.MaxDelayTime = Dsp.SharcDSPDelayTimeMax;
+			postDelayTable3.MaxDelayTime = Dsp.SharcDSPDelayTimeMax;
+			postDelayTable4.MaxDelayTime = Dsp.SharcDSPDelayTimeMax;
+			postDelayTable5.MaxDelayTime = Dsp.SharcDSPDelayTimeMax;
+			postDelayTable6.MaxDelayTime = Dsp.SharcDSPDelayTimeMax;
+			postDelayTable7.MaxDelayTime = Dsp.SharcDSPDelayTimeMax;
+			postDelayTable8.MaxDelayTime = Dsp.SharcDSPDelayTimeMax;
 		}
 
 		/// <summary>
