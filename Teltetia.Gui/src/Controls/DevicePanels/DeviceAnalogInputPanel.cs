@@ -625,7 +625,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 int channel = i + 1;
                 // Meter readings are converted to decibels relative to nominal, with 18 passed as
                 // the nominal argument for every channel.
-                meterControlArray[i].MeterValue = data.GetFloatingPointMeterChannelValueAsDecibelsRelativeToNominal(channel, 18);
+                meterControlArray[i].MeterValue = data.GetFloatingPointMeterChannelValueAsDecibelsRelativeToNominal(channel, Dsp.AmpInputChannelHeadroom);
             }
         }
 
