@@ -6,6 +6,7 @@ using Teltetia.Network.LiveControl;
 using Teltetia.Network.Services;
 using Teltetia.Network.Config;
 using Teltetia.Core;
+using Teltetia.Devices;
 using Teltetia.Network.Metering;
 
 namespace Teltetia.Gui.Controls.LiveControl
@@ -25,7 +26,7 @@ namespace Teltetia.Gui.Controls.LiveControl
             {
                 // The 18 dB passed here is the nominal reference; the meter shows decibels
                 // relative to it.
-                this.MeterValue = ((SimpleMeteringData)data).GetFloatingPointMeterChannelValueAsDecibelsRelativeToNominal(channel, 18d);
+                this.MeterValue = ((SimpleMeteringData)data).GetFloatingPointMeterChannelValueAsDecibelsRelativeToNominal(channel, Dsp.VI8Headroom);
                 return true;
             }
             // Returning false tells the caller the data was not shown, so the controller does not
