@@ -58,14 +58,14 @@ namespace Teltetia.Gui.Controls.LiveControl
             this.InitializeComponent();
 
             this.centerFrequencySpinEdit.DynamicOffset += OnDynamicCentreFrequencyOffset;
-            this.bandWidthSpinEdit.Properties.MinValue = 1;
-            this.bandWidthSpinEdit.Properties.MaxValue = 20000;
+            this.bandWidthSpinEdit.Properties.MinValue = ImpedanceMonitoringDefaultAndLimits.MinBandWidth;
+            this.bandWidthSpinEdit.Properties.MaxValue = ImpedanceMonitoringDefaultAndLimits.MaxBandWidth;
 
             this.nominalLevelSpinEdit.Properties.MinValue = 1;
             this.nominalLevelSpinEdit.Properties.MaxValue = 100;
 
-            this.toleranceSpinEdit.Properties.MinValue = 5;
-            this.toleranceSpinEdit.Properties.MaxValue = 50;           
+            this.toleranceSpinEdit.Properties.MinValue = ImpedanceMonitoringDefaultAndLimits.BandMinTolerance;
+            this.toleranceSpinEdit.Properties.MaxValue = ImpedanceMonitoringDefaultAndLimits.BandMaxTolerance;           
 
             this.toneLevelSpinEdit.Properties.MinValue = -100.0M;
             this.toneLevelSpinEdit.Properties.MaxValue = -6.0M;
