@@ -530,22 +530,22 @@ namespace Teltetia.Gui.Controls.ELDControl
                     case ELDType.PLD1:
                     case ELDType.PLD2:
                         {
-                            if ((pldStatusValue & 0x80) > 0)
+                            if ((pldStatusValue & (uint)PLDStatus.Fault) > 0)
                             {
                                 status = Resources.IdFaultDetected;
                                 trafficColor = TrafficLightColors.RedColor;
                             }
-                            else if ((pldStatusValue & 0x40) > 0)
+                            else if ((pldStatusValue & (uint)PLDStatus.Connected) > 0)
                             {
                                 status = Resources.IdConnected;
                                 trafficColor = TrafficLightColors.GreenColor;
                             }
-                            else if ((pldStatusValue & 0x20) > 0)
+                            else if ((pldStatusValue & (uint)PLDStatus.Calibrated) > 0)
                             {
                                 status = Resources.IdCalibrated;
                                 trafficColor = TrafficLightColors.NeutralColor;
                             }
-                            else if ((pldStatusValue & 0x10) > 0)
+                            else if ((pldStatusValue & (uint)PLDStatus.NeedCalibration) > 0)
                             {
                                 status = Resources.IdRequiresCalibration;
                                 trafficColor = TrafficLightColors.YellowColor;
