@@ -745,9 +745,9 @@ namespace Teltetia.Gui.Controls.LiveControl
                     channelData.ScheduleStartTime, channelData.ScheduleFinishTime,
                     channelData.ScheduleRepeatHours, channelData.ScheduleRepeatMinutes,
                     channelData.SchedulePinkNoiseLevel, levels[0], levels[1], levels[2],
-                    0, 300, channelData.StimulusSource, channelData.BackgroundEffect,
+                    ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, channelData.StimulusSource, channelData.BackgroundEffect,
                     channelData.SuspendForHighPriorityAudio, channelData.ProgramAudioFirst,
-                    150,
+                    ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod,
                     Project.IsTeltetiaReleaseVersion,
                     ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST);
                   break;
@@ -760,9 +760,9 @@ namespace Teltetia.Gui.Controls.LiveControl
                     channelData.ScheduleStartTime, channelData.ScheduleFinishTime,
                     channelData.ScheduleRepeatHours, channelData.ScheduleRepeatMinutes,
                     channelData.SchedulePinkNoiseLevel, levels[0], levels[1], levels[2], levels[3],
-                    0, 300, channelData.StimulusSource, channelData.BackgroundEffect,
+                    ImpedanceMonitoringDefaultAndLimits.MinTestPeriod, ImpedanceMonitoringDefaultAndLimits.MaxTestPeriod, channelData.StimulusSource, channelData.BackgroundEffect,
                     channelData.SuspendForHighPriorityAudio, channelData.ProgramAudioFirst,
-                    150,
+                    ImpedanceMonitoringDefaultAndLimits.ProgrammAudioPeriod,
                     Project.IsTeltetiaReleaseVersion);
                   break;
               }
