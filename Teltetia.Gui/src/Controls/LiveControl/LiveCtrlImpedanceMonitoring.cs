@@ -790,15 +790,15 @@ namespace Teltetia.Gui.Controls.LiveControl
         switch (liveControlConfigBlock.GUID.BlockId.BlockType)
         {
           case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING:
-            Teltetia.Network.Config.ConfigBlockImpedanceMonitoring data1 = liveControlConfigBlock as Teltetia.Network.Config.ConfigBlockImpedanceMonitoring;
-            if (data1 != null)
+            Teltetia.Network.Config.ConfigBlockImpedanceMonitoring monitoringBlock = liveControlConfigBlock as Teltetia.Network.Config.ConfigBlockImpedanceMonitoring;
+            if (monitoringBlock != null)
             {
-              outputChannel.ImpedanceMonitoringData.EnableMonitoring = data1.EnableMonitoring;
-              outputChannel.ImpedanceMonitoringData.EnableAlarms = data1.EnableAlarms;
-              outputChannel.ImpedanceMonitoringData.AveragingLengthInSamples = data1.AveragingLengthInSamples;
-              outputChannel.ImpedanceMonitoringData.SpeakerType = data1.SpeakerType;
-              outputChannel.ImpedanceMonitoringData.AdvancedSettings = data1.AdvancedSettings;
-              outputChannel.ImpedanceMonitoringData.CommissioningEnable = data1.CommissioningEnabled;
+              outputChannel.ImpedanceMonitoringData.EnableMonitoring = monitoringBlock.EnableMonitoring;
+              outputChannel.ImpedanceMonitoringData.EnableAlarms = monitoringBlock.EnableAlarms;
+              outputChannel.ImpedanceMonitoringData.AveragingLengthInSamples = monitoringBlock.AveragingLengthInSamples;
+              outputChannel.ImpedanceMonitoringData.SpeakerType = monitoringBlock.SpeakerType;
+              outputChannel.ImpedanceMonitoringData.AdvancedSettings = monitoringBlock.AdvancedSettings;
+              outputChannel.ImpedanceMonitoringData.CommissioningEnable = monitoringBlock.CommissioningEnabled;
             }
             break;
           case ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORING_SCHEDULEDTEST:
