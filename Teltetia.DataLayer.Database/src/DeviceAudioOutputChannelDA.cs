@@ -248,17 +248,17 @@ namespace Teltetia.DataLayer.Database
                     command.Parameters.AddWithValue("@DeviceTypeId", deviceTypeId);
                     // The channel number is stored as a byte and read back with GetByte, so it
                     // must stay in the range 0 to 255.
-                    command.Parameters.AddWithValue("@Id", (byte)outputChannel.ChannelNumber);
-                    command.Parameters.AddWithValue("@Name", (string)outputChannel.Name);
-                    command.Parameters.AddWithValue("@Description", (string)outputChannel.Description);
-                    command.Parameters.AddWithValue("@CompLimiter_Attack", (double)outputChannel.CompLimiterAttack);
-                    command.Parameters.AddWithValue("@CompLimiter_Ratio", (double)outputChannel.CompLimiterRatio);
-                    command.Parameters.AddWithValue("@CompLimiter_Release", (double)outputChannel.CompLimiterRelease);
-                    command.Parameters.AddWithValue("@CompLimiter_Enabled", (bool)outputChannel.CompLimiterEnabled);
-                    command.Parameters.AddWithValue("@CompLimiter_Threshold", (double)outputChannel.CompLimiterThreshold);
-                    command.Parameters.AddWithValue("@PreDelay", (double)outputChannel.PreDelay);
+                    command.Parameters.AddWithValue("@Id", outputChannel.ChannelNumber);
+                    command.Parameters.AddWithValue("@Name", outputChannel.Name);
+                    command.Parameters.AddWithValue("@Description", outputChannel.Description);
+                    command.Parameters.AddWithValue("@CompLimiter_Attack", outputChannel.CompLimiterAttack);
+                    command.Parameters.AddWithValue("@CompLimiter_Ratio", outputChannel.CompLimiterRatio);
+                    command.Parameters.AddWithValue("@CompLimiter_Release", outputChannel.CompLimiterRelease);
+                    command.Parameters.AddWithValue("@CompLimiter_Enabled", outputChannel.CompLimiterEnabled);
+                    command.Parameters.AddWithValue("@CompLimiter_Threshold", outputChannel.CompLimiterThreshold);
+                    command.Parameters.AddWithValue("@PreDelay", outputChannel.PreDelay);
                     command.Parameters.AddWithValue("@OutputType", outputChannel.OutputType);
-                    command.Parameters.AddWithValue("@FinalLevelTrim", (double)outputChannel.FinalLevelTrim);
+                    command.Parameters.AddWithValue("@FinalLevelTrim", outputChannel.FinalLevelTrim);
 
                     // A zone key of 0 means "no zone" and is stored as NULL. On load, NULL maps
                     // back to a null Zone.
@@ -272,19 +272,19 @@ namespace Teltetia.DataLayer.Database
                         command.Parameters.AddWithValue("@ZoneId", DBNull.Value);
                     }
 
-                    command.Parameters.AddWithValue("@PostDynamicsLevelTrim", (double)outputChannel.PostDynamicsLevelTrim);
-                    command.Parameters.AddWithValue("@CompLimiter_SoftKnee", (bool)outputChannel.CompLimiterSoftKnee);
-                    command.Parameters.AddWithValue("@PreDelay_Enabled", (bool)outputChannel.PreDelayEnabled);
-                    command.Parameters.AddWithValue("@Ducker_Attack", (double)outputChannel.DuckerAttack);
-                    command.Parameters.AddWithValue("@Ducker_Release", (double)outputChannel.DuckerRelease);
-                    command.Parameters.AddWithValue("@Ducker_Threshold", (double)outputChannel.DuckerThreshold);
-                    command.Parameters.AddWithValue("@Ducker_Depth", (double)outputChannel.DuckerDepth);
-                    command.Parameters.AddWithValue("@Ducker_HoldTime", (double)outputChannel.DuckerHoldTime);
-                    command.Parameters.AddWithValue("@Ducker_Enabled", (bool)outputChannel.DuckerEnabled);
-                    command.Parameters.AddWithValue("@OutputLimiter_Enabled", (bool)outputChannel.OutputLimiterEnabled);
-                    command.Parameters.AddWithValue("@TieCrossOverPair", (bool)outputChannel.TieCrossOverPair);
-                    command.Parameters.AddWithValue("@PostDelay", (double)outputChannel.PostDelay);
-                    command.Parameters.AddWithValue("@PostDelay_Enabled", (bool)outputChannel.PostDelayEnabled);
+                    command.Parameters.AddWithValue("@PostDynamicsLevelTrim", outputChannel.PostDynamicsLevelTrim);
+                    command.Parameters.AddWithValue("@CompLimiter_SoftKnee", outputChannel.CompLimiterSoftKnee);
+                    command.Parameters.AddWithValue("@PreDelay_Enabled", outputChannel.PreDelayEnabled);
+                    command.Parameters.AddWithValue("@Ducker_Attack", outputChannel.DuckerAttack);
+                    command.Parameters.AddWithValue("@Ducker_Release", outputChannel.DuckerRelease);
+                    command.Parameters.AddWithValue("@Ducker_Threshold", outputChannel.DuckerThreshold);
+                    command.Parameters.AddWithValue("@Ducker_Depth", outputChannel.DuckerDepth);
+                    command.Parameters.AddWithValue("@Ducker_HoldTime", outputChannel.DuckerHoldTime);
+                    command.Parameters.AddWithValue("@Ducker_Enabled", outputChannel.DuckerEnabled);
+                    command.Parameters.AddWithValue("@OutputLimiter_Enabled", outputChannel.OutputLimiterEnabled);
+                    command.Parameters.AddWithValue("@TieCrossOverPair", outputChannel.TieCrossOverPair);
+                    command.Parameters.AddWithValue("@PostDelay", outputChannel.PostDelay);
+                    command.Parameters.AddWithValue("@PostDelay_Enabled", outputChannel.PostDelayEnabled);
 
                     // The same rule applies to the emergency zone: a key of 0 or a null zone is
                     // written as NULL, not 0.
@@ -298,9 +298,9 @@ namespace Teltetia.DataLayer.Database
                         command.Parameters.AddWithValue("@EmergencyZoneId", DBNull.Value);
                     }
 
-                    command.Parameters.AddWithValue("@ReactivateWhenFaultInputClears", (bool)outputChannel.ReactivateWhenFaultInputClears);
-                    command.Parameters.AddWithValue("@MuteWhileFaultActive", (bool)outputChannel.MuteWhileFaultActive);
-                    command.Parameters.AddWithValue("@FaultInputActiveHigh", (bool)outputChannel.FaultInputActiveHigh);
+                    command.Parameters.AddWithValue("@ReactivateWhenFaultInputClears", outputChannel.ReactivateWhenFaultInputClears);
+                    command.Parameters.AddWithValue("@MuteWhileFaultActive", outputChannel.MuteWhileFaultActive);
+                    command.Parameters.AddWithValue("@FaultInputActiveHigh", outputChannel.FaultInputActiveHigh);
                     command.Parameters.AddWithValue("@OutputSensitivity", (int)outputChannel.OutputSensitivity);
 
                     command.Parameters.AddWithValue("@PostDelayUnit", (byte)outputChannel.PostDelayUnit);
