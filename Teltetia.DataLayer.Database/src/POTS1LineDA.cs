@@ -152,8 +152,8 @@ namespace Teltetia.DataLayer.Database
                     // then throws NullReferenceException; lines saved here must carry a
                     // POTS1LineLiveControl.
                     POTS1LineLiveControl lc = line.LiveControl as POTS1LineLiveControl;
-                    command.Parameters.AddWithValue("@LiveLocalDtmfLevel", (float)lc.LocalDtmfLevel);
-                    command.Parameters.AddWithValue("@LiveRingToneLevel", (float)lc.RingToneLevel);
+                    command.Parameters.AddWithValue("@LiveLocalDtmfLevel", lc.LocalDtmfLevel);
+                    command.Parameters.AddWithValue("@LiveRingToneLevel", lc.RingToneLevel);
                     // The ring count and disconnect settings are stored as bytes, matching the
                     // GetByte casts in Fill.
                     command.Parameters.AddWithValue("@LiveAutoAnswerRingCount", (byte)lc.AutoAnswerRingCount);
