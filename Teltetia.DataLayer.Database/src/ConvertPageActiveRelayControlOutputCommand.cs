@@ -40,7 +40,7 @@ namespace Teltetia.DataLayer.Database
 
                     // Channel numbers start at 1 and list indexes start at 0: Id 2 becomes index
                     // 1.
-                    if (UpdatePagingActivityControlOutput(worldIndex, (byte) deviceIndex, index - 1, (byte)priority))
+                    if (UpdatePagingActivityControlOutput(worldIndex, (byte) deviceIndex, index - 1, priority))
                     {
                         updated = true;
                     }
