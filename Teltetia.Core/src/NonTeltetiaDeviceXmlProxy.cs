@@ -384,7 +384,7 @@ namespace Teltetia.Core
                     DeviceTypeId deviceId = DeviceTypeId.Parse(assignmentNode["Device"].InnerText);
                     // A missing VI8 is passed to the world lookup as is. The resulting null makes
                     // the assignment show as none.
-                    VI8 vi8 = (VI8)world.FindVI8ById(deviceId.DeviceId);
+                    VI8 vi8 = world.FindVI8ById(deviceId.DeviceId);
                     byte bundleIndex = 0;
                     var bundleIndexNode = assignmentNode.SelectSingleNode("BundleIndex");
                     // Older files store a bundle number, which is converted back to an index for
