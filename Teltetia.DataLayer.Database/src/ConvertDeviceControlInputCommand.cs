@@ -99,7 +99,7 @@ namespace Teltetia.DataLayer.Database
                                 {
                                     if (device.Id == deviceId)
                                     {
-                                        ((BaseControlInput) device.ControlInputs[channelIndex]).AssignEvent(LogicInputEventType.ControlHandle, new ControlHandleLogicEvent(controlHandle));
+                                        device.ControlInputs[channelIndex].AssignEvent(LogicInputEventType.ControlHandle, new ControlHandleLogicEvent(controlHandle));
                                         updated = true;
                                         break;
                                     }
@@ -111,7 +111,7 @@ namespace Teltetia.DataLayer.Database
                                 {
                                     if (device.Id == deviceId)
                                     {
-                                        ((BaseControlInput) device.ControlInputs[channelIndex]).AssignEvent(LogicInputEventType.ControlHandle, new ControlHandleLogicEvent(controlHandle));
+                                        device.ControlInputs[channelIndex].AssignEvent(LogicInputEventType.ControlHandle, new ControlHandleLogicEvent(controlHandle));
                                         updated = true;
                                         break;
                                     }
