@@ -187,7 +187,7 @@ namespace Teltetia.DataLayer.Database
                             // database, after its scripts commit.
                             DictionaryDA.SaveDatabaseVersion( highestVersion.ToString() );
                             DictionaryDA.SaveProjectConversionInfo( highestVersion.ToString(),
-                                                            string.Format( (IFormatProvider)CultureInfo.InstalledUICulture, "Teltetia {0} -> {1} @{2}",
+                                                            string.Format( CultureInfo.InstalledUICulture, "Teltetia {0} -> {1} @{2}",
                                                             new object[] { projectDatabaseVersion, highestVersion, DateTime.Now } ) );
 
                             break;
