@@ -17,7 +17,7 @@ namespace Teltetia.DataLayer.Database
             this.connection = connection;
         }
 
-        public SqlCeConnection Connnection
+        public SqlCeConnection Connection
         {
             get { return connection; }
         }

@@ -106,7 +106,7 @@ namespace Teltetia.DataLayer.Database
         {
             DatabaseManager dbManager = DatabaseFactory.GetDatabase( "Teltetia.Database" );
 
-            using ( var adapter = new SqlCeDataAdapter( commandText, dbManager.Connnection ) )
+            using ( var adapter = new SqlCeDataAdapter( commandText, dbManager.Connection ) )
             {
                 using ( var table = new DataTable() )
                 {
@@ -145,7 +145,7 @@ namespace Teltetia.DataLayer.Database
                 // A null manager means nothing runs and no error is raised.
                 if ( dbManager != null )
                 {
-                    transaction = dbManager.Connnection.BeginTransaction();
+                    transaction = dbManager.Connection.BeginTransaction();
 
                     foreach ( string script in scriptsToRun )
                     {
