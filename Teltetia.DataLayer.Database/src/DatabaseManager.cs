@@ -109,11 +109,11 @@ namespace Teltetia.DataLayer.Database
             if (command.ExecuteNonQuery() == 1)
             {
                 command.CommandText = "SELECT @@IDENTITY";
-                object obj = command.ExecuteScalar();
+                object identity = command.ExecuteScalar();
                 // When there is no identity value, the result stays 0, which callers cannot tell
                 // apart from a failed insert.
-                if (!(obj is DBNull))
-                    result = Convert.ToInt32(obj);
+                if (!(identity is DBNull))
+                    result = Convert.ToInt32(identity);
             }
 
             trace_database_end();
