@@ -14,8 +14,8 @@ namespace Teltetia.Core
     public class PageCode : WorldEntity
     {
         /// <summary>
-        /// The page number range is 1 to 999, but the public MinPageCodeNumber and
-        /// MaxPageCodeNumber repeat these as literals, so a change here must be made there too.
+        /// The page number range is 1 to 999, as returned by the public MinPageCodeNumber and
+        /// MaxPageCodeNumber.
         /// </summary>
         private const ushort mMinPageCodeNumber = 1;
         private const ushort mMaxPageCodeNumber = 999;
@@ -166,12 +166,12 @@ namespace Teltetia.Core
         /// </summary>
         public static int MinPageCodeNumber
         {
-            get { return 1; }
+            get { return mMinPageCodeNumber; }
         }
 
         public static int MaxPageCodeNumber
         {
-            get { return 999; }
+            get { return mMaxPageCodeNumber; }
         }
 
         public static int MaxNumberOfPageCodes
