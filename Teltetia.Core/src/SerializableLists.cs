@@ -133,7 +133,7 @@ namespace Teltetia.Core
         private const string xmlFileName = @"ttsvoice.xml";
 
         /// <summary>
-        /// Selects which group sorts first when Compare meets one IsVovikaVoice voice and one other
+        /// Selects which group sorts first when Compare meets one IsVivokaVoice voice and one other
         /// voice.
         /// </summary>
         private bool orderByTTS2;
@@ -295,7 +295,7 @@ namespace Teltetia.Core
         /// <returns>The TTS Voice with the specified name, otherwise null if not found.</returns>
         public TTSVoice Find(string name, bool isVivokaVoice)
         {
-            // Only voices whose IsVovikaVoice flag equals isVivokaVoice are considered; the first
+            // Only voices whose IsVivokaVoice flag equals isVivokaVoice are considered; the first
             // name match, ignoring case, wins.
             TTSVoice ttsVoice = null;
             // Loop trough all items.
@@ -303,8 +303,8 @@ namespace Teltetia.Core
             {
                 // Skips voices from the other group, so the same name in both groups resolves by
                 // the flag passed in.
-                if (isVivokaVoice && !v.IsVovikaVoice
-                    || !isVivokaVoice && v.IsVovikaVoice)
+                if (isVivokaVoice && !v.IsVivokaVoice
+                    || !isVivokaVoice && v.IsVivokaVoice)
                 {
                     // Skip it.
                     continue;
@@ -328,10 +328,10 @@ namespace Teltetia.Core
         /// <returns>True if at least one Vivoka voice is present, otherwise false.</returns>
         public bool ContainsVivokaVoices()
         {
-            // True as soon as any voice has IsVovikaVoice set; false for an empty list.
+            // True as soon as any voice has IsVivokaVoice set; false for an empty list.
             foreach (TTSVoice localVoice in this)
             {
-                if (localVoice.IsVovikaVoice)
+                if (localVoice.IsVivokaVoice)
                 {
                     return true;
                 }
@@ -367,28 +367,28 @@ namespace Teltetia.Core
 
         /// <summary>
         /// Voices within the same group sort by name, ordinal and ignoring case. Across groups, the
-        /// IsVovikaVoice voices come last by default, or first when OrderByTTS2 is set. For
-        /// example, false.CompareTo(true) is -1, so a non-IsVovikaVoice voice precedes.
+        /// IsVivokaVoice voices come last by default, or first when OrderByTTS2 is set. For
+        /// example, false.CompareTo(true) is -1, so a non-IsVivokaVoice voice precedes.
         /// </summary>
         protected override int Compare(TTSVoice x, TTSVoice y)
         {
-            if(x.IsVovikaVoice && y.IsVovikaVoice)
+            if(x.IsVivokaVoice && y.IsVivokaVoice)
             {
                 return String.Compare(x.Name, y.Name, StringComparison.OrdinalIgnoreCase);
             }
 
-            if (!x.IsVovikaVoice && !y.IsVovikaVoice)
+            if (!x.IsVivokaVoice && !y.IsVivokaVoice)
             {
                 return String.Compare(x.Name, y.Name, StringComparison.OrdinalIgnoreCase);
             }
 
             if (OrderByTTS2)
             {
-                return y.IsVovikaVoice.CompareTo(x.IsVovikaVoice);
+                return y.IsVivokaVoice.CompareTo(x.IsVivokaVoice);
             }
             else
             {
-                return x.IsVovikaVoice.CompareTo(y.IsVovikaVoice);
+                return x.IsVivokaVoice.CompareTo(y.IsVivokaVoice);
             }
         }
     }

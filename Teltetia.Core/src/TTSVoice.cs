@@ -9,7 +9,7 @@ namespace Teltetia.Core
     [Serializable]
     public class TTSVoice : BaseEntity
     {
-        public bool IsVovikaVoice
+        public bool IsVivokaVoice
         {
             get
             {

@@ -113,11 +113,11 @@ namespace Teltetia.Core.Tests
             SortedTTSVoiceList voices = new Universe().TTSVoices;
 
             Assert.NotNull(voices.Find("Jill", "en-US"));
-            Assert.True(voices.GetDefaultVivokaVoice().IsVovikaVoice);
-            Assert.False(voices.GetDefaultVoice().IsVovikaVoice);
+            Assert.True(voices.GetDefaultVivokaVoice().IsVivokaVoice);
+            Assert.False(voices.GetDefaultVoice().IsVivokaVoice);
 
             voices.OrderByTTS2 = true;
-            Assert.True(voices.GetDefaultVoice().IsVovikaVoice);
+            Assert.True(voices.GetDefaultVoice().IsVivokaVoice);
         }
 
         [Fact]

@@ -60,7 +60,7 @@ namespace Teltetia.Core.Tests
             SortedTTSVoiceList voices = new Universe().TTSVoices;
             TTSVoice jill = voices.Find("Jill", "en-US");
             jill.PlaybackSpeed = -3;
-            TTSVoiceHelper.Serialize(voices.FindAll(v => !v.IsVovikaVoice), Path.Combine(folder, "ttsvoice.xml"));
+            TTSVoiceHelper.Serialize(voices.FindAll(v => !v.IsVivokaVoice), Path.Combine(folder, "ttsvoice.xml"));
 
             SortedTTSVoiceList loaded = new Universe().TTSVoices;
             loaded.Load(folder);

@@ -74,7 +74,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             {
                 // A default voice from the other engine is swapped for the same-named voice of
                 // this engine. If none exists, the engine default is used.
-                if (tts.DefaultNurseCallVoice != null  && !tts.DefaultNurseCallVoice.IsVovikaVoice)
+                if (tts.DefaultNurseCallVoice != null  && !tts.DefaultNurseCallVoice.IsVivokaVoice)
                 {
                     tts.DefaultNurseCallVoice = Project.Universe.TTSVoices.Find(tts.DefaultNurseCallVoice.Name, true);
                 }
@@ -85,7 +85,7 @@ namespace Teltetia.BusinessLayer.Clipboard
             }
             else
             {
-                if (tts.DefaultNurseCallVoice != null && tts.DefaultNurseCallVoice.IsVovikaVoice)
+                if (tts.DefaultNurseCallVoice != null && tts.DefaultNurseCallVoice.IsVivokaVoice)
                 {
                     tts.DefaultNurseCallVoice = Project.Universe.TTSVoices.Find(tts.DefaultNurseCallVoice.Name, false);
                 }

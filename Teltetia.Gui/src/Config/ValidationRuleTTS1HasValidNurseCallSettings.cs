@@ -58,7 +58,7 @@ namespace Teltetia.Gui.Config
                             {
                                 case TTSModel.TTS1:
                                 case TTSModel.TTS1e:
-                                    if (rule.Voice.IsVovikaVoice == true)
+                                    if (rule.Voice.IsVivokaVoice == true)
                                     {
                                         // A wrong-model voice reports the same "voice missing"
                                         // text as a null voice, so the message alone does not tell
@@ -69,7 +69,7 @@ namespace Teltetia.Gui.Config
                                     }
                                     break;
                                 case TTSModel.TTS2:  // Vovika must be selected
-                                    if(rule.Voice.IsVovikaVoice == false)
+                                    if(rule.Voice.IsVivokaVoice == false)
                                     {
                                         ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1,
                                             string.Format(Resources.IdNurseCallRuleVoiceMissing, grp.Name, rule.Name), null, new ValidationManualResolver(ManualResolver));
@@ -105,7 +105,7 @@ namespace Teltetia.Gui.Config
                     {
                         case TTSModel.TTS1:
                         case TTSModel.TTS1e:
-                            if (tts1.DefaultNurseCallVoice.IsVovikaVoice == true)
+                            if (tts1.DefaultNurseCallVoice.IsVivokaVoice == true)
                             {
                                 ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1, Resources.IdNurseCallDefaultVoiceMissing, null,
                                 new ValidationManualResolver(ManualResolver));
@@ -113,7 +113,7 @@ namespace Teltetia.Gui.Config
                             }
                             break;
                         case TTSModel.TTS2:  // Vovika must be selected
-                            if (tts1.DefaultNurseCallVoice.IsVovikaVoice == false)
+                            if (tts1.DefaultNurseCallVoice.IsVivokaVoice == false)
                             {
                                 ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1, Resources.IdNurseCallDefaultVoiceMissing, null,
                                 new ValidationManualResolver(ManualResolver));

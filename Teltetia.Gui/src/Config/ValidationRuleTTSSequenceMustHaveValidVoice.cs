@@ -32,8 +32,8 @@ namespace Teltetia.Gui.Config
                     foreach (TTSSequence ttsSequence in world.TTSSequences)
                     {
                         // Devices of the first kind need at least one sequence whose voice is not
-                        // IsVovikaVoice; sequences with a null voice never count.
-                        if (ttsSequence.Voice != null && !ttsSequence.Voice.IsVovikaVoice)
+                        // IsVivokaVoice; sequences with a null voice never count.
+                        if (ttsSequence.Voice != null && !ttsSequence.Voice.IsVivokaVoice)
                         {
                             hasNuanceVoice = true;
                             break;
@@ -46,8 +46,8 @@ namespace Teltetia.Gui.Config
                     foreach (TTSSequence ttsSequence in world.TTSSequences)
                     {
                         // Devices of the second kind need at least one sequence whose voice is
-                        // IsVovikaVoice.
-                        if (ttsSequence.Voice != null && ttsSequence.Voice.IsVovikaVoice)
+                        // IsVivokaVoice.
+                        if (ttsSequence.Voice != null && ttsSequence.Voice.IsVivokaVoice)
                         {
                             hasVovikaVoice = true;
                             break;

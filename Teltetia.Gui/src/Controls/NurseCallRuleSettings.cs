@@ -82,7 +82,7 @@ namespace Teltetia.Gui.Controls
         #region Public Methods
 
         /// <summary>
-        /// Fills the voice list with either the voices flagged IsVovikaVoice or the others,
+        /// Fills the voice list with either the voices flagged IsVivokaVoice or the others,
         /// depending on isTTS2. Items are appended, so calling this twice lists voices twice.
         /// </summary>
         public void SetControlDetail(World world, bool isTTS2)
@@ -91,11 +91,11 @@ namespace Teltetia.Gui.Controls
 
             foreach (TTSVoice v in Project.Universe.TTSVoices)
             {
-                if (isTTS2 && v.IsVovikaVoice)
+                if (isTTS2 && v.IsVivokaVoice)
                 {
                     uxpVoice.Items.Add(new TTSVoiceRecord(v));
                 }
-                else if (!isTTS2 && !v.IsVovikaVoice)
+                else if (!isTTS2 && !v.IsVivokaVoice)
                 {
                     uxpVoice.Items.Add(new TTSVoiceRecord(v));
                 }

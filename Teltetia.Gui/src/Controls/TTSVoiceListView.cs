@@ -178,7 +178,7 @@ namespace Teltetia.Gui.Controls
         {
             this.Columns.Clear();
             this.Columns.Add(r.IdName, 100);
-            // The column shows a check mark for voices where IsVovikaVoice is true and stays blank
+            // The column shows a check mark for voices where IsVivokaVoice is true and stays blank
             // otherwise.
             this.Columns.Add("TTS-2", 40);
             this.Columns[1].TextAlign = HorizontalAlignment.Center;
@@ -197,7 +197,7 @@ namespace Teltetia.Gui.Controls
         public ListViewItem AddVoice(TTSVoice voice)
         {
             ListViewItem voiceRow = new ListViewItem(new string[] { voice.Name, 
-                                                                    voice.IsVovikaVoice ? "√" : string.Empty , 
+                                                                    voice.IsVivokaVoice ? "√" : string.Empty , 
                                                                     voice.Language, 
                                                                     voice.Description });
 

@@ -54,7 +54,7 @@ namespace Teltetia.Gui.Controls
                 // The TTS2 column is display text: a check mark for Vovika voices, otherwise
                 // empty.
                 voiceDataSourceTable.Rows.Add(voice.Name, voice.Description, voice.Language,
-                                              (voice.IsVovikaVoice ? "√" : string.Empty), voice.PlaybackSpeed);
+                                              (voice.IsVivokaVoice ? "√" : string.Empty), voice.PlaybackSpeed);
             }
 
             this.voiceSpeedGridControl.DataSource = voiceDataSourceTable;

@@ -365,12 +365,12 @@ namespace Teltetia.Gui.Dialogs
                 var rec = new NurseCallRuleSettings.TTSVoiceRecord(voice);
                 // Pholderry models only list Vovika voices, and every other model only lists the
                 // other voices.
-                if (tts.Model == Teltetia.Core.TTSModel.TTS2 && voice.IsVovikaVoice)
+                if (tts.Model == Teltetia.Core.TTSModel.TTS2 && voice.IsVivokaVoice)
                 {
                     // A Vovika voice and a Pholderry model, so just add the voice
                     uxpDefaultVoice.Items.Add(rec);
                 }
-                else if (tts.Model != Teltetia.Core.TTSModel.TTS2 && !voice.IsVovikaVoice)
+                else if (tts.Model != Teltetia.Core.TTSModel.TTS2 && !voice.IsVivokaVoice)
                 {
                     // A Microsoft voice and another model, so just add the voice
                     uxpDefaultVoice.Items.Add(rec);
