@@ -214,7 +214,7 @@ namespace Teltetia.DataLayer.Database
                     }
 
                     device.Voip.DtmfTones = Resources.Id1;
-                    device.Voip.DtmfTonesWaitTimeout = 30;
+                    device.Voip.DtmfTonesWaitTimeout = (byte)VoIPDefaultSettings.DtmfTonesWaitTimeout;
                 }
             }
 

@@ -204,7 +204,7 @@ namespace Teltetia.DataLayer.Database
                     ms1.Voip.DtmfTones = sqlCeDataReader.IsDBNull(sqlCeDataReader.GetOrdinal("DtmfTones")) ? String.Empty : sqlCeDataReader.GetString(sqlCeDataReader.GetOrdinal("DtmfTones"));
                     // A NULL wait timeout becomes 30. Insert always writes the current value here
                     // and never NULL.
-                    ms1.Voip.DtmfTonesWaitTimeout = sqlCeDataReader.IsDBNull(sqlCeDataReader.GetOrdinal("DtmfTonesWaitTimeout")) ? (byte)30 : sqlCeDataReader.GetByte(sqlCeDataReader.GetOrdinal("DtmfTonesWaitTimeout"));
+                    ms1.Voip.DtmfTonesWaitTimeout = sqlCeDataReader.IsDBNull(sqlCeDataReader.GetOrdinal("DtmfTonesWaitTimeout")) ? (byte)VoIPDefaultSettings.DtmfTonesWaitTimeout : sqlCeDataReader.GetByte(sqlCeDataReader.GetOrdinal("DtmfTonesWaitTimeout"));
                     // Pin groups start empty here and are not read from this row.
                     ms1.PinGroups = new BaseList<PinGroup>();
                     ms1.Email.EmailNotificationEnabled = sqlCeDataReader.GetBoolean(sqlCeDataReader.GetOrdinal("EmailNotificationEnabled"));
