@@ -52,24 +52,24 @@ namespace Teltetia.DataLayer.Database
                     // pass up unlogged.
                     try
                     {
-                        DeviceEmergencyZoneInput ron = new DeviceEmergencyZoneInput();
-                        ron.PrimaryKey = dr.GetInt32(dr.GetOrdinal("DeviceEmergencyZoneId"));
-                        ron.Name = (!dr.IsDBNull(dr.GetOrdinal("Name")) ? dr.GetString(dr.GetOrdinal("Name")) : null);
-                        ron.Description = (!dr.IsDBNull(dr.GetOrdinal("Description")) ? dr.GetString(dr.GetOrdinal("Description")) : null);
+                        DeviceEmergencyZoneInput emergencyZoneInput = new DeviceEmergencyZoneInput();
+                        emergencyZoneInput.PrimaryKey = dr.GetInt32(dr.GetOrdinal("DeviceEmergencyZoneId"));
+                        emergencyZoneInput.Name = (!dr.IsDBNull(dr.GetOrdinal("Name")) ? dr.GetString(dr.GetOrdinal("Name")) : null);
+                        emergencyZoneInput.Description = (!dr.IsDBNull(dr.GetOrdinal("Description")) ? dr.GetString(dr.GetOrdinal("Description")) : null);
                         // When the stored zone id is NULL, EmergencyZone keeps whatever the new
                         // input object holds by default.
                         if (!dr.IsDBNull(dr.GetOrdinal("EmergencyZoneId")))
-                            ron.EmergencyZone = hardwareDevice.World.FindEmergencyZoneByPrimaryKey(dr.GetInt32(dr.GetOrdinal("EmergencyZoneId")));
+                            emergencyZoneInput.EmergencyZone = hardwareDevice.World.FindEmergencyZoneByPrimaryKey(dr.GetInt32(dr.GetOrdinal("EmergencyZoneId")));
                         // Mute is assigned first so that a row with a NULL message id still loads
                         // with a usable message rather than none.
-                        ron.EmergencyMessage = hardwareDevice.World.EmergencyMessages.MuteMessage;  // Important to set MUTE as a default. 
+                        emergencyZoneInput.EmergencyMessage = hardwareDevice.World.EmergencyMessages.MuteMessage;  // Important to set MUTE as a default. 
                         int emergencyMessageOrdinal = dr.GetOrdinal("EmergencyMessageId");
                         // A stored id that the lookup cannot find replaces the Mute default with
                         // whatever the lookup returns.
                         if (!dr.IsDBNull(emergencyMessageOrdinal))
-                            ron.EmergencyMessage = hardwareDevice.World.FindEmergencyMessageByPrimaryKey(dr.GetInt32(emergencyMessageOrdinal));
+                            emergencyZoneInput.EmergencyMessage = hardwareDevice.World.FindEmergencyMessageByPrimaryKey(dr.GetInt32(emergencyMessageOrdinal));
 
-                        emergencyZones.Add(ron);
+                        emergencyZones.Add(emergencyZoneInput);
                     }
                     catch (SqlCeException ex)
                     {
