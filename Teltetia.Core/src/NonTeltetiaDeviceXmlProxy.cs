@@ -417,8 +417,8 @@ namespace Teltetia.Core
                 else if (typeName.Equals(typeof(TransmitterForCobraNetBackgroundInput).Name, StringComparison.OrdinalIgnoreCase))
                 {
                     ushort bundleNumber = ushort.Parse(assignmentNode["Bundle"].InnerText);
-                    TransmitterForCobraNetBackgroundInput transmitterForCbackgroundInput = new TransmitterForCobraNetBackgroundInput(world.FindCobraNetBackgroundInputByBundleNumber(bundleNumber));
-                    transmitter.Assignment = transmitterForCbackgroundInput;
+                    TransmitterForCobraNetBackgroundInput transmitterForCobraNetBackgroundInput = new TransmitterForCobraNetBackgroundInput(world.FindCobraNetBackgroundInputByBundleNumber(bundleNumber));
+                    transmitter.Assignment = transmitterForCobraNetBackgroundInput;
                 }
                 else if(typeName.Equals(typeof(TransmitterForNonTeltetiaBundle).Name,StringComparison.OrdinalIgnoreCase))
                 {
