@@ -52,7 +52,7 @@ namespace Teltetia.Gui.Config
                         else
                         {
                             // The voice must match the model. TTSV1 and TTSV2 must not use a
-                            // Vovika voice; TTSV2E must use one. Any other model accepts any
+                            // Vivoka voice; TTSV2E must use one. Any other model accepts any
                             // voice.
                             switch (tts1.Model)
                             {
@@ -68,7 +68,7 @@ namespace Teltetia.Gui.Config
                                         results.Add(validationMessage);
                                     }
                                     break;
-                                case TTSModel.TTS2:  // Vovika must be selected
+                                case TTSModel.TTS2:  // Vivoka must be selected
                                     if(rule.Voice.IsVivokaVoice == false)
                                     {
                                         ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1,
@@ -112,7 +112,7 @@ namespace Teltetia.Gui.Config
                                 results.Add(validationMessage);
                             }
                             break;
-                        case TTSModel.TTS2:  // Vovika must be selected
+                        case TTSModel.TTS2:  // Vivoka must be selected
                             if (tts1.DefaultNurseCallVoice.IsVivokaVoice == false)
                             {
                                 ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, tts1, Resources.IdNurseCallDefaultVoiceMissing, null,

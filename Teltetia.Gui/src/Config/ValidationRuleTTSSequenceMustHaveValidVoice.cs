@@ -24,7 +24,7 @@ namespace Teltetia.Gui.Config
                 bool containsTTS1s = world.ContainsTTS1s();
                 bool containsTTS2s = world.ContainsTTS2s();
 
-                bool hasVovikaVoice = false;
+                bool hasVivokaVoice = false;
                 bool hasNuanceVoice = false;
 
                 if (containsTTS1s)
@@ -49,7 +49,7 @@ namespace Teltetia.Gui.Config
                         // IsVivokaVoice.
                         if (ttsSequence.Voice != null && ttsSequence.Voice.IsVivokaVoice)
                         {
-                            hasVovikaVoice = true;
+                            hasVivokaVoice = true;
                             break;
                         }
                     }
@@ -61,7 +61,7 @@ namespace Teltetia.Gui.Config
                     validationMessages.Add(validationMessage);
                 }
 
-                if (containsTTS2s && !hasVovikaVoice)
+                if (containsTTS2s && !hasVivokaVoice)
                 {
                     ValidationMessage validationMessage = new ValidationMessage(ValidationMessageType.Error, world, Resources.IdTTS2VoiceRequired, null, ManualResolver);
                     validationMessages.Add(validationMessage);

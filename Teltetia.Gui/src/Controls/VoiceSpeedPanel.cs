@@ -51,7 +51,7 @@ namespace Teltetia.Gui.Controls
         {
             foreach (TTSVoice voice in voices)
             {
-                // The TTS2 column is display text: a check mark for Vovika voices, otherwise
+                // The TTS2 column is display text: a check mark for Vivoka voices, otherwise
                 // empty.
                 voiceDataSourceTable.Rows.Add(voice.Name, voice.Description, voice.Language,
                                               (voice.IsVivokaVoice ? "√" : string.Empty), voice.PlaybackSpeed);

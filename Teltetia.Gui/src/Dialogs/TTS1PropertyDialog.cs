@@ -363,11 +363,11 @@ namespace Teltetia.Gui.Dialogs
             foreach (var voice in Teltetia.BusinessLayer.Project.Universe.TTSVoices)
             {
                 var rec = new NurseCallRuleSettings.TTSVoiceRecord(voice);
-                // Pholderry models only list Vovika voices, and every other model only lists the
+                // Pholderry models only list Vivoka voices, and every other model only lists the
                 // other voices.
                 if (tts.Model == Teltetia.Core.TTSModel.TTS2 && voice.IsVivokaVoice)
                 {
-                    // A Vovika voice and a Pholderry model, so just add the voice
+                    // A Vivoka voice and a Pholderry model, so just add the voice
                     uxpDefaultVoice.Items.Add(rec);
                 }
                 else if (tts.Model != Teltetia.Core.TTSModel.TTS2 && !voice.IsVivokaVoice)
