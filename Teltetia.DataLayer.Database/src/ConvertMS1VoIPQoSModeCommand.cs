@@ -22,10 +22,11 @@ namespace Teltetia.DataLayer.Database
             {
                 foreach (MS1 ms1 in world.MS1s)
                 {
-                    // ToS moves up to DiffServ; DiffServ stays DiffServ.
+                    // A mode never set (0, no QoS member) becomes DiffServ; ToS and DiffServ stay
+                    // as the user chose them.
                     switch (ms1.Voip.Qos)
                     {
-                        case QoS.ToS:
+                        case 0:
                             ms1.Voip.Qos = QoS.DiffServ;
                             break;
                         case QoS.DiffServ:

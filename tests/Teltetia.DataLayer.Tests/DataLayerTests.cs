@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Security;
 using Teltetia.Core;
 using Teltetia.DataLayer.Database;
@@ -149,9 +151,12 @@ namespace Teltetia.DataLayer.Tests
             IDataStore store = DataStore.CreateInstance();
             Universe old = NewUniverse();
             old.ProjectInfo.DatabaseVersion = "0.9";
+            // One MS1 whose QoS mode was never set, one whose user chose ToS.
+            foreach (byte qos in new byte[] { 0, (byte)Teltetia.Devices.QoS.ToS })
+                old.Worlds[0].MS1s.Add(new MS1 { World = old.Worlds[0], Id = (byte)(7 + qos), Name = "MS1", Description = "MS1", Lan4IPAddress = IPAddress.Any, Lan4GatewayIPAddress = IPAddress.Any, Lan4SubNetMaskIPAddress = IPAddress.Any, Voip = { Qos = (Teltetia.Devices.QoS)qos } });
             store.Save(path, old);
 
-            SchemaUpdateCommand update = new SchemaUpdateCommand(path, new Version(0, 9), new Version(1, 0, 0, 0), "Teltetia.Database", new ProjectConversionInfo());
+            SchemaUpdateCommand update = new SchemaUpdateCommand(path, new Version(0, 9), new Version(1, 0, 0, 0), "Teltetia.Database", new ProjectConversionInfo { MS1DefaultVoicePrompts = new List<VoicePrompt>() });
             update.Execute();
 
             Assert.Equal("1.0.0.0", store.GetDatabaseVersion(path));
@@ -159,6 +164,8 @@ namespace Teltetia.DataLayer.Tests
             // AddPreamblesToVI6sCommand gives each VI6 its four preambles.
             Assert.Equal(new byte[] { 1, 2, 3, 4 }, world.VI6s[0].Preambles.Select(p => p.MinPriority).ToArray());
             Assert.True(update.Universe.ConfigChangeMade);
+            // ConvertMS1VoIPQoSModeCommand gives the unset mode one and keeps the chosen one.
+            Assert.Equal(new[] { Teltetia.Devices.QoS.DiffServ, Teltetia.Devices.QoS.ToS }, world.MS1s.Select(m => m.Voip.Qos).ToArray());
 
             // A project at the current version has nothing to convert.
             Assert.Throws<ApplicationException>(() => new SchemaUpdateCommand(path, new Version(1, 0, 0, 0), new Version(1, 0, 0, 0), "Teltetia.Database", new ProjectConversionInfo()).Execute());
