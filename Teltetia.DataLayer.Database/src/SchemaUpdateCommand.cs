@@ -77,7 +77,7 @@ namespace Teltetia.DataLayer.Database
         }
 
         // Called before the script is run
-        private static ScriptData GetScriptsToRun( Version startVersionNumber, out Version highestVersion )
+        private ScriptData GetScriptsToRun( Version startVersionNumber, out Version highestVersion )
         {
             var scriptData = new ScriptData();
             highestVersion = startVersionNumber;
@@ -85,7 +85,9 @@ namespace Teltetia.DataLayer.Database
             var schemaXml = new XmlDocument();
             schemaXml.LoadXml( SchemaResourceHelper.GetSchemaXml() );
 
-            XmlNodeList listOfVersions = schemaXml.SelectNodes( "Databases/Teltetia/Versions/Version" );
+            // Each database has its own version list, named by the first part of its name
+            // (Teltetia, Security, Logging).
+            XmlNodeList listOfVersions = schemaXml.SelectNodes( "Databases/" + databaseName.Split( '.' )[ 0 ] + "/Versions/Version" );
 
             foreach ( XmlNode node in listOfVersions )
             {

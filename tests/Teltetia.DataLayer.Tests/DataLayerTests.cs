@@ -169,6 +169,12 @@ namespace Teltetia.DataLayer.Tests
 
             // A project at the current version has nothing to convert.
             Assert.Throws<ApplicationException>(() => new SchemaUpdateCommand(path, new Version(1, 0, 0, 0), new Version(1, 0, 0, 0), "Teltetia.Database", new ProjectConversionInfo()).Execute());
+
+            // The project's version list is not the security database's: that has nothing to convert.
+            string security = TempFile("workgroup.dat");
+            ConfigurationManager.CreateSecurityDatabase(security, true);
+            ApplicationException none = Assert.Throws<ApplicationException>(() => new SchemaUpdateCommand(security, new Version(0, 9), new Version(1, 0, 0, 0), "Security.Database", new ProjectConversionInfo()).Execute());
+            Assert.Equal(Teltetia.Resource.Resources.IdNoConversionRequired, none.Message);
         }
     }
 }
