@@ -504,6 +504,11 @@ namespace Teltetia.Gui.Controls.DspControls
                 {
                     _showBesselFilterTypes = value;
                     PopulateCombos();
+
+                    foreach (var eq in _eqList)
+                    {
+                        UpdateEq(eq.Key, eq.Value);
+                    }
                 }
             }
         }
