@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Teltetia.Devices;
+using Teltetia.Network.Alarms;
 using Teltetia.Network.Config;
 using Teltetia.Network.Emergency;
 using Teltetia.Network.Metering;
@@ -130,6 +131,17 @@ namespace Teltetia.Network.Tests
 
             Assert.Equal(40u, read.InitialValue);
             Assert.Equal(block.GUID.CRC, read.GUID.CRC);
+        }
+
+        [Fact]
+        public void ClearedAlarmListingReportsNoActiveAlarm()
+        {
+            // As a device coming online has its alarms cleared before its alarm reply.
+            var listing = new DeviceAlarmListing(1, new DeviceTypeId(DeviceType.VO4, 1));
+            listing.ClearAlarms();
+
+            Assert.NotEqual(AlarmStates.ALARM_BAD, listing.AlarmSummaryState);
+            Assert.False(listing.UpdateAlarms(new List<AlarmRecord>()));
         }
 
         [Fact]

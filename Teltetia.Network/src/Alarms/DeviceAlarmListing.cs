@@ -206,14 +206,13 @@ namespace Teltetia.Network.Alarms
                 }
 
             Alarms.Clear();
-            AlarmSummaryState = AlarmStates.ALARM_BAD;
+            AlarmSummaryState = AlarmStates.ALARM_DEVICE_INITIALISED;
             }
 
        
         /// <summary>
-        /// Like ClearAlarms, but it sets the summary to none and returns both times to the epoch,
-        /// so the device looks as if it was never contacted. It is also marshalled onto the sync
-        /// object's thread.
+        /// Like ClearAlarms, but it also returns both times to the epoch, so the device looks as if
+        /// it was never contacted. It is also marshalled onto the sync object's thread.
         /// </summary>
         public virtual void MarkDeviceAsOffline()
             {
