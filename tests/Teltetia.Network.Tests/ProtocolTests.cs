@@ -134,6 +134,24 @@ namespace Teltetia.Network.Tests
         }
 
         [Fact]
+        public void InputBlocksAreReadBackWithTheInputsTheyWereBuiltWith()
+        {
+            var lsiInputs = new[]
+            {
+                new ConfigStructureLSIInputConfig(null, null, LSIInputs.Fault, EmergencyFaultTypes.PSUFault),
+                new ConfigStructureLSIInputConfig("Hall", "Hall alarm", LSIInputs.ZoneAlarm, 201, EmergencyZoneStates.Mute),
+                new ConfigStructureLSIInputConfig("Stage", null, LSIInputs.ZoneReset, 202, 0),
+            };
+            var lsiBlock = new ConfigBlockLSIInputs(2, lsiInputs, true);
+
+            var lsiRead = Assert.IsType<ConfigBlockLSIInputs>(ConfigBlockFactory.GenerateConfigBlock(lsiBlock.GetBytes(), 0));
+
+            Assert.Equal(new[] { "", "Hall", "Stage" }, lsiRead.Inputs.ConvertAll(input => input.Name).ToArray());
+            Assert.Equal(EmergencyFaultTypes.PSUFault, lsiRead.Inputs[0].FaultType);
+            Assert.Equal(lsiBlock.GUID.CRC, lsiRead.GUID.CRC);
+        }
+
+        [Fact]
         public void ClearedAlarmListingReportsNoActiveAlarm()
         {
             // As a device coming online has its alarms cleared before its alarm reply.

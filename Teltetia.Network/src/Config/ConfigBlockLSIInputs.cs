@@ -6,15 +6,14 @@ using Teltetia.Devices;
 namespace Teltetia.Network.Config
 {
     /// <summary>
-    /// Input blocks for this device type. The write and read sides hold the record count in
-    /// different places.
+    /// Input blocks for this device type. No record count is written; the read side takes it
+    /// from the block length in the header.
     /// </summary>
     public class ConfigBlockLSIInputs : ConfigBlockBase
     {
         private List<ConfigStructureLSIInputConfig> inputs = new List<ConfigStructureLSIInputConfig>();
         /// <summary>
-        /// This value is used both as the number of records read back and as bytes added to the
-        /// length.
+        /// Bytes added to the length after the records.
         /// </summary>
         private const int StaticSize = 8;
 
@@ -28,8 +27,8 @@ namespace Teltetia.Network.Config
                                     bool generatedByReleaseBuild)
             : base(ConfigBlockTypes.BLOCK_LSI_INPUTS, CreateSpecificIdForDevice(DeviceType.LSI, id), generatedByReleaseBuild)
         {
-            // Every record passed in is written, but reading always reconstructs exactly
-            // StaticSize records.
+            // Every record passed in is written, and reading reconstructs as many as the block
+            // length holds.
             this.inputs.AddRange(inputs);
 
             ComputeCRC();
@@ -56,12 +55,14 @@ namespace Teltetia.Network.Config
         internal override int LoadBytesToBlock(byte[] bytes, int offsetToBlock)
         {
             int offset = 0;
+            ConfigBlockHeaderStructure header = new ConfigBlockHeaderStructure(bytes, offsetToBlock);
 
             offset += base.LoadBytesToBlock(bytes, offsetToBlock);
+            int inputCount = ((int)header.BlockLength - StaticSize - offset) / ConfigStructureLSIInputConfig.StaticSize;
 
             // Loading appends to the list, so index lines up with the newly added record only when
             // the list started empty.
-            for (int index = 0; index < StaticSize; index++)
+            for (int index = 0; index < inputCount; index++)
             {
                 inputs.Add(new ConfigStructureLSIInputConfig(bytes, offsetToBlock + offset));
                 offset += inputs[index].GetByteLength();

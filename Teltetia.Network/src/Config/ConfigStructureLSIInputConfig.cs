@@ -8,7 +8,7 @@ namespace Teltetia.Network.Config
         /// <summary>
         /// 135 bytes: type (1), a 3-byte type-specific part, name (31) and description (100).
         /// </summary>
-        const int StaticSize = 135;
+        internal const int StaticSize = 135;
         LSIInputs type;
         byte zone;
         EmergencyZoneStates state;
