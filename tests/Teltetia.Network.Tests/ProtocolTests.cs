@@ -143,12 +143,16 @@ namespace Teltetia.Network.Tests
                 new ConfigStructureLSIInputConfig("Stage", null, LSIInputs.ZoneReset, 202, 0),
             };
             var lsiBlock = new ConfigBlockLSIInputs(2, lsiInputs, true);
+            var vi8Block = new ConfigBlockVI8Inputs(DeviceType.VI8, 2, 1, 0, 1, new[] { lsiInputs[1] }, true);
 
             var lsiRead = Assert.IsType<ConfigBlockLSIInputs>(ConfigBlockFactory.GenerateConfigBlock(lsiBlock.GetBytes(), 0));
+            var vi8Read = Assert.IsType<ConfigBlockVI8Inputs>(ConfigBlockFactory.GenerateConfigBlock(vi8Block.GetBytes(), 0));
 
             Assert.Equal(new[] { "", "Hall", "Stage" }, lsiRead.Inputs.ConvertAll(input => input.Name).ToArray());
             Assert.Equal(EmergencyFaultTypes.PSUFault, lsiRead.Inputs[0].FaultType);
             Assert.Equal(lsiBlock.GUID.CRC, lsiRead.GUID.CRC);
+            Assert.Equal("Hall", Assert.Single(vi8Read.Inputs).Name);
+            Assert.Equal(vi8Block.GUID.CRC, vi8Read.GUID.CRC);
         }
 
         [Fact]

@@ -6,8 +6,8 @@ using Teltetia.Devices;
 namespace Teltetia.Network.Config
 {
     /// <summary>
-    /// Base for per-device digital input blocks. Subclasses fix how many input records are read
-    /// back, since the input count is not stored in the byte stream.
+    /// Base for per-device digital input blocks. The input count is not stored in the byte
+    /// stream, so the records read back are as many as the block length in the header holds.
     /// </summary>
     public abstract class ConfigBlockDigitalInputs : ConfigBlockBase
     {
@@ -54,8 +54,7 @@ namespace Teltetia.Network.Config
         }
 
         /// <summary>
-        /// Number of input records LoadBytesToBlock reads. It must match what the writer produced,
-        /// because nothing in the buffer says how many follow.
+        /// Number of inputs of this block's device type.
         /// </summary>
         public abstract int GetAudioInputsCount();
 
@@ -72,8 +71,8 @@ namespace Teltetia.Network.Config
             offset += BigEndian.InsertBytes(monitor, bytes, offsetToBlock + offset);
             offset += BigEndian.InsertBytes(activeState, bytes, offsetToBlock + offset);
 
-            // Only the records are written, with no count. The reader relies on
-            // GetAudioInputsCount instead.
+            // Only the records are written, with no count. The reader relies on the block length
+            // instead.
             foreach (var input in inputs)
             {
                 offset += input.ConvertBlockToBytes(bytes, offsetToBlock + offset);
@@ -85,6 +84,7 @@ namespace Teltetia.Network.Config
         internal override int LoadBytesToBlock(byte[] bytes, int offsetToBlock)
         {
             int offset = 0;
+            ConfigBlockHeaderStructure header = new ConfigBlockHeaderStructure(bytes, offsetToBlock);
 
             offset += base.LoadBytesToBlock(bytes, offsetToBlock);
 
@@ -95,9 +95,10 @@ namespace Teltetia.Network.Config
             activeState = BigEndian.ExtractUInt16(bytes, offsetToBlock + offset);
             offset += 2;
 
-            // The loop stops at the subclass count, not at the end of the data. Records are added
-            // to the existing list, so loading twice duplicates them.
-            for (int index = 0; index < GetAudioInputsCount(); index++)
+            // The loop stops at the last record the block length holds. Records are added to the
+            // existing list, so loading twice duplicates them.
+            int inputCount = ((int)header.BlockLength - offset) / ConfigStructureLSIInputConfig.StaticSize;
+            for (int index = 0; index < inputCount; index++)
             {
                 var input = new ConfigStructureLSIInputConfig(bytes, offsetToBlock + offset);
                 offset += input.GetByteLength();

@@ -67,7 +67,6 @@ namespace Teltetia.Network.Config
         public override int GetAudioInputsCount()
         {
             // This is fixed at 9 for this block type, one more than the 8 in the VI8 name.
-            // Changing it changes the count that the base class uses.
             return 9;
         }
 
