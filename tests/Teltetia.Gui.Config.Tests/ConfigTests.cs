@@ -9,6 +9,7 @@ using Teltetia.Gui.Config;
 using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.Protocols.Sections;
+using Teltetia.Network.Services;
 using Xunit;
 
 namespace Teltetia.Gui.Config.Tests
@@ -177,6 +178,39 @@ namespace Teltetia.Gui.Config.Tests
 
             Assert.Equal(TeltetiaCobraNetNetworkUsage.MaximumAllowedSimultaneousPages - 1, results.NumberOfSimultaneousRegularPagesForWorld);
             Assert.Equal(ValidationMessageType.Message, ValidationRuleSimultaneousPagingCapability.Validate(results).Single().MessageType);
+        }
+
+        // Imports the compiled blocks as Network > Extract would have read them back, from the
+        // devices whose root blocks the filter passes.
+        private void Import(WorldCompilation compilation, Func<ConfigBlockRoot, bool> devices)
+        {
+            WorldConfigExtraction extraction = new WorldConfigExtraction(world);
+            foreach (ConfigBlockBase block in compilation.WorldConfigBlocks)
+            {
+                ConfigBlockRoot root = block as ConfigBlockRoot;
+                if (root == null)
+                {
+                    extraction.ExtractedConfigBlocks[block.GUID.ToString()] = block;
+                }
+                else if (devices(root))
+                {
+                    extraction.RootConfigBlocks.Add(root);
+                }
+            }
+            ConfigServerService.InitialiseService();
+            new ConfigImporter(new UniverseConfigExtraction(new List<WorldConfigExtraction> { extraction })).Import();
+        }
+
+        [Fact]
+        public void AVO4sControlInputEventComesBackWhenItsConfigurationIsExtracted()
+        {
+            VO4 vo4 = Manager.VO4.Add(world);
+            vo4.ControlInputs[0].AssignEvent(Devices.LogicInputEventType.PageCode, new PageCodeLogicEvent(allCall));
+            WorldCompilation compilation = Compile();
+            vo4.ControlInputs[0].AssignEvent(Devices.LogicInputEventType.None, null);
+
+            Import(compilation, root => true);
+            Assert.Same(allCall, Assert.IsType<PageCodeLogicEvent>(vo4.ControlInputs[0].LogicEvent).PageCode);
         }
     }
 }

@@ -472,14 +472,14 @@ namespace Teltetia.Gui.Config
                         }
                     }
                 }
-                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_EMERG_SUBSYSTEM_MAC)
+                else if (guid.BlockId.BlockType == ConfigBlockTypes.BLOCK_CONTROL_INPUT)
                 {
                     // Process Control Input By Specific ID (v>10.0)
                     var specificId = guid.BlockId.SpecificBlockId;
                     var cic = ConfigBlockBase.GetDeviceItemFromSpecificId(specificId);
                     if (cic == channelId)
                     {
-                        // Email notification and user audio input blocks are handed to their own
+                        // Control input and user audio input blocks are handed to their own
                         // handlers, once the specific-id check above has passed.
                         ProcessControlInputBlock(worldConfigExtraction, guid, world, input);                
                     }                
