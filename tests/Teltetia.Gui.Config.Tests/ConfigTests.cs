@@ -206,11 +206,14 @@ namespace Teltetia.Gui.Config.Tests
         {
             VO4 vo4 = Manager.VO4.Add(world);
             vo4.ControlInputs[0].AssignEvent(Devices.LogicInputEventType.PageCode, new PageCodeLogicEvent(allCall));
+            vo4.ControlInputs[1].AssignEvent(Devices.LogicInputEventType.SystemMute, null);
             WorldCompilation compilation = Compile();
             vo4.ControlInputs[0].AssignEvent(Devices.LogicInputEventType.None, null);
+            vo4.ControlInputs[1].AssignEvent(Devices.LogicInputEventType.PageCode, new PageCodeLogicEvent(allCall));
 
             Import(compilation, root => true);
             Assert.Same(allCall, Assert.IsType<PageCodeLogicEvent>(vo4.ControlInputs[0].LogicEvent).PageCode);
+            Assert.Equal(Devices.LogicInputEventType.SystemMute, vo4.ControlInputs[1].LogicEventType);
         }
     }
 }

@@ -193,12 +193,12 @@ namespace Teltetia.Gui.Config
                         input.GetLogicEvent<EmergencyPageCodeLogicEvent>().EmergencyPageCode = emergencyPageCode;
                     }
                 }
-                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.ControlHandle)
+                else if (controlInputBlock.ControlInputEventType == LogicInputEventType.SystemMute)
                 {
-                    // Remote events carry no data, so only a change of type reassigns.
-                    if (input.LogicEventType != LogicInputEventType.ControlHandle)
+                    // A system mute carries no data, so only a change of type reassigns.
+                    if (input.LogicEventType != LogicInputEventType.SystemMute)
                     {
-                        input.AssignEvent(LogicInputEventType.ControlHandle, null);
+                        input.AssignEvent(LogicInputEventType.SystemMute, null);
                     }
                 }
             }
