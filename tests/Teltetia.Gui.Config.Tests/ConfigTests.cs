@@ -10,6 +10,7 @@ using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.Protocols.Sections;
 using Teltetia.Network.Services;
+using Teltetia.Resource;
 using Xunit;
 
 namespace Teltetia.Gui.Config.Tests
@@ -214,6 +215,19 @@ namespace Teltetia.Gui.Config.Tests
             Import(compilation, root => true);
             Assert.Same(allCall, Assert.IsType<PageCodeLogicEvent>(vo4.ControlInputs[0].LogicEvent).PageCode);
             Assert.Equal(Devices.LogicInputEventType.SystemMute, vo4.ControlInputs[1].LogicEventType);
+        }
+
+        [Fact]
+        public void AVI8InputWhoseEventCannotToggleIsRefusedOnlyAToggleState()
+        {
+            DigitalControlInput input = Manager.VI8.Add(world).ControlInputs[0];
+            input.AssignEvent(Devices.LogicInputEventType.EmergencyPageCode, new EmergencyPageCodeLogicEvent(null));
+            Predicate<ValidationMessage> toggleError = m => m.Message.EndsWith(Resources.IdToggleStatesOnEmergencyEventsNotAllowed);
+
+            input.ActiveState = Devices.DigitalControlInputActiveLogicStates.Low;
+            Assert.DoesNotContain(ValidationRuleControlInputs.Validate(world), toggleError);
+            input.ActiveState = Devices.DigitalControlInputActiveLogicStates.ToggleLow;
+            Assert.Contains(ValidationRuleControlInputs.Validate(world), toggleError);
         }
     }
 }

@@ -147,15 +147,14 @@ namespace Teltetia.Gui.Config
         }
 
         /// <summary>
-        /// Overload for devices whose inputs use DigitalControlInputActiveLogicStates. Here
-        /// ActiveLow is rejected along with Toggle, and both produce the same toggle-states message
-        /// as the other overload.
+        /// Overload for devices whose inputs use DigitalControlInputActiveLogicStates. ToggleHigh
+        /// and ToggleLow produce the same toggle-states message as the other overload.
         /// </summary>
         private static ValidationMessage ValidateActiveState(HardwareDevice device, LogicInputEventType logicEventType, DigitalControlInputActiveLogicStates inputModes, int inputNumber)
         {
             if (!LogicEventManager.IsToggleSupported(logicEventType))
             {
-                if (inputModes == DigitalControlInputActiveLogicStates.Low || inputModes == DigitalControlInputActiveLogicStates.ToggleHigh)
+                if (inputModes == DigitalControlInputActiveLogicStates.ToggleHigh || inputModes == DigitalControlInputActiveLogicStates.ToggleLow)
                 {
                     string error = string.Format("{0} {1}", Resources.IdControlInput, inputNumber);
                     string vmsg = string.Format("{0}: {1}", error, Resources.IdToggleStatesOnEmergencyEventsNotAllowed);
