@@ -229,5 +229,19 @@ namespace Teltetia.Gui.Config.Tests
             input.ActiveState = Devices.DigitalControlInputActiveLogicStates.ToggleLow;
             Assert.Contains(ValidationRuleControlInputs.Validate(world), toggleError);
         }
+
+        [Fact]
+        public void AFourBandScheduleIsImportedOnAChannelWithFewerBands()
+        {
+            ImpedanceMonitoringData monitoring = Manager.VA8150CV.Add(world).OutputChannels[0].ImpedanceMonitoringData;
+            bool compiled = !monitoring.ProgramAudioFirst;
+            monitoring.ProgramAudioFirst = compiled;
+            WorldCompilation compilation = Compile();
+            monitoring.ProgramAudioFirst = !compiled;
+            monitoring.Bands.RemoveAt(3);
+
+            Import(compilation, root => true);
+            Assert.Equal(compiled, monitoring.ProgramAudioFirst);
+        }
     }
 }

@@ -577,13 +577,12 @@ namespace Teltetia.Gui.Config
                                     outputChannel.ImpedanceMonitoringData.Bands[2].ToneGeneratorLevel = block.UIScheduleTone3Level;
 
                                 }
-                                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST)
+                                if ( childGuid.BlockId.BlockType == ConfigBlockTypes.BLOCK_IMPEDANCE_MONITORINGV2_SCHEDULEDTEST && outputChannel.ImpedanceMonitoringData.Bands.Count > 3 )
                                 {
                                     //Set band 4 values
                                     ConfigBlockImpedanceMonitoringV2ScheduledTest blockv2 = block as ConfigBlockImpedanceMonitoringV2ScheduledTest;
-                                    // The version 2 schedule also sets the fourth band. It indexes
-                                    // Bands[3] directly, without the count check used for bands 1
-                                    // to 3 above.
+                                    // The version 2 schedule also sets the fourth band, when the
+                                    // channel has one.
                                     outputChannel.ImpedanceMonitoringData.Bands[3].ToneGeneratorLevel = blockv2.UIScheduleTone4Level;
                                 }
                                 outputChannel.ImpedanceMonitoringData.StimulusSource = block.StimulusSource;
