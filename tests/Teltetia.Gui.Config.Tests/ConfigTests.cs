@@ -243,5 +243,21 @@ namespace Teltetia.Gui.Config.Tests
             Import(compilation, root => true);
             Assert.Equal(compiled, monitoring.ProgramAudioFirst);
         }
+
+        [Fact]
+        public void AnOfflinePrimaryTakesTheConfigurationExtractedFromItsSecondary()
+        {
+            // A world without an MS1, where the amplifiers hold their own configuration.
+            world.MS1s.Clear();
+            VA8600 primary = Manager.VA8600.Add(world);
+            VA8600 secondary = Manager.VA8600.Add(world);
+            NetworkedAmplifierProcessorManager.LinkDeviceFailoverPair(primary, secondary);
+            primary.OutputChannels[0].Name = "Stage";
+            WorldCompilation compilation = Compile();
+            primary.OutputChannels[0].Name = "Renamed";
+
+            Import(compilation, root => root.Device.DeviceTypeId == secondary.GetDeviceTypeId());
+            Assert.Equal("Stage", primary.OutputChannels[0].Name);
+        }
     }
 }

@@ -547,7 +547,7 @@ namespace Teltetia.Gui.Config
          List<NetworkedAmplifierProcessor> nonConfiguredDualUnit = worldConfigExtraction.World.GetPrimaryNetworkedAmplifierProcessors();
          foreach (NetworkedAmplifierProcessor nonConfigured in nonConfiguredDualUnit)
          {
-            if (nonConfigured.FailoverMode == AmplifierFailoverMode.One2One)
+            if (nonConfigured.FailoverMode == AmplifierFailoverMode.Chassis)
             {
                // First check to see if it's already been configured, if it has, then we don't need to dig any deeper into this one.
                DeviceTypeId nonConfiguredDevice = nonConfigured.GetDeviceTypeId();
