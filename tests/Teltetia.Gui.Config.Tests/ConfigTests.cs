@@ -259,5 +259,24 @@ namespace Teltetia.Gui.Config.Tests
             Import(compilation, root => root.Device.DeviceTypeId == secondary.GetDeviceTypeId());
             Assert.Equal("Stage", primary.OutputChannels[0].Name);
         }
+
+        [Fact]
+        public void ExtractedAmplifiersKeepTheirFailoverModeAndPair()
+        {
+            VA8600 channelFailover = Manager.VA8600.Add(world);
+            channelFailover.FailoverMode = Devices.AmplifierFailoverMode.One2One;
+            channelFailover.OutputChannels[0].FailoverChannel = channelFailover.OutputChannels[1];
+            VA8600 primary = Manager.VA8600.Add(world);
+            VA8600 secondary = Manager.VA8600.Add(world);
+            NetworkedAmplifierProcessorManager.LinkDeviceFailoverPair(primary, secondary);
+            WorldCompilation compilation = Compile();
+            // The pair is unlinked in the project, and the extraction links it again.
+            NetworkedAmplifierProcessorManager.UnlinkChassisFailoverPair(primary);
+
+            Import(compilation, root => true);
+            Assert.Equal(Devices.AmplifierFailoverMode.One2One, channelFailover.FailoverMode);
+            Assert.Same(secondary, primary.Secondary);
+            Assert.Equal(3, world.VA8600s.Count);
+        }
     }
 }

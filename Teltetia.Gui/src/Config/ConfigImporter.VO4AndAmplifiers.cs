@@ -301,7 +301,7 @@ namespace Teltetia.Gui.Config
                             // In paired-device mode, the device named by BackupDeviceId is created
                             // if it does not exist yet. That lets the pair be linked no matter
                             // which of the two units is imported first.
-                            if ( amp.FailoverMode == AmplifierFailoverMode.One2One )
+                            if ( amp.FailoverMode == AmplifierFailoverMode.Chassis )
                             {
                                 // If it's flagged primary, this device is the primary of the pair, otherwise it's the secondary
                                 if ( block.Primary )
