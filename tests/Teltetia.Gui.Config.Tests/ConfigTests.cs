@@ -278,5 +278,16 @@ namespace Teltetia.Gui.Config.Tests
             Assert.Same(secondary, primary.Secondary);
             Assert.Equal(3, world.VA8600s.Count);
         }
+
+        [Fact]
+        public void ASystemMuteOnAVO4ePairCountsForBothDevices()
+        {
+            VO4e primary = Manager.VO4e.Add(world);
+            NetworkedAmplifierProcessorManager.LinkDeviceFailoverPair(primary, Manager.VO4e.Add(world));
+            primary.ControlInputs[0].AssignEvent(Devices.LogicInputEventType.SystemMute, null);
+            Manager.VO4.Add(world).ControlInputs[0].AssignEvent(Devices.LogicInputEventType.SystemMute, null);
+
+            Assert.Contains(ValidationRuleSystemMuteAssigment.Validate(world), m => m.Message == Resources.IdOnlyTwoDevicesAllowedSystemMute);
+        }
     }
 }

@@ -60,7 +60,7 @@ namespace Teltetia.Gui.Config
                 // of 2.
                 int devicesOnThisDevice = 0;
                 devicesOnThisDevice += ProcessSystemMuteControlInputs(results, assignedSystemMuteInputModes, vo4, vo4.ControlInputs);
-                if (vo4.FailoverMode == AmplifierFailoverMode.One2One)
+                if (vo4.FailoverMode == AmplifierFailoverMode.Chassis)
                 {
                     // primary/secondary pair - MUst handle a special case here... if we find a system mute on ONE of the VO4e in a redudant pair
                     // treat it as if it was on both of them... ultimately, that is how these controls will be handled by the firmware and loaded into the audio board.
