@@ -208,13 +208,17 @@ namespace Teltetia.Gui.Config.Tests
             VO4 vo4 = Manager.VO4.Add(world);
             vo4.ControlInputs[0].AssignEvent(Devices.LogicInputEventType.PageCode, new PageCodeLogicEvent(allCall));
             vo4.ControlInputs[1].AssignEvent(Devices.LogicInputEventType.SystemMute, null);
+            ZoneStateLogicEvent zoneState = new ZoneStateLogicEvent(new SortedZoneList { hall }) { BackgroundSourceEnabled = true, BackgroundSource = Manager.VI6.Add(world).InputChannels[0] };
+            vo4.ControlInputs[2].AssignEvent(Devices.LogicInputEventType.ZoneState, zoneState);
             WorldCompilation compilation = Compile();
             vo4.ControlInputs[0].AssignEvent(Devices.LogicInputEventType.None, null);
             vo4.ControlInputs[1].AssignEvent(Devices.LogicInputEventType.PageCode, new PageCodeLogicEvent(allCall));
+            zoneState.BackgroundSourceEnabled = false;
 
             Import(compilation, root => true);
             Assert.Same(allCall, Assert.IsType<PageCodeLogicEvent>(vo4.ControlInputs[0].LogicEvent).PageCode);
             Assert.Equal(Devices.LogicInputEventType.SystemMute, vo4.ControlInputs[1].LogicEventType);
+            Assert.True(zoneState.BackgroundSourceEnabled);
         }
 
         [Fact]

@@ -546,6 +546,7 @@ namespace Teltetia.Gui.Config
                     eventData.ZoneMuteEnabled = block.ZoneMuteEnabled;
                     eventData.AllowPageInhibitEnabled = block.AllowPageInhibitEnabled;
                     eventData.VolumeLevelEnabled = block.VolumeLevelEnabled;
+                    eventData.BackgroundSourceEnabled = block.BackgroundSourceEnabled;
                     eventData.BackgroundSource = backgroundSource;
                     eventData.VolumeLevel = block.VolumeLevel;
                     eventData.PageInhibit = block.PageInhibit;
