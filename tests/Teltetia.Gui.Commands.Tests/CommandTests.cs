@@ -9,6 +9,7 @@ using Teltetia.BusinessLayer.Commands;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Gui.Config;
+using Teltetia.Gui.Dialogs;
 using Teltetia.Network.Services;
 using Xunit;
 
@@ -140,6 +141,46 @@ namespace Teltetia.Gui.Commands.Tests
                     zip.Write(new byte[] { 65 }, 0, 1);
                 }
                 Assert.False((bool)Call(import, "IsTeltetiaZipFile", plain));
+            }
+        }
+
+        [Fact]
+        public void ACopyOfAnExecutedBackgroundEventOnACobraNetChannelIsExecutedOnThatChannel()
+        {
+            using (SmallUniverse universe = new SmallUniverse())
+            {
+                World world = universe.World;
+                CobraNetBackgroundInput bundle = new CobraNetBackgroundInput { World = world, Name = "Bundle", Bundle = 1 };
+                for (byte channel = 1; channel <= 8; channel++)
+                {
+                    bundle.InputChannels.Add(new CobraNetAudioInputBundleChannel { CobraNetBackgroundInput = bundle, Name = "Music " + channel, BundleChannel = channel, Active = true });
+                }
+                world.CobraNetBackgroundInputs.Add(bundle);
+                CobraNetAudioInputBundleChannel music = bundle.InputChannels[1];
+                BackgroundEvent morning = new BackgroundEvent { World = world, Description = "Morning music" };
+                morning.BackgroundZoneAssignmentList.Add(new BackgroundEventSourceZone(world.Zones[0], music));
+                world.ScheduleEvents.Add(morning);
+                // The world dialog lists emergency zones under their category.
+                world.EmergencyZones[0].Category = world.EmergencyZoneCategories[0];
+
+                // With the world dialog open: once executed, the event's zones hold the core bundle channel, and a copy of it
+                // is executed as the dialog's Apply executes a pasted event.
+                WorldPropertyDialog worldDialog = new WorldPropertyDialog(world);
+                DialogController.OpenViews[world] = worldDialog;
+                try
+                {
+                    worldDialog.SetFormDetail();
+                    UpdatableBackgroundEvent applied = new UpdatableBackgroundEvent(world, morning);
+                    applied.Execute();
+                    UpdatableBackgroundEvent pasted = applied.CreateCopy();
+                    pasted.Execute();
+
+                    Assert.Same(music, Assert.Single(pasted.BackgroundEvent.BackgroundZoneAssignmentList).BackgroundSourceChannel);
+                }
+                finally
+                {
+                    DialogController.OpenViews.Remove(world);
+                }
             }
         }
     }

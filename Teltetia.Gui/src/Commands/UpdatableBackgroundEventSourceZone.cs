@@ -114,11 +114,10 @@ namespace Teltetia.Gui.Commands
                 if (mIsNew)
                 {
                     Teltetia.Core.IAudioInputChannel channel = mBackgroundSourceChannel;
-                    // A channel of CobraNet bundle source type is expected to be an
-                    // UpdatableCobraNetAudioInputBundleChannel wrapper; the core entity is built
-                    // on the wrapped InputChannel, not on the wrapper. Any other channel with this
-                    // source type makes the cast yield null and the property access throw.
-                    if (channel.SourceType == Teltetia.Devices.InputChannelSourceTypes.CobraNet)
+                    // A CobraNet bundle channel held as an UpdatableCobraNetAudioInputBundleChannel
+                    // wrapper is unwrapped, so the core entity is built on the wrapped InputChannel;
+                    // a core bundle channel, as an edited existing zone holds, is used as it is.
+                    if (channel is UpdatableCobraNetAudioInputBundleChannel)
                     {
                         channel = (mBackgroundSourceChannel as UpdatableCobraNetAudioInputBundleChannel).InputChannel;
                     }
