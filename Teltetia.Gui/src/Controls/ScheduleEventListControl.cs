@@ -776,6 +776,10 @@ namespace Teltetia.Gui.Controls
                             UpdatableRecordedAnnouncementEvent updatableRecordedAnnouncementEvent = (updatableScheduleEvent as UpdatableRecordedAnnouncementEvent).CreateCopy();
                             AddNewEventToList(updatableRecordedAnnouncementEvent, selectOnlyLastAdded);
                             break;
+                        case ScheduleEventType.DigitalSignage:
+                            UpdatableDigitalSignageEvent updatableDigitalSignageEvent = (updatableScheduleEvent as UpdatableDigitalSignageEvent).CreateCopy();
+                            AddNewEventToList(updatableDigitalSignageEvent, selectOnlyLastAdded);
+                            break;
                     }
                     selectOnlyLastAdded = false;
                 }

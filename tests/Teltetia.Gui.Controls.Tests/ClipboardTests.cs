@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Teltetia.BusinessLayer;
+using Teltetia.Core;
+using Teltetia.Gui.Commands;
+using Teltetia.Gui.Dialogs;
+using Teltetia.Gui.Services;
+using Xunit;
+
+namespace Teltetia.Gui.Controls.Tests
+{
+    /// <summary>Cut, copy and paste on the world dialog's pages, the dialog loaded as it is opened.</summary>
+    public class ClipboardTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));
+        private readonly World world;
+
+        public ClipboardTests()
+        {
+            Directory.CreateDirectory(folder);
+            EnvironmentService.TeltetiaDocumentsRootDirectory = Path.Combine(folder, "Documents");
+            AudioFileService.InitialiseService();
+            Project.NewProject(1, Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            world = Project.Universe.Worlds[0];
+        }
+
+        public void Dispose()
+        {
+            Project.CloseProject();
+            AudioFileService.FinaliseService();
+            Directory.Delete(folder, true);
+        }
+
+        // The world dialog is not disposed: that leaves a disposed audio file tree subscribed to the audio file service.
+        private WorldPropertyDialog OpenWorldDialog()
+        {
+            WorldPropertyDialog worldDialog = new WorldPropertyDialog(world);
+            worldDialog.SetFormDetail();
+            return worldDialog;
+        }
+
+        [Fact]
+        public void DuplicatingADigitalSignageEventAddsACopyWithItsText()
+        {
+            world.ScheduleEvents.Add(new DigitalSignageEvent { World = world, Description = "Sign", SignageText = "Welcome", Duration = 900 });
+            WorldPropertyDialog worldDialog = OpenWorldDialog();
+            ScheduleEventListControl list = Find<ScheduleEventListControl>(worldDialog);
+
+            // What the Duplicate button runs on the selected rows.
+            list.SelectAll();
+            list.Copy();
+            list.Paste();
+
+            Assert.Equal(2, worldDialog.ScheduleEventList.Count);
+            Assert.All(worldDialog.ScheduleEventList, scheduleEvent => Assert.Equal("Welcome", Assert.IsType<UpdatableDigitalSignageEvent>(scheduleEvent).SignageText));
+        }
+
+        private static T Find<T>(Control parent) where T : Control
+        {
+            return parent.Controls.OfType<T>().FirstOrDefault()
+                ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
+        }
+    }
+}
