@@ -57,6 +57,29 @@ namespace Teltetia.Gui.Controls.Tests
             Assert.All(worldDialog.ScheduleEventList, scheduleEvent => Assert.Equal("Welcome", Assert.IsType<UpdatableDigitalSignageEvent>(scheduleEvent).SignageText));
         }
 
+        [Fact]
+        public void CuttingSeveralZonesAndPastingThemBackKeepsEveryZone()
+        {
+            for (byte id = 1; id <= 2; id++)
+            {
+                world.Zones.Add(new Zone { World = world, Id = id, Name = "Zone " + id, Description = "Zone " + id, Category = world.ZoneCategories[0] });
+            }
+            ZoneList zones = Find<ZoneList>(Find<ZoneCreationControl>(OpenWorldDialog()));
+
+            // Both zones selected, then Cut and Paste from the list's context menu. A list view keeps a selection
+            // only once its window exists, as it does on screen.
+            Assert.NotEqual(IntPtr.Zero, zones.Handle);
+            foreach (ListViewItem item in zones.Items)
+            {
+                item.Selected = true;
+            }
+            zones.ContextMenuStrip.Items[0].PerformClick();
+            Assert.Empty(zones.Items);
+            zones.ContextMenuStrip.Items[2].PerformClick();
+
+            Assert.Equal(new[] { "Zone 1", "Zone 2" }, zones.Items.Cast<ListViewItem>().Select(item => ((UpdatableZone)item.Tag).Name).OrderBy(name => name));
+        }
+
         private static T Find<T>(Control parent) where T : Control
         {
             return parent.Controls.OfType<T>().FirstOrDefault()

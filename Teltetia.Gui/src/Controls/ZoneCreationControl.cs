@@ -670,14 +670,15 @@ namespace Teltetia.Gui.Controls
                 return;
 
             var updatableZoneList = new List<UpdatableZone>();
-            // Only the first selected zone goes to the clipboard, but DeleteZone then removes
-            // every selected zone.
-            UpdatableZone updatableZone = uxpZoneList.SelectedItems[0].Tag as UpdatableZone;
-            if (updatableZone != null)
+            // Every selected zone goes to the clipboard, as DeleteZone then removes every
+            // selected zone.
+            foreach (ListViewItem item in uxpZoneList.SelectedItems)
             {
-                updatableZoneList.Add(updatableZone);
-                ClipboardService.SetData(updatableZoneList);
+                UpdatableZone updatableZone = item.Tag as UpdatableZone;
+                if (updatableZone != null)
+                    updatableZoneList.Add(updatableZone);
             }
+            ClipboardService.SetData(updatableZoneList);
             DeleteZone();
         }
 
