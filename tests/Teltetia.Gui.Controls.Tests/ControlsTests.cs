@@ -283,5 +283,23 @@ namespace Teltetia.Gui.Controls.Tests
 
             Assert.Equal(300, table.DelayTime);
         }
+
+        [Fact]
+        public void SmoothingChartPointsSmoothsThePinkNoiseReadings()
+        {
+            // As the impedance monitoring panel builds them: no general impedance, pink-noise readings.
+            List<ImpedanceChartDataPoint> points = new List<ImpedanceChartDataPoint>
+            {
+                new ImpedanceChartDataPoint(100, 0, 8, 0, 0),
+                new ImpedanceChartDataPoint(200, 0, 4, 0, 0),
+                new ImpedanceChartDataPoint(400, 0, 2, 0, 0)
+            };
+
+            ImpedanceChartDataPoint.SmoothDataPoints(points);
+
+            Assert.Equal(8, points[0].PinkNoiseTestSmoothImpedance);
+            Assert.InRange(points[1].PinkNoiseTestSmoothImpedance, 4.9f, 5.1f);
+            Assert.Equal(2, points[2].PinkNoiseTestSmoothImpedance);
+        }
     }
 }

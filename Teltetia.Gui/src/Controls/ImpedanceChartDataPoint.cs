@@ -17,7 +17,7 @@ namespace Teltetia.Gui.Controls
         private float toneGeneratorTestImpedance;
 
         /// <summary>
-        /// Smooths the Impedance values, not PinkNoiseTestImpedance, and writes the results into
+        /// Smooths the PinkNoiseTestImpedance values and writes the results into
         /// PinkNoiseTestSmoothImpedance in list order.
         /// </summary>
         public static void SmoothDataPoints(List<ImpedanceChartDataPoint> dataList)
@@ -25,7 +25,7 @@ namespace Teltetia.Gui.Controls
             List<float> unsmoothedImpedances = new List<float>();
             for (int k = 0; k < dataList.Count; k++)
             {
-                unsmoothedImpedances.Add(dataList[k].Impedance);
+                unsmoothedImpedances.Add(dataList[k].PinkNoiseTestImpedance);
             }
 
             // Results are matched back by index, so the list order must not change between
