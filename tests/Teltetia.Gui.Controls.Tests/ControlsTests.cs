@@ -301,5 +301,30 @@ namespace Teltetia.Gui.Controls.Tests
             Assert.InRange(points[1].PinkNoiseTestSmoothImpedance, 4.9f, 5.1f);
             Assert.Equal(2, points[2].PinkNoiseTestSmoothImpedance);
         }
+
+        [Fact]
+        public void ControlHandlePanelFollowsAHandleIntoAndOutOfItsInputSource()
+        {
+            World world = new World();
+            ControlHandle handle = new ControlHandle { Name = "Bell", World = world };
+            world.ControlHandles.Add(handle);
+            ControlHandleSelectionPanel panel = new ControlHandleSelectionPanel { ControlHandleType = ControlHandleInputSource.SchedulerVTP };
+            panel.World = world;
+            panel.AttachEventHandlers();
+            try
+            {
+                Manager.ControlHandle.ChangeControlHandleInputSource(handle, ControlHandleInputSource.SchedulerVTP);
+                panel.SelectedControlHandles = new List<ControlHandle> { handle };
+                Assert.Same(handle, Assert.Single(panel.SelectedControlHandles));
+
+                Manager.ControlHandle.ChangeControlHandleInputSource(handle, ControlHandleInputSource.ControlInput);
+                panel.SelectedControlHandles = new List<ControlHandle> { handle };
+                Assert.Empty(panel.SelectedControlHandles);
+            }
+            finally
+            {
+                panel.ReleaseEventHandlers();
+            }
+        }
     }
 }

@@ -236,9 +236,9 @@ namespace Teltetia.Gui.Controls
 
         private void OnControlHandleInputSourceChanged(object sender, ControlHandleInputSourceEventArgs e)
         {
-            // Only Microphone is tested here, not ControlHandleType. The add path still filters by
-            // ControlHandleType through the check in OnControlHandleAdded.
-            if (e.InputSource != ControlHandleInputSource.ControlInput)
+            // A handle that leaves this panel's ControlHandleType is removed; one that takes it is
+            // added.
+            if (e.InputSource != ControlHandleType)
             {
                 OnControlHandleDeleted(this, new UniverseEntityEventArgs(e.ControlHandle));
             }
