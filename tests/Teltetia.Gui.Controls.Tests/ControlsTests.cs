@@ -11,6 +11,7 @@ using Teltetia.Devices;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.DevicePanels;
 using Teltetia.Gui.Controls.LiveControl;
+using Teltetia.Gui.Services;
 using Teltetia.Gui.Wizards;
 using Teltetia.Network.Config;
 using Teltetia.Network.LiveControl;
@@ -324,6 +325,40 @@ namespace Teltetia.Gui.Controls.Tests
             finally
             {
                 panel.ReleaseEventHandlers();
+            }
+        }
+
+        [Fact]
+        public void AudioFileElementPanelListsEachFileOnceWhenItsDetailIsSetAgain()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            EnvironmentService.TeltetiaDocumentsRootDirectory = folder;
+            Project.NewProject(1, Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            AudioFileService.FinaliseService();
+            AudioFileService.InitialiseService();
+            AudioFileElementPanel panel = new AudioFileElementPanel();
+            try
+            {
+                AudioFile chime = new AudioFile { AudioFileType = AudioFileTypes.RecordedAnnouncement, FilenameAndRelativePath = "\\Recorded\\chime.wav" };
+                Project.Universe.AudioFiles.Add(chime);
+                AudioFileService.ResetAudioFileStatesAndLoadAudioFileInformationFromDB();
+                NurseCallSequenceElement element = new NurseCallSequenceElement { ElementType = NurseCallElementType.AudioFile, AudioFile = chime };
+
+                panel.SetControlDetail(new NurseCallRule(), element);
+                panel.SetControlDetail(new NurseCallRule(), element);
+
+                ComboBox list = panel.Controls.OfType<ComboBox>().Single();
+                Assert.Single(list.Items);
+                Assert.Same(AudioFileService.GetAudioFileStatus(chime), list.SelectedItem);
+                Assert.Same(chime, element.AudioFile);
+            }
+            finally
+            {
+                panel.ReleaseEventHandlers();
+                AudioFileService.FinaliseService();
+                Project.CloseProject();
+                Directory.Delete(folder, true);
             }
         }
     }

@@ -54,6 +54,7 @@ namespace Teltetia.Gui.Controls
 
         private void BuildAudioFileList()
         {
+            audioFileList.Items.Clear();
             audioFileList.Items.AddRange(AudioFileService.GetAvailableAudioFilesOfType(AudioFileTypes.RecordedAnnouncements).ToArray());
         }
 
