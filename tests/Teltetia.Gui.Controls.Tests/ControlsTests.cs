@@ -361,5 +361,44 @@ namespace Teltetia.Gui.Controls.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void RestrictedScheduleEventDetailLocksTheSignageSettings()
+        {
+            ScheduleEventDetailControl detail = new ScheduleEventDetailControl();
+            try
+            {
+                DigitalSignagePanel signage = Descendants(detail).OfType<DigitalSignagePanel>().Single();
+                TextBox text = signage.Controls.OfType<TextBox>().Single();
+                CheckBox forever = signage.Controls.OfType<CheckBox>().Single();
+                List<NumericUpDown> spinners = signage.Controls.OfType<NumericUpDown>().ToList();
+
+                detail.Restricted = true;
+                // As a timed event is shown after a forever one.
+                signage.Duration = 0;
+                signage.Duration = 5400;
+                Assert.False(text.Enabled);
+                Assert.False(forever.Enabled);
+                Assert.All(spinners, spinner => Assert.False(spinner.Enabled));
+
+                detail.Restricted = false;
+                Assert.True(text.Enabled);
+                Assert.All(spinners, spinner => Assert.True(spinner.Enabled));
+            }
+            finally
+            {
+                detail.ReleaseEventHandlers();
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandchild in Descendants(child))
+                    yield return grandchild;
+            }
+        }
     }
 }

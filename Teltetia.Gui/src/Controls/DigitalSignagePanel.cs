@@ -120,8 +120,8 @@ namespace Teltetia.Gui.Controls
          }
          else
          {
-            this._hoursUpDown.Enabled = true;
-            this._minutesUpDown.Enabled = true;
+            this._hoursUpDown.Enabled = !restricted;
+            this._minutesUpDown.Enabled = !restricted;
          }
          Dirty = true;
       }
@@ -187,6 +187,10 @@ namespace Teltetia.Gui.Controls
 
       private void UpdateStateOfControlToReflectSecurityLevel()
       {
+         uxpSignageText.Enabled = !restricted;
+         foreverCheckBox.Enabled = !restricted;
+         _hoursUpDown.Enabled = !restricted && !foreverCheckBox.Checked;
+         _minutesUpDown.Enabled = !restricted && !foreverCheckBox.Checked;
       }
 
       #endregion

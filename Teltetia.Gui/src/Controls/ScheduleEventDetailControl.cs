@@ -633,6 +633,7 @@ namespace Teltetia.Gui.Controls
                 timingPanel.Restricted = true;
                 audioFileListCreationPanel.Restricted = true;
                 backgroundSourceSelectionPanel.Restricted = true;
+                digitalSignagePanel.Restricted = true;
             }
             else
             {
@@ -642,6 +643,7 @@ namespace Teltetia.Gui.Controls
                 timingPanel.Restricted = false;
                 audioFileListCreationPanel.Restricted = false;
                 backgroundSourceSelectionPanel.Restricted = false;
+                digitalSignagePanel.Restricted = false;
             }
         }
 
