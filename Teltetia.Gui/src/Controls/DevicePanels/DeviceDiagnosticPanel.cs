@@ -1091,26 +1091,25 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 {
                     RemoteAction action = sender as RemoteAction;
                     bool successful = NetworkAction.WasActionSuccessful(status);
-                    // On failure the user may retry; the retry is sent as a new action with the
-                    // last argument set to true, and the controls stay disabled until it finishes.
-                    // Success, or a failure that is not retried, re-enables the controls when the
-                    // panel is online and records the command in the history.
+                    // On failure the user may retry; while the network is security-verified the
+                    // retry is sent as a new action with the last argument set to true, and the
+                    // controls stay disabled until it finishes. Success, or a failure that is not
+                    // retried, re-enables the controls when the panel is online and records the
+                    // command in the history.
                     if (!NetworkAction.WasActionSuccessful(status) &&
                        MessageBox.Show(string.Format(Resources.IdTheDeviceDidntRespondToTheRequest, this.device.GetDeviceTypeString()),
                                        Resources.IdUnableToSendRequest,
                                        MessageBoxButtons.RetryCancel,
-                                       MessageBoxIcon.Error) == DialogResult.Retry)
+                                       MessageBoxIcon.Error) == DialogResult.Retry &&
+                       Teltetia.Network.Services.NetworkService.IsSecurityVerified)
                     {
-                        if (Teltetia.Network.Services.NetworkService.IsSecurityVerified)
-                        {
-                            RemoteAction newAction = new RemoteAction(action.World,
-																		  action.Device,
-																		  action.RemoteId,
-																		  action.Value, 
-																		  true);
-                            newAction.ProgressChanged += this.OnTestRemoteHandleProgressChanged;
-                            newAction.ExecuteAsync();
-                        }
+                        RemoteAction newAction = new RemoteAction(action.World,
+																	  action.Device,
+																	  action.RemoteId,
+																	  action.Value, 
+																	  true);
+                        newAction.ProgressChanged += this.OnTestRemoteHandleProgressChanged;
+                        newAction.ExecuteAsync();
                     }
                     else
                     {
