@@ -5,7 +5,11 @@ using System.Windows.Forms;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
+using Teltetia.Devices;
+using Teltetia.Devices.DspStructures;
+using Teltetia.Gui.Controls.DspControls;
 using Teltetia.Gui.Services;
+using Teltetia.Network.Config;
 using Teltetia.Network.Services;
 using Xunit;
 
@@ -48,6 +52,29 @@ namespace Teltetia.Gui.Dialogs.Tests
 
             Assert.True(amplifier.GetChannelGroundFaultTriggersAlarm(1));
             Assert.False(amplifier.GetChannelGroundFaultTriggersAlarm(2));
+        }
+
+        [Fact]
+        public void TheDevicesCrossoverTakenByTheVA4300CVDialogAndAnEditAfterItReachTheAmplifier()
+        {
+            VA4300CV amplifier = Manager.VA4300CV.Add(Project.Universe.Worlds[0]);
+            using (VAXXXXCVPropertyDialog dialog = new VAXXXXCVPropertyDialog(amplifier))
+            {
+                dialog.Show();
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                DeviceTypeId id = amplifier.GetDeviceTypeId();
+                CrossoverEq lpf = new CrossoverEq { SubType = CrossoverEqSubTypes.LowPass, Frequency = 500, IsActive = true };
+                CrossoverEq hpf = new CrossoverEq { SubType = CrossoverEqSubTypes.HighPass, Frequency = 200, IsActive = true };
+                ConfigBlockFloatingPointDSPCrossover block = new ConfigBlockFloatingPointDSPCrossover(lpf, hpf, id.DeviceType, id.DeviceId, 2, Project.IsTeltetiaReleaseVersion);
+                typeof(BaseAmplifierDialog).GetMethod("OnLiveControlBlockRequestReceived", flags).Invoke(dialog, new object[] { block });
+                object crossoverControl = typeof(BaseAmplifierDialog).GetField("crossoverEqControl", flags).GetValue(dialog);
+                object table = typeof(CrossoverEqControl).GetField("_eqTable", flags).GetValue(crossoverControl);
+                ((NumericUpDown)typeof(CrossoverEqTable2).GetField("chan2HpfNumericUpDown", flags).GetValue(table)).Value = 300;
+                dialog.ApplyChanges();
+            }
+
+            Assert.Equal(500, amplifier.OutputChannels[1].CrossOverLow.CrossoverFrequency);
+            Assert.Equal(300, amplifier.OutputChannels[1].CrossOverHigh.CrossoverFrequency);
         }
     }
 }

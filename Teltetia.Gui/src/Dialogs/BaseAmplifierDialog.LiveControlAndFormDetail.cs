@@ -273,8 +273,13 @@ namespace Teltetia.Gui.Dialogs
                     break;
 
                 case ConfigBlockTypes.BLOCK_DSP_FLOAT_CROSSOVER:
-                    // pass the configuration on to the crossover eq control
-                    crossoverEqControl.SetLiveControl(liveControlBlock);
+                    // get the block data
+                    ConfigBlockFloatingPointDSPCrossover crossover = liveControlBlock as ConfigBlockFloatingPointDSPCrossover;
+                    // save the configuration
+                    outputChannelDataSource[channelNumber - 1].CrossoverEqLow.Copy(crossover.LPF);
+                    outputChannelDataSource[channelNumber - 1].CrossoverEqHigh.Copy(crossover.HPF);
+                    // pass the channel's own eqs on to the crossover eq control, which edits them in place
+                    crossoverEqControl.UpdateEqPair(outputChannelDataSource[channelNumber - 1].CrossoverEqLow, outputChannelDataSource[channelNumber - 1].CrossoverEqHigh, channelNumber);
                     break;
             }
         }
