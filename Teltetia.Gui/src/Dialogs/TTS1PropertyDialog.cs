@@ -522,12 +522,12 @@ namespace Teltetia.Gui.Dialogs
                 uxpNurseCallProtocolOptions.Enabled = true;
                 uxpNurseCallSerialPortOptions.Enabled = true;
 
-                // Check the heart beat if this is a pholderry type
-                if (tts1.Model == Core.TTSModel.TTS2)
+                // Check the heart beat if this is a pholderry type not in passive mode
+                if (tts1.Model == Core.TTSModel.TTS2 && !uxpNurseCallPassiveMode.Checked)
                 {
                     // For Pholderry models, enabling nurse call also turns heart-beat monitoring
-                    // on, and disabling it turns monitoring off. This also fires the heart-beat
-                    // changed handler.
+                    // on, unless passive mode keeps it off, and disabling it turns monitoring off.
+                    // This also fires the heart-beat changed handler.
                     uxpHeartBeatEnabled.Checked = true;
                 }
             }
