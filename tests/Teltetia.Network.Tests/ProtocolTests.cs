@@ -1,16 +1,23 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
 using Teltetia.Devices;
 using Teltetia.Network.Alarms;
 using Teltetia.Network.Config;
+using Teltetia.Network.ControlHandles;
 using Teltetia.Network.Emergency;
 using Teltetia.Network.Metering;
+using Teltetia.Network.NetworkActions;
+using Teltetia.Network.NetworkSemaphores;
 using Teltetia.Network.Protocols;
 using Teltetia.Network.Protocols.ConfigProtocol;
 using Teltetia.Network.Protocols.DiscoveryProtocol;
 using Teltetia.Network.Protocols.EmergencyProtocol;
 using Teltetia.Network.Protocols.MeteringProtocol;
+using Teltetia.Network.Protocols.NetworkSemaphoreProtocol;
 using Teltetia.Network.Protocols.PagingProtocol;
+using Teltetia.Network.Services;
 using Xunit;
 
 namespace Teltetia.Network.Tests
@@ -179,6 +186,68 @@ namespace Teltetia.Network.Tests
             Assert.Equal(5, ZoneProtocol.ExtractBackgroundChannelFromControlHandle(state));
             Assert.True(ZoneProtocol.ExtractBackgroundMuted(state) && ZoneProtocol.ExtractPageInhibited(state));
             Assert.False(ZoneProtocol.ExtractZoneMuted(state) || ZoneProtocol.ExtractAllowPageInhibit(state));
+        }
+
+        [Fact]
+        public void ControlHandleSetTakesTheNetworkSemaphoreAndStopsWhileAnotherDeviceHoldsIt()
+        {
+            // The program's network service on one end of a veth pair; another GUI's frames come from the other end.
+            string a = "tcA" + Process.GetCurrentProcess().Id % 100000, b = "tcB" + Process.GetCurrentProcess().Id % 100000;
+            VethIp("link add " + a + " type veth peer name " + b);
+            try
+            {
+                VethIp("link set " + a + " up");
+                VethIp("link set " + b + " up");
+                NetworkInterfaces.RefreshList();
+                NetworkService.NetworkInterface = NetworkInterfaces.SelectDevice(NetworkInterfaces.DeviceList.Find(n => n.Name == a));
+                NetworkService.InitialiseService();
+                NetworkService.Online = true;
+                NetworkInterfaceInfo other = NetworkInterfaces.DeviceList.Find(n => n.Name == b);
+                other.Device.Open();
+                try
+                {
+                    byte world = NetworkService.LocalWorldID;
+
+                    // With no one holding it, the set goes ahead under the semaphore, now leased by us.
+                    var set = new ControlHandleSetAction(world, new List<DeviceTypeId>(), new ControlHandle(1201, 5, 1));
+                    set.Execute();
+                    Assert.True(NetworkAction.WasActionSuccessful(set.StatusForSynchronousActions));
+                    Assert.True(ControlHandleService.IsNetworkSemaphoreForControlHandleIdAcquiredByUs(world, 1201));
+
+                    // Another GUI announces it holds handle 1202's semaphore; a set of that handle does not go ahead.
+                    var otherGui = new DeviceTypeId(DeviceType.GUI, 9);
+                    var held = new NetworkSemaphorePacket(otherGui, new NetworkSemaphore(world, NetworkSemaphoreTypes.ControlHandleProtocol, 1202, 0, 3000,
+                        DateTime.Now.AddMilliseconds(3000), otherGui, NetworkSemaphoreStates.Granted));
+                    held.Source = other.MACAddressAsBytes;
+                    for (int i = 0; i < 50 && !ControlHandleService.IsNetworkSemaphoreForControlHandleIdAcquiredBySomeoneElse(world, 1202); i++)
+                    {
+                        other.Device.SendPacket(held.Bytes);
+                        Thread.Sleep(100);
+                    }
+                    set = new ControlHandleSetAction(world, new List<DeviceTypeId>(), new ControlHandle(1202, 5, 1));
+                    set.Execute();
+                    Assert.False(NetworkAction.WasActionSuccessful(set.StatusForSynchronousActions));
+                }
+                finally
+                {
+                    other.Device.Close();
+                    NetworkService.Online = false;
+                }
+            }
+            finally
+            {
+                VethIp("link del " + a);
+            }
+        }
+
+        private static void VethIp(string arguments)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("ip", arguments) { UseShellExecute = false, RedirectStandardError = true }))
+            {
+                string error = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, "ip " + arguments + ": " + error);
+            }
         }
     }
 }

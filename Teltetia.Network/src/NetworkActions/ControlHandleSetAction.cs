@@ -111,16 +111,19 @@ namespace Teltetia.Network.NetworkActions
 
         private void AcquireSemaphore()
         {
+            // The claim is made through the semaphore service, which keeps it pending and grants it
+            // when no other device objects in time; the request sends what the service holds.
+            ControlHandleService.AcquireNetworkSemaphoreForControlHandleId(World, this.ControlHandle.ControlHandleId, 3000);
             // The numbers passed here (0 and 3000) are given to the semaphore as they stand.
             NetworkSemaphore semaphore = new NetworkSemaphore(World, NetworkSemaphoreTypes.ControlHandleProtocol, this.ControlHandle.ControlHandleId, 0, 3000, NetworkService.GUIDeviceTypeId);
-            NetworkSemaphoreRequestAction networkSemaphoreAction = new NetworkSemaphoreRequestAction(World, NetworkService.GUIDeviceTypeId, semaphore);
+            NetworkSemaphoreRequestAction networkSemaphoreAction = new NetworkSemaphoreRequestAction(World, NetworkService.GUIDeviceTypeId, NetworkSemaphoreService.GetCurrentStatusOfSemaphore(semaphore));
 
             // Register for notification of updated semaphore
             networkSemaphoreAction.NetworkSemaphoreUpdated += OnNetworkSemaphoreUpdated;
 
-            // This runs asynchronously; Semaphore is set later through the update event and may
-            // still be null when the next state reads it.
-            networkSemaphoreAction.ExecuteAsync();
+            // This runs to its end here, so Semaphore is set before the next state reads it when
+            // the claim is leased by us, and stays null when it is not.
+            networkSemaphoreAction.Execute();
         }
 
         private void OnNetworkSemaphoreUpdated(byte world, NetworkSemaphore semaphore)
@@ -241,9 +244,15 @@ namespace Teltetia.Network.NetworkActions
                         break;
 
                     case ControlHandleSetState.AcquiringTheSemaphore:
-                        // Only a semaphore that was returned and is held by someone else causes
-                        // failure; a null one, with no answer yet, goes ahead.
-                        if (Semaphore != null && !Semaphore.IsLeasedByUs)
+                        // The claim is answered once its pending time has passed with no other
+                        // device objecting, so until it is leased by us or held by someone else it
+                        // is read back again; without a semaphore leased by us the set does not go
+                        // ahead.
+                        if (Semaphore == null && !ControlHandleService.IsNetworkSemaphoreForControlHandleIdAcquiredBySomeoneElse(World, this.ControlHandle.ControlHandleId))
+                        {
+                            AcquireSemaphore();
+                        }
+                        else if (Semaphore == null || !Semaphore.IsLeasedByUs)
                         {
                             // Clean-up
                             SetStatusBit(NetworkActionStatus.Failed);
