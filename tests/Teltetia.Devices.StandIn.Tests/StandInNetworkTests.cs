@@ -11,6 +11,7 @@ using Teltetia.Devices;
 using Teltetia.Network;
 using Teltetia.Network.Config;
 using Teltetia.Network.ControlHandles;
+using Teltetia.Network.Firmware;
 using Teltetia.Network.FTP;
 using Teltetia.Network.Logging;
 using Teltetia.Network.Metering;
@@ -471,6 +472,21 @@ namespace Teltetia.DeviceStandIn.Tests
                 Assert.True(Run(query));
                 Assert.Equal(enabled, query.SchedulerEnabled);
             }
+        }
+
+        [Fact]
+        public void FirmwareAndPackageDownloadReturnsWhenTheFirmwareFails()
+        {
+            string user, password;
+            int port;
+            FTPConnection.GetCredentials(false, out user, out password, out port);
+            // An empty file holds no firmware package, so the firmware step fails.
+            var firmware = new PCFirmwareDownloader(System.IO.Path.GetTempFileName(), NetworkService.LocalWorldID, _network.MS1.Id, VethNetwork.MS1Address, port, user, password, false, false);
+            var download = new PCFirmwareAndPackageDownloader(null, new List<FirmwarePackageDetails>(), firmware);
+            var run = new Thread(download.Execute) { IsBackground = true };
+            run.Start();
+            Assert.True(run.Join(30000));
+            Assert.False(NetworkAction.WasActionSuccessful(download.StatusForSynchronousActions));
         }
 
         [Fact]

@@ -142,9 +142,8 @@ namespace Teltetia.Network.NetworkActions
                         break;
 
                     case FirmwareAndPackageDownloaderStates.DownloadingUpgradePackages:
-                        // With the firmware failed the state stays DownloadingUpgradePackages and
-                        // this loop keeps spinning; the action has already been marked finished
-                        // and failed.
+                        // With the firmware failed no package is sent and the run ends; the action
+                        // has already been marked finished and failed.
                         if (!firmwareUpdateFailed)
                         {
                             if (packageUpgradeIndex < packagesToUpgrade.Count)
@@ -173,6 +172,10 @@ namespace Teltetia.Network.NetworkActions
                             {
                                 ChangeFirmwareAndPackageDownloaderState(FirmwareAndPackageDownloaderStates.Done);
                             }
+                        }
+                        else
+                        {
+                            ChangeFirmwareAndPackageDownloaderState(FirmwareAndPackageDownloaderStates.Done);
                         }
                         break;
                 }
