@@ -475,6 +475,26 @@ namespace Teltetia.DeviceStandIn.Tests
         }
 
         [Fact]
+        public void RemovingAVoiceThatTheDeviceKeepsRejectingEndsAtTheRetryLimit()
+        {
+            // The MS1 answers a remove voice command with BAD, as a TTS1 that rejects it does.
+            var remove = new TTS1RemoveVoiceAction(NetworkService.LocalWorldID, _network.MS1.Id, VethNetwork.MS1Address, "EN-US#TOM$5.2^", "Tom");
+            var finished = new ManualResetEvent(false);
+            NetworkActionStatus ended = 0;
+            remove.ProgressChanged += (sender, status, percent, text) =>
+            {
+                if (NetworkAction.IsActionFinished(status))
+                {
+                    ended = status;
+                    finished.Set();
+                }
+            };
+            remove.ExecuteAsync();
+            Assert.True(finished.WaitOne(30000));
+            Assert.Equal(NetworkActionStatus.FailedTooManyRetries, ended & NetworkActionStatus.FailedTooManyRetries);
+        }
+
+        [Fact]
         public void FirmwareAndPackageDownloadReturnsWhenTheFirmwareFails()
         {
             string user, password;

@@ -112,6 +112,8 @@ namespace Teltetia.Network.NetworkActions
     protected override void RunNetworkActionStateMachine()
     {
       base.RunNetworkActionStateMachine();
+      // Set once, so the sends that the device rejects count toward the retry limit.
+      this.RetryCount = 1;
 
       while (this._tts1RemoveVoiceActionState != TTS1RemoveVoiceActionStates.Done)
       {
@@ -123,7 +125,6 @@ namespace Teltetia.Network.NetworkActions
               // Allow up to 6 minutes (360 seconds) to remove a voice.
               //
               this.TCPSocketReadTimeoutInMilliseconds = 360000;
-              this.RetryCount = 1;
 
               //
               // Notify TTS1 server that it needs to remove specified voice
