@@ -4,8 +4,11 @@ using System.Diagnostics;
 using System.Threading;
 using Teltetia.Devices;
 using Teltetia.Network;
+using Teltetia.Network.Emergency;
 using Teltetia.Network.Protocols;
 using Teltetia.Network.Protocols.DiscoveryProtocol;
+using Teltetia.Network.Protocols.EmergencyProtocol;
+using Teltetia.Network.Services;
 using Xunit;
 
 namespace Teltetia.Network.Tests
@@ -61,6 +64,59 @@ namespace Teltetia.Network.Tests
                 Assert.Equal(sender.MACAddressAsBytes, received.Source);
                 Assert.Equal(new DeviceTypeId(DeviceType.GUI, 1), received.DeviceSection.DeviceTypeId);
                 Assert.Equal(new[] { new DeviceTypeId(DeviceType.VI6, 3) }, received.DeviceListSection.DeviceList);
+            }
+            finally
+            {
+                Ip("link del " + a);
+            }
+        }
+
+        [Fact]
+        public void WorldWhoseEmergencyUpdatesStopIsReportedOutOfEmergencyAfterTheTimeout()
+        {
+            string a = "tnA" + Process.GetCurrentProcess().Id % 100000, b = "tnB" + Process.GetCurrentProcess().Id % 100000;
+            Ip("link add " + a + " type veth peer name " + b);
+            var states = new List<bool>();
+            WorldEmergencyStateUpdatedHandler updated = e => { lock (states) states.Add(e.IsInEmergency); };
+            try
+            {
+                Ip("link set " + a + " up");
+                Ip("link set " + b + " up");
+                NetworkInterfaces.RefreshList();
+                NetworkInterfaceInfo sender = NetworkInterfaces.DeviceList.Find(n => n.Name == a);
+                RawNetworkDevice capture = NetworkInterfaces.SelectDevice(NetworkInterfaces.DeviceList.Find(n => n.Name == b).MACAddress);
+                EmergencyService.InitialiseService();
+                EmergencyService.WorldEmergencyStateUpdated += updated;
+                capture.StartCapturing();
+                sender.Device.Open();
+                try
+                {
+                    // One device tells of zone 3 in emergency, then sends no more updates.
+                    var command = new EmergencyCommandPacket(new DeviceTypeId(DeviceType.MS1, 1), 1, EmergencyStatus.MasterReady, 0,
+                        new List<EmergencyZoneInformation> { new EmergencyZoneInformation(3, true, EmergencyZoneStates.Announce) });
+                    command.Source = sender.MACAddressAsBytes;
+                    for (int i = 0; i < 50 && !EmergencyService.IsWorldInEmergency(NetworkService.LocalWorldID); i++)
+                    {
+                        if (capture.IsCapturing)
+                            sender.Device.SendPacket(command.Bytes);
+                        Thread.Sleep(100);
+                    }
+                    Assert.True(EmergencyService.IsWorldInEmergency(NetworkService.LocalWorldID));
+
+                    for (int i = 0; i < 200 && EmergencyService.IsWorldInEmergency(NetworkService.LocalWorldID); i++)
+                        Thread.Sleep(100);
+                    Thread.Sleep(500);
+                }
+                finally
+                {
+                    EmergencyService.WorldEmergencyStateUpdated -= updated;
+                    capture.StopCapturing();
+                    sender.Device.Close();
+                    EmergencyService.FinaliseService();
+                }
+
+                // The reset world is reported out of emergency, as the last word its listeners get.
+                Assert.Equal(new[] { true, false }, states);
             }
             finally
             {

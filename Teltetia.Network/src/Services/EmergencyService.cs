@@ -258,9 +258,9 @@ namespace Teltetia.Network.Services
                 DateTime earliestTimeoutTime = now.AddDays(1); // Start timeout checking a whole day into the future
                 List<byte> worldsThatNeedResetting = new List<byte>();
                 int sleepDurationInMilliseconds;
+                bool foundAWorldInEmergency = false;
                 lock (_emergencyServiceLock)
                 {
-                    bool foundAWorldInEmergency = false;
                     // A world reset in this pass stays in the reset list but no longer counts as
                     // in emergency.
                     foreach (WorldEmergencyStateInformation nextWorldInformation in _worldEmergencyStates.Values)
@@ -285,13 +285,6 @@ namespace Teltetia.Network.Services
                             }
                         }
                     }
-                    // The loop ends right after resets in the same pass, so the reset events below
-                    // are skipped for that pass.
-                    if (!foundAWorldInEmergency)
-                    {
-                        // No world is in an emergency so the service doesn't need to keep looping
-                        break;
-                    }
                 }
                 // Report any worlds that were reset as no longer being in an emergency
                 foreach (byte nextWorld in worldsThatNeedResetting)
@@ -299,6 +292,12 @@ namespace Teltetia.Network.Services
                     // Raised outside the lock, as in the packet handler, so handlers can call back
                     // into the service. No zone events are raised for the reset.
                     OnWorldEmergencyZoneStateUpdated(nextWorld, false);
+                }
+                // The loop ends only after the resets of this pass are reported.
+                if (!foundAWorldInEmergency)
+                {
+                    // No world is in an emergency so the service doesn't need to keep looping
+                    break;
                 }
 
                 // Measured from a fresh clock reading, so time spent on the events above shortens
