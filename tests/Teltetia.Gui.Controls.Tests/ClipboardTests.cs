@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Teltetia.BusinessLayer;
+using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
 using Teltetia.Gui.Commands;
 using Teltetia.Gui.Dialogs;
@@ -11,7 +12,7 @@ using Xunit;
 
 namespace Teltetia.Gui.Controls.Tests
 {
-    /// <summary>Cut, copy and paste on the world dialog's pages, the dialog loaded as it is opened.</summary>
+    /// <summary>Cut, copy and paste on the world dialog's pages, the dialog loaded as it is opened, and of devices in the project tree.</summary>
     public class ClipboardTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));
@@ -78,6 +79,20 @@ namespace Teltetia.Gui.Controls.Tests
             zones.ContextMenuStrip.Items[2].PerformClick();
 
             Assert.Equal(new[] { "Zone 1", "Zone 2" }, zones.Items.Cast<ListViewItem>().Select(item => ((UpdatableZone)item.Tag).Name).OrderBy(name => name));
+        }
+
+        [Fact]
+        public void CopyingATTS2AndPastingItKeepsItsVivokaNurseCallVoice()
+        {
+            // A TTS2 as Project > Add TTS2 makes it, copied and pasted into its world as Edit > Copy and Paste do.
+            TTS1 tts2 = Manager.TTS1.Add(world);
+            tts2.Model = TTSModel.TTS2;
+            tts2.DefaultNurseCallVoice = Project.Universe.TTSVoices.GetDefaultVivokaVoice();
+            CopyManager.Copy(tts2);
+            TTS1 pasted = Assert.IsType<TTS1>(PasteManager.PasteDevice(world));
+
+            Assert.Equal(TTSModel.TTS2, pasted.Model);
+            Assert.Same(tts2.DefaultNurseCallVoice, pasted.DefaultNurseCallVoice);
         }
 
         private static T Find<T>(Control parent) where T : Control

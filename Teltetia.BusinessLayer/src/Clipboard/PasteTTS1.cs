@@ -49,10 +49,10 @@ namespace Teltetia.BusinessLayer.Clipboard
             target.HeartBeatEnabled = source.HeartBeatEnabled;
             if (source.DefaultNurseCallVoice != null)
             {
-                // Voices are looked up by name in the project-wide list, filtered by the target's
-                // current model; this runs before a full paste changes Model, so the lookup uses
-                // the target's old model.
-                TTSVoice nurseCallVoice = Project.Universe.TTSVoices.Find(source.DefaultNurseCallVoice.Name, target.Model == TTSModel.TTS2);
+                // Voices are looked up by name in the project-wide list, filtered by the model the
+                // target has after the paste: the source's on a full paste, the target's own on a
+                // paste special.
+                TTSVoice nurseCallVoice = Project.Universe.TTSVoices.Find(source.DefaultNurseCallVoice.Name, (isPasteSpecial ? target.Model : source.Model) == TTSModel.TTS2);
                 // When no voice matches, the target keeps its previous default voice.
                 if (nurseCallVoice != null)
                 {
