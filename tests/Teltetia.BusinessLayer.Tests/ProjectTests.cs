@@ -187,6 +187,24 @@ namespace Teltetia.BusinessLayer.Tests
         }
 
         [Fact]
+        public void NonTeltetiaReceiverOnANetworkOutputListensOnTheBundleThatOutputSends()
+        {
+            Project.NewProject(1234, TempFile("cobranet-rx.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            World world = Project.Universe.Worlds[0];
+            VO4 vo4 = Manager.VO4.Add(world);
+            VO4e vo4e = Manager.VO4e.Add(world);
+            vo4.CobraNetOutputEnabled = true;
+            vo4e.CobraNetOutputEnabled = true;
+
+            // The devices a receiver is offered, as the non-Teltetia devices panel lists them.
+            Dictionary<HardwareDevice, ushort> bundles = Manager.NonTeltetiaCobraNetDeviceManager.GetCobraNetOutputEnabledDevices(world).ToDictionary(device => device, device =>
+                Manager.NonTeltetiaCobraNetDeviceManager.GetCobraNetReceiverBundleNumber(new CobraNetReceiver { Type = CobraNetReceiverType.CobraNetOutput, Assignment = new ReceiverForCobraNetOutput(device) }));
+
+            Assert.Equal(BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4, vo4.Id, BundleAllocation.VO4CobraNetOutputIndex), bundles[vo4]);
+            Assert.Equal(BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4e, vo4e.Id, BundleAllocation.VO4eCobraNetOutputIndex), bundles[vo4e]);
+        }
+
+        [Fact]
         public void ScheduleWithADigitalSignageEventIsCompiledAndMatchesTheWorldWhenReadBack()
         {
             Project.NewProject(1234, TempFile("signage.vop"), "Site", "Main", "00:11:22:33:44:55", false);

@@ -265,11 +265,11 @@ namespace Teltetia.BusinessLayer.Managers
                         {
                             switch (audioOutput.Device.DeviceType)
                             {
-                                case DeviceType.VA8150CV:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA8150CV, audioOutput.Device.Id, 0x00);
+                                case DeviceType.VO4:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4, audioOutput.Device.Id, 0x00);
                                     break;
-                                case DeviceType.VA2060:
-                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VA2060, audioOutput.Device.Id, 0x02);
+                                case DeviceType.VO4e:
+                                    bundleNumber = BundleAllocation.GetAllocatedBundleNumber(DeviceType.VO4e, audioOutput.Device.Id, 0x02);
                                     break;
                             }
                         }
