@@ -145,25 +145,22 @@ namespace Teltetia.BusinessLayer.Managers
                         {
                             return true;
                         }
-                    
-                        // This IM16 scan sits inside the zone-input loop, so it repeats once per
-                        // zone input, and an LSI with no zone inputs never has its IM16 inputs
-                        // checked.
-                        if (lsi.OptionModule is IM16)
+                    }
+
+                    if (lsi.OptionModule is IM16)
+                    {
+                        IM16 im16 = lsi.OptionModule as IM16;
+                        foreach (LSIInput input in im16.Inputs)
                         {
-                            IM16 im16 = lsi.OptionModule as IM16;
-                            foreach (LSIInput input in im16.Inputs)
+                            // IM16 and virtual inputs count only when their function is
+                            // EmergencyZoneAlarm, while device zone inputs are not filtered by
+                            // function.
+                            if (input.EmergencyZone == emergencyZone &&
+                                input.EmergencyMessage != null &&
+                                input.EmergencyMessage.IsMuteMessage &&
+                                input.Function == LSIInputFunctions.Alarm)
                             {
-                                // IM16 and virtual inputs count only when their function is
-                                // EmergencyZoneAlarm, while device zone inputs are not filtered by
-                                // function.
-                                if (input.EmergencyZone == emergencyZone &&
-                                    input.EmergencyMessage != null &&
-                                    input.EmergencyMessage.IsMuteMessage &&
-                                    input.Function == LSIInputFunctions.Alarm)
-                                {
-                                    return true;
-                                }
+                                return true;
                             }
                         }
                     }
@@ -236,20 +233,18 @@ namespace Teltetia.BusinessLayer.Managers
                         {
                             return true;
                         }
+                    }
 
-                        // As in the mute check, the IM16 inputs are scanned only inside the
-                        // zone-input loop, once per zone input.
-                        if (lsi.OptionModule is IM16)
+                    if (lsi.OptionModule is IM16)
+                    {
+                        IM16 im16 = lsi.OptionModule as IM16;
+                        foreach (LSIInput input in im16.Inputs)
                         {
-                            IM16 im16 = lsi.OptionModule as IM16;
-                            foreach (LSIInput input in im16.Inputs)
+                            if (input.EmergencyZone == emergencyZone &&
+                                input.EmergencyMessage == emergencyMessage &&
+                                input.Function == LSIInputFunctions.Alarm)
                             {
-                                if (input.EmergencyZone == emergencyZone &&
-                                    input.EmergencyMessage == emergencyMessage &&
-                                    input.Function == LSIInputFunctions.Alarm)
-                                {
-                                    return true;
-                                }
+                                return true;
                             }
                         }
                     }
@@ -298,19 +293,17 @@ namespace Teltetia.BusinessLayer.Managers
                         {
                             return true;
                         }
+                    }
 
-                        // The IM16 inputs are reached only when the LSI has at least one zone
-                        // input.
-                        if (lsi.OptionModule is IM16)
+                    if (lsi.OptionModule is IM16)
+                    {
+                        IM16 im16 = lsi.OptionModule as IM16;
+                        foreach (LSIInput input in im16.Inputs)
                         {
-                            IM16 im16 = lsi.OptionModule as IM16;
-                            foreach (LSIInput input in im16.Inputs)
+                            if (input.EmergencyMessage == emergencyMessage &&
+                                input.Function == LSIInputFunctions.Alarm)
                             {
-                                if (input.EmergencyMessage == emergencyMessage &&
-                                    input.Function == LSIInputFunctions.Alarm)
-                                {
-                                    return true;
-                                }
+                                return true;
                             }
                         }
                     }
