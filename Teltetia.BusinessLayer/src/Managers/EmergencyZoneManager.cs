@@ -30,7 +30,7 @@ namespace Teltetia.BusinessLayer.Managers
                 return true;
             }
 
-            if (IsEmergencyZoneAssignedToAnyEmergencyZoneAlarmLogicEvents(emergencyZone))
+            if (IsEmergencyZoneUsedByGPIO1s(emergencyZone))
             {
                 return true;
             }
