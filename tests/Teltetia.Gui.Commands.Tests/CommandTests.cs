@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,8 +9,13 @@ using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Commands;
 using Teltetia.BusinessLayer.Managers;
 using Teltetia.Core;
+using Teltetia.Devices;
+using Teltetia.Gui.AudioFiles;
+using Teltetia.Gui.Commands.AudioFiles;
 using Teltetia.Gui.Config;
+using Teltetia.Gui.Controls;
 using Teltetia.Gui.Dialogs;
+using Teltetia.Gui.Services;
 using Teltetia.Network.Services;
 using Xunit;
 
@@ -181,6 +187,35 @@ namespace Teltetia.Gui.Commands.Tests
                 {
                     DialogController.OpenViews.Remove(world);
                 }
+            }
+        }
+
+        [Fact]
+        public void ADeletionOfLocalAudioFilesThatFailsIsReportedAsFailed()
+        {
+            // The repository service fails once the file is gone from its list, as the deletion is announced.
+            AudioFileEventHandler failing = deleted => { throw new IOException("The file is in use."); };
+            AudioFileService.AudioFileDeleted += failing;
+            try
+            {
+                AudioFileNode chime = new AudioFileNode(new AudioFileStatus(AudioFileTypes.Preamble, "chime.wav", AudioFileLocation.LocalOnly, string.Empty, 1000));
+                DeleteLocalFilesFromAudioFileRepositoryCommand delete = new DeleteLocalFilesFromAudioFileRepositoryCommand(new List<AudioFileNode> { chime });
+                CommandStates? end = null;
+                delete.ProgressChanged += (sender, progress, message, state) => { if (state != CommandStates.Running) end = state; };
+                delete.Execute();
+
+                DateTime deadline = DateTime.Now.AddSeconds(30);
+                while (end == null && DateTime.Now < deadline)
+                {
+                    // The worker's completion comes through the test thread's message loop where it has one.
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.Equal(CommandStates.Failed, end);
+            }
+            finally
+            {
+                AudioFileService.AudioFileDeleted -= failing;
             }
         }
     }

@@ -93,12 +93,12 @@ namespace Teltetia.Gui.Commands.AudioFiles
         }
 
         /// <summary>
-        /// Always reports 100 and Finished, even when the worker ended with an error; counters are
+        /// Reports 100 and Finished, or Failed when the worker ended with an error; counters are
         /// reset and the worker is released.
         /// </summary>
         private void OnDeleteFilesFromRepositoryCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            this.OnProgressChanged(100, string.Empty, CommandStates.Finished);
+            this.OnProgressChanged(100, string.Empty, e.Error != null ? CommandStates.Failed : CommandStates.Finished);
             this.totalCount = 0;
             this.processedCount = 0;
             this.backgroundWorker.DoWork -= new DoWorkEventHandler(OnDeleteFilesFromRepository);
