@@ -10,8 +10,8 @@ namespace Teltetia.Core
     public class IAudioInputChannelComparer : Comparer<IAudioInputChannel>
     {
         /// <summary>
-        /// Orders by device type, then device id, then bundle channel, then source type. It returns
-        /// 0 only when all four match. Null arguments are not handled.
+        /// Orders by device type, then device id, then bundle, then bundle channel, then source type.
+        /// It returns 0 only when all five match. Null arguments are not handled.
         /// </summary>
         public override int Compare(IAudioInputChannel x, IAudioInputChannel y)
         {
@@ -23,6 +23,11 @@ namespace Teltetia.Core
             if (x.DeviceTypeId.DeviceId.CompareTo(y.DeviceTypeId.DeviceId) != 0)
             {
                 return x.DeviceTypeId.DeviceId.CompareTo(y.DeviceTypeId.DeviceId);
+            }
+
+            if (x.Bundle.CompareTo(y.Bundle) != 0)
+            {
+                return x.Bundle.CompareTo(y.Bundle);
             }
 
             if (x.BundleChannel.CompareTo(y.BundleChannel) != 0)

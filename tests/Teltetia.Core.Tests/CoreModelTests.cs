@@ -108,6 +108,20 @@ namespace Teltetia.Core.Tests
         }
 
         [Fact]
+        public void BackgroundChannelsSortByBundleBeforeBundleChannel()
+        {
+            var music = new CobraNetBackgroundInput { Bundle = 1 };
+            var speech = new CobraNetBackgroundInput { Bundle = 2 };
+            var speechFirst = new CobraNetAudioInputBundleChannel { CobraNetBackgroundInput = speech, BundleChannel = 1 };
+            var musicSecond = new CobraNetAudioInputBundleChannel { CobraNetBackgroundInput = music, BundleChannel = 2 };
+            var musicFirst = new CobraNetAudioInputBundleChannel { CobraNetBackgroundInput = music, BundleChannel = 1 };
+            var channels = new List<IAudioInputChannel> { speechFirst, musicSecond, musicFirst };
+
+            channels.Sort(new IAudioInputChannelComparer());
+            Assert.Equal(new IAudioInputChannel[] { musicFirst, musicSecond, speechFirst }, channels);
+        }
+
+        [Fact]
         public void DefaultVoicesLoadAndSortByGroup()
         {
             SortedTTSVoiceList voices = new Universe().TTSVoices;
