@@ -191,6 +191,29 @@ namespace Teltetia.Gui.Commands.Tests
         }
 
         [Fact]
+        public void AZoneSavedWithNoWorldDialogOpenKeepsItsCobraNetBackgroundChannel()
+        {
+            using (SmallUniverse universe = new SmallUniverse())
+            {
+                World world = universe.World;
+                CobraNetBackgroundInput bundle = new CobraNetBackgroundInput { World = world, Name = "Bundle", Bundle = 1 };
+                CobraNetAudioInputBundleChannel music = new CobraNetAudioInputBundleChannel { CobraNetBackgroundInput = bundle, Name = "Music", BundleChannel = 1, Active = true };
+                bundle.InputChannels.Add(music);
+                world.CobraNetBackgroundInputs.Add(bundle);
+                Zone lobby = world.Zones[0];
+                lobby.BackgroundChannels.Add(ZoneBackgroundChannelCollection.CreateZoneBackgroundSourceEntity(music));
+
+                // A zone with no category goes under the world's first, as the world dialog puts it.
+                UpdatableZone edited = new UpdatableZone(lobby, new UpdatableZoneCategory(world.ZoneCategories[0], false), false);
+                edited.Description = "Front entrance";
+                edited.Execute();
+
+                Assert.Equal("Front entrance", lobby.Description);
+                Assert.Same(music, Assert.Single(lobby.BackgroundChannels).AudioInputChannel);
+            }
+        }
+
+        [Fact]
         public void ADeletionOfLocalAudioFilesThatFailsIsReportedAsFailed()
         {
             // The repository service fails once the file is gone from its list, as the deletion is announced.

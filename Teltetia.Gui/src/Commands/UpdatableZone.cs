@@ -317,8 +317,8 @@ namespace Teltetia.Gui.Commands
             foreach (ZoneBackgroundSourceEntity item in this.zone.BackgroundChannels)
             {
                 // CobraNet bundle channels are matched against the bundle wrappers held by an open
-                // world property dialog. If no such dialog is open, those channels are left out of
-                // the editable list. A later save would then delete them from the zone.
+                // world property dialog. If no such dialog is open, the core bundle channel is
+                // kept in the editable list as it is.
                 if (item.AudioInputChannel.SourceType == global::Teltetia.Devices.InputChannelSourceTypes.CobraNet)
                 {
                     // This background source is a CobraNetBundle channel, and must be matched
@@ -341,6 +341,10 @@ namespace Teltetia.Gui.Commands
                                 }
                             }
                         }
+                    }
+                    else
+                    {
+                        this.backgroundChannels.Add(item.AudioInputChannel);
                     }
                 }
                 else
@@ -394,9 +398,10 @@ namespace Teltetia.Gui.Commands
 
                 foreach (IAudioInputChannel item in this.backgroundChannels)
                 {
-                    if (item.SourceType == global::Teltetia.Devices.InputChannelSourceTypes.CobraNet)
+                    if (item is UpdatableCobraNetAudioInputBundleChannel)
                     {
-                        // A bundle wrapper matches by the core channel it wraps, not by itself.
+                        // A bundle wrapper matches by the core channel it wraps, not by itself; a
+                        // core bundle channel matches by itself below.
                         if ((item as UpdatableCobraNetAudioInputBundleChannel).InputChannel != coreModelChannelVoice)
                             continue;
 
