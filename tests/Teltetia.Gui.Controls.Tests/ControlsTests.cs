@@ -329,6 +329,32 @@ namespace Teltetia.Gui.Controls.Tests
         }
 
         [Fact]
+        public void ControlHandlePanelListsAnAddedHandleOnlyUnderItsOwnWorldAndInputSource()
+        {
+            World world = new World();
+            World otherWorld = new World();
+            ControlHandleSelectionPanel panel = new ControlHandleSelectionPanel { ControlHandleType = ControlHandleInputSource.SchedulerVTP };
+            panel.World = world;
+            ControlHandleSelectionPanel panelWithoutWorld = new ControlHandleSelectionPanel();
+            panel.AttachEventHandlers();
+            panelWithoutWorld.AttachEventHandlers();
+            try
+            {
+                Manager.ControlHandle.AddControlHandleToWorld(world, new ControlHandle { Name = "Bell", World = world });
+                Assert.Equal(0, panel.Nodes.Count);
+                Assert.Equal(0, panelWithoutWorld.Nodes.Count);
+
+                Manager.ControlHandle.AddControlHandleToWorld(otherWorld, new ControlHandle { Name = "Chime", World = otherWorld, InputSource = ControlHandleInputSource.SchedulerVTP });
+                Assert.Equal(0, panel.Nodes.Count);
+            }
+            finally
+            {
+                panel.ReleaseEventHandlers();
+                panelWithoutWorld.ReleaseEventHandlers();
+            }
+        }
+
+        [Fact]
         public void AudioFileElementPanelListsEachFileOnceWhenItsDetailIsSetAgain()
         {
             string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));

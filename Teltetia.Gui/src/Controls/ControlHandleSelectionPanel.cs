@@ -182,18 +182,18 @@ namespace Teltetia.Gui.Controls
 
         private void OnControlHandleAdded(object sender, UniverseEntityEventArgs e)
         {
-            // The root may have been cleared when its last child went, so it is recreated before
-            // the first child is added back.
-            if (worldNode == null)
-            {
-                CreateWorldNode();
-            }
-
             ControlHandle controlHandle = (ControlHandle)e.UniverseEntity;
             // The duplicate check stops one handle from appearing twice when an add follows an
-            // input-source change.
-            if ((FindControlHandleNode(controlHandle) == null) && (controlHandle.InputSource == ControlHandleType))
+            // input-source change. Only a handle of this panel's own world is listed.
+            if ((controlHandle.World == world) && (FindControlHandleNode(controlHandle) == null) && (controlHandle.InputSource == ControlHandleType))
             {
+                // The root may have been cleared when its last child went, so it is recreated
+                // before the first child is added back.
+                if (worldNode == null)
+                {
+                    CreateWorldNode();
+                }
+
                 AddControlHandle(worldNode, controlHandle);
                 worldNode.ExpandAll();
             }
