@@ -661,7 +661,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         //Calculate the number of system muteassigned control inputs on this device.
         private int GetNumberOfControlInputsAssignedToSystemMute()
         {
-            // Counts proxies whose event type is ActiveLow. PerformValidation reports an error
+            // Counts proxies whose event type is SystemMute. PerformValidation reports an error
             // when the count is above 1.
             int systemMuteCount = 0;
 
