@@ -560,7 +560,7 @@ namespace Teltetia.Gui.Dialogs
         
         private void OnZoneFaderValueChanged( object obj, EventSource src, double value )
         {        
-            // Only fader changes reported as coming from the hardware mark the zone modified.
+            // Only fader changes reported as coming from the user mark the zone modified.
             // Programmatic reloads and other sources do not.
             if (!programmaticallySet && src == EventSource.User)
             {                
