@@ -18,7 +18,7 @@ namespace Teltetia.BusinessLayer.Clipboard
         {
             base.Resolve(item, hardwareDevice);
 
-            // These four event types are kept only on VO8 devices. Elsewhere they are cleared
+            // These four event types are kept only on VO4 devices. Elsewhere they are cleared
             // before the event-specific checks below.
             if (hardwareDevice.DeviceType != DeviceType.VO4)
             {
