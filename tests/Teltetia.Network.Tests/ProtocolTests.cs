@@ -193,11 +193,11 @@ namespace Teltetia.Network.Tests
         {
             // The program's network service on one end of a veth pair; another GUI's frames come from the other end.
             string a = "tcA" + Process.GetCurrentProcess().Id % 100000, b = "tcB" + Process.GetCurrentProcess().Id % 100000;
-            VethIp("link add " + a + " type veth peer name " + b);
+            RawFrameTests.Ip("link add " + a + " type veth peer name " + b);
             try
             {
-                VethIp("link set " + a + " up");
-                VethIp("link set " + b + " up");
+                RawFrameTests.Ip("link set " + a + " up");
+                RawFrameTests.Ip("link set " + b + " up");
                 NetworkInterfaces.RefreshList();
                 NetworkService.NetworkInterface = NetworkInterfaces.SelectDevice(NetworkInterfaces.DeviceList.Find(n => n.Name == a));
                 NetworkService.InitialiseService();
@@ -236,17 +236,7 @@ namespace Teltetia.Network.Tests
             }
             finally
             {
-                VethIp("link del " + a);
-            }
-        }
-
-        private static void VethIp(string arguments)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo("ip", arguments) { UseShellExecute = false, RedirectStandardError = true }))
-            {
-                string error = p.StandardError.ReadToEnd();
-                p.WaitForExit();
-                Assert.True(p.ExitCode == 0, "ip " + arguments + ": " + error);
+                RawFrameTests.Ip("link del " + a);
             }
         }
     }

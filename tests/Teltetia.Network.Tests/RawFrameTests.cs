@@ -129,7 +129,7 @@ namespace Teltetia.Network.Tests
             return System.IO.File.ReadAllText("/sys/class/net/" + name + "/address").Trim().ToUpperInvariant();
         }
 
-        private static void Ip(string arguments)
+        internal static void Ip(string arguments)
         {
             using (Process p = Process.Start(new ProcessStartInfo("ip", arguments) { UseShellExecute = false, RedirectStandardError = true }))
             {
