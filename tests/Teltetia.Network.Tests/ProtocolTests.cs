@@ -105,7 +105,7 @@ namespace Teltetia.Network.Tests
         }
 
         [Fact]
-        public void PageEndIsReadBackWithItsZones()
+        public void PageEndIsReadBackWithItsZonesPageCodeAndOwner()
         {
             var end = new PagingEndPacket(new DeviceTypeId(DeviceType.GUI, 1), 5, 6, 2, new List<byte> { 3, 7 },
                 1, new DeviceTypeId(DeviceType.MS1, 1), 0, 9);
@@ -114,6 +114,9 @@ namespace Teltetia.Network.Tests
             var read = new PagingEndPacket(end.Bytes);
 
             Assert.Equal(new byte[] { 3, 7 }, read.ZoneListSection.ZoneList.ToArray());
+            Assert.Equal(5, read.PageCodeSection.PageCode);
+            Assert.Equal(new DeviceTypeId(DeviceType.MS1, 1), read.PageOwnerSection.Device);
+            Assert.Equal(9u, read.PageOwnerSection.Serial);
         }
 
         [Fact]

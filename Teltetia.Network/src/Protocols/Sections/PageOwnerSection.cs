@@ -16,7 +16,7 @@ namespace Teltetia.Network.Protocols.Sections
         private uint serial;
 
         public PageOwnerSection(byte world, DeviceTypeId device, byte component, uint serial)
-            : base(19, PAGE_OWNER_SECTION_LENGTH)
+            : base(22, PAGE_OWNER_SECTION_LENGTH)
         {
             this.world = world;
             this.device = device;
