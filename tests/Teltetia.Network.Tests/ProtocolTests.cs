@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
+using Teltetia.BinaryUtils;
 using Teltetia.Devices;
 using Teltetia.Network.Alarms;
 using Teltetia.Network.Config;
@@ -17,6 +18,7 @@ using Teltetia.Network.Protocols.EmergencyProtocol;
 using Teltetia.Network.Protocols.MeteringProtocol;
 using Teltetia.Network.Protocols.NetworkSemaphoreProtocol;
 using Teltetia.Network.Protocols.PagingProtocol;
+using Teltetia.Network.Protocols.Sections;
 using Teltetia.Network.Services;
 using Xunit;
 
@@ -102,6 +104,34 @@ namespace Teltetia.Network.Tests
             var data = Assert.IsType<SimpleMeteringData>(Assert.Single(read.GetMeteringData()));
             Assert.Equal(MeteringDataTypes.AudioOutput, data.DataType);
             Assert.Equal(levels, data.MeterData);
+        }
+
+        [Fact]
+        public void DiagnosticSectionIsWrittenBackAsItWasRead()
+        {
+            // Two groups of two channels: type and count, then the type and a float per channel.
+            var bytes = new byte[28];
+            bytes[0] = 14;
+            bytes[1] = (byte)((byte)KermitSectionTags.DiagnosticSection << 2);
+            bytes[2] = (byte)MeteringDataTypes.AudioOutput;
+            bytes[3] = 2;
+            int offset = 4;
+            foreach (var type in new[] { DiagnosticType.InputLevel, DiagnosticType.ChannelTemperature })
+            {
+                bytes[offset++] = (byte)type;
+                bytes[offset++] = 2;
+                for (int channel = 1; channel <= 2; channel++)
+                {
+                    bytes[offset++] = (byte)type;
+                    offset += BigEndian.InsertBytes((byte)type * 10f + channel, bytes, offset);
+                }
+            }
+            var written = new byte[bytes.Length];
+
+            new DiagnosticSection(bytes, 0).ConvertSectionToBytes(written, 0);
+
+            Assert.Equal(bytes, written);
+            Assert.Equal(new[] { 71f, 72f }, new DiagnosticSection(written, 0).DiagnosticData[DiagnosticType.ChannelTemperature]);
         }
 
         [Fact]

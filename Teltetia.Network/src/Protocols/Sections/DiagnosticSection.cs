@@ -109,28 +109,20 @@ namespace Teltetia.Network.Protocols.Sections
             // The key count is narrowed to a byte, so the dictionary must hold at most 255 types.
             BigEndian.InsertBytes((byte)_channelDiagnosticData.Keys.Count,bytes,offset);
             offset++;
-            int listCount = 0;
 
-            // A single value count is written, taken from the first key's list. Every list is
-            // therefore expected to have the same length. With no keys the count is 0.
-            if(_channelDiagnosticData.Keys.Count>0)
-            {
-                var keyEnumerator = _channelDiagnosticData.Keys.GetEnumerator();
-                keyEnumerator.MoveNext();
-                DiagnosticType firstType = keyEnumerator.Current;
-                listCount = _channelDiagnosticData[firstType].Count;
-            }
-
-            BigEndian.InsertBytes((byte)listCount,bytes,offset);
-            offset++;
-
+            // Each group is its type and value count, then each value as the type and a float, as
+            // the parser reads it.
             foreach(var kvp in _channelDiagnosticData)
             {
                 BigEndian.InsertBytes((byte)kvp.Key,bytes,offset);
                 offset++;
+                BigEndian.InsertBytes((byte)kvp.Value.Count,bytes,offset);
+                offset++;
 
                 foreach(var f in kvp.Value)
                 {
+                    BigEndian.InsertBytes((byte)kvp.Key,bytes,offset);
+                    offset++;
                     BigEndian.InsertBytes(f,bytes,offset);
                     offset += 4;
                 }
