@@ -205,6 +205,27 @@ namespace Teltetia.BusinessLayer.Tests
         }
 
         [Fact]
+        public void MultiUnicastNonTeltetiaBundleIsRenumberedFromTheUnicastNumbersWhenTheAllocationChanges()
+        {
+            Project.NewProject(1234, TempFile("renumber.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            World world = Project.Universe.Worlds[0];
+            foreach (CobraNetBundleTypes type in new[] { CobraNetBundleTypes.Unicast, CobraNetBundleTypes.MultiUnicast, CobraNetBundleTypes.Multicast })
+            {
+                NonTeltetiaBundle bundle = Manager.NonTeltetiaCobraNetDeviceManager.CreateBundle(type);
+                bundle.World = world;
+                bundle.BundleNumber = (ushort)(65000 + world.NonTeltetiaBundles.Count);
+                world.NonTeltetiaBundles.Add(bundle);
+            }
+
+            Manager.NonTeltetiaCobraNetDeviceManager.ReassignBundleNumbersAsAlgorithmHasChanged();
+
+            // The two unicast pool bundles take the first two free numbers in their old order.
+            List<ushort> unicastNumbers = BundleAllocation.GetUnicastAndMultiUnicastBundlesAvailableForNonTeltetiaDevices();
+            Assert.Equal(unicastNumbers.Take(2), world.NonTeltetiaBundles.Take(2).Select(bundle => bundle.BundleNumber));
+            Assert.Equal(BundleAllocation.GetFirstMulticastBundleAvilableForNonTeltetiaDevices(), world.NonTeltetiaBundles[2].BundleNumber);
+        }
+
+        [Fact]
         public void ScheduleWithADigitalSignageEventIsCompiledAndMatchesTheWorldWhenReadBack()
         {
             Project.NewProject(1234, TempFile("signage.vop"), "Site", "Main", "00:11:22:33:44:55", false);

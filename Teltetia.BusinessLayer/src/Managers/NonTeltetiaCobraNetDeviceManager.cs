@@ -919,9 +919,9 @@ namespace Teltetia.BusinessLayer.Managers
 
         /// <summary>
         /// Renumbers every non-Teltetia bundle in every world. Multicast bundles are numbered one
-        /// after another from the first multicast number free for non-Teltetia devices. Unicast and
-        /// private bundles take numbers from the free unicast list in turn. Sorting by the old
-        /// numbers first keeps each group in its previous relative order.
+        /// after another from the first multicast number free for non-Teltetia devices. Unicast,
+        /// multi-unicast and private bundles take numbers from the free unicast list in turn.
+        /// Sorting by the old numbers first keeps each group in its previous relative order.
         /// </summary>
         public void ReassignBundleNumbersAsAlgorithmHasChanged()
         {
@@ -938,13 +938,15 @@ namespace Teltetia.BusinessLayer.Managers
                             multicastBundles.Add(bundle);
                             break;
                         case CobraNetBundleTypes.Unicast:
+                        case CobraNetBundleTypes.MultiUnicast:
                         case CobraNetBundleTypes.Default:
                             unicastBundles.Add(bundle);
                             break;
                         default:
-                            // Any bundle type other than multicast, unicast or private stops the
-                            // whole renumbering with this exception. Worlds renumbered before this
-                            // one keep their new numbers, and the project is not marked dirty.
+                            // Any bundle type other than multicast, unicast, multi-unicast or
+                            // private stops the whole renumbering with this exception. Worlds
+                            // renumbered before this one keep their new numbers, and the project
+                            // is not marked dirty.
                             throw new NotSupportedException("Other bundle types are not supported");
                     }
                 }
