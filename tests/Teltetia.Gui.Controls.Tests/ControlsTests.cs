@@ -355,6 +355,23 @@ namespace Teltetia.Gui.Controls.Tests
         }
 
         [Fact]
+        public void ControlHandlePanelGivenAnotherWorldShowsOnlyThatWorldsHandles()
+        {
+            World north = new World { Name = "North" };
+            World south = new World { Name = "South" };
+            north.ControlHandles.Add(new ControlHandle { Name = "Bell", World = north, InputSource = ControlHandleInputSource.SchedulerVTP });
+            south.ControlHandles.Add(new ControlHandle { Name = "Chime", World = south, InputSource = ControlHandleInputSource.SchedulerVTP });
+            ControlHandleSelectionPanel panel = new ControlHandleSelectionPanel { ControlHandleType = ControlHandleInputSource.SchedulerVTP };
+
+            panel.World = north;
+            panel.World = south;
+
+            DevExpress.XtraTreeList.Nodes.TreeListNode root = Assert.Single(panel.Nodes);
+            Assert.Same(south, root.Tag);
+            Assert.Equal("Chime", ((ControlHandleSelectionPanel.ControlHandleNode)Assert.Single(root.Nodes).Tag).ControlHandle.Name);
+        }
+
+        [Fact]
         public void AudioFileElementPanelListsEachFileOnceWhenItsDetailIsSetAgain()
         {
             string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));

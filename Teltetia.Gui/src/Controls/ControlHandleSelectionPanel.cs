@@ -97,6 +97,7 @@ namespace Teltetia.Gui.Controls
             try
             {
                 BeginUnboundLoad();
+                ClearNodes();
                 CreateWorldNode();
 
                 foreach (ControlHandle controlHandle in World.ControlHandles)
