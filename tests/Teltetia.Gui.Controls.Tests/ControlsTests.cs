@@ -10,7 +10,9 @@ using Teltetia.Core;
 using Teltetia.Devices;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Controls.DevicePanels;
+using Teltetia.Gui.Commands;
 using Teltetia.Gui.Controls.LiveControl;
+using Teltetia.Gui.Dialogs;
 using Teltetia.Gui.Services;
 using Teltetia.Gui.Wizards;
 using Teltetia.Network.Config;
@@ -399,6 +401,38 @@ namespace Teltetia.Gui.Controls.Tests
             finally
             {
                 panel.ReleaseEventHandlers();
+                AudioFileService.FinaliseService();
+                Project.CloseProject();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ZonesPastedIntoAnEmptyZoneListMarkTheWorldChangedAndCanBeEdited()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            EnvironmentService.TeltetiaDocumentsRootDirectory = folder;
+            Project.NewProject(1, Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            AudioFileService.InitialiseService();
+            try
+            {
+                // The world dialog as it opens on a world without zones; it is not disposed, as the clipboard tests say.
+                WorldPropertyDialog worldDialog = new WorldPropertyDialog(Project.Universe.Worlds[0]);
+                worldDialog.SetFormDetail();
+                ZoneCreationControl zones = Descendants(worldDialog).OfType<ZoneCreationControl>().Single();
+                bool modified = false;
+                zones.AfterModified += (sender, e) => modified = true;
+
+                // Paste from the zone list's context menu.
+                ClipboardService.SetData(new List<UpdatableZone> { new UpdatableZone { Name = "Lobby", ZoneCategory = worldDialog.ZoneCategories[Project.Universe.Worlds[0]][0] } });
+                Descendants(zones).OfType<ZoneList>().Single().ContextMenuStrip.Items[2].PerformClick();
+
+                Assert.True(modified);
+                Assert.True(Descendants(zones).OfType<SplitContainer>().Single().Panel2.Enabled);
+            }
+            finally
+            {
                 AudioFileService.FinaliseService();
                 Project.CloseProject();
                 Directory.Delete(folder, true);

@@ -623,6 +623,7 @@ namespace Teltetia.Gui.Controls
             List<UpdatableZone> zoneList = (e as ZoneListEditEventArgs).Zones;
             PasteZone(zoneList);
             RaiseAfterModifiedEvent();
+            EnableEditing();
         }
 
         private void PasteZone(List<UpdatableZone> zoneList)
