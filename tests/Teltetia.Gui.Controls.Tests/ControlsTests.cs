@@ -408,7 +408,7 @@ namespace Teltetia.Gui.Controls.Tests
         }
 
         [Fact]
-        public void ZonesPastedIntoAnEmptyZoneListMarkTheWorldChangedAndCanBeEdited()
+        public void ZoneListPasteMarksTheWorldChangedEnablesEditingAndTakesAZoneWhoseCategoryWasDeleted()
         {
             string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -417,19 +417,31 @@ namespace Teltetia.Gui.Controls.Tests
             AudioFileService.InitialiseService();
             try
             {
+                World world = Project.Universe.Worlds[0];
+                world.ZoneCategories.Add(new Category { Name = "Foyer", World = world });
                 // The world dialog as it opens on a world without zones; it is not disposed, as the clipboard tests say.
-                WorldPropertyDialog worldDialog = new WorldPropertyDialog(Project.Universe.Worlds[0]);
+                WorldPropertyDialog worldDialog = new WorldPropertyDialog(world);
                 worldDialog.SetFormDetail();
                 ZoneCreationControl zones = Descendants(worldDialog).OfType<ZoneCreationControl>().Single();
+                ZoneList list = Descendants(zones).OfType<ZoneList>().Single();
                 bool modified = false;
                 zones.AfterModified += (sender, e) => modified = true;
 
                 // Paste from the zone list's context menu.
-                ClipboardService.SetData(new List<UpdatableZone> { new UpdatableZone { Name = "Lobby", ZoneCategory = worldDialog.ZoneCategories[Project.Universe.Worlds[0]][0] } });
-                Descendants(zones).OfType<ZoneList>().Single().ContextMenuStrip.Items[2].PerformClick();
+                ClipboardService.SetData(new List<UpdatableZone> { new UpdatableZone { Name = "Lobby", ZoneCategory = worldDialog.ZoneCategories[world].Single(category => category.Name == "Foyer") } });
+                list.ContextMenuStrip.Items[2].PerformClick();
 
                 Assert.True(modified);
                 Assert.True(Descendants(zones).OfType<SplitContainer>().Single().Panel2.Enabled);
+
+                // The pasted zone's category deleted, then the zone copied and pasted from the same menu.
+                Assert.NotEqual(IntPtr.Zero, list.Handle);
+                list.Items[0].Selected = true;
+                list.ContextMenuStrip.Items[4].PerformClick();
+                list.ContextMenuStrip.Items[1].PerformClick();
+                list.Items[0].Selected = false;
+                list.ContextMenuStrip.Items[2].PerformClick();
+                Assert.Equal(2, list.Items.Count);
             }
             finally
             {

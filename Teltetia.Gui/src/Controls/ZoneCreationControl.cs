@@ -638,7 +638,7 @@ namespace Teltetia.Gui.Controls
                 UpdatableZone copy = zone.CreateCopy(world);
                 // Each copy gets a fresh lowest free id and never keeps the id of its source.
                 copy.Id = GetLowestAvailableZoneId();
-                if (!uxpZoneCategory.Items.Contains(copy.ZoneCategory))
+                if (copy.ZoneCategory == null || !uxpZoneCategory.Items.Contains(copy.ZoneCategory))
                     copy.ZoneCategory = defaultCategory;
 
                 if (copy.Id > 0)
