@@ -30,8 +30,9 @@ namespace Teltetia.Gui
             timer = new System.Timers.Timer(interval);
             timer.Elapsed += new ElapsedEventHandler(timer_Elapsed);
             // Subscribes to a static event, which keeps this manager and its view reachable until
-            // the handler is removed.
+            // the handler is removed when the view is disposed.
             NetworkService.NetworkTakenOffline += new EventHandler(NetworkService_NetworkTakenOffline);
+            view.Disposed += new EventHandler(view_Disposed);
         }
 
         #endregion
@@ -60,6 +61,11 @@ namespace Teltetia.Gui
                 InvalidatedAdapterIds.Clear();
                 waiting = false;
             }
+        }
+
+        private void view_Disposed(object sender, EventArgs e)
+        {
+            NetworkService.NetworkTakenOffline -= new EventHandler(NetworkService_NetworkTakenOffline);
         }
 
         #endregion

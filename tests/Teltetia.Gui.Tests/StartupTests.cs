@@ -17,6 +17,7 @@ using Teltetia.Gui.Models;
 using Teltetia.Gui.Services;
 using Teltetia.Gui.Services.Settings;
 using Teltetia.Network;
+using Teltetia.Network.Services;
 using Teltetia.Resource;
 using Xunit;
 
@@ -178,6 +179,19 @@ namespace Teltetia.Gui.Tests
                 // The main window would open the command line's project.
                 Program.CommandLineArguments.ProjectFile = string.Empty;
             }
+        }
+
+        [Fact]
+        public void AViewUpdateManagerLeavesTheNetworkOfflineEventWhenItsViewIsDisposed()
+        {
+            FieldInfo takenOffline = typeof(NetworkService).GetField("NetworkTakenOffline", BindingFlags.NonPublic | BindingFlags.Static);
+            Control view = new Control();
+            ViewUpdateManager manager = new ViewUpdateManager(view);
+            Func<bool> subscribed = () => takenOffline.GetValue(null) is Delegate handlers && handlers.GetInvocationList().Any(handler => handler.Target == manager);
+            Assert.True(subscribed());
+
+            view.Dispose();
+            Assert.False(subscribed());
         }
 
         private static string Item(MainWindowView window, TreeListNode node)
