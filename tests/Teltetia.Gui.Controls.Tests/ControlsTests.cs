@@ -208,6 +208,49 @@ namespace Teltetia.Gui.Controls.Tests
         }
 
         [Fact]
+        public void DiagnosticRecordingIntoALogFolderThatCannotBeWrittenLeavesTheRecordButtonStopped()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Project.NewProject(1, Path.Combine(folder, "site.vop"), "Site", "Main", "00:11:22:33:44:55", false);
+            // The project's log folder swapped for one in which no file can be made.
+            string logs = Path.GetDirectoryName(Path.GetFullPath(Project.LogPath));
+            Directory.Delete(logs, true);
+            System.Diagnostics.Process.Start("ln", "-s /proc \"" + logs + "\"").WaitForExit();
+            Form form = new Form();
+            DeviceDiagnosticPanel panel = new DeviceDiagnosticPanel { Device = Manager.VA2060.Add(Project.Universe.Worlds[0]) };
+            form.Controls.Add(panel);
+            // Closes a message box that the recording shows, so that it cannot hold the test.
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form message in Application.OpenForms.Cast<Form>().Where(shown => shown != form).ToArray())
+                {
+                    message.Close();
+                }
+            };
+            try
+            {
+                form.Show();
+                panel.NetworkSecurityVerified();
+                closer.Start();
+                Button record = Descendants(panel).OfType<Button>().Single(button => button.Name == "recordingButton");
+
+                record.PerformClick();
+
+                Assert.Equal(0, record.ImageIndex);
+            }
+            finally
+            {
+                closer.Dispose();
+                form.Dispose();
+                File.Delete(logs);
+                Project.CloseProject();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void VI8ValidationKeepsTheEventOfAnInputWhoseChannelDetectsSignalByVox()
         {
             string folder = Path.Combine(Path.GetTempPath(), "Teltetia.Gui.Controls.Tests", Guid.NewGuid().ToString("N"));

@@ -435,7 +435,7 @@ namespace Teltetia.Gui.Controls.DevicePanels
         /// <summary>
         /// Builds a timestamped file name under the log folder and starts recording into it. If an
         /// existing non-empty file is there and the user declines to overwrite it, nothing starts.
-        /// File errors are swallowed, leaving the panel stopped.
+        /// A file error is shown to the user and leaves the panel stopped.
         /// </summary>
         private void StartRecording()
         {
@@ -464,11 +464,15 @@ namespace Teltetia.Gui.Controls.DevicePanels
                 this.SetFileName(fileName);
                 this.UpdateRecordingMode(RecordingMode.Recording);
             }
-            catch (UnauthorizedAccessException) { }
-            catch (ArgumentException) { }
-            catch (PathTooLongException) { }
-            catch (IOException) { }
-            catch (NotSupportedException) { }
+            catch (UnauthorizedAccessException exception) { ShowRecordingFileError(exception); }
+            catch (ArgumentException exception) { ShowRecordingFileError(exception); }
+            catch (PathTooLongException exception) { ShowRecordingFileError(exception); }
+            catch (IOException exception) { ShowRecordingFileError(exception); }
+            catch (NotSupportedException exception) { ShowRecordingFileError(exception); }
+        }
+        private void ShowRecordingFileError(Exception exception)
+        {
+            MessageBox.Show(exception.Message, Resources.IdWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
         /// <summary>
         /// Sets the scroll maximum to the first index whose remaining data still fills one display
@@ -549,11 +553,15 @@ namespace Teltetia.Gui.Controls.DevicePanels
             {
                 case RecordingMode.Recording:
                     {
+                        // Overwrites the file; StartRecording already asked before replacing
+                        // existing data. It is opened first, so a file that cannot be written
+                        // leaves the button and the charts as they were.
+                        this.recordWriter = new StreamWriter(fileName);
                         ConfigChanged(false);
                         recordingButton.ImageIndex = 1;
-                        // Clearing the charts and the dataset before opening the writer means the
-                        // CSV and the charts start from the same empty set. recordingStartTime =
-                        // MinValue lets the first sample set time zero.
+                        // The charts and the dataset are cleared before any sample is written, so
+                        // the CSV and the charts start from the same empty set. recordingStartTime
+                        // = MinValue lets the first sample set time zero.
                         CleanAllCharts();
                         UpdateScrollbarsToLastData(false);
                         datasetToTypeMap.Clear();
@@ -562,9 +570,6 @@ namespace Teltetia.Gui.Controls.DevicePanels
                         recordingDataIndex = 0;
                         recordingDisplayTimeSpan = (double)recordingTimeDisplayNumericUpDown.Value;
                         recordingStartTime = DateTime.MinValue;
-                        // Overwrites the file; StartRecording already asked before replacing
-                        // existing data.
-                        this.recordWriter = new StreamWriter(fileName);
                         pauseButton.Enabled = true;
                         recordingMode = mode;
                         updateInterval = 1;
