@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using DevExpress.XtraTreeList.Nodes;
 using ICSharpCode.SharpZipLib.Zip;
 using Teltetia.BusinessLayer;
 using Teltetia.BusinessLayer.Commands;
@@ -15,8 +16,11 @@ using Teltetia.Gui.Commands.AudioFiles;
 using Teltetia.Gui.Config;
 using Teltetia.Gui.Controls;
 using Teltetia.Gui.Dialogs;
+using Teltetia.Gui.Main;
+using Teltetia.Gui.Models;
 using Teltetia.Gui.Services;
 using Teltetia.Network.Services;
+using Teltetia.Resource;
 using Xunit;
 
 namespace Teltetia.Gui.Commands.Tests
@@ -210,6 +214,34 @@ namespace Teltetia.Gui.Commands.Tests
 
                 Assert.Equal("Front entrance", lobby.Description);
                 Assert.Same(music, Assert.Single(lobby.BackgroundChannels).AudioInputChannel);
+            }
+        }
+
+        [Fact]
+        public void PreamblesPastedFromOneTelcoDeviceOntoAnotherReachItsLines()
+        {
+            // The main window, logged in as the command line's account, with the target selected in its tree.
+            Program.CommandLineArguments.UserName = "Admin";
+            Program.CommandLineArguments.Password = "admin";
+            CommandCacheService.ApplicationLogin.Execute();
+            MainWindowView window = MainWindowView.MainWindow ?? new MainWindowView();
+            // Its tree takes the project's changes through its window, as on screen.
+            Assert.NotEqual(IntPtr.Zero, window.Handle);
+            using (SmallUniverse universe = new SmallUniverse())
+            {
+                VoIP1 source = Manager.VoIP1.Add(universe.World);
+                VoIP1 target = Manager.VoIP1.Add(universe.World);
+                source.Lines[0].PreambleMode = PreambleMode.Custom;
+                CopyManager.Copy(source);
+                Func<TreeListNodes, TreeListNode> find = null;
+                find = nodes => nodes.FirstOrDefault(node => ((MainTreeEntityAdapter)window.MainTreeView.GetDataRecordByNode(node)).UniverseEntity == target)
+                    ?? nodes.Select(node => find(node.Nodes)).FirstOrDefault(node => node != null);
+                window.MainTreeView.FocusedNode = find(window.MainTreeView.Nodes);
+
+                // Edit > Paste Special > Preambles.
+                window.MainTreeListController.SelectedEntityAdapter.PasteSpecialToolStripMenuItems.Single(item => item.Text == Resources.IdPreambles).PerformClick();
+
+                Assert.Equal(PreambleMode.Custom, target.Lines[0].PreambleMode);
             }
         }
 

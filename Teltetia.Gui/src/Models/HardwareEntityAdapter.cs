@@ -634,11 +634,11 @@ namespace Teltetia.Gui.Models
                         {
                             if (TelcoDeviceManager<TelcoDevice>.IsTelcoDevice(Device) == true)
                             {
-                                ToolStripService.RemoveClickEventHandler(proposedPreambles);
                                 TelcoDevice device = Device as TelcoDevice;
                                 HardwareDevice hw = ClipboardManager.Copy as HardwareDevice;
                                 if (hw != null && TelcoDeviceManager<TelcoDevice>.IsTelcoDevice(hw) == false)
                                 {
+                                    ToolStripService.RemoveClickEventHandler(proposedPreambles);
                                     if (device != null)
                                     {
                                         for (int i = 0; i < device.Lines.Count; i++)
