@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -19,6 +20,7 @@ using Teltetia.Gui.Dialogs;
 using Teltetia.Gui.Main;
 using Teltetia.Gui.Models;
 using Teltetia.Gui.Services;
+using Teltetia.Network.Config;
 using Teltetia.Network.Services;
 using Teltetia.Resource;
 using Xunit;
@@ -242,6 +244,27 @@ namespace Teltetia.Gui.Commands.Tests
                 window.MainTreeListController.SelectedEntityAdapter.PasteSpecialToolStripMenuItems.Single(item => item.Text == Resources.IdPreambles).PerformClick();
 
                 Assert.Equal(PreambleMode.Custom, target.Lines[0].PreambleMode);
+            }
+        }
+
+        [Fact]
+        public void TheScheduleIsRetrievedFromTheServerThatIsNewerInOneDateAndOlderInNeither()
+        {
+            // Two servers that answered with the same config version: the first with the older dates, the second newer
+            // in one of them (generation, then scheduler enabled change) and equal in the other.
+            ConfigId config = new ConfigId(7, new DateTime(2020, 1, 1), new DateTime(2020, 2, 1), true);
+            DateTime older = new DateTime(2020, 3, 1), newer = new DateTime(2020, 4, 1);
+            foreach (DateTime[] dates in new[] { new[] { newer, older }, new[] { older, newer } })
+            {
+                MS1 first = new MS1 { Name = "First" }, second = new MS1 { Name = "Second" };
+                RetrieveScheduleForWorldCommand command = new RetrieveScheduleForWorldCommand();
+                Type version = typeof(RetrieveScheduleForWorldCommand).GetNestedType("MS1ScheduleVersion", BindingFlags.NonPublic);
+                IDictionary versions = (IDictionary)Activator.CreateInstance(typeof(Dictionary<,>).MakeGenericType(typeof(MS1), version));
+                versions.Add(first, Activator.CreateInstance(version, first, new ScheduleVersionInfo(config, older, true, older), true));
+                versions.Add(second, Activator.CreateInstance(version, second, new ScheduleVersionInfo(config, dates[0], true, dates[1]), true));
+                typeof(RetrieveScheduleForWorldCommand).GetField("_scheduleVersionsInWorld", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(command, versions);
+
+                Assert.Same(second, Call(command, "FindMS1WithLatestSchedule"));
             }
         }
 

@@ -284,8 +284,8 @@ namespace Teltetia.Gui.Commands
 
         /// <summary>
         /// Picks the untried server with a present schedule whose config version is newest; with
-        /// equal config versions a server wins only if both its generation date and its
-        /// scheduler-enabled change date are later.
+        /// equal config versions a server wins if its generation date or its scheduler-enabled
+        /// change date is later and neither is earlier.
         /// </summary>
         private MS1 FindMS1WithLatestSchedule()
         {
@@ -305,12 +305,13 @@ namespace Teltetia.Gui.Commands
                     else
                     {
                         MS1ScheduleVersion currentLeader = this._scheduleVersionsInWorld[ms1WithLatestSchedule];
-                        // With equal config versions, a candidate newer in only one of the two
-                        // dates does not replace the leader.
+                        // With equal config versions, a candidate newer in one of the two dates
+                        // and older in neither replaces the leader.
                         if (version.ScheduleVersionInfo.ConfigVersion.IsEqualTo(currentLeader.ScheduleVersionInfo.ConfigVersion))
                         {
-                            if (version.ScheduleVersionInfo.DateOfGeneration > currentLeader.ScheduleVersionInfo.DateOfGeneration &&
-                                version.ScheduleVersionInfo.DateScheduleEnabledWasLastChanged > currentLeader.ScheduleVersionInfo.DateScheduleEnabledWasLastChanged)
+                            if (version.ScheduleVersionInfo.DateOfGeneration >= currentLeader.ScheduleVersionInfo.DateOfGeneration &&
+                                version.ScheduleVersionInfo.DateScheduleEnabledWasLastChanged >= currentLeader.ScheduleVersionInfo.DateScheduleEnabledWasLastChanged &&
+                                !version.ScheduleVersionInfo.HasTheSameVersionAs(currentLeader.ScheduleVersionInfo))
                             {
                                 // We have a newer schedule with the same config version
                                 ms1WithLatestSchedule = m;
