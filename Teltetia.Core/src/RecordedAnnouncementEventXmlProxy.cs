@@ -19,8 +19,7 @@ namespace Teltetia.Core
         }
 
         /// <summary>
-        /// Copies the live event into its saveable form. Signage fields are not copied and not
-        /// compared in IsTheSameAs, so a signage-only change is not detected.
+        /// Copies the live event into its saveable form.
         /// </summary>
         public RecordedAnnouncementEventXmlProxy1Point6(RecordedAnnouncementEvent raeEvent)
             : base(raeEvent)
@@ -33,6 +32,9 @@ namespace Teltetia.Core
             
             // Added for version 1.6
             PreambleFlag = raeEvent.PreambleFlag;
+
+            SignageEnabled = raeEvent.SignageEnabled;
+            SignageText = raeEvent.SignageText;
 
             // Audio files are stored by path and order, not by reference, so the saved copy
             // survives reloading the audio file table.
@@ -75,6 +77,12 @@ namespace Teltetia.Core
                 return false;
 
             if (PreambleFlag != raeEvent.PreambleFlag)
+                return false;
+
+            if (SignageEnabled != raeEvent.SignageEnabled)
+                return false;
+
+            if (SignageText != raeEvent.SignageText)
                 return false;
 
             // The count check is needed because the search below only proves each saved item has
@@ -160,6 +168,8 @@ namespace Teltetia.Core
         private ScheduleEventRepeatMode repeatMode;
         private int repetitionRate;
         private bool preambleFlag;
+        private string signageText;
+        private bool signageEnabled;
 
         /************** This list cannot be sorted as the Enhanced Aggrecates.SortedList is in the Teltetia.Global assembly **************/
         private List<RecordedAnnouncementAudioFileXMLProxy> announcementList = new List<RecordedAnnouncementAudioFileXMLProxy>();
@@ -197,6 +207,18 @@ namespace Teltetia.Core
         {
             get { return preambleFlag; }
             set { preambleFlag = value; }
+        }
+
+        public string SignageText
+        {
+            get { return signageText; }
+            set { signageText = value; }
+        }
+
+        public bool SignageEnabled
+        {
+            get { return signageEnabled; }
+            set { signageEnabled = value; }
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Teltetia.Core;
 using Teltetia.Devices;
+using Teltetia.Framework.Xml;
 using Xunit;
 
 namespace Teltetia.Core.Tests
@@ -56,6 +57,26 @@ namespace Teltetia.Core.Tests
             config.AllowedCodecs.Clear();
             config.AllowedCodecsFromString(config.AllowedCodecsToString());
             Assert.Empty(config.AllowedCodecs);
+        }
+
+        [Fact]
+        public void RecordedAnnouncementSignageIsWrittenToTheScheduleAndAnEditToItIsSeen()
+        {
+            var world = new World { Id = 1 };
+            var announcement = new RecordedAnnouncementEvent { World = world, SignageEnabled = true, SignageText = "Doors close at six" };
+            world.ScheduleEvents.Add(announcement);
+
+            // The schedule as it is compiled for an MS1 and read back.
+            var compiled = new ScheduleXMLProxy { ScheduleEvents = new List<ScheduleEventXmlProxy> { new RecordedAnnouncementEventXmlProxy1Point6(announcement) } };
+            ScheduleXMLProxy sent = GenericXmlStreamer.RunDeSerialization<ScheduleXMLProxy>(GenericXmlStreamer.RunSerializationToBytes(compiled));
+            Assert.True(world.DoesScheduleMatchXmlProxy(sent));
+
+            // A signage-only edit counts as a schedule change, so the schedule is sent again.
+            announcement.SignageText = "Doors close at seven";
+            Assert.False(world.DoesScheduleMatchXmlProxy(sent));
+            announcement.SignageText = "Doors close at six";
+            announcement.SignageEnabled = false;
+            Assert.False(world.DoesScheduleMatchXmlProxy(sent));
         }
 
         [Fact]
