@@ -558,10 +558,12 @@ namespace Teltetia.Core.Xml
             writer.WriteElementString("Parity", parity.ToString());
             writer.WriteElementString("DataBits", Convert.ToInt32(dataBits).ToString());
 
-            // Handshake values other than these three write no FlowControl element at all.
+            // Any other handshake, such as RequestToSendXOnXOff, is written as Disabled, which is
+            // how the reader takes any text other than CTSRTS and XOnXOff.
             switch (flowControl)
             {
                 case System.IO.Ports.Handshake.None:
+                default:
                     writer.WriteElementString("FlowControl", "Disabled");
                     break;
 

@@ -49,6 +49,11 @@ namespace Teltetia.Core.Tests
             Assert.True(read.CompareTo(settings));
             Assert.True(read.RS232Enabled);
             Assert.Equal(42u, read.SourceMachine);
+
+            // The file names only none, CTSRTS and XOnXOff; the combined handshake is written as none.
+            settings.FlowControl = Handshake.RequestToSendXOnXOff;
+            file = new RS232ConfigFile { XmlBytes = GenericXmlStreamer.RunSerializationToBytes(settings) };
+            Assert.Equal(Handshake.None, file.XmlProxy.FlowControl);
         }
 
         [Fact]
