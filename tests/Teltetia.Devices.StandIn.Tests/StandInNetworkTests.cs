@@ -510,6 +510,55 @@ namespace Teltetia.DeviceStandIn.Tests
         }
 
         [Fact]
+        public void FirmwareAndPackageDownloadFinishesOnceThePackagesAreSent()
+        {
+            string user, password;
+            int port;
+            FTPConnection.GetCredentials(false, out user, out password, out port);
+            // A firmware package of one file, and an add-on package that the device does not hold.
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            string image = System.IO.Path.Combine(folder, "image.bin"), list = System.IO.Path.Combine(folder, "files.txt"), addOn = System.IO.Path.Combine(folder, "addon.pkg");
+            System.IO.File.WriteAllBytes(image, new byte[300]);
+            System.IO.File.WriteAllLines(list, new[] { image });
+            System.IO.File.WriteAllBytes(addOn, Encoding.ASCII.GetBytes("add-on"));
+            Assert.True(XPCBinFile.CreateXPCBinFile("MS1", "all", "4.2.0", image, list, System.IO.Path.Combine(folder, "firmware")));
+            var firmware = new PCFirmwareDownloader(System.IO.Path.Combine(folder, "firmware") + XPCBinFile.FileExtension, NetworkService.LocalWorldID, _network.MS1.Id, VethNetwork.MS1Address, port, user, password, false, false);
+            // The MS1's folder for firmware, as one that took firmware before holds it.
+            _network.MS1.Files.Write(firmware.RemoteDevicePath + "/TransferEnd", new byte[0]);
+            ConfigServerService.InitialiseService();
+            var download = new PCFirmwareAndPackageDownloader(new NoPackagesInstalled(_network.MS1.Id), new List<FirmwarePackageDetails> { new FirmwarePackageDetails(addOn, "AddOn", 1, 0) }, firmware);
+
+            // What the device holds, and the progress, when the action first says it has finished.
+            byte[] sent = null;
+            int percent = 0;
+            download.ProgressChanged += (sender, status, p, text) =>
+            {
+                if (NetworkAction.IsActionFinished(status) && sent == null)
+                {
+                    sent = _network.MS1.Files.Read(firmware.RemoteDevicePath + "/addon.pkg") ?? new byte[0];
+                    percent = p;
+                }
+            };
+            Assert.True(Run(download));
+            Assert.Equal(Encoding.ASCII.GetBytes("add-on"), sent);
+            Assert.Equal(100, percent);
+        }
+
+        /// <summary>A query of the installed packages that finds none.</summary>
+        private class NoPackagesInstalled : QueryInstalledPackagesAction
+        {
+            public NoPackagesInstalled(DeviceTypeId device) : base(NetworkService.LocalWorldID, device, VethNetwork.MS1Address, 8030)
+            {
+            }
+
+            protected override bool SendQueryInstalledPackagesCommand()
+            {
+                return true;
+            }
+        }
+
+        [Fact]
         public void AutoRepeatMessageManagerLogsInAsTheVTPUserSentAndListsAndCancelsARepeatingAnnouncement()
         {
             // A project whose world holds the stand-in MS1, and a VTP user.

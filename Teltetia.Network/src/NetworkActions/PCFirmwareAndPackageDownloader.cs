@@ -181,8 +181,13 @@ namespace Teltetia.Network.NetworkActions
                 }
             }
             // The final 100 goes through stage mapping, so in the Done state it shows as the full
-            // bar.
+            // bar. Only then, once the packages are sent or one has failed, is the action marked
+            // finished, unless a failed query or firmware upload already marked it.
             UpdateActionProgress(100);
+            if (!IsFinished)
+            {
+                SetStatusBit(NetworkActionStatus.Finished);
+            }
         }
 
         //********************************************************************************************************
@@ -302,13 +307,10 @@ namespace Teltetia.Network.NetworkActions
             if (IsActionFinished(status))
             {
                 // The state is changed before WaitHandle is set so the run loop sees the package
-                // stage when it wakes.
+                // stage when it wakes. A successful upload leaves the action running for the
+                // packages; the run marks it finished once they are sent.
                 ChangeFirmwareAndPackageDownloaderState(FirmwareAndPackageDownloaderStates.DownloadingUpgradePackages);
-                if (WasActionSuccessful(status))
-                {
-                    SetStatusBit(NetworkActionStatus.Finished);
-                }
-                else
+                if (!WasActionSuccessful(status))
                 {
                     firmwareUpdateFailed = true;
                     SetStatusBit(NetworkActionStatus.Finished | NetworkActionStatus.Failed);
