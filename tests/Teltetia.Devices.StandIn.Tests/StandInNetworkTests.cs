@@ -452,6 +452,21 @@ namespace Teltetia.DeviceStandIn.Tests
         }
 
         [Fact]
+        public void FileSentTwoFoldersDeepIntoFoldersTheMS1LacksIsKeptThere()
+        {
+            string user, password;
+            int port;
+            FTPConnection.GetCredentials(false, out user, out password, out port);
+            string local = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllBytes(local, Encoding.ASCII.GetBytes("chime"));
+            string root = MS1ConfigurationSettings.CurrentSettings.RemoteDownloadAudioFilesRootFolder;
+            var connection = new FTPConnection(VethNetwork.MS1Address, port, user, password, root, false);
+
+            Assert.True(connection.SendFileToServer(local, "Lobby/Chimes/chime.wav"));
+            Assert.Equal(Encoding.ASCII.GetBytes("chime"), _network.MS1.Files.Read(root + "/Lobby/Chimes/chime.wav"));
+        }
+
+        [Fact]
         public void MS1SchedulerIsEnabledAndDisabledInTheScheduleItHolds()
         {
             byte world = NetworkService.LocalWorldID;

@@ -1189,7 +1189,8 @@ namespace Teltetia.Network.FTP
         #region High Level Helper Functions
         /// <summary>
         /// Makes sure every folder in the remote path exists under TargetFolder. It returns true
-        /// when they already exist or were created, and false on any listing or creation failure.
+        /// when they already exist or were created, and false on a creation failure or a listing
+        /// failure other than a missing parent folder.
         /// </summary>
         private bool CreateRemotePathIfNecessary(string remoteFilenameAndRelativePath)
         {
@@ -1259,14 +1260,14 @@ namespace Teltetia.Network.FTP
             catch (WebException webException)
             {
                 ftpStorResponse = (FtpWebResponse)webException.Response;
-                // If the parent listing fails, the method returns false and makes no attempt to
-                // create folders. A 550 reply is left out of the console output but still counts
-                // as failure.
+                // A 550 reply means the parent folder is missing too, so the whole chain is
+                // created below. Any other listing failure is printed and returns false without
+                // creating folders.
                 if (ftpStorResponse == null || ftpStorResponse.StatusCode != FtpStatusCode.ActionNotTakenFileUnavailable)
                 {
                     Console.WriteLine(webException.ToString());
+                    return false;
                 }
-                return false;
             }
             catch (InvalidOperationException)
             {
