@@ -443,6 +443,10 @@ namespace Teltetia.DeviceStandIn.Tests
             string user, password;
             int port;
             FTPConnection.GetCredentials(false, out user, out password, out port);
+            // A short line and an empty one after the log's first line cost only themselves.
+            string log = MS1ConfigurationSettings.CurrentSettings.RemoteLogFolder + "/" + MS1ConfigurationSettings.CurrentSettings.RemoteLogFileName;
+            string text = Encoding.ASCII.GetString(_network.MS1.Files.Read(log));
+            _network.MS1.Files.Write(log, Encoding.ASCII.GetBytes(text.Insert(text.IndexOf('\n') + 1, "1234 short\n\n")));
             var request = new MS1SystemLogRequestAction(NetworkService.LocalWorldID, _network.MS1.Id, VethNetwork.MS1Address, port, user, password, false);
             Assert.True(Run(request));
 

@@ -83,8 +83,8 @@ namespace Teltetia.Network.Logging
 		/// <returns></returns>
 		static public List<LogFileEntry> ExtractPCLogFileEntries(Stream stream)
 		{
-			// Entries parsed before any failure are kept; every catch below returns this partial
-			// list instead of throwing.
+			// Entries parsed before a failure to read are kept; every outer catch below returns this
+			// partial list instead of throwing.
 			List<LogFileEntry> entries=new List<LogFileEntry>();
 
 			try
@@ -95,64 +95,61 @@ namespace Teltetia.Network.Logging
 				TextReader reader=new StreamReader(stream);
 				string inputLine=reader.ReadLine();
 
-				// Reading stops at the first empty line as well as at end of stream, so lines
-				// after a blank one are never parsed.
-				while(!string.IsNullOrEmpty(inputLine))
+				// Reading goes on to the end of stream; an empty line, one too short for its fields or
+				// one whose fields do not parse is skipped, and the lines after it are still read.
+				while(inputLine!=null)
 				{
-					string[] fields=new string[NumberOfFields];
-					int startIndex=0;
-
-					fields[TimeTPosition]=inputLine.Substring(startIndex, TimeTLength);
-					startIndex+=TimeTLength;
-					// Skip the space 
-					startIndex+=1;
-					fields[TimeInASCIIPosition]=inputLine.Substring(startIndex, TimeInASCIILength);
-					startIndex+=TimeInASCIILength;
-					// Skip the space 
-					startIndex+=1;
-					// If a closing bracket falls within the first 11 characters, the line uses the
-					// 11-wide device field; otherwise it is re-read as 13 wide and the cursor
-					// moves by 13.
-					fields[DeviceTypeIdPosition]=inputLine.Substring(startIndex, DeviceTypeIdLengthV16);
-
-					if(fields[DeviceTypeIdPosition].IndexOf(']')>0)
-					{
-						startIndex+=DeviceTypeIdLengthV16;
-					}
-					else
-					{
-						fields[DeviceTypeIdPosition]=inputLine.Substring(startIndex, DeviceTypeIdLength);
-						startIndex+=DeviceTypeIdLength;
-					}
-
-					// Skip the space 
-					startIndex+=1;
-					fields[SequencePosition]=inputLine.Substring(startIndex, SequenceLength);
-					startIndex+=SequenceLength;
-					// Skip the space 
-					startIndex+=1;
-					fields[CategoryPosition]=inputLine.Substring(startIndex, CategoryLength);
-					startIndex+=CategoryLength;
-					// Skip the space 
-					startIndex+=1;
-					fields[SeverityPosition]=inputLine.Substring(startIndex, SeverityLength);
-					startIndex+=SeverityLength;
-					// Skip the space 
-					startIndex+=1;
-
-					// A short final field is accepted: the message takes up to 60 characters, or
-					// fewer if the line ends sooner. A line too short for the earlier fields makes
-					// Substring throw ArgumentOutOfRangeException, which ends the whole read.
-					int numberOfRemainingCharactersToGrab=Math.Min(MessageLength, inputLine.Length-startIndex);
-					fields[MessagePosition]=inputLine.Substring(startIndex,numberOfRemainingCharactersToGrab);
-					// Skip this message
-					startIndex+=numberOfRemainingCharactersToGrab;
-
-					// Only IndexOutOfRangeException is caught per line, so that line is skipped
-					// and reading continues; a FormatException or OverflowException from the
-					// parses propagates to the outer handlers and stops the read.
 					try
 					{
+						string[] fields=new string[NumberOfFields];
+						int startIndex=0;
+
+						fields[TimeTPosition]=inputLine.Substring(startIndex, TimeTLength);
+						startIndex+=TimeTLength;
+						// Skip the space 
+						startIndex+=1;
+						fields[TimeInASCIIPosition]=inputLine.Substring(startIndex, TimeInASCIILength);
+						startIndex+=TimeInASCIILength;
+						// Skip the space 
+						startIndex+=1;
+						// If a closing bracket falls within the first 11 characters, the line uses the
+						// 11-wide device field; otherwise it is re-read as 13 wide and the cursor
+						// moves by 13.
+						fields[DeviceTypeIdPosition]=inputLine.Substring(startIndex, DeviceTypeIdLengthV16);
+
+						if(fields[DeviceTypeIdPosition].IndexOf(']')>0)
+						{
+							startIndex+=DeviceTypeIdLengthV16;
+						}
+						else
+						{
+							fields[DeviceTypeIdPosition]=inputLine.Substring(startIndex, DeviceTypeIdLength);
+							startIndex+=DeviceTypeIdLength;
+						}
+
+						// Skip the space 
+						startIndex+=1;
+						fields[SequencePosition]=inputLine.Substring(startIndex, SequenceLength);
+						startIndex+=SequenceLength;
+						// Skip the space 
+						startIndex+=1;
+						fields[CategoryPosition]=inputLine.Substring(startIndex, CategoryLength);
+						startIndex+=CategoryLength;
+						// Skip the space 
+						startIndex+=1;
+						fields[SeverityPosition]=inputLine.Substring(startIndex, SeverityLength);
+						startIndex+=SeverityLength;
+						// Skip the space 
+						startIndex+=1;
+
+						// A short final field is accepted: the message takes up to 60 characters, or
+						// fewer if the line ends sooner. A line too short for the earlier fields makes
+						// Substring throw ArgumentOutOfRangeException, which skips that line.
+						int numberOfRemainingCharactersToGrab=Math.Min(MessageLength, inputLine.Length-startIndex);
+						fields[MessagePosition]=inputLine.Substring(startIndex,numberOfRemainingCharactersToGrab);
+						// Skip this message
+						startIndex+=numberOfRemainingCharactersToGrab;
+
 						LogFileEntry logFileEntry=new LogFileEntry();
 						int timeT=Int32.Parse(fields[TimeTPosition]);
 						// The first field holds seconds since KermitTime.TheEpoch.
@@ -174,6 +171,18 @@ namespace Teltetia.Network.Logging
 						System.Diagnostics.Debug.Print(exception.StackTrace);
 						System.Diagnostics.Debug.Print(exception.InnerException!=null? exception.InnerException.Message : "Inner Exception is Null");
 						System.Diagnostics.Debug.Print("Continuing");
+					}
+					catch(ArgumentOutOfRangeException exception)
+					{
+						System.Diagnostics.Debug.Print("Skipped a log line too short for its fields: '" + inputLine + "' " + exception.Message);
+					}
+					catch(FormatException exception)
+					{
+						System.Diagnostics.Debug.Print("Skipped a log line whose fields do not parse: '" + inputLine + "' " + exception.Message);
+					}
+					catch(OverflowException exception)
+					{
+						System.Diagnostics.Debug.Print("Skipped a log line whose fields do not parse: '" + inputLine + "' " + exception.Message);
 					}
 
 					inputLine=reader.ReadLine();
