@@ -77,7 +77,18 @@ namespace Teltetia.Network.Tests
             string a = "tnA" + Process.GetCurrentProcess().Id % 100000, b = "tnB" + Process.GetCurrentProcess().Id % 100000;
             Ip("link add " + a + " type veth peer name " + b);
             var states = new List<bool>();
-            WorldEmergencyStateUpdatedHandler updated = e => { lock (states) states.Add(e.IsInEmergency); };
+            var resetReported = new ManualResetEvent(false);
+            var letGo = new ManualResetEvent(false);
+            WorldEmergencyStateUpdatedHandler updated = e =>
+            {
+                lock (states) states.Add(e.IsInEmergency);
+                // The manager's first reset report holds it, past its stop check, until the test lets it go.
+                if (!e.IsInEmergency && !resetReported.WaitOne(0))
+                {
+                    resetReported.Set();
+                    letGo.WaitOne(30000);
+                }
+            };
             try
             {
                 Ip("link set " + a + " up");
@@ -95,28 +106,39 @@ namespace Teltetia.Network.Tests
                     var command = new EmergencyCommandPacket(new DeviceTypeId(DeviceType.MS1, 1), 1, EmergencyStatus.MasterReady, 0,
                         new List<EmergencyZoneInformation> { new EmergencyZoneInformation(3, true, EmergencyZoneStates.Announce) });
                     command.Source = sender.MACAddressAsBytes;
-                    for (int i = 0; i < 50 && !EmergencyService.IsWorldInEmergency(NetworkService.LocalWorldID); i++)
+                    Action tellOfEmergency = () =>
                     {
-                        if (capture.IsCapturing)
-                            sender.Device.SendPacket(command.Bytes);
-                        Thread.Sleep(100);
-                    }
-                    Assert.True(EmergencyService.IsWorldInEmergency(NetworkService.LocalWorldID));
+                        for (int i = 0; i < 50 && !EmergencyService.IsWorldInEmergency(NetworkService.LocalWorldID); i++)
+                        {
+                            if (capture.IsCapturing)
+                                sender.Device.SendPacket(command.Bytes);
+                            Thread.Sleep(100);
+                        }
+                        Assert.True(EmergencyService.IsWorldInEmergency(NetworkService.LocalWorldID));
+                    };
+                    tellOfEmergency();
 
+                    // While the manager reports the reset, the service restarts and the device tells of the
+                    // emergency once more before it falls silent again.
+                    Assert.True(resetReported.WaitOne(20000));
+                    EmergencyService.RestartService();
+                    tellOfEmergency();
+                    letGo.Set();
                     for (int i = 0; i < 200 && EmergencyService.IsWorldInEmergency(NetworkService.LocalWorldID); i++)
                         Thread.Sleep(100);
                     Thread.Sleep(500);
                 }
                 finally
                 {
+                    letGo.Set();
                     EmergencyService.WorldEmergencyStateUpdated -= updated;
                     capture.StopCapturing();
                     sender.Device.Close();
                     EmergencyService.FinaliseService();
                 }
 
-                // The reset world is reported out of emergency, as the last word its listeners get.
-                Assert.Equal(new[] { true, false }, states);
+                // Each time the reset world is reported out of emergency, as the last word its listeners get.
+                Assert.Equal(new[] { true, false, true, false }, states);
             }
             finally
             {

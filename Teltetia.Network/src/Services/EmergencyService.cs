@@ -29,8 +29,8 @@ namespace Teltetia.Network.Services
         private static object _emergencyServiceLock = new object();
         private static Dictionary<byte, WorldEmergencyStateInformation> _worldEmergencyStates;
         /// <summary>
-        /// Non-null only while the manager loop runs. StartEmergencyStateManager uses it to make
-        /// sure only one loop runs at a time.
+        /// The running manager loop's handle, cleared when the loop ends or is told to stop.
+        /// StartEmergencyStateManager uses it to make sure only one loop runs at a time.
         /// </summary>
         private static EventWaitHandle _emergencyStateManagerWaitHandle;
         private static bool _stopEmergencyStateManager;
@@ -73,8 +73,8 @@ namespace Teltetia.Network.Services
         {
             if (_initialised)
             {
-                // Only signals the manager loop to stop and does not wait for it to finish. The
-                // loop may still be running when the dictionary is set to null below.
+                // Only signals the manager loop to stop and does not wait for it to finish; a loop
+                // still running ends at its next pass once it finds its handle dropped.
                 StopEmergencyStateManager();
                 EmergencyProtocolHandler.EmergencyCommandPacketArrived -= OnEmergencyCommandPacketArrived;
 
@@ -226,19 +226,25 @@ namespace Teltetia.Network.Services
                     // AutoReset lets one Set both wake the waiting loop and let it start a new
                     // wait afterward.
                     _emergencyStateManagerWaitHandle = new EventWaitHandle(false, EventResetMode.AutoReset);
-                    ThreadPool.QueueUserWorkItem(RunEmergencyStateManager);
+                    ThreadPool.QueueUserWorkItem(RunEmergencyStateManager, _emergencyStateManagerWaitHandle);
                 }
             }
         }
 
         private static void StopEmergencyStateManager()
         {
-            if (_emergencyStateManagerWaitHandle != null)
+            lock (_emergencyServiceLock)
             {
-                _stopEmergencyStateManager = true;
                 if (_emergencyStateManagerWaitHandle != null)
                 {
-                    _emergencyStateManagerWaitHandle.Set();
+                    _stopEmergencyStateManager = true;
+                    if (_emergencyStateManagerWaitHandle != null)
+                    {
+                        _emergencyStateManagerWaitHandle.Set();
+                    }
+                    // Dropped at once, so a restarted service can start a new manager while the
+                    // old loop ends.
+                    _emergencyStateManagerWaitHandle = null;
                 }
             }
         }
@@ -249,6 +255,8 @@ namespace Teltetia.Network.Services
         /// </summary>
         private static void RunEmergencyStateManager(object state)
         {
+            // The loop's own handle: it waits on this one even after the service has dropped it.
+            EventWaitHandle waitHandle = (EventWaitHandle)state;
             while (!_stopEmergencyStateManager)
             {
                 // First find out how long this wait handle needs to loop for via working out how long until the next timeout and sleeping for this long unless there is an update via a received packet
@@ -261,6 +269,12 @@ namespace Teltetia.Network.Services
                 bool foundAWorldInEmergency = false;
                 lock (_emergencyServiceLock)
                 {
+                    // A loop told to stop, or whose service was finalised, ends here even when it
+                    // was past its stop check.
+                    if (waitHandle != _emergencyStateManagerWaitHandle || _worldEmergencyStates == null)
+                    {
+                        break;
+                    }
                     // A world reset in this pass stays in the reset list but no longer counts as
                     // in emergency.
                     foreach (WorldEmergencyStateInformation nextWorldInformation in _worldEmergencyStates.Values)
@@ -306,19 +320,26 @@ namespace Teltetia.Network.Services
                 if (sleepDurationInMilliseconds > 0)
                 {
                     // Could sleep for this long - or until the wait handle is set meaning either this thread should stop otherwise the timer will reset
-                    _emergencyStateManagerWaitHandle.WaitOne(sleepDurationInMilliseconds);
+                    waitHandle.WaitOne(sleepDurationInMilliseconds);
                 }
                 else if (sleepDurationInMilliseconds == 0)
                 {
                     // If this happens, sleep for 50 milliseconds to try and avoid spinning the CPU
                     if (earliestTimeoutTime != DateTime.Now)
                     {
-                        _emergencyStateManagerWaitHandle.WaitOne(50);
+                        waitHandle.WaitOne(50);
                     }
                 }
             }
-            // Cleared on exit so the next emergency can start a new manager.
-            _emergencyStateManagerWaitHandle = null;
+            // Cleared on exit so the next emergency can start a new manager, unless a newer
+            // manager already holds it.
+            lock (_emergencyServiceLock)
+            {
+                if (_emergencyStateManagerWaitHandle == waitHandle)
+                {
+                    _emergencyStateManagerWaitHandle = null;
+                }
+            }
         }
 
         private static void OnEmergencyZoneStateUpdated(byte world, EmergencyZoneInformation emergencyZoneInformation)
